@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
+using BralaTro.MyWork.Modules.PreventativeMaintenance;
+using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+
+namespace BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
+{
+    /// <summary>
+    /// View that shows the PM items for one PM program.
+    /// </summary>
+    public interface IPreventativeMaintenanceItemView
+    {
+        /// <summary>
+        /// Identifies the program whose items are listed.
+        /// </summary>
+        object PmProgramID { get; set; }
+
+        void SetData(IEnumerable<IPreventativeMaintenanceItem> pmItems);
+    }
+}

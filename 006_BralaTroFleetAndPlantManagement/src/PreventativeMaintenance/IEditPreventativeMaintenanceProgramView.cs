@@ -1,0 +1,17 @@
+using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+
+namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
+{
+    /// <summary>
+    /// View for editing a single PM program.
+    /// </summary>
+    public interface IEditPreventativeMaintenanceProgramView
+    {
+        /// <summary>
+        /// Identifies the program being edited.
+        /// </summary>
+        object DataObjectID { get; set; }
+
+        void SetDataObject(IPreventativeMaintenanceProgram pmProgram);
+    }
+}

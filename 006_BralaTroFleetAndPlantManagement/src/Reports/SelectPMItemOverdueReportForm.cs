@@ -1,0 +1,34 @@
+#region
+
+using System.ComponentModel;
+using DevExpress.Skins;
+using BralaTro.Components.AssetRegister.Data.Metadata;
+using BralaTro.Components.Component;
+using BralaTro.Components.Control;
+using BralaTro.Components.Services;
+using BralaTro.FleetAndPlantManagement.PreventativeMaintenance;
+using Cysalix.Data.Database;
+
+#endregion
+
+namespace BralaTro.FleetAndPlantManagement.Reports
+{
+    public partial class SelectPMItemOverdueReportForm : BralaTroBaseForm
+    {
+        public SelectPMItemOverdueReportForm(IAssetNavigationService assetNavigationService, IAssetCategoryMetadata metadata, IDatabaseService databaseService)
+        {
+            InitializeComponent();
+
+            // InitializeComponent must run first, since it creates the user control; the control
+            // then gets the services it needs to load and navigate PM items.
+            selectPMItemDueReportUserControl.Initialize(metadata, assetNavigationService, databaseService);
+        }
+
+        private void SelectPMItemOverdueReportForm_Closing(object sender, CancelEventArgs e)
+        {
+            // Runs on every close, so grid column and sort changes persist for the next time this
+            // report opens.
+            selectPMItemDueReportUserControl.SaveGridViewLayout();
+        }
+    }
+}

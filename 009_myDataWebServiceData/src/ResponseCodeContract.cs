@@ -1,0 +1,19 @@
+using System.Runtime.Serialization;
+
+namespace myDataWebService.Data
+{
+    /// <summary>
+    /// Numeric values mirror ResponseCode so a cast between the two keeps meaning, including the
+    /// gap at 2.
+    /// </summary>
+    [DataContract]
+    public enum ResponseCodeContract
+    {
+        [EnumMember]
+        Success = 0,
+        [EnumMember]
+        Failed = 1,
+        [EnumMember]
+        Unavailable = 3
+    }
+}

@@ -1,0 +1,19 @@
+#region Using Directives
+
+using BralaTro.GIS;
+
+#endregion
+
+namespace BralaTro.GIS.Generic
+{
+    /// <summary>
+    /// Binds the provider, instance and configuration form types into the shared base plug-in.
+    /// </summary>
+    public class GenericGISPlugin : GISBasePlugin<GenericGISProvider, GenericGISProductInstance, GenericConfigurationForm>
+    {
+        public override string ProductName
+        {
+            get { return "bralaTro Connect"; }
+        }
+    }
+}

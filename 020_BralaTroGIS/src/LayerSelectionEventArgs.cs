@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+
+namespace BralaTro.GIS 
+{
+    public class LayerSelectionEventArgs : EventArgs
+    {
+        private List<Layer> layers;
+
+        public LayerSelectionEventArgs(List<Layer> arg)
+            : base()
+        {
+            // Keeps the caller's list reference, so changes made by handlers are seen by the
+            // caller.
+            layers = arg;
+        }
+
+        public List<Layer> Layers
+        {
+            get { return layers; }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Cysalix.Integration.T1WebService {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.17379")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://TechnologyOneCorp.com/T1.W1.Public/Services")]
+    public class ContractVariation_DoReadResponse : ResponseBase {
+        private ContractVariationData contractVariationField;
+        
+        /// <remarks/>
+        public ContractVariationData ContractVariation {
+            get {
+                return this.contractVariationField;
+            }
+            set {
+                this.contractVariationField = value;
+            }
+        }
+    }
+}

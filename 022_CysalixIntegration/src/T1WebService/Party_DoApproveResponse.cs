@@ -1,0 +1,13 @@
+using System.Xml.Serialization;
+
+namespace Cysalix.Integration.T1WebService
+{
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.17379")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://TechnologyOneCorp.com/T1.W1.Public/Services")]
+public class Party_DoApproveResponse : ResponseBase {
+}
+}

@@ -1,0 +1,25 @@
+using System.Xml.Serialization;
+
+namespace Cysalix.Integration.T1WebService
+{
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.17379")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://TechnologyOneCorp.com/T1.W1.Public/Services")]
+public class Party_DoGetListResponse : ResponseBase {
+    private PartyHeader[] partiesField;
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlArrayItemAttribute("Party")]
+    public PartyHeader[] Parties {
+        get {
+            return this.partiesField;
+        }
+        set {
+            this.partiesField = value;
+        }
+    }
+}
+}

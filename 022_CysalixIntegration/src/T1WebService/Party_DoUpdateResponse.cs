@@ -1,0 +1,54 @@
+using System.Xml.Serialization;
+
+namespace Cysalix.Integration.T1WebService
+{
+/// <remarks/>
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.17379")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://TechnologyOneCorp.com/T1.W1.Public/Services")]
+public class Party_DoUpdateResponse : ResponseBase {
+    private string partyProfileNameField;
+    private string partyNbrField;
+    private int versField;
+
+    public Party_DoUpdateResponse() {
+        this.partyNbrField = "";
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string PartyProfileName {
+        get {
+            return this.partyProfileNameField;
+        }
+        set {
+            this.partyProfileNameField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    [System.ComponentModel.DefaultValueAttribute("")]
+    public string PartyNbr {
+        get {
+            return this.partyNbrField;
+        }
+        set {
+            this.partyNbrField = value;
+        }
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public int Vers {
+        get {
+            return this.versField;
+        }
+        set {
+            this.versField = value;
+        }
+    }
+}
+}

@@ -1,0 +1,18 @@
+using BralaTro.GIS.Enquiry.ActionFlow;
+using System.Windows.Forms;
+
+
+namespace BralaTro.GIS.Enquiry
+{
+    public class EnquiryPlugin : GISBasePlugin<EnquiryProvider, EnquiryProductInstance, EnquiryConfigurationForm>
+    {
+        /// <summary>
+        /// Product name the plugin host displays for this integration.
+        /// </summary>
+        public override string ProductName
+        {
+            get { return "Exponare Enquiry"; }
+        }
+
+    }
+}

@@ -1,0 +1,29 @@
+using BralaTro.Components.GIS;
+using BralaTro.Components.Search;
+
+namespace BralaTro.SustainabilityModule.Controls
+{
+    using DevExpress.XtraEditors;
+    using BralaTro.Components.Services;
+
+    public partial class EnergyActivityRawDataAssetRegisterUserControl : XtraUserControl
+    {
+        public EnergyActivityRawDataAssetRegisterUserControl(IAssetRegisterService assetRegisterService, IAssetSearchService assetSearchService, IGisProductLocator gisProductLocator)
+        {
+            InitializeComponent();
+            // Initialize runs before the services are assigned, so it cannot rely on them.
+            energyActivityRawDataGridControlAssetRegister1.Initialize();
+            energyActivityRawDataGridControlAssetRegister1.AssetRegisterService = assetRegisterService;
+            energyActivityRawDataGridControlAssetRegister1.AssetSearchService = assetSearchService;
+            energyActivityRawDataGridControlAssetRegister1.GisProductLocator = gisProductLocator;
+        }
+
+        /// <summary>
+        /// The presenter passes its internalId here as uniqueId.
+        /// </summary>
+        public void LoadData(string assetCategory, int uniqueId)
+        {
+            energyActivityRawDataGridControlAssetRegister1.LoadData(assetCategory, uniqueId);
+        }
+    }
+}

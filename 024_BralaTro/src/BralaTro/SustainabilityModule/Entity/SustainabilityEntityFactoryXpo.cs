@@ -1,0 +1,48 @@
+using DevExpress.Xpo;
+
+using Cysalix.Common;
+using Cysalix.Common.Xpo.Persistence;
+using Cysalix.Data.Database.XPO.Helper;
+using Cysalix.Data.Database.XPO.Entity;
+using Cysalix.Data.Database.XPO.Criteria;
+using Cysalix.Common.Criteria.Expression;
+using Cysalix.Common.Sustainability;
+
+using BralaTro.SustainabilityModule.Entity.Interface;
+
+namespace BralaTro.SustainabilityModule.Entity
+{
+    class SustainabilityEntityFactoryXpo : EntityFactoryXpo, ISustainabilityEntityFactory, ISustainabilityEntityFactory<UnitOfWork>
+    {
+
+        #region implement BralaTro.SustainabilityModule.Entity.Interface.ISustainabilityEntityFactory
+
+        /// <summary>
+        /// Untyped entry point: the manager is checked by guardPersistenceManager, then the as cast
+        /// turns anything that is not a UnitOfWork into null.
+        /// </summary>
+        public IEnergyActivityDataRaw CreateEnergyActivityRawData(object persistenceManager)
+        {
+            guardPersistenceManager(persistenceManager);
+
+            return this.CreateEnergyActivityRawData(persistenceManager as UnitOfWork);
+        }
+
+        #endregion
+        
+        #region implement BralaTro.SustainabilityModule.Entity.Interface.ISustainabilityEntityFactory<UnitOfWork>
+
+        
+        /// <summary>
+        /// The new record belongs to the given unit of work and is persisted with it.
+        /// </summary>
+        public IEnergyActivityDataRaw CreateEnergyActivityRawData(UnitOfWork persistenceManager)
+        {
+            return new XPO.EnergyActivityDataRawXPO(persistenceManager);
+        }
+
+        
+        #endregion
+
+    }
+}

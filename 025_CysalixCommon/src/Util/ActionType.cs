@@ -1,0 +1,13 @@
+namespace Cysalix.Common.Util
+{
+
+    /// <summary>
+    /// Values are explicit, so casts to and from int stay stable if members are reordered.
+    /// </summary>
+    public enum ActionType
+    {
+        ItemAdded = 0,
+        ItemDeleted = 1,
+    }
+
+}

@@ -1,0 +1,26 @@
+using Cysalix.DataExchange.Core;
+using Cysalix.Data.Cysalix.Data;
+
+namespace MyData.Components.Contact.DataExchange
+{
+    /// <summary>
+    /// Concrete flavour of ExportStrategyBase for address book data.
+    /// </summary>
+    public class ExportStrategy : ExportStrategyBase
+    {
+        private readonly AddressBookDataContainer dataContainer;
+
+        /// <summary>
+        /// The export strategy simply passes on the container given to it.
+        /// </summary>
+        public ExportStrategy(AddressBookDataContainer dataContainer)
+        {
+            this.dataContainer = dataContainer;
+        }
+
+        public override IDataContainer DataContainer
+        {
+            get { return dataContainer; }
+        }
+    }
+}

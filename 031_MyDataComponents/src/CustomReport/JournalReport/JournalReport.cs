@@ -1,0 +1,12 @@
+namespace MyData.Components.CustomReport.JournalReport 
+{
+    /// <summary>
+    /// Kinds of journal report.
+    /// </summary>
+    public enum JournalReport
+    {
+        Addition,
+        Disposal,
+        Depreciation
+    }
+}

@@ -1,0 +1,11 @@
+namespace MyData.Components.Financials
+{
+    /// <summary>
+    /// Age based depreciation methods.
+    /// </summary>
+    public enum AgeBasedType
+    {
+        PrimeCost,
+        DiminishingValue
+    }
+}

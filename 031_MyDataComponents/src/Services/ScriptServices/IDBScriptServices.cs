@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace MyData.Components.Services.ScriptServices
+{
+    /// <summary>
+    /// Supplies database scripts by name.
+    /// </summary>
+    public interface IDBScriptServices
+    {
+        string[] ScriptNames { get; }
+        IEnumerable<string> GetDBScripts();
+    }
+}

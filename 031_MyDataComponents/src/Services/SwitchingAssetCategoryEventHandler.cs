@@ -1,0 +1,9 @@
+namespace MyData.Components.Services
+{
+    /// <summary>
+    /// Event handler for switching asset category
+    /// </summary>
+    /// <param name="args">Event argument</param>
+    public delegate void SwitchingAssetCategoryEventHandler(SwitchingAssetCategoryEventArgs args);
+
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+
+
+namespace MyData.Components.Validation
+{
+    public class NotLikeOperator : IOperator
+    {
+        public bool compare(Object controlValue_1, List<Object> controlValue_2)
+        {
+
+            // A null tested value passes here and in LikeOperator, so this case is not negated.
+            if (controlValue_1 == null)
+            {
+                return true;
+            }
+
+            // A type mismatch fails the rule instead of being inverted.
+            if (controlValue_1.GetType() != controlValue_2[0].GetType())
+            {
+                return false;
+            }
+            var obj = new LikeOperator();
+            return !obj.compare(controlValue_1, controlValue_2);
+        }
+    }
+   
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel;
+
+namespace BralaTro.Resource
+{
+    /// <summary>
+    /// Description text gives a readable name for each type; the members are mapped to resource
+    /// folders by the path mapper.
+    /// </summary>
+    public enum XmlType
+    {
+        [Description("Database")]
+        Database,
+        [Description("View")]
+        View,
+        [Description("Report Database")]
+        ReportDatabase,
+        [Description("Asset Index")]
+        AssetIndex,
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using Cysalix.Common.Util;
+
+namespace Cysalix.Controls.Combinations.Interfaces
+{
+    /// <summary>
+    /// Links one Parameter to one CombinationState. Setting Value raises ValueChanged.
+    /// </summary>
+    public interface IParameterState
+    {
+        ICombinationState CombinationState { get; }
+        IParameter Parameter { get; }
+
+        string Value { get; set; }
+        event EventHandler<SimplePropertyChangedEventArgs<string>> ValueChanged;
+    }
+}

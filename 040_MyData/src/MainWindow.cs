@@ -1,0 +1,879 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraNavBar;
+using MyData.Components;
+using MyData.Components.AggregateManagement;
+using MyData.Components.AggregateManagement.DataForm;
+using MyData.Components.AggregateManagement.StarRating.CalculatorForm;
+using MyData.Components.AggregateManagement.Sustainability.CalculatorForm;
+using MyData.Components.AggregateManagement.UnitRates;
+using MyData.Components.AggregateManagement.UnitRates.CalculatorForm;
+using MyData.Components.AssetDisposal;
+using MyData.Components.AssetImpair.Service;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.Components.Contact;
+using MyData.Components.Contact.UserControls.ContactManager;
+using MyData.Components.EquipmentServicingFormManagement;
+using MyData.Components.Financials;
+using MyData.Components.GIS;
+using MyData.Components.GIS.UserControls;
+using MyData.Components.Security;
+using MyData.Components.Security.UserManagement;
+using MyData.Components.Services;
+using MyData.Components.Services.SSASReporting.Interfaces;
+using MyData.Components.TreeView;
+using MyData.Components.ValuationPeriod;
+using MyData.Controls;
+using MyData.Core.BulkAssetIDChange;
+using MyData.Core.BulkDelete;
+using MyData.Core.CoreReporting;
+using MyData.Core.CoreReporting.Calculator_Helpers;
+using MyData.Core.CoreReporting.Generators;
+using MyData.Core.CoreReporting.OLD_Implementation.AFR.Generators;
+using MyData.Core.CoreReporting.SSAS_implementation;
+using MyData.Core.CoreReporting.SSAS_implementation.AFR;
+using MyData.Core.CoreReporting.SSAS_implementation.SSASNewAndUpdateReport;
+using MyData.Core.Preferences;
+using MyData.Core.Preferences.Presenter;
+using MyData.Data;
+using MyData.Data.Repository;
+using MyData.Data.Scripts._1._4._1.Data;
+using MyData.GIS;
+using MyData.MyWork;
+using MyData.MyWork.Checklists.INSP;
+using MyData.MyWork.Modules;
+using MyData.MyWork.Reports.AdvancedSearch;
+using MyData.MyWork.Reports.WorkReport;
+using MyData.Resource;
+using MyData.SplashScreen;
+using MyData.Util;
+using DevExpress.XtraTab;
+using Cysalix.Data.Database;
+using Microsoft.Practices.Unity;
+using System.Collections.Generic;
+using Cysalix.Controls;
+using Cysalix.Controls.Utilities;
+using Cysalix.Controls.Database;
+using Cysalix.Licence;
+using Cysalix.Controls.ProgressControl;
+
+
+namespace MyData
+{
+    /// <summary>
+    /// This is responsible for the main Asset Management Information System (myData) window.
+    /// This is intended to be used as an MDI Frame class.
+    /// It handles and links multiple child windows and forms together.
+    /// </summary>
+    /// <seealso cref="DevExpress.XtraEditors.XtraForm" />
+    public partial class MainWindow : XtraForm
+    {
+        /// <summary>
+        /// Intitializes the gis integration buttons.
+        /// </summary>
+        private void IntitializeGisIntegrationButtons()
+        {
+            // Buttons from an earlier call are unhooked and removed first, so calling this again
+            // rebuilds the integration buttons instead of adding a second set or leaving stale
+            // click handlers attached.
+            foreach (ToolStripButton button in gisIntegrationButtons)
+            {
+                button.Click -= GisIntegrationButtonClick;
+                tstToolStripMain.Items.Remove(button);
+            }
+
+            // All providers are read through one GIS unit of work, which is disposed once every
+            // plugin has been asked for its providers.
+            IGisProductLocator productlocator = unityContainer.Resolve<IGisProductLocator>();
+            using (DevExpress.Xpo.UnitOfWork uow = GIS.GisUnitOfWorkHelper.GetGisUnitOfWork())
+            {
+                var plugins = productlocator.GetPlugins();
+                foreach (var product in plugins)
+                {
+                    foreach (var service in product.GetGISProviders(uow))
+                    {
+                        if (service.IsIntegration)
+                        {
+                            AddIntegrationButton(product, service);
+                        }
+                        // Each provider is disposed as soon as it has been checked, whether or not
+                        // a button was made for it; the button keeps only the display name and
+                        // thumbnail it was given.
+                        service.Dispose();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Adds the integration button.
+        /// </summary>
+        /// <param name="plugin">The product.</param>
+        /// <param name="instance">The instance.</param>
+        private void AddIntegrationButton(IGisPlugin plugin, IGISProvider instance)
+        {
+            // The display name serves as both the tooltip and the item name; the click handler
+            // reads it back from the tooltip, and the duplicate check below looks the button up by
+            // name.
+            var newToolbarItem = new ToolStripButton()
+            {
+                ToolTipText = instance.DisplayName,
+                Name = instance.DisplayName
+            };
+
+            // With no thumbnail the display name becomes the button text, so the button is never
+            // blank.
+            if (instance.Thumbnail != null)
+            {
+                newToolbarItem.Image = instance.Thumbnail;
+            }
+            else
+            {
+                newToolbarItem.Text = instance.DisplayName;
+            }
+            newToolbarItem.Visible = true;
+            // The click handler reads the product name back from Tag and passes it, with the
+            // tooltip text, to the product locator.
+            newToolbarItem.Tag = plugin.ProductName;
+            newToolbarItem.Click += GisIntegrationButtonClick;
+
+            // When a button with the same display name is already on the strip, the new one is not
+            // added or tracked, so providers that share a name get a single button, wired to the
+            // first product seen.
+            if (!this.tstToolStripMain.Items.ContainsKey(instance.DisplayName))
+            {
+                // Index 0 puts each new button at the left end, so the buttons end up in the
+                // reverse of the order the providers were enumerated.
+                this.tstToolStripMain.Items.Insert(0, newToolbarItem);
+                gisIntegrationButtons.Add(newToolbarItem);
+            }
+        }
+
+        /// <summary>
+        /// Gises the integration button click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void GisIntegrationButtonClick(object sender, EventArgs e)
+        {
+            // The sender must be a ToolStripItem with a non-null Tag; AddIntegrationButton always
+            // sets one, but this line is outside the try block, so a missing Tag throws here
+            // rather than producing the message below.
+            var productName = ((ToolStripItem)sender).Tag.ToString();
+            var displayName = ((ToolStripItem)sender).ToolTipText;
+
+            // Any failure to launch the external system is shown to the user, so a broken
+            // integration does not bring down the main window.
+            try
+            {
+                IGisProductLocator productlocator = unityContainer.Resolve<IGisProductLocator>();
+                productlocator.IntegrationFired(productName, displayName);
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(this, exception.Message, "Unable to launch external system", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        /// <summary>
+        /// Files the item change password.
+        /// </summary>
+        private void FileItemChangePassword()
+        {
+            string username = accessControlManager.CurrentUser.Username;
+            bool useWindowsAuthentication = accessControlManager.CurrentUser.UseWindowsAuthentication;
+
+            // The dialog is given the authentication mode of the current user along with the user
+            // name.
+            PasswordDialog passwordDialog = new PasswordDialog(username, useWindowsAuthentication);
+
+            if (passwordDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                string password = passwordDialog.Password;
+
+                // The password is changed only after the user confirms with OK; a false result
+                // from the access control manager is reported to the user, and nothing else is
+                // done.
+                if (!accessControlManager.ChangePassword(username, password))
+                {
+                    MessageBox.Show(this, "Unable to change password.", _applicationResourceDescriptor.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+            }
+
+            // The dialog is closed whatever the result, but it is not disposed here.
+            passwordDialog.Close();
+        }
+
+        /// <summary>
+        /// Files the item exit.
+        /// </summary>
+        private void FileItemExit()
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Ask user if they confirm to close 
+        /// Return true if user confirm
+        /// Return false if user decline or cancel and stay to save changes 
+        /// </summary>
+        private bool IsNotCancelledConfirmSaveChanges()
+        {
+            // With no asset categories loaded or no MDI child open, there are no unsaved edits, so
+            // closing goes ahead.
+            if (assetCategories == null || assetCategories.Count() == 0 || ActiveMdiChild == null)
+            {
+                return true;
+            }
+            // Only an asset record view can hold unsaved changes; any other active child lets
+            // closing go ahead.
+            if (!(ActiveMdiChild is AssetRecordView)) return true;
+            var recordView = ActiveMdiChild as AssetRecordView;
+            // ConfirmSaveChanges returns true when the user cancels, so the result is inverted:
+            // true here means closing may go ahead.
+            var isCancelled = recordView.AssetRecordViewPresenter.ConfirmSaveChanges();
+            return !isCancelled;
+        }
+
+        /// <summary>
+        /// Handles the Click event of the tsbToolFileItemChangePassword control.
+        /// </summary>
+        /// <param name="objSender">The object sender.</param>
+        /// <param name="evtArgs">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void tsbToolFileItemChangePassword_Click(object objSender, EventArgs evtArgs)
+        {
+            FileItemChangePassword();
+        }
+
+        /// <summary>
+        /// Handles the Click event of the tsmMenuFileItemChangePassword control.
+        /// </summary>
+        /// <param name="objSender">The object sender.</param>
+        /// <param name="evtArgs">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void tsmMenuFileItemChangePassword_Click(object objSender, EventArgs evtArgs)
+        {
+            FileItemChangePassword();
+        }
+
+        /// <summary>
+        /// Handles the Click event of the tsmMenuFileItemExit control.
+        /// </summary>
+        /// <param name="objSender">The object sender.</param>
+        /// <param name="evtArgs">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void tsmMenuFileItemExit_Click(object objSender, EventArgs evtArgs)
+        {
+            FileItemExit();
+        }
+
+        /// <summary>
+        /// Handles the Click event of the tsmMenuToolsItemPreferences control.
+        /// </summary>
+        /// <param name="objSender">The object sender.</param>
+        /// <param name="evtArgs">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void tsmMenuToolsItemPreferences_Click(object objSender, EventArgs evtArgs)
+        {
+            // A new presenter is made on each click, so the dialog always starts from the current
+            // preference system and keeps no state between openings.
+            IPreferenceDialoguePresenter preferenceDialoguePresenter = new PreferenceDialoguePresenter(preferenceSystem);
+            preferenceDialoguePresenter.LoadUIDialog(this);
+        }
+
+        /// <summary>
+        /// Handles the Click event of the tsmMenuHelpItemAboutMyDataPremium control.
+        /// </summary>
+        /// <param name="objSender">The object sender.</param>
+        /// <param name="evtArgs">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void tsmMenuHelpItemAboutMyDataPremium_Click(object objSender, EventArgs evtArgs)
+        {
+            using (var splashViewDialog = new SplashViewDialog(_applicationResourceDescriptor, true))
+            {
+                // Licence content, when present, takes priority over the licensee name in the
+                // application resource descriptor; when both are empty the licence line stays
+                // hidden.
+                string licenseTo = Cysalix.Licence.LicenseStatus.LicenseContent != null ? Cysalix.Licence.LicenseStatus.LicenseContent.LicenseTo : _applicationResourceDescriptor.LicenceTo;
+                if (!string.IsNullOrEmpty(licenseTo))
+                {
+                    splashViewDialog.LicenseInfo = licenseTo;
+                    splashViewDialog.ToggleVisiblityOfLicenseInfo(true);
+                }
+
+                splashViewDialog.ShowDialog(this);
+                splashViewDialog.Close();
+            }
+        }
+
+        /// <summary>
+        /// Handles the Click event of the reconciledReportToolStripMenuItem control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void reconciledReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var databaseService = unityContainer.Resolve<IDatabaseService>();
+            var messageService = unityContainer.Resolve<IMessageService>();
+            var xmlResourceService = unityContainer.Resolve<IXmlResourceService>();
+
+            var handler = new ReconciledReportHandler();
+
+            // The plain reconciled report takes no variable manager service, so null is passed for
+            // it.
+            this.loadGenericReport(handler, xmlResourceService, databaseService, messageService, null);
+        }
+
+        /// <summary>
+        /// Reconciled the SSAS report tool strip menu item click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void reconciledSSASReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var databaseService = unityContainer.Resolve<IDatabaseService>();
+
+            var messageService = unityContainer.Resolve<IMessageService>();
+            var strukmlfactory = new ReconciledReportHandler();
+            var reportingService = unityContainer.Resolve<IReportingService>();
+            // The reporting connection is checked before any report objects are built; a non-empty
+            // result is the error text, and the user is told to check the 'Reporting Database'
+            // settings.
+            var connectionResult = reportingService.ValidateConnection();
+            if (!string.IsNullOrEmpty(connectionResult))
+            {
+                var errors = string.Format("Unable to connect to the reporting services.{0}Please verify the settings in the '{2}' section via the Admin Utility.{0}{0}Error: {1}", Environment.NewLine, connectionResult, "Reporting Database");
+                messageService.ShowMessage(this, "Error", errors, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
+            ArchiveHelperFactory archiveFactory = new ArchiveHelperFactory();
+            FinancialReconciliationFactory financialReconciliationFactory = new FinancialReconciliationFactory();
+            ValuationBalanceFactory valuationBalanceFactory = new ValuationBalanceFactory();
+            AssetDisposalManager assetDisposalManager = new AssetDisposalManager(databaseService);
+            // Split and merge association data is refreshed before it is given to the report
+            // generator, so the report sees the current links between assets.
+            SplitMergeAssociationManager associationManager = new SplitMergeAssociationManager(databaseService);
+            associationManager.RefreshData();
+            var impairmentSvc = unityContainer.Resolve<IImpairmentService>();
+            AFR_SSASReportGenerator reportGenerator = new AFR_SSASReportGenerator(archiveFactory, financialReconciliationFactory, valuationBalanceFactory, assetDisposalManager, databaseService, associationManager, impairmentSvc);
+
+            // Create report objects
+            var reportInitialiser = new ReportInitialiser<AFR_SSASDialog>(reportingService, messageService);
+            // The reconciled report handler is handed over alongside the SSAS generator and the
+            // dialog initialiser.
+            var reportsViewPresenter = new NewLoadSSASReportViewPresenter(reportingService, reportInitialiser, strukmlfactory, reportGenerator
+                , assetCategories, databaseService, messageService);
+
+            var form = new NewLoadSSASReportView(reportsViewPresenter);
+            // The form is shown modeless, so this method returns before the report is done; the
+            // disposal manager and the form are disposed only when the form closes, not at the end
+            // of this method.
+            form.FormClosed += (o, args) =>
+            {
+                assetDisposalManager.Dispose();
+                form.Dispose();
+            };
+            UIHelper.ShowForm(form, this, false, FormStartPosition.CenterParent);
+        }
+
+        /// <summary>
+        /// Loads the generic report.
+        /// </summary>
+        /// <param name="handler">The handler.</param>
+        /// <param name="xmlResourceService">The XML resource service.</param>
+        /// <param name="databaseService">The database service.</param>
+        /// <param name="messageService">The message service.</param>
+        /// <param name="variableManagerService">The variable manager service.</param>
+        private void loadGenericReport(IGenericReportHandler handler, IXmlResourceService xmlResourceService, IDatabaseService databaseService, IMessageService messageService, IVariableManagerService variableManagerService)
+        {
+            // The dialog is modal and disposed by the using block; the current financial year
+            // helper instance is passed so the report works on the year now in effect.
+            using (var form = new GenericReportDialog(handler, assetCategories, xmlResourceService, databaseService, messageService, variableManagerService, FinancialYearHelper.Instance))
+            {
+                form.ShowDialog(this);
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Outstandings the works tool strip menu item click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void outstandingWorksToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var service = unityContainer.Resolve<IAssetRegisterService>();
+            // Each work management report uses the same form and work component; only the handler
+            // decides which report is produced.
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new OutStandingWorkReportHandler());
+            form.ShowDialog(this);
+            form.Close();
+        }
+
+        /// <summary>
+        /// Performances the report tool strip menu item click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void performanceReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var service = unityContainer.Resolve<IAssetRegisterService>();
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new PerformanceReportHandler());
+            form.ShowDialog(this);
+            form.Close();
+        }
+
+        /// <summary>
+        /// Risks the report tool strip menu item click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void riskReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var databaseService = unityContainer.Resolve<IDatabaseService>();
+
+            // The risk report dialog is built with a shorter constructor than the reconciled
+            // report: it gets no XML resource or message service, and null is passed in place of
+            // the last service.
+            using (var form = new GenericReportDialog(new RiskReportHandler(), assetCategories, databaseService, null, FinancialYearHelper.Instance))
+            {
+                form.ShowDialog(this);
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Works the planning tool strip menu item click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void workPlanningToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var service = unityContainer.Resolve<IAssetRegisterService>();
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new WorkPlanningReportHandler());
+            form.ShowDialog(this);
+            form.Close();
+        }
+        /// <summary>
+        /// Treatments the report tool strip menu item click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void treatmentReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var databaseService = unityContainer.Resolve<IDatabaseService>();
+
+            // Built the same way as the risk report, with the treatment handler in its place.
+            using (var form = new GenericReportDialog(new TreatmentReportHandler(), assetCategories, databaseService, null, FinancialYearHelper.Instance))
+            {
+                form.ShowDialog(this);
+                form.Close();
+            }
+        }
+        /// <summary>
+        /// Overdues the backlog tool strip menu item click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void overdueBacklogToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var service = unityContainer.Resolve<IAssetRegisterService>();
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new OverdueBacklogReportHandler());
+            form.ShowDialog(this);
+            form.Close();
+        }
+
+        /// <summary>
+        /// Works the scheduling tool strip menu item click.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void workSchedulingToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var service = unityContainer.Resolve<IAssetRegisterService>();
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new WorkSchedulingReportHandler());
+            form.ShowDialog(this);
+            form.Close();
+        }
+
+
+        /// <summary>
+        /// Handles the Click event of the tsmMenuToolsItemBulkArchiveAssetRecords control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void tsmMenuToolsItemBulkArchiveAssetRecords_Click(object sender, EventArgs e)
+        {
+            var service = unityContainer.Resolve<IAssetRegisterService>();
+            var messageService = unityContainer.Resolve<IMessageService>();
+            var databaseService = unityContainer.Resolve<IDatabaseService>();
+
+            // The bulk archive dialog is modal; the navigation tree is not refreshed afterwards,
+            // unlike after a bulk delete or ID change.
+            using (var form = new BulkArchiveDialog(service, messageService, databaseService))
+            {
+                form.ShowDialog(this);
+                form.Close();
+            }
+        }
+
+        /// <summary>
+        /// Handles the Click event of the tsmMenuToolsItemContacts control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void tsmMenuToolsItemContacts_Click(object sender, EventArgs e)
+        {
+            var form = new ContactManagerDialog(false, false, true);
+            // The import handler is hooked up, but its body does nothing, so an import causes no
+            // refresh here.
+            form.OnImport += AddressBookManager_OnImport;
+            form.ShowDialog(this);
+            form.Close();
+        }
+
+        protected void AddressBookManager_OnImport(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Handles the Click event of the userManagementToolStripMenuItem control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void userManagementToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The access control manager is resolved from the container again before the dialog
+            // opens, replacing the stored field with whatever the container now returns.
+            this.accessControlManager = unityContainer.Resolve<IAccessControlManager>();
+            var form = new UserManagementDialog(this.assetRegisterService, this.accessControlManager);
+            form.ShowDialog(this);
+            form.Close();
+        }
+
+        /// <summary>
+        /// Handles the Click event of the userManagementReportToolStripMenuItem control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void userManagementReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var databaseService = unityContainer.Resolve<IDatabaseService>();
+            var presenter = new UserManagementPresenter(databaseService);
+            // Unlike the other dialogs here, this form is only disposed, not closed explicitly.
+            using (var userManagementReportForm = new UserManagementReportForm(presenter))
+            {
+                userManagementReportForm.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// Handles the Click event of the tsmMenuToolsItemBulkDeleteAssetRecords control.
+        /// </summary>
+        /// <param name="objSender">The object sender.</param>
+        /// <param name="evtArgs">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void tsmMenuToolsItemBulkDeleteAssetRecords_Click(object objSender, EventArgs evtArgs)
+        {
+            var bulkDelelteService = unityContainer.Resolve<IBulkDeleteService>();
+
+            // The navigation tree is rebuilt only when the bulk delete reports success, so a
+            // cancelled or failed run leaves the tree as it was.
+            if (bulkDelelteService.BulkDelete())
+            {
+                // The progress indicator is shown while the whole tree refreshes; if RefreshAll
+                // throws, Close is never reached.
+                UILoadProgressHelper.Show(this, "Updating the navigation tree...");
+                var treePresenter = unityContainer.Resolve<TreePresenter>();
+                treePresenter.RefreshAll();
+                UILoadProgressHelper.Close(this);
+            }
+        }
+
+        /// <summary>
+        /// List of treatments when revert treatments clicked
+        /// </summary>
+        /// <param name="objSender">The sender.</param>
+        /// <param name="evtArgs">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void revertTreatmentToolStripMenuItem_Click(object objSender, EventArgs evtArgs)
+        {
+            // Treatments belong to the open asset category, so an asset record view must be the
+            // active child before going on.
+            var recordView = this.ActiveMdiChild as AssetRecordView;
+            if (recordView == null)
+            {
+                var messageService = unityContainer.Resolve<IMessageService>();
+                messageService.ShowMessage(this, "Warning", "Please select a asset category to proceed.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                return;
+            }
+            recordView.AssetRecordViewPresenter.ListTreatments();
+            // The tree is refreshed after listing, whatever the user did in the treatment list,
+            // because a revert may have changed the records.
+            UILoadProgressHelper.Show(this, "Updating the navigation tree...");
+            var treePresenter = unityContainer.Resolve<TreePresenter>();
+            treePresenter.RefreshAll();
+            UILoadProgressHelper.Close(this);
+        }
+
+        /// <summary>
+        /// Handles the Click event of the bulkTreatmentProcessToolStripMenuItem control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void bulkTreatmentProcessToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var recordView = this.ActiveMdiChild as AssetRecordView;
+            if (recordView == null)
+            {
+                var messageService = unityContainer.Resolve<IMessageService>();
+                messageService.ShowMessage(this, "Warning", "Please select a asset category to proceed.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                return;
+            }
+            // Same guard and refresh as the revert treatment action, but it runs the bulk
+            // treatment listing.
+            recordView.AssetRecordViewPresenter.BulkListTreatments();
+            UILoadProgressHelper.Show(this, "Updating the navigation tree...");
+            var treePresenter = unityContainer.Resolve<TreePresenter>();
+            treePresenter.RefreshAll();
+            UILoadProgressHelper.Close(this);
+        }
+
+        /// <summary>
+        /// Handles the Click event of the tsmMenuToolsItemBulkAssetIdChangeRecords control.
+        /// </summary>
+        /// <param name="objSender">The source of the event.</param>
+        /// <param name="evtArgs">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void tsmMenuToolsItemBulkAssetIdChangeRecords_Click(object objSender, EventArgs evtArgs)
+        {
+            var bulkAssetIdChangeService = unityContainer.Resolve<IBulkAssetIdChangeService>();
+
+            // As with bulk delete, the tree is refreshed only when the ID change reports success,
+            // because changed IDs alter the tree nodes.
+            if (bulkAssetIdChangeService.BulkAssetIdChange())
+            {
+                UILoadProgressHelper.Show(this, "Updating the navigation tree...");
+                var treePresenter = unityContainer.Resolve<TreePresenter>();
+                treePresenter.RefreshAll();
+                UILoadProgressHelper.Close(this);
+            }
+        }
+
+
+        /// <summary>
+        /// Opens the aggregate scheduler form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void aggregateSchedulerNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenModuleForm(WorkManagementComponent.AGGREGATE_SCHEDULER_TOOL);
+        }
+
+        /// <summary>
+        /// Opens the call center form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void callCenterNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenModuleForm(WorkManagementComponent.CALL_CENTER);
+        }
+
+        /// <summary>
+        /// Opens the more reports form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void moreReportsNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenModuleForm(WorkManagementComponent.MORE_REPORTS);
+        }
+
+        /// <summary>
+        /// Opens the tools and configuration form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void toolsAndConfigurationNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenModuleForm(WorkManagementComponent.CONFIGURATION);
+        }
+
+
+        /// <summary>
+        /// Opens the manual and catalogue form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void manualAndCatalogueNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            // The indexer must have an entry for each form key, or the lookup fails before the
+            // null check; a null entry just means nothing opens.
+            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.ManualAndCatalogue];
+            if (form != null)
+            {
+                // The form is reused rather than rebuilt: it is made visible and maximised, so the
+                // state from its last use is kept.
+                form.Visible = true;
+                form.WindowState = FormWindowState.Maximized;
+            }
+        }
+
+        /// <summary>
+        /// Opens the unit rate calculator form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void valuationUnitRateCalculatorNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.UnitRateCalculator];
+            if (form != null)
+            {
+                form.Visible = true;
+                form.WindowState = FormWindowState.Maximized;
+            }
+        }
+
+        /// <summary>
+        /// Opens the star rating calculator form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void starRatingCalcsNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.StarRatingCalculator];
+            if (form != null)
+            {
+                form.Visible = true;
+                form.WindowState = FormWindowState.Maximized;
+            }
+        }
+
+        /// <summary>
+        /// Opens the sustainability calculator form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void sustainabilityCalcsNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.SustainabilityCalculator];
+            if (form != null)
+            {
+                form.Visible = true;
+                form.WindowState = FormWindowState.Maximized;
+            }
+        }
+
+        /// <summary>
+        /// Opens the equipment services form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void equipmentServicingFormsNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.EquipmentServiceForm];
+            if (form != null)
+            {
+                form.Visible = true;
+                form.WindowState = FormWindowState.Maximized;
+            }
+        }
+
+        /// <summary>
+        /// Opens the data forms form from a nav bar link click.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
+        private void dataFormNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.DataForm];
+            if (form != null)
+            {
+                form.Visible = true;
+                form.WindowState = FormWindowState.Maximized;
+            }
+        }
+
+        /// <summary>
+        /// Handles the ActiveGroupChanged event of the mainWindowNavBarControl control.
+        /// If the Assets navbar group was seleted then it ensures the records list is on screen. If the records list was already closed
+        /// then it will be reopened.
+        /// If the Manual and Catalogue is selected then invokes the Manual and Catalogue form.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="NavBarGroupEventArgs"/> instance containing the event data.</param>
+        private void mainWindowNavBarControl_ActiveGroupChanged(object sender, NavBarGroupEventArgs e)
+        {
+            // Control container groups, Assets and Work Management, take actions when chosen; any
+            // other group is checked only against Manual and Catalogue.
+            if (e.Group.GroupStyle == NavBarGroupStyle.ControlContainer)
+            {
+                if (e.Group.Equals(assetsNavBarGroup))
+                {
+                    var treeNavigateService = unityContainer.Resolve<IAssetNavigationService>();
+                    // This reopens the record view if the user had closed it, so the Assets group
+                    // always shows records.
+                    treeNavigateService.EnsureRecordViewVisible();
+                }
+                if (e.Group.Equals(workManagementNavBarGroup))
+                {
+                    // Choosing the Work Management group opens the More Reports module, the same
+                    // one its nav link opens.
+                    myWorkManager.OpenModuleForm(WorkManagementComponent.MORE_REPORTS);
+                }
+            }
+            else if (e.Group.Equals(manualAndCatalogueNavBarGroup))
+            {
+                // Choosing the Manual and Catalogue group opens the same form as its nav link.
+                IAggregateManagementForm form = aggregateManagementForms[AggregateForms.ManualAndCatalogue];
+                if (form != null)
+                {
+                    form.Visible = true;
+                    form.WindowState = FormWindowState.Maximized;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Handles the Click event of the workActivityEditorToolStripMenuItem control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void workActivityEditorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenWorkActivityForm();
+        }
+
+        /// <summary>
+        /// Handles the Click event of the checklistCustomizationToolStripMenuItem control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void checklistCustomizationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenChecklistForm();
+        }
+
+        /// <summary>
+        /// Handles the Click event of the workItemCustomReportToolStripMenuItem control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void workItemCustomReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.WORK_MANAGEMENT_WORK);
+        }
+
+        /// <summary>
+        /// Handles the Click event of the customerRequestCustomReportToolStripMenuItem control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void customerRequestCustomReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.CUSTOMER_REQUEST);
+        }
+    }
+}

@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MyData.Components.Patch;
+using MyData.Util;
+using MagicLibrary;
+
+namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
+{
+    /// <summary>
+    /// One-time upgrade step for the StreetLighting asset type. The constructor only queues SQL
+    /// into SqlQueryCommand, and the commands keep the order they are added: copy, drop from both
+    /// tables, repoint the combo box items, then remove the old ones.
+    /// </summary>
+    internal class RiskAssessmentMigration047_StreetLighting : SqlPatch
+    {
+        public override Guid ID
+        {
+            get
+            {
+                // This ID is a fixed literal, so every run sees the same value for this step. It
+                // must stay distinct from the IDs of the other five asset patches in this folder.
+                return new Guid("060863b8-d303-4040-a291-86a4f6a98372");
+            }
+        }
+
+        public override string Description
+        {
+            get
+            {
+                return "Migrate StreetLighting Risk Assessment values to Risk MD List Table";
+            }
+        }
+
+        public RiskAssessmentMigration047_StreetLighting()
+        {
+            // This flag is set before any command is queued. Any behaviour it controls applies to
+            // every command added below.
+            IgnoreError = false;
+            // If anything in this block throws, it is only logged. Commands already added stay in
+            // SqlQueryCommand and the remaining ones are never queued.
+            try
+            {
+                //Carry over the Value stored in StreetLighting table to Risk MD table.
+                RiskPatchHelper.CopyValueToRiskTable(SqlQueryCommand, "StreetLighting");
+
+                // There are 19 columns here. Each one is dropped from StreetLighting and from
+                // StreetLighting_archived, which makes 38 commands. The copy step is queued before
+                // these drops, so anything it reads from these columns must be queued first.
+                List<string> allRiskInfoColumnToBeRemovedFromSheetTable = new List<string> {
+                "overallRiskIndexRaw",
+
+                "typeOfCustomer",
+                "noOfCustomer",
+                "assetLocation",
+                "outageTime",
+                "noOfFailure",
+                "probabilityFailure",
+                "likelihoodFailure",
+                "publicHSCriticality",
+                "environmentalCriticality",
+                "socialCriticality",
+                "economicCriticality",
+                "criticality",
+                "failurePotential",
+                "targetRating",
+                "sizeOfPart",
+                "difficultyOfRepair",
+                "costOfRepair"
+                };
+
+                // These three names take part only in the update loop and are never removed. They
+                // keep their own name, so "actionPriority" becomes "actionPriorityMDCB".
+                List<string> otherRiskInfoToBeMovedToRiskInfoTable = new List<string> { "rater", "recommendedAction", "actionPriority" };
+                
+                // Background information of how mdComboBoxColumn and calculating value are crossed referenced.
+                //
+                // "typeOfCustomerCond" and "typeOfCustomer" are mdCombo box items and calculating value.
+                // When mdCombo box value for "typeOfCustomerCond" changes "typeOfCustomer" updates its own value 
+
+                // Just storing each mdcombobox unique name with its default replacement name.
+                Dictionary<string, string> mdComboBoxesToBeRemoved = new Dictionary<string, string>
+                {
+                    { "overallRiskIndex", "ori"},
+                    { "typeOfCustomerCond", "typeOfCustomerCond"},
+                    { "noOfCustomerCond", "noOfCustomerCond"},
+                    { "outageTimeCond", "outageTimeCond" },
+                    { "noOfFailureCond", "noOfFailureCond" },
+                    { "difficultyOfRepairCond", "difficultyOfRepairCond"},
+                    { "probabilityFailureCond", "probabilityFailureCond" },
+                    { "likelihoodFailureCond", "likelihoodFailureCond" },
+                    { "criticalityCond", "criticalityCond"},
+                    { "environmentalCriticalityCond", "environmentalCriticalityCond"}, 
+                    { "socialCriticalityCond", "socialCriticalityCond" }, 
+                    { "economicCriticalityCond", "economicCriticalityCond" },
+                    { "publicHSCriticalityCond", "publicHSCriticalityCond" },
+                    { "costOfRepairCond", "costOfRepairCond" },
+                    { "assetLocationCond", "assetLocationCond" }, 
+                    { "hazardRatingCond", "hazardRatingCond"},
+                    
+                    { "typeOfCustomer", "typeOfCustomer" },// First time update
+                    { "difficultyOfRepair", "difficultyOfRepair"},// First time update
+                    { "probabilityFailure", "probabilityFailure" },// First time update
+                    { "likelihoodFailure", "likelihoodFailure"},// First time update
+                    { "criticality", "criticality" },// First time update
+                    { "environmentalCriticality", "environmentalCriticality" },// First time update
+                    { "socialCriticality", "socialCriticality"},// First time update
+                    { "economicCriticality", "economicCriticality"},// First time update
+                    { "publicHSCriticality", "publicHSCriticality"},// First time update
+                };
+                
+                // The fallback is reached only for the three names outside the dictionary. For
+                // example, "overallRiskIndex" resolves to "ori", which is suffixed to "oriMDCB",
+                // while every other key maps to itself. A duplicate key in the dictionary throws
+                // while it is built and ends up in the catch.
+                Func<string, string, string> getNewCollectionName
+                    = (oldCollectionName, defaultCollectionName)
+                    => mdComboBoxesToBeRemoved.ContainsKey(oldCollectionName) ? mdComboBoxesToBeRemoved[oldCollectionName] : defaultCollectionName;
+                
+                // Remove all of the risk info columns from StreetLighting table
+                allRiskInfoColumnToBeRemovedFromSheetTable.ForEach(column => SqlQueryCommand.Add(PatchHelper.DropColumn_Command("StreetLighting", column)));
+                // Remove all of the risk info columns from StreetLighting_archived table
+                allRiskInfoColumnToBeRemovedFromSheetTable.ForEach(column => SqlQueryCommand.Add(PatchHelper.DropColumn_Command("StreetLighting_archived", column)));
+
+                // Now convert Combo box from StreetLighting to MDCB.
+                mdComboBoxesToBeRemoved.Keys.Union(otherRiskInfoToBeMovedToRiskInfoTable).ToList()
+
+                .ForEach(mdComboBox => SqlQueryCommand.Add(
+                    PatchHelper.Update_MDCB_Combo_boxItemFrom(
+                        comboBoxName_MD: mdComboBox + "MDCB",
+                        oldCollectionName: "StreetLighting",
+                        newCollectionName: getNewCollectionName(mdComboBox, mdComboBox) + "MDCB",
+                        oldFormName:"RisksForm")));
+
+                // This runs after the update loop, so each of the 25 dictionary keys has been
+                // repointed before its StreetLighting item is removed. The Union above yields 28
+                // distinct names, because the three extra names are not dictionary keys.
+                mdComboBoxesToBeRemoved.Keys.ToList()
+                .ForEach(mdComboBox => SqlQueryCommand.Add(
+                    PatchHelper.Remove_MDCB_Combo_boxItemBy(
+                        comboBoxName_MD: mdComboBox + "MDCB",
+                        oldCollectionName: "StreetLighting")));
+            }
+            catch (Exception ex)
+            {
+                // The exception is only logged and not rethrown, so the constructor still
+                // completes.
+                Logger.Error(ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Data.Common;
+using MyData.Components.Patch;
+using MyData.Components.Table.XPO;
+using DevExpress.Xpo;
+using DevExpress.Data.Filtering;
+using Cysalix.Data.Database;
+using Cysalix.Intent.XPO;
+using Cysalix.Location.XPO;
+using Cysalix.Performance.XPO;
+using Cysalix.Workflow.XPO;
+using MyData.Admin.Util;
+
+namespace MyData.Admin.AutoPatches.Patches
+{
+    class UpdateDefaultFleetReplacementDriver : SqlPatch
+    {
+        public override Guid ID
+        {
+            get { return new Guid("4F84ED68-BD12-4E62-A666-BE23C4D42BA2"); }
+        }
+
+        public override string Description
+        {
+            get { return "Update Fleet Replacement Driver Default Value."; }
+        }
+
+        public UpdateDefaultFleetReplacementDriver()
+        {
+                        // Fills a default of 'First' only where replacementDriver is NULL;
+                        // existing values are kept. Nested checks skip the update when the table
+                        // or column does not exist, so the step runs cleanly on any schema.
+                        this.SqlQueryCommand.Add(@"IF OBJECT_ID('Fleet') IS NOT NULL
+                                    BEGIN
+	                                    IF EXISTS(SELECT * FROM sys.columns
+		                                    WHERE Name = N'replacementDriver' AND OBJECT_ID = OBJECT_ID(N'Fleet'))
+	                                    BEGIN
+		                                    UPDATE [Fleet] SET [replacementDriver] = 'First' WHERE [replacementDriver] IS NULL
+	                                    END
+                                    END  
+                                ");
+
+        }        
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using MyData.Components.Patch;
+
+namespace MyData.Admin.AutoPatches.RemoveHealthColumnsPatches
+{
+    /// <summary>
+    /// Upgrade step that drops the range and factor columns from OtherStructures and its archive
+    /// copy, ten columns from each table.
+    /// </summary>
+    class RemoveHealthColumns054_OtherStructures : SqlPatch
+    {
+        public override System.Guid ID
+        {
+            get
+            {
+                // This ID identifies the step, so it must stay fixed once the step has shipped.
+                return new Guid("f48d1f0d08e042af998f242828b993e6");
+            }
+        }
+
+        public override string Description
+        {
+            get
+            {
+                return "Remove Health Columns from OtherStructures";
+            }
+        }
+
+        public RemoveHealthColumns054_OtherStructures()
+        {
+            IgnoreError = false;
+            try
+            {
+                // Each name is used twice, once per table, so this step queues 20 drop commands.
+                var healthColumns = new List<string>
+                {
+                    "OCIHealthRange",
+                    "APIRange",
+                    "ACIRange",
+                    "ORIRange",
+                    "mainHealthRange",
+                    "OCIHealthFactor",
+                    "APIFactor",
+                    "ACIFactor",
+                    "ORIFactor",
+                    "mainHealthFactor",
+                };
+
+                healthColumns.ForEach(column => SqlQueryCommand.Add((PatchHelper.DropColumn_Command("OtherStructures", column))));
+                // The archive table gets the same drops after the live table, keeping both tables
+                // with the same columns.
+                healthColumns.ForEach(column => SqlQueryCommand.Add((PatchHelper.DropColumn_Command("OtherStructures_archived", column))));
+            }
+            catch (System.Exception e)
+            {
+                // A failure while building the list is only logged, so the step can end up with
+                // fewer commands than expected.
+                Logger.Error(e);
+            }
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using MyData.Components.Patch;
+
+namespace MyData.Admin.AutoPatches.RemoveHealthColumnsPatches
+{
+    /// <summary>
+    /// Upgrade step that drops the range and factor columns from ParkInfrastructure and its archive
+    /// copy, ten columns from each table.
+    /// </summary>
+    class RemoveHealthColumns058_ParkInfrastructure : SqlPatch
+    {
+        public override System.Guid ID
+        {
+            get
+            {
+                // This ID identifies the step, so it must stay fixed once the step has shipped.
+                return new Guid("ae6699c4fccb49788ae29a7d15a68a21");
+            }
+        }
+
+        public override string Description
+        {
+            get
+            {
+                return "Remove Health Columns from ParkInfrastructure";
+            }
+        }
+
+        public RemoveHealthColumns058_ParkInfrastructure()
+        {
+            IgnoreError = false;
+            try
+            {
+                // Each name is used twice, once per table, so this step queues 20 drop commands.
+                var healthColumns = new List<string>
+                {
+                    "OCIHealthRange",
+                    "mainHealthRange",
+                    "APIRange",
+                    "ACIRange",
+                    "ORIRange",
+                    "OCIHealthFactor",
+                    "mainHealthFactor",
+                    "APIFactor",
+                    "ACIFactor",
+                    "ORIFactor"
+                };
+
+                healthColumns.ForEach(column => SqlQueryCommand.Add((PatchHelper.DropColumn_Command("ParkInfrastructure", column))));
+                // The archive table gets the same drops after the live table, keeping both tables
+                // with the same columns.
+                healthColumns.ForEach(column => SqlQueryCommand.Add((PatchHelper.DropColumn_Command("ParkInfrastructure_archived", column))));
+            }
+            catch (System.Exception e)
+            {
+                // A failure while building the list is only logged, so the step can end up with
+                // fewer commands than expected.
+                Logger.Error(e);
+            }
+
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace MyData.Admin.InstallProgress
+{
+    /// <summary>
+    /// Each value names one kind of GIS data group.
+    /// </summary>
+    public enum SMPGISTYPE
+    {
+        CustomerRequest,
+        WorkItem,
+        Inspection
+    };
+}

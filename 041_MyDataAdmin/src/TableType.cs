@@ -1,0 +1,12 @@
+namespace MyData.Admin
+{
+    public enum TableType
+    {
+        Asset,
+        Other,
+        /// <summary>
+        /// Tables holding spatial data.
+        /// </summary>
+        GIS
+    }
+}

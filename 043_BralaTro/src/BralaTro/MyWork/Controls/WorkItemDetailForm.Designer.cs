@@ -1,0 +1,132 @@
+namespace BralaTro.MyWork.Controls
+{
+    using System.Windows.Forms;
+
+    public class WorkItemDetailForm : BralaTro.Components.Control.BralaTroBaseForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// The work items user control.
+        /// </summary>
+        private WorkItemDetailUserControl workItemDetailUserControl;
+
+        private WorkItemDetailForm(
+                    BralaTro.Components.Services.IAssetRegisterService assetRegisterService,
+                    BralaTro.Components.Search.IAssetSearchService assetSearchService,
+                    BralaTro.Components.GIS.IGisProductLocator gisProductLocator,
+                    Cysalix.Data.Database.IDatabaseService databaseService,
+                    BralaTro.Components.Services.IVariableManagerService variableManagerService)
+        {
+            this.InitializeComponent();
+
+            this.Text = string.Format("{0} Detail", BralaTro.MyWork.Terminology.SMPTerminologyProvider.TerminologySource.WorkItem);
+
+            var accessControlManager =
+                BralaTro.Util.AppToolKit.GetInstance().GetComponent("BralaTro.Component.AccessControl") as
+                BralaTro.Components.Security.AccessControlManager;
+
+            this.workItemDetailUserControl.AssetRegisterService = assetRegisterService;
+            this.workItemDetailUserControl.AssetSearchService = assetSearchService;
+            this.workItemDetailUserControl.GisProductLocator = gisProductLocator;
+            this.workItemDetailUserControl.DatabaseService = databaseService;
+            this.workItemDetailUserControl.VariableManagerService = variableManagerService;
+            this.workItemDetailUserControl.AccessControlManager = accessControlManager;
+
+            if (accessControlManager != null)
+            {
+                if (!accessControlManager.CurrentUser.CheckPermission(
+                    "StrategicMaintenancePlanning",
+                    BralaTro.Components.ApplicationCustomization.ApplicationIdentities.CustomerRequestDescriptor.Identifier,
+                    BralaTro.Components.Security.AccessRight.Write))
+                {
+                    this.workItemDetailUserControl.SetReadOnly();
+                }
+
+                if (!accessControlManager.CurrentUser.CheckPermission(
+                            "StrategicMaintenancePlanning",
+                            BralaTro.Components.ApplicationCustomization.ApplicationIdentities.SMPLayoutControlCustomizationDescriptor.Identifier,
+                            BralaTro.Components.Security.AccessRight.Admin))
+                {
+                    this.workItemDetailUserControl.SetLayoutControlCustomizationDisabled();
+                }
+            }
+        }
+
+        internal WorkItemDetailForm(
+                    BralaTro.Components.Services.IAssetRegisterService assetRegisterService,
+                    BralaTro.Components.Search.IAssetSearchService assetSearchService,
+                    BralaTro.Components.GIS.IGisProductLocator gisProductLocator,
+                    Cysalix.Data.Database.IDatabaseService databaseService,
+                    BralaTro.MyWork.Entity.XPO.WorkItem workItem,
+                    BralaTro.Components.Services.IVariableManagerService variableManagerService)
+            : this(
+                assetRegisterService, assetSearchService, gisProductLocator, databaseService, variableManagerService)
+        {
+            BralaTro.MyWork.Entity.XPO.WorkItem outputWorkItems;
+
+            var uow = new DevExpress.Xpo.UnitOfWork();
+            if (workItem == null)
+            {
+                outputWorkItems = new BralaTro.MyWork.Entity.XPO.WorkItem(uow);
+            }
+            else
+            {
+                outputWorkItems = workItem.Session.IsNewObject(workItem) ? workItem : uow.GetObjectByKey<BralaTro.MyWork.Entity.XPO.WorkItem>(workItem.Oid);   
+            }
+
+            this.workItemDetailUserControl.AssignWorkItem(outputWorkItems);
+        }
+
+        internal void SetToReadonly()
+        {
+            this.workItemDetailUserControl.SetReadOnly();
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.workItemDetailUserControl = new BralaTro.MyWork.Controls.WorkItemDetailUserControl();
+            this.SuspendLayout();
+            //
+            // workItemDetailUserControl
+            //
+            this.workItemDetailUserControl.AutoValidate = System.Windows.Forms.AutoValidate.EnableAllowFocusChange;
+            this.workItemDetailUserControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.workItemDetailUserControl.Location = new System.Drawing.Point(0, 0);
+            this.workItemDetailUserControl.Name = "workItemDetailUserControl";
+            this.workItemDetailUserControl.Size = new System.Drawing.Size(781, 530);
+            this.workItemDetailUserControl.TabIndex = 0;
+            //
+            // WorkItemDetailForm
+            //
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(781, 530);
+            this.Controls.Add(this.workItemDetailUserControl);
+            this.Name = "WorkItemDetailForm";
+            this.Text = "Work Item Detail";
+            this.ResumeLayout(false);
+        }
+    }
+}

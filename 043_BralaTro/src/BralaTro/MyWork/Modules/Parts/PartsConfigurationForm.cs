@@ -1,0 +1,14 @@
+using BralaTro.Components.Control;
+namespace BralaTro.MyWork.Modules.Parts
+{
+    public partial class PartsConfigurationForm : BralaTroBaseForm
+    {
+        /// <summary>
+        /// The designer sets up an empty layout control that fills the form.
+        /// </summary>
+        public PartsConfigurationForm()
+        {
+            InitializeComponent();
+        }
+    }
+}

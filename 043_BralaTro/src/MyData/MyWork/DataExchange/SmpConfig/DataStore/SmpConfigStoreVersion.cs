@@ -1,0 +1,9 @@
+namespace MyData.MyWork.DataExchange.SmpConfig.DataStore
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class SmpConfigStoreVersion
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using MyData.Attributes;
+using MyData.Common;
+using MyData.Components.Security;
+using MyData.Deployment;
+using MyData.Util;
+
+
+namespace MyData.MyWork.DataIntegration.Civica
+{
+	public  class CivicaSecurity
+	{
+		/// <summary>
+		/// Reads the constants below; this works because const values are compile-time, unlike
+		/// static readonly fields initialized in textual order.
+		/// </summary>
+		public static readonly AccessControlDescriptor AccessControlDescriptor = new AccessControlDescriptor("CivicaIntSecurity", "Civica Integration", AccessControlComponentType, AccessControlSupportedRights);
+
+		public const ComponentType AccessControlComponentType = ComponentType.AccessControl;
+		/// <summary>
+		/// Only Create is supported; no other right is offered here.
+		/// </summary>
+		public const AccessRight AccessControlSupportedRights = AccessRight.Create;
+	}
+}

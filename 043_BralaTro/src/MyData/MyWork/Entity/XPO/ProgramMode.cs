@@ -1,0 +1,18 @@
+using DevExpress.Xpo;
+using DevExpress.Xpo.Metadata;
+using MyData.MyWork.Entity;
+using MyData.Util;
+using INPMSystemParameterService = MyData.SystemManager.SystemParameter.INPMSystemParameterService;
+
+
+namespace MyData.MyWork.Entity.XPO
+{
+    /// <summary>
+    /// Once runs a single time; Repeat recurs.
+    /// </summary>
+    public enum ProgramMode
+    {
+        Once,
+        Repeat
+    }
+}

@@ -1,0 +1,23 @@
+using DevExpress.Data.Utils.ServiceModel;
+using MyData.SystemManager.DataExchange;
+
+namespace MyData.MyWork.Modules.DataExchange
+{
+    /// <summary>
+    /// Wizard steps listed in the order they are declared; WelcomeBack is the last.
+    /// </summary>
+    public enum DataExchangeState
+    {
+        Welcome,
+        SelectSource,
+        SelectFile,
+        LoadProfile,
+        Mapping,
+        Transformed,
+        Validated,
+        Results,
+        Summary,
+        SaveProfile,
+        WelcomeBack,
+    }
+}

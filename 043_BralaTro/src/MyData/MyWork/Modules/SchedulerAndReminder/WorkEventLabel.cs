@@ -1,0 +1,12 @@
+namespace MyData.MyWork.Modules.SchedulerAndReminder
+{
+    /// <summary>
+    /// Label attached to scheduler events.
+    /// </summary>
+    public enum WorkEventLabel
+    {
+        Inspection,
+        WorkItem,
+        PreventativeMaintenance,
+    }
+}

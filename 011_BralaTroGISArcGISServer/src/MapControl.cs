@@ -40,7 +40,7 @@ namespace BralaTro.GIS.ArcGISServer
         public MapControl()
         {
             this.InitializeComponent();
-            this.MapWebBrowser.ScriptErrorsSuppressed = BralaTro.Util.MDConstants.EnableScriptErrorsSuppressed;
+            this.MapWebBrowser.ScriptErrorsSuppressed = MyData.Util.MDConstants.EnableScriptErrorsSuppressed;
             this.Disposed += MapControl_Disposed;
             // Each control gets its own random temp file, so several map controls do not overwrite
             // each other's page.

@@ -3,7 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Cysalix.Controls.ExtendedWebBrowser;
-using BralaTro.Util;
+using MyData.Util;
 
 #endregion
 

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using log4net;
-using BralaTro.Util;
+using MyData.Util;
 using Unit = BralaTro.Data.Asset;
 
 namespace BralaTro.GIS.Exponare

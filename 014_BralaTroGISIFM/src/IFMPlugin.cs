@@ -2,7 +2,7 @@ using log4net;
 using System.Windows.Forms;
 
 using BralaTro.Data;
-using BralaTro.Util;
+using MyData.Util;
 
 using DevExpress.Xpo;
 

@@ -1,6 +1,6 @@
 using System;
 using BralaTro.Data;
-using BralaTro.Util;
+using MyData.Util;
 using DevExpress.Xpo;
 using System.Drawing;
 using System.ComponentModel;

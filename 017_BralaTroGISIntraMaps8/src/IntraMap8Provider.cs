@@ -5,7 +5,7 @@ using BralaTro.BL.ServiceInterfaces;
 using System.Drawing;
 using log4net;
 using IServiceProvider = BralaTro.BL.ServiceInterfaces.IServiceProvider;
-using BralaTro.Util;
+using MyData.Util;
 using System.Web;
 using System.Net.Sockets;
 using System.ComponentModel;

@@ -5,7 +5,7 @@ using System.Drawing;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using ESRI.ArcGIS.Carto;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.GIS.ArcGISEngine
 {

@@ -5,7 +5,7 @@ using DevExpress.Xpo.DB;
 using log4net;
 using log4net.Core;
 using BralaTro.GIS;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.GIS
 {

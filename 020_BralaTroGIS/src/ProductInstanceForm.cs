@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.XtraEditors;
-using BralaTro.Util;
+using MyData.Util;
 using DevExpress.Xpo;
 
 #endregion

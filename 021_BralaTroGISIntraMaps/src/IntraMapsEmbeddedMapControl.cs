@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using log4net;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.GIS.IntraMaps
 {

@@ -74,7 +74,7 @@ namespace BralaTro.BookingManagement {
       foreach (System.Windows.Forms.Form form in testForms) {
         form.MdiParent = this.parentForm;
         form.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-        form.Size = BralaTro.Util.MDUtilities.MdiChildClientSize;
+        form.Size = MyData.Util.MDUtilities.MdiChildClientSize;
         form.Location = new System.Drawing.Point(-10, -10);
         form.ControlBox = false;
         form.MaximizeBox = false;
@@ -150,7 +150,7 @@ namespace BralaTro.BookingManagement {
 
             for (var i = 0; i < bookingTable.DefaultView.Count; i++) {
               var drv = bookingTable.DefaultView[i];
-              var uniqueID = BralaTro.Util.MDUtilities.ConvertToInt32(drv["uniqueID"]);
+              var uniqueID = MyData.Util.MDUtilities.ConvertToInt32(drv["uniqueID"]);
               var account = new BralaTro.BookingManagement.Entity.AssetResources(
                 assetCategoryMetadata.UIMetadata.DisplayName,
                 BralaTro.Components.Asset.Create(assetCategoryMetadata.Identifier, drv));
@@ -248,7 +248,7 @@ namespace BralaTro.BookingManagement {
         // The form is shown before it is maximized and activated, so a hidden form is not
         // maximized while invisible.
         form.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-        BralaTro.Util.MDUtilities.ActivateForm(form);
+        MyData.Util.MDUtilities.ActivateForm(form);
       }
     }
 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using log4net;
 
-using BralaTro.Util;
+using MyData.Util;
 using System.Diagnostics;
 using System.Security.Permissions;
 using Cysalix.Controls.ExtendedWebBrowser;

@@ -6,7 +6,7 @@ using BralaTro.GIS;
 using log4net;
 using DevExpress.Xpo.DB.Exceptions;
 using DevExpress.Xpo.DB;
-using BralaTro.Util;
+using MyData.Util;
 
 using System.Security.Cryptography;
 using System.ComponentModel;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DevExpress.Xpo;
 using log4net;
 using System.Diagnostics;
-using BralaTro.Util;
+using MyData.Util;
 
 
 namespace BralaTro.GIS.Enlighten

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using log4net;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.GIS.Dekho
 {

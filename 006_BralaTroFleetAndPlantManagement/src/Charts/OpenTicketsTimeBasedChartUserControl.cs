@@ -8,7 +8,7 @@ using DevExpress.Xpo;
 using BralaTro.Components.Security;
 using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.Terminology;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Charts
 {
@@ -20,7 +20,7 @@ namespace BralaTro.FleetAndPlantManagement.Charts
 
         public OpenTicketsTimeBasedChartUserControl()
         {
-            this.accessControlManager = AppToolKit.GetInstance().GetComponent("BralaTro.Component.AccessControl") as AccessControlManager;
+            this.accessControlManager = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
             this.InitializeComponent();
         }
 

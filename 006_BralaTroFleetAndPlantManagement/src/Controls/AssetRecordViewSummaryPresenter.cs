@@ -6,8 +6,8 @@ using BralaTro.Components.Component.Prefab;
 using BralaTro.Components.GIS;
 using BralaTro.Components.Search;
 using BralaTro.Components.Services;
-using BralaTro.Controls;
-using BralaTro.Controls.InjectionControls;
+using MyData.Controls;
+using MyData.Controls.InjectionControls;
 using System;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 

@@ -16,7 +16,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPivotGrid;
-using BralaTro.Util;
+using MyData.Util;
 using BralaTro.FleetAndPlantManagement.ExportTool;
 
 #endregion

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Reports
 {

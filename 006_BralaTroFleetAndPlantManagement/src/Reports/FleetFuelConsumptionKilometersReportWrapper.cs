@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using BralaTro.Data;
 using BralaTro.Data.Wrappers;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Reports
 {

@@ -19,7 +19,7 @@ using BralaTro.Components.Control;
 using BralaTro.Components.Layout;
 using BralaTro.Components.Services;
 using BralaTro.FleetAndPlantManagement.Controls;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Reports
 {

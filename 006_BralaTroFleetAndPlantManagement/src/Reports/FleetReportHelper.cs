@@ -8,7 +8,7 @@ using BralaTro.Data;
 using BralaTro.FleetAndPlantManagement.Forecast;
 using BralaTro.FleetAndPlantManagement.Modules;
 using BralaTro.Metadata;
-using BralaTro.Util;
+using MyData.Util;
 using System.Data;
 using System.Data.Common;
 using System.IO;

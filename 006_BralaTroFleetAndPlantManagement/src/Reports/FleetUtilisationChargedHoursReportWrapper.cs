@@ -4,7 +4,7 @@ using System.Data;
 using Cysalix.Data;
 using BralaTro.Data;
 using BralaTro.FleetAndPlantManagement.Calculations.Old;
-using BralaTro.Util;
+using MyData.Util;
 #endregion
 
 namespace BralaTro.FleetAndPlantManagement.Reports

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Reports
 {

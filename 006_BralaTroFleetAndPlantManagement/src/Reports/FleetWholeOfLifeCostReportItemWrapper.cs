@@ -1,6 +1,6 @@
 using BralaTro.Components.ValuationPeriod;
 using BralaTro.FleetAndPlantManagement.Modules;
-using BralaTro.Util;
+using MyData.Util;
 using System;
 using System.Data;
 

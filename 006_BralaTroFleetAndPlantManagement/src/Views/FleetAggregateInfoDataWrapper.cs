@@ -17,7 +17,7 @@ using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.Modules.PreventativeMaintenance;
 using BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
 using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Views
 {
@@ -70,7 +70,7 @@ namespace BralaTro.FleetAndPlantManagement.Views
         public FleetAggregateInfoDataWrapper(string assetCategory, int uniqueId, IDatabaseService databaseService)
         {
             _databaseService = databaseService;
-            _accessControlManager = AppToolKit.GetInstance().GetComponent("BralaTro.Component.AccessControl") as AccessControlManager;
+            _accessControlManager = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
             _fleetAndPlantManager = AppToolKit.GetInstance().GetComponent("BralaTro.FleetAndPlantManagement.FleetAndPlantManager") as FleetAndPlantManager;
             _assetCategory = assetCategory;
             _uniqueId = uniqueId;

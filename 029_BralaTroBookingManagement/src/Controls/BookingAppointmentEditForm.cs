@@ -32,7 +32,7 @@ using BralaTro.Components.Search.DataUpdate;
 using BralaTro.Data;
 using BralaTro.Data.Data;
 using BralaTro.Data.ServiceLayer;
-using BralaTro.Util;
+using MyData.Util;
 using System.Xml;
 using Cysalix.Data.Database.DataManager;
 
@@ -115,7 +115,7 @@ namespace BralaTro.BookingManagement.Controls
         private Components.Contact.ContactButtonEdit hirerButtonEdit;
         private Label label4;
         private SimpleButton printButton;
-        private BralaTro.Controls.AutoIdTextBox.AutoIdTextBox autoIdTextBox;
+        private MyData.Controls.AutoIdTextBox.AutoIdTextBox autoIdTextBox;
         private Label label5;
         private TextEdit segmentAmenityTextEdit;
         private DevExpress.XtraEditors.PictureEdit pictureEdit;
@@ -716,7 +716,7 @@ namespace BralaTro.BookingManagement.Controls
             this.groupControl2 = new DevExpress.XtraEditors.GroupControl();
             this.createWorkTicketButton = new DevExpress.XtraEditors.SimpleButton();
             this.printButton = new DevExpress.XtraEditors.SimpleButton();
-            this.autoIdTextBox = new BralaTro.Controls.AutoIdTextBox.AutoIdTextBox();
+            this.autoIdTextBox = new MyData.Controls.AutoIdTextBox.AutoIdTextBox();
             this.label5 = new System.Windows.Forms.Label();
             this.segmentAmenityTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.pictureEdit = new DevExpress.XtraEditors.PictureEdit();

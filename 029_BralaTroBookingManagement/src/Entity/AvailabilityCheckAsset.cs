@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Data;
 
-using BralaTro.Util;
+using MyData.Util;
 using BralaTro.BookingManagement.Entity;
 using BralaTro.Components;
 

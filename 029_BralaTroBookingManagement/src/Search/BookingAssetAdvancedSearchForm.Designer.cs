@@ -1,5 +1,5 @@
 using DevExpress.XtraNavBar;
-using BralaTro.Util.Extensions;
+using MyData.Util.Extensions;
 namespace BralaTro.BookingManagement.Search
 {
     partial class BookingAssetAdvancedSearchForm

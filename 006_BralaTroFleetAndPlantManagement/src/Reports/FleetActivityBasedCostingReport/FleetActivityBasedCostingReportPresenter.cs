@@ -7,7 +7,7 @@ using Cysalix.Integration.Authority;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.FleetAndPlantManagement.Modules;
 using BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
 {

@@ -1,7 +1,7 @@
 using System.Data;
 using BralaTro.FleetAndPlantManagement.Modules;
 using BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
 {

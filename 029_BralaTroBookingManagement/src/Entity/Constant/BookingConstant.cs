@@ -1,4 +1,4 @@
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.BookingManagement.Entity.Constant
 {

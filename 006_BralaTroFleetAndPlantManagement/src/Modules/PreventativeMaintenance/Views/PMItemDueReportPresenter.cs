@@ -2,7 +2,7 @@ using Cysalix.Data.Database;
 using BralaTro.Components.AssetDisposal;
 using BralaTro.Components.PreventativeMaintenance;
 using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
-using BralaTro.Util.Extensions.DevEx;
+using MyData.Util.Extensions.DevEx;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,7 @@ using BralaTro.Components.Metadata;
 using BralaTro.Components.ValuationPeriod;
 using BralaTro.Metadata;
 using BralaTro.Resource;
-using BralaTro.Util;
+using MyData.Util;
 using log4net;
 using Cysalix.Common.Util;
 using BralaTro.Data;

@@ -7,7 +7,7 @@ using DevExpress.XtraReports.UserDesigner;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.AssetRegister.Data.Runtime.CategorySpecific;
 using BralaTro.Components.CustomReport.Data;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Components.CustomReport
 {

@@ -12,7 +12,7 @@ using log4net;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Component;
 using BralaTro.Components.TreeView;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Components.Search
 {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Cysalix.Integration.IRIS;
 using BralaTro.Components.Services;
 using BralaTro.Data;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Core.IRIS
 {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Cysalix.Data.Database;
 using Cysalix.Integration.IRIS;
 using BralaTro.Components.Services;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Core.IRIS
 {

@@ -10,7 +10,7 @@ using System.Data.Common;
 using DevExpress.XtraPrinting.Native;
 using BralaTro.Components.Graffiti.Implementation;
 using BralaTro.Data;
-using BralaTro.Util;
+using MyData.Util;
 using Cysalix.Data;
 using BralaTro.Components.AssetRegister.DataExchange;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Cysalix.Data.Database;
 using Cysalix.Integration.IRIS;
 using BralaTro.Components.Services;
-using BralaTro.Util;
+using MyData.Util;
 using System.Data.Common;
 
 namespace BralaTro.Core.IRIS

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
 using log4net;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Core.Terminology
 {

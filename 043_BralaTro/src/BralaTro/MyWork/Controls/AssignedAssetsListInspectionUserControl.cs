@@ -16,7 +16,7 @@ using BralaTro.Components.Services;
 using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.Terminology;
 using BralaTro.MyWork.Toolkit;
-using BralaTro.Util;
+using MyData.Util;
 using DevExpress.Xpo;
 using Cysalix.Data.Database.XPO.Entity;
 

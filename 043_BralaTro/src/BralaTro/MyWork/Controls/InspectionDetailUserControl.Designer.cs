@@ -91,7 +91,7 @@ namespace BralaTro.MyWork.Controls
             this.inTimeOfReceivedDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.statusImageComboBoxEdit = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.imageCollection1 = new DevExpress.Utils.ImageCollection(this.components);
-            this.inIDTextEdit = new BralaTro.Controls.AutoIdTextBox.AutoIdTextBox();
+            this.inIDTextEdit = new MyData.Controls.AutoIdTextBox.AutoIdTextBox();
             this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
             this.emptySpaceItem1 = new DevExpress.XtraLayout.EmptySpaceItem();
             this.layoutControlGroup2 = new DevExpress.XtraLayout.LayoutControlGroup();
@@ -1444,7 +1444,7 @@ namespace BralaTro.MyWork.Controls
         private DevExpress.XtraEditors.TimeEdit inTimeOfReceivedTimeEdit;
         private DevExpress.XtraEditors.DateEdit inTimeOfReceivedDateEdit;
         private DevExpress.XtraEditors.ImageComboBoxEdit statusImageComboBoxEdit;
-        private BralaTro.Controls.AutoIdTextBox.AutoIdTextBox inIDTextEdit;
+        private MyData.Controls.AutoIdTextBox.AutoIdTextBox inIDTextEdit;
         private Components.MDComboBoxNS.MDComboBox inspectionTypeMdComboBox;
         private DevExpress.XtraEditors.SimpleButton sendInspectionButton;
         private DevExpress.XtraEditors.DateEdit scheduledDateDateEdit;

@@ -24,7 +24,7 @@ using BralaTro.MyWork.Reports;
 using BralaTro.MyWork.Reports.InspectionReport;
 using BralaTro.MyWork.Toolkit;
 using BralaTro.MyWork.Terminology;
-using BralaTro.Util;
+using MyData.Util;
 using Cysalix.Common.ApplicationCustomization;
 using Cysalix.Data.ComboBox.Data;
 using Cysalix.Plugin;
@@ -114,9 +114,9 @@ namespace BralaTro.MyWork.Controls
             this.SetReadOnlyControlStyle();
             inspectionLayoutControl.EndUpdate();
 
-            _accessControlManager = AppToolKit.GetInstance().GetComponent("BralaTro.Component.AccessControl") as AccessControlManager;
+            _accessControlManager = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
             _applicationResourceDescriptor = AppToolKit.GetInstance().GetComponent("Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor") as IApplicationResourceDescriptor;
-            _bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("BralaTro.ApplicationCustomization.IBralaTroPackageDescriptor") as IBralaTroPackageDescriptor;
+            _bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
             if (_bralaTroPackageDescriptor != null && _bralaTroPackageDescriptor.IsFocusIntegrationOn)
             {
                 lciCreateCaseButton.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;

@@ -12,9 +12,9 @@ using BralaTro.Components.Model.Security.Authenticate;
 using BralaTro.Components.Model.Security.Authorize;
 using BralaTro.Components.Services;
 using BralaTro.MyWork.Entity.XPO;
-using BralaTro.Util.Convert;
-using BralaTro.Util.Reflection;
-using BralaTro.Util.Security;
+using MyData.Util.Convert;
+using MyData.Util.Reflection;
+using MyData.Util.Security;
 using System.Linq;
 
 #endregion Using Directives

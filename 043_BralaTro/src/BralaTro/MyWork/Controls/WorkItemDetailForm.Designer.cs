@@ -26,7 +26,7 @@ namespace BralaTro.MyWork.Controls
             this.Text = string.Format("{0} Detail", BralaTro.MyWork.Terminology.SMPTerminologyProvider.TerminologySource.WorkItem);
 
             var accessControlManager =
-                BralaTro.Util.AppToolKit.GetInstance().GetComponent("BralaTro.Component.AccessControl") as
+                MyData.Util.AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as
                 BralaTro.Components.Security.AccessControlManager;
 
             this.workItemDetailUserControl.AssetRegisterService = assetRegisterService;

@@ -45,7 +45,7 @@ namespace BralaTro.MyWork.Controls
             this.sendToContactButton = new DevExpress.XtraEditors.SimpleButton();
             this.inspectionHyperLinkEdit = new DevExpress.XtraEditors.HyperLinkEdit();
             this.customerRequestHyperLinkEdit = new DevExpress.XtraEditors.HyperLinkEdit();
-            this.idTextBox = new BralaTro.Controls.AutoIdTextBox.AutoIdTextBox();
+            this.idTextBox = new MyData.Controls.AutoIdTextBox.AutoIdTextBox();
             this.puchaseRequiredheckEdit = new DevExpress.XtraEditors.CheckEdit();
             this.pensonHoursSpinEdit = new DevExpress.XtraEditors.SpinEdit();
             this.dueDateTextEdit = new DevExpress.XtraEditors.TextEdit();

@@ -45,8 +45,8 @@ using BralaTro.Components.Settings;
 using BralaTro.Components.Types;
 using BralaTro.Components.ValidationAlert;
 using BralaTro.Components.WorkflowInformation;
-using BralaTro.Controls;
-using BralaTro.Controls.AutoIdTextBox;
+using MyData.Controls;
+using MyData.Controls.AutoIdTextBox;
 using BralaTro.Core.Services;
 using BralaTro.Data;
 using BralaTro.Entity.XPO;
@@ -60,7 +60,7 @@ using BralaTro.MyWork.Terminology;
 using BralaTro.MyWork.ViewModel;
 using BralaTro.MyWork.WorkActivityContactConfig;
 using BralaTro.SystemSettings;
-using BralaTro.Util;
+using MyData.Util;
 using WorkflowItemDetail = BralaTro.Components.Processes.WorkflowItemDetail;
 
 namespace BralaTro.MyWork.Controls
@@ -223,7 +223,7 @@ namespace BralaTro.MyWork.Controls
         private LayoutControlItem layoutControlItem17;
         private EmptySpaceItem emptySpaceItem10;
         private EmptySpaceItem emptySpaceItem19;
-        private BralaTro.Controls.AutoIdTextBox.AutoIdTextBox idTextBox;
+        private MyData.Controls.AutoIdTextBox.AutoIdTextBox idTextBox;
         private LayoutControlItem layoutControlItem19;
         private HyperLinkEdit inspectionHyperLinkEdit;
         private HyperLinkEdit customerRequestHyperLinkEdit;
@@ -362,9 +362,9 @@ namespace BralaTro.MyWork.Controls
             // Components are looked up by a full type name string and cast with "as". An
             // unregistered key or a component of another type leaves the field null instead of
             // throwing, and nothing in this constructor checks for that.
-            _bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("BralaTro.ApplicationCustomization.IBralaTroPackageDescriptor") as IBralaTroPackageDescriptor;
+            _bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
             _applicationResourceDescriptor = AppToolKit.GetInstance().GetComponent("Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor") as IApplicationResourceDescriptor;
-            _myWorkManager = AppToolKit.GetInstance().GetComponent("BralaTro.MyWork.MyWorkManager") as MyWorkManager;
+            _myWorkManager = AppToolKit.GetInstance().GetComponent("MyData.MyWork.MyWorkManager") as MyWorkManager;
 
             // Each combo box is tied to a collection named by the pair ("WorkItem", key). The key
             // strings are passed exactly as written, so editing one names a different collection.

@@ -46,8 +46,8 @@ namespace BralaTro.MyWork.Controls
             this.sbtnPauseWorkOrder = new DevExpress.XtraEditors.SimpleButton();
             this.beAssignedGanged = new Cysalix.DataExchange.Controls.ExUserGangedBrowseEdit();
             this.meWorkInstructionDescription = new DevExpress.XtraEditors.MemoEdit();
-            this.TROLNumberInformationUserControl = new BralaTro.Controls.TROLNumberInformationUserControl();
-            this.BoldClockUserControl = new BralaTro.Controls.BoldClockUserControl();
+            this.TROLNumberInformationUserControl = new MyData.Controls.TROLNumberInformationUserControl();
+            this.BoldClockUserControl = new MyData.Controls.BoldClockUserControl();
             this.tbEstimatedCost = new Cysalix.DataExchange.Controls.ExTextEdit();
             this.tbReferenceNumber = new Cysalix.DataExchange.Controls.ExTextEdit();
             this.tbActualCost = new Cysalix.DataExchange.Controls.ExTextEdit();
@@ -657,8 +657,8 @@ namespace BralaTro.MyWork.Controls
         private Cysalix.DataExchange.Controls.ExTextEdit tbEstimatedCost;
         private Cysalix.DataExchange.Controls.ExTextEdit tbActualCost;
         private DevExpress.XtraEditors.MemoEdit meWorkInstructionDescription;
-        private BralaTro.Controls.TROLNumberInformationUserControl TROLNumberInformationUserControl;
-        private BralaTro.Controls.BoldClockUserControl BoldClockUserControl;
+        private MyData.Controls.TROLNumberInformationUserControl TROLNumberInformationUserControl;
+        private MyData.Controls.BoldClockUserControl BoldClockUserControl;
         private DevExpress.XtraEditors.SimpleButton btnOpenMap;
         private Cysalix.DataExchange.Controls.ExCheckEdit ckeProcessingMode;
         private DevExpress.XtraEditors.SimpleButton sbtnRevertToPaused;

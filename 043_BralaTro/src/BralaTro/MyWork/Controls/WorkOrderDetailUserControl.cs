@@ -20,7 +20,7 @@ using BralaTro.Components.Data;
 using BralaTro.Components.Layout;
 using BralaTro.Components.Notification;
 using BralaTro.Components.Security;
-using BralaTro.Controls.Search.AssetRegister.Controls;
+using MyData.Controls.Search.AssetRegister.Controls;
 using BralaTro.Components.Services;
 using BralaTro.Components.Toolkit;
 using BralaTro.MyWork.Comments;
@@ -31,15 +31,15 @@ using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.GIS;
 using BralaTro.MyWork.Terminology;
 using BralaTro.MyWork.Toolkit;
-using BralaTro.Util;
+using MyData.Util;
 using BralaTro.MyWork.Search;
 using BralaTro.Components.ApplicationCustomization;
 using Cysalix.Plugin;
 using Cysalix.Common.ApplicationCustomization;
 using BralaTro.Components;
 using Cysalix.Common;
-using BralaTro.Controls;
-using BralaTro.Controls.AutoIdTextBox;
+using MyData.Controls;
+using MyData.Controls.AutoIdTextBox;
 using BralaTro.Components.Contact;
 using BralaTro.Components.Reporting;
 using BralaTro.Components.MDComboBoxNS;
@@ -51,7 +51,7 @@ using Cysalix.Data.DataClass.Data;
 using Cysalix.Data.DataClass.Data.Ado;
 using Cysalix.Data.PossibleValues.Data;
 using Cysalix.Data.PossibleValues.Data.Ado;
-using BralaTro.Controls.GridBaseControl;
+using MyData.Controls.GridBaseControl;
 using Cysalix.Data.Attribute.Data;
 using BralaTro.Components.Search;
 using Cysalix.Data.Attribute.Data.Ado;
@@ -100,7 +100,7 @@ namespace BralaTro.MyWork.Controls
 		private DevExpress.XtraEditors.TimeEdit woTimeOfReceivedTimeEdit;
 		private DevExpress.XtraEditors.DateEdit woTimeOfReceivedDateEdit;
 		private DevExpress.XtraEditors.ImageComboBoxEdit statusImageComboBoxEdit;
-		private BralaTro.Controls.AutoIdTextBox.AutoIdTextBox woIDTextEdit;
+		private MyData.Controls.AutoIdTextBox.AutoIdTextBox woIDTextEdit;
 		private DevExpress.XtraEditors.DateEdit workOrderNextDueDateDateEdit;
 		private DevExpress.XtraEditors.DateEdit nextScheduledDateDateEdit;
 		private DevExpress.XtraEditors.DateEdit completedDateDateEdit;
@@ -318,14 +318,14 @@ namespace BralaTro.MyWork.Controls
 
 			// The managers are looked up by string key from the application toolkit. The "as"
 			// casts give null rather than throwing when a component is absent or of another type.
-			_bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("BralaTro.ApplicationCustomization.IBralaTroPackageDescriptor")
+			_bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor")
 				as IBralaTroPackageDescriptor;
 			_applicationResourceDescriptor = AppToolKit.GetInstance().GetComponent("Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor")
 				as IApplicationResourceDescriptor;
 			_accessControlManager =
-				AppToolKit.GetInstance().GetComponent("BralaTro.Component.AccessControl") as
+				AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as
 				                                                                              AccessControlManager;
-			_myWorkManager = AppToolKit.GetInstance().GetComponent("BralaTro.MyWork.MyWorkManager") as
+			_myWorkManager = AppToolKit.GetInstance().GetComponent("MyData.MyWork.MyWorkManager") as
 			                 MyWorkManager;
 
 			localPriorityFactorMdComboBox.Properties.CollectionIdentifier = new ComboBoxCollectionIdentifier("WorkItem", "localPriorityFactorMDCB", true);

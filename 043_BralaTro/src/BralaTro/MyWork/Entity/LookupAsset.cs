@@ -3,7 +3,7 @@ using System.Linq;
 using BralaTro.MyWork.Interfaces;
 using BralaTro.Data;
 using System.Data;
-using BralaTro.Util;
+using MyData.Util;
 using Cysalix.Common.Util;
 using BralaTro.Components.Metadata;
 using BralaTro.Components.AssetRegister.Data.Metadata;

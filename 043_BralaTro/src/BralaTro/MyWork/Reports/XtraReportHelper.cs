@@ -5,7 +5,7 @@ using System.IO;
 
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.MyWork.Reports
 {

@@ -14,7 +14,7 @@ using BralaTro.Components.Attachments;
 using BralaTro.Components.Attachments.Data;
 using BralaTro.Components.Security;
 using BralaTro.Data;
-using BralaTro.Util;
+using MyData.Util;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using BralaTro.MyWork.Entity.XPO;
@@ -64,7 +64,7 @@ namespace BralaTro.MyWork.Toolkit
         {
             if (_accessControlManager == null)
             {
-                _accessControlManager = AppToolKit.GetInstance().GetComponent("BralaTro.Component.AccessControl") as AccessControlManager;
+                _accessControlManager = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
             }
 
             if (_accessControlManager != null && _accessControlManager.CurrentUser != null)

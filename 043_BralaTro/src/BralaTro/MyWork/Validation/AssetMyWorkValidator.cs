@@ -9,7 +9,7 @@ using BralaTro.Components.Validation.Dispose;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using BralaTro.MyWork.Entity.XPO;
-using BralaTro.Util;
+using MyData.Util;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Cysalix.Common;
 

@@ -6,7 +6,7 @@ namespace BralaTro.SustainabilityModule.Controls.EnergyActivityRawData
     using System.Collections.Generic;
     using System.Windows.Forms;
     using BralaTro.Components.Services;
-    using BralaTro.Controls.InjectionControls;
+    using MyData.Controls.InjectionControls;
 
     /// <summary>
     /// Creates the raw energy-activity control and forwards asset changes to it. Each call to
@@ -32,7 +32,7 @@ namespace BralaTro.SustainabilityModule.Controls.EnergyActivityRawData
             this.gisProductLocator = gisProductLocator;
         }
 
-        public Control CreateControl(BralaTro.Controls.INavigationTab navigationTab)
+        public Control CreateControl(MyData.Controls.INavigationTab navigationTab)
         {
             // Dispose the previous control before replacing it. RefreshData only ever reaches the
             // control created last.

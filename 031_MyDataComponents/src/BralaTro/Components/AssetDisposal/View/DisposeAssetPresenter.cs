@@ -6,7 +6,7 @@ using BralaTro.Components.AssetRegister;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Security;
 using BralaTro.Components.ValuationPeriod;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Components.AssetDisposal.View
 {
@@ -100,7 +100,7 @@ namespace BralaTro.Components.AssetDisposal.View
         {
             var appToolKit = AppToolKit.GetInstance();
             var accessControl =
-                appToolKit.GetComponent("BralaTro.Component.AccessControl") as AccessControlManager;
+                appToolKit.GetComponent("MyData.Component.AccessControl") as AccessControlManager;
 
             if (accessControl == null)
             {

@@ -15,7 +15,7 @@ using BralaTro.Components.Valuation;
 using BralaTro.Components.ValuationPeriod;
 using BralaTro.Components.Control;
 using BralaTro.Components.Security;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Components.AssetRegister.Archive
 {
@@ -55,7 +55,7 @@ namespace BralaTro.Components.AssetRegister.Archive
             this.IDatabaseService = IDatabaseService;
 
             //Check permission for user, add if they have permission to archive the asset category
-            AccessControlManager groupMembership = AppToolKit.GetInstance().GetComponent("BralaTro.Component.AccessControl") as AccessControlManager;
+            AccessControlManager groupMembership = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
 
             // Without the access control component or a signed-in user no category is listed, so
             // the list stays empty and Archive is disabled below.

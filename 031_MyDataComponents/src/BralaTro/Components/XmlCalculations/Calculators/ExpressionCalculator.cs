@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using log4net;
 using BralaTro.Metadata;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Components.XmlCalculations.Calculators
 {

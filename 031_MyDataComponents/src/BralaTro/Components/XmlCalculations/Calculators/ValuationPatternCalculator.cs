@@ -3,7 +3,7 @@ using log4net;
 using BralaTro.Components.ValuationPatterns;
 using BralaTro.Components.ValuationPatterns.Data.Interfaces;
 using BralaTro.Metadata;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Components.XmlCalculations.Calculators
 {

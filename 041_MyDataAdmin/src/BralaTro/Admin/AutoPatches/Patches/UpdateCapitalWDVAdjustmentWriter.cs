@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Admin.AutoPatches.Patches
 {

@@ -16,7 +16,7 @@ using BralaTro.Core.CoreReporting.Data;
 using BralaTro.Core.XtraReporting;
 using BralaTro.Metadata;
 using System.Linq;
-using BralaTro.Util;
+using MyData.Util;
 using DevExpress.XtraReports.UI;
 using BralaTro.Components.ValuationPeriod;
 using BralaTro.Components.ValuationPeriod.Data;

@@ -1,7 +1,7 @@
 using System;
 using Cysalix.Integration.Authority;
 using BralaTro.Components.Control;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.MyWork.DataIntegration.Civica
 {

@@ -5,7 +5,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using Cysalix.Data.Database.XPO.Persistence;
 using BralaTro.MyWork.Entity.XPO;
-using BralaTro.Util;
+using MyData.Util;
 using BralaTro.MyWork.Extensions;
 using Cysalix.Data.Database.XPO.Entity;
 

@@ -4,7 +4,7 @@ using DevExpress.Xpo;
 using Cysalix.Data.Database.XPO.Persistence;
 using BralaTro.MyWork.Entity.XPO;
 using System.Data;
-using BralaTro.Util;
+using MyData.Util;
 using BralaTro.MyWork.Extensions;
 
 namespace BralaTro.MyWork.Entity.ReportWrapper

@@ -8,7 +8,7 @@ using DevExpress.Xpo.Metadata;
 using BralaTro.Components.Contact;
 using BralaTro.MyWork.Interfaces;
 using BralaTro.MyWork.Modules.CustomerRequests;
-using BralaTro.Util;
+using MyData.Util;
 using BralaTro.MyWork.Toolkit;
 using log4net;
 using DisplayNameAttribute = DevExpress.Xpo.DisplayNameAttribute;
@@ -246,7 +246,7 @@ namespace BralaTro.MyWork.Entity.XPO
                     RequestContactListPresenter crrp = new RequestContactListPresenter();
                     RequestContact rc = crrp.GetRequestContact(value);
                     if (rc != null)
-                        AssignedTo = BralaTro.Util.MDUtilities.ConvertToInt32(rc.ContactID, null);
+                        AssignedTo = MyData.Util.MDUtilities.ConvertToInt32(rc.ContactID, null);
                 }
             }
         }

@@ -6,7 +6,7 @@ using log4net;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using BralaTro.MyWork.Toolkit;
-using BralaTro.Util;
+using MyData.Util;
 using Cysalix.Data.Database;
 using BralaTro.Data.Extension.XPO.Entity;
 using BralaTro.Data.Extension.XPO.Group;
@@ -15,7 +15,7 @@ using BralaTro.Data.Util;
 using BralaTro.Components.Contact;
 using BralaTro.Data.Extension.XPO.ME;
 using BralaTro.Data.Extension.XPO.LTI;
-using BralaTro.Util.AV;
+using MyData.Util.AV;
 using BralaTro.GIS.Entity.XPO.ME;
 using BralaTro.Data.Extension.XPO.BOQ;
 

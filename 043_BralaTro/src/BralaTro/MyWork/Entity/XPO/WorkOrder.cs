@@ -7,7 +7,7 @@ using BralaTro.Components.Contact;
 
 namespace BralaTro.MyWork.Entity.XPO
 {
-    using BralaTro.Util;
+    using MyData.Util;
     using System.ComponentModel;
     using System.Globalization;
 
@@ -86,7 +86,7 @@ namespace BralaTro.MyWork.Entity.XPO
         /// </summary>
         private void Init()
         {
-            myWorkManager = AppToolKit.GetInstance().GetComponent("BralaTro.MyWork.MyWorkManager") as MyWorkManager;
+            myWorkManager = AppToolKit.GetInstance().GetComponent("MyData.MyWork.MyWorkManager") as MyWorkManager;
             // Taken after AfterConstruction sets Status, so a new order compares against the
             // created state.
             initalStatus = Status;

@@ -10,7 +10,7 @@ namespace BralaTro.MyWork.Modules.AggregateView
     using BralaTro.Components.Search;
     using BralaTro.Components.Services;
     using BralaTro.MyWork.Terminology;
-    using BralaTro.Util;
+    using MyData.Util;
 
     public partial class WorkManagementAggregateForm : DevExpress.XtraEditors.XtraForm
     {
@@ -18,7 +18,7 @@ namespace BralaTro.MyWork.Modules.AggregateView
         /// Resolved once per form from the toolkit. Null when no package descriptor is registered,
         /// and then the designer title is kept.
         /// </summary>
-        private readonly IBralaTroPackageDescriptor applicationDescriptor = AppToolKit.GetInstance().GetComponent("BralaTro.ApplicationCustomization.IBralaTroPackageDescriptor") as IBralaTroPackageDescriptor;
+        private readonly IBralaTroPackageDescriptor applicationDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
 
         public WorkManagementAggregateForm(IAssetRegisterService assetRegisterService, IAssetSearchService assetSearchService, IGisProductLocator gisProductLocator, IDatabaseService databaseService, IVariableManagerService variableManagerService)
         {

@@ -2,7 +2,7 @@ using System;
 using System.Data.Common;
 
 using Cysalix.Data.Database;
-using BralaTro.Util;
+using MyData.Util;
 using BralaTro.Components.Services;
 using BralaTro.MyWork.Toolkit;
 using Cysalix.Plugin;

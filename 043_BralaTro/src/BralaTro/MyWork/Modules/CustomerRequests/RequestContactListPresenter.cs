@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using BralaTro.Components.Contact;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.MyWork.Modules.CustomerRequests
 {

@@ -9,7 +9,7 @@ using Cysalix.Controls.DataExchange.Wizards.Export;
 using Cysalix.Common.Util;
 using Cysalix.Util.Logging;
 using log4net;
-using BralaTro.Util;
+using MyData.Util;
 using Profile = Cysalix.DataExchange.Core.Profile;
 
 namespace BralaTro.MyWork.Modules.DataExchange

@@ -11,7 +11,7 @@ using Cysalix.Common.Config.AssetConfigs;
 using Cysalix.Common.Config.DataImport;
 using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.Toolkit;
-using BralaTro.Util.Serializer;
+using MyData.Util.Serializer;
 using Cysalix.Common;
 using Cysalix.Common.Util;
 using Cysalix.Dashboard.Config.DataImport;

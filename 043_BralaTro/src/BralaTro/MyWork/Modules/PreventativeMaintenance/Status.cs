@@ -1,7 +1,7 @@
 using System;
 using System.Data.Common;
 using Cysalix.Data.Database;
-using BralaTro.Util;
+using MyData.Util;
 using System.Text;
 
 namespace BralaTro.MyWork.Modules.PreventativeMaintenance

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using BralaTro.MyWork.Terminology;
 using BralaTro.Components.ApplicationCustomization;
 using BralaTro.Components.Security;
-using BralaTro.Util;
+using MyData.Util;
 using BralaTro.Components.Services;
 using BralaTro.MyWork.Reports.ActivityBasedCosting;
 namespace BralaTro.MyWork.Modules.StartPage
@@ -55,9 +55,9 @@ namespace BralaTro.MyWork.Modules.StartPage
             // Components are looked up by string key and cast with "as", so a missing or
             // differently typed registration leaves the field null instead of throwing. Each null
             // has its own effect further down.
-            appDes = AppToolKit.GetInstance().GetComponent("BralaTro.ApplicationCustomization.IBralaTroPackageDescriptor") as IBralaTroPackageDescriptor;
-            myWorkManager = AppToolKit.GetInstance().GetComponent("BralaTro.MyWork.MyWorkManager") as MyWorkManager;
-            accessControlManager = AppToolKit.GetInstance().GetComponent("BralaTro.Component.AccessControl") as AccessControlManager;
+            appDes = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
+            myWorkManager = AppToolKit.GetInstance().GetComponent("MyData.MyWork.MyWorkManager") as MyWorkManager;
+            accessControlManager = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
 
             //remove DRALADEX reports
             if (appDes != null && !appDes.IsDRALADEXIntegrationOn)

@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using Cysalix.Common.Interface;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Control;
-using BralaTro.Controls.Form;
+using MyData.Controls.Form;
 using BralaTro.Localization;
 using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.Modules;

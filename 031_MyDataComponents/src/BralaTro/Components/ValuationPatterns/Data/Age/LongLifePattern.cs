@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using BralaTro.Components.ValuationPatterns.Data.Constants;
 using BralaTro.Components.ValuationPatterns.Data.Interfaces;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.Components.ValuationPatterns.Data.Age
 {

@@ -6,7 +6,7 @@ using BralaTro.Components.Services;
 using BralaTro.GIS;
 using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.Terminology;
-using BralaTro.Util;
+using MyData.Util;
 
 namespace BralaTro.MyWork.Modules.CallCenter.Controls
 {
@@ -17,7 +17,7 @@ namespace BralaTro.MyWork.Modules.CallCenter.Controls
         /// Resolved once per form by component name; the cast yields null when nothing matching is
         /// registered, which leaves the default title.
         /// </summary>
-        private readonly IBralaTroPackageDescriptor applicationDescriptor = AppToolKit.GetInstance().GetComponent("BralaTro.ApplicationCustomization.IBralaTroPackageDescriptor") as IBralaTroPackageDescriptor;
+        private readonly IBralaTroPackageDescriptor applicationDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
 
         public CallCenterHomeForm()
         {

@@ -9,7 +9,7 @@ using Cysalix.Controls.ProgressControl;
 using DevExpress.XtraLayout.Utils;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.AssetRegister.Data.Metadata.UI;
-using BralaTro.Util;
+using MyData.Util;
 using BralaTro.Component;
 using BralaTro.Components.AssociatedAssets;
 using BralaTro.Components.AssociatedAssets.Helper;

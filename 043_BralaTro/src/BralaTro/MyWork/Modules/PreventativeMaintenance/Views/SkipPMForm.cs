@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 using BralaTro.Components.Control;
 
 using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
-using BralaTro.Util;
+using MyData.Util;
 using Cysalix.Data.Entity;
 
 namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views

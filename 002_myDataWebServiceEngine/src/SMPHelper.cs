@@ -392,7 +392,7 @@ namespace myDataWebService.Engine
                                              ExternalID = workComment.CustomerRequest.ExternalID,
                                              ExternalType = workComment.CustomerRequest.ExternalType
                                          };
-                assocEnts.Add(new CommentAssociatedEntityContract {EntityType = EntityType.CustomerRequest, CommentEntity = entObj});
+                assocEnts.Add(new CommentAssociatedEntityContract {EntityType = EntityType.CUSTOMER_REQUEST, CommentEntity = entObj});
             }
             // With no linked request, this is an empty array, never null.
             row.AssociatedEntity = assocEnts.ToArray();

@@ -7,6 +7,10 @@ namespace myDataWebService.Data
     /// </summary>
     public class Constants
     {
+        /// <summary>
+        /// XML namespace of the service's data contracts, the same on the service and its clients.
+        /// </summary>
+        public const string WEBSERVICE_DATACONTRACT_NAMESPACE = "urn://webservices.cysalix.com/Data";
         public static readonly string ASSET_INDEX_FILENAME = "AssetsIndex.xml";
         /// <summary>
         /// Ends in a backslash, so it can be joined directly before a file name.

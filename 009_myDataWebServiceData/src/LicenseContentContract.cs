@@ -20,7 +20,7 @@ namespace myDataWebService.Data
             // The non-expiry sentinel is shown as the licence-type description text. Any other
             // date is shown in the server's short date format.
             ExpireDate = assetIndexLicenseContent.ExpireDate == ConstantsLicense.NonExpireDate
-                             ? ConstantsLicense.GetEnumDescriptionAttributeValues(ConstantsLicense.LicenseType.NonExpire)
+                             ? ConstantsLicense.GetEnumDescriptionAttributeValues(ConstantsLicense.LicenseType.NeverExpire)
                              : assetIndexLicenseContent.ExpireDate.ToShortDateString();
             Domain = assetIndexLicenseContent.Domain;
             AssetCategoryList = new List<FieldValuePairContract>();

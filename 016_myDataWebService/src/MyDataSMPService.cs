@@ -301,7 +301,7 @@ namespace myDataWebService
         public SMPEntityResponseContract[] GetAllOutstandingSMPItems(WorkspaceRestrictedAssetDataFilter criteria, DateTime fromDate, int numberOfItems)
         {
             Log.DebugFormat("Executing method to get all SMP upcoming item(s) for User: {0}", CurrentUser);
-            return _smpReadService.GetSmpEntities(EntityFilterType.Outstanding, criteria, fromDate, numberOfItems);
+            return _smpReadService.GetSmpEntities(EntityFilterType.OUTSTANDING, criteria, fromDate, numberOfItems);
         }
 
         /// <summary>
@@ -554,11 +554,11 @@ namespace myDataWebService
         public ImageThumbnailDataContract[] GetSmpImageList(EntityType smpType, string Id)
         {
             Log.DebugFormat("Get Thumbnail Images by {0}", CurrentUser);
-            if (smpType == EntityType.Workitem)
+            if (smpType == EntityType.WORK_ITEM)
                 return _imageService.GetImageThumbnails(Constants.WorkItemType, Id, ImageService.ImageType.WorkItemImages).ToArray();
-            if (smpType == EntityType.Inspection)
+            if (smpType == EntityType.INSPECTION_ITEM)
                 return _imageService.GetImageThumbnails(Constants.InspectionItemType, Id, ImageService.ImageType.InspectionImages).ToArray();
-            if (smpType == EntityType.CustomerRequest)
+            if (smpType == EntityType.CUSTOMER_REQUEST)
                 return _imageService.GetImageThumbnails(Constants.CustomerRequestType, Id, ImageService.ImageType.CustomerRequestImages).ToArray();
             return null;
         }
@@ -573,11 +573,11 @@ namespace myDataWebService
         public ImageDataContract GetSmpImageDetails(EntityType smpType, string Id, string filename)
         {
             Log.DebugFormat("Get Image by {0}", CurrentUser);
-            if (smpType == EntityType.Workitem)
+            if (smpType == EntityType.WORK_ITEM)
                 return _imageService.GetImageDetails(Constants.WorkItemType, Id, filename, ImageService.ImageType.WorkItemImages);
-            if (smpType == EntityType.Inspection)
+            if (smpType == EntityType.INSPECTION_ITEM)
                 return _imageService.GetImageDetails(Constants.InspectionItemType, Id, filename, ImageService.ImageType.InspectionImages);
-            if (smpType == EntityType.CustomerRequest)
+            if (smpType == EntityType.CUSTOMER_REQUEST)
                 return _imageService.GetImageDetails(Constants.CustomerRequestType, Id, filename, ImageService.ImageType.CustomerRequestImages);
             return null;
         }
@@ -593,11 +593,11 @@ namespace myDataWebService
         public byte[] GetSmpImage(EntityType smpType, string Id, string filename, bool isThumbNail)
         {
             Log.DebugFormat("Get Image by {0}", CurrentUser);
-            if (smpType == EntityType.Workitem)
+            if (smpType == EntityType.WORK_ITEM)
                 return _imageService.GetImage(Constants.WorkItemType, Id, filename, isThumbNail, ImageService.ImageType.WorkItemImages);
-            if (smpType == EntityType.Inspection)
+            if (smpType == EntityType.INSPECTION_ITEM)
                 return _imageService.GetImage(Constants.InspectionItemType, Id, filename, isThumbNail, ImageService.ImageType.InspectionImages);
-            if (smpType == EntityType.CustomerRequest)
+            if (smpType == EntityType.CUSTOMER_REQUEST)
                 return _imageService.GetImage(Constants.CustomerRequestType, Id, filename, isThumbNail, ImageService.ImageType.CustomerRequestImages);
             return null;
         }
@@ -699,7 +699,7 @@ namespace myDataWebService
             if (inspections == null)
             {
                 Log.Warn("Inspection records is null.");
-                return new[] { new ResponseContract(ResponseCodeContract.N, "Inspection records is null.") };
+                return new[] { new ResponseContract(ResponseCodeContract.InvalidInput, "Inspection records is null.") };
             }
             return _smpUpdateService.Update(inspections, SMPUpdateService.UpdateType.All);
         }
@@ -715,7 +715,7 @@ namespace myDataWebService
             if (inspectionItem == null)
             {
                 Log.Warn("Inspection record is null.");
-                return new ResponseContract(ResponseCodeContract.N, "Inspection record is null.");
+                return new ResponseContract(ResponseCodeContract.InvalidInput, "Inspection record is null.");
             }
             var response = _smpUpdateService.Update(new[] { inspectionItem }, SMPUpdateService.UpdateType.Close);
             return response[0];
@@ -783,7 +783,7 @@ namespace myDataWebService
             Log.DebugFormat("Executing method to update Work item for User: {0}", CurrentUser);
             if (workItemRecord == null)
             {
-                return new ResponseContract(ResponseCodeContract.N, "Work item to update are null or not specified.");
+                return new ResponseContract(ResponseCodeContract.InvalidInput, "Work item to update are null or not specified.");
             }
             var response = _smpUpdateService.Update(new[] { workItemRecord }, SMPUpdateService.UpdateType.All);
             return response[0];
@@ -799,7 +799,7 @@ namespace myDataWebService
             Log.DebugFormat("Executing method to update Work item(s) for User: {0}", CurrentUser);
             if (workItemRecords == null || workItemRecords.Length == 0)
             {
-                return new[] { new ResponseContract(ResponseCodeContract.N, "Work item(s) to update are null or not specified.") };
+                return new[] { new ResponseContract(ResponseCodeContract.InvalidInput, "Work item(s) to update are null or not specified.") };
             }
             return _smpUpdateService.Update(workItemRecords, SMPUpdateService.UpdateType.All);
         }
@@ -814,7 +814,7 @@ namespace myDataWebService
             Log.DebugFormat("Executing method to close Work item for User: {0}", CurrentUser);
             if (workItemRecord == null)
             {
-                return new ResponseContract(ResponseCodeContract.N, "Work item to close is null or not specified.");
+                return new ResponseContract(ResponseCodeContract.InvalidInput, "Work item to close is null or not specified.");
             }
             var response = _smpUpdateService.Update(new[] { workItemRecord }, SMPUpdateService.UpdateType.Close);
             return response[0];
@@ -830,7 +830,7 @@ namespace myDataWebService
             Log.DebugFormat("Executing method to close Work item(s) for User: {0}", CurrentUser);
             if (workItemRecords == null)
             {
-                return new[] { new ResponseContract(ResponseCodeContract.N, "Work item to close is null or not specified.") };
+                return new[] { new ResponseContract(ResponseCodeContract.InvalidInput, "Work item to close is null or not specified.") };
             }
 
             var response = _smpUpdateService.Update(workItemRecords, SMPUpdateService.UpdateType.Close);

@@ -429,13 +429,13 @@ namespace myDataWebService
             if (record == null)
             {
                 log.Warn("Record is null.");
-                return new ResponseContract(ResponseCodeContract.Failure, "Record is null.");
+                return new ResponseContract(ResponseCodeContract.Failed, "Record is null.");
             }
 
             if (!record.IsValid())
             {
                 log.Warn("Record is invalid.");
-                return new ResponseContract(ResponseCodeContract.Failure, "Record is invalid.");
+                return new ResponseContract(ResponseCodeContract.Failed, "Record is invalid.");
             }
 
             return _myDataWriterService.Update(CurrentUser, record);
@@ -467,7 +467,7 @@ namespace myDataWebService
             if (string.IsNullOrEmpty(assetCategory))
             {
                 log.Warn("assetCategory is null or empty.");
-                return new ResponseContract(ResponseCodeContract.Failure, "Invalid asset category.");
+                return new ResponseContract(ResponseCodeContract.Failed, "Invalid asset category.");
             }
 
             try
@@ -477,7 +477,7 @@ namespace myDataWebService
             catch (Exception e)
             {
                 log.Fatal("Unhandled exception", e);
-                return new ResponseContract(ResponseCodeContract.Failure, e.Message);
+                return new ResponseContract(ResponseCodeContract.Failed, e.Message);
             }
         }
 
@@ -488,7 +488,7 @@ namespace myDataWebService
             if (string.IsNullOrEmpty(assetCategory))
             {
                 log.Warn("assetCategory is null or empty.");
-                return new[] { new ResponseContract(ResponseCodeContract.Failure, "Invalid asset category.") };
+                return new[] { new ResponseContract(ResponseCodeContract.Failed, "Invalid asset category.") };
             }
 
             try
@@ -498,7 +498,7 @@ namespace myDataWebService
             catch (Exception e)
             {
                 log.Fatal("Unhandled exception", e);
-                return new[] { new ResponseContract(ResponseCodeContract.Failure, e.Message) };
+                return new[] { new ResponseContract(ResponseCodeContract.Failed, e.Message) };
             }
         }
 
@@ -562,7 +562,7 @@ namespace myDataWebService
             catch (Exception e)
             {
                 log.Fatal("Unhandled exception", e);
-                return new ResponseContract(ResponseCodeContract.Failure, e.Message);
+                return new ResponseContract(ResponseCodeContract.Failed, e.Message);
             }
         }
 
@@ -582,7 +582,7 @@ namespace myDataWebService
             catch (Exception e)
             {
                 log.Fatal("Unhandled exception", e);
-                return new ResponseContract(ResponseCodeContract.Failure, e.Message);
+                return new ResponseContract(ResponseCodeContract.Failed, e.Message);
             }
         }
 

@@ -160,7 +160,7 @@ namespace myDataWebService.Services.DocumentService
                     }
                 }
                 
-                throw new FaultException<EntityNotFound>(new EntityNotFound(EntityType.CustomerRequest), new FaultReason(string.Format("Customer request with ID: [{0}] was not found in system.", customerRequestId)));
+                throw new FaultException<EntityNotFound>(new EntityNotFound(EntityType.CUSTOMER_REQUEST), new FaultReason(string.Format("Customer request with ID: [{0}] was not found in system.", customerRequestId)));
             }
         }
 

@@ -67,7 +67,7 @@ namespace myDataWebService.Services.ReaderService
             // The not-found fault is reached only when the collection is empty, after the unit of
             // work has been disposed.
             throw new FaultException<EntityNotFound>(
-                new EntityNotFound(EntityType.CustomerRequest),
+                new EntityNotFound(EntityType.CUSTOMER_REQUEST),
                 new FaultReason(string.Format("Customer request with ID: [{0}] was not found in system.", customerRequestId)));
         }
 
@@ -104,7 +104,7 @@ namespace myDataWebService.Services.ReaderService
             // exists but has no work items, which would just return the helper's ids, possibly an
             // empty array.
             throw new FaultException<EntityNotFound>(
-                new EntityNotFound(EntityType.CustomerRequest),
+                new EntityNotFound(EntityType.CUSTOMER_REQUEST),
                 new FaultReason(string.Format("Customer request with ID: [{0}] was not found in system.", customerRequestId)));
         }
 

@@ -381,9 +381,9 @@ namespace myDataWebService.Services.ReaderService
         {
             // The guard call validates the inputs before the lookup table is built; the same
             // filter type is used for both the guard and the query.
-            var assetTableLookup = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.Status, userContactId, criteria, false, fromDate, numberOfItems));
+            var assetTableLookup = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.OUTSTANDING, userContactId, criteria, false, fromDate, numberOfItems));
 
-            return FilterSmpEntityItems(EntityType.Requests, EntityFilterType.Status, userContactId, assetTableLookup, fromDate, numberOfItems);
+            return FilterSmpEntityItems(EntityType.CUSTOMER_REQUEST, EntityFilterType.OUTSTANDING, userContactId, assetTableLookup, fromDate, numberOfItems);
         }
 
         /// <summary>
@@ -403,10 +403,10 @@ namespace myDataWebService.Services.ReaderService
         {
             // The overDue flag switches both the lookup table and the query from status-based to
             // overdue-based filtering.
-            var filterType = overDue ? EntityFilterType.OverDue : EntityFilterType.Status;
+            var filterType = overDue ? EntityFilterType.OVERDUE : EntityFilterType.OUTSTANDING;
             var assetTableLookup = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(filterType, userContactId, criteria, false, fromDate, numberOfItems));
 
-            return FilterSmpEntityItems(EntityType.Inspections, filterType, userContactId, assetTableLookup, fromDate, numberOfItems);
+            return FilterSmpEntityItems(EntityType.INSPECTION_ITEM, filterType, userContactId, assetTableLookup, fromDate, numberOfItems);
         }
 
         /// <summary>
@@ -424,10 +424,10 @@ namespace myDataWebService.Services.ReaderService
                                                                                     Int32 numberOfItems = 0,
                                                                                     Boolean overDue = false)
         {
-            var filterType = overDue ? EntityFilterType.OverDue : EntityFilterType.Status;
+            var filterType = overDue ? EntityFilterType.OVERDUE : EntityFilterType.OUTSTANDING;
             var assetTableLookup = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(filterType, userContactId, criteria, false, fromDate, numberOfItems));
 
-            return FilterSmpEntityItems(EntityType.Work, filterType, userContactId, assetTableLookup, fromDate, numberOfItems);
+            return FilterSmpEntityItems(EntityType.WORK_ITEM, filterType, userContactId, assetTableLookup, fromDate, numberOfItems);
         }
 
         /// <summary>
@@ -443,9 +443,9 @@ namespace myDataWebService.Services.ReaderService
                                                                                     DateTime fromDate,
                                                                                     Int32 numberOfItems = 0)
         {
-            var assetTableLookup = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.OverDue, userContactId, criteria, false,  fromDate, numberOfItems));
+            var assetTableLookup = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.OVERDUE, userContactId, criteria, false,  fromDate, numberOfItems));
 
-            return FilterSmpEntityItems(EntityType.Inspections, EntityFilterType.OverDue, userContactId, assetTableLookup, fromDate, numberOfItems);
+            return FilterSmpEntityItems(EntityType.INSPECTION_ITEM, EntityFilterType.OVERDUE, userContactId, assetTableLookup, fromDate, numberOfItems);
         }
 
         /// <summary>
@@ -461,9 +461,9 @@ namespace myDataWebService.Services.ReaderService
                                                                                     DateTime fromDate,
                                                                                     Int32 numberOfItems = 0)
         {
-            var assetTableLookup = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.OverDue, userContactId, criteria, false, fromDate, numberOfItems));
+            var assetTableLookup = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.OVERDUE, userContactId, criteria, false, fromDate, numberOfItems));
 
-            return FilterSmpEntityItems(EntityType.Work, EntityFilterType.OverDue, userContactId, assetTableLookup, fromDate, numberOfItems);
+            return FilterSmpEntityItems(EntityType.WORK_ITEM, EntityFilterType.OVERDUE, userContactId, assetTableLookup, fromDate, numberOfItems);
         }
 
         /// <summary>
@@ -481,15 +481,15 @@ namespace myDataWebService.Services.ReaderService
 
             // The overdue lookup is built without a from date, while the status lookup below is
             // limited by fromDate; the two tables therefore cover different ranges of records.
-            var assetTableLookupOverDue = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.OverDue, userContactId, criteria.UserRestrictedAssetDataFilters, true));
-            var assetTableLookupStatus = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.Status, userContactId, criteria.UserRestrictedAssetDataFilters, true, fromDate));
+            var assetTableLookupOverDue = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.OVERDUE, userContactId, criteria.UserRestrictedAssetDataFilters, true));
+            var assetTableLookupStatus = CreateWorkspaceSpecificAssetLookupTable(GuardUserSpecificSmpEntities(EntityFilterType.OUTSTANDING, userContactId, criteria.UserRestrictedAssetDataFilters, true, fromDate));
 
             var requestsDone = false;
             var inspectionsDone = false;
             var workDone = false;
 
             // Only the distinct kinds requested matter; the loop stops early once all three flags
-            // are set, and Overdue_And_Status sets all three at once. An empty EntityTypesToFilter
+            // are set, and ALL_SMP_ENTITIES sets all three at once. An empty EntityTypesToFilter
             // yields an empty result array.
             foreach (var entity in criteria.EntityTypesToFilter)
             {
@@ -502,16 +502,16 @@ namespace myDataWebService.Services.ReaderService
 
                 switch (entity)
                 {
-                    case EntityType.Requests:
+                    case EntityType.CUSTOMER_REQUEST:
                         requestsDone = true;
                         break;
-                    case EntityType.Inspections:
+                    case EntityType.INSPECTION_ITEM:
                         inspectionsDone = true;
                         break;
-                    case EntityType.Work:
+                    case EntityType.WORK_ITEM:
                         workDone = true;
                         break;
-                    case EntityType.Overdue_And_Status:
+                    case EntityType.ALL_SMP_ENTITIES:
                         requestsDone = true;
                         inspectionsDone = true;
                         workDone = true;
@@ -523,21 +523,21 @@ namespace myDataWebService.Services.ReaderService
             {
                 // Requests are counted with the Status filter but against the overdue lookup
                 // table, unlike inspections and work, which pair each filter with its own lookup.
-                returnList.Add(FilterSmpEntityItemsCount(EntityType.Requests, EntityFilterType.Status, userContactId, assetTableLookupOverDue, fromDate));
+                returnList.Add(FilterSmpEntityItemsCount(EntityType.CUSTOMER_REQUEST, EntityFilterType.OUTSTANDING, userContactId, assetTableLookupOverDue, fromDate));
             }
 
             if (inspectionsDone)
             {
                 // Inspections and work each contribute two counts, overdue then status, so the
                 // result can hold up to five entries in the order requests, inspections, work.
-                returnList.Add(FilterSmpEntityItemsCount(EntityType.Inspections, EntityFilterType.OverDue, userContactId, assetTableLookupOverDue, fromDate));                
-                returnList.Add(FilterSmpEntityItemsCount(EntityType.Inspections, EntityFilterType.Status, userContactId, assetTableLookupStatus, fromDate));
+                returnList.Add(FilterSmpEntityItemsCount(EntityType.INSPECTION_ITEM, EntityFilterType.OVERDUE, userContactId, assetTableLookupOverDue, fromDate));                
+                returnList.Add(FilterSmpEntityItemsCount(EntityType.INSPECTION_ITEM, EntityFilterType.OUTSTANDING, userContactId, assetTableLookupStatus, fromDate));
             }
 
             if (workDone)
             {                
-                returnList.Add(FilterSmpEntityItemsCount(EntityType.Work, EntityFilterType.OverDue, userContactId, assetTableLookupOverDue, fromDate));                
-                returnList.Add(FilterSmpEntityItemsCount(EntityType.Work, EntityFilterType.Status, userContactId, assetTableLookupStatus, fromDate));
+                returnList.Add(FilterSmpEntityItemsCount(EntityType.WORK_ITEM, EntityFilterType.OVERDUE, userContactId, assetTableLookupOverDue, fromDate));                
+                returnList.Add(FilterSmpEntityItemsCount(EntityType.WORK_ITEM, EntityFilterType.OUTSTANDING, userContactId, assetTableLookupStatus, fromDate));
             }
 
             return returnList.ToArray();

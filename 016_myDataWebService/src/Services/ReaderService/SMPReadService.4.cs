@@ -93,10 +93,10 @@ namespace myDataWebService.Services.ReaderService
                     categoryAssets.Add(criteriaSet.AssetCategoryIdentifier, criteriaSet.AssetIds);
                 }
             }
-            // Only the Active filter needs a date here. This check runs after the category loop,
+            // Only the OUTSTANDING filter needs a date here. This check runs after the category loop,
             // so category and asset faults are reported first. DateTime.MinValue is treated as
             // "not supplied".
-            if (entityFilterType == EntityFilterType.Active &&
+            if (entityFilterType == EntityFilterType.OUTSTANDING &&
                 (fromDate == DateTime.MinValue))
             {
                 throw new FaultException<InvalidInputFault>(new InvalidInputFault
@@ -124,19 +124,19 @@ namespace myDataWebService.Services.ReaderService
                 // Entity types with no case here are ignored.
                 switch (entityType)
                 {
-                    case EntityType.CustomerRequest:
+                    case EntityType.CUSTOMER_REQUEST:
                         customerRequestTypeIdentified = true;
                         break;
-                    case EntityType.InspectionItem:
+                    case EntityType.INSPECTION_ITEM:
                         inspectionTypeIdentified = true;
                         break;
-                    case EntityType.WorkItem:
+                    case EntityType.WORK_ITEM:
                         workitemTypeIdentified = true;
                         break;
-                    // WorkInspection selects all three underlying types. Each is still queried
-                    // separately below, not through the combined WorkInspection case of
+                    // ALL_SMP_ENTITIES selects all three underlying types. Each is still queried
+                    // separately below, not through the combined ALL_SMP_ENTITIES case of
                     // FilterSmpEntityItems.
-                    case EntityType.WorkInspection:
+                    case EntityType.ALL_SMP_ENTITIES:
                         customerRequestTypeIdentified = true;
                         inspectionTypeIdentified = true;
                         workitemTypeIdentified = true;
@@ -158,15 +158,15 @@ namespace myDataWebService.Services.ReaderService
                     // Each call passes an empty contact id and isCompleted false, so these results
                     // are not tied to a user contact.
                     if (customerRequestTypeIdentified)
-                        smpEntityResponseContracts.AddRange(FilterSmpEntityItems(EntityType.CustomerRequest, entityFilterType, string.Empty,
+                        smpEntityResponseContracts.AddRange(FilterSmpEntityItems(EntityType.CUSTOMER_REQUEST, entityFilterType, string.Empty,
                         item, assetIDs, false, fromDate, numberOfItems).ToList());
 
                     if (inspectionTypeIdentified)
-                        smpEntityResponseContracts.AddRange(FilterSmpEntityItems(EntityType.InspectionItem, entityFilterType, string.Empty,
+                        smpEntityResponseContracts.AddRange(FilterSmpEntityItems(EntityType.INSPECTION_ITEM, entityFilterType, string.Empty,
                         item, assetIDs, false, fromDate, numberOfItems).ToList());
 
                     if (workitemTypeIdentified)
-                        smpEntityResponseContracts.AddRange(FilterSmpEntityItems(EntityType.WorkItem, entityFilterType, string.Empty,
+                        smpEntityResponseContracts.AddRange(FilterSmpEntityItems(EntityType.WORK_ITEM, entityFilterType, string.Empty,
                         item, assetIDs, false, fromDate, numberOfItems).ToList());
                 }
                 #endregion
@@ -179,7 +179,7 @@ namespace myDataWebService.Services.ReaderService
             #region Sorting and Filtering
             // Upcoming items are ordered by completed date; every other filter type is ordered by
             // scheduled end date.
-            var responseContracts = entityFilterType == EntityFilterType.Upcomming
+            var responseContracts = entityFilterType == EntityFilterType.OPEN
                        ? smpEntityResponseContracts.SelectMany(entityCustomResponseContract => entityCustomResponseContract.CustomResponseContracts).OrderBy(item => item.EntityCompletedDate).ToList()
                        : smpEntityResponseContracts.SelectMany(entityCustomResponseContract => entityCustomResponseContract.CustomResponseContracts).OrderBy(item => item.EntityScheduledEndDate).ToList();
 
@@ -201,7 +201,7 @@ namespace myDataWebService.Services.ReaderService
 
         /// <summary>
         /// Returns zero or one contract for a single entity type, and up to three for
-        /// WorkInspection, in the order customer request, inspection, work item. A null result from
+        /// ALL_SMP_ENTITIES, in the order customer request, inspection, work item. A null result from
         /// a filter method is dropped, not added.
         /// </summary>
         private IEnumerable<SMPEntityResponseContract> FilterSmpEntityItems(EntityType entityType, EntityFilterType entityFilterType,
@@ -212,7 +212,7 @@ namespace myDataWebService.Services.ReaderService
 
             switch (entityType)
             {
-                case EntityType.CustomerRequest:
+                case EntityType.CUSTOMER_REQUEST:
                     {
                         SMPEntityResponseContract customerRequestResult = FilterCustomerRequests(entityFilterType, userContactId, webSchema, assetIDs, isCompleted, fromDate, numberOfItems);
                         if (customerRequestResult != null)
@@ -221,7 +221,7 @@ namespace myDataWebService.Services.ReaderService
                         }
                         break;
                     }
-                case EntityType.InspectionItem:
+                case EntityType.INSPECTION_ITEM:
                     {
                         SMPEntityResponseContract inspectionItemResult = FilterInspectionItems(entityFilterType, userContactId, webSchema, assetIDs, isCompleted, fromDate, numberOfItems);
                         if (inspectionItemResult != null)
@@ -230,7 +230,7 @@ namespace myDataWebService.Services.ReaderService
                         }
                         break;
                     }
-                case EntityType.WorkItem:
+                case EntityType.WORK_ITEM:
                     {
                         SMPEntityResponseContract workItemResult = FilterWorkItems(entityFilterType, userContactId, webSchema, assetIDs, isCompleted, fromDate, numberOfItems);
                         if (workItemResult != null)
@@ -239,7 +239,7 @@ namespace myDataWebService.Services.ReaderService
                         }
                         break;
                     }
-                case EntityType.WorkInspection:
+                case EntityType.ALL_SMP_ENTITIES:
                     {
                         SMPEntityResponseContract customerRequestResult = FilterCustomerRequests(entityFilterType, userContactId, webSchema, assetIDs, isCompleted, fromDate, numberOfItems);
                         if (customerRequestResult != null)
@@ -266,7 +266,7 @@ namespace myDataWebService.Services.ReaderService
 
         /// <summary>
         /// Returns how many items of one entity type match the filter for the given assets.
-        /// WorkInspection and any other unlisted type give 0.
+        /// ALL_SMP_ENTITIES and any other unlisted type give 0.
         /// </summary>
         private int FilterSmpEntityItemsCount(EntityType entityType, EntityFilterType entityFilterType, string userContactId, IWebSchema webSchema,
             IEnumerable<string> assetIDs, bool isCompleted, DateTime? fromDate)
@@ -275,7 +275,7 @@ namespace myDataWebService.Services.ReaderService
 
             switch (entityType)
             {
-                case EntityType.CustomerRequest:
+                case EntityType.CUSTOMER_REQUEST:
                     {
                         // Passes 0 as the last argument, unlike FilterSmpEntityItems, which
                         // forwards numberOfItems.
@@ -284,12 +284,12 @@ namespace myDataWebService.Services.ReaderService
                         if (customerRequests != null && customerRequests.Count > 0)
                         {
                             IList<MyData.MyWork.Entity.XPO.CustomerRequest> retrievedCustomerRequests = new List<MyData.MyWork.Entity.XPO.CustomerRequest>();
-                            // Only Active and Overdue narrow the list further. Upcoming and
+                            // Only OUTSTANDING and OVERDUE narrow the list further. Upcoming and
                             // Completed count everything retrieved, and any other filter type
                             // leaves the list empty, so the count is 0.
                             switch (entityFilterType)
                             {
-                                case EntityFilterType.Active:
+                                case EntityFilterType.OUTSTANDING:
                                 {
                                     // Example: if 5 requests are retrieved and the helper keeps 3
                                     // as outstanding, the count is 3.
@@ -297,19 +297,19 @@ namespace myDataWebService.Services.ReaderService
                                     break;
                                 }
 
-                                case EntityFilterType.Overdue:
+                                case EntityFilterType.OVERDUE:
                                 {
                                     // The overdue cut-off is the caller's fromDate, not the
                                     // current time.
                                     retrievedCustomerRequests = SMPHelper.GetOverdueCustomerRequests(customerRequests.ToArray(),(DateTime)fromDate).ToList();
                                     break;
                                 }
-                                case EntityFilterType.Upcomming:
+                                case EntityFilterType.OPEN:
                                 {
                                     retrievedCustomerRequests = customerRequests.ToList();
                                     break;
                                 }
-                                case EntityFilterType.Completed:
+                                case EntityFilterType.COMPLETED:
                                 {
                                     retrievedCustomerRequests = customerRequests.ToList();
                                     break;
@@ -323,7 +323,7 @@ namespace myDataWebService.Services.ReaderService
                         }
                         break;
                     }
-                case EntityType.InspectionItem:
+                case EntityType.INSPECTION_ITEM:
                     {
                         // Same steps as for customer requests, applied to inspection assets.
                         var inspectionItems = GetUserSpecificInspectionItems(entityFilterType,userContactId, webSchema, assetIDs, isCompleted, 0);
@@ -332,24 +332,24 @@ namespace myDataWebService.Services.ReaderService
                             IList<MyData.MyWork.Entity.XPO.InspectionsAssets> retrievedInspections = new List<MyData.MyWork.Entity.XPO.InspectionsAssets>();
                             switch (entityFilterType)
                             {
-                                case EntityFilterType.Active:
+                                case EntityFilterType.OUTSTANDING:
                                 {
                                     retrievedInspections = SMPHelper.GetOutstandingInspectionAssets(inspectionItems.ToArray()).ToList();
                                     }
                                     break;
-                                case EntityFilterType.Overdue:
+                                case EntityFilterType.OVERDUE:
                                 {
                                     // Needs a non-null fromDate for the same reason as the
                                     // customer request Overdue case.
                                     retrievedInspections = SMPHelper.GetOverdueInspectionAssets(inspectionItems.ToArray(), (DateTime)fromDate).ToList();
                                     }
                                     break;
-                                case EntityFilterType.Upcomming:
+                                case EntityFilterType.OPEN:
                                     {
                                         retrievedInspections = inspectionItems.ToList();
                                     }
                                     break;
-                                case EntityFilterType.Completed:
+                                case EntityFilterType.COMPLETED:
                                     {
                                         retrievedInspections = inspectionItems.ToList();
                                     }
@@ -363,7 +363,7 @@ namespace myDataWebService.Services.ReaderService
                         }
                         break;
                     }
-                case EntityType.WorkItem:
+                case EntityType.WORK_ITEM:
                     {
                         // Same steps as for customer requests, applied to work items.
                         var workItems = GetUserSpecificWorkItems(entityFilterType, userContactId, webSchema, assetIDs, isCompleted, 0);
@@ -372,25 +372,25 @@ namespace myDataWebService.Services.ReaderService
                             IList<MyData.MyWork.Entity.XPO.WorkItem> retrievedWorkItems = new List<MyData.MyWork.Entity.XPO.WorkItem>();
                             switch (entityFilterType)
                             {
-                                case EntityFilterType.Active:
+                                case EntityFilterType.OUTSTANDING:
                                     {
                                         retrievedWorkItems = SMPHelper.GetOutstandingWorkItems(workItems.ToArray()).ToList();
                                     }
                                     break;
-                                case EntityFilterType.Overdue:
+                                case EntityFilterType.OVERDUE:
                                     {
                                         // Needs a non-null fromDate for the same reason as the
                                         // customer request Overdue case.
                                         retrievedWorkItems = SMPHelper.GetOverdueWorkItems(workItems.ToArray(), (DateTime)fromDate).ToList();
                                     }
                                     break;
-                                case EntityFilterType.Upcomming:
+                                case EntityFilterType.OPEN:
                                     {
                                         retrievedWorkItems = workItems.ToList();
 
                                     }
                                     break;
-                                case EntityFilterType.Completed:
+                                case EntityFilterType.COMPLETED:
                                     {
                                         retrievedWorkItems = workItems.ToList();
                                     }

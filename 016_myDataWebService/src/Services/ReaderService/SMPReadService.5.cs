@@ -33,12 +33,12 @@ namespace myDataWebService.Services.ReaderService
             IList<CustomerRequest> filteredCustomerRequests = new List<CustomerRequest>();
             switch (entityFilterType)
             {
-                case EntityFilterType.Outstanding:
+                case EntityFilterType.OUTSTANDING:
                     {
                         filteredCustomerRequests = SMPHelper.GetOutstandingCustomerRequestItems(items.ToArray()).ToList();
                         break;
                     }
-                case EntityFilterType.Overdue:
+                case EntityFilterType.OVERDUE:
                     {
                         // fromDate.Value throws InvalidOperationException when fromDate is null,
                         // so any caller asking for Overdue must pass a date even though the
@@ -47,7 +47,7 @@ namespace myDataWebService.Services.ReaderService
                             .GetOverdueCustomerRequests(items.ToArray(), fromDate.Value).ToList();
                         break;
                     }
-                case EntityFilterType.Completed:
+                case EntityFilterType.COMPLETED:
                     {
                         // Completed and Upcoming use the fetched items unchanged; only Outstanding
                         // and Overdue are narrowed again in SMPHelper. Any other enum value leaves
@@ -55,7 +55,7 @@ namespace myDataWebService.Services.ReaderService
                         filteredCustomerRequests = items.ToList();
                         break;
                     }
-                case EntityFilterType.Upcoming:
+                case EntityFilterType.OPEN:
                     {
                         filteredCustomerRequests = items.ToList();
                         break;
@@ -68,7 +68,7 @@ namespace myDataWebService.Services.ReaderService
             // Completed entries report the close time as the third date; every other filter passes
             // an empty date there and uses InspectionDueTime as the second date instead of
             // InspectionDate.
-            if (entityFilterType == EntityFilterType.Completed)
+            if (entityFilterType == EntityFilterType.COMPLETED)
             {
                 smpResponses.AddRange(
                     filteredCustomerRequests.Select(customerRequest => new
@@ -80,7 +80,7 @@ namespace myDataWebService.Services.ReaderService
                                     assetItem.AssetName)).ToList()
                     })
                         .Select(a => new EntityCustomResponseContract(a.customerRequest.CustomerRequestID,
-                            EntityType.CustomerRequest,
+                            EntityType.CUSTOMER_REQUEST,
                             string.Format("{0}", a.customerRequest.RequestDescription),
                             a.customerRequest.TimeOfReceived,
                             a.customerRequest.InspectionDate != null ? a.customerRequest.InspectionDate : null,
@@ -103,7 +103,7 @@ namespace myDataWebService.Services.ReaderService
                                     assetItem.AssetName)).ToList()
                     })
                         .Select(a => new EntityCustomResponseContract(a.customerRequest.CustomerRequestID,
-                            EntityType.CustomerRequest,
+                            EntityType.CUSTOMER_REQUEST,
                             string.Format("{0}", a.customerRequest.RequestDescription),
                             a.customerRequest.TimeOfReceived, a.customerRequest.InspectionDueTime,
                             new DateTime?(), a.descriptorContracts.ToArray(), a.customerRequest.RequestType,
@@ -113,7 +113,7 @@ namespace myDataWebService.Services.ReaderService
             // above.
             return smpResponses.Count <= 0
                 ? null
-                : new SMPEntityResponseContract(EntityType.CustomerRequest, entityFilterType, smpResponses.ToArray());
+                : new SMPEntityResponseContract(EntityType.CUSTOMER_REQUEST, entityFilterType, smpResponses.ToArray());
         }
 
         /// <summary>
@@ -135,26 +135,26 @@ namespace myDataWebService.Services.ReaderService
             IList<InspectionsAssets> filteredInspectionItems = new List<InspectionsAssets>();
             switch (entityFilterType)
             {
-                case EntityFilterType.Outstanding:
+                case EntityFilterType.OUTSTANDING:
                     {
                         filteredInspectionItems = SMPHelper.GetOutstandingInspectionAssets(items.ToArray()).ToList();
                         break;
                     }
-                case EntityFilterType.Overdue:
+                case EntityFilterType.OVERDUE:
                     {
                         // fromDate must be set for Overdue; a null value throws here.
                         filteredInspectionItems = SMPHelper
                             .GetOverdueInspectionAssets(items.ToArray(), fromDate.Value).ToList();
                         break;
                     }
-                case EntityFilterType.Completed:
+                case EntityFilterType.COMPLETED:
                     {
                         // Completed and Upcoming pass the fetched items through; filtering for
                         // them is left to the fetch.
                         filteredInspectionItems = items.ToList();
                         break;
                     }
-                case EntityFilterType.Upcoming:
+                case EntityFilterType.OPEN:
                     {
                         filteredInspectionItems = items.ToList();
                         break;
@@ -167,7 +167,7 @@ namespace myDataWebService.Services.ReaderService
             // Completed inspections start at InspectionStartDate and end at the per-asset
             // InspectionDate; the other filters start at ScheduledStartDate and leave the end date
             // empty.
-            if (entityFilterType == EntityFilterType.Completed)
+            if (entityFilterType == EntityFilterType.COMPLETED)
             {
                 inspectionSMPResponses.AddRange(
                     filteredInspectionItems.Select(inspectionAssetItem => new
@@ -177,7 +177,7 @@ namespace myDataWebService.Services.ReaderService
                             inspectionAssetItem.Assets.AssetID, inspectionAssetItem.Assets.AssetName)
                     })
                         .Select(a => new EntityCustomResponseContract(a.inspectionAssetItem.Inspections.InspectionID,
-                            EntityType.Inspection,
+                            EntityType.INSPECTION_ITEM,
                             string.Format("{0}", a.inspectionAssetItem.Inspections.SpecificInstructions),
                             a.inspectionAssetItem.Inspections.InspectionStartDate,
                             a.inspectionAssetItem.Inspections.ScheduledDueDate,
@@ -195,7 +195,7 @@ namespace myDataWebService.Services.ReaderService
                             inspectionAssetItem.Assets.AssetID, inspectionAssetItem.Assets.AssetName)
                     })
                         .Select(a => new EntityCustomResponseContract(a.inspectionAssetItem.Inspections.InspectionID,
-                            EntityType.Inspection,
+                            EntityType.INSPECTION_ITEM,
                             string.Format("{0}", a.inspectionAssetItem.Inspections.SpecificInstructions),
                             a.inspectionAssetItem.Inspections.ScheduledStartDate,
                             a.inspectionAssetItem.Inspections.ScheduledDueDate,
@@ -206,7 +206,7 @@ namespace myDataWebService.Services.ReaderService
             // Returns null when no inspection entries were produced.
             return inspectionSMPResponses.Count <= 0
                 ? null
-                : new SMPEntityResponseContract(EntityType.Inspection, entityFilterType,
+                : new SMPEntityResponseContract(EntityType.INSPECTION_ITEM, entityFilterType,
                     inspectionSMPResponses.ToArray());
         }
 
@@ -231,25 +231,25 @@ namespace myDataWebService.Services.ReaderService
             IList<WorkItem> filteredWorkItems = new List<WorkItem>();
             switch (entityFilterType)
             {
-                case EntityFilterType.Outstanding:
+                case EntityFilterType.OUTSTANDING:
                     {
                         filteredWorkItems = SMPHelper.GetOutstandingWorkItems(items.ToArray()).ToList();
                         break;
                     }
-                case EntityFilterType.Overdue:
+                case EntityFilterType.OVERDUE:
                     {
                         // fromDate must be set for Overdue; a null value throws here.
                         filteredWorkItems = SMPHelper
                             .GetOverdueWorkItems(items.ToArray(), fromDate.Value).ToList();
                         break;
                     }
-                case EntityFilterType.Completed:
+                case EntityFilterType.COMPLETED:
                     {
                         // Completed and Upcoming use the fetched items as they are.
                         filteredWorkItems = items.ToList();
                         break;
                     }
-                case EntityFilterType.Upcoming:
+                case EntityFilterType.OPEN:
                     {
                         filteredWorkItems = items.ToList();
                         break;
@@ -261,7 +261,7 @@ namespace myDataWebService.Services.ReaderService
             var workItemSMPResponses = new List<EntityCustomResponseContract>();
 
             // Completed items report scheduled, due and complete dates as stored.
-            if (entityFilterType == EntityFilterType.Completed)
+            if (entityFilterType == EntityFilterType.COMPLETED)
             {
                 workItemSMPResponses.AddRange(
                     filteredWorkItems.Select(workItem => new
@@ -271,7 +271,7 @@ namespace myDataWebService.Services.ReaderService
                             workItem.WorkOrder.Asset.AssetID, workItem.WorkOrder.Asset.AssetName)
                     })
                         .Select(a => new EntityCustomResponseContract(a.workItem.WorkOrder.WorkOrderID,
-                            EntityType.WorkItem,
+                            EntityType.WORK_ITEM,
                             string.Format("{0}", a.workItem.WorkInstructions),
                             a.workItem.ScheduledDate,
                             a.workItem.DueDate,
@@ -282,7 +282,7 @@ namespace myDataWebService.Services.ReaderService
                                     ? a.workItem.ActualWorkActivity.WorkActivityName
                                     : null)));
             }
-            else if (entityFilterType == EntityFilterType.Outstanding || entityFilterType == EntityFilterType.Upcoming)
+            else if (entityFilterType == EntityFilterType.OUTSTANDING || entityFilterType == EntityFilterType.OPEN)
             {
                 // Outstanding and Upcoming fall back to DueDate when ScheduledDate is missing, and
                 // take the due date from SMPHelper.GetDueDate rather than the raw DueDate field.
@@ -294,7 +294,7 @@ namespace myDataWebService.Services.ReaderService
                             workItem.WorkOrder.Asset.AssetID, workItem.WorkOrder.Asset.AssetName)
                     })
                         .Select(a => new EntityCustomResponseContract(a.workItem.WorkOrder.WorkOrderID,
-                            EntityType.WorkItem,
+                            EntityType.WORK_ITEM,
                             string.Format("{0}", a.workItem.WorkInstructions),
                             a.workItem.ScheduledDate != null
                                 ? a.workItem.ScheduledDate
@@ -307,7 +307,7 @@ namespace myDataWebService.Services.ReaderService
                                     ? a.workItem.ActualWorkActivity.WorkActivityName
                                     : null)));
             }
-            else if (entityFilterType == EntityFilterType.Overdue)
+            else if (entityFilterType == EntityFilterType.OVERDUE)
             {
                 // Overdue uses the same start-date fallback but the raw DueDate. Any filter value
                 // not handled by these three branches produces no entries and therefore null.
@@ -319,7 +319,7 @@ namespace myDataWebService.Services.ReaderService
                             workItem.WorkOrder.Asset.AssetID, workItem.WorkOrder.Asset.AssetName)
                     })
                         .Select(a => new EntityCustomResponseContract(a.workItem.WorkOrder.WorkOrderID,
-                            EntityType.WorkItem,
+                            EntityType.WORK_ITEM,
                             string.Format("{0}", a.workItem.WorkInstructions),
                             a.workItem.ScheduledDate != null
                                 ? a.workItem.ScheduledDate
@@ -336,7 +336,7 @@ namespace myDataWebService.Services.ReaderService
             // as no data.
             return workItemSMPResponses.Count <= 0
                 ? null
-                : new SMPEntityResponseContract(EntityType.WorkItem, entityFilterType,
+                : new SMPEntityResponseContract(EntityType.WORK_ITEM, entityFilterType,
                     workItemSMPResponses.ToArray());
         }
     }

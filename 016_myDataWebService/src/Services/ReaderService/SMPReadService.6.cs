@@ -17,7 +17,7 @@ namespace myDataWebService.Services.ReaderService
         /// <summary>
         /// Returns open or closed customer requests in the schema's asset category, optionally
         /// limited to one assignee and to given asset IDs. Returns null when the filter type is not
-        /// MyAllItems, MyOverdueItems or MyOpenItems.
+        /// COMPLETED, OVERDUE or OUTSTANDING.
         /// </summary>
         private List<CustomerRequest> GetUserSpecificCustomerRequests(EntityFilterType entityFilterType, string userContactId, IWebSchema webSchema,
             IEnumerable<string> assetIDs, bool isCompleted, int numberOfItems = 0)
@@ -76,7 +76,7 @@ namespace myDataWebService.Services.ReaderService
                 }
 
                 List<CustomerRequest> customerRequestItems = null;
-                if (entityFilterType == EntityFilterType.MyAllItems)
+                if (entityFilterType == EntityFilterType.COMPLETED)
                 {
                     // A count of zero or less means no cap. For example, 5 returns the five most
                     // recently closed requests.
@@ -89,7 +89,7 @@ namespace myDataWebService.Services.ReaderService
                             new List<CustomerRequest>(matchedCustomerRequestItems.Values.OrderByDescending(item =>
                                                                                                            item.CloseTime));
                 }
-                else if (entityFilterType == EntityFilterType.MyOverdueItems || entityFilterType == EntityFilterType.MyOpenItems)
+                else if (entityFilterType == EntityFilterType.OVERDUE || entityFilterType == EntityFilterType.OUTSTANDING)
                 {
                     // Open and overdue requests are both sorted by inspection due time, latest
                     // first; no separate overdue filter is applied here.
@@ -151,7 +151,7 @@ namespace myDataWebService.Services.ReaderService
                 XPCollection<InspectionsAssets> inspectionsAssets = new XPCollection<InspectionsAssets>(sessionProvider, combinedOperator);
 
                 List<InspectionsAssets> inspectionAssetItems = null;
-                if (entityFilterType == EntityFilterType.MyAllItems)
+                if (entityFilterType == EntityFilterType.COMPLETED)
                 {
                     // Completed lists show the newest inspection date first. Null dates go last,
                     // because LINQ to Objects treats null as the smallest value.
@@ -162,7 +162,7 @@ namespace myDataWebService.Services.ReaderService
                         inspectionAssetItems =
                             inspectionsAssets.OrderByDescending(item => item.InspectionDate).ToList();
                 }
-                else if (entityFilterType == EntityFilterType.MyOverdueItems || entityFilterType == EntityFilterType.MyOpenItems)
+                else if (entityFilterType == EntityFilterType.OVERDUE || entityFilterType == EntityFilterType.OUTSTANDING)
                 {
                     // Open lists sort ascending by scheduled due date, so the earliest-due
                     // inspections come first, unlike the descending order used for requests and
@@ -216,7 +216,7 @@ namespace myDataWebService.Services.ReaderService
                 XPCollection<WorkItem> workItems = new XPCollection<WorkItem>(sessionProvider, combinedOperator);
 
                 List<WorkItem> workManagementItems = null;
-                if (entityFilterType == EntityFilterType.MyAllItems)
+                if (entityFilterType == EntityFilterType.COMPLETED)
                 {
                     if (numberOfItems > 0)
                         workManagementItems =
@@ -225,7 +225,7 @@ namespace myDataWebService.Services.ReaderService
                         workManagementItems =
                             new List<WorkItem>(workItems.OrderByDescending(i => i.CompleteDate));
                 }
-                else if (entityFilterType == EntityFilterType.MyOverdueItems)
+                else if (entityFilterType == EntityFilterType.OVERDUE)
                 {
                     // Overdue items are ordered by due date, latest first; ties are broken by
                     // scheduled end date, earliest first.
@@ -236,7 +236,7 @@ namespace myDataWebService.Services.ReaderService
                         workManagementItems =
                             new List<WorkItem>(workItems.OrderByDescending(i => i.DueDate).ThenBy(i => i.ScheduledEndDate));
                 }
-                else if (entityFilterType == EntityFilterType.MyOpenItems)
+                else if (entityFilterType == EntityFilterType.OUTSTANDING)
                 {
                     if (numberOfItems > 0)
                         workManagementItems =

@@ -104,7 +104,7 @@ namespace myDataWebService.Services.ReaderService
 
             // Only the Outstanding filter needs a date. DateTime.MinValue is treated the same as a
             // missing date, so a default(DateTime) sent by a client is rejected too.
-            if (entityFilterType == EntityFilterType.Outstanding && (fromDate == null || fromDate == DateTime.MinValue))
+            if (entityFilterType == EntityFilterType.OUTSTANDING && (fromDate == null || fromDate == DateTime.MinValue))
             {
                 throw new FaultException<InvalidInputFault>(new InvalidInputFault() { Message = "Outstanding date must me specified." },
                                                             new FaultReason("Invalid date to calculate outstanding items."));
@@ -299,9 +299,9 @@ namespace myDataWebService.Services.ReaderService
                             .Where(fieldValuePairContract => fieldValuePairContract != null)
                             .Select(fieldValuePairContract => fieldValuePairContract.FieldValue.ToString()).ToList();
                         log.Info(string.Format("Fetching SMP entities for asset category: {0} and Asset ID(s): [{1}]", workspaceSpecificPermittedAssetData.AssetCategoryIdentifier, string.Join(",", assetIds.ToArray())));
-                        // The count flag passed down is true only for the NumberOfOutstanding
+                        // The count flag passed down is true only for the COMPLETED
                         // filter type.
-                        var smpEntityContracts = FilterSmpEntityItems(entityType, entityFilterType, userContactId.ToString(), webSchema, assetIds, (entityFilterType == EntityFilterType.NumberOfOutstanding),
+                        var smpEntityContracts = FilterSmpEntityItems(entityType, entityFilterType, userContactId.ToString(), webSchema, assetIds, (entityFilterType == EntityFilterType.COMPLETED),
                             fromDate, numberOfItems);
                         // Categories that return nothing add no empty contract to the response.
                         if (smpEntityContracts != null && smpEntityContracts.Any())
@@ -313,12 +313,12 @@ namespace myDataWebService.Services.ReaderService
             }
 
             // This applies only to workspace entities and only when there is more than one
-            // response contract. NumberOfOutstanding is ordered by completed date, and every other
+            // response contract. COMPLETED is ordered by completed date, and every other
             // filter type by scheduled end date.
-            if (entityType == EntityType.SMPWorkspace && listOfSmpEntityResponseContracts.Count > 1)
+            if (entityType == EntityType.ALL_SMP_ENTITIES && listOfSmpEntityResponseContracts.Count > 1)
             {
                 List<EntityCustomResponseContract> allEntityCustomResponseContracts =
-                    entityFilterType == (EntityFilterType.NumberOfOutstanding) ? 
+                    entityFilterType == (EntityFilterType.COMPLETED) ? 
                     listOfSmpEntityResponseContracts.SelectMany(entityCustomResponseContract => entityCustomResponseContract.CustomResponseContracts).
                     OrderBy(item => item.EntityCompletedDate).ToList() :
                     listOfSmpEntityResponseContracts.SelectMany(entityCustomResponseContract => entityCustomResponseContract.CustomResponseContracts).
@@ -376,7 +376,7 @@ namespace myDataWebService.Services.ReaderService
                             .Where(fieldValuePairContract => fieldValuePairContract != null)
                             .Select(fieldValuePairContract => fieldValuePairContract.FieldValue.ToString()).ToList();
                         log.Info(string.Format("Fetching SMP entities for asset category: {0} and Asset ID(s): [{1}]", workspaceSpecificPermittedAssetData.AssetCategoryIdentifier, string.Join(",", assetIds.ToArray())));
-                        totalEntityCount += FilterSmpEntityItemsCount(entityType, entityFilterType, userContactId.ToString(), webSchema, assetIds, (entityFilterType == EntityFilterType.NumberOfOutstanding),
+                        totalEntityCount += FilterSmpEntityItemsCount(entityType, entityFilterType, userContactId.ToString(), webSchema, assetIds, (entityFilterType == EntityFilterType.COMPLETED),
                             fromDate);
                     }
                 }

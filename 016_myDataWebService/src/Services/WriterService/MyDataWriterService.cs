@@ -39,12 +39,12 @@ namespace myDataWebService.Services.WriterService
         {
             if (string.IsNullOrEmpty(username))
             {
-                return new ResponseContract(ResponseCodeContract.Fail, "Username is invalid.");
+                return new ResponseContract(ResponseCodeContract.Failed, "Username is invalid.");
             }
 
             if (record == null)
             {
-                return new ResponseContract(ResponseCodeContract.Fail, "Asset record can not be <null>.");
+                return new ResponseContract(ResponseCodeContract.Failed, "Asset record can not be <null>.");
             }
 
             // Validation happens before any write, so an invalid record never reaches the database
@@ -70,7 +70,7 @@ namespace myDataWebService.Services.WriterService
             // An empty username gives a single failure response rather than one per record.
             if (string.IsNullOrEmpty(username))
             {
-                return new[] { new ResponseContract(ResponseCodeContract.Fail, "Username is invalid.") };
+                return new[] { new ResponseContract(ResponseCodeContract.Failed, "Username is invalid.") };
             }
 
             var responses = new List<ResponseContract>();
@@ -352,14 +352,14 @@ namespace myDataWebService.Services.WriterService
         {
             if (string.IsNullOrEmpty(username))
             {
-                return new[] { new Response(ResponseCode.Fail, "Username is invalid.") };
+                return new[] { new Response(ResponseCode.Failed, "Username is invalid.") };
             }
 
             // The whole batch fails before anything is written if the list is null, is empty, or
             // contains any null record.
             if (records == null || !records.Any() || records.Any(r => r == null))
             {
-                return new[] { new Response(ResponseCode.Fail, "Asset record can not be <null>.") };
+                return new[] { new Response(ResponseCode.Failed, "Asset record can not be <null>.") };
             }
 
             var responses = new List<Response>();
@@ -372,7 +372,7 @@ namespace myDataWebService.Services.WriterService
                 var recordError = record.GetErrorMessage();
                 if (!string.IsNullOrEmpty(recordError))
                 {
-                    return new[] { new Response(ResponseCode.Fail, string.Format("{0} Because: {1}", "Record is invalid.", recordError)) };
+                    return new[] { new Response(ResponseCode.Failed, string.Format("{0} Because: {1}", "Record is invalid.", recordError)) };
                 }
                 var assetUpdateData = new List<FieldValuePairContract>();
 
@@ -410,7 +410,7 @@ namespace myDataWebService.Services.WriterService
             {
                 return new Response(ResponseCode.Success);
             }
-            return new Response(ResponseCode.Fail)
+            return new Response(ResponseCode.Failed)
             {
                 Message = details.Errors.FirstOrDefault().Message
             };
@@ -459,7 +459,7 @@ namespace myDataWebService.Services.WriterService
             {
                 return new ResponseContract(ResponseCodeContract.Success);
             }
-            return new ResponseContract(ResponseCodeContract.Fail, actionResult);
+            return new ResponseContract(ResponseCodeContract.Failed, actionResult);
         }
 
         /// <summary>
@@ -470,7 +470,7 @@ namespace myDataWebService.Services.WriterService
         {
             return details == null || !details.Errors.Any()
                 ? new ResponseContract(ResponseCodeContract.Success)
-                : new ResponseContract(ResponseCodeContract.Fail) { Details = details };
+                : new ResponseContract(ResponseCodeContract.Failed) { Details = details };
         }
 
         /// <summary>

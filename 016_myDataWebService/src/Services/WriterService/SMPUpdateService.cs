@@ -710,7 +710,7 @@ namespace myDataWebService.Services.WriterService
             }
 
             // Do a create work item.
-            return CreateWorkItemAndAssociateEntity(record, EntityType.WorkTicket, null);
+            return CreateWorkItemAndAssociateEntity(record, EntityType.WORK_ITEM, null);
         }
 
         /// <summary>
@@ -765,7 +765,7 @@ namespace myDataWebService.Services.WriterService
 
             // A WorkTicket entity type has nothing to associate with, so any associated ID with it
             // is rejected. Null with WorkTicket is valid.
-            if (entityType == EntityType.WorkTicket && associatedEntityId.HasValue)
+            if (entityType == EntityType.WORK_ITEM && associatedEntityId.HasValue)
             {
                 throw new FaultException<MyDataFaultContracts.InvalidInputFault>(new MyDataFaultContracts.InvalidInputFault
                 {
@@ -775,7 +775,7 @@ namespace myDataWebService.Services.WriterService
 
             // A zero or negative ID is rejected for customer requests and inspections. A null ID
             // passes and is converted to 0 below, and 0 means no association.
-            if (entityType == EntityType.CustomerRequest && associatedEntityId.HasValue && associatedEntityId <= 0)
+            if (entityType == EntityType.CUSTOMER_REQUEST && associatedEntityId.HasValue && associatedEntityId <= 0)
             {
                 throw new FaultException<MyDataFaultContracts.InvalidInputFault>(new MyDataFaultContracts.InvalidInputFault
                 {
@@ -783,7 +783,7 @@ namespace myDataWebService.Services.WriterService
                 }, new FaultReason("Customer request ID specified is Invalid; to create Work Ticket correctly and please specify non-zero customer request item id."));
             }
 
-            if (entityType == EntityType.Inspection && associatedEntityId.HasValue && associatedEntityId <= 0)
+            if (entityType == EntityType.INSPECTION_ITEM && associatedEntityId.HasValue && associatedEntityId <= 0)
             {
                 throw new FaultException<MyDataFaultContracts.InvalidInputFault>(new MyDataFaultContracts.InvalidInputFault
                 {
@@ -1307,7 +1307,7 @@ namespace myDataWebService.Services.WriterService
                     UpdatePlanningFields(workItem, record, new List<ResponseContract>());
                     UpdateActualFields(workItem, record, new List<ResponseContract>());
 
-                    if (entityType == EntityType.Inspection && associatedEntityId.HasValue && associatedEntityId.Value > 0)
+                    if (entityType == EntityType.INSPECTION_ITEM && associatedEntityId.HasValue && associatedEntityId.Value > 0)
                     {
                         var id1 = associatedEntityId.Value;
                         var criteria = CriteriaOperator.Parse("InspectionID = ?", id1);
@@ -1323,7 +1323,7 @@ namespace myDataWebService.Services.WriterService
                         if (workOrder.Inspection == null)
                             workOrder.Inspection = inspection;
                         else if (workOrder.Inspection.InspectionID != id1)
-                            throw new FaultException<EntityNotFound>(new EntityNotFound(EntityType.Inspection), new FaultReason(string.Format("Inspection item with ID: [{0}] was not found in system.", id1)));
+                            throw new FaultException<EntityNotFound>(new EntityNotFound(EntityType.INSPECTION_ITEM), new FaultReason(string.Format("Inspection item with ID: [{0}] was not found in system.", id1)));
 
                         var assets = inspection.Assets;
 
@@ -1335,7 +1335,7 @@ namespace myDataWebService.Services.WriterService
                             inspection.Assets.Add(new InspectionsAssets(unitOfWork, inspection, asset));
                         }
                     }
-                    else if (entityType == EntityType.CustomerRequest && associatedEntityId.HasValue && associatedEntityId.Value > 0)
+                    else if (entityType == EntityType.CUSTOMER_REQUEST && associatedEntityId.HasValue && associatedEntityId.Value > 0)
                     {
                         var id1 = associatedEntityId.Value;
                         // Retrieve Inspection Item by uniqueId and associate to the work order.
@@ -1343,7 +1343,7 @@ namespace myDataWebService.Services.WriterService
                         var inspection = unitOfWork.FindObject<CustomerRequest>(criteria);
 
                         if (inspection == null)
-                            throw new FaultException<EntityNotFound>(new EntityNotFound(EntityType.CustomerRequest), new FaultReason(string.Format("Customer request with ID: [{0}] was not found in system.", id1)));
+                            throw new FaultException<EntityNotFound>(new EntityNotFound(EntityType.CUSTOMER_REQUEST), new FaultReason(string.Format("Customer request with ID: [{0}] was not found in system.", id1)));
 
                         // The work order is new, so it cannot already contain the request. The
                         // fault branch cannot be reached here.

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using MyData.Components.Patch;
 
-using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using MyData.Admin.Helpers;
 
 namespace MyData.Admin.AutoPatches.PurgeObsoletePatches

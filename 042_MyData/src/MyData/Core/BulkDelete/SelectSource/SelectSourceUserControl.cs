@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using MyData.Components.AssetRegister.Data;
 using System.Data.SqlClient;
-using Microsoft.Practices.EnterpriseLibrary.Validation.Integration;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Cysalix.Data.Entity.Validation.VABValidators;
 using Cysalix.DataExchange.Core;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cysalix.Plugin.Intent;
 
 namespace Cysalix.Common.Sustainability
 {

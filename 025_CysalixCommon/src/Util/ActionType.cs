@@ -8,6 +8,12 @@ namespace Cysalix.Common.Util
     {
         ItemAdded = 0,
         ItemDeleted = 1,
+        Read = 2,
+
+        // Other names the callers use for the same two changes.
+        Add = ItemAdded,
+        Created = ItemAdded,
+        Remove = ItemDeleted,
     }
 
 }

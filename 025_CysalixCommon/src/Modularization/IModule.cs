@@ -1,0 +1,9 @@
+namespace Cysalix.Common.Modularization
+{
+    /// <summary>
+    /// Marks a module that the host program registers.
+    /// </summary>
+    public interface IModule
+    {
+    }
+}

@@ -8,8 +8,6 @@ using MyData.Data;
 using MyData.SupportedPlugin.Interfaces;
 using MyData.Components.ValuationPeriod.Data;
 using PostSharp.Aspects;
-using PostSharp.Aspects.Dependencies;
-using PostSharp.Aspects.Advices;
 using Cysalix.Data;
 
 namespace MyData.Components.ValuationPeriod

@@ -44,7 +44,6 @@ using MyData.Util.Security;
 using DevExpress.Spreadsheet;
 using Cysalix.Common;
 using Cysalix.Common.Interfaces;
-using PostSharp.Patterns.Model;
 using MyData.Components;
 using Cysalix.Integration.Security;
 using MyData.Components.Misc;

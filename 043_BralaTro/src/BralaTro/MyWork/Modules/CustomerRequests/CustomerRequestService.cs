@@ -6,7 +6,6 @@ using MyData.Util;
 using BralaTro.Components.Services;
 using BralaTro.MyWork.Toolkit;
 using Cysalix.Plugin;
-using PostSharp.Patterns.Contracts;
 using PostSharp.Patterns.Threading;
 
 namespace BralaTro.MyWork.Modules.CustomerRequests

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 
 namespace Cysalix.Licence
 {
@@ -21,7 +22,14 @@ namespace Cysalix.Licence
         public const string RIGHT_FEATURE = "";
         public const string RIGHT_FEATURE_OID = "{07A050DF-DBC4-4CF7-9FC9-03A7938942FA}";
 
-        public const string LICENCE_URI_REPOSITORY = "http://files.cysalix.example/Release/Licence/CysalixLicenceURI.xml";
+        /// <summary>
+        /// Where the licence server's activation URI file is fetched from: the appSettings key
+        /// "LicenceUriRepository" when the configuration has it, else the release address.
+        /// </summary>
+        public static string LICENCE_URI_REPOSITORY
+        {
+            get { return ConfigurationManager.AppSettings["LicenceUriRepository"] ?? "http://files.cysalix.example/Release/Licence/CysalixLicenceURI.xml"; }
+        }
         
         /// <summary>
         /// One year and one day before DateTime.MaxValue, so adding up to a year stays in range.

@@ -23,7 +23,7 @@ namespace Cysalix.Licence
 
         public XmlDocument GetAssetIndex()
         {
-            return GetDocument(XmlType.AssetFile, "AssetsIndex.xml");
+            return GetDocument(XmlType.AssetIndex, "AssetsIndex.xml");
         }
 
         public XmlDocument GetDocument(XmlType type, String filename)

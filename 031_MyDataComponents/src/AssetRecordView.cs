@@ -1164,7 +1164,7 @@ namespace MyData.Components
             listView.Tag = presenterIdentity;  
             // The list view is configured from the named XML data resource. The Tag carries the
             // identity that the presenter uses.
-            var doc = _xmlResourceService.GetDocument(XmlType.Data, listViewXml);
+            var doc = _xmlResourceService.GetDocument(XmlType.View, listViewXml);
             var decorator = new ListViewXmlDecorator();
             decorator.Decorate(listView, doc);
         }

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using BralaTro.Resource.XmlResource;
+using MyData.Resource.XmlResource;
 
-namespace BralaTro.Resource
+namespace MyData.Resource
 {
     /// <summary>
     /// Supplies parsed XML documents by type; it is disposable, so the owner is responsible for

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace BralaTro.Resource
+namespace MyData.Resource
 {
     /// <summary>
     /// Description text gives a readable name for each type; the members are mapped to resource

@@ -261,8 +261,8 @@ namespace MyData.Components.Component
                 // NullReferenceException.
                 case "listView":
                     Metadata mdList = new Metadata();
-                    XmlDocument formDoc = _resourceService.GetDocument(XmlType.UI, node.Attributes["formViewXml"].Value);
-                    XmlDocument dbDoc = _resourceService.GetDocument(XmlType.Data, node.Attributes["dbXml"].Value);
+                    XmlDocument formDoc = _resourceService.GetDocument(XmlType.View, node.Attributes["formViewXml"].Value);
+                    XmlDocument dbDoc = _resourceService.GetDocument(XmlType.Database, node.Attributes["dbXml"].Value);
                     string name = node.Attributes["title"].Value;
                     mdList.UIMetadata.DisplayName = name;
                     logger.Debug(string.Format("Decorating and Parsing {0} related XML documents.", name));

@@ -26,7 +26,7 @@ namespace MyData.Components.Services
             this._xmlResourceService = xmlResourceService;
             this._databaseService = databaseService;
 
-            var document = xmlResourceService.GetDocument(MyData.Resource.XmlType.LocalApp, "System.CategoryPattern.xml");
+            var document = xmlResourceService.GetDocument(MyData.Resource.XmlType.Database, "System.CategoryPattern.xml");
             if (document == null)
             {
                 throw new Exception("unable to locate category pattern db xml");

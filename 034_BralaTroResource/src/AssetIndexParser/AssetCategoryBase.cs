@@ -1,6 +1,6 @@
-using BralaTro.Resource.AssetIndexParser;
+using MyData.Resource.AssetIndexParser;
 
-namespace BralaTro.Resource.AssetIndexParser
+namespace MyData.Resource.AssetIndexParser
 {
     /// <summary>
     /// Read-only view of one asset index entry; every member is a raw attribute string, and

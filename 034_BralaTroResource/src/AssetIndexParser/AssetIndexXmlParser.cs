@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using BralaTro.Resource;
-using BralaTro.Resource.AssetIndexParser;
+using MyData.Resource;
+using MyData.Resource.AssetIndexParser;
 
-namespace BralaTro.Resource.AssetIndexParser
+namespace MyData.Resource.AssetIndexParser
 {
     /// <summary>
     /// Builds the category lookup from the asset index document supplied by the resource service.

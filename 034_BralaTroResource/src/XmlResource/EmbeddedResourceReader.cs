@@ -5,9 +5,9 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Xml;
 using log4net;
-using BralaTro.Resource;
+using MyData.Resource;
 
-namespace BralaTro.Resource.XmlResource
+namespace MyData.Resource.XmlResource
 {
     /// <summary>
     /// Reads XML from the manifest resources of a named assembly, resolving logical names through

@@ -1,4 +1,4 @@
-namespace BralaTro.Resource.XmlResource
+namespace MyData.Resource.XmlResource
 {
     /// <summary>
     /// Maps an XML type to a resource name prefix made from the root resource name plus folder

@@ -1,4 +1,4 @@
-namespace BralaTro.Resource.XmlResource
+namespace MyData.Resource.XmlResource
 {
     /// <summary>
     /// The returned prefix is joined directly to a filename, so it must end with its own separator.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
-using BralaTro.Resource;
-namespace BralaTro.Resource.XmlResource
+using MyData.Resource;
+namespace MyData.Resource.XmlResource
 {
     /// <summary>
     /// Read may return null; Enumerate returns resource names, not parsed documents.

@@ -28,7 +28,7 @@ namespace MyData.DatabaseCheckers
 
         protected override IEnumerable<XmlDocument> dbXmlSystemPathList
         {
-            get { return _resourceService.GetSystemDocuments(XmlType.ReportsDatabase); }
+            get { return _resourceService.GetSystemDocuments(XmlType.ReportDatabase); }
         }
 
         protected override IEnumerable<IAssetCategoryMetadata> dataMetadataList

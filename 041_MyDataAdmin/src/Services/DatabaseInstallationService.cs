@@ -274,7 +274,7 @@ namespace MyData.Admin.Services
                 return;
             }
 
-            var dbXmlList = _xmlResourceService.GetSystemDocuments(XmlType.AssetRegisterDB).ToList();
+            var dbXmlList = _xmlResourceService.GetSystemDocuments(XmlType.Database).ToList();
 
             actionItems.Add(new NotificationProgressItem(String.Format("Checking System Tables...."), false));
 
@@ -458,7 +458,7 @@ namespace MyData.Admin.Services
             {
 
                 //Read system xmls
-                var dbXmlList = _xmlResourceService.GetSystemDocuments(XmlType.ReportDB).ToList();
+                var dbXmlList = _xmlResourceService.GetSystemDocuments(XmlType.ReportDatabase).ToList();
 
                 var systemTableInstaller = dbXmlList.Select(dbXml => new
                 {

@@ -40,7 +40,7 @@ namespace MyData.Components.AssociatedAssets.DataExchange
         /// </summary>
         public void SaveToDataStore()
         {
-            DataTable template = MDDataTableHelper.CreateDataTable(_xmlResourceService.GetDocument(XmlType.Template, "System.SubAssets.xml"));
+            DataTable template = MDDataTableHelper.CreateDataTable(_xmlResourceService.GetDocument(XmlType.Database, "System.SubAssets.xml"));
             foreach (DataColumn column in template.Columns)
             {
                 // Unique is cleared on every template column so that rows sharing a parent or

@@ -5,7 +5,7 @@ using System.Data.Common;
 
 using Cysalix.Data.Database;
 using BralaTro.Data;
-using BralaTro.Resource;
+using MyData.Resource;
 
 namespace BralaTro.Components
 {
@@ -267,7 +267,7 @@ namespace BralaTro.Components
 
             tableColumns = new List<DataColumnDescriptor>();
             TableColumnReader myDbAction = new TableColumnReader((ITableObject)this, tableColumns);
-            AssetDatabaseParser.ParseXML((IAssetDatabaseAction)myDbAction, this.xmlResourceService.GetDocument(BralaTro.Resource.XmlType.Database, "System.Contacts.xml"), AssetDBParseMode.Create);
+            AssetDatabaseParser.ParseXML((IAssetDatabaseAction)myDbAction, this.xmlResourceService.GetDocument(MyData.Resource.XmlType.Database, "System.Contacts.xml"), AssetDBParseMode.Create);
 
             // TableName is set by the column reader while the XML is parsed; it is null before
             // that.

@@ -136,7 +136,7 @@ namespace MyData.Components.Graffiti.Implementation
             DBMetaDataReadAction dbDropItem = new DBMetaDataReadAction(metadata);
             AssetDatabaseParser.ParseXML(
                 dbDropItem, 
-                resourceService.GetDocument(XmlType.ListMetaData, "System.MDList.Graffiti.xml"), 
+                resourceService.GetDocument(XmlType.Database, "System.MDList.Graffiti.xml"), 
                 false);
 
             foreach (IMutableFieldItem field in metadata.Fields)

@@ -37,16 +37,16 @@ namespace MyData.Components.XmlResource.XmlResourcePathMapper
             // Any XmlType not listed here falls through and returns null.
             switch (type)
             {
-                case XmlType.GUI:
+                case XmlType.View:
                     return string.Format(@"{0}\XML\GUI\", _basePath);
 
-                case XmlType.DB:
+                case XmlType.Database:
                     return string.Format(@"{0}\XML\DB\", _basePath);
 
                 case XmlType.AssetIndex:
                     return string.Format(@"{0}\XML\", _basePath);
 
-                case XmlType.Report:
+                case XmlType.ReportDatabase:
                     return string.Format(@"{0}\XML\ReportDB\", _basePath);
 
             }

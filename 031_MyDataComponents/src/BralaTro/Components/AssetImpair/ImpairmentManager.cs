@@ -8,7 +8,7 @@ using Cysalix.Common.Util;
 using Cysalix.Data.Database;
 using BralaTro.Components.AssetImpair.DataModel;
 using BralaTro.Data;
-using BralaTro.Resource;
+using MyData.Resource;
 using log4net;
 namespace BralaTro.Components.AssetImpair
 {
@@ -44,10 +44,10 @@ namespace BralaTro.Components.AssetImpair
             _inMemoryDataSet = new DataSet();
 
             _impairmentDataTable =
-                MDDataTableHelper.CreateDataTable(xmlResourceService.GetDocument(XmlType.Conceptual,
+                MDDataTableHelper.CreateDataTable(xmlResourceService.GetDocument(XmlType.Database,
                                                                                  "System.Impairments.xml"));
             _impairmentDataDataTable =
-               MDDataTableHelper.CreateDataTable(xmlResourceService.GetDocument(XmlType.Conceptual,
+               MDDataTableHelper.CreateDataTable(xmlResourceService.GetDocument(XmlType.Database,
                                                                                 "System.ImpairmentsData.xml"));
 
             CreateReferences(_inMemoryDataSet, _impairmentDataTable, _impairmentDataDataTable);

@@ -7,7 +7,7 @@ using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Metadata;
 using BralaTro.Components.ValuationPeriod;
 using BralaTro.Metadata;
-using BralaTro.Resource;
+using MyData.Resource;
 using MyData.Util;
 using log4net;
 using Cysalix.Common.Util;
@@ -124,8 +124,8 @@ namespace BralaTro.Components.AssetRegister
         {
             Metadata.Metadata metadata = new Metadata.Metadata();
 
-            XmlDocument guiXmlDocument = xmlResourceService.GetDocument(XmlType.Gui, guiXmlName);
-            XmlDocument dbXmlDocument = xmlResourceService.GetDocument(XmlType.DataSystem, dbXmlName);
+            XmlDocument guiXmlDocument = xmlResourceService.GetDocument(XmlType.View, guiXmlName);
+            XmlDocument dbXmlDocument = xmlResourceService.GetDocument(XmlType.Database, dbXmlName);
 
             metadata.UIMetadata.DisplayName = title;
 

@@ -3,7 +3,7 @@ using BralaTro.Components.AssetRegister.Archive;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Services;
 using BralaTro.Core.CoreReporting.Calculator_Helpers;
-using BralaTro.Resource;
+using MyData.Resource;
 using Cysalix.Data.Database;
 using BralaTro.Components.Financials;
 

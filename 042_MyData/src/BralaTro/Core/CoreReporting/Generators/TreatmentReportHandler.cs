@@ -11,7 +11,7 @@ using BralaTro.Creation;
 using BralaTro.Creation.CondensedVariableSections;
 using BralaTro.Creation.VariableSections;
 using BralaTro.Metadata;
-using BralaTro.Resource;
+using MyData.Resource;
 using BralaTro.Core.CoreReporting.Generators;
 using Cysalix.Data.Database;
 using BralaTro.Core.XtraReporting;

@@ -10,7 +10,7 @@ namespace BralaTro.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport
     using BralaTro.Components.Services;
     using BralaTro.Core.CoreReporting.Calculator_Helpers;
     using BralaTro.Core.CoreReporting.Generators;
-    using BralaTro.Resource;
+    using MyData.Resource;
 
     using Cysalix.Data.Database;
 

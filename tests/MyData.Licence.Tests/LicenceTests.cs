@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using Cysalix.Licence;
+using Cysalix.Licence.Installer;
+using MyData.Licence;
+using Xunit;
+
+namespace MyData.Tests
+{
+    public class LicenceTests
+    {
+        static string Folder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName + Path.DirectorySeparatorChar;
+        }
+
+        /// <summary>A licence file whose signature no key of this product made.</summary>
+        static string UnsignedLicenceFile()
+        {
+            var content = new AssetIndexLicenseContent { LicenseTo = "Council", ExpireDate = DateTime.Today.AddYears(1), VersionId = ConstantsLicense.LICENSE_CONTENT_VERSION };
+            var container = new LicenseContainer { Version = ConstantsLicense.LICENSE_HANDLER_VERSION, Signature = Convert.ToBase64String(new byte[40]) };
+            new FileLicenseLoader(null).LoadContent(container, content);
+            var file = Folder() + ConstantsLicense.LICENSE_FILE;
+            LicenseContainer.WriteToFile(container, file);
+            return file;
+        }
+
+        [Fact]
+        public void LicenceIsNotValidWithoutTheVerificationKey()
+        {
+            LicenseStatus.Initialize(new FileLicenseLoader(UnsignedLicenceFile()));
+
+            Assert.False(LicenseStatus.HasValidLicenseContent);
+            Assert.False(LicenseStatus.IsLicenseValid);
+            Assert.Null(LicenseStatus.LicenseContent);
+            Assert.StartsWith("Not found (current domain/computer name:", LicenseStatus.StatusMessage);
+        }
+
+        [Fact]
+        public void NoLicenceIsReportedAsNoDatabase()
+        {
+            LicenseStatus.Initialize(new FileLicenseLoader(null));
+
+            Assert.False(LicenseStatus.IsLicenseValid);
+            Assert.Equal("Unable to connect to the database", LicenseStatus.StatusMessage);
+        }
+
+        [Fact]
+        public void ExpiredContentIsRefused()
+        {
+            Assert.True(LicenseStatus.HasLicenseExpired(new AssetIndexLicenseContent { ExpireDate = DateTime.Now.AddDays(-1) }));
+            Assert.True(LicenseStatus.HasLicenseExpired(new AssetIndexLicenseContent()));
+            Assert.True(LicenseStatus.HasLicenseExpired(null));
+            Assert.False(LicenseStatus.HasLicenseExpired(new AssetIndexLicenseContent { ExpireDate = ConstantsLicense.NonExpireDate }));
+        }
+
+        [Fact]
+        public void OnlineKeyRequestGoesToTheLicenceServerAndItsRefusalIsReported()
+        {
+            var installer = new Installer();
+            var manager = new LicenceInstallerManager(installer, new FileLicenseLoader(null), new WebClientHelper());
+            using (var server = new HttpListener())
+            {
+                // the licence server stand-in at the address App.config gives: it refuses every request
+                server.Prefixes.Add("http://127.0.0.1:47018/");
+                server.Start();
+                var request = Task.Run(() =>
+                {
+                    var context = server.GetContext();
+                    context.Response.StatusCode = 403;
+                    context.Response.StatusDescription = "Licence key refused";
+                    context.Response.Close();
+                    return context.Request.Url.AbsolutePath;
+                });
+
+                var message = manager.RequestUpdateLicenceKey("K-1", "myData", "1.0");
+
+                Assert.Equal("/Licence/CysalixLicenceURI.xml", request.Result);
+                Assert.StartsWith("Unable to update licence file with key K-1.", message);
+                Assert.EndsWith(ConstantsLicense.ErrorDueTo + " Licence key refused", message);
+                Assert.Null(installer.Installed);
+            }
+        }
+
+        [Fact]
+        public void LicenceFileThatDoesNotVerifyIsNotInstalled()
+        {
+            var file = UnsignedLicenceFile();
+            var installer = new Installer();
+            var manager = new LicenceInstallerManager(installer, new FileLicenseLoader(file), new WebClientHelper());
+
+            Assert.Equal("Failed to verify licence content from path " + file, manager.UpdateLicenceFile(file));
+            Assert.Equal("Unable to find license file.", manager.UpdateLicenceFile(file + ".missing"));
+            Assert.Null(installer.Installed);
+        }
+
+        [Fact]
+        public void ExpiryReminderIsHeldBackOnlyWhenPutOffWithinTheLastMonth()
+        {
+            var folder = Folder();
+            var helper = new LicenceExpiryNotifyHelper();
+            var expiry = DateTime.Today.AddDays(40);
+            Assert.False(helper.IsDontRemindMe(folder, expiry));
+
+            helper.SetDontRemindMe(folder, DateTime.Today.AddDays(11).ToString());
+            Assert.True(helper.IsDontRemindMe(folder, expiry));
+            helper.SetDontRemindMe(folder, DateTime.Today.AddDays(10).ToString());
+            Assert.False(helper.IsDontRemindMe(folder, expiry));
+        }
+
+        [Fact]
+        public void LicenceContentKeepsItsCategoriesAndRightsThroughItsEncoding()
+        {
+            var content = new AssetIndexLicenseContent { LicenseTo = "Council", ExpireDate = new DateTime(2030, 6, 30) };
+            content.AssetList.Add(new AssetCategory("1", "Bridges", "Bridges"));
+            content.RightObjects.AddRange(new RightList());
+
+            var read = new AssetIndexLicenseContent();
+            read.ReadFromString(content.WriteToString());
+
+            Assert.Equal(new DateTime(2030, 6, 30), read.ExpireDate);
+            Assert.Equal("Bridges", Assert.Single(read.AssetList).Category);
+            Assert.Contains(Assert.Single(read.RightObjects).SubRights, r => r.Oid == ApplicationDescriptors.MyDataCoreIdentifier);
+            Assert.Throws<LicenseException>(() => read.ReadFromString("not a licence"));
+        }
+
+        [Fact]
+        public void RightListBecomesOneRecordARightAndBack()
+        {
+            var records = RightGuiRecordHandler.GetRightGuiRecordList(new RightList()).ToList();
+
+            Assert.Contains(records, r => r.GetKey() == ConstantsLicense.RIGHT_FEATURE_OID + " - " + ApplicationDescriptors.WebServiceIdentifier);
+            var map = new Dictionary<string, RightObject>();
+            var suite = Assert.Single(records.Select(r => RightGuiRecordHandler.CreateRightObject(r, ref map)).Distinct());
+            Assert.Equal(new RightList().Single().SubRights.Select(r => r.Oid), suite.SubRights.Select(r => r.Oid));
+        }
+
+        /// <summary>Reads the licence from a file and verifies it with the product's own handler; no skip, no token.</summary>
+        class FileLicenseLoader : LicenseBaseLoader, ILicenseLoader
+        {
+            readonly string _file;
+            public FileLicenseLoader(string file) : base(new ILicenseHandler[] { new DummyLicenseHandler() }, new ILicenseContent[] { new AssetIndexLicenseContent() }) { _file = file; }
+            public LicenseContainer LoadLicense(DbConnection dbConnection = null) { return _file == null ? null : LicenseContainer.ReadFromFile(_file); }
+            public bool IsLicenseSkip() { return false; }
+            public bool IsUseLicense(DbConnection dbConnection = null) { return true; }
+            public string GetLicenseToken(DbConnection dbConnection = null) { return ""; }
+            public bool IsInternalToken(string licenseToken, DbConnection dbConnection = null) { return false; }
+            public bool IsExternalToken(string licenseToken, DbConnection dbConnection = null) { return false; }
+            public string GetUid(DbConnection dbConnection = null) { return ""; }
+        }
+
+        /// <summary>Records the licence the manager installs.</summary>
+        class Installer : ILicenceInstaller
+        {
+            public LicenseContainer Installed;
+            public void InstallLicense(LicenseContainer container) { Installed = container; }
+            public void InstallToken(string token, ILicenseLoader loader) { throw new NotSupportedException(); }
+            public void InstallLicenceKey(string licenceKey) { throw new NotSupportedException(); }
+            public string GetDbConnectionOid(ILicenseLoader loader) { throw new NotSupportedException(); }
+        }
+    }
+}

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MagicLibrary;
 using MyData.Admin.AutoPatches.ReportDBPatches;
 
 using MyData.Admin.AutoPatches.SPIPatches;

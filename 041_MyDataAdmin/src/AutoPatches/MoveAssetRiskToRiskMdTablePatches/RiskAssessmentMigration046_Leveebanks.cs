@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MyData.Components.Patch;
 using MyData.Util;
-using MagicLibrary;
 
 namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
 {

@@ -1,6 +1,5 @@
 using System;
 using MyData.Components.Patch;
-using MagicLibrary;
 using Cysalix.Data;
 using MyData.Util;
 

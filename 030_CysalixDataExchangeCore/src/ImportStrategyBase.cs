@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Cysalix.Common.Util;
 using log4net;
 
@@ -156,8 +157,8 @@ namespace Cysalix.DataExchange.Core
             {
                 // Get the column mappings and domain mappings...
                 IEnumerable<ColumnMapping> columnMappings = mappingDetails.GetMapping(table).Mappings;
-                IEnumerable<KeyValuePair<string, PropertySetter>> propMapping =
-                    DomainDescriptor.GetDomainPropertyMapping(objectType);
+                IDictionary<string, PropertySetter> propMapping =
+                    DomainDescriptor.GetDomainPropertyMapping(objectType).ToDictionary(p => p.Key, p => p.Value);
                 
                 foreach (IRow row in table.Rows)
                 {

@@ -1,5 +1,4 @@
 using Cysalix.Common.Util;
-using Cysalix.DataExchange.Core.Exceptions;
 using Cysalix.DataExchange.Core.Util;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using System;

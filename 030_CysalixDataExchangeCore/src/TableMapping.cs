@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Cysalix.Common.Util;
 using Cysalix.DataExchange.Core.Util;
+using DataConverter = Cysalix.DataExchange.Core.Util.DataConverter;
 
 namespace Cysalix.DataExchange.Core
 {

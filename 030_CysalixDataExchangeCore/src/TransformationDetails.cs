@@ -1,6 +1,7 @@
 using System;
 using Cysalix.Common.Util;
 using Cysalix.DataExchange.Core.Util;
+using DataConverter = Cysalix.DataExchange.Core.Util.DataConverter;
 
 namespace Cysalix.DataExchange.Core
 {

@@ -1095,7 +1095,7 @@ namespace MyData.Components
                 return;
 
             //Locate all the controls within the rows group and disable all those controls based on criteria check
-            var fairValueControls = UIHelper.GetControls<Control>(fairValueTabPage.Controls);
+            var fairValueControls = UIHelper.GetControls<System.Windows.Forms.Control>(fairValueTabPage.Controls);
             if (fairValueControls == null)
                 return;
 
@@ -1118,17 +1118,17 @@ namespace MyData.Components
 
         private void SetSummaryPageReadOnly(MDTabPage summaryTab, bool readOnly)
         {
-            IEnumerable<Control> summaryControls = UIHelper.GetControls<Control>(summaryTab.Controls);
+            IEnumerable<System.Windows.Forms.Control> summaryControls = UIHelper.GetControls<System.Windows.Forms.Control>(summaryTab.Controls);
             if (summaryControls == null)
                 return;
 
             // Controls are matched by a substring of their type name and then checked with a type
             // test. A control whose type is not found is left unchanged.
-            Control mdThumbnailControl = summaryControls.FirstOrDefault(c => c.GetType().ToString().Contains("MDThumbnailControl"));
-            Control informationGridControlAd = summaryControls.FirstOrDefault(c => c.GetType().ToString().Contains("InformationGridControlAd"));
-            Control hierarchyTreeUserControl = summaryControls.FirstOrDefault(c => c.GetType().ToString().Contains("HierarchyTreeUserControl"));
+            System.Windows.Forms.Control mdThumbnailControl = summaryControls.FirstOrDefault(c => c.GetType().ToString().Contains("MDThumbnailControl"));
+            System.Windows.Forms.Control informationGridControlAd = summaryControls.FirstOrDefault(c => c.GetType().ToString().Contains("InformationGridControlAd"));
+            System.Windows.Forms.Control hierarchyTreeUserControl = summaryControls.FirstOrDefault(c => c.GetType().ToString().Contains("HierarchyTreeUserControl"));
 
-            Control summaryFieldControl = summaryControls.FirstOrDefault(c => c.GetType().ToString().Contains("SummaryFieldControlUserControl"));
+            System.Windows.Forms.Control summaryFieldControl = summaryControls.FirstOrDefault(c => c.GetType().ToString().Contains("SummaryFieldControlUserControl"));
 
             if (mdThumbnailControl is MDThumbnailControl)
             {

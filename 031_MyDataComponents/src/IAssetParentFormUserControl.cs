@@ -29,6 +29,6 @@ namespace MyData.Components
         /// To Attach the parent parentControl to Usercontrol as for not to set well DOCK for the usercontrol.
         /// </summary>
         /// <param name="parentControl"></param>
-        void AttachToParentControl(Control parentControl);
+        void AttachToParentControl(System.Windows.Forms.Control parentControl);
     }
 }

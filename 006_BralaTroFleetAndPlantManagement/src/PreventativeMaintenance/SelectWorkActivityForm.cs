@@ -1,12 +1,12 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
 {
-    public partial class SelectWorkActivityForm : BralaTroBaseForm
+    public partial class SelectWorkActivityForm : MyDataBaseForm
     {
         private const string GENERAL_WORK_ACTIVITY_TEMPLATE = "General Work Activity: {0}";
         private const string SAFETY_CHECK_WORK_ACTIVITY_TEMPLATE = "Safety Check Work Activity: {0}";

@@ -8,7 +8,7 @@ using Cysalix.Controls.FilterPanel;
 using Cysalix.Controls.GridControlExport;
 using Cysalix.Data.Database;
 using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 
 using DevExpress.Utils;
 using DevExpress.XtraLayout;
@@ -27,7 +27,7 @@ namespace BralaTro.FleetAndPlantManagement.Reports
     /// Report window that pivots per-asset unavailable time by availability status over a chosen
     /// date range and daily working hours.
     /// </summary>
-    public class FleetDownTimeReportForm : BralaTroBaseForm
+    public class FleetDownTimeReportForm : MyDataBaseForm
     {
         private readonly IAssetCategoryMetadata _fleet;
         private readonly IDatabaseService _databaseService;

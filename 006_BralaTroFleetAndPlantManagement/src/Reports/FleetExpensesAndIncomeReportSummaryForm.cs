@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 
 namespace BralaTro.FleetAndPlantManagement.Reports
 {
-    public partial class FleetExpensesAndIncomeReportSummaryForm : BralaTroBaseForm
+    public partial class FleetExpensesAndIncomeReportSummaryForm : MyDataBaseForm
     {
         public FleetExpensesAndIncomeReportSummaryForm(List<FleetExpenseIncomeReportWrapper> dataSource)
         {

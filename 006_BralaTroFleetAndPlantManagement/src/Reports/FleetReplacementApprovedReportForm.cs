@@ -15,7 +15,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using BralaTro.Components.Component;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.Components.Layout;
 using BralaTro.Components.Services;
 using BralaTro.FleetAndPlantManagement.Controls;
@@ -27,7 +27,7 @@ namespace BralaTro.FleetAndPlantManagement.Reports
     /// Read-only report of approved replacements; the designer sets the grid to disallow editing
     /// and its built-in filter, leaving filtering to the filter panel.
     /// </summary>
-    public class FleetReplacementApprovedReportForm : BralaTroBaseForm
+    public class FleetReplacementApprovedReportForm : MyDataBaseForm
     {
         private readonly ViewLayoutManager _viewLayoutManager;
         private readonly IMetadata _metadata;

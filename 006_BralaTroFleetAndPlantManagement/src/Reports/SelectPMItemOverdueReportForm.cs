@@ -4,7 +4,7 @@ using System.ComponentModel;
 using DevExpress.Skins;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Component;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.Components.Services;
 using BralaTro.FleetAndPlantManagement.PreventativeMaintenance;
 using Cysalix.Data.Database;
@@ -13,7 +13,7 @@ using Cysalix.Data.Database;
 
 namespace BralaTro.FleetAndPlantManagement.Reports
 {
-    public partial class SelectPMItemOverdueReportForm : BralaTroBaseForm
+    public partial class SelectPMItemOverdueReportForm : MyDataBaseForm
     {
         public SelectPMItemOverdueReportForm(IAssetNavigationService assetNavigationService, IAssetCategoryMetadata metadata, IDatabaseService databaseService)
         {

@@ -6,13 +6,13 @@ using Cysalix.Common.ApplicationCustomization;
 using MyData.Util;
 using DevExpress.XtraEditors;
 
-namespace MyData.Controls.Form
+namespace MyData.Components.Control
 {
-    public class BaseForm : XtraForm
+    public class MyDataBaseForm : XtraForm
     {
         protected IApplicationResourceDescriptor ApplicationResourceDescriptor;
 
-        public BaseForm()
+        public MyDataBaseForm()
         {
             InitializeComponent();
 

@@ -27,7 +27,7 @@ using Cysalix.Data.Database;
 using BralaTro.Components.Attachments;
 using BralaTro.Components.Attachments.Data;
 using BralaTro.Components.Component;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.Components.Search.DataUpdate;
 using BralaTro.Data;
 using BralaTro.Data.Data;
@@ -43,7 +43,7 @@ namespace BralaTro.BookingManagement.Controls
 	/// _controller, and the appointment is only changed when OK passes the qualification,
 	/// availability and conflict checks.
 	/// </summary>
-	public class BookingAppointmentEditForm : BralaTroBaseForm
+	public class BookingAppointmentEditForm : MyDataBaseForm
     {
         #region Constants
 

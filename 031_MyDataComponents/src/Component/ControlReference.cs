@@ -2,6 +2,8 @@ using System.Windows.Forms;
 
 namespace MyData.Components.Component
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Ties a field ref name to its bound control and optional label control, which are attached
     /// after construction.

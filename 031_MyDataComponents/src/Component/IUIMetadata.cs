@@ -6,6 +6,8 @@ using MyData.Components.Services;
 
 namespace MyData.Components.Component
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     ///  This interface provides methods to build a user interface using assetid and IMetadata 
     ///  

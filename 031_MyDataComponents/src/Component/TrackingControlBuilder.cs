@@ -6,6 +6,8 @@ using System.Windows.Forms;
 
 namespace MyData.Components.Component
 {
+    using Control = System.Windows.Forms.Control;
+
 	/// <summary>
 	/// Wraps another builder service and records, per RefName, the label or data-bound control it
 	/// builds.

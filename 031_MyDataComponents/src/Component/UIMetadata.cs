@@ -9,6 +9,8 @@ using MyData.Components.Component.DecorationBehaviour;
 
 namespace MyData.Components.Component
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// UI metadata
     /// </summary>

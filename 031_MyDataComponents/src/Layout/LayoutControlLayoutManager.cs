@@ -12,6 +12,8 @@ using log4net;
 
 namespace MyData.Components.Layout
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Resolves layout files under a shared folder first and a per-user application data folder
     /// second, and saves and restores layout control and asset view layouts there.

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 
 namespace MyData.Components.Services
 {
+    using Control = System.Windows.Forms.Control;
+
     public class ControlBuilderService :IControlBuilderService
     {
         private readonly IDictionary<string,IGuiControl> _builderList;

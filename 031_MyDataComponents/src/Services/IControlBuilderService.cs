@@ -4,6 +4,8 @@ using MyData.Components.Component.GuiComponents;
 
 namespace MyData.Components.Services
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Registry of GUI control builders keyed by tag, used to build and decorate form controls.
     /// </summary>

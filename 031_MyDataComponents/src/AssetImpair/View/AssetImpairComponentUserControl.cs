@@ -7,6 +7,8 @@ using MyData.Components.AssetImpair.View.Model;
 
 namespace MyData.Components.AssetImpair.View
 {
+    using Control = System.Windows.Forms.Control;
+
     public partial class AssetImpairComponentUserControl : XtraUserControl, IDataControlContainer, IAssetImpairComponentUserControl
     {
         private readonly IAssetImpairViewModel impairAssetViewModel;

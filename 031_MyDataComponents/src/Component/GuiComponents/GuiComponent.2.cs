@@ -13,6 +13,8 @@ using Cysalix.Controls.Security;
 
 namespace MyData.Components.Component.GuiComponents
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// A node in the tree of form components; a null ParentComponent marks the root.
     /// </summary>

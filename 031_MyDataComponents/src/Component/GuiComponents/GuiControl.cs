@@ -6,6 +6,8 @@ using MyData.Util;
 
 namespace MyData.Components.Component.GuiComponents
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Base class for all IGuiControl implementations. Provides default attribute parsing for
     /// Text, Width, Height, Enabled, Visible and Dock.

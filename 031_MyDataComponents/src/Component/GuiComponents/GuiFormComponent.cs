@@ -2,6 +2,8 @@ using System.Windows.Forms;
 
 namespace MyData.Components.Component.GuiComponents
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// The "form" tag produces no control, and it has no binding property.
     /// </summary>

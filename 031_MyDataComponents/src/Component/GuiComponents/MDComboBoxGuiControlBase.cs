@@ -9,6 +9,8 @@ using Cysalix.Data;
 
 namespace MyData.Components.Component.GuiComponents
 {
+    using Control = System.Windows.Forms.Control;
+
     /// <summary>
     /// Gui controller of combobox.
     /// </summary>

@@ -5,6 +5,8 @@ using MyData.Controls;
 
 namespace MyData.Components.Component.GuiComponents
 {
+    using Control = System.Windows.Forms.Control;
+
     public class MDTabControlGuiControl : GuiContainerControl<MDTabControl>
     {
         public override string ComponentTag

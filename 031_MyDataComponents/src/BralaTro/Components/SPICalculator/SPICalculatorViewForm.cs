@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 
 namespace BralaTro.Components.SPICalculator
 {
@@ -9,7 +9,7 @@ namespace BralaTro.Components.SPICalculator
     /// Dialog that hosts the SPI calculator control; the presenter passed in is handed on to that
     /// control when the layout is built.
     /// </summary>
-    public class SPICalculatorViewForm : BralaTroBaseForm
+    public class SPICalculatorViewForm : MyDataBaseForm
     {
         SPICalculatorPresenter _presenter;
 

@@ -10,6 +10,8 @@ using Cysalix.Controls.Utilities;
 
 namespace MyData.Components.NewXmlForm.ControlHints.HelpStringHints
 {
+    using Control = System.Windows.Forms.Control;
+
     public class HelpStringSuperTipHelper : IDisposable
     {
         /// <summary>

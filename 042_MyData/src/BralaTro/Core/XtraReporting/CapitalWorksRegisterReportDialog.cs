@@ -10,7 +10,7 @@ using Cysalix.Controls.FilterPanel;
 
 namespace BralaTro.Core.XtraReporting
 {
-    public partial class CapitalWorksRegisterReportDialog : BralaTro.Components.Control.BralaTroBaseForm
+    public partial class CapitalWorksRegisterReportDialog : MyData.Components.Control.MyDataBaseForm
     {
         public CapitalWorksRegisterReportDialog()
         {

@@ -7,13 +7,13 @@ using Cysalix.Controls.GridControlExport;
 using DevExpress.Data.PivotGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPivotGrid;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.Core.CoreReporting;
 using BralaTro.Core.CoreReporting.Data;
 
 namespace BralaTro.Core.XtraReporting
 {
-    public partial class InYearCapitalWorksReportDialog : BralaTroBaseForm
+    public partial class InYearCapitalWorksReportDialog : MyDataBaseForm
     {
          private readonly Dictionary<string, int> _typesOrder;
         private readonly Dictionary<string, int> _subTypesOrder;

@@ -11,7 +11,7 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraReports.UI;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Component;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.Components.Services;
 using BralaTro.MyWork.Entity.XPO;
 using Cysalix.Data.Database.XPO.Entity;
@@ -25,7 +25,7 @@ namespace BralaTro.MyWork.Controls
     /// <summary>
     /// Form for Maintain the default check list for the work
     /// </summary>
-    public partial class CheckListForm : BralaTroBaseForm
+    public partial class CheckListForm : MyDataBaseForm
     {
         private XPCollection<Checklist> _checklistXpCollection;
         private XPCollection<WorkActivity> _currentWorkActivityCollection;

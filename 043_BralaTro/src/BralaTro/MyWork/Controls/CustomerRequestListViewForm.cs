@@ -12,7 +12,7 @@ namespace BralaTro.MyWork.Controls
     /// Hosts a single CustomerRequestListViewUserControl and forwards the services it is given, so
     /// callers never touch the inner control directly.
     /// </summary>
-    public class CustomerRequestListViewForm : Components.Control.BralaTroBaseForm
+    public class CustomerRequestListViewForm : Components.Control.MyDataBaseForm
     {
         private System.ComponentModel.IContainer components = null;
         private CustomerRequestListViewUserControl customerRequestListViewUserControl;

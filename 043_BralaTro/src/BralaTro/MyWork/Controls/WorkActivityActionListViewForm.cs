@@ -3,7 +3,7 @@ namespace BralaTro.MyWork.Controls
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using BralaTro.Components.AssetRegister.Data.Metadata;
-    using BralaTro.Components.Control;
+    using MyData.Components.Control;
     using BralaTro.Components.Services;
     using BralaTro.MyWork.Entity.XPO;
     using System;
@@ -11,7 +11,7 @@ namespace BralaTro.MyWork.Controls
     using System.Linq;
     using System.Windows.Forms;
 
-    public class WorkActivityActionListViewForm : BralaTroBaseForm
+    public class WorkActivityActionListViewForm : MyDataBaseForm
     {
         private IContainer components = null;
         private ComboBoxEdit assetCategoryComboBoxEdit;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Component;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.Components.Model.Security.Authenticate;
 using BralaTro.Components.Model.Security.Authorize;
 using BralaTro.Components.Services;
@@ -21,7 +21,7 @@ using System.Linq;
 
 namespace BralaTro.MyWork.Controls
 {
-    public partial class WorkActivityResourceListViewForm : BralaTroBaseForm
+    public partial class WorkActivityResourceListViewForm : MyDataBaseForm
     {
         /// <summary>
         /// Holds the last resource the list control reported; stays null if the user never picks

@@ -2,7 +2,7 @@ namespace BralaTro.MyWork.Controls
 {
     using System.Windows.Forms;
 
-    public class WorkItemDetailForm : BralaTro.Components.Control.BralaTroBaseForm
+    public class WorkItemDetailForm : MyData.Components.Control.MyDataBaseForm
     {
         /// <summary>
         /// Required designer variable.

@@ -1,4 +1,4 @@
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.Components.Services;
 using BralaTro.MyWork.Template;
 using System.Windows.Forms;
@@ -8,7 +8,7 @@ namespace BralaTro.MyWork.Controls
 {  /// <summary>
     /// This form hosts the work ticket template editor
     /// </summary>
-    public partial class WorkOrderTemplateForm : BralaTroBaseForm
+    public partial class WorkOrderTemplateForm : MyDataBaseForm
     {
         public WorkOrderTemplateForm(ITemplateService templateService, IAssetRegisterService assetRegisterService, bool isEditDialog, bool isTriggedByPM, Template.ViewModel.Template template)
         {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 using BralaTro.Components;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Services;
 using Cysalix.Data.Database;
@@ -16,7 +16,7 @@ namespace BralaTro.MyWork.Reports
     /// Form wrapping a single docked PMItemDueReportUserControl that shows overdue preventive
     /// maintenance items.
     /// </summary>
-    public class SelectPMItemOverdueReportForm : BralaTroBaseForm
+    public class SelectPMItemOverdueReportForm : MyDataBaseForm
     {
         private System.ComponentModel.IContainer components;
         private PMItemDueReportUserControl selectPMItemDueReportUserControl;

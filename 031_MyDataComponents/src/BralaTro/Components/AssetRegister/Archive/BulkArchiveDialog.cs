@@ -13,13 +13,13 @@ using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Services;
 using BralaTro.Components.Valuation;
 using BralaTro.Components.ValuationPeriod;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.Components.Security;
 using MyData.Util;
 
 namespace BralaTro.Components.AssetRegister.Archive
 {
-    public partial class BulkArchiveDialog : BralaTroBaseForm
+    public partial class BulkArchiveDialog : MyDataBaseForm
     {
         private readonly IAssetRegisterService assetRegisterService;
         private readonly IMessageService messageService;

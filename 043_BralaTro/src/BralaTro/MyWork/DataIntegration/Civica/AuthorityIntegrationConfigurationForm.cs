@@ -1,11 +1,11 @@
 using System;
 using Cysalix.Integration.Authority;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using MyData.Util;
 
 namespace BralaTro.MyWork.DataIntegration.Civica
 {
-    public partial class AuthorityIntegrationConfigurationForm : BralaTroBaseForm
+    public partial class AuthorityIntegrationConfigurationForm : MyDataBaseForm
     {
         private readonly AuthorityIntegrationManager _integrationManager;
 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using Cysalix.Controls.ProgressControl;
 using DevExpress.XtraEditors.Controls;
 using log4net;
@@ -13,7 +13,7 @@ using System.Linq;
 
 namespace BralaTro.MyWork.DataIntegration.WinCan
 {
-  public class WinCanIntegrationDialog : BralaTroBaseForm
+  public class WinCanIntegrationDialog : MyDataBaseForm
   {
     #region Properties
     public WinCanIntegrationPresenter WinCanIntegrationPresenter { get; set; }

@@ -1,7 +1,7 @@
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 namespace BralaTro.MyWork.Modules.Parts
 {
-    public partial class PartsConfigurationForm : BralaTroBaseForm
+    public partial class PartsConfigurationForm : MyDataBaseForm
     {
         /// <summary>
         /// The designer sets up an empty layout control that fills the form.

@@ -12,8 +12,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using Cysalix.Common.Interface;
 using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Control;
-using MyData.Controls.Form;
+using MyData.Components.Control;
 using BralaTro.Localization;
 using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.Modules;
@@ -24,7 +23,7 @@ using log4net;
 
 namespace BralaTro.MyWork.Reports.AdvancedSearch
 {
-	public partial class WorkManagementReportForm : BralaTroBaseForm, IReportPlotManager
+	public partial class WorkManagementReportForm : MyDataBaseForm, IReportPlotManager
 	{
         private static readonly ILog Logger = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
                     

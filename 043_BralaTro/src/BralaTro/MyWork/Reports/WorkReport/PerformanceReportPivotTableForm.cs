@@ -11,7 +11,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using DevExpress.XtraPivotGrid;
 using DevExpress.Xpo;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 using BralaTro.MyWork.Entity.XPO;
 using BralaTro.MyWork.Toolkit;
 
@@ -23,7 +23,7 @@ namespace BralaTro.MyWork.Reports.WorkReport
   /// Pivot view of work items, with response times and target-achievement rates, and drill-down to
   /// the records behind any cell.
   /// </summary>
-  public class PerformanceReportPivotTableForm : BralaTroBaseForm
+  public class PerformanceReportPivotTableForm : MyDataBaseForm
   {
     private IContainer components;
     private PivotGridControl pivotGridControl1;

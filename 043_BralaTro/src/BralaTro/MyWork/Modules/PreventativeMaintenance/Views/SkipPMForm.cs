@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using BralaTro.Components.Control;
+using MyData.Components.Control;
 
 using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
 using MyData.Util;
@@ -9,7 +9,7 @@ using Cysalix.Data.Entity;
 
 namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views
 {
-    public partial class SkipPMForm : BralaTroBaseForm
+    public partial class SkipPMForm : MyDataBaseForm
     {
         readonly IDisposable _unit = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.EntityFactory.CreatePersistenceManager();
         readonly BralaTro.MyWork.Modules.PreventativeMaintenance.Views.PMItemSplitViewWrapper.MeasureType _currentType;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using MyData.Util;
-using Cysalix.Common.Util;
 
 namespace MyData.Components
 {

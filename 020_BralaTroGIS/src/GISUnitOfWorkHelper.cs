@@ -44,14 +44,14 @@ namespace BralaTro.GIS
 			{
 				switch (_connectionMethod)
 				{
-					case Cysalix.Data.Database.ConnectionMethod.Microsoft_Access:
+					case Cysalix.Data.Database.ConnectionMethod.MsAccess:
 						connectionString = AccessConnectionProvider.GetConnectionString(_sharedDirectoryPath + "\\XPOConfiguration.mdb");
 						break;
 					case Cysalix.Data.Database.ConnectionMethod.XML:
 						PreferenceGIS preference = new PreferenceGIS(MDUtilities.MDPConfigFilePath);
 						connectionString = preference.ConnectionString;
 						break;
-					case Cysalix.Data.Database.ConnectionMethod.SQLite:
+					case Cysalix.Data.Database.ConnectionMethod.SqlLight:
 						connectionString = SQLiteConnectionProvider.GetConnectionString(_sharedDirectoryPath + "\\GISConfiguration.db3");
 						break;
 					default:

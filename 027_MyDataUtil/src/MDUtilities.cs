@@ -962,10 +962,10 @@ namespace MyData.Util
                     return null;
                 }
                 DataTable table = new DataTable();
-                // With ADODOTNET the marker is positional "?", so the parameter name is ignored
+                // With MsAccess the marker is positional "?", so the parameter name is ignored
                 // and only the order counts. Any other method binds by the name "@assetID", which
                 // must match the parameter added below.
-                string parameterMarker = objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.ADODOTNET ? "?" : "@assetID";
+                string parameterMarker = objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.MsAccess ? "?" : "@assetID";
                 StringBuilder sqlBuilder = new StringBuilder();
                 sqlBuilder.Append(" SELECT *");
                 // The table name cannot be passed as a parameter, so it is bracket-quoted here.
@@ -1024,13 +1024,13 @@ namespace MyData.Util
         /// <returns></returns>
         public static string GenerateDateTimeQueryString(DateTime dateTime, Cysalix.Data.Database.IDatabaseService objectFactory)
         {
-            if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.ADODOTNET) //JET OLEDB 4.0 Microtsoft ACCESS is used.
+            if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.MsAccess) //JET OLEDB 4.0 Microtsoft ACCESS is used.
             {
                 // Access date literals are wrapped in #. The invariant culture gives a MM/dd/yyyy
                 // HH:mm:ss layout that does not depend on the user's regional settings.
                 return "#" + dateTime.ToString(CultureInfo.InvariantCulture) + "#";
             }
-            else if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.SQLDATASOURCE) // For SQL Server 2000 and above.
+            else if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.MsSqlServer) // For SQL Server 2000 and above.
             {
                 return "'" + dateTime.ToString(CultureInfo.InvariantCulture) + "'";
             }
@@ -1041,13 +1041,13 @@ namespace MyData.Util
 
         public static string GenerateDateQueryString(DateTime date, Cysalix.Data.Database.IDatabaseService objectFactory)
         {
-            if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.ADODOTNET) //JET OLEDB 4.0 Microtsoft ACCESS is used.
+            if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.MsAccess) //JET OLEDB 4.0 Microtsoft ACCESS is used.
             {
                 // The time part is cut to midnight, so the upper end of a range built from these
                 // dates only includes stored values at exactly midnight of the end day.
                 return "#" + date.Date.ToString(CultureInfo.InvariantCulture) + "#";
             }
-            else if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.SQLDATASOURCE) // For SQL Server 2000 and above.
+            else if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.MsSqlServer) // For SQL Server 2000 and above.
             {
                 return "'" + date.Date.ToString(CultureInfo.InvariantCulture) + "'";
             }

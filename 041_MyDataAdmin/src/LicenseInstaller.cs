@@ -34,9 +34,9 @@ namespace MyData.Admin
             ConnectionMethod method,
             IVariableManagerService variableManagerService)
         {
-            // Same server check as TableInstaller: OleDB is the only accepted method, and the
+            // Same server check as TableInstaller: MsSqlServer is the only accepted method, and the
             // check runs before the null test on the connection.
-            if (method != ConnectionMethod.OleDB)
+            if (method != ConnectionMethod.MsSqlServer)
                 throw new ArgumentException("Only SQL Server is supported.");
 
             if (connection == null)

@@ -38,9 +38,9 @@ namespace MyData.Admin
         /// <remarks>True shows the Asset category archive table</remarks>
         public TableInstaller(DbConnection connection, ConnectionMethod method, TableType tableType, bool isArchiveTable = false)
         {
-            // The connection method is the only server check before any SQL runs; OleDB is the
+            // The connection method is the only server check before any SQL runs; MsSqlServer is the
             // value this class treats as SQL Server.
-            if (method != ConnectionMethod.OleDB)
+            if (method != ConnectionMethod.MsSqlServer)
                 throw new ArgumentException("Only SQL Server is supported.");
 
             dbConnection = connection;

@@ -1,6 +1,4 @@
 using System.Data;
-using DevExpress.Xpo;
-using DevExpress.Xpo.DB;
 
 namespace Cysalix.Data.Database
 {

@@ -53,7 +53,7 @@ namespace Cysalix.Controls.Combinations
             // connection is created.
             switch (dataStoreType)
             {
-                case ConnectionMethod.Jet:
+                case ConnectionMethod.MsAccess:
                     connection = new OleDbConnection(connectionStringNet);
                     break;
                 case ConnectionMethod.MsSqlServer:
@@ -102,7 +102,7 @@ namespace Cysalix.Controls.Combinations
                 IDbConnection connection = null;
                 switch (dataStoreType)
                 {
-                    case ConnectionMethod.Jet:
+                    case ConnectionMethod.MsAccess:
                         connection = new OleDbConnection(connectionStringNet);
                         break;
                     case ConnectionMethod.MsSqlServer:

@@ -14,13 +14,13 @@ namespace MyData.Admin.Patch
     {
         public string Command(ConnectionMethod method)
         {
-            // ODBC selects the Access form of the command; OleDB and any other method fall back to
+            // MsAccess selects the Access form of the command; MsSqlServer and any other method fall back to
             // the SQL Server form.
             switch (method)
             {
-                case ConnectionMethod.ODBC:
+                case ConnectionMethod.MsAccess:
                     return AccessCommand;
-                case ConnectionMethod.OleDB:
+                case ConnectionMethod.MsSqlServer:
                 default:
                     return SqlCommand;
             }
@@ -120,7 +120,7 @@ namespace MyData.Admin.Patch
 
         protected override string AccessCommand
         {
-            // The Access form is empty, so renames are only reported for ODBC.
+            // The Access form is empty, so renames are only reported for MsAccess.
             get { return string.Empty; }
         }
     }
@@ -284,7 +284,7 @@ namespace MyData.Admin.Patch
             {
                 // The column type text comes from the type name and length for each server type,
                 // so the same change gives different SQL for SQL Server and Access.
-                string intrinsicDbColName = DataMappingHelper.GetIntrinsicDbColumnType(typeName, this.length, ConnectionMethod.OleDB);
+                string intrinsicDbColName = DataMappingHelper.GetIntrinsicDbColumnType(typeName, this.length, ConnectionMethod.MsSqlServer);
                 return string.Format(command, EscapeIdentifier(tableName), EscapeIdentifier(columnName), intrinsicDbColName);
             }
         }
@@ -293,7 +293,7 @@ namespace MyData.Admin.Patch
         {
             get
             {
-                string intrinsicDbColName = DataMappingHelper.GetIntrinsicDbColumnType(typeName, this.length, ConnectionMethod.ODBC);
+                string intrinsicDbColName = DataMappingHelper.GetIntrinsicDbColumnType(typeName, this.length, ConnectionMethod.MsAccess);
                 return string.Format(command, EscapeIdentifier(tableName), EscapeIdentifier(columnName), intrinsicDbColName);
             }
         }

@@ -18,8 +18,8 @@ namespace MyData.Admin.Patch
         public SqlPatchDialog()
         {
             InitializeComponent();
-            comboBoxConnectionMethod.Properties.Items.Add(ConnectionMethod.DotNet.ToString());
-            comboBoxConnectionMethod.Properties.Items.Add(ConnectionMethod.ADO.ToString());
+            comboBoxConnectionMethod.Properties.Items.Add(ConnectionMethod.MsSqlServer.ToString());
+            comboBoxConnectionMethod.Properties.Items.Add(ConnectionMethod.MsAccess.ToString());
             comboBoxConnectionMethod.SelectedIndex = 0;
         }
         #endregion Constructor

@@ -323,12 +323,12 @@ namespace BralaTro.Data
             System.Data.IDbCommand dbCmd = dbConnection.CreateCommand();
             switch (ecmConnectionMethod)
             {
-                case ConnectionMethod.SQL_SERVER:
+                case ConnectionMethod.MsSqlServer:
                     // IDENT_CURRENT gives the last identity for the table across all sessions, not
                     // only this connection.
                     dbCmd.CommandText = "SELECT IDENT_CURRENT('[" + tableName + "]')";
                     break;
-                case ConnectionMethod.ODBC:
+                case ConnectionMethod.MsAccess:
                     dbCmd.CommandText = "SELECT @@IDENTITY";
                     break;
                 default:
@@ -342,10 +342,10 @@ namespace BralaTro.Data
         {
             switch (ecmConnectionMethod)
             {
-                case ConnectionMethod.SQL_SERVER:
+                case ConnectionMethod.MsSqlServer:
                     return "'";
 
-                case ConnectionMethod.ODBC:
+                case ConnectionMethod.MsAccess:
                     return "#";
 
                 // Unsupported connection methods return null, and appending null to a query adds
@@ -359,10 +359,10 @@ namespace BralaTro.Data
         {
             switch (ecmConnectionMethod)
             {
-                case ConnectionMethod.SQL_SERVER:
+                case ConnectionMethod.MsSqlServer:
                     return "GETDATE()";
 
-                case ConnectionMethod.ODBC:
+                case ConnectionMethod.MsAccess:
                     return "NOW()";
 
                 default:

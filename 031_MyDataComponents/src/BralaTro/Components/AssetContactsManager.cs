@@ -259,7 +259,7 @@ namespace BralaTro.Components
             dataSetContactMap.EnforceConstraints = true;
 
             dbConnection = IDatabaseService.CreateConnection();
-            cysalixDbAdapter = IDatabaseService.CreateBralaTroAdapter();
+            cysalixDbAdapter = IDatabaseService.CreateMyDataAdapter();
             dbAdapter = cysalixDbAdapter.DbDataAdapter;
 
             cysalixDbAdapter.RowUpdating += new RowUpdatingEventHandler(this.myDbAdapter_RowUpdating);

@@ -6,7 +6,6 @@ using MyData.Active;
 using MyData.Admin.Helpers;
 using MyData.Components.Patch;
 
-using Cysalix.Data.SQLServer;
 using MyData.Components.Patch.Implementations;
 using MyData.Admin.AutoPatches;
 

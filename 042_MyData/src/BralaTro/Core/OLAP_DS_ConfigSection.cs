@@ -26,7 +26,7 @@ namespace BralaTro.Core
             }
         }
 
-        [ConfigurationProperty("ConnectionMethod", DefaultValue = ConnectionMethod.Server)]
+        [ConfigurationProperty("ConnectionMethod", DefaultValue = ConnectionMethod.MsSqlServer)]
         public ConnectionMethod OLAP_DS_ConnectionMethod
         {
             get

@@ -13,9 +13,9 @@ namespace MyData.Core
     public class DatabaseConfigSection : ConfigurationSection, IDatabaseConfigSection
     {
         /// <summary>
-        /// With no attribute, the connection method is SCT.
+        /// With no attribute, the connection method is MsSqlServer.
         /// </summary>
-        [ConfigurationProperty("ConnectionMethod", DefaultValue = ConnectionMethod.SCT)]
+        [ConfigurationProperty("ConnectionMethod", DefaultValue = ConnectionMethod.MsSqlServer)]
         public ConnectionMethod ConnectionMethod
         {
             get

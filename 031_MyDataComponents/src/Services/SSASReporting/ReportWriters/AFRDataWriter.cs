@@ -27,7 +27,7 @@ namespace MyData.Components.Services.SSASReporting.ReportWriters
             {
                 throw new ArgumentNullException("reportDBService");
             }
-            // Only ODBC connection methods are accepted; any other method fails here at
+            // Only SQL Server (MsSqlServer) is accepted; any other method fails here at
             // construction time rather than later during upload.
             if (!supportedDatabase(reportDBService.ConnectionMethod))
             {
@@ -38,7 +38,7 @@ namespace MyData.Components.Services.SSASReporting.ReportWriters
 
         private bool supportedDatabase(ConnectionMethod connectionMethod)
         {
-            return connectionMethod == ConnectionMethod.ODBC ? true : false;
+            return connectionMethod == ConnectionMethod.MsSqlServer ? true : false;
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using DevExpress.XtraNavBar;
 using System.Windows.Forms;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using MyData.Admin;
 using MyData.BookingManagement.Presenter;
 using MyData.BookingManagement.Views;

@@ -28,7 +28,7 @@ using Cysalix.Winforms.ClosePreRevaluation;
 using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Registrator;
 using log4net;
-using Microsoft.Practices.Unity;
+using Unity;
 using MyData.BookingManagement.Dashboards;
 using MyData.BookingManagement.Data;
 using MyData.Components;

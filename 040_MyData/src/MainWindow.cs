@@ -56,7 +56,7 @@ using MyData.SplashScreen;
 using MyData.Util;
 using DevExpress.XtraTab;
 using Cysalix.Data.Database;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Collections.Generic;
 using Cysalix.Controls;
 using Cysalix.Controls.Utilities;

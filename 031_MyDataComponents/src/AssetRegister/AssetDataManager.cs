@@ -8,6 +8,7 @@ using System.Transactions;
 using System.Windows.Forms;
 using Cysalix.Common.Util;
 using DevExpress.XtraEditors;
+using JetBrains.Annotations;
 using log4net;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using MyData.Components.AssetDisposal;

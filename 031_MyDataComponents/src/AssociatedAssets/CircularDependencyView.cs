@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 using MyData.Components.AssociatedAssets.CircularGraph;
 using System.Windows.Input;
 using System.Windows.Controls;
-using QuickGraph;
+using QuikGraph;
 
 namespace MyData.Components.AssociatedAssets
 {

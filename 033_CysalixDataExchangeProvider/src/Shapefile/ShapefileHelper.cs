@@ -4,7 +4,10 @@ using System.Data;
 using System.Linq;
 using NetTopologySuite.Features;
 using NetTopologySuite.Geometries;
-using NetTopologySuite.IO;
+using NetTopologySuite.IO.Esri;
+using NetTopologySuite.IO.Esri.Dbf;
+using NetTopologySuite.IO.Esri.Dbf.Fields;
+using NetTopologySuite.IO.Esri.Shapefiles.Writers;
 
 namespace Cysalix.DataExchange.Provider.Shapefile
 {
@@ -19,22 +22,22 @@ namespace Cysalix.DataExchange.Provider.Shapefile
             // Replaces every ".shp" in the path, case-sensitively; a path without it is opened as
             // given.
             string dbfName = path.Replace(".shp", ".dbf");
-            DbaseFileReader reader = new DbaseFileReader(dbfName);
-            DbaseFileHeader header = reader.GetHeader();
+            DbfReader reader = new DbfReader(dbfName, null);
+            DbfFieldCollection fields = reader.Fields;
 
             DataTable dataTable = new DataTable();
-            foreach (DbaseFieldDescriptor dbaseFieldDescriptor in header.Fields)
+            for (int i = 0; i < fields.Count; i++)
             {
                 // Every column is read as string, whatever its dBase type.
-                dataTable.Columns.Add(dbaseFieldDescriptor.Name, typeof(string));
+                dataTable.Columns.Add(fields[i].Name, typeof(string));
             }
 
-            foreach (object o in reader)
+            while (reader.Read())
             {
-                System.Collections.ArrayList dataList = o as System.Collections.ArrayList;
+                object[] dataList = fields.GetValues();
                 DataRow dr = dataTable.NewRow();
 
-                for (int i = 0; i < header.Fields.Length; i++)
+                for (int i = 0; i < fields.Count; i++)
                 {
                     string item = "";
                     // Null field values become empty strings.
@@ -43,11 +46,12 @@ namespace Cysalix.DataExchange.Provider.Shapefile
                         item = dataList[i].ToString();
                     }
                     
-                    dr[header.Fields[i].Name] = item;
+                    dr[fields[i].Name] = item;
                 }
 
                 dataTable.Rows.Add(dr);
             }
+            reader.Dispose();
 
             return dataTable;
         }
@@ -59,29 +63,21 @@ namespace Cysalix.DataExchange.Provider.Shapefile
 
             
             Dictionary<String, string> conflictKeys = new Dictionary<string, string>();
-            DbaseFileHeader dfh = new DbaseFileHeader()
-            {
-                NumRecords = dt.Rows.Count,
-                NumFields = dt.Columns.Count,
-            };
+            ShapefileWriterOptions options = new ShapefileWriterOptions(ShapeType.Point);
             foreach (DataColumn dataColumn in dt.Columns)
             {
                 String columnName = dataColumn.ColumnName;
-                // Names are cut to 11 characters; two columns sharing a cut name throw rather than
+                // Names are cut to 10 characters (dBASE); two columns sharing a cut name throw rather than
                 // overwrite each other.
-                if (columnName.Length > 11)
-                    columnName = columnName.Substring(0, 11);
+                if (columnName.Length > 10)
+                    columnName = columnName.Substring(0, 10);
                 if (conflictKeys.Keys.Contains(columnName))
                     throw new Exception("Duplicate header names.");
                 conflictKeys.Add(columnName,dataColumn.ColumnName);
                 
                 // Every column is written as a 254-character text field.
-                dfh.AddColumn(columnName, 'C', 254, 0);
+                options.AddCharacterField(columnName, 254);
             }
-
-            // The writer takes the base name without the extension.
-            ShapefileDataWriter w = new ShapefileDataWriter(path.Replace(".shp",""),GeometryFactory.Fixed);
-            w.Header = dfh;
 
             List<Feature> features = new List<Feature>();
             foreach (DataRow dataRow in dt.Rows)
@@ -91,14 +87,17 @@ namespace Cysalix.DataExchange.Provider.Shapefile
                 foreach (KeyValuePair<string, string> conflictKeyPair in conflictKeys)
                 {
                     // DBNull values are written as empty strings.
-                    attributesTable.AddAttribute(conflictKeyPair.Key,dataRow[conflictKeyPair.Value].ToString());
+                    attributesTable.Add(conflictKeyPair.Key,dataRow[conflictKeyPair.Value].ToString());
                 }
                 // Each record gets a point at 0,0 because only the attributes carry data.
                 f.Geometry=new Point(0,0);
                 f.Attributes = attributesTable;
                 features.Add(f);
             }
-            w.Write(features);
+            using (ShapefileWriter w = NetTopologySuite.IO.Esri.Shapefile.OpenWrite(path, options))
+            {
+                w.Write(features);
+            }
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Cysalix.Data.Database;
 using Cysalix.Data.Database.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 using MyData.Admin.AutoPatches;
 using MyData.Components;
 using MyData.Components.Component;

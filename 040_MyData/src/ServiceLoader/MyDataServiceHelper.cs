@@ -8,7 +8,8 @@ using Cysalix.Data.ComboBox.Data;
 using Cysalix.Data.Database;
 using Cysalix.Licence;
 using Cysalix.Licence.Props;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using MyData.ApplicationCustomization;
 using MyData.Components;
 using MyData.Components.ApplicationCustomization;
@@ -117,7 +118,8 @@ namespace MyData.ServiceLoader
         /// </summary>
         public void ResetServiceHelper()
         {
-            _serviceUnityContainer.RemoveAllExtensions();
+            // Unity 5 has no RemoveAllExtensions: the container is dropped and a new one made below.
+            _serviceUnityContainer = null;
             _haveCollectionsLoaded = false;
 
             if (_serviceUnityContainer == null)

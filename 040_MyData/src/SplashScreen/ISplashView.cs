@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using MyData.Components.Security.ConfigControl;
 using MyData.Components.Security.LoginControl;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using System.Collections.Generic;
 

@@ -3,7 +3,7 @@ using MyData.Components.ApplicationCustomization;
 using System;
 using System.Windows.Forms;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace MyData.SplashScreen
 {

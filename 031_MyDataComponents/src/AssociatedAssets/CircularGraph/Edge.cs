@@ -1,4 +1,4 @@
-using QuickGraph;
+using QuikGraph;
 
 namespace MyData.Components.AssociatedAssets.CircularGraph
 {

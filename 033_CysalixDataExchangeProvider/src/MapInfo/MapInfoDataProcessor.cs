@@ -67,7 +67,7 @@ namespace Cysalix.DataExchange.Provider.MapInfo {
             {
                 // Every field is created as a string of width 255 with precision 0, and is neither
                 // indexed nor unique.
-                MiTabWrapper.mitab_c_add_field(_filePtr, name, (int) FieldType.String, 255, 0, 0, 0);
+                MiTabWrapper.mitab_c_add_field(_filePtr, name, (int) FieldType.TABFT_Char, 255, 0, 0, 0);
                 // Duplicate names make Dictionary.Add throw after the native field has already
                 // been added. The index is the position in names, counted from 0, and AddFeature
                 // uses it as the native field index.
@@ -87,7 +87,7 @@ namespace Cysalix.DataExchange.Provider.MapInfo {
             try
             {
                 // Every row becomes a Point feature; only field values are set on it here.
-                hFeature = MiTabWrapper.mitab_c_create_feature(_filePtr, (int) FeatureType.Point);
+                hFeature = MiTabWrapper.mitab_c_create_feature(_filePtr, (int) FeatureType.TABFC_Point);
 
                 foreach (var kvPair in pairs)
                 {

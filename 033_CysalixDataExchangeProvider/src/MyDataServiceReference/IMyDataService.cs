@@ -1,3 +1,7 @@
+using myDataWebService.Data;
+using myDataWebService.Data.AssetRegisterContracts;
+using myDataWebService.Data.FaultContracts;
+
 namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
     
     
@@ -12,7 +16,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
         string GetApplicationVersion();
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetCategory", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetCategoryResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.CategoryValuesContract[] GetCategory();
+        CategoryValuesContract[] GetCategory();
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetCategoryIdentifierByDisplayname", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetCategoryIdentifierByDisplaynameResponse" +
             "")]
@@ -21,7 +25,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetSchema", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetSchemaResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/GetSchemaCategoryEmptyFaultFault", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/GetSchemaCategoryNotFoundFaultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.FieldSchemaContract[] GetSchema(string assetCategory);
+        FieldSchemaContract[] GetSchema(string assetCategory);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/ReloadSchema", ReplyAction="urn://webservices.cysalix.com/IMyDataService/ReloadSchemaResponse")]
         void ReloadSchema();
@@ -29,19 +33,19 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/Retrieve", ReplyAction="urn://webservices.cysalix.com/IMyDataService/RetrieveResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveCategoryEmptyFaultFault", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveCategoryNotFoundFaultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract Retrieve(string assetCategory, int internalId, string[] fields);
+        AssetRecordContract Retrieve(string assetCategory, int internalId, string[] fields);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/RetrieveAll", ReplyAction="urn://webservices.cysalix.com/IMyDataService/RetrieveAllResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveAllCategoryEmptyFaultFault", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveAllCategoryNotFoundFaultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract[] RetrieveAll(string assetCategory, string[] fields);
+        AssetRecordContract[] RetrieveAll(string assetCategory, string[] fields);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/RetrieveMultiple", ReplyAction="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleCategoryEmptyFaultFault" +
             "", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleCategoryNotFoundFaultFa" +
             "ult", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract[] RetrieveMultiple(string assetCategory, int[] internalIds, string[] fields);
+        AssetRecordContract[] RetrieveMultiple(string assetCategory, int[] internalIds, string[] fields);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/SearchByCriteria", ReplyAction="urn://webservices.cysalix.com/IMyDataService/SearchByCriteriaResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/SearchByCriteriaCategoryEmptyFaultFault" +
@@ -52,39 +56,39 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "lt", Name="InvalidColumnFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(InvalidInputFault), Action="urn://webservices.cysalix.com/IMyDataService/SearchByCriteriaInvalidInputFaultFault" +
             "", Name="InvalidInputFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract[] SearchByCriteria(string assetCategory, Cysalix.DataExchange.Provider.MyDataServiceReference.SearchTermsContract[] criteria);
+        AssetRecordContract[] SearchByCriteria(string assetCategory, SearchTermsContract[] criteria);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/SearchByKeywordInFields", ReplyAction="urn://webservices.cysalix.com/IMyDataService/SearchByKeywordInFieldsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/SearchByKeywordInFieldsCategoryNotFound" +
             "FaultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/SearchByKeywordInFieldsCategoryEmptyFaultF" +
             "ault", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract[] SearchByKeywordInFields(string assetCategory, string keyword, string[] fields);
+        AssetRecordContract[] SearchByKeywordInFields(string assetCategory, string keyword, string[] fields);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/SearchExact", ReplyAction="urn://webservices.cysalix.com/IMyDataService/SearchExactResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract[] SearchExact(string assetCategory, Cysalix.DataExchange.Provider.MyDataServiceReference.FieldValuePairContract[] criteria);
+        AssetRecordContract[] SearchExact(string assetCategory, FieldValuePairContract[] criteria);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/SearchLike", ReplyAction="urn://webservices.cysalix.com/IMyDataService/SearchLikeResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract[] SearchLike(string assetCategory, Cysalix.DataExchange.Provider.MyDataServiceReference.FieldValuePairContract[] criteria);
+        AssetRecordContract[] SearchLike(string assetCategory, FieldValuePairContract[] criteria);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/Update", ReplyAction="urn://webservices.cysalix.com/IMyDataService/UpdateResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ResponseContract Update(Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract record);
+        ResponseContract Update(AssetRecordContract record);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/UpdateMultiple", ReplyAction="urn://webservices.cysalix.com/IMyDataService/UpdateMultipleResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ResponseContract[] UpdateMultiple(Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract[] records);
+        ResponseContract[] UpdateMultiple(AssetRecordContract[] records);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/Dispose", ReplyAction="urn://webservices.cysalix.com/IMyDataService/DisposeResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ResponseContract Dispose(string assetCategory, Cysalix.DataExchange.Provider.MyDataServiceReference.DisposalDataContract disposalData);
+        ResponseContract Dispose(string assetCategory, DisposalDataContract disposalData);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/DisposeMultiple", ReplyAction="urn://webservices.cysalix.com/IMyDataService/DisposeMultipleResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ResponseContract[] DisposeMultiple(string assetCategory, Cysalix.DataExchange.Provider.MyDataServiceReference.DisposalDataContract[] disposalDatas);
+        ResponseContract[] DisposeMultiple(string assetCategory, DisposalDataContract[] disposalDatas);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/Add", ReplyAction="urn://webservices.cysalix.com/IMyDataService/AddResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(AssetNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/AddAssetNotFoundFaultFault", Name="AssetNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/AddCategoryEmptyFaultFault", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/AddCategoryNotFoundFaultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(InvalidColumnFault), Action="urn://webservices.cysalix.com/IMyDataService/AddInvalidColumnFaultFault", Name="InvalidColumnFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract Add(string assetCategory, string assetId);
+        AssetRecordContract Add(string assetCategory, string assetId);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/AddWithData", ReplyAction="urn://webservices.cysalix.com/IMyDataService/AddWithDataResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(AssetNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/AddWithDataAssetNotFoundFaultFault" +
@@ -96,7 +100,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "Fault", Name="DuplicateInputDataFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(InvalidColumnFault), Action="urn://webservices.cysalix.com/IMyDataService/AddWithDataInvalidColumnFaultFault" +
             "", Name="InvalidColumnFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract AddWithData(string assetCategory, Cysalix.DataExchange.Provider.MyDataServiceReference.FieldValuePairContract[] assetData);
+        AssetRecordContract AddWithData(string assetCategory, FieldValuePairContract[] assetData);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/AddAssetWithKeyPhoto", ReplyAction="urn://webservices.cysalix.com/IMyDataService/AddAssetWithKeyPhotoResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(InvalidColumnFault), Action="urn://webservices.cysalix.com/IMyDataService/AddAssetWithKeyPhotoInvalidColumnFaultF" +
@@ -109,19 +113,19 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "tFault", Name="AssetNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(DuplicateInputDataFault), Action="urn://webservices.cysalix.com/IMyDataService/AddAssetWithKeyPhotoDuplicateInp" +
             "utDataFaultFault", Name="DuplicateInputDataFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract AddAssetWithKeyPhoto(string assetCategory, Cysalix.DataExchange.Provider.MyDataServiceReference.FieldValuePairContract[] assetData, byte[] keyPhoto);
+        AssetRecordContract AddAssetWithKeyPhoto(string assetCategory, FieldValuePairContract[] assetData, byte[] keyPhoto);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/Split", ReplyAction="urn://webservices.cysalix.com/IMyDataService/SplitResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ResponseContract Split(string assetCategory, int internalId, string[] assetIds);
+        ResponseContract Split(string assetCategory, int internalId, string[] assetIds);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/SplitWithDate", ReplyAction="urn://webservices.cysalix.com/IMyDataService/SplitWithDateResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ResponseContract SplitWithDate(string assetCategory, int internalId, string[] assetIds, System.DateTime effectiveDate);
+        ResponseContract SplitWithDate(string assetCategory, int internalId, string[] assetIds, System.DateTime effectiveDate);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/Merge", ReplyAction="urn://webservices.cysalix.com/IMyDataService/MergeResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ResponseContract Merge(string assetCategory, int internalId, int[] internalIds);
+        ResponseContract Merge(string assetCategory, int internalId, int[] internalIds);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/MergeWithDate", ReplyAction="urn://webservices.cysalix.com/IMyDataService/MergeWithDateResponse")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ResponseContract MergeWithDate(string assetCategory, int internalId, int[] internalIds, System.DateTime effectiveDate);
+        ResponseContract MergeWithDate(string assetCategory, int internalId, int[] internalIds, System.DateTime effectiveDate);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetActiveFinancialYear", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetActiveFinancialYearResponse")]
         int GetActiveFinancialYear();
@@ -138,7 +142,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveByAssetIdCategoryNotFoundFau" +
             "ltFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract RetrieveByAssetId(Cysalix.DataExchange.Provider.MyDataServiceReference.QueryByAssetRecordContract query);
+        AssetRecordContract RetrieveByAssetId(QueryByAssetRecordContract query);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleByAssetId", ReplyAction="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleByAssetIdResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleByAssetIdCategoryNotF" +
@@ -151,7 +155,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "tFault", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(InvalidColumnFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleByAssetIdInvalidColumnFaul" +
             "tFault", Name="InvalidColumnFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract[] RetrieveMultipleByAssetId(Cysalix.DataExchange.Provider.MyDataServiceReference.QueryByAssetRecordContract[] query);
+        AssetRecordContract[] RetrieveMultipleByAssetId(QueryByAssetRecordContract[] query);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetKeyPhoto", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetKeyPhotoResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/GetKeyPhotoCategoryNotFoundFaultFa" +
@@ -169,7 +173,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "ultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(AssetNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/GetDocumentsMetadataAssetNotFoundFaultF" +
             "ault", Name="AssetNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.DocumentMetaDataContract[] GetDocumentsMetadata(string categoryIdentifier, string assetId);
+        DocumentMetaDataContract[] GetDocumentsMetadata(string categoryIdentifier, string assetId);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetUploadedDocumentCount", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetUploadedDocumentCountResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/GetUploadedDocumentCountCategoryEmptyFa" +
@@ -191,7 +195,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(DocumentRestrictedFault), Action="urn://webservices.cysalix.com/IMyDataService/GetDocumentDocumentRestrictedFaul" +
             "tFault", Name="DocumentRestrictedFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.DocumentContract GetDocument(string categoryIdentifier, string assetId, string filename);
+        DocumentContract GetDocument(string categoryIdentifier, string assetId, string filename);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleByAssetIDWithFilter", ReplyAction="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleByAssetIDWithFilterResponse" +
             "")]
@@ -205,7 +209,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "oryEmptyFaultFault", Name="CategoryEmptyFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/RetrieveMultipleByAssetIDWithFilterCateg" +
             "oryNotFoundFaultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetRecordContract[] RetrieveMultipleByAssetIDWithFilter(Cysalix.DataExchange.Provider.MyDataServiceReference.QueryByAssetRecordsListContract[] query);
+        AssetRecordContract[] RetrieveMultipleByAssetIDWithFilter(QueryByAssetRecordsListContract[] query);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetComboBoxItems", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetComboBoxItemsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/GetComboBoxItemsCategoryEmptyFaultFault" +
@@ -216,12 +220,12 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "", Name="InvalidInputFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(InvalidColumnFault), Action="urn://webservices.cysalix.com/IMyDataService/GetComboBoxItemsInvalidColumnFaultFaul" +
             "t", Name="InvalidColumnFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ComboValuesContract[] GetComboBoxItems(string assetCategory, string[] fieldNames);
+        ComboValuesContract[] GetComboBoxItems(string assetCategory, string[] fieldNames);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetComboBoxItemsByParentForm", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetComboBoxItemsByParentFormResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(InvalidInputFault), Action="urn://webservices.cysalix.com/IMyDataService/GetComboBoxItemsByParentFormInvalidI" +
             "nputFaultFault", Name="InvalidInputFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ComboValuesContract[] GetComboBoxItemsByParentForm(string parentFormName, string comboBoxName);
+        ComboValuesContract[] GetComboBoxItemsByParentForm(string parentFormName, string comboBoxName);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetImageThumbnails", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetImageThumbnailsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/GetImageThumbnailsCategoryEmptyFault" +
@@ -230,7 +234,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "ault", Name="AssetNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/GetImageThumbnailsCategoryNotFound" +
             "FaultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ImageThumbnailDataContract[] GetImageThumbnails(string categoryIdentifier, string assetId);
+        ImageThumbnailDataContract[] GetImageThumbnails(string categoryIdentifier, string assetId);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetImageDetails", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetImageDetailsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/GetImageDetailsCategoryNotFoundFault" +
@@ -241,7 +245,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "t", Name="ImageNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(AssetNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/GetImageDetailsAssetNotFoundFaultFault" +
             "", Name="AssetNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.ImageDataContract GetImageDetails(string categoryIdentifier, string assetId, string filename);
+        ImageDataContract GetImageDetails(string categoryIdentifier, string assetId, string filename);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/GetImage", ReplyAction="urn://webservices.cysalix.com/IMyDataService/GetImageResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryEmptyFault), Action="urn://webservices.cysalix.com/IMyDataService/GetImageCategoryEmptyFaultFault" +
@@ -261,7 +265,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "Fault", Name="AssetNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/GetAssetAssociationCategoryNotF" +
             "oundFaultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        Cysalix.DataExchange.Provider.MyDataServiceReference.AssetAssociationContract[] GetAssetAssociation(string categoryIdentifier, string assetId);
+        AssetAssociationContract[] GetAssetAssociation(string categoryIdentifier, string assetId);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/UploadImage", ReplyAction="urn://webservices.cysalix.com/IMyDataService/UploadImageResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/UploadImageCategoryNotFoundFaul" +
@@ -274,7 +278,7 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "", Name="FileExistFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(InvalidInputFault), Action="urn://webservices.cysalix.com/IMyDataService/UploadImageInvalidInputFaultFault" +
             "", Name="InvalidInputFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        bool UploadImage(Cysalix.DataExchange.Provider.MyDataServiceReference.ImageDataContract imageDetails, byte[] imageData);
+        bool UploadImage(ImageDataContract imageDetails, byte[] imageData);
         
         [System.ServiceModel.OperationContractAttribute(Action="urn://webservices.cysalix.com/IMyDataService/UploadDocument", ReplyAction="urn://webservices.cysalix.com/IMyDataService/UploadDocumentResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(InvalidInputFault), Action="urn://webservices.cysalix.com/IMyDataService/UploadDocumentInvalidInputFaultFault" +
@@ -287,6 +291,6 @@ namespace Cysalix.DataExchange.Provider.MyDataServiceReference {
             "", Name="FileExistFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
         [System.ServiceModel.FaultContractAttribute(typeof(CategoryNotFoundFault), Action="urn://webservices.cysalix.com/IMyDataService/UploadDocumentCategoryNotFoundF" +
             "aultFault", Name="CategoryNotFoundFault", Namespace="http://schemas.datacontract.org/2004/07/myDataWebService.Data.FaultContracts")]
-        bool UploadDocument(Cysalix.DataExchange.Provider.MyDataServiceReference.DocumentMetaDataContract documentDetails, byte[] documentData);
+        bool UploadDocument(DocumentMetaDataContract documentDetails, byte[] documentData);
     }
 }

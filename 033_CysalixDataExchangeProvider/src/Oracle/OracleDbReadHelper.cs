@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using Oracle.ManagedDataAccess.Client;
+using System.Data.OracleClient;
 
 namespace Cysalix.DataExchange.Provider.Oracle
 {
@@ -42,9 +42,7 @@ namespace Cysalix.DataExchange.Provider.Oracle
                 // qualified SQL name. Only the returned name is formatted into the SELECT text.
                 using (var nameCmd = new OracleCommand("SELECT DBMS_ASSERT.QUALIFIED_SQL_NAME(:tableName) FROM DUAL", conn))
                 {
-                    // The Oracle client binds parameters by position unless BindByName is set.
-                    nameCmd.BindByName = true;
-                    nameCmd.Parameters.Add("tableName", OracleDbType.Varchar2).Value = tableName;
+                    nameCmd.Parameters.Add("tableName", OracleType.VarChar).Value = tableName;
                     qualifiedName = Convert.ToString(nameCmd.ExecuteScalar());
                 }
                 string strSQL = string.Format("Select * from {0} ", qualifiedName);

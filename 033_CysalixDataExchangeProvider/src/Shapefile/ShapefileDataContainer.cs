@@ -73,10 +73,10 @@ namespace Cysalix.DataExchange.Provider.Shapefile
         }
 
         /// <summary>
-        /// Reports each column whose display name, cut to its first 11 characters, equals an
+        /// Reports each column whose display name, cut to its first 10 characters, equals an
         /// earlier column's cut name in the same table. The first column keeps the name and gets no
         /// result, and the comparison is case-sensitive. Example: "MaintenanceDate" and
-        /// "MaintenanceCost" both become "Maintenance", so the second is flagged.
+        /// "MaintenanceCost" both become "Maintenanc", so the second is flagged.
         /// </summary>
         public ValidationResults MetadataValidation()
         {
@@ -87,12 +87,12 @@ namespace Cysalix.DataExchange.Provider.Shapefile
                 foreach (IColumn column in table.Columns)
                 {
                     var colName = column.DisplayName;
-                    // Same 11-character cut that ShapefileHelper.WriteTo applies to header names.
-                    if (colName.Length > 11)
-                        colName = colName.Substring(0, 11);
+                    // Same 10-character cut that ShapefileHelper.WriteTo applies to header names.
+                    if (colName.Length > 10)
+                        colName = colName.Substring(0, 10);
                     if (conflictKeys.Keys.Contains(colName))
                         validationResults.AddResult(new ValidationResult(
-                            string.Format("When trimmed to 11 characters, conflicts with {0}", conflictKeys[colName]),
+                            string.Format("When trimmed to 10 characters, conflicts with {0}", conflictKeys[colName]),
                             table, column.FieldName, null, null));
                     else
                         conflictKeys.Add(colName, column.DisplayName);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Cysalix.DataExchange.Provider.MyDataServiceReference;
+using myDataWebService.Data;
 
 namespace Cysalix.DataExchange.Provider.WebService
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Cysalix.DataExchange.Provider.MyDataServiceReference;
+using myDataWebService.Data;
 
 namespace Cysalix.DataExchange.Provider.WebService
 {
@@ -98,7 +99,7 @@ namespace Cysalix.DataExchange.Provider.WebService
             var list = new List<FieldValuePairContract>();
             if (fieldschemas != null && fieldschemas.Any())
             {
-                list.AddRange(from f in fieldschemas.Where(f => !string.IsNullOrEmpty(f.FieldFilter)) select new FieldValuePairContract { FieldName = f.FieldName, FieldValue = f.FieldFilter });
+                list.AddRange(from f in fieldschemas.Where(f => !string.IsNullOrEmpty(f.FieldFilter)) select new FieldValuePairContract(f.FieldName, f.FieldFilter));
             }
             return list;
         }

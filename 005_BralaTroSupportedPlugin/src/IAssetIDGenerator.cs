@@ -1,6 +1,6 @@
 using Cysalix.Plugin;
 
-namespace BralaTro.SupportedPlugin
+namespace MyData.SupportedPlugin
 {
     public interface IAssetIDGenerator : IPlugin
     {

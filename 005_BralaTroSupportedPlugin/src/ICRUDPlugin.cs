@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Cysalix.Plugin;
 
-namespace BralaTro.SupportedPlugin
+namespace MyData.SupportedPlugin
 {
     /// <summary>
     /// Each call names the category and the internal id of the asset it acts on.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace BralaTro.SupportedPlugin.CreateNew
+namespace MyData.SupportedPlugin.CreateNew
 {
     /// <summary>
     /// Class <c>AddNewResponse</c> is used to return the complete status of an

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Cysalix.Plugin;
 
-namespace BralaTro.SupportedPlugin.CreateNew
+namespace MyData.SupportedPlugin.CreateNew
 {
     /// <summary>
     /// The stage a Response came from, listed in the order an add passes through them.

@@ -1,4 +1,4 @@
-namespace BralaTro.SupportedPlugin.CreateNew
+namespace MyData.SupportedPlugin.CreateNew
 {
     /// <summary>
     /// A parent asset passed to validation and add. Only IsPreferred can change after construction.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-namespace BralaTro.SupportedPlugin.CreateNew
+namespace MyData.SupportedPlugin.CreateNew
 {
     /// <summary>
     /// General response from a stage

@@ -5,8 +5,6 @@ using log4net;
 using Cysalix.Data.Database;
 using MyData.Components.FieldTracker.Data;
 using MyData.Data;
-using MyData.SupportedPlugin.MyDataObject;
-using MyData.SupportedPlugin.MyDataObject.MyDataObjectFilter;
 using MyData.Util;
 using Cysalix.Plugin;
 using Cysalix.Common.Message;

@@ -5,7 +5,6 @@ using System.Linq;
 using Cysalix.Common.Util;
 using Cysalix.Data.Database;
 using MyData.Data;
-using MyData.SupportedPlugin.Interfaces;
 using MyData.Components.ValuationPeriod.Data;
 using PostSharp.Aspects;
 using Cysalix.Data;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Cysalix.Common.Logging;
 using Cysalix.Data.Entity.Properties;
-using BralaTro.SupportedPlugin;
+using MyData.SupportedPlugin;
 using BralaTro.Components.ValuationPatterns;
 
 namespace BralaTro.Components.SPI

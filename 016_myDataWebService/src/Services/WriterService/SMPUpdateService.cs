@@ -5,7 +5,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.Text;
 using Cysalix.Data.Database.XPO.Entity;
-using Cysalix.Data.Filtering;
+using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using MyData.Components.Column;
 using MyData.Components.Contact;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Cysalix.Common;
 using Cysalix.Controls.DataExchange.CysalixContext;
 using Cysalix.DataExchange.Core;
-using DevExpress.Data.Mask;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;

@@ -4,7 +4,6 @@ namespace Cysalix.Controls.Validation.ValidationProvider.CustomValidators {
     using System.Windows.Forms;
     using Cysalix.Common.Util;
     using DevExpress.Data.Filtering;
-    using DevExpress.Data.Helpers;
     using DevExpress.XtraEditors;
     using Toolkit;
 

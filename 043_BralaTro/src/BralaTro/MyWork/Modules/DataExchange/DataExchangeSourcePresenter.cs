@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using log4net;
 using Cysalix.Controls.DataExchange.Providers;
-using DevExpress.Xpo.Exceptions;
 
 namespace BralaTro.MyWork.Modules.DataExchange
 {

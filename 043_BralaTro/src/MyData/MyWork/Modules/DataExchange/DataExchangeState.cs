@@ -1,4 +1,3 @@
-using DevExpress.Data.Utils.ServiceModel;
 using MyData.SystemManager.DataExchange;
 
 namespace MyData.MyWork.Modules.DataExchange

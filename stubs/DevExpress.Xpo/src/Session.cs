@@ -1,0 +1,913 @@
+// Stand-in for DevExpress.Xpo.Session and UnitOfWork (DevExpress XPO). A session reads objects from
+// the in-memory store of its data layer (one object per stored record: an identity map), keeps
+// the new, changed and deleted ones, and writes them back on commit: keys assigned, records and
+// many-to-many links written, versions checked (LockingException), deleted records removed. A
+// UnitOfWork tracks every change and saves on CommitChanges; a plain Session saves on Save/Delete
+// unless a transaction is open. RollbackTransaction drops the changes.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using DevExpress.Data.Filtering;
+using DevExpress.Data.Filtering.Helpers;
+using DevExpress.Xpo.DB;
+using DevExpress.Xpo.DB.Exceptions;
+using DevExpress.Xpo.Metadata;
+
+namespace DevExpress.Xpo
+{
+    /// <summary>Whether a query sees the session's unsaved state (InTransaction) or only what is stored.</summary>
+    public enum PersistentCriteriaEvaluationBehavior { BeforeTransaction, InTransaction }
+
+    public class Session : Component
+    {
+        private sealed class ReferenceComparer : IEqualityComparer<object>
+        {
+            public static readonly ReferenceComparer Instance = new ReferenceComparer();
+            public new bool Equals(object x, object y) { return ReferenceEquals(x, y); }
+            public int GetHashCode(object obj) { return RuntimeHelpers.GetHashCode(obj); }
+        }
+
+        private IDataLayer dataLayer;
+        private string connectionString;
+        private bool connected;
+        private bool inTransaction;
+        private Type loadingType;
+        private readonly Dictionary<Type, Dictionary<object, PersistentBase>> identityMap = new Dictionary<Type, Dictionary<object, PersistentBase>>();
+        private readonly Dictionary<object, StoredRecord> loadedRecords = new Dictionary<object, StoredRecord>(ReferenceComparer.Instance);
+        private readonly List<PersistentBase> newObjects = new List<PersistentBase>();
+        private readonly HashSet<object> markedToSave = new HashSet<object>(ReferenceComparer.Instance);
+        private readonly List<PersistentBase> deletedObjects = new List<PersistentBase>();
+        private readonly List<XPBaseCollection> linkCollections = new List<XPBaseCollection>();
+
+        public Session() { }
+
+        public Session(IContainer container)
+        {
+            if (container != null) container.Add(this);
+        }
+
+        public Session(IDataLayer layer, params IDisposable[] disposeOnDisconnect)
+        {
+            dataLayer = layer;
+        }
+
+        /// <summary>The session of objects and collections created without one (XpoDefault.Session).</summary>
+        public static Session DefaultSession
+        {
+            get { return XpoDefault.Session; }
+        }
+
+        public IDataLayer DataLayer
+        {
+            get
+            {
+                if (dataLayer == null)
+                {
+                    dataLayer = connectionString != null
+                        ? XpoDefault.GetDataLayer(connectionString, AutoCreateOption.DatabaseAndSchema)
+                        : XpoDefault.DataLayer ?? XpoDefault.GetDataLayer(XpoDefault.ConnectionString, AutoCreateOption.DatabaseAndSchema);
+                }
+                return dataLayer;
+            }
+        }
+
+        /// <summary>Connects the session to the store this connection string names.</summary>
+        public string ConnectionString
+        {
+            get { return connectionString ?? (dataLayer != null && dataLayer.Connection != null ? dataLayer.Connection.ConnectionString : XpoDefault.ConnectionString); }
+            set
+            {
+                connectionString = value;
+                dataLayer = null;
+            }
+        }
+
+        /// <summary>The connection of the data layer; set, the session works on the store of that connection.</summary>
+        public IDbConnection Connection
+        {
+            get { return DataLayer.Connection; }
+            set
+            {
+                connectionString = null;
+                dataLayer = XpoDefault.GetDataLayer(value, AutoCreateOption.DatabaseAndSchema);
+            }
+        }
+
+        /// <summary>Whether a change of a non-persistent property marks the object to save (null: it does).</summary>
+        public bool? IsObjectModifiedOnNonPersistentPropertyChange { get; set; }
+
+        /// <summary>Whether a save writes only the changed members; records here are always written whole.</summary>
+        public bool TrackPropertiesModifications { get; set; }
+
+        public XPDictionary Dictionary { get { return dataLayer != null ? dataLayer.Dictionary : XpoDefault.Dictionary; } }
+
+        public AutoCreateOption AutoCreateOption { get { return DataLayer.AutoCreateOption; } }
+
+        public bool IsConnected { get { return connected; } }
+
+        internal InMemoryDataStore Store
+        {
+            get
+            {
+                var simple = DataLayer as SimpleDataLayer;
+                if (simple == null) throw new InvalidOperationException("The data layer of the session has no store.");
+                return simple.Store;
+            }
+        }
+
+        public void Connect()
+        {
+            if (DataLayer.Connection != null && DataLayer.Connection.State == ConnectionState.Closed && DataLayer.Connection is InMemoryConnection)
+                DataLayer.Connection.Open();
+            connected = true;
+        }
+
+        public void Disconnect()
+        {
+            connected = false;
+        }
+
+        /// <summary>Whether changes are gathered for a commit; always so in a UnitOfWork.</summary>
+        public virtual bool InTransaction { get { return inTransaction; } }
+
+        /// <summary>Whether every change to the session's objects is tracked and saved on commit.</summary>
+        protected virtual bool TracksChanges { get { return false; } }
+
+        public void BeginTransaction()
+        {
+            inTransaction = true;
+        }
+
+        public virtual void CommitTransaction()
+        {
+            CommitChangesCore();
+            inTransaction = false;
+        }
+
+        /// <summary>Drops the changes: new objects are forgotten, changed and deleted ones read again from the store.</summary>
+        public virtual void RollbackTransaction()
+        {
+            DropChanges();
+            inTransaction = false;
+        }
+
+        public XPClassInfo GetClassInfo(Type classType) { return Dictionary.GetClassInfo(classType); }
+        public XPClassInfo GetClassInfo(object theObject) { return Dictionary.GetClassInfo(theObject.GetType()); }
+        public XPClassInfo GetClassInfo<T>() { return GetClassInfo(typeof(T)); }
+
+        // ---- creating and reading objects
+
+        internal bool TakeLoadingMark(PersistentBase obj)
+        {
+            if (loadingType == null || loadingType != obj.GetType()) return false;
+            loadingType = null;
+            return true;
+        }
+
+        internal void RegisterNewObject(PersistentBase obj)
+        {
+            newObjects.Add(obj);
+        }
+
+        /// <summary>Creates an object of the class through its constructor that takes the session.</summary>
+        internal PersistentBase CreateObject(XPClassInfo classInfo, bool forLoad)
+        {
+            ConstructorInfo ctor = classInfo.ClassType.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Where(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsAssignableFrom(GetType()))
+                .OrderByDescending(c => Depth(c.GetParameters()[0].ParameterType))
+                .FirstOrDefault();
+            if (ctor == null)
+                throw new InvalidOperationException("'" + classInfo.FullName + "' has no constructor that takes a " + GetType().Name + ".");
+            loadingType = forLoad ? classInfo.ClassType : null;
+            try
+            {
+                return (PersistentBase)ctor.Invoke(new object[] { this });
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+            finally
+            {
+                loadingType = null;
+            }
+        }
+
+        private static int Depth(Type type)
+        {
+            int depth = 0;
+            for (Type t = type; t != null; t = t.BaseType) depth++;
+            return depth;
+        }
+
+        private Dictionary<object, PersistentBase> MapOf(XPClassInfo classInfo)
+        {
+            Type root = classInfo.IdClass.ClassType;
+            Dictionary<object, PersistentBase> map;
+            if (!identityMap.TryGetValue(root, out map)) identityMap[root] = map = new Dictionary<object, PersistentBase>();
+            return map;
+        }
+
+        internal object KeyOf(PersistentBase obj)
+        {
+            XPMemberInfo key = GetClassInfo(obj).KeyProperty;
+            if (key == null) throw new InvalidOperationException("'" + obj.GetType().FullName + "' has no key member.");
+            return key.GetValue(obj);
+        }
+
+        internal bool HasKey(PersistentBase obj, object key)
+        {
+            XPClassInfo classInfo = GetClassInfo(obj);
+            return key != null && Equals(NormalizeKey(classInfo, KeyOf(obj)), NormalizeKey(classInfo, key));
+        }
+
+        private static object NormalizeKey(XPClassInfo classInfo, object key)
+        {
+            XPMemberInfo keyMember = classInfo.KeyProperty;
+            if (key == null || keyMember == null) return key;
+            Type type = Nullable.GetUnderlyingType(keyMember.MemberType) ?? keyMember.MemberType;
+            if (type.IsInstanceOfType(key)) return key;
+            if (type == typeof(Guid)) return new Guid(key.ToString());
+            return Convert.ChangeType(key, type, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The session's object for a stored record, read from the record the first time.</summary>
+        private PersistentBase Materialize(XPClassInfo root, object key, StoredRecord record)
+        {
+            Dictionary<object, PersistentBase> map = MapOf(root);
+            PersistentBase obj;
+            if (map.TryGetValue(key, out obj)) return obj;
+            obj = CreateObject(Dictionary.GetClassInfo(record.Type), true);
+            map[key] = obj;
+            loadedRecords[obj] = record;
+            Fill(obj, record);
+            return obj;
+        }
+
+        private void Fill(PersistentBase obj, StoredRecord record)
+        {
+            obj.loading = true;
+            try
+            {
+                obj.CallOnLoading();
+                foreach (XPMemberInfo member in GetClassInfo(obj).PersistentProperties)
+                {
+                    object value;
+                    if (!record.Values.TryGetValue(member.Name, out value)) continue;
+                    var reference = value as StoredReference;
+                    if (reference != null) value = GetObjectByKey(reference.Type, reference.Key);
+                    member.SetValue(obj, value);
+                }
+            }
+            finally
+            {
+                obj.loading = false;
+            }
+            obj.CallOnLoaded();
+        }
+
+        private List<KeyValuePair<object, StoredRecord>> StoredRecords(XPClassInfo classInfo, Func<StoredRecord, bool> filter)
+        {
+            InMemoryDataStore store = Store;
+            lock (store.SyncRoot)
+            {
+                StoredTable table;
+                if (!store.Tables.TryGetValue(classInfo.IdClass.ClassType, out table)) return new List<KeyValuePair<object, StoredRecord>>();
+                return table.Records.Where(r => classInfo.ClassType.IsAssignableFrom(r.Value.Type) && (filter == null || filter(r.Value))).ToList();
+            }
+        }
+
+        public object GetObjectByKey(XPClassInfo classInfo, object id)
+        {
+            if (id == null) return null;
+            id = NormalizeKey(classInfo, id);
+            PersistentBase obj;
+            if (MapOf(classInfo).TryGetValue(id, out obj))
+                return classInfo.ClassType.IsInstanceOfType(obj) ? obj : null;
+            InMemoryDataStore store = Store;
+            StoredRecord record = null;
+            lock (store.SyncRoot)
+            {
+                StoredTable table;
+                if (store.Tables.TryGetValue(classInfo.IdClass.ClassType, out table)) table.Records.TryGetValue(id, out record);
+            }
+            if (record == null || !classInfo.ClassType.IsAssignableFrom(record.Type)) return null;
+            return Materialize(classInfo.IdClass, id, record);
+        }
+
+        public object GetObjectByKey(Type classType, object id)
+        {
+            return GetObjectByKey(GetClassInfo(classType), id);
+        }
+
+        public T GetObjectByKey<T>(object id)
+        {
+            return (T)GetObjectByKey(typeof(T), id);
+        }
+
+        /// <summary>
+        /// The objects of the class that fit the criteria: those in the store, as the session holds
+        /// them, without the deleted ones; with InTransaction also the session's new objects.
+        /// </summary>
+        internal List<PersistentBase> Query(XPClassInfo classInfo, CriteriaOperator criteria, bool inTransaction, IList<SortProperty> sorting, int top)
+        {
+            var candidates = new List<PersistentBase>();
+            foreach (KeyValuePair<object, StoredRecord> r in StoredRecords(classInfo, null))
+                candidates.Add(Materialize(classInfo.IdClass, r.Key, r.Value));
+            if (inTransaction)
+                candidates.AddRange(newObjects.Where(classInfo.ClassType.IsInstanceOfType).ToList());
+            var evaluator = new XpoCriteriaEvaluator(this);
+            List<PersistentBase> result = candidates.Where(o => !o.deleted && evaluator.Fit(o, criteria)).ToList();
+            result = Sort(result, sorting, evaluator);
+            if (top > 0 && result.Count > top) result = result.GetRange(0, top);
+            return result;
+        }
+
+        internal static List<T> Sort<T>(List<T> objects, IList<SortProperty> sorting, CriteriaEvaluator evaluator)
+        {
+            if (sorting == null || sorting.Count == 0) return objects;
+            var keyed = objects.Select((o, i) => new { Object = o, Index = i, Keys = sorting.Select(s => evaluator.Evaluate(o, s.Property)).ToArray() }).ToList();
+            keyed.Sort((a, b) =>
+            {
+                for (int i = 0; i < sorting.Count; i++)
+                {
+                    object x = a.Keys[i], y = b.Keys[i];
+                    int c = x == null ? (y == null ? 0 : -1) : y == null ? 1 : evaluator.Compare(x, y) ?? 0;
+                    if (c != 0) return sorting[i].Direction == SortingDirection.Descending ? -c : c;
+                }
+                return a.Index.CompareTo(b.Index);
+            });
+            return keyed.Select(k => k.Object).ToList();
+        }
+
+        public object FindObject(Type classType, CriteriaOperator criteria)
+        {
+            return FindObject(PersistentCriteriaEvaluationBehavior.BeforeTransaction, classType, criteria);
+        }
+
+        public object FindObject(PersistentCriteriaEvaluationBehavior behavior, Type classType, CriteriaOperator criteria)
+        {
+            return Query(GetClassInfo(classType), criteria, behavior == PersistentCriteriaEvaluationBehavior.InTransaction, null, 1).FirstOrDefault();
+        }
+
+        public T FindObject<T>(CriteriaOperator criteria)
+        {
+            return (T)FindObject(typeof(T), criteria);
+        }
+
+        public T FindObject<T>(PersistentCriteriaEvaluationBehavior behavior, CriteriaOperator criteria)
+        {
+            return (T)FindObject(behavior, typeof(T), criteria);
+        }
+
+        public ICollection GetObjects(XPClassInfo classInfo, CriteriaOperator criteria, SortingCollection sorting, int topSelectedRecords, bool selectDeleted, bool force)
+        {
+            return Query(classInfo, criteria, false, sorting, topSelectedRecords);
+        }
+
+        /// <summary>Evaluates an expression (such as "Sum(Quantity)") over the objects of the class that fit the criteria.</summary>
+        public object Evaluate(Type objectType, CriteriaOperator expression, CriteriaOperator criteria)
+        {
+            List<PersistentBase> objects = Query(GetClassInfo(objectType), criteria, false, null, 0);
+            return new XpoCriteriaEvaluator(this).EvaluateOver(objects, expression);
+        }
+
+        public object Evaluate<T>(CriteriaOperator expression, CriteriaOperator criteria)
+        {
+            return Evaluate(typeof(T), expression, criteria);
+        }
+
+        internal object EvaluateOn(object theObject, CriteriaOperator expression)
+        {
+            return new XpoCriteriaEvaluator(this).Evaluate(theObject, expression);
+        }
+
+        /// <summary>
+        /// The objects of an association collection: for one-to-many those whose reference points at
+        /// the owner, for many-to-many the stored links with this session's unsaved link changes.
+        /// </summary>
+        internal List<object> LoadAssociation(PersistentBase owner, XPMemberInfo member)
+        {
+            XPMemberInfo other = member.GetAssociatedMember();
+            XPClassInfo elementClass = member.CollectionElementType;
+            if (other == null || elementClass == null)
+                throw new InvalidOperationException("The association of '" + owner.GetType().FullName + "." + member.Name + "' has no other end.");
+            bool stored = loadedRecords.ContainsKey(owner);
+            object ownerKey = stored ? KeyOf(owner) : null;
+            var result = new List<object>();
+            if (!other.IsCollection)
+            {
+                var reference = stored ? new StoredReference(owner.GetType(), ownerKey) : null;
+                if (stored)
+                {
+                    foreach (KeyValuePair<object, StoredRecord> r in StoredRecords(elementClass, rec =>
+                    {
+                        object v;
+                        return rec.Values.TryGetValue(other.Name, out v) && v is StoredReference && Equals(((StoredReference)v).Key, ownerKey)
+                            && GetClassInfo(((StoredReference)v).Type).IdClass == GetClassInfo(owner).IdClass;
+                    }))
+                        Materialize(elementClass.IdClass, r.Key, r.Value);
+                }
+                foreach (PersistentBase candidate in MapOf(elementClass).Values.Concat(newObjects).ToList())
+                {
+                    if (!candidate.deleted && elementClass.ClassType.IsInstanceOfType(candidate) && ReferenceEquals(other.GetValue(candidate), owner))
+                        result.Add(candidate);
+                }
+                return result;
+            }
+            if (stored)
+            {
+                InMemoryDataStore store = Store;
+                List<object> keys;
+                lock (store.SyncRoot)
+                {
+                    bool left = member.IsLeftLinkEnd;
+                    keys = store.LinkTable(member.LinkTableName)
+                        .Where(t => Equals(left ? t.Item1 : t.Item2, ownerKey))
+                        .Select(t => left ? t.Item2 : t.Item1).ToList();
+                }
+                foreach (object key in keys)
+                {
+                    object item = GetObjectByKey(elementClass, key);
+                    if (item != null && !((PersistentBase)item).deleted) result.Add(item);
+                }
+            }
+            foreach (XPBaseCollection c in linkCollections.Where(c => c.IsLoaded && c.AssociationMember == other).ToList())
+            {
+                bool linked = c.ContainsObject(owner);
+                if (linked && !result.Contains(c.Owner) && !((PersistentBase)c.Owner).deleted) result.Add(c.Owner);
+                if (!linked) result.Remove(c.Owner);
+            }
+            return result;
+        }
+
+        internal void RegisterLinkCollection(XPBaseCollection collection)
+        {
+            if (!linkCollections.Contains(collection)) linkCollections.Add(collection);
+        }
+
+        // ---- changes
+
+        internal void ObjectChanged(PersistentBase obj, string propertyName, object oldValue, object newValue)
+        {
+            XPMemberInfo member = GetClassInfo(obj).FindMember(propertyName);
+            bool persistentChange = member == null || member.IsPersistent || IsObjectModifiedOnNonPersistentPropertyChange != false;
+            if (TracksChanges && !obj.deleted && persistentChange) markedToSave.Add(obj);
+            if (member == null || member.IsCollection || !member.IsAssociation) return;
+            XPMemberInfo other = member.GetAssociatedMember();
+            if (other == null || !other.IsCollection) return;
+            var oldOwner = oldValue as PersistentBase;
+            var newOwner = newValue as PersistentBase;
+            XPBaseCollection collection = oldOwner == null ? null : oldOwner.FindCollection(other.Name);
+            if (collection != null) collection.RemoveFromAssociation(obj);
+            collection = newOwner == null ? null : newOwner.FindCollection(other.Name);
+            if (collection != null) collection.AddFromAssociation(obj);
+        }
+
+        internal void MarkChanged(PersistentBase obj)
+        {
+            if (!obj.deleted) markedToSave.Add(obj);
+        }
+
+        public bool IsNewObject(object theObject)
+        {
+            var obj = theObject as PersistentBase;
+            return obj != null && newObjects.Contains(obj);
+        }
+
+        /// <summary>Whether the next commit writes the object (a new, changed or explicitly saved one).</summary>
+        public bool IsObjectToSave(object theObject)
+        {
+            var obj = theObject as PersistentBase;
+            if (obj == null || obj.deleted || obj.Session != this) return false;
+            if (markedToSave.Contains(obj)) return true;
+            return TracksChanges && (newObjects.Contains(obj) || DiffersFromStore(obj));
+        }
+
+        public bool IsObjectToDelete(object theObject)
+        {
+            var obj = theObject as PersistentBase;
+            return obj != null && deletedObjects.Contains(obj) && !newObjects.Contains(obj);
+        }
+
+        public ICollection GetObjectsToSave()
+        {
+            return ObjectsToSave().ToList();
+        }
+
+        public ICollection GetObjectsToDelete()
+        {
+            return deletedObjects.Where(o => !newObjects.Contains(o)).ToList();
+        }
+
+        /// <summary>Takes the object out of the lists of objects to save and to delete.</summary>
+        public void RemoveFromLists(object theObject)
+        {
+            var obj = theObject as PersistentBase;
+            if (obj == null) return;
+            markedToSave.Remove(obj);
+            deletedObjects.Remove(obj);
+            newObjects.Remove(obj);
+        }
+
+        private bool DiffersFromStore(PersistentBase obj)
+        {
+            StoredRecord record;
+            if (!loadedRecords.TryGetValue(obj, out record)) return false;
+            foreach (XPMemberInfo member in GetClassInfo(obj).PersistentProperties)
+            {
+                object stored;
+                record.Values.TryGetValue(member.Name, out stored);
+                if (!SameStoredValue(stored, ToStored(member, member.GetValue(obj)))) return true;
+            }
+            return false;
+        }
+
+        private static bool SameStoredValue(object a, object b)
+        {
+            var bytesA = a as byte[];
+            var bytesB = b as byte[];
+            if (bytesA != null && bytesB != null) return bytesA.SequenceEqual(bytesB);
+            return Equals(a, b);
+        }
+
+        private object ToStored(XPMemberInfo member, object value)
+        {
+            var reference = value as PersistentBase;
+            if (reference != null) return new StoredReference(reference.GetType(), NormalizeKey(reference.ClassInfo, KeyOf(reference)));
+            var bytes = value as byte[];
+            return bytes != null ? bytes.Clone() : value;
+        }
+
+        private IEnumerable<PersistentBase> ObjectsToSave()
+        {
+            var result = new List<PersistentBase>();
+            if (TracksChanges) result.AddRange(newObjects.Where(o => !o.deleted));
+            result.AddRange(markedToSave.Cast<PersistentBase>().Where(o => !o.deleted && !result.Contains(o)));
+            if (TracksChanges)
+                result.AddRange(loadedRecords.Keys.Cast<PersistentBase>().Where(o => !o.deleted && !result.Contains(o) && DiffersFromStore(o)).ToList());
+            // New objects that the saved ones refer to are saved with them.
+            for (int i = 0; i < result.Count; i++)
+            {
+                foreach (XPMemberInfo member in GetClassInfo(result[i]).ObjectProperties)
+                {
+                    var target = member.GetValue(result[i]) as PersistentBase;
+                    if (target != null && target.Session == this && !target.deleted && newObjects.Contains(target) && !result.Contains(target))
+                        result.Add(target);
+                }
+            }
+            return result;
+        }
+
+        public void Save(object theObject)
+        {
+            var obj = (PersistentBase)theObject;
+            if (obj.deleted) return;
+            markedToSave.Add(obj);
+            if (!InTransaction) CommitChangesCore();
+        }
+
+        public void Save(ICollection objects)
+        {
+            foreach (object o in objects) markedToSave.Add(o);
+            if (!InTransaction) CommitChangesCore();
+        }
+
+        /// <summary>
+        /// Deletes the object: aggregated objects go with it, the objects of its one-to-many
+        /// collections lose their reference to it, and its many-to-many links are dropped.
+        /// </summary>
+        public void Delete(object theObject)
+        {
+            DeleteCore((PersistentBase)theObject);
+            if (!InTransaction) CommitChangesCore();
+        }
+
+        public void Delete(ICollection objects)
+        {
+            foreach (object o in objects.Cast<object>().ToList()) DeleteCore((PersistentBase)o);
+            if (!InTransaction) CommitChangesCore();
+        }
+
+        private void DeleteCore(PersistentBase obj)
+        {
+            if (obj == null || obj.deleted) return;
+            obj.CallOnDeleting();
+            obj.deleted = true;
+            deletedObjects.Add(obj);
+            markedToSave.Remove(obj);
+            foreach (XPMemberInfo member in GetClassInfo(obj).Members.Where(m => m.IsAssociation).ToList())
+            {
+                XPMemberInfo other = member.GetAssociatedMember();
+                if (member.IsCollection)
+                {
+                    XPBaseCollection collection = obj.CollectionOf(member);
+                    if (collection == null) continue;
+                    List<object> items = collection.Cast<object>().ToList();
+                    foreach (PersistentBase item in items)
+                    {
+                        if (member.IsAggregated) DeleteCore(item);
+                        else if (other != null && !other.IsCollection)
+                        {
+                            if (ReferenceEquals(other.GetValue(item), obj))
+                            {
+                                other.SetValue(item, null);
+                                MarkChanged(item);
+                            }
+                        }
+                        else collection.Remove(item);
+                    }
+                }
+                else
+                {
+                    var target = member.GetValue(obj) as PersistentBase;
+                    if (target == null) continue;
+                    XPBaseCollection collection = other == null ? null : target.FindCollection(other.Name);
+                    if (collection != null) collection.RemoveFromAssociation(obj);
+                    if (member.IsAggregated) DeleteCore(target);
+                }
+            }
+            obj.CallOnDeleted();
+        }
+
+        /// <summary>Reads the object's values again from the store, dropping its unsaved changes.</summary>
+        public void Reload(object theObject)
+        {
+            Reload(theObject, false);
+        }
+
+        public void Reload(object theObject, bool forceAggregatesReload)
+        {
+            var obj = (PersistentBase)theObject;
+            if (!loadedRecords.ContainsKey(obj)) return;
+            XPClassInfo classInfo = GetClassInfo(obj);
+            object key = NormalizeKey(classInfo, KeyOf(obj));
+            StoredRecord record = null;
+            InMemoryDataStore store = Store;
+            lock (store.SyncRoot)
+            {
+                StoredTable table;
+                if (store.Tables.TryGetValue(classInfo.IdClass.ClassType, out table)) table.Records.TryGetValue(key, out record);
+            }
+            markedToSave.Remove(obj);
+            if (deletedObjects.Remove(obj)) obj.deleted = false;
+            if (record == null) return;
+            loadedRecords[obj] = record;
+            Fill(obj, record);
+            foreach (XPBaseCollection collection in obj.Collections) collection.Reload();
+        }
+
+        /// <summary>Forgets the objects read so far; the next reads take fresh objects from the store.</summary>
+        public void DropIdentityMap()
+        {
+            identityMap.Clear();
+            loadedRecords.Clear();
+            linkCollections.Clear();
+        }
+
+        protected void DropChanges()
+        {
+            foreach (PersistentBase obj in loadedRecords.Keys.Cast<PersistentBase>().ToList())
+            {
+                if (obj.deleted || markedToSave.Contains(obj) || DiffersFromStore(obj)) Reload(obj);
+            }
+            foreach (PersistentBase obj in newObjects) obj.deleted = true;
+            newObjects.Clear();
+            markedToSave.Clear();
+            deletedObjects.Clear();
+            foreach (XPBaseCollection collection in linkCollections.ToList()) collection.Reload();
+            linkCollections.Clear();
+        }
+
+        /// <summary>Writes the changes to the store: keys, records and links of the saved objects, removal of the deleted ones.</summary>
+        protected void CommitChangesCore()
+        {
+            var saving = new List<PersistentBase>();
+            var seen = new HashSet<object>(ReferenceComparer.Instance);
+            while (true)
+            {
+                List<PersistentBase> next = ObjectsToSave().Where(o => !seen.Contains(o)).ToList();
+                if (next.Count == 0) break;
+                foreach (PersistentBase obj in next)
+                {
+                    seen.Add(obj);
+                    saving.Add(obj);
+                    obj.saving = true;
+                    try { obj.CallOnSaving(); }
+                    finally { obj.saving = false; }
+                }
+            }
+            saving.RemoveAll(o => o.deleted);
+            List<PersistentBase> deleting = deletedObjects.Where(o => loadedRecords.ContainsKey(o)).ToList();
+            InMemoryDataStore store = Store;
+            lock (store.SyncRoot)
+            {
+                foreach (PersistentBase obj in saving.Where(o => loadedRecords.ContainsKey(o)).Concat(deleting))
+                {
+                    XPClassInfo classInfo = GetClassInfo(obj);
+                    if (!classInfo.OptimisticLocking) continue;
+                    StoredRecord current;
+                    store.Table(classInfo.IdClass.ClassType).Records.TryGetValue(NormalizeKey(classInfo, KeyOf(obj)), out current);
+                    if (current == null || current.Version != loadedRecords[obj].Version) throw new LockingException();
+                }
+                foreach (PersistentBase obj in saving.Where(o => !loadedRecords.ContainsKey(o))) AssignKey(obj, store);
+                foreach (PersistentBase obj in saving)
+                {
+                    XPClassInfo classInfo = GetClassInfo(obj);
+                    StoredRecord previous;
+                    loadedRecords.TryGetValue(obj, out previous);
+                    var values = new Dictionary<string, object>();
+                    foreach (XPMemberInfo member in classInfo.PersistentProperties) values[member.Name] = ToStored(member, member.GetValue(obj));
+                    var record = new StoredRecord(obj.GetType(), values, previous == null ? 1 : previous.Version + 1);
+                    object key = NormalizeKey(classInfo, KeyOf(obj));
+                    store.Table(classInfo.IdClass.ClassType).Records[key] = record;
+                    store.Schema.Add(classInfo.TableName);
+                    loadedRecords[obj] = record;
+                    MapOf(classInfo)[key] = obj;
+                }
+                foreach (XPBaseCollection collection in linkCollections.Where(c => c.LinksChanged && !((PersistentBase)c.Owner).deleted))
+                {
+                    var owner = (PersistentBase)collection.Owner;
+                    if (!loadedRecords.ContainsKey(owner)) continue;
+                    XPMemberInfo member = collection.AssociationMember;
+                    bool left = member.IsLeftLinkEnd;
+                    object ownerKey = NormalizeKey(owner.ClassInfo, KeyOf(owner));
+                    HashSet<Tuple<object, object>> links = store.LinkTable(member.LinkTableName);
+                    links.RemoveWhere(t => Equals(left ? t.Item1 : t.Item2, ownerKey));
+                    foreach (PersistentBase item in collection.Cast<PersistentBase>().Where(i => !i.deleted && loadedRecords.ContainsKey(i)))
+                    {
+                        object itemKey = NormalizeKey(item.ClassInfo, KeyOf(item));
+                        links.Add(left ? Tuple.Create(ownerKey, itemKey) : Tuple.Create(itemKey, ownerKey));
+                    }
+                }
+                foreach (PersistentBase obj in deleting)
+                {
+                    XPClassInfo classInfo = GetClassInfo(obj);
+                    object key = NormalizeKey(classInfo, KeyOf(obj));
+                    store.Table(classInfo.IdClass.ClassType).Records.Remove(key);
+                    foreach (XPMemberInfo member in classInfo.CollectionProperties.Where(m => m.IsManyToMany))
+                    {
+                        bool left = member.IsLeftLinkEnd;
+                        store.LinkTable(member.LinkTableName).RemoveWhere(t => Equals(left ? t.Item1 : t.Item2, key));
+                    }
+                    MapOf(classInfo).Remove(key);
+                    loadedRecords.Remove(obj);
+                }
+            }
+            foreach (PersistentBase obj in saving)
+            {
+                newObjects.Remove(obj);
+                markedToSave.Remove(obj);
+            }
+            newObjects.RemoveAll(o => o.deleted);
+            deletedObjects.Clear();
+            foreach (XPBaseCollection collection in linkCollections) collection.LinksChanged = false;
+            foreach (PersistentBase obj in saving) obj.CallOnSaved();
+        }
+
+        private void AssignKey(PersistentBase obj, InMemoryDataStore store)
+        {
+            XPClassInfo classInfo = GetClassInfo(obj);
+            XPMemberInfo keyMember = classInfo.KeyProperty;
+            if (keyMember == null) throw new InvalidOperationException("'" + classInfo.FullName + "' has no key member.");
+            StoredTable table = store.Table(classInfo.IdClass.ClassType);
+            object key = keyMember.GetValue(obj);
+            if (keyMember.IsAutoGenerate)
+            {
+                Type type = Nullable.GetUnderlyingType(keyMember.MemberType) ?? keyMember.MemberType;
+                object generated = null;
+                if (type == typeof(Guid) && (key == null || (Guid)key == Guid.Empty)) generated = Guid.NewGuid();
+                else if ((type == typeof(int) || type == typeof(long) || type == typeof(short)) && (key == null || Convert.ToInt64(key) <= 0))
+                {
+                    long max = table.Records.Keys.Select(k => Convert.ToInt64(k)).DefaultIfEmpty(0).Max();
+                    table.LastKey = Math.Max(table.LastKey, max) + 1;
+                    generated = Convert.ChangeType(table.LastKey, type);
+                }
+                if (generated != null)
+                {
+                    obj.loading = true;
+                    try { keyMember.SetValue(obj, generated); }
+                    finally { obj.loading = false; }
+                    key = generated;
+                }
+            }
+            if (key == null) throw new InvalidOperationException("The key of a new '" + classInfo.FullName + "' is not set.");
+            if (table.Records.ContainsKey(NormalizeKey(classInfo, key)))
+                throw new ConstraintViolationException("An object of '" + classInfo.FullName + "' with the key '" + key + "' is already stored.");
+        }
+
+        // ---- schema
+
+        /// <summary>Creates the tables of the classes, or with AutoCreateOption.None checks that they exist.</summary>
+        public void UpdateSchema(params Type[] types)
+        {
+            UpdateSchema(types.Select(t => GetClassInfo(t)).ToArray());
+        }
+
+        public void UpdateSchema(params Assembly[] assemblies)
+        {
+            UpdateSchema(PersistentClasses(assemblies).ToArray());
+        }
+
+        public void UpdateSchema(params XPClassInfo[] classes)
+        {
+            InMemoryDataStore store = Store;
+            lock (store.SyncRoot)
+            {
+                List<string> tables = classes.Where(c => c.IsPersistent).Select(c => c.TableName).Distinct().ToList();
+                switch (AutoCreateOption)
+                {
+                    case AutoCreateOption.SchemaAlreadyExists:
+                        return;
+                    case AutoCreateOption.None:
+                        List<string> missing = tables.Where(t => !store.Schema.Contains(t)).ToList();
+                        if (missing.Count > 0)
+                            throw new SchemaCorrectionNeededException("The store lacks the tables: " + string.Join(", ", missing));
+                        return;
+                    default:
+                        store.Schema.UnionWith(tables);
+                        return;
+                }
+            }
+        }
+
+        /// <summary>Records the persistent classes of the assemblies as known object types of the store.</summary>
+        public void CreateObjectTypeRecords(params Assembly[] assemblies)
+        {
+            CreateObjectTypeRecords(PersistentClasses(assemblies).ToArray());
+        }
+
+        public void CreateObjectTypeRecords(params Type[] types)
+        {
+            CreateObjectTypeRecords(types.Select(t => GetClassInfo(t)).ToArray());
+        }
+
+        public void CreateObjectTypeRecords(params XPClassInfo[] classes)
+        {
+            InMemoryDataStore store = Store;
+            lock (store.SyncRoot) store.ObjectTypes.UnionWith(classes.Where(c => c.IsPersistent).Select(c => c.FullName));
+        }
+
+        private IEnumerable<XPClassInfo> PersistentClasses(IEnumerable<Assembly> assemblies)
+        {
+            return assemblies.SelectMany(a => a.GetTypes())
+                .Where(t => t.IsClass && typeof(PersistentBase).IsAssignableFrom(t) && !t.ContainsGenericParameters)
+                .Select(t => Dictionary.GetClassInfo(t))
+                .Where(c => c.IsPersistent);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            connected = false;
+            base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>A session that tracks every change of its objects and writes them on CommitChanges.</summary>
+    public class UnitOfWork : Session
+    {
+        public UnitOfWork() { }
+        public UnitOfWork(IContainer container) : base(container) { }
+        public UnitOfWork(IDataLayer layer, params IDisposable[] disposeOnDisconnect) : base(layer, disposeOnDisconnect) { }
+
+        public override bool InTransaction { get { return true; } }
+
+        protected override bool TracksChanges { get { return true; } }
+
+        public void CommitChanges()
+        {
+            CommitChangesCore();
+        }
+
+        public override void CommitTransaction()
+        {
+            CommitChangesCore();
+        }
+
+        /// <summary>Reads the changed objects again from the store and forgets the new ones.</summary>
+        public void ReloadChangedObjects()
+        {
+            DropChanges();
+        }
+    }
+
+    /// <summary>A unit of work inside another; its objects save through the outer one.</summary>
+    public class NestedUnitOfWork : UnitOfWork
+    {
+        protected NestedUnitOfWork() { }
+    }
+}
+
+namespace DevExpress.Xpo.DB.Exceptions
+{
+    /// <summary>A new object's key is already stored.</summary>
+    public class ConstraintViolationException : Exception
+    {
+        public ConstraintViolationException(string message) : base(message) { }
+    }
+}

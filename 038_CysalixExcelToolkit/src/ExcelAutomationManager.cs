@@ -3,7 +3,6 @@ using SpreadsheetGear;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using SpreadsheetGear.Shapes;
 
 namespace Cysalix.ExcelToolkit
 {

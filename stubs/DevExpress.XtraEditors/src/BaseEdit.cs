@@ -33,7 +33,7 @@ namespace DevExpress.XtraEditors
         {
             properties = CreateRepositoryItem();
             properties.SetOwnerEdit(this);
-            SetStyle(ControlStyles.Selectable, true);
+            SetStyle(ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
             TabStop = true;
             BackColor = SystemColors.Window;
         }

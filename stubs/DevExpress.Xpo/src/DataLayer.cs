@@ -52,8 +52,14 @@ namespace DevExpress.Xpo
         /// <summary>The data layer of sessions created without one; when null they use ConnectionString.</summary>
         public static IDataLayer DataLayer { get; set; }
 
-        /// <summary>The session of persistent objects and collections created without one.</summary>
-        public static Session Session { get; set; }
+        private static Session session;
+
+        /// <summary>The session of persistent objects and collections created without one; made on first use.</summary>
+        public static Session Session
+        {
+            get { return session ?? (session = new Session()); }
+            set { session = value; }
+        }
 
         public static string ConnectionString
         {

@@ -241,7 +241,18 @@ namespace DevExpress.Xpo
         {
             Dictionary<object, PersistentBase> map = MapOf(root);
             PersistentBase obj;
-            if (map.TryGetValue(key, out obj)) return obj;
+            if (map.TryGetValue(key, out obj))
+            {
+                // An object that another session has saved since it was read is read again, unless it has changes here.
+                StoredRecord previous;
+                if (loadedRecords.TryGetValue(obj, out previous) && previous.Version != record.Version
+                    && !obj.deleted && !markedToSave.Contains(obj) && !DiffersFromStore(obj))
+                {
+                    loadedRecords[obj] = record;
+                    Fill(obj, record);
+                }
+                return obj;
+            }
             obj = CreateObject(Dictionary.GetClassInfo(record.Type), true);
             map[key] = obj;
             loadedRecords[obj] = record;
@@ -455,7 +466,7 @@ namespace DevExpress.Xpo
 
         internal void ObjectChanged(PersistentBase obj, string propertyName, object oldValue, object newValue)
         {
-            XPMemberInfo member = GetClassInfo(obj).FindMember(propertyName);
+            XPMemberInfo member = AliasedMember(GetClassInfo(obj), GetClassInfo(obj).FindMember(propertyName));
             bool persistentChange = member == null || member.IsPersistent || IsObjectModifiedOnNonPersistentPropertyChange != false;
             if (TracksChanges && !obj.deleted && persistentChange) markedToSave.Add(obj);
             if (member == null || member.IsCollection || !member.IsAssociation) return;
@@ -467,6 +478,15 @@ namespace DevExpress.Xpo
             if (collection != null) collection.RemoveFromAssociation(obj);
             collection = newOwner == null ? null : newOwner.FindCollection(other.Name);
             if (collection != null) collection.AddFromAssociation(obj);
+        }
+
+        /// <summary>The member a PersistentAlias property names ("[PersistentAlias("field")]"), or the member itself.</summary>
+        private static XPMemberInfo AliasedMember(XPClassInfo classInfo, XPMemberInfo member)
+        {
+            if (member == null || !member.IsAliased) return member;
+            var property = CriteriaOperator.Parse(member.AliasExpression) as OperandProperty;
+            XPMemberInfo target = property == null ? null : classInfo.FindMember(property.PropertyName);
+            return target != null && target != member ? target : member;
         }
 
         internal void MarkChanged(PersistentBase obj)
@@ -554,7 +574,7 @@ namespace DevExpress.Xpo
             // New objects that the saved ones refer to are saved with them.
             for (int i = 0; i < result.Count; i++)
             {
-                foreach (XPMemberInfo member in GetClassInfo(result[i]).ObjectProperties)
+                foreach (XPMemberInfo member in GetClassInfo(result[i]).PersistentProperties)
                 {
                     var target = member.GetValue(result[i]) as PersistentBase;
                     if (target != null && target.Session == this && !target.deleted && newObjects.Contains(target) && !result.Contains(target))
@@ -659,7 +679,14 @@ namespace DevExpress.Xpo
             if (record == null) return;
             loadedRecords[obj] = record;
             Fill(obj, record);
-            foreach (XPBaseCollection collection in obj.Collections) collection.Reload();
+            foreach (XPMemberInfo member in classInfo.CollectionProperties)
+            {
+                XPBaseCollection collection = obj.FindCollection(member.Name);
+                if (collection == null) continue;
+                if (forceAggregatesReload && member.IsAggregated)
+                    foreach (object item in collection.Cast<object>().ToList()) Reload(item, true);
+                collection.Reload();
+            }
         }
 
         /// <summary>Forgets the objects read so far; the next reads take fresh objects from the store.</summary>

@@ -195,7 +195,8 @@ namespace DevExpress.Xpo.Metadata
                 if (property != null && (property.GetIndexParameters().Length > 0 || !property.CanRead)) continue;
                 if (field != null && (field.Name.Contains("<") || typeof(Delegate).IsAssignableFrom(field.FieldType))) continue;
                 bool isPublic = property != null ? property.GetGetMethod() != null : field.IsPublic;
-                bool marked = Attribute.IsDefined(m, typeof(PersistentAttribute)) || Attribute.IsDefined(m, typeof(KeyAttribute));
+                bool marked = Attribute.IsDefined(m, typeof(PersistentAttribute)) || Attribute.IsDefined(m, typeof(KeyAttribute))
+                    || Attribute.IsDefined(m, typeof(AssociationAttribute)) || Attribute.IsDefined(m, typeof(PersistentAliasAttribute));
                 if (framework && !marked) continue;
                 if (!isPublic && !marked) continue;
                 if (result.Any(x => x.Name == m.Name)) continue;
@@ -289,7 +290,10 @@ namespace DevExpress.Xpo.Metadata
                 Type element = null;
                 for (Type t = MemberType; t != null && element == null; t = t.BaseType)
                     if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(XPCollection<>)) element = t.GetGenericArguments()[0];
-                if (element == null && Association != null) element = Association.ElementType;
+                // The association may name the class of the elements where the collection is typed by an interface.
+                Type named = Association != null ? Association.ElementType : null;
+                if (named != null && Owner.Dictionary.QueryClassInfo(named) != null && (element == null || element.IsAssignableFrom(named)))
+                    element = named;
                 return Owner.Dictionary.QueryClassInfo(element);
             }
         }

@@ -9,7 +9,6 @@ using MapInfo.Engine;
 using MapInfo.Geometry;
 using MapInfo.Mapping;
 using MapInfo.Styles;
-using MapInfo.Tools;
 using MapInfo.Windows.Controls;
 using MapInfo.Windows.Dialogs;
 

@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Data;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors.Controls
@@ -389,6 +390,10 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo(string fieldName, int width, string caption) : this(fieldName, caption, width) { }
 
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment)
+            : this(fieldName, caption, width, formatType, formatString, visible, alignment, ColumnSortOrder.None) { }
+
+        public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible,
+            HorzAlignment alignment, ColumnSortOrder sortOrder)
         {
             FieldName = fieldName;
             Caption = caption;
@@ -397,7 +402,12 @@ namespace DevExpress.XtraEditors.Controls
             FormatString = formatString;
             Visible = visible;
             Alignment = alignment;
+            SortOrder = sortOrder;
         }
+
+        public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible,
+            HorzAlignment alignment, ColumnSortOrder sortOrder, DefaultBoolean allowSort)
+            : this(fieldName, caption, width, formatType, formatString, visible, alignment, sortOrder) { }
 
         public string FieldName { get; set; }
         public string Caption { get; set; }
@@ -406,6 +416,7 @@ namespace DevExpress.XtraEditors.Controls
         public string FormatString { get; set; }
         public bool Visible { get; set; }
         public HorzAlignment Alignment { get; set; }
+        public ColumnSortOrder SortOrder { get; set; }
 
         public string GetDisplayText(object value)
         {

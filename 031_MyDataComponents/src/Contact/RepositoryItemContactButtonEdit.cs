@@ -1,7 +1,6 @@
 using DevExpress.Accessibility;
 using DevExpress.Data;
 using DevExpress.Utils;
-using DevExpress.XtraEditors.ButtonPanel;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Registrator;

@@ -154,6 +154,22 @@ namespace DevExpress.Utils
 
         public LinearGradientMode GradientMode { get { return gradientMode; } set { gradientMode = value; OnChanged(); } }
 
+        public ContentAlignment ImageAlign { get { return imageAlign; } set { imageAlign = value; OnChanged(); } }
+        private ContentAlignment imageAlign = ContentAlignment.MiddleCenter;
+
+        /// <summary>An ImageList or ImageCollection that ImageIndex picks the image from.</summary>
+        public object ImageList { get { return imageList; } set { imageList = value; OnChanged(); } }
+        private object imageList;
+
+        public int ImageIndex { get { return imageIndex; } set { imageIndex = value; OnChanged(); } }
+        private int imageIndex = -1;
+
+        /// <summary>The image in use: Image, else image ImageIndex of ImageList.</summary>
+        public Image GetImage()
+        {
+            return image ?? ImageCollection.GetImageListImage(imageList, imageIndex);
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public AppearanceOptions Options { get { return options; } }
 
@@ -185,6 +201,9 @@ namespace DevExpress.Utils
                 font = source.font;
                 image = source.image;
                 gradientMode = source.gradientMode;
+                imageAlign = source.imageAlign;
+                imageList = source.imageList;
+                imageIndex = source.imageIndex;
                 options.Assign(source.options);
                 textOptions.Assign(source.textOptions);
             }

@@ -34,6 +34,9 @@ namespace DevExpress.LookAndFeel
         public bool UseDefaultLookAndFeel { get; set; }
         public bool UseWindowsXPTheme { get; set; }
 
+        /// <summary>A look and feel whose settings this one follows.</summary>
+        public UserLookAndFeel ParentLookAndFeel { get; set; }
+
         public string ActiveSkinName
         {
             get { return UseDefaultLookAndFeel && this != Default ? Default.SkinName : SkinName; }

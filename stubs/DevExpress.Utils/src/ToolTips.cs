@@ -48,16 +48,16 @@ namespace DevExpress.Utils
     {
     }
 
-    public class ToolTipSeparatorItem : BaseToolTipItem
+    public class ToolTipSeparatorItem : ToolTipItem
     {
         internal override string GetPlainText() { return null; }
     }
 
     public class ToolTipItemCollection : CollectionBase
     {
-        public BaseToolTipItem this[int index]
+        public ToolTipItem this[int index]
         {
-            get { return (BaseToolTipItem)List[index]; }
+            get { return List[index] as ToolTipItem; }
         }
 
         public int Add(BaseToolTipItem item) { return List.Add(item); }

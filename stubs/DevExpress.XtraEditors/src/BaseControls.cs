@@ -81,6 +81,10 @@ namespace DevExpress.XtraEditors
 
         public bool AllowHtmlTextInToolTip { get; set; }
 
+        /// <summary>Whether the control's tips are shown.</summary>
+        [DefaultValue(true)]
+        public bool ShowToolTips { get; set; } = true;
+
         public ToolTipController ToolTipController
         {
             get { return toolTipController; }
@@ -116,7 +120,7 @@ namespace DevExpress.XtraEditors
         {
             base.OnMouseHover(e);
             // a control with its own tip and no controller shows it through the default one
-            if (toolTipController == null && (!string.IsNullOrEmpty(ToolTip) || (SuperTip != null && !SuperTip.IsEmpty)))
+            if (ShowToolTips && toolTipController == null && (!string.IsNullOrEmpty(ToolTip) || (SuperTip != null && !SuperTip.IsEmpty)))
                 ToolTipController.DefaultController.ShowHintFor(this, new Point(0, Height));
         }
     }

@@ -33,6 +33,7 @@ namespace DevExpress.XtraEditors
         {
             properties = CreateRepositoryItem();
             properties.SetOwnerEdit(this);
+            InitializeDefaultProperties();
             SetStyle(ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
             TabStop = true;
             BackColor = SystemColors.Window;
@@ -57,6 +58,23 @@ namespace DevExpress.XtraEditors
         {
             get { return properties; }
         }
+
+        /// <summary>Sets an editor's own defaults on its new repository item (called once, as it is created).</summary>
+        protected virtual void InitializeDefaultProperties() { }
+
+        /// <summary>The editor's border (its repository item's BorderStyle).</summary>
+        public BorderStyles BorderStyle
+        {
+            get { return Properties.BorderStyle; }
+            set { Properties.BorderStyle = value; }
+        }
+
+        /// <summary>The menu manager (a bar manager) whose menus the editor shows.</summary>
+        public Utils.Menu.IDXMenuManager MenuManager { get; set; }
+
+        /// <summary>Whether a layout control sizes the editor to its content.</summary>
+        [DefaultValue(true)]
+        public bool AutoSizeInLayoutControl { get; set; } = true;
 
         // ---- the value ----
 
@@ -131,6 +149,30 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
+
+        /// <summary>Raised on validation when the typed text is no valid value; the handler picks what happens.</summary>
+        public event InvalidValueExceptionEventHandler InvalidValue;
+
+        /// <summary>Raises InvalidValue and does what its ExceptionMode says; false keeps the focus in the editor.</summary>
+        protected bool OnInvalidValue(object value, string errorText)
+        {
+            var args = new InvalidValueExceptionEventArgs(errorText, value);
+            var handler = InvalidValue;
+            if (handler != null) handler(this, args);
+            switch (args.ExceptionMode)
+            {
+                case ExceptionMode.Ignore:
+                    UpdateDisplay();
+                    return true;
+                case ExceptionMode.NoAction:
+                    return false;
+                case ExceptionMode.ThrowException:
+                    throw args.Exception ?? new FormatException(args.ErrorText);
+                default:
+                    ErrorText = args.ErrorText;
+                    return false;
+            }
+        }
 
         public event CustomDisplayTextEventHandler CustomDisplayText
         {

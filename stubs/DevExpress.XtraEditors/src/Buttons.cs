@@ -32,11 +32,16 @@ namespace DevExpress.XtraEditors
 
         public IStyleController StyleController { get; set; }
 
-        public BaseButtonStyle ButtonStyle { get; set; }
+        public BorderStyles ButtonStyle { get; set; }
 
         public string ToolTip { get; set; }
 
         public SuperToolTip SuperTip { get; set; }
+
+        public void ResetSuperTip()
+        {
+            SuperTip = null;
+        }
 
         public ToolTipController ToolTipController { get; set; }
 
@@ -256,7 +261,12 @@ namespace DevExpress.XtraEditors
         {
             Appearance.ApplyTo(this);
             if (Appearance.Options.UseTextOptions) TextAlign = Appearance.TextOptions.ToContentAlignment(ContentAlignment.TopLeft);
-            if (Appearance.Image != null) Image = Appearance.Image;
+            var image = Appearance.GetImage();
+            if (image != null)
+            {
+                Image = image;
+                ImageAlign = Appearance.ImageAlign;
+            }
             FitHeight();
         }
 

@@ -122,6 +122,9 @@ namespace DevExpress.XtraEditors
 
         /// <summary>The images the items' ImageIndex picks from (an ImageList or ImageCollection).</summary>
         public object ImageList { get; set; }
+
+        /// <summary>The data source field that holds each row's image index.</summary>
+        public string ImageIndexMember { get; set; }
     }
 
     [DefaultEvent("ItemCheck")]
@@ -192,6 +195,11 @@ namespace DevExpress.XtraEditors
         public object GetItemValue(int index)
         {
             return index >= 0 && index < items.Count ? items[index].Value : null;
+        }
+
+        public object GetItem(int index)
+        {
+            return index >= 0 && index < items.Count ? items[index] : null;
         }
 
         public new bool GetItemChecked(int index)

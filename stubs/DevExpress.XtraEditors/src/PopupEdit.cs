@@ -90,7 +90,7 @@ namespace DevExpress.XtraEditors
         {
             if (IsPopupOpen) return;
             var query = new CancelEventArgs();
-            Properties.RaiseQueryPopUp(query);
+            Properties.OnQueryPopUp(query);
             var handler = QueryPopUp;
             if (handler != null) handler(this, query);
             if (query.Cancel) return;

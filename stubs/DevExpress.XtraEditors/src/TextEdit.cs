@@ -38,6 +38,7 @@ namespace DevExpress.XtraEditors
         private readonly TextBoxMaskBox maskBox;
         private bool updatingText;
         private bool typing;
+        private string invalidText;
 
         public TextEdit()
         {
@@ -83,6 +84,9 @@ namespace DevExpress.XtraEditors
         protected override object ConvertTextToValue(string text)
         {
             var value = Properties.ParseText(text);
+            // a text that is no value (a date or number mask) keeps the value until validation reports it
+            invalidText = value == null && !string.IsNullOrWhiteSpace(text) ? text : null;
+            if (invalidText != null) return EditValue;
             if (value is string && ((string)value).Length == 0 && Properties.AllowNullInput == DefaultBoolean.True) return null;
             return value;
         }
@@ -136,6 +140,23 @@ namespace DevExpress.XtraEditors
             }
             finally { typing = false; }
             OnTextChanged(EventArgs.Empty);
+        }
+
+        protected override void OnValidating(CancelEventArgs e)
+        {
+            if (invalidText != null && !e.Cancel)
+            {
+                var text = invalidText;
+                invalidText = null;
+                if (!OnInvalidValue(text, "Invalid value: " + text))
+                {
+                    invalidText = text;
+                    e.Cancel = true;
+                    return;
+                }
+            }
+            else if (!e.Cancel && ErrorText == "Invalid value: " + maskBox.Text) ErrorText = string.Empty;
+            base.OnValidating(e);
         }
 
         private void MaskBox_KeyPress(object sender, KeyPressEventArgs e)

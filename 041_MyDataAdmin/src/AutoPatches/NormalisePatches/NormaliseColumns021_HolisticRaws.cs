@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using MyData.Components.Patch;
 using System.Transactions;
 using MyData.Resource;
-using DevExpress.XtraSplashScreen;
 using System.Data.SqlClient;
 using MD.Common.Exceptions;
 

@@ -23,6 +23,8 @@ namespace DevExpress.XtraEditors.Controls
 
         public EditorButton(ButtonPredefines kind) : this(kind, string.Empty, -1, true, true, false, ImageLocation.MiddleCenter, null) { }
 
+        public EditorButton(ButtonPredefines kind, string caption) : this(kind, caption, -1, true, true, false, ImageLocation.MiddleCenter, null) { }
+
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation, Image image)
             : this(kind, caption, width, enabled, visible, isLeft, imageLocation, image, new KeyShortcut(), null, string.Empty, null, null) { }
 

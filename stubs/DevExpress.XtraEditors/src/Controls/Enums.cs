@@ -51,8 +51,6 @@ namespace DevExpress.XtraEditors
 
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
-    public enum BaseButtonStyle { Default, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
-
     public enum ProgressViewStyle { Broken, Solid }
 
     public enum TextEditAutoSizeMode { Default, None, Horizontal, Vertical }

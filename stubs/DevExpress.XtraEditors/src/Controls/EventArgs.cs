@@ -151,6 +151,27 @@ namespace DevExpress.XtraEditors.Controls
 
     public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
 
+    public enum ExceptionMode { Default, DisplayError, Ignore, NoAction, ThrowException }
+
+    public class InvalidValueExceptionEventArgs : EventArgs
+    {
+        public InvalidValueExceptionEventArgs(string errorText, object value)
+        {
+            ErrorText = errorText;
+            Value = value;
+            ExceptionMode = ExceptionMode.DisplayError;
+        }
+
+        public string ErrorText { get; set; }
+        public object Value { get; private set; }
+        public Exception Exception { get; set; }
+        public ExceptionMode ExceptionMode { get; set; }
+        public string WindowCaption { get; set; }
+        public string WindowText { get; set; }
+    }
+
+    public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
+
     public class SpinEventArgs : EventArgs
     {
         public SpinEventArgs(bool isSpinUp)

@@ -126,6 +126,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ExportMode { get; set; }
 
+        public bool UseParentBackground { get; set; }
+
         // ---- events: raised by the owner editor (sender), after its own state has changed ----
 
         public event EventHandler EditValueChanged;

@@ -217,8 +217,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public string NullText { get; set; }
 
-        public bool UseParentBackground { get; set; }
-
         public ContentAlignment PictureAlignment { get; set; }
 
         public int ZoomPercent { get; set; }

@@ -55,10 +55,16 @@ namespace DevExpress.XtraEditors.Repository
         public event ClosedEventHandler Closed;
         public event CancelEventHandler QueryCloseUp;
 
-        protected internal virtual void RaiseQueryPopUp(CancelEventArgs e)
+        /// <summary>Raises QueryPopUp; a derived item may adjust itself first.</summary>
+        protected virtual void RaiseQueryPopUp(CancelEventArgs e)
         {
             var handler = QueryPopUp;
             if (handler != null) handler(OwnerEdit, e);
+        }
+
+        internal void OnQueryPopUp(CancelEventArgs e)
+        {
+            RaiseQueryPopUp(e);
         }
 
         protected internal virtual void RaisePopup(EventArgs e)

@@ -116,7 +116,6 @@ using Cysalix.DataExchange.Configuration.Query.Condition;
 using Cysalix.DataExchange.Configuration.Query.Reference;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Commands;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraWizard;
 using MyData.Components.AssetRegister.Archive;

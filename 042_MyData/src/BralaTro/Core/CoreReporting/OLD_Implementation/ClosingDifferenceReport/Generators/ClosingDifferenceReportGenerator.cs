@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Cysalix.Data.Database;
 
-using DevExpress.XtraSplashScreen;
 
 using log4net;
 

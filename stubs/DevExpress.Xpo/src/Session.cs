@@ -466,7 +466,7 @@ namespace DevExpress.Xpo
 
         internal void ObjectChanged(PersistentBase obj, string propertyName, object oldValue, object newValue)
         {
-            XPMemberInfo member = AliasedMember(GetClassInfo(obj), GetClassInfo(obj).FindMember(propertyName));
+            XPMemberInfo member = AliasedMember(GetClassInfo(obj), GetClassInfo(obj).FindMemberOrColumn(propertyName));
             bool persistentChange = member == null || member.IsPersistent || IsObjectModifiedOnNonPersistentPropertyChange != false;
             if (TracksChanges && !obj.deleted && persistentChange) markedToSave.Add(obj);
             if (member == null || member.IsCollection || !member.IsAssociation) return;

@@ -146,8 +146,13 @@ namespace DevExpress.Xpo.Metadata
         public XPMemberInfo FindMember(string memberName)
         {
             return Members.FirstOrDefault(m => m.Name == memberName)
-                ?? Members.FirstOrDefault(m => string.Equals(m.Name, memberName, StringComparison.OrdinalIgnoreCase))
-                ?? Members.FirstOrDefault(m => m.IsPersistent && string.Equals(m.MappingField, memberName, StringComparison.OrdinalIgnoreCase));
+                ?? Members.FirstOrDefault(m => string.Equals(m.Name, memberName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>The member of the name, or else the persistent member stored under that column name.</summary>
+        internal XPMemberInfo FindMemberOrColumn(string name)
+        {
+            return FindMember(name) ?? Members.FirstOrDefault(m => m.IsPersistent && string.Equals(m.MappingField, name, StringComparison.OrdinalIgnoreCase));
         }
 
         public XPMemberInfo GetMember(string memberName)

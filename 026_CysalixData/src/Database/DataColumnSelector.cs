@@ -1,4 +1,6 @@
 using System.Data;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
 
 namespace Cysalix.Data.Database
 {

@@ -12,7 +12,6 @@ using System.Drawing;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 using MyData.Components.Session;
-using DevExpress.XtraBars.Docking2010.Views.Widget;
 
 
 namespace MyData.Components.Contact

@@ -9,7 +9,6 @@ using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraLayout;
-using DevExpress.XtraLayout.Registrator;
 using MyData.Components.MDComboBoxNS.Data;
 using MyData.Components.MDComboBoxNS.Designer;
 using MyData.Components.MDComboBoxNS.UI;

@@ -9,6 +9,7 @@ namespace MyData.Components.Security.ConfigControl
     using System.Runtime.InteropServices;
 
     using DevExpress.XtraLayout;
+    using DevExpress.XtraLayout.Utils;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;

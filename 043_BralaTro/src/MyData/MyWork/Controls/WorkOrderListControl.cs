@@ -25,7 +25,6 @@ using Cysalix.Data.Database;
 using Cysalix.Data.Database.Attributes;
 using Cysalix.Integration;
 using Cysalix.Controls.Dialogs;
-using DevExpress.XtraBars.Docking2010;
 using Cysalix.Common.Logging;
 using Cysalix.Controls.Common.Filter;
 using MyData.MyWork.Modules.PreventativeMaintenance;

@@ -39,7 +39,6 @@ namespace DevExpress.Xpo
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field, Inherited = true)]
     public sealed class SizeAttribute : Attribute
     {
-        public const int DefaultStringMappingFieldSize = 100;
         public const int Unlimited = -1;
         public SizeAttribute(int size) { Size = size; }
         public int Size { get; private set; }

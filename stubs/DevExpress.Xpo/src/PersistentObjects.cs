@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo.Metadata;
 
@@ -28,7 +29,6 @@ namespace DevExpress.Xpo
         private readonly Dictionary<string, XPBaseCollection> collections = new Dictionary<string, XPBaseCollection>();
         internal bool loading;
         internal bool deleted;
-        internal bool saving;
 
         protected PersistentBase() : this(null) { }
 
@@ -53,8 +53,6 @@ namespace DevExpress.Xpo
         /// <summary>True while the session fills the object with stored values.</summary>
         public bool IsLoading { get { return loading; } }
 
-        public bool IsSaving { get { return saving; } }
-
         public bool IsDeleted { get { return deleted; } }
 
         public object This { get { return this; } }
@@ -62,19 +60,13 @@ namespace DevExpress.Xpo
         /// <summary>Runs once for each object the code creates (not for objects read from the store).</summary>
         public virtual void AfterConstruction() { }
 
-        protected virtual void OnLoading() { }
         protected virtual void OnLoaded() { }
         protected virtual void OnSaving() { }
         protected virtual void OnSaved() { }
-        protected virtual void OnDeleting() { }
-        protected virtual void OnDeleted() { }
 
-        internal void CallOnLoading() { OnLoading(); }
         internal void CallOnLoaded() { OnLoaded(); }
         internal void CallOnSaving() { OnSaving(); }
         internal void CallOnSaved() { OnSaved(); }
-        internal void CallOnDeleting() { OnDeleting(); }
-        internal void CallOnDeleted() { OnDeleted(); }
 
         /// <summary>Reports a changed member: the session marks the object to save and keeps associations both ways.</summary>
         protected virtual void OnChanged(string propertyName, object oldValue, object newValue)
@@ -126,21 +118,6 @@ namespace DevExpress.Xpo
             return value == null ? default(T) : (T)value;
         }
 
-        protected object GetDelayedPropertyValue(string propertyName)
-        {
-            return GetPropertyValue(propertyName);
-        }
-
-        protected T GetDelayedPropertyValue<T>(string propertyName)
-        {
-            return GetPropertyValue<T>(propertyName);
-        }
-
-        protected bool SetDelayedPropertyValue(string propertyName, object newValue)
-        {
-            return SetPropertyValue(propertyName, newValue);
-        }
-
         /// <summary>The collection of an association member: the objects whose other end points at this one.</summary>
         protected XPCollection<T> GetCollection<T>(string propertyName)
         {
@@ -180,14 +157,19 @@ namespace DevExpress.Xpo
             return session.EvaluateOn(this, CriteriaOperator.Parse(member.AliasExpression ?? memberName));
         }
 
-        public object GetMemberValue(string propertyName)
-        {
-            return ClassInfo.GetMember(propertyName).GetValue(this);
-        }
-
+        /// <summary>Sets a member; given a list, an association collection takes its objects in place of its own.</summary>
         public void SetMemberValue(string propertyName, object newValue)
         {
-            ClassInfo.GetMember(propertyName).SetValue(this, newValue);
+            XPMemberInfo member = ClassInfo.GetMember(propertyName);
+            XPBaseCollection collection = member.IsCollection ? CollectionOf(member) : null;
+            if (collection == null)
+            {
+                member.SetValue(this, newValue);
+                return;
+            }
+            var wanted = ((newValue as System.Collections.IEnumerable) ?? new object[0]).Cast<object>().ToList();
+            foreach (object item in collection.Cast<object>().Where(o => !wanted.Contains(o)).ToList()) collection.Remove(item);
+            foreach (object item in wanted) collection.Add(item);
         }
 
         public virtual void Save()

@@ -34,7 +34,6 @@ namespace DevExpress.Xpo
 
         private IDataLayer dataLayer;
         private string connectionString;
-        private bool connected;
         private bool inTransaction;
         private Type loadingType;
         private readonly Dictionary<Type, Dictionary<object, PersistentBase>> identityMap = new Dictionary<Type, Dictionary<object, PersistentBase>>();
@@ -108,8 +107,6 @@ namespace DevExpress.Xpo
 
         public AutoCreateOption AutoCreateOption { get { return DataLayer.AutoCreateOption; } }
 
-        public bool IsConnected { get { return connected; } }
-
         internal InMemoryDataStore Store
         {
             get
@@ -124,12 +121,10 @@ namespace DevExpress.Xpo
         {
             if (DataLayer.Connection != null && DataLayer.Connection.State == ConnectionState.Closed && DataLayer.Connection is InMemoryConnection)
                 DataLayer.Connection.Open();
-            connected = true;
         }
 
         public void Disconnect()
         {
-            connected = false;
         }
 
         /// <summary>Whether changes are gathered for a commit; always so in a UnitOfWork.</summary>
@@ -158,7 +153,6 @@ namespace DevExpress.Xpo
 
         public XPClassInfo GetClassInfo(Type classType) { return Dictionary.GetClassInfo(classType); }
         public XPClassInfo GetClassInfo(object theObject) { return Dictionary.GetClassInfo(theObject.GetType()); }
-        public XPClassInfo GetClassInfo<T>() { return GetClassInfo(typeof(T)); }
 
         // ---- creating and reading objects
 
@@ -265,7 +259,6 @@ namespace DevExpress.Xpo
             obj.loading = true;
             try
             {
-                obj.CallOnLoading();
                 foreach (XPMemberInfo member in GetClassInfo(obj).PersistentProperties)
                 {
                     object value;
@@ -376,21 +369,11 @@ namespace DevExpress.Xpo
             return (T)FindObject(behavior, typeof(T), criteria);
         }
 
-        public ICollection GetObjects(XPClassInfo classInfo, CriteriaOperator criteria, SortingCollection sorting, int topSelectedRecords, bool selectDeleted, bool force)
-        {
-            return Query(classInfo, criteria, false, sorting, topSelectedRecords);
-        }
-
         /// <summary>Evaluates an expression (such as "Sum(Quantity)") over the objects of the class that fit the criteria.</summary>
         public object Evaluate(Type objectType, CriteriaOperator expression, CriteriaOperator criteria)
         {
             List<PersistentBase> objects = Query(GetClassInfo(objectType), criteria, false, null, 0);
             return new XpoCriteriaEvaluator(this).EvaluateOver(objects, expression);
-        }
-
-        public object Evaluate<T>(CriteriaOperator expression, CriteriaOperator criteria)
-        {
-            return Evaluate(typeof(T), expression, criteria);
         }
 
         internal object EvaluateOn(object theObject, CriteriaOperator expression)
@@ -509,22 +492,6 @@ namespace DevExpress.Xpo
             return TracksChanges && (newObjects.Contains(obj) || DiffersFromStore(obj));
         }
 
-        public bool IsObjectToDelete(object theObject)
-        {
-            var obj = theObject as PersistentBase;
-            return obj != null && deletedObjects.Contains(obj) && !newObjects.Contains(obj);
-        }
-
-        public ICollection GetObjectsToSave()
-        {
-            return ObjectsToSave().ToList();
-        }
-
-        public ICollection GetObjectsToDelete()
-        {
-            return deletedObjects.Where(o => !newObjects.Contains(o)).ToList();
-        }
-
         /// <summary>Takes the object out of the lists of objects to save and to delete.</summary>
         public void RemoveFromLists(object theObject)
         {
@@ -592,12 +559,6 @@ namespace DevExpress.Xpo
             if (!InTransaction) CommitChangesCore();
         }
 
-        public void Save(ICollection objects)
-        {
-            foreach (object o in objects) markedToSave.Add(o);
-            if (!InTransaction) CommitChangesCore();
-        }
-
         /// <summary>
         /// Deletes the object: aggregated objects go with it, the objects of its one-to-many
         /// collections lose their reference to it, and its many-to-many links are dropped.
@@ -617,7 +578,6 @@ namespace DevExpress.Xpo
         private void DeleteCore(PersistentBase obj)
         {
             if (obj == null || obj.deleted) return;
-            obj.CallOnDeleting();
             obj.deleted = true;
             deletedObjects.Add(obj);
             markedToSave.Remove(obj);
@@ -652,7 +612,6 @@ namespace DevExpress.Xpo
                     if (member.IsAggregated) DeleteCore(target);
                 }
             }
-            obj.CallOnDeleted();
         }
 
         /// <summary>Reads the object's values again from the store, dropping its unsaved changes.</summary>
@@ -689,14 +648,6 @@ namespace DevExpress.Xpo
             }
         }
 
-        /// <summary>Forgets the objects read so far; the next reads take fresh objects from the store.</summary>
-        public void DropIdentityMap()
-        {
-            identityMap.Clear();
-            loadedRecords.Clear();
-            linkCollections.Clear();
-        }
-
         protected void DropChanges()
         {
             foreach (PersistentBase obj in loadedRecords.Keys.Cast<PersistentBase>().ToList())
@@ -724,9 +675,7 @@ namespace DevExpress.Xpo
                 {
                     seen.Add(obj);
                     saving.Add(obj);
-                    obj.saving = true;
-                    try { obj.CallOnSaving(); }
-                    finally { obj.saving = false; }
+                    obj.CallOnSaving();
                 }
             }
             saving.RemoveAll(o => o.deleted);
@@ -888,11 +837,6 @@ namespace DevExpress.Xpo
                 .Where(c => c.IsPersistent);
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            connected = false;
-            base.Dispose(disposing);
-        }
     }
 
     /// <summary>A session that tracks every change of its objects and writes them on CommitChanges.</summary>

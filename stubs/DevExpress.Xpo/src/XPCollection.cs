@@ -158,14 +158,13 @@ namespace DevExpress.Xpo
         }
 
         public int TopReturnedObjects { get; set; }
-        public bool LoadingEnabled { get; set; } = true;
-        public bool CaseSensitive { get; set; }
+        internal bool LoadingEnabled { get; set; } = true;
+        internal bool CaseSensitive { get; set; }
         public bool DeleteObjectOnRemove { get; set; }
-        public bool SelectDeleted { get; set; }
         public string DisplayableProperties { get; set; }
         public PersistentCriteriaEvaluationBehavior CriteriaEvaluationBehavior { get; set; }
 
-        public bool IsLoaded { get { return loaded; } }
+        internal bool IsLoaded { get { return loaded; } }
 
         internal object Owner { get; private set; }
         internal XPMemberInfo AssociationMember { get; private set; }

@@ -54,13 +54,6 @@ namespace DevExpress.Data.Filtering
             return ReferenceEquals(criteria, null) ? string.Empty : criteria.ToString();
         }
 
-        public static bool CriteriaEquals(CriteriaOperator left, CriteriaOperator right)
-        {
-            if (ReferenceEquals(left, null) || ReferenceEquals(right, null))
-                return ReferenceEquals(left, right);
-            return left.ToString() == right.ToString();
-        }
-
         /// <summary>Writes the operator in the criteria language, so that Parse reads it back.</summary>
         internal abstract void Write(StringBuilder sb);
 

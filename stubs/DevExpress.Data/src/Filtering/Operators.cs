@@ -97,13 +97,6 @@ namespace DevExpress.Data.Filtering
     }
 
     [Serializable]
-    public class ConstantValue : OperandValue
-    {
-        public ConstantValue() { }
-        public ConstantValue(object value) : base(value) { }
-    }
-
-    [Serializable]
     public class BinaryOperator : CriteriaOperator
     {
         public BinaryOperator() { }

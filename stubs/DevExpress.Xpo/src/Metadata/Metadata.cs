@@ -35,12 +35,6 @@ namespace DevExpress.Xpo.Metadata
                 return info;
             }
         }
-
-        /// <summary>The persistent classes described so far.</summary>
-        public ICollection Classes
-        {
-            get { lock (classes) return classes.Values.ToList(); }
-        }
     }
 
     public class ReflectionDictionary : XPDictionary
@@ -133,11 +127,6 @@ namespace DevExpress.Xpo.Metadata
             get { return Members.Where(m => m.IsPersistent); }
         }
 
-        public IEnumerable<XPMemberInfo> ObjectProperties
-        {
-            get { return Members.Where(m => m.IsPersistent && m.ReferenceType != null); }
-        }
-
         public IEnumerable<XPMemberInfo> CollectionProperties
         {
             get { return Members.Where(m => m.IsAssociationList); }
@@ -162,25 +151,10 @@ namespace DevExpress.Xpo.Metadata
             return member;
         }
 
-        public bool IsAssignableTo(XPClassInfo other)
-        {
-            return other != null && other.ClassType.IsAssignableFrom(ClassType);
-        }
-
         /// <summary>Creates a new object of the class in the session (through its constructor taking the session).</summary>
         public object CreateNewObject(Session session)
         {
             return session.CreateObject(this, false);
-        }
-
-        public Attribute FindAttributeInfo(Type attributeType)
-        {
-            return Attribute.GetCustomAttribute(ClassType, attributeType, true);
-        }
-
-        public bool HasAttribute(Type attributeType)
-        {
-            return FindAttributeInfo(attributeType) != null;
         }
 
         public override string ToString()
@@ -237,8 +211,6 @@ namespace DevExpress.Xpo.Metadata
             IsPersistent = !IsCollection && AliasExpression == null
                 && !Attribute.IsDefined(member, typeof(NonPersistentAttribute))
                 && (writable || persistent != null || IsKey);
-            var size = (SizeAttribute)Attribute.GetCustomAttribute(member, typeof(SizeAttribute));
-            MappingFieldSize = size != null ? size.Size : SizeAttribute.DefaultStringMappingFieldSize;
             var xpoName = (DisplayNameAttribute)Attribute.GetCustomAttribute(member, typeof(DisplayNameAttribute));
             var name = (System.ComponentModel.DisplayNameAttribute)Attribute.GetCustomAttribute(member, typeof(System.ComponentModel.DisplayNameAttribute));
             DisplayName = xpoName != null ? xpoName.DisplayName : name != null ? name.DisplayName : string.Empty;
@@ -253,7 +225,6 @@ namespace DevExpress.Xpo.Metadata
         public bool IsAutoGenerate { get; private set; }
         public bool IsCollection { get; private set; }
         public bool IsAliased { get { return AliasExpression != null; } }
-        public int MappingFieldSize { get; private set; }
         public string DisplayName { get; private set; }
         internal AssociationAttribute Association { get; private set; }
         internal string AliasExpression { get; private set; }
@@ -261,16 +232,6 @@ namespace DevExpress.Xpo.Metadata
         public bool IsAssociation { get { return Association != null; } }
         public bool IsAssociationList { get { return IsCollection && IsAssociation; } }
         public bool IsAggregated { get { return Attribute.IsDefined(member, typeof(AggregatedAttribute)); } }
-        public bool IsDelayed { get { return Attribute.IsDefined(member, typeof(DelayedAttribute)); } }
-
-        public bool IsReadOnly
-        {
-            get
-            {
-                var property = member as PropertyInfo;
-                return property != null && !property.CanWrite;
-            }
-        }
 
         public bool IsManyToMany
         {
@@ -368,16 +329,6 @@ namespace DevExpress.Xpo.Metadata
                 return;
             }
             ((FieldInfo)member).SetValue(theObject, theValue);
-        }
-
-        public Attribute FindAttributeInfo(Type attributeType)
-        {
-            return Attribute.GetCustomAttribute(member, attributeType, true);
-        }
-
-        public bool HasAttribute(Type attributeType)
-        {
-            return FindAttributeInfo(attributeType) != null;
         }
 
         public override string ToString()

@@ -44,7 +44,8 @@ namespace Cysalix.Foundation.Tests
             Assert.Equal(7, row.GetPropertyValue<int>("Count"));
             Assert.Equal("Pump", row.GetPropertyValue<string>("Name"));
             Assert.Null(row.GetPropertyValue<string>("Missing"));
-            Assert.Equal(0.0, DataSetHelper.GetPropertyValue(row, "Missing", 9.0));
+            Assert.Equal(0.0, row.GetPropertyValue("Missing", 9.0));
+            Assert.Equal("Pump", row.GetPropertyValue("Name", "none"));
 
             row["Name"] = "Main";
             row["Value"] = 1.000001;

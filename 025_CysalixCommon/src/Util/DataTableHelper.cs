@@ -184,7 +184,7 @@ namespace Cysalix.Common.Util
         /// <param name="propertyName">Property's name</param>
         /// <param name="defaultValue">The provided default value to use if the specified property is null</param>
         /// <returns>The default value for the given type </returns>
-        public static T GetPropertyValue<T>(DataRow row, string propertyName, T defaultValue)
+        public static T GetPropertyValue<T>(this DataRow row, string propertyName, T defaultValue)
         {
             if (!validProperty(row, propertyName))
             {

@@ -148,7 +148,12 @@ namespace DevExpress.Xpo
         public CriteriaOperator Filter
         {
             get { return filter; }
-            set { filter = value; InvalidateView(); }
+            set
+            {
+                filter = value;
+                InvalidateView();
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
+            }
         }
 
         public SortingCollection Sorting
@@ -405,10 +410,56 @@ namespace DevExpress.Xpo
         void IList.Insert(int index, object value) { Add(value); }
         void IList.RemoveAt(int index) { Remove(View[index]); }
 
+        /// <summary>
+        /// The properties bound controls show: those DisplayableProperties names (paths such as
+        /// "Asset.Name" and "This", the object itself, included), or else the class's members and "This".
+        /// </summary>
         public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
         {
-            Type type = listAccessors != null && listAccessors.Length > 0 ? listAccessors[listAccessors.Length - 1].PropertyType : objectType;
-            return type == null ? new PropertyDescriptorCollection(null) : TypeDescriptor.GetProperties(type);
+            if (listAccessors != null && listAccessors.Length > 0)
+                return TypeDescriptor.GetProperties(listAccessors[listAccessors.Length - 1].PropertyType);
+            if (objectType == null) return new PropertyDescriptorCollection(null);
+            PropertyDescriptorCollection own = TypeDescriptor.GetProperties(objectType);
+            IEnumerable<string> names = string.IsNullOrEmpty(DisplayableProperties)
+                ? new[] { "This" }.Concat(ObjectClassInfo.Members.Where(m => m.IsPublic).Select(m => m.Name))
+                : DisplayableProperties.Split(';').Select(n => n.Trim()).Where(n => n.Length > 0);
+            return new PropertyDescriptorCollection(names.Select(n => own[n] ?? new MemberPathDescriptor(Session, objectType, n)).ToArray());
+        }
+
+        /// <summary>A read-only property of the object found by a path ("Asset.Name"), or the object itself ("This").</summary>
+        private sealed class MemberPathDescriptor : PropertyDescriptor
+        {
+            private readonly Session session;
+            private readonly Type componentType;
+            private readonly Type propertyType;
+
+            public MemberPathDescriptor(Session session, Type componentType, string path) : base(path, null)
+            {
+                this.session = session;
+                this.componentType = componentType;
+                propertyType = componentType;
+                if (path == "This") return;
+                foreach (string part in path.Split('.'))
+                {
+                    XPClassInfo classInfo = session.Dictionary.QueryClassInfo(propertyType);
+                    XPMemberInfo member = classInfo == null ? null : classInfo.FindMember(part);
+                    PropertyDescriptor step = member != null ? null : TypeDescriptor.GetProperties(propertyType)[part];
+                    propertyType = member != null ? member.MemberType : step != null ? step.PropertyType : typeof(object);
+                }
+            }
+
+            public override Type ComponentType { get { return componentType; } }
+            public override Type PropertyType { get { return propertyType; } }
+            public override bool IsReadOnly { get { return true; } }
+            public override bool CanResetValue(object component) { return false; }
+            public override void ResetValue(object component) { }
+            public override void SetValue(object component, object value) { throw new NotSupportedException(); }
+            public override bool ShouldSerializeValue(object component) { return false; }
+
+            public override object GetValue(object component)
+            {
+                return Name == "This" ? component : new XpoCriteriaEvaluator(session).Evaluate(component, new OperandProperty(Name));
+            }
         }
 
         public string GetListName(PropertyDescriptor[] listAccessors)

@@ -217,6 +217,15 @@ namespace DevExpress.Xpo.Metadata
         }
 
         public XPClassInfo Owner { get; private set; }
+
+        internal bool IsPublic
+        {
+            get
+            {
+                var property = member as PropertyInfo;
+                return property != null ? property.GetGetMethod() != null : ((FieldInfo)member).IsPublic;
+            }
+        }
         public string Name { get { return member.Name; } }
         public string MappingField { get; private set; }
         public Type MemberType { get; private set; }

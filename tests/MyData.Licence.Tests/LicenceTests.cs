@@ -5,8 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Cysalix.Licence;
 using Cysalix.Licence.Installer;
+using Cysalix.Licence.UI.Controls;
 using MyData.Licence;
 using Xunit;
 
@@ -60,12 +62,18 @@ namespace MyData.Tests
         }
 
         [Fact]
-        public void OnlineKeyRequestGoesToTheLicenceServerAndItsRefusalIsReported()
+        public void OnlineKeyActivationGoesToTheLicenceServerAndItsRefusalIsShown()
         {
             var installer = new Installer();
-            var manager = new LicenceInstallerManager(installer, new FileLicenseLoader(null), new WebClientHelper());
+            var updates = new List<AssetIndexLicenseContent>();
+            var control = new LoadLicenceControl();
+            control.LoadLicence(new LicenceInstallerManager(installer, new FileLicenseLoader(null), new WebClientHelper()),
+                                RightGuiRecordHandler.GetRightGuiRecordList(new RightList()), "myData", "1.0", updates.Add);
+            using (var form = new Form { Controls = { control } })
             using (var server = new HttpListener())
             {
+                form.Show();
+                control.Controls.Find("licenceKeyTextBox", true)[0].Text = "K-1";
                 // the licence server stand-in at the address App.config gives: it refuses every request
                 server.Prefixes.Add("http://127.0.0.1:47018/");
                 server.Start();
@@ -78,11 +86,13 @@ namespace MyData.Tests
                     return context.Request.Url.AbsolutePath;
                 });
 
-                var message = manager.RequestUpdateLicenceKey("K-1", "myData", "1.0");
+                var boxes = MessageBoxes.Capture(((Button)control.Controls.Find("activateButton", true)[0]).PerformClick);
 
                 Assert.Equal("/Licence/CysalixLicenceURI.xml", request.Result);
+                var message = Assert.Single(boxes).Value;
                 Assert.StartsWith("Unable to update licence file with key K-1.", message);
                 Assert.EndsWith(ConstantsLicense.ErrorDueTo + " Licence key refused", message);
+                Assert.Equal(new AssetIndexLicenseContent[] { null }, updates);
                 Assert.Null(installer.Installed);
             }
         }

@@ -187,7 +187,7 @@ namespace MyData.Components.AssetAdd
 
 				if (CurrentRow.HasErrors)
 				{
-					response.AddResponse(new Response("Cysalix myData", AddStage.BeforeAdd, false, "Does not pass Auto Generated plug-in validation.", false));
+					response.AddResponse(new Response("Cysalix myData", AddStage.Validation, false, "Does not pass Auto Generated plug-in validation.", false));
 				}
 
 				if (!CurrentRow.HasErrors)
@@ -204,7 +204,7 @@ namespace MyData.Components.AssetAdd
 							CurrentRow.SetColumnError(result.Key, result.Value[0]);
 						}
 
-						response.AddResponse(new Response("Plugin", AddStage.BeforeAdd, false, "Does not pass plugins validation.", false));
+						response.AddResponse(new Response("Plugin", AddStage.Validation, false, "Does not pass plugins validation.", false));
 					}
 					
 					if (!CurrentRow.HasErrors)
@@ -342,7 +342,7 @@ namespace MyData.Components.AssetAdd
 
 							if (response.IsSuccessful)
 							{
-								response.AddResponse(new Response("Cysalix myData", AddStage.AfterAdd, true, "New asset added", false));
+								response.AddResponse(new Response("Cysalix myData", AddStage.PostAdd, true, "New asset added", false));
 							}
 						}
 					}						

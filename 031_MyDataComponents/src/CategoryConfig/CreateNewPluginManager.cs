@@ -388,7 +388,7 @@ namespace MyData.Components.CategoryConfig
                 // no mapping.
                 var pluginType = GetMasterPluginType(categoryIdentifier);
                 var failedMessage = string.Format("not able to load {0} plugin ", pluginType);
-                var failRes = new AddResponse(pluginType, AddStage.AddingAsset, false, failedMessage, null, null, false);
+                var failRes = new AddResponse(pluginType, AddStage.Add, false, failedMessage, null, null, false);
                 combinedResponse.AddResponse(failRes, true);
                 return combinedResponse;
             }
@@ -431,7 +431,7 @@ namespace MyData.Components.CategoryConfig
                 {
                     dataItem["assetID"] = string.Empty;
                     combinedResponse.AddResponse(
-                        new AddResponse(string.Format("{0}_{1}", "Cysalix myData", plugin.DisplayName), AddStage.AddingAsset, true,
+                        new AddResponse(string.Format("{0}_{1}", "Cysalix myData", plugin.DisplayName), AddStage.Add, true,
                             string.Empty, string.Empty, dataItem, false), false);
                     continue;
                 }
@@ -446,7 +446,7 @@ namespace MyData.Components.CategoryConfig
             }
             // The final success entry is added only after every plugin that ran either succeeded
             // or allowed continuing.
-            combinedResponse.AddResponse(new Response(MasterPlugin.DisplayName, AddStage.AddingAsset, true, null, false), false);
+            combinedResponse.AddResponse(new Response(MasterPlugin.DisplayName, AddStage.Add, true, null, false), false);
             return combinedResponse;
         }
 
@@ -502,7 +502,7 @@ namespace MyData.Components.CategoryConfig
                 {
                     data["assetID"] = string.Empty;
                 }
-                return new AddResponse(string.Format("{0}_{1}", "Cysalix myData", DisplayName), AddStage.AddingAsset, true,
+                return new AddResponse(string.Format("{0}_{1}", "Cysalix myData", DisplayName), AddStage.Add, true,
                     string.Empty, data["assetID"], data, false);
             }
 
@@ -570,13 +570,13 @@ namespace MyData.Components.CategoryConfig
                 Dictionary<string, string> errors = Validate(data);
                 if (errors.Count == 0)
                 {
-                    return new AddResponse(string.Format("{0}_{1}", "Cysalix myData", DisplayName), AddStage.AddingAsset, true,
+                    return new AddResponse(string.Format("{0}_{1}", "Cysalix myData", DisplayName), AddStage.Add, true,
                         string.Empty, data["assetID"], data, false);
                 }
                 // Validate adds errors only under "AssetID", so whenever there are errors that key
                 // is present.
                 string errorMessage = errors["AssetID"];
-                var failRes = new AddResponse(DisplayName, AddStage.AddingAsset, false, errorMessage, "", data, false);
+                var failRes = new AddResponse(DisplayName, AddStage.Add, false, errorMessage, "", data, false);
                 return failRes;
             }
 

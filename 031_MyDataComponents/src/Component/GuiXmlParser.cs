@@ -14,7 +14,6 @@ using System.Diagnostics;
 using MyData.Components.Component.GuiComponents;
 using System.Reflection;
 using MyData.Resource;
-using MyData.Resource.Exception;
 using MyData.Components.Services;
 using MyData.Components.GuiXmlParser;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using MyData.Components.Patch;
-using MyData.Resource.Constants;
 
 namespace MyData.Admin.AutoPatches.NormalisePatches
 {

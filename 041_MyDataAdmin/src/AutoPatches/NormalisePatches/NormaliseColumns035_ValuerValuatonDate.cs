@@ -1,6 +1,5 @@
 using System;
 using MyData.Components.Patch;
-using MyData.Resource.Constants;
 
 namespace MyData.Admin.AutoPatches.NormalisePatches
 {

@@ -2,7 +2,6 @@ namespace MyData.Admin.AutoPatches.NormalisePatches
 {
     using System;
     using MyData.Components.Patch;
-    using MyData.Resource.Constants;
 
     /// <summary>
     /// Patch that trims the risk and criticality columns of every asset table that has them and

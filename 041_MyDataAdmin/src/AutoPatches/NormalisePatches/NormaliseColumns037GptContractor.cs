@@ -2,7 +2,6 @@ namespace MyData.Admin.AutoPatches.NormalisePatches
 {
     using System;
     using MyData.Components.Patch;
-    using MyData.Resource.Constants;
 
     /// <summary>
     /// Patch that retypes three GPT columns to varchar(254) in both the live and archive tables.

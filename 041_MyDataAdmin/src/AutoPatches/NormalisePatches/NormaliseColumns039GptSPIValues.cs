@@ -2,7 +2,6 @@ namespace MyData.Admin.AutoPatches.NormalisePatches
 {
     using System;
     using MyData.Components.Patch;
-    using MyData.Resource.Constants;
 
     /// <summary>
     /// Patch that copies pit length and condition into the GPT archive's main unit and SPI fields,

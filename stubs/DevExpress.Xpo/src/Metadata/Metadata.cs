@@ -102,14 +102,17 @@ namespace DevExpress.Xpo.Metadata
         {
             get
             {
-                if (members == null)
+                lock (this)
                 {
-                    var all = new List<XPMemberInfo>(OwnMembers);
-                    for (XPClassInfo c = BaseClass; c != null; c = c.BaseClass)
-                        all.AddRange(c.OwnMembers.Where(m => all.All(x => x.Name != m.Name)));
-                    members = all;
+                    if (members == null)
+                    {
+                        var all = new List<XPMemberInfo>(OwnMembers);
+                        for (XPClassInfo c = BaseClass; c != null; c = c.BaseClass)
+                            all.AddRange(c.OwnMembers.Where(m => all.All(x => x.Name != m.Name)));
+                        members = all;
+                    }
+                    return members;
                 }
-                return members;
             }
         }
 
@@ -117,8 +120,11 @@ namespace DevExpress.Xpo.Metadata
         {
             get
             {
-                if (ownMembers == null) ownMembers = ReadOwnMembers();
-                return ownMembers;
+                lock (this)
+                {
+                    if (ownMembers == null) ownMembers = ReadOwnMembers();
+                    return ownMembers;
+                }
             }
         }
 

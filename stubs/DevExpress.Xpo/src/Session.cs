@@ -23,7 +23,7 @@ namespace DevExpress.Xpo
     /// <summary>Whether a query sees the session's unsaved state (InTransaction) or only what is stored.</summary>
     public enum PersistentCriteriaEvaluationBehavior { BeforeTransaction, InTransaction }
 
-    public class Session : Component
+    public class Session : Component, ISupportInitialize
     {
         private sealed class ReferenceComparer : IEqualityComparer<object>
         {
@@ -125,7 +125,11 @@ namespace DevExpress.Xpo
 
         public void Disconnect()
         {
+            if (dataLayer != null && dataLayer.Connection is InMemoryConnection) dataLayer.Connection.Close();
         }
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
 
         /// <summary>Whether changes are gathered for a commit; always so in a UnitOfWork.</summary>
         public virtual bool InTransaction { get { return inTransaction; } }

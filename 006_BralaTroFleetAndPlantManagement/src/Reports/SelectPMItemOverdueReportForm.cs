@@ -1,7 +1,6 @@
 #region
 
 using System.ComponentModel;
-using DevExpress.Skins;
 using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.Components.Component;
 using MyData.Components.Control;

@@ -88,13 +88,6 @@ namespace DevExpress.Utils
             if (row < 0) row = fallbackRow;
             return (ContentAlignment)(1 << (row * 4 + column));
         }
-
-        /// <summary>The WinForms horizontal alignment of HAlignment.</summary>
-        public HorizontalAlignment ToHorizontalAlignment()
-        {
-            return HAlignment == HorzAlignment.Center ? HorizontalAlignment.Center
-                : HAlignment == HorzAlignment.Far ? HorizontalAlignment.Right : HorizontalAlignment.Left;
-        }
     }
 
     [TypeConverter(typeof(ExpandableObjectConverter))]
@@ -152,8 +145,6 @@ namespace DevExpress.Utils
 
         public Image Image { get { return image; } set { image = value; options.UseImage = value != null; OnChanged(); } }
 
-        public LinearGradientMode GradientMode { get { return gradientMode; } set { gradientMode = value; OnChanged(); } }
-
         public ContentAlignment ImageAlign { get { return imageAlign; } set { imageAlign = value; OnChanged(); } }
         private ContentAlignment imageAlign = ContentAlignment.MiddleCenter;
 
@@ -175,8 +166,6 @@ namespace DevExpress.Utils
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public TextOptions TextOptions { get { return textOptions; } }
-
-        public Font GetFont() { return Font; }
 
         public Color GetForeColor()
         {
@@ -238,27 +227,5 @@ namespace DevExpress.Utils
     public class SerializableAppearanceObject : AppearanceObject
     {
         public SerializableAppearanceObject() { }
-    }
-
-    /// <summary>The default colours and alignment a painter starts from.</summary>
-    public class AppearanceDefault
-    {
-        public AppearanceDefault() { }
-
-        public AppearanceDefault(Color foreColor, Color backColor)
-        {
-            ForeColor = foreColor;
-            BackColor = backColor;
-        }
-
-        public AppearanceDefault(Color foreColor, Color backColor, HorzAlignment hAlignment) : this(foreColor, backColor)
-        {
-            HAlignment = hAlignment;
-        }
-
-        public Color ForeColor { get; set; }
-        public Color BackColor { get; set; }
-        public HorzAlignment HAlignment { get; set; }
-        public Font Font { get; set; }
     }
 }

@@ -21,10 +21,4 @@ namespace DevExpress.Utils
 
     /// <summary>How a value is turned into display text.</summary>
     public enum FormatType { None, Numeric, DateTime, Custom }
-
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
-
-    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
-
-    public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, Fixed }
 }

@@ -59,11 +59,6 @@ namespace DevExpress.Utils
             keys[index] = name;
         }
 
-        public string GetKeyName(int index)
-        {
-            return index >= 0 && index < keys.Count ? keys[index] : null;
-        }
-
         public int IndexOfKey(string key)
         {
             if (key == null) return -1;
@@ -163,16 +158,6 @@ namespace DevExpress.Utils
         public void AddImage(Image image) { Images.Add(image); }
 
         public void AddImage(Image image, string key) { Images.Add(key, image); }
-
-        /// <summary>The images as a WinForms ImageList, for controls that draw from one.</summary>
-        public ImageList ToImageList()
-        {
-            if (imageList != null) return imageList;
-            imageList = new ImageList { ImageSize = ImageSize, ColorDepth = ColorDepth.Depth32Bit };
-            for (int i = 0; i < Images.Count; i++)
-                imageList.Images.Add(Images.GetKeyName(i) ?? i.ToString(), Images[i]);
-            return imageList;
-        }
 
         /// <summary>Image <paramref name="index"/> of an ImageCollection or ImageList, or null.</summary>
         public static Image GetImageListImage(object images, int index)

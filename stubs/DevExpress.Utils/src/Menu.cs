@@ -32,7 +32,6 @@ namespace DevExpress.Utils.Menu
 
         public string Caption { get; set; }
         public Image Image { get; set; }
-        public Image ImageDisabled { get; set; }
         public bool Visible { get; set; }
         public bool Enabled { get; set; }
         public bool BeginGroup { get; set; }

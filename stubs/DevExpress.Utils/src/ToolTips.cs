@@ -69,13 +69,6 @@ namespace DevExpress.Utils
             return item;
         }
 
-        public ToolTipTitleItem AddTitle(string text)
-        {
-            var item = new ToolTipTitleItem { Text = text };
-            Add(item);
-            return item;
-        }
-
         public ToolTipSeparatorItem AddSeparator()
         {
             var item = new ToolTipSeparatorItem();
@@ -100,8 +93,6 @@ namespace DevExpress.Utils
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public ToolTipItemCollection Items { get; private set; }
-
-        public int MaxWidth { get; set; }
 
         public DefaultBoolean AllowHtmlText { get; set; }
 
@@ -138,10 +129,7 @@ namespace DevExpress.Utils
         public string ToolTip { get; set; }
         public string Title { get; set; }
         public bool Show { get; set; }
-        public ToolTipIconType IconType { get; set; }
-        public ToolTipType ToolTipType { get; set; }
         public bool AllowHtmlText { get; set; }
-        public ToolTipLocation ToolTipLocation { get; set; }
     }
 
     public delegate void ToolTipControllerBeforeShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
@@ -180,10 +168,6 @@ namespace DevExpress.Utils
         public int ReshowDelay { get; set; }
         public bool Active { get; set; }
         public bool Rounded { get; set; }
-        public bool ShowBeak { get; set; }
-        public ToolTipType ToolTipType { get; set; }
-        public ToolTipIconType IconType { get; set; }
-        public ToolTipLocation ToolTipLocation { get; set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public AppearanceObject Appearance { get { return appearance; } }
@@ -209,15 +193,6 @@ namespace DevExpress.Utils
             string title;
             return control != null && titles.TryGetValue(control, out title) ? title : null;
         }
-
-        public void SetTitle(Control control, string title)
-        {
-            if (control == null) return;
-            titles[control] = title;
-            Hook(control);
-        }
-
-        public void SetToolTipIconType(Control control, ToolTipIconType type) { }
 
         public SuperToolTip GetSuperTip(Control control)
         {

@@ -71,15 +71,7 @@ namespace DevExpress.XtraEditors
         [DefaultValue("")]
         public virtual string ToolTip { get; set; }
 
-        public string ToolTipTitle { get; set; }
-
-        public ToolTipIconType ToolTipIconType { get; set; }
-
         public SuperToolTip SuperTip { get; set; }
-
-        public ToolTipAnchor ToolTipAnchor { get; set; }
-
-        public bool AllowHtmlTextInToolTip { get; set; }
 
         /// <summary>Whether the control's tips are shown.</summary>
         [DefaultValue(true)]
@@ -125,8 +117,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public enum ToolTipAnchor { Default, Object, Cursor }
-
     /// <summary>A control with an Appearance whose colours and font it shows.</summary>
     public class BaseStyleControl : BaseControl
     {
@@ -161,14 +151,6 @@ namespace DevExpress.XtraEditors
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public AppearanceObject Appearance { get; private set; }
-
-        public bool AllowFormSkin { get; set; }
-
-        public bool AllowMdiBar { get; set; }
-
-        public DefaultBoolean ShowMdiChildCaptionInParentTitle { get; set; }
-
-        public Image FormIcon { get; set; }
     }
 
     public class XtraUserControl : UserControl
@@ -204,8 +186,6 @@ namespace DevExpress.XtraEditors
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public AppearanceObject Appearance { get; private set; }
 
-        public bool FireScrollEventOnMouseWheel { get; set; }
-
         public void BeginInit() { }
 
         public void EndInit() { }
@@ -239,12 +219,6 @@ namespace DevExpress.XtraEditors
                     : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
             }
         }
-
-        public Image ContentImage { get; set; }
-
-        public ContentAlignment ContentImageAlignment { get; set; }
-
-        public bool AllowTouchScroll { get; set; }
 
         public void BeginInit() { }
 
@@ -283,12 +257,6 @@ namespace DevExpress.XtraEditors
             get { return showCaption; }
             set { showCaption = value; UpdatePadding(); Invalidate(); }
         }
-
-        public Locations CaptionLocation { get; set; }
-
-        public HorzAlignment CaptionImageLocation { get; set; }
-
-        public Image CaptionImage { get; set; }
 
         private void UpdatePadding()
         {
@@ -349,16 +317,6 @@ namespace DevExpress.XtraEditors
             set { base.FixedPanel = (FixedPanel)(int)value; }
         }
 
-        public SplitPanelVisibility PanelVisibility
-        {
-            get { return Panel1Collapsed ? SplitPanelVisibility.Panel2 : Panel2Collapsed ? SplitPanelVisibility.Panel1 : SplitPanelVisibility.Both; }
-            set
-            {
-                Panel1Collapsed = value == SplitPanelVisibility.Panel2;
-                Panel2Collapsed = value == SplitPanelVisibility.Panel1;
-            }
-        }
-
         public bool Collapsed
         {
             get { return FixedPanel == SplitFixedPanel.Panel2 ? Panel2Collapsed : Panel1Collapsed; }
@@ -368,8 +326,6 @@ namespace DevExpress.XtraEditors
                 else Panel1Collapsed = value;
             }
         }
-
-        public SplitFixedPanel CollapsePanel { get; set; }
 
         public bool ShowCaption { get; set; }
 

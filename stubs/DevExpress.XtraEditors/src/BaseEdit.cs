@@ -319,8 +319,6 @@ namespace DevExpress.XtraEditors
             set { errorType = value; ShowError(); }
         }
 
-        public Image ErrorIcon { get; set; }
-
         public ErrorIconAlignment ErrorIconAlignment
         {
             get { return errorIconAlignment; }

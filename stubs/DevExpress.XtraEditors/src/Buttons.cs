@@ -111,8 +111,6 @@ namespace DevExpress.XtraEditors
 
         public bool ActAsDropDown { get; set; }
 
-        public DropDownArrowStyle DropDownArrowStyle { get; set; }
-
         public bool IsOpened
         {
             get { return DropDownControl != null && DropDownControl.Visible; }
@@ -133,16 +131,11 @@ namespace DevExpress.XtraEditors
             if (DropDownControl != null) DropDownControl.Show(MenuManager as Utils.Menu.IDXMenuManager, this, new Point(0, Height));
         }
 
-        public void HideDropDown()
-        {
-            if (DropDownControl != null) DropDownControl.Hide();
-        }
-
         private bool arrowPressed;
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            arrowPressed = e.Button == MouseButtons.Left && (ActAsDropDown || (DropDownArrowStyle != DropDownArrowStyle.Hide && e.X >= Width - ArrowWidth));
+            arrowPressed = e.Button == MouseButtons.Left && (ActAsDropDown || e.X >= Width - ArrowWidth);
             base.OnMouseDown(e);
         }
 
@@ -162,14 +155,11 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (DropDownArrowStyle == DropDownArrowStyle.Hide) return;
             int x = Width - ArrowWidth / 2 - 4, y = Height / 2 - 2;
             e.Graphics.FillPolygon(Enabled ? SystemBrushes.ControlText : SystemBrushes.GrayText,
                 new[] { new Point(x, y), new Point(x + 8, y), new Point(x + 4, y + 4) });
         }
     }
-
-    public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
 
     public class LabelControl : Label, ISupportInitialize
     {
@@ -194,13 +184,7 @@ namespace DevExpress.XtraEditors
 
         public LineLocation LineLocation { get; set; }
 
-        public LineOrientation LineOrientation { get; set; }
-
         public bool LineVisible { get; set; }
-
-        public bool ShowLineShadow { get; set; }
-
-        public bool AllowHtmlString { get; set; }
 
         public string ToolTip { get; set; }
 

@@ -455,19 +455,9 @@ namespace DevExpress.XtraEditors
             if (handler != null) handler(this, EventArgs.Empty);
         }
 
-        public void PerformStep()
-        {
-            Position += Properties.Step;
-        }
-
         public void Increment(int value)
         {
             Position += value;
-        }
-
-        public void Decrement(int value)
-        {
-            Position -= value;
         }
 
         protected override void UpdateDisplay()

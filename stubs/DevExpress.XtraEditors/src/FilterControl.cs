@@ -51,8 +51,6 @@ namespace DevExpress.XtraEditors
 
         public bool ShowOperandTypeIcon { get; set; }
 
-        public bool ShowGroupCommandsIcon { get; set; }
-
         [DefaultValue("")]
         public string FilterString
         {

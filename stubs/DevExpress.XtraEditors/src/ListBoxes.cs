@@ -171,9 +171,6 @@ namespace DevExpress.XtraEditors
         /// <summary>Raised after an item's check state has changed.</summary>
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 
-        /// <summary>Raised before an item's check state changes; a handler may cancel.</summary>
-        public event ItemCheckingEventHandler ItemChecking;
-
         [Browsable(false)]
         public int ItemCount
         {
@@ -202,16 +199,6 @@ namespace DevExpress.XtraEditors
             return index >= 0 && index < items.Count ? items[index] : null;
         }
 
-        public new bool GetItemChecked(int index)
-        {
-            return GetItemCheckState(index) == CheckState.Checked;
-        }
-
-        public new CheckState GetItemCheckState(int index)
-        {
-            return index >= 0 && index < items.Count ? items[index].CheckState : CheckState.Unchecked;
-        }
-
         public new void SetItemChecked(int index, bool value)
         {
             SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked);
@@ -221,11 +208,6 @@ namespace DevExpress.XtraEditors
         {
             if (index < 0 || index >= items.Count) return;
             base.SetItemCheckState(index, state);
-        }
-
-        public void CheckAll()
-        {
-            for (int i = 0; i < items.Count; i++) SetItemCheckState(i, CheckState.Checked);
         }
 
         public void UnCheckAll()
@@ -243,20 +225,11 @@ namespace DevExpress.XtraEditors
                 ice.NewValue = ice.CurrentValue;
                 return;
             }
-            var checking = new ItemCheckingEventArgs(ice.Index, ice.NewValue, ice.CurrentValue);
-            var before = ItemChecking;
-            if (before != null) before(this, checking);
-            if (checking.Cancel)
-            {
-                ice.NewValue = ice.CurrentValue;
-                return;
-            }
-            ice.NewValue = checking.NewValue;
             syncing = true;
-            try { item.CheckState = checking.NewValue; }
+            try { item.CheckState = ice.NewValue; }
             finally { syncing = false; }
             var after = ItemCheck;
-            if (after != null) after(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(ice.Index, checking.NewValue));
+            if (after != null) after(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(ice.Index, ice.NewValue));
         }
 
         private void SyncItems()

@@ -2,7 +2,7 @@
 // under the editor, in a WinForms ToolStripDropDown), DateEdit (a month calendar), CalcEdit,
 // ComboBoxEdit, ImageComboBoxEdit and MRUEdit (a list of items), LookUpEdit (the rows of a data
 // source), PopupContainerEdit (a panel of the caller's) and ImageEdit. Picking in the popup closes
-// it, raises CloseUp (which may change or refuse the value) and Closed, and sets EditValue.
+// it, sets EditValue and raises Closed.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -34,9 +34,7 @@ namespace DevExpress.XtraEditors
 
         public event CancelEventHandler QueryPopUp;
         public event EventHandler Popup;
-        public event CloseUpEventHandler CloseUp;
         public event ClosedEventHandler Closed;
-        public event CancelEventHandler QueryCloseUp;
 
         [Browsable(false)]
         public bool IsPopupOpen
@@ -152,12 +150,7 @@ namespace DevExpress.XtraEditors
         private void FinishPopup(Control content, PopupCloseMode mode)
         {
             bool accept = mode == PopupCloseMode.Normal || mode == PopupCloseMode.ButtonClick;
-            object value = accept ? GetPopupValue(content) : EditValue;
-            var args = new CloseUpEventArgs(value, accept && HasPopupValue(content), mode);
-            Properties.RaiseCloseUp(args);
-            var closeUp = CloseUp;
-            if (closeUp != null) closeUp(this, args);
-            if (args.AcceptValue && !Properties.ReadOnly) SetEditValue(args.Value, true);
+            if (accept && HasPopupValue(content) && !Properties.ReadOnly) SetEditValue(GetPopupValue(content), true);
             var closedArgs = new ClosedEventArgs(mode);
             Properties.RaiseClosed(closedArgs);
             var closed = Closed;
@@ -607,22 +600,11 @@ namespace DevExpress.XtraEditors
 
         public event ProcessNewValueEventHandler ProcessNewValue;
 
-        /// <summary>The row of the value, or null.</summary>
-        public object GetSelectedDataRow()
-        {
-            return Properties.GetDataSourceRowByKeyValue(EditValue);
-        }
-
         [Browsable(false)]
         public int ItemIndex
         {
             get { return Properties.GetDataSourceRowIndex(Properties.ValueMember, EditValue); }
             set { EditValue = Properties.GetDataSourceValue(Properties.ValueMember, value); }
-        }
-
-        public object GetColumnValue(string fieldName)
-        {
-            return Properties.GetRowValue(GetSelectedDataRow(), fieldName);
         }
 
         /// <summary>Typed text picks the row it names; text that names none waits for ProcessNewValue.</summary>
@@ -634,7 +616,7 @@ namespace DevExpress.XtraEditors
                 return null;
             }
             var key = Properties.GetKeyValueByDisplayText(text);
-            if (key != null || Properties.GetDataSourceRowByKeyValue(null) != null)
+            if (key != null)
             {
                 pendingText = null;
                 return key;
@@ -768,8 +750,6 @@ namespace DevExpress.XtraEditors
             get { return (RepositoryItemPopupContainerEdit)base.Properties; }
         }
 
-        public event QueryResultValueEventHandler QueryResultValue;
-
         protected override Control CreatePopupContent()
         {
             var panel = Properties.PopupControl;
@@ -778,15 +758,6 @@ namespace DevExpress.XtraEditors
             panel.OwnerEdit = this;
             panel.Visible = true;
             return panel;
-        }
-
-        protected override object GetPopupValue(Control content)
-        {
-            var args = new QueryResultValueEventArgs { Value = EditValue };
-            Properties.RaiseQueryResultValue(args);
-            var handler = QueryResultValue;
-            if (handler != null) handler(this, args);
-            return args.Value;
         }
 
         protected override void ReleasePopupContent(ToolStripDropDown drop, Control content)

@@ -8,7 +8,6 @@ namespace DevExpress.XtraEditors
 {
     public static class XtraMessageBox
     {
-        public static bool AllowCustomLookAndFeel { get; set; }
 
         public static DefaultBoolean AllowHtmlText { get; set; }
 

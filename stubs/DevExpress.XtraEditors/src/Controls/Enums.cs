@@ -24,10 +24,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum BestFitMode { None, BestFit, BestFitResizePopup }
 
     public enum SearchMode { None, OnlyInPopup, AutoComplete, AutoFilter, AutoSearch }
-
-    public enum PopupBorderStyles { Default, NoBorder, Simple, Flat, Style3D }
-
-    public enum ResizeMode { Default, FrameResize, LiveResize }
 }
 
 namespace DevExpress.XtraEditors
@@ -38,8 +34,6 @@ namespace DevExpress.XtraEditors
 
     public enum LineLocation { Default, Left, Right, Top, Bottom, Center }
 
-    public enum LineOrientation { Default, Horizontal, Vertical }
-
     public enum HotTrackSelectMode { SelectItemOnHotTrack, SelectItemOnHotTrackEx, SelectItemOnClick }
 
     public enum HighlightStyle { Default, Standard, Skinned }
@@ -48,14 +42,6 @@ namespace DevExpress.XtraEditors
     public enum EditValueChangedFiringMode { Default, Buffered }
 
     public enum SplitFixedPanel { None, Panel1, Panel2 }
-
-    public enum SplitPanelVisibility { Both, Panel1, Panel2 }
-
-    public enum ProgressViewStyle { Broken, Solid }
-
-    public enum TextEditAutoSizeMode { Default, None, Horizontal, Vertical }
-
-    public enum EditValueChangingFiringMode { Default, Buffered }
 }
 
 namespace DevExpress.XtraEditors.Repository

@@ -89,22 +89,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public delegate void ItemCheckEventHandler(object sender, ItemCheckEventArgs e);
 
-    public class ItemCheckingEventArgs : CancelEventArgs
-    {
-        public ItemCheckingEventArgs(int index, CheckState newValue, CheckState oldValue)
-        {
-            Index = index;
-            NewValue = newValue;
-            OldValue = oldValue;
-        }
-
-        public int Index { get; private set; }
-        public CheckState NewValue { get; set; }
-        public CheckState OldValue { get; private set; }
-    }
-
-    public delegate void ItemCheckingEventHandler(object sender, ItemCheckingEventArgs e);
-
     public class ClosedEventArgs : EventArgs
     {
         public ClosedEventArgs(PopupCloseMode closeMode)
@@ -116,26 +100,6 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
-
-    public class CloseUpEventArgs : EventArgs
-    {
-        public CloseUpEventArgs(object value) : this(value, true) { }
-
-        public CloseUpEventArgs(object value, bool acceptValue) : this(value, acceptValue, PopupCloseMode.Normal) { }
-
-        public CloseUpEventArgs(object value, bool acceptValue, PopupCloseMode closeMode)
-        {
-            Value = value;
-            AcceptValue = acceptValue;
-            CloseMode = closeMode;
-        }
-
-        public object Value { get; set; }
-        public bool AcceptValue { get; set; }
-        public PopupCloseMode CloseMode { get; private set; }
-    }
-
-    public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
 
     /// <summary>Turns a typed value into an edit value (ParseEditValue) or back (FormatEditValue).</summary>
     public class ConvertEditValueEventArgs : EventArgs
@@ -166,8 +130,6 @@ namespace DevExpress.XtraEditors.Controls
         public object Value { get; private set; }
         public Exception Exception { get; set; }
         public ExceptionMode ExceptionMode { get; set; }
-        public string WindowCaption { get; set; }
-        public string WindowText { get; set; }
     }
 
     public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
@@ -184,50 +146,4 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public delegate void SpinEventHandler(object sender, SpinEventArgs e);
-
-    public class QueryCloseUpEventArgs : CancelEventArgs
-    {
-        public QueryCloseUpEventArgs(PopupCloseMode closeMode)
-        {
-            CloseMode = closeMode;
-        }
-
-        public PopupCloseMode CloseMode { get; private set; }
-    }
-
-    public class GetNotInListValueEventArgs : EventArgs
-    {
-        public GetNotInListValueEventArgs(string fieldName, int recordIndex)
-        {
-            FieldName = fieldName;
-            RecordIndex = recordIndex;
-        }
-
-        public string FieldName { get; private set; }
-        public int RecordIndex { get; private set; }
-        public object Value { get; set; }
-    }
-
-    public delegate void GetNotInListValueEventHandler(object sender, GetNotInListValueEventArgs e);
-
-    public class ListBoxDrawItemEventArgs : EventArgs
-    {
-        public ListBoxDrawItemEventArgs(DrawItemEventArgs e, object item)
-        {
-            Graphics = e.Graphics;
-            Bounds = e.Bounds;
-            Index = e.Index;
-            State = e.State;
-            Item = item;
-        }
-
-        public System.Drawing.Graphics Graphics { get; private set; }
-        public System.Drawing.Rectangle Bounds { get; private set; }
-        public int Index { get; private set; }
-        public DrawItemState State { get; private set; }
-        public object Item { get; private set; }
-        public bool Handled { get; set; }
-    }
-
-    public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
 }

@@ -349,18 +349,6 @@ namespace DevExpress.XtraEditors.Controls
             get { return this.FirstOrDefault(item => Equals(item.Value, value)); }
         }
 
-        public int IndexOfValue(object value)
-        {
-            for (int i = 0; i < Count; i++)
-                if (Equals(this[i].Value, value)) return i;
-            return -1;
-        }
-
-        public List<object> GetCheckedValues()
-        {
-            return this.Where(item => item.CheckState == CheckState.Checked).Select(item => item.Value).ToList();
-        }
-
         protected override void OnItemAdded(CheckedListBoxItem item)
         {
             item.CheckStateChanged -= Item_CheckStateChanged;

@@ -106,25 +106,12 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             return extendee is Control && !(extendee is Form);
         }
 
-        public void BindToDataAndErrors(object newDataSource, string newDataMember)
-        {
-            dataSource = newDataSource;
-            dataMember = newDataMember ?? string.Empty;
-            UpdateBinding();
-        }
-
         // ---- errors ----
 
         public string GetError(Control control)
         {
             ErrorInfo info;
             return control != null && errors.TryGetValue(control, out info) ? info.ErrorText : string.Empty;
-        }
-
-        public ErrorType GetErrorType(Control control)
-        {
-            ErrorInfo info;
-            return control != null && errors.TryGetValue(control, out info) ? info.ErrorType : ErrorType.None;
         }
 
         public void SetError(Control control, string errorText)
@@ -174,11 +161,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             get { return errors.Count > 0; }
         }
 
-        public bool HasErrorsOfType(ErrorType errorType)
-        {
-            return errors.Values.Any(info => info.ErrorType == errorType);
-        }
-
         public IList<Control> GetControlsWithError()
         {
             return errors.Keys.ToList();
@@ -224,11 +206,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public void RefreshControls()
         {
             foreach (var binding in hookedBindings.ToList()) RefreshError(binding);
-        }
-
-        public void RefreshControl(Control control)
-        {
-            foreach (var binding in hookedBindings.Where(b => b.Control == control).ToList()) RefreshError(binding);
         }
 
         private bool BindsTo(Binding binding)
@@ -604,11 +581,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             if (control == null) return;
             invalid.Remove(control);
             display.SetError(control, null);
-        }
-
-        public IList<Control> GetInvalidControls()
-        {
-            return invalid.Keys.ToList();
         }
 
         public void RemoveControlError(string controlName)

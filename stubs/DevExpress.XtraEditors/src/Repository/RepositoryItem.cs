@@ -122,10 +122,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 
-        public int EditValueChangedDelay { get; set; }
-
-        public bool ExportMode { get; set; }
-
         public bool UseParentBackground { get; set; }
 
         // ---- events: raised by the owner editor (sender), after its own state has changed ----
@@ -224,12 +220,6 @@ namespace DevExpress.XtraEditors.Repository
             if (OwnerEdit != null) OwnerEdit.OnPropertiesChanged();
             var handler = PropertiesChanged;
             if (handler != null) handler(this, EventArgs.Empty);
-        }
-
-        /// <summary>Raised again by callers after a batch of changes.</summary>
-        public void RefreshOwner()
-        {
-            OnPropertiesChanged();
         }
 
         // ---- copying, editor creation and display text ----

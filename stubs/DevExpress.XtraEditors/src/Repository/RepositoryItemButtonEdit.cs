@@ -52,8 +52,6 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The index of the button that does the editor's own action (opens its popup).</summary>
         public int ActionButtonIndex { get; set; }
 
-        public DefaultBoolean ButtonsStyle { get; set; }
-
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
 
@@ -165,8 +163,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public System.Diagnostics.ProcessWindowStyle BrowserWindowStyle { get; set; }
 
-        public System.Windows.Forms.Keys StartKey { get; set; }
-
         public Image Image { get; set; }
 
         public event OpenLinkEventHandler OpenLink;
@@ -205,13 +201,7 @@ namespace DevExpress.XtraEditors.Repository
         {
             Buttons.Add(new EditorButton(ButtonPredefines.SpinUp) { IsDefaultButton = true });
         }
-
-        public bool AllowMouseWheelSpin { get; set; }
-
-        public SpinStyles SpinStyle { get; set; }
     }
-
-    public enum SpinStyles { Vertical, Horizontal }
 
     public class RepositoryItemSpinEdit : RepositoryItemBaseSpinEdit
     {
@@ -275,8 +265,6 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public enum TimeEditStyle { SpinButtons, TouchUI }
-
     public class RepositoryItemTimeEdit : RepositoryItemBaseSpinEdit
     {
         private DateTimeMode dateTimeMode = DateTimeMode.DateTime;
@@ -300,12 +288,6 @@ namespace DevExpress.XtraEditors.Repository
             get { return dateTimeMode; }
             set { dateTimeMode = value; OnPropertiesChanged(); }
         }
-
-        public TimeEditStyle TimeEditStyle { get; set; }
-
-        public string TimeFormat { get; set; }
-
-        public bool ShowMeridian { get; set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public AppearanceObject AppearanceDay { get; private set; }
@@ -332,7 +314,6 @@ namespace DevExpress.XtraEditors.Repository
                 var source = item as RepositoryItemTimeEdit;
                 if (source == null) return;
                 DateTimeMode = source.DateTimeMode;
-                TimeEditStyle = source.TimeEditStyle;
                 AppearanceDay.Assign(source.AppearanceDay);
             }
             finally { EndUpdate(); }

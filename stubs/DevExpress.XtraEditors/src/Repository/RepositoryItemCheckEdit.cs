@@ -59,8 +59,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public HorzAlignment GlyphAlignment { get; set; }
 
-        public bool FullFocusRect { get; set; }
-
         public event EventHandler CheckedChanged;
         public event EventHandler CheckStateChanged;
 
@@ -154,10 +152,6 @@ namespace DevExpress.XtraEditors.Repository
             set { columns = value; OnPropertiesChanged(); }
         }
 
-        public bool EnableFocusRect { get; set; }
-
-        public RadioGroupItemsLayout ItemsLayout { get; set; }
-
         public event EventHandler SelectedIndexChanged;
 
         protected internal virtual void RaiseSelectedIndexChanged(EventArgs e)
@@ -188,8 +182,6 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public enum RadioGroupItemsLayout { Default, Column, Flow }
-
     public class RepositoryItemPictureEdit : RepositoryItem
     {
         private PictureSizeMode sizeMode = PictureSizeMode.Clip;
@@ -217,12 +209,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public string NullText { get; set; }
 
-        public ContentAlignment PictureAlignment { get; set; }
-
-        public int ZoomPercent { get; set; }
-
-        public bool ShowZoomSubMenu { get; set; }
-
         public override void Assign(RepositoryItem item)
         {
             BeginUpdate();
@@ -247,13 +233,7 @@ namespace DevExpress.XtraEditors.Repository
         public Color StartColor { get; set; }
 
         public Color EndColor { get; set; }
-
-        public ProgressViewStyle ProgressViewStyle { get; set; }
-
-        public ProgressKind ProgressKind { get; set; }
     }
-
-    public enum ProgressKind { Horizontal, Vertical }
 
     public class RepositoryItemProgressBar : RepositoryItemBaseProgressBar
     {
@@ -282,8 +262,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public int Step { get; set; }
-
-        public bool PercentView { get; set; }
 
         public override void Assign(RepositoryItem item)
         {

@@ -48,8 +48,6 @@ namespace DevExpress.XtraEditors.Repository
             set { valueMember = value ?? string.Empty; OnPropertiesChanged(); }
         }
 
-        public string KeyMember { get; set; }
-
         public int DropDownRows { get; set; }
 
         public int PopupWidth { get; set; }
@@ -64,10 +62,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public HighlightStyle HighlightedItemStyle { get; set; }
 
-        public bool ThrowExceptionOnInvalidLookUpEditValueType { get; set; }
-
         public event ProcessNewValueEventHandler ProcessNewValue;
-        public event GetNotInListValueEventHandler GetNotInListValue;
         public event EventHandler DataSourceChanged;
 
         protected internal virtual void RaiseProcessNewValue(ProcessNewValueEventArgs e)
@@ -94,11 +89,6 @@ namespace DevExpress.XtraEditors.Repository
             if (rows != null) return rows;
             var enumerable = list as IEnumerable;
             return enumerable != null ? enumerable.Cast<object>().ToList() : (IList)new[] { list };
-        }
-
-        public int GetDataSourceRowCount()
-        {
-            return GetRows().Count;
         }
 
         /// <summary>A field of a row: the row itself for an empty name.</summary>
@@ -141,24 +131,6 @@ namespace DevExpress.XtraEditors.Repository
         {
             int index = GetDataSourceRowIndex(ValueMember, keyValue);
             return index < 0 ? null : GetRows()[index];
-        }
-
-        public object GetDataSourceRowByDisplayValue(object displayValue)
-        {
-            int index = GetDataSourceRowIndex(DisplayMember, displayValue);
-            return index < 0 ? null : GetRows()[index];
-        }
-
-        public object GetDisplayValueByKeyValue(object keyValue)
-        {
-            var row = GetDataSourceRowByKeyValue(keyValue);
-            return row == null ? null : GetRowValue(row, DisplayMember);
-        }
-
-        public object GetKeyValueByDisplayValue(object displayValue)
-        {
-            var row = GetDataSourceRowByDisplayValue(displayValue);
-            return row == null ? null : GetRowValue(row, ValueMember);
         }
 
         /// <summary>The key of the row whose display text is the given text (case as CaseSensitiveSearch says), or null.</summary>
@@ -218,7 +190,6 @@ namespace DevExpress.XtraEditors.Repository
                 PopupWidth = source.PopupWidth;
                 SearchMode = source.SearchMode;
                 ProcessNewValue = source.ProcessNewValue;
-                GetNotInListValue = source.GetNotInListValue;
             }
             finally { EndUpdate(); }
         }
@@ -254,8 +225,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowLines { get; set; }
 
         public int AutoSearchColumnIndex { get; set; }
-
-        public bool HeaderClickMode { get; set; }
 
         /// <summary>Fills Columns with one column for each field of the data source.</summary>
         public virtual void PopulateColumns()

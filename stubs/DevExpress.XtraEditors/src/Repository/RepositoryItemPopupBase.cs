@@ -41,19 +41,13 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool ShowPopupCloseButton { get; set; }
 
-        public bool ShowPopupShadow { get; set; }
-
         public KeyShortcut CloseUpKey { get; set; }
 
         public ShowDropDown ShowDropDown { get; set; }
 
-        public PopupBorderStyles PopupBorderStyle { get; set; }
-
         public event CancelEventHandler QueryPopUp;
         public event EventHandler Popup;
-        public event CloseUpEventHandler CloseUp;
         public event ClosedEventHandler Closed;
-        public event CancelEventHandler QueryCloseUp;
 
         /// <summary>Raises QueryPopUp; a derived item may adjust itself first.</summary>
         protected virtual void RaiseQueryPopUp(CancelEventArgs e)
@@ -70,18 +64,6 @@ namespace DevExpress.XtraEditors.Repository
         protected internal virtual void RaisePopup(EventArgs e)
         {
             var handler = Popup;
-            if (handler != null) handler(OwnerEdit, e);
-        }
-
-        protected internal virtual void RaiseQueryCloseUp(CancelEventArgs e)
-        {
-            var handler = QueryCloseUp;
-            if (handler != null) handler(OwnerEdit, e);
-        }
-
-        protected internal virtual void RaiseCloseUp(CloseUpEventArgs e)
-        {
-            var handler = CloseUp;
             if (handler != null) handler(OwnerEdit, e);
         }
 
@@ -106,9 +88,7 @@ namespace DevExpress.XtraEditors.Repository
                 ShowDropDown = source.ShowDropDown;
                 QueryPopUp = source.QueryPopUp;
                 Popup = source.Popup;
-                CloseUp = source.CloseUp;
                 Closed = source.Closed;
-                QueryCloseUp = source.QueryCloseUp;
             }
             finally { EndUpdate(); }
         }
@@ -154,8 +134,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowWeekNumbers { get; set; }
 
         public DefaultBoolean VistaDisplayMode { get; set; }
-
-        public DefaultBoolean VistaEditTime { get; set; }
 
         public DateTime MinValue { get; set; }
 
@@ -275,11 +253,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AutoComplete { get; set; }
 
-        public bool CycleOnDblClick { get; set; }
-
         public bool ImmediatePopup { get; set; }
-
-        public bool UseCtrlScroll { get; set; }
 
         public HighlightStyle HighlightedItemStyle { get; set; }
 
@@ -365,6 +339,14 @@ namespace DevExpress.XtraEditors.Repository
 
         public HorzAlignment GlyphAlignment { get; set; }
 
+        /// <summary>The description of the item whose value is given, or the value's own text.</summary>
+        protected override string GetFormattedText(FormatInfo format, object editValue)
+        {
+            var item = items.GetItem(editValue);
+            if (item != null) return item.Description;
+            return base.GetFormattedText(format, editValue);
+        }
+
         public int DropDownRows { get; set; }
 
         public int DropDownItemHeight { get; set; }
@@ -388,14 +370,6 @@ namespace DevExpress.XtraEditors.Repository
             if (handler != null) handler(OwnerEdit, e);
         }
 
-        /// <summary>The description of the item whose value is given, or the value's own text.</summary>
-        protected override string GetFormattedText(FormatInfo format, object editValue)
-        {
-            var item = items.GetItem(editValue);
-            if (item != null) return item.Description;
-            return base.GetFormattedText(format, editValue);
-        }
-
         public override void Assign(RepositoryItem item)
         {
             BeginUpdate();
@@ -415,18 +389,6 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class AddingMRUItemEventArgs : CancelEventArgs
-    {
-        public AddingMRUItemEventArgs(object item)
-        {
-            Item = item;
-        }
-
-        public object Item { get; set; }
-    }
-
-    public delegate void AddingMRUItemEventHandler(object sender, AddingMRUItemEventArgs e);
-
     public class RepositoryItemMRUEdit : RepositoryItemComboBox
     {
         public RepositoryItemMRUEdit()
@@ -441,21 +403,15 @@ namespace DevExpress.XtraEditors.Repository
 
         public int MaxItemCount { get; set; }
 
-        public event AddingMRUItemEventHandler AddingMRUItem;
-
-        /// <summary>Puts a value at the top of the items, raising AddingMRUItem; the list keeps MaxItemCount items.</summary>
+        /// <summary>Puts a value at the top of the items; the list keeps MaxItemCount items.</summary>
         public void AddMRUItem(object value)
         {
             if (value == null || (value is string && ((string)value).Length == 0)) return;
-            var args = new AddingMRUItemEventArgs(value);
-            var handler = AddingMRUItem;
-            if (handler != null) handler(OwnerEdit, args);
-            if (args.Cancel) return;
             Items.BeginUpdate();
             try
             {
-                Items.Remove(args.Item);
-                Items.Insert(0, args.Item);
+                Items.Remove(value);
+                Items.Insert(0, value);
                 while (MaxItemCount > 0 && Items.Count > MaxItemCount) Items.RemoveAt(Items.Count - 1);
             }
             finally { Items.EndUpdate(); }
@@ -472,29 +428,6 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The panel shown as the popup.</summary>
         public PopupContainerControl PopupControl { get; set; }
 
-        public bool CloseOnOuterMouseClick { get; set; }
-
-        public bool CloseOnLostFocus { get; set; }
-
-        public event QueryResultValueEventHandler QueryResultValue;
-        public event QueryDisplayTextEventHandler QueryDisplayText;
-
-        protected internal virtual void RaiseQueryResultValue(QueryResultValueEventArgs e)
-        {
-            var handler = QueryResultValue;
-            if (handler != null) handler(OwnerEdit, e);
-        }
-
-        protected override string GetFormattedText(FormatInfo format, object editValue)
-        {
-            var text = base.GetFormattedText(format, editValue);
-            var handler = QueryDisplayText;
-            if (handler == null) return text;
-            var args = new QueryDisplayTextEventArgs(editValue, text);
-            handler(OwnerEdit, args);
-            return args.DisplayText;
-        }
-
         public override void Assign(RepositoryItem item)
         {
             BeginUpdate();
@@ -504,8 +437,6 @@ namespace DevExpress.XtraEditors.Repository
                 var source = item as RepositoryItemPopupContainerEdit;
                 if (source == null) return;
                 PopupControl = source.PopupControl;
-                QueryResultValue = source.QueryResultValue;
-                QueryDisplayText = source.QueryDisplayText;
             }
             finally { EndUpdate(); }
         }
@@ -524,24 +455,4 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public class QueryResultValueEventArgs : EventArgs
-    {
-        public object Value { get; set; }
-    }
-
-    public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
-
-    public class QueryDisplayTextEventArgs : EventArgs
-    {
-        public QueryDisplayTextEventArgs(object editValue, string displayText)
-        {
-            EditValue = editValue;
-            DisplayText = displayText;
-        }
-
-        public object EditValue { get; private set; }
-        public string DisplayText { get; set; }
-    }
-
-    public delegate void QueryDisplayTextEventHandler(object sender, QueryDisplayTextEventArgs e);
 }

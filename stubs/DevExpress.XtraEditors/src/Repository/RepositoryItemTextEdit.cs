@@ -279,8 +279,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AcceptsTab { get; set; }
 
-        public int LinesCount { get; set; }
-
         public override void Assign(RepositoryItem item)
         {
             BeginUpdate();

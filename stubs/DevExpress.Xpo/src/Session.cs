@@ -246,20 +246,23 @@ namespace DevExpress.Xpo
                 if (loadedRecords.TryGetValue(obj, out previous) && previous.Version != record.Version
                     && !obj.deleted && !markedToSave.Contains(obj) && !DiffersFromStore(obj))
                 {
-                    loadedRecords[obj] = record;
                     Fill(obj, record);
                 }
                 return obj;
             }
             obj = CreateObject(Dictionary.GetClassInfo(record.Type), true);
             map[key] = obj;
-            loadedRecords[obj] = record;
             Fill(obj, record);
             return obj;
         }
 
+        /// <summary>
+        /// Fills the object from the record; what it then holds is what the session compares with
+        /// to tell a changed object (setters that reshape a value do not make it changed).
+        /// </summary>
         private void Fill(PersistentBase obj, StoredRecord record)
         {
+            loadedRecords[obj] = record;
             obj.loading = true;
             try
             {
@@ -277,6 +280,8 @@ namespace DevExpress.Xpo
                 obj.loading = false;
             }
             obj.CallOnLoaded();
+            loadedRecords[obj] = new StoredRecord(record.Type, GetClassInfo(obj).PersistentProperties
+                .ToDictionary(m => m.Name, m => ToStored(m, m.GetValue(obj))), record.Version);
         }
 
         private List<KeyValuePair<object, StoredRecord>> StoredRecords(XPClassInfo classInfo, Func<StoredRecord, bool> filter)
@@ -640,7 +645,6 @@ namespace DevExpress.Xpo
             markedToSave.Remove(obj);
             if (deletedObjects.Remove(obj)) obj.deleted = false;
             if (record == null) return;
-            loadedRecords[obj] = record;
             Fill(obj, record);
             foreach (XPMemberInfo member in classInfo.CollectionProperties)
             {

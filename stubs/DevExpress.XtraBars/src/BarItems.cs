@@ -15,11 +15,12 @@ namespace DevExpress.XtraBars
 {
     public enum BarItemLinkAlignment { Default, Left, Right }
 
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
+    public enum BarItemPaintStyle { Standard, CaptionGlyph }
 
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarItemVisibility { Always, Never }
 
-    public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8 }
+    [System.Flags]
+    public enum BarLinkUserDefines { None = 0, Width = 8 }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -96,7 +97,7 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
 
-        public BarManager Manager { get; internal set; }
+        internal BarManager Manager { get; set; }
         public string Name { get; set; }
         public int Id { get; set; }
         public BarItemPaintStyle PaintStyle { get; set; }
@@ -131,7 +132,7 @@ namespace DevExpress.XtraBars
             stripItem.Image = glyph;
             stripItem.ToolTipText = Description;
             stripItem.Enabled = enabled;
-            stripItem.Visible = visibility != BarItemVisibility.Never && visibility != BarItemVisibility.OnlyInCustomizing;
+            stripItem.Visible = visibility != BarItemVisibility.Never;
             stripItem.Alignment = alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
         }
 
@@ -235,8 +236,6 @@ namespace DevExpress.XtraBars
         private object editValue;
         private readonly List<BaseEdit> editors = new List<BaseEdit>();
 
-        public event EventHandler EditValueChanged;
-
         public RepositoryItem Edit { get; set; }
         public int EditWidth { get; set; } = 100;
 
@@ -248,8 +247,6 @@ namespace DevExpress.XtraBars
                 if (Equals(editValue, value)) return;
                 editValue = value;
                 foreach (var editor in editors) editor.EditValue = value;
-                var handler = EditValueChanged;
-                if (handler != null) handler(this, EventArgs.Empty);
             }
         }
 

@@ -9,7 +9,7 @@ using Padding = DevExpress.XtraLayout.Utils.Padding;
 
 namespace DevExpress.XtraLayout
 {
-    public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AlignWithChildren }
+    public enum TextAlignModeGroup { UseParentOptions, AlignLocal }
 
     public class OptionsItemTextGroup
     {
@@ -42,7 +42,7 @@ namespace DevExpress.XtraLayout
         /// <summary>Set on the root group by the layout control that shows it.</summary>
         internal LayoutControl OwnerControl { get; set; }
 
-        public override LayoutControl Owner
+        internal override LayoutControl Owner
         {
             get { return OwnerControl ?? base.Owner; }
         }
@@ -89,7 +89,7 @@ namespace DevExpress.XtraLayout
         internal override void RemoveChild(BaseLayoutItem child) { Items.Remove(child); }
 
         /// <summary>Adds the item below the group's items; without a size it takes the group's width.</summary>
-        public BaseLayoutItem AddItem(BaseLayoutItem item)
+        internal BaseLayoutItem AddItem(BaseLayoutItem item)
         {
             int bottom = 0;
             foreach (var other in Items)

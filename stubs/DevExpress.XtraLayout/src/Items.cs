@@ -12,7 +12,7 @@ using Padding = DevExpress.XtraLayout.Utils.Padding;
 
 namespace DevExpress.XtraLayout
 {
-    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+    public enum SizeConstraintsType { Default, Custom }
 
     public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize }
 
@@ -107,13 +107,13 @@ namespace DevExpress.XtraLayout
             }
         }
 
-        public LayoutGroup Parent
+        internal LayoutGroup Parent
         {
             get { return Container as LayoutGroup ?? (Container != null ? Container.Parent : null); }
         }
 
         /// <summary>The layout control this item is placed in (through its groups), if any.</summary>
-        public virtual LayoutControl Owner
+        internal virtual LayoutControl Owner
         {
             get { return Container != null ? Container.Owner : null; }
         }

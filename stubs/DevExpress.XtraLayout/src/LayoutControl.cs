@@ -19,7 +19,7 @@ using Padding = DevExpress.XtraLayout.Utils.Padding;
 
 namespace DevExpress.XtraLayout
 {
-    public enum TextAlignMode { AlignInLayoutControl, AlignInGroups, AutoSize, CustomSize }
+    public enum TextAlignMode { AlignInLayoutControl, AlignInGroups }
 
     public class OptionsCustomizationForm
     {
@@ -222,7 +222,7 @@ namespace DevExpress.XtraLayout
                 frames.Clear();
                 headers.Clear();
                 Point scroll = AutoScrollPosition;
-                var size = new Size(Math.Max(root.Size.Width, ClientSize.Width), Math.Max(root.Size.Height, ClientSize.Height));
+                var size = new Size(ClientSize.Width > 0 ? ClientSize.Width : root.Size.Width, Math.Max(root.Size.Height, ClientSize.Height));
                 Place(root, new Rectangle(scroll, size), true, true);
                 foreach (var item in HiddenItems) Place(item, Rectangle.Empty, false, true);
                 var extent = Size.Empty;
@@ -250,10 +250,37 @@ namespace DevExpress.XtraLayout
                 if (shown && group != root && !(group.Container is TabbedGroup) && (group.GroupBordersVisible || group.TextVisible))
                     frames.Add(group);
                 Rectangle client = GroupClient(group, bounds);
-                foreach (var child in group.Items)
+                // The items along the right edge of the group's designed width take up the
+                // difference between that width and the width the group has now.
+                int delta = group.Size.Width > 0 ? bounds.Width - group.Size.Width : 0;
+                // A group that grew or shrank (expanded or collapsed since it was designed) moves
+                // the items below it by as much, less what the empty space and the tall items
+                // (lists, grids) below it give up.
+                var moves = new List<int[]>();
+                var children = new List<BaseLayoutItem>(group.Items);
+                children.Sort((a, b) => a.Location.Y.CompareTo(b.Location.Y));
+                foreach (var child in children)
                 {
                     int width = child.AutoWidth ? client.Width - child.Location.X : child.Size.Width;
-                    var childBounds = new Rectangle(client.X + child.Location.X, client.Y + child.Location.Y, width, child.Size.Height);
+                    if (!child.AutoWidth && delta != 0 && child.Location.X + child.Size.Width >= client.Width - delta - 1)
+                        width = Stretch(child, width + delta);
+                    int shift = 0, height = ActualHeight(child);
+                    foreach (var move in moves)
+                    {
+                        // move: left, right, top, amount
+                        if (move[2] > child.Location.Y + 1 || move[0] >= child.Location.X + child.Size.Width || child.Location.X >= move[1]) continue;
+                        shift += move[3];
+                        int spare = child is EmptySpaceItem ? height : height > 80 ? height - Math.Max(child.MinSize.Height, 40) : 0;
+                        if (spare > 0 && move[3] > 0)
+                        {
+                            int taken = Math.Min(move[3], spare);
+                            height -= taken;
+                            move[3] -= taken;
+                        }
+                    }
+                    if (height != child.Size.Height && child is LayoutGroup)
+                        moves.Add(new[] { child.Location.X, child.Location.X + child.Size.Width, child.Location.Y + child.Size.Height, height - child.Size.Height });
+                    var childBounds = new Rectangle(client.X + child.Location.X, client.Y + child.Location.Y + shift, width, height);
                     Place(child, childBounds, shown && group.Expanded, enabled);
                 }
             }
@@ -275,7 +302,37 @@ namespace DevExpress.XtraLayout
             }
         }
 
+        private static int Stretch(BaseLayoutItem item, int width)
+        {
+            if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Width > 0)
+                width = Math.Min(width, Math.Max(item.MaxSize.Width, item.Size.Width));
+            return Math.Max(width, Math.Max(item.MinSize.Width, 10));
+        }
+
+        /// <summary>
+        /// The height an item takes: its designed height, but an expanded group is at least as
+        /// high as its items need and a collapsed one only as high as its caption.
+        /// </summary>
+        private int ActualHeight(BaseLayoutItem item)
+        {
+            var group = item as LayoutGroup;
+            if (group == null || group == root || group.Container is TabbedGroup) return item.Size.Height;
+            var inset = Insets(group);
+            if (!group.Expanded) return Math.Min(item.Size.Height, inset.Top);
+            int needed = 0;
+            foreach (var child in group.Items)
+                if (LayoutVisibilityConvertor.ToBoolean(child.Visibility))
+                    needed = Math.Max(needed, child.Location.Y + ActualHeight(child));
+            return Math.Max(item.Size.Height, needed + inset.Height);
+        }
+
         private Rectangle GroupClient(LayoutGroup group, Rectangle bounds)
+        {
+            var inset = Insets(group);
+            return Rectangle.FromLTRB(bounds.Left + inset.Left, bounds.Top + inset.Top, bounds.Right - inset.Right, bounds.Bottom - inset.Bottom);
+        }
+
+        private Padding Insets(LayoutGroup group)
         {
             Padding inset;
             if (group == root)
@@ -289,7 +346,7 @@ namespace DevExpress.XtraLayout
             }
             else
                 inset = group.PaddingSet ? group.Padding : new Padding(0);
-            return Rectangle.FromLTRB(bounds.Left + inset.Left, bounds.Top + inset.Top, bounds.Right - inset.Right, bounds.Bottom - inset.Bottom);
+            return inset;
         }
 
         private void PlaceControl(LayoutControlItem item, Rectangle bounds, bool shown, bool enabled)

@@ -22,11 +22,10 @@ namespace DevExpress.XtraLayout.Utils
         public int Right { get; set; }
         public int Top { get; set; }
         public int Bottom { get; set; }
-        public int Width { get { return Left + Right; } }
         public int Height { get { return Top + Bottom; } }
     }
 
-    public enum LayoutVisibility { Always, Never, OnlyInRuntime, OnlyInCustomization }
+    public enum LayoutVisibility { Always, Never, OnlyInCustomization }
 
     public static class LayoutVisibilityConvertor
     {
@@ -37,7 +36,7 @@ namespace DevExpress.XtraLayout.Utils
 
         public static bool ToBoolean(LayoutVisibility visibility)
         {
-            return visibility == LayoutVisibility.Always || visibility == LayoutVisibility.OnlyInRuntime;
+            return visibility == LayoutVisibility.Always;
         }
     }
 

@@ -11,11 +11,11 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraNavBar
 {
-    public enum NavBarGroupStyle { Default, LargeIconsList, SmallIconsList, LargeIconsText, SmallIconsText, ControlContainer }
+    public enum NavBarGroupStyle { Default, LargeIconsText, ControlContainer }
 
-    public enum NavBarViewKind { Default, ExplorerBar, SideBar, NavigationPane }
+    public enum NavBarViewKind { Default, NavigationPane }
 
-    public enum LinkSelectionModeType { None, OneInGroup, OneInControl }
+    public enum LinkSelectionModeType { None, OneInControl }
 
     public class NavBarLinkEventArgs : EventArgs
     {

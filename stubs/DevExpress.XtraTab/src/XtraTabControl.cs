@@ -12,7 +12,7 @@ using DevExpress.XtraTab.ViewInfo;
 
 namespace DevExpress.XtraTab
 {
-    public enum TabHeaderLocation { Top, Left, Right, Bottom }
+    public enum TabHeaderLocation { Top, Bottom }
 
     public class TabPageChangingEventArgs : CancelEventArgs
     {

@@ -12,7 +12,6 @@ namespace DevExpress.XtraTab
 {
     public class PageAppearance
     {
-        public AppearanceObject Header { get; } = new AppearanceObject();
         public AppearanceObject PageClient { get; } = new AppearanceObject();
     }
 
@@ -24,7 +23,7 @@ namespace DevExpress.XtraTab
 
         public PageAppearance Appearance { get; } = new PageAppearance();
 
-        public XtraTabControl TabControl { get { return Parent as XtraTabControl; } }
+        internal XtraTabControl TabControl { get { return Parent as XtraTabControl; } }
 
         public bool PageVisible
         {
@@ -80,7 +79,7 @@ namespace DevExpress.XtraTab
             foreach (var page in pages) Add(page);
         }
 
-        public void Insert(int index, XtraTabPage page)
+        internal void Insert(int index, XtraTabPage page)
         {
             if (pages.Contains(page)) return;
             pages.Insert(Math.Max(0, Math.Min(index, pages.Count)), page);

@@ -10,7 +10,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
     {
         internal RowProperties(BaseRow row) { Row = row; }
 
-        public BaseRow Row { get; private set; }
+        internal BaseRow Row { get; private set; }
         public string Caption { get; set; }
         public string CustomizationCaption { get; set; }
         public string ToolTip { get; set; }
@@ -88,7 +88,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public BaseRow ParentRow { get; internal set; }
 
         /// <summary>The grid the row is shown in, through its parent rows.</summary>
-        public VGridControlBase Grid { get { return OwnerGrid ?? (ParentRow != null ? ParentRow.Grid : null); } }
+        internal VGridControlBase Grid { get { return OwnerGrid ?? (ParentRow != null ? ParentRow.Grid : null); } }
 
         public int Index { get { return ParentCollection == null ? -1 : ParentCollection.IndexOf(this); } }
 

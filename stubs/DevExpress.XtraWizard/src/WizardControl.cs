@@ -44,7 +44,7 @@ namespace DevExpress.XtraWizard
             set { finishText = value; UpdateView(); }
         }
 
-        public BaseWizardPage SelectedPage
+        internal BaseWizardPage SelectedPage
         {
             get { return selectedPage; }
             set

@@ -31,8 +31,7 @@ namespace DevExpress.XtraWizard
         }
 
         public BaseWizardPage PrevPage { get; private set; }
-        /// <summary>The page about to be shown; a handler may point it at another page.</summary>
-        public BaseWizardPage Page { get; set; }
+        public BaseWizardPage Page { get; private set; }
         public Direction Direction { get; private set; }
     }
 
@@ -62,7 +61,7 @@ namespace DevExpress.XtraWizard
 
         public event WizardPageValidatingEventHandler PageValidating;
 
-        public WizardControl Owner { get { return Parent as WizardControl; } }
+        internal WizardControl Owner { get { return Parent as WizardControl; } }
 
         public bool AllowBack { get { return allowBack; } set { allowBack = value; Changed(); } }
         public bool AllowNext { get { return allowNext; } set { allowNext = value; Changed(); } }

@@ -49,6 +49,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         private readonly Dictionary<ErrorType, System.Windows.Forms.ErrorProvider> providers = new Dictionary<ErrorType, System.Windows.Forms.ErrorProvider>();
         private readonly List<Binding> hookedBindings = new List<Binding>();
         private readonly List<BindingManagerBase> hookedManagers = new List<BindingManagerBase>();
+        private readonly List<INotifyPropertyChanged> hookedObjects = new List<INotifyPropertyChanged>();
         private ContainerControl containerControl;
         private object dataSource;
         private string dataMember = string.Empty;
@@ -226,6 +227,12 @@ namespace DevExpress.XtraEditors.DXErrorProvider
                 if (manager != null && manager.Count > 0) current = manager.Current;
             }
             catch (IndexOutOfRangeException) { }
+            var notifying = current as INotifyPropertyChanged;
+            if (notifying != null && !hookedObjects.Contains(notifying))
+            {
+                notifying.PropertyChanged += Object_PropertyChanged;
+                hookedObjects.Add(notifying);
+            }
             var field = binding.BindingMemberInfo.BindingField;
             var info = new ErrorInfo();
             var dxInfo = current as IDXDataErrorInfo;
@@ -252,10 +259,17 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             RefreshControls();
         }
 
+        private void Object_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            RefreshControls();
+        }
+
         private void Unhook()
         {
             foreach (var binding in hookedBindings) binding.BindingComplete -= Binding_BindingComplete;
             foreach (var manager in hookedManagers) manager.CurrentItemChanged -= Manager_CurrentItemChanged;
+            foreach (var notifying in hookedObjects) notifying.PropertyChanged -= Object_PropertyChanged;
+            hookedObjects.Clear();
             hookedBindings.Clear();
             hookedManagers.Clear();
         }

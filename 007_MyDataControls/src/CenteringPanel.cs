@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Layout;
 using Cysalix.Common.ApplicationCustomization;
-using Cysalix.Controls.Common.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;

@@ -61,8 +61,9 @@ namespace DevExpress.Utils
             if (value == null || value is DBNull) return string.Empty;
             if (FormatType == FormatType.None || string.IsNullOrEmpty(FormatString))
             {
-                var plain = value as IFormattable;
-                return plain != null && Format != null ? plain.ToString(null, Format) : Convert.ToString(value);
+                // string.Format hands the value to a custom formatter (FormatType.Custom) or, for a
+                // culture, to the value's own formatting.
+                return Format != null ? string.Format(Format, "{0}", value) : Convert.ToString(value);
             }
             var pattern = FormatString.Contains("{") ? FormatString : "{0:" + FormatString + "}";
             try

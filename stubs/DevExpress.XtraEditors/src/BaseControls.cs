@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors' base controls and containers: BaseControl, BaseStyleControl,
-// IStyleController/StyleController, XtraForm, XtraUserControl, XtraScrollableControl, PanelControl,
+// IStyleController/StyleController, XtraForm, XtraUserControl, XtraScrollableControl, XtraPanel, PanelControl,
 // GroupControl, SplitContainerControl and SplitterControl. Each derives from the nearest WinForms
 // control; appearance objects put their colours and font on the control; no skins are drawn.
 using System;
@@ -189,6 +189,11 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { }
 
         public void EndInit() { }
+    }
+
+    /// <summary>The base of the DevExpress panels: a scrollable panel.</summary>
+    public class XtraPanel : XtraScrollableControl
+    {
     }
 
     public class PanelControl : Panel, ISupportInitialize

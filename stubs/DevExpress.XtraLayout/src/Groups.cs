@@ -3,6 +3,7 @@
 // (groups shown one at a time as tab pages).
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraLayout.Utils;
 using Padding = DevExpress.XtraLayout.Utils.Padding;
@@ -32,7 +33,9 @@ namespace DevExpress.XtraLayout
 
     public abstract class LayoutGroup : BaseLayoutItem
     {
+        internal const int CaptionHeight = 20;
         private bool expanded = true, groupBordersVisible = true, enabled = true;
+        private Size? minSize;
 
         protected LayoutGroup()
         {
@@ -82,6 +85,57 @@ namespace DevExpress.XtraLayout
         {
             get { return enabled && (Parent == null || Parent.Enabled); }
             set { enabled = value; Changed(); }
+        }
+
+        /// <summary>The size the group's visible items need, unless a minimum was set.</summary>
+        public override Size MinSize
+        {
+            get
+            {
+                if (minSize.HasValue) return minSize.Value;
+                int width = 0, height = 0;
+                foreach (var child in Items)
+                    if (LayoutVisibilityConvertor.ToBoolean(child.Visibility))
+                    {
+                        width = Math.Max(width, child.Location.X + child.Size.Width);
+                        height = Math.Max(height, child.Location.Y + child.ActualHeight);
+                    }
+                return new Size(width + Insets.Left + Insets.Right, height + Insets.Height);
+            }
+            set { minSize = value; }
+        }
+
+        /// <summary>
+        /// The space between the group's edge and its items: its padding (10 in the root and in
+        /// a bordered group unless set), and a bordered group's border and caption.
+        /// </summary>
+        internal Padding Insets
+        {
+            get
+            {
+                if (OwnerControl != null)
+                    return PaddingSet ? Padding : new Padding(10);
+                if (Container is TabbedGroup)
+                    return PaddingSet ? Padding : new Padding(5);
+                if (!groupBordersVisible)
+                    return PaddingSet ? Padding : new Padding(0);
+                var p = PaddingSet ? Padding : new Padding(10);
+                return new Padding(p.Left + 2, p.Right + 2, p.Top + 2 + (TextVisible ? CaptionHeight - 2 : 0), p.Bottom + 2);
+            }
+        }
+
+        /// <summary>
+        /// Its designed height, but when expanded at least as high as its items need, and when
+        /// collapsed only as high as its caption.
+        /// </summary>
+        internal override int ActualHeight
+        {
+            get
+            {
+                if (OwnerControl != null || Container is TabbedGroup) return Size.Height;
+                if (!expanded) return Math.Min(Size.Height, Insets.Top);
+                return Math.Max(Size.Height, MinSize.Height);
+            }
         }
 
         internal override bool ShowsChild(BaseLayoutItem child) { return expanded; }

@@ -41,7 +41,7 @@ namespace DevExpress.XtraLayout
         public bool AllowHotTrack { get; set; }
         public bool AllowHide { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
-        public Size MinSize { get; set; }
+        public virtual Size MinSize { get; set; }
         public Size MaxSize { get; set; }
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Padding Spacing { get; set; }
@@ -117,6 +117,9 @@ namespace DevExpress.XtraLayout
         {
             get { return Container != null ? Container.Owner : null; }
         }
+
+        /// <summary>The height the item takes in the layout.</summary>
+        internal virtual int ActualHeight { get { return size.Height; } }
 
         internal virtual bool ShowsChild(BaseLayoutItem child) { return true; }
         internal virtual void RemoveChild(BaseLayoutItem child) { }

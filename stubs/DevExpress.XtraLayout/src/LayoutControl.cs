@@ -52,7 +52,7 @@ namespace DevExpress.XtraLayout
     [ToolboxItem(true)]
     public class LayoutControl : ContainerControl, ISupportInitialize, IStyleController
     {
-        private const int CaptionHeight = 20, HeaderHeight = 22, ExpandButtonSize = 12;
+        private const int CaptionHeight = LayoutGroup.CaptionHeight, HeaderHeight = 22, ExpandButtonSize = 12;
         private LayoutControlGroup root;
         private int updateCount;
         private bool arranging;
@@ -264,7 +264,7 @@ namespace DevExpress.XtraLayout
                     int width = child.AutoWidth ? client.Width - child.Location.X : child.Size.Width;
                     if (!child.AutoWidth && delta != 0 && child.Location.X + child.Size.Width >= client.Width - delta - 1)
                         width = Stretch(child, width + delta);
-                    int shift = 0, height = ActualHeight(child);
+                    int shift = 0, height = child.ActualHeight;
                     foreach (var move in moves)
                     {
                         // move: left, right, top, amount
@@ -309,44 +309,10 @@ namespace DevExpress.XtraLayout
             return Math.Max(width, Math.Max(item.MinSize.Width, 10));
         }
 
-        /// <summary>
-        /// The height an item takes: its designed height, but an expanded group is at least as
-        /// high as its items need and a collapsed one only as high as its caption.
-        /// </summary>
-        private int ActualHeight(BaseLayoutItem item)
+        private static Rectangle GroupClient(LayoutGroup group, Rectangle bounds)
         {
-            var group = item as LayoutGroup;
-            if (group == null || group == root || group.Container is TabbedGroup) return item.Size.Height;
-            var inset = Insets(group);
-            if (!group.Expanded) return Math.Min(item.Size.Height, inset.Top);
-            int needed = 0;
-            foreach (var child in group.Items)
-                if (LayoutVisibilityConvertor.ToBoolean(child.Visibility))
-                    needed = Math.Max(needed, child.Location.Y + ActualHeight(child));
-            return Math.Max(item.Size.Height, needed + inset.Height);
-        }
-
-        private Rectangle GroupClient(LayoutGroup group, Rectangle bounds)
-        {
-            var inset = Insets(group);
+            var inset = group.Insets;
             return Rectangle.FromLTRB(bounds.Left + inset.Left, bounds.Top + inset.Top, bounds.Right - inset.Right, bounds.Bottom - inset.Bottom);
-        }
-
-        private Padding Insets(LayoutGroup group)
-        {
-            Padding inset;
-            if (group == root)
-                inset = group.PaddingSet ? group.Padding : new Padding(10);
-            else if (group.Container is TabbedGroup)
-                inset = group.PaddingSet ? group.Padding : new Padding(5);
-            else if (group.GroupBordersVisible)
-            {
-                var p = group.PaddingSet ? group.Padding : new Padding(10);
-                inset = new Padding(p.Left + 2, p.Right + 2, p.Top + 2 + (group.TextVisible ? CaptionHeight - 2 : 0), p.Bottom + 2);
-            }
-            else
-                inset = group.PaddingSet ? group.Padding : new Padding(0);
-            return inset;
         }
 
         private void PlaceControl(LayoutControlItem item, Rectangle bounds, bool shown, bool enabled)

@@ -50,7 +50,7 @@ namespace DevExpress.XtraTab
     public class XtraTabControl : Control, IXtraTab, ISupportInitialize
     {
         private const int HeaderHeight = 22, ButtonWidth = 18;
-        private XtraTabPage selectedPage;
+        private XtraTabPage selectedPage, requestedPage;
         private int updateCount;
         private SkinTabControlViewInfo viewInfo = new SkinTabControlViewInfo();
 
@@ -84,6 +84,8 @@ namespace DevExpress.XtraTab
             get { return selectedPage; }
             set
             {
+                // A page chosen before it is added (as designers do) is selected once it is added.
+                requestedPage = value;
                 if (value == selectedPage || (value != null && !TabPages.Contains(value))) return;
                 var e = new ViewInfoTabPageChangingEventArgs(selectedPage, value);
                 OnSelectedPageChanging(this, e);
@@ -142,6 +144,7 @@ namespace DevExpress.XtraTab
         {
             page.Visible = false;
             if (page.Parent != this) Controls.Add(page);
+            if (page == requestedPage && updateCount == 0) SelectedTabPage = page;
             PagesChanged();
         }
 
@@ -149,6 +152,7 @@ namespace DevExpress.XtraTab
         {
             if (page.Parent == this) Controls.Remove(page);
             if (page == selectedPage) selectedPage = null;
+            if (page == requestedPage) requestedPage = null;
             PagesChanged();
         }
 
@@ -170,6 +174,8 @@ namespace DevExpress.XtraTab
         internal void PagesChanged()
         {
             if (updateCount > 0) return;
+            if (requestedPage != null && requestedPage != selectedPage && TabPages.Contains(requestedPage))
+                SelectedTabPage = requestedPage;
             if (selectedPage == null || !selectedPage.PageVisible)
             {
                 XtraTabPage first = null;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Cysalix.Controls.Common.SDIFramework;
 using Cysalix.Controls.Utilities;
 using Cysalix.Common.ApplicationCustomization;
 using MyData.Util;

@@ -11,7 +11,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.UI;
-using DevExpress.XtraScheduler.Xtra;
 using BralaTro.Components.Search;
 using Cysalix.Controls.Common;
 using BralaTro.Components.Services;

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraPivotGrid;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraTreeList;
 
 namespace Cysalix.Controls.GridControlExport

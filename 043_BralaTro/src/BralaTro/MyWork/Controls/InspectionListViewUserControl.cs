@@ -12,7 +12,6 @@ using DevExpress.XtraEditors.Controls;
 using Cysalix.Data.Database.XPO.Entity;
 using DevExpress.Xpo;
 using DevExpress.XtraScheduler;
-using DevExpress.XtraScheduler.Localization;
 using BralaTro.Components.Security;
 using BralaTro.Components.UserInterface.Toaster;
 using Cysalix.Controls;

@@ -40,7 +40,6 @@ using Cysalix.Controls.Common.Security;
 using Cysalix.Data.Database.Security;
 using MyData.Security;
 using MyData.Util.Security;
-using DevExpress.Spreadsheet;
 using Cysalix.Common;
 using Cysalix.Common.Interfaces;
 using MyData.Components;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Cysalix.Common.ApplicationCustomization;
 using Cysalix.Controls.PivotTableChartIntegration;
-using DevExpress.Printing;
 using DevExpress.Utils;
 using DevExpress.Xpo;
 using DevExpress.XtraBars;

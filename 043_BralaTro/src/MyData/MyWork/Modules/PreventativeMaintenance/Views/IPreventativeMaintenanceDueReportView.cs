@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DevExpress.XtraGauges.Core.Model;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace MyData.MyWork.Modules.PreventativeMaintenance.Views

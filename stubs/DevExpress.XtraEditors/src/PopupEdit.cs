@@ -158,11 +158,12 @@ namespace DevExpress.XtraEditors
             if (CanFocus) Focus();
         }
 
-        /// <summary>Detaches the content from the drop-down before the drop-down goes.</summary>
+        /// <summary>Disposes of the drop-down and the content made for it.</summary>
         protected virtual void ReleasePopupContent(ToolStripDropDown drop, Control content)
         {
             drop.Items.Clear();
             drop.Dispose();
+            if (content != null) content.Dispose();
         }
 
         /// <summary>The control shown in the popup; null shows none.</summary>
@@ -339,6 +340,12 @@ namespace DevExpress.XtraEditors
         }
 
         public bool Picked { get; set; }
+
+        /// <summary>The height of a row as drawn (the item height can be below the font's).</summary>
+        public int RowHeight
+        {
+            get { return Math.Max(ItemHeight, Font.Height + 5); }
+        }
     }
 
     public class ComboBoxEdit : PopupBaseEdit
@@ -442,8 +449,8 @@ namespace DevExpress.XtraEditors
             foreach (var item in items) list.Items.Add(new ListEntry(Properties.GetItemText(item), item));
             list.SelectedIndex = SelectedIndex;
             var rows = Math.Max(1, Math.Min(items.Length, Properties.DropDownRows > 0 ? Properties.DropDownRows : 7));
-            list.Size = new Size(Width, rows * list.ItemHeight + 4);
-            list.MouseClick += (s, e) => { if (list.IndexFromPoint(e.Location) >= 0) { list.Picked = true; ClosePopupOnPick(); } };
+            list.Size = new Size(Width, rows * list.RowHeight + 4);
+            list.MouseUp += (s, e) => { if (list.SelectedIndex >= 0) { list.Picked = true; ClosePopupOnPick(); } };
             list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.SelectedIndex >= 0) { list.Picked = true; ClosePopupOnPick(); } };
             return list;
         }
@@ -548,8 +555,8 @@ namespace DevExpress.XtraEditors
             foreach (var item in Properties.Items) list.Items.Add(item);
             list.SelectedIndex = SelectedIndex;
             var rows = Math.Max(1, Math.Min(Properties.Items.Count, Properties.DropDownRows > 0 ? Properties.DropDownRows : 7));
-            list.Size = new Size(Width, rows * list.ItemHeight + 4);
-            list.MouseClick += (s, e) => { if (list.IndexFromPoint(e.Location) >= 0) { list.Picked = true; ClosePopupOnPick(); } };
+            list.Size = new Size(Width, rows * list.RowHeight + 4);
+            list.MouseUp += (s, e) => { if (list.SelectedIndex >= 0) { list.Picked = true; ClosePopupOnPick(); } };
             list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.SelectedIndex >= 0) { list.Picked = true; ClosePopupOnPick(); } };
             return list;
         }
@@ -695,7 +702,7 @@ namespace DevExpress.XtraEditors
             int visibleRows = Math.Max(1, Math.Min(rows.Count, Properties.DropDownRows > 0 ? Properties.DropDownRows : 7));
             view.Size = new Size(Math.Max(Width, Properties.PopupWidth), visibleRows * (view.Font.Height + 5) + (Properties.ShowHeader ? 24 : 6));
             view.ItemActivate += delegate { PickFrom(view); };
-            view.MouseClick += delegate { PickFrom(view); };
+            view.MouseUp += delegate { PickFrom(view); };
             view.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) PickFrom(view); };
             return view;
         }
@@ -760,15 +767,15 @@ namespace DevExpress.XtraEditors
             return panel;
         }
 
+        /// <summary>The caller's panel is taken out of the drop-down and kept.</summary>
         protected override void ReleasePopupContent(ToolStripDropDown drop, Control content)
         {
-            var host = drop.Items.Count > 0 ? drop.Items[0] as ToolStripControlHost : null;
-            if (host != null && host.Control != null)
+            if (content != null)
             {
-                host.Control.Visible = false;
-                if (host.Control.Parent != null) host.Control.Parent.Controls.Remove(host.Control);
+                content.Visible = false;
+                if (content.Parent != null) content.Parent.Controls.Remove(content);
             }
-            base.ReleasePopupContent(drop, content);
+            base.ReleasePopupContent(drop, null);
         }
     }
 

@@ -108,7 +108,7 @@ namespace DevExpress.XtraEditors
             if (Properties.Mask.MaskType != MaskType.None && !string.IsNullOrEmpty(Properties.Mask.EditMask)
                 && Properties.Mask.MaskType != MaskType.RegEx && Properties.Mask.MaskType != MaskType.Regular && Properties.Mask.MaskType != MaskType.Simple)
                 return Properties.Mask.Format(value);
-            return Properties.EditFormat.GetDisplayText(value);
+            return Properties.FormatValue(Properties.EditFormat, value);
         }
 
         protected override void UpdateDisplay()

@@ -293,6 +293,12 @@ namespace DevExpress.XtraEditors.Repository
             return args.DisplayText;
         }
 
+        /// <summary>The text of a value under a format, without CustomDisplayText (an editor's text while it is edited).</summary>
+        internal string FormatValue(FormatInfo format, object editValue)
+        {
+            return GetFormattedText(format, editValue);
+        }
+
         /// <summary>The text of a value under a format, before CustomDisplayText.</summary>
         protected virtual string GetFormattedText(FormatInfo format, object editValue)
         {

@@ -6,6 +6,8 @@ using System.Linq;
 using Cysalix.DataExchange.Core;
 using Cysalix.DataExchange.Core.Util;
 using Cysalix.DataExchange.Provider;
+using Cysalix.DataExchange.Provider.Shapefile;
+using Cysalix.DataExchange.Provider.SqlServer;
 using Cysalix.ExcelToolkit;
 using Cysalix.ExcelToolkit.DataExchange;
 using Xunit;
@@ -118,6 +120,37 @@ namespace Cysalix.DataExchange.Tests
             }
             Assert.Throws<FileNotFoundException>(() => new ExportStrategy(Path.ChangeExtension(path, ".xls"), true));
             Assert.Contains("Duplicate header column name 'ID'", Assert.Throws<FileLoadException>(() => new ExportStrategy(duplicate, true)).Message);
+        }
+
+        [Fact]
+        public void ShapefileAttributesAreWrittenAndReadBackAsText()
+        {
+            var path = Path.Combine(TempFolder(), "poles.shp");
+            var table = new DataTable("Poles");
+            table.Columns.Add("PoleID", typeof(string));
+            table.Columns.Add("InstallationYear", typeof(int));
+            table.Rows.Add("P1", 1998);
+            table.Rows.Add("P2", DBNull.Value);
+
+            ShapefileHelper.WriteTo(path, table);
+            var read = ShapefileHelper.ReadFrom(path);
+
+            // dBASE names hold 10 characters.
+            Assert.Equal(new[] { "PoleID", "Installati" }, read.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new[] { new[] { "P1", "1998" }, new[] { "P2", "" } }, Rows(read));
+            table.Columns.Add("InstallationDate", typeof(string));
+            Assert.Throws<Exception>(() => ShapefileHelper.WriteTo(path, table));
+        }
+
+        [Fact]
+        public void SqlServerConnectionStringPrefersWindowsAuthenticationAndNeedsAUserForAPassword()
+        {
+            Assert.Equal("Data Source=.;Initial Catalog=Assets;Integrated Security=True",
+                SqlServerDbReadHelper.GetConnectionString(".", "Assets", true, "sa", "secret"));
+            Assert.Equal("Data Source=srv;Initial Catalog=Assets;User ID=sa;Password=secret",
+                SqlServerDbReadHelper.GetConnectionString("srv", "Assets", false, "sa", "secret"));
+            Assert.Equal("Data Source=srv;Initial Catalog=Assets",
+                SqlServerDbReadHelper.GetConnectionString("srv", "Assets", false, "", "secret"));
         }
     }
 }

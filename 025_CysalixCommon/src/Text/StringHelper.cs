@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Cysalix.Common.Text
 {
-    public class StringHelper
+    public static class StringHelper
     {
         /// <summary>
         /// Joins the lines from Wrap with Environment.NewLine, with none after the last line. Empty
@@ -133,7 +133,7 @@ namespace Cysalix.Common.Text
             return (String.Compare(a, b, !caseSensitive, CultureInfo.CurrentCulture) == 0);
         }
 
-        public static bool IsEqual(string a, string b)
+        public static bool IsEqual(this string a, string b)
         {
             return IsEqual(a, b, false);
         }

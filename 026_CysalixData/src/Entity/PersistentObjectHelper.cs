@@ -6,7 +6,7 @@ namespace Cysalix.Data.Entity
         /// Returns false when either argument is null, even when both are null. Two different
         /// instances are the same when their UniqueId values are equal.
         /// </summary>
-        public static bool IsSame(IPersistenceObject obj1, IPersistenceObject obj2)
+        public static bool IsSame(this IPersistenceObject obj1, IPersistenceObject obj2)
         {
             if (ReferenceEquals(null, obj1))
             {

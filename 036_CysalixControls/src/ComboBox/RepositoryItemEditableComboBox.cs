@@ -93,7 +93,7 @@ namespace Cysalix.Controls.ComboBox
 		{
 			get
 			{
-				return ComboBoxItemCollection.DefaultCreator.Instance;
+				return Cysalix.Data.ComboBox.Data.ComboBoxItemCollection.DefaultCreator.Instance;
 			}
 		}
 

@@ -30,7 +30,7 @@ namespace MyData.Admin.InstallProgress
             try
             {
                 DomainModel.Message = "Compacting redundant data from report data-base data.";
-                DomainModel.Style = ProgressStyle.Running;
+                DomainModel.Style = ProgressStyle.Marquee;
                 _reportsCleanup.CleanDeletedReports();
             }
             catch (Exception ex)
@@ -43,7 +43,7 @@ namespace MyData.Admin.InstallProgress
             if (!string.IsNullOrEmpty(msg))
             {
                 DomainModel.Message = msg;
-                DomainModel.Status = ItemStatus.Fail;
+                DomainModel.Status = ItemStatus.Failed;
             }
             else
             {

@@ -51,8 +51,8 @@ namespace MyData.Admin.InstallProgress
 
                     if (isDbConnection)
                     {
-                        DomainModel.Status = ItemStatus.Running;
-                        DomainModel.Style = ProgressStyle.Running;
+                        DomainModel.Status = ItemStatus.InProgress;
+                        DomainModel.Style = ProgressStyle.Marquee;
                         DomainModel.Message = string.Format("Connecting to Server: {0}\\{1}...", _connection.DataSource, _connection.Database);
                         // An already open connection is closed and reopened so the step really
                         // tests the server rather than reporting an old open state.
@@ -77,7 +77,7 @@ namespace MyData.Admin.InstallProgress
                 else
                 {
                     DomainModel.Message = "Connection is not initialised";
-                    DomainModel.Status = ItemStatus.Fail;
+                    DomainModel.Status = ItemStatus.Failed;
                 }
             }
             catch (Exception ex)
@@ -85,7 +85,7 @@ namespace MyData.Admin.InstallProgress
                 DomainModel.Message =
                     string.Format("Error Occured while Opening connection: {0}",
                                   string.IsNullOrEmpty(ex.Message) ? "Check log for additional information." : ex.Message);
-                DomainModel.Status = ItemStatus.Fail;
+                DomainModel.Status = ItemStatus.Failed;
                 DomainModel.Style = ProgressStyle.Marquee;
                 // Rethrown after the status is set, so unlike the other steps a connection failure
                 // ends the action with an exception instead of a false result.

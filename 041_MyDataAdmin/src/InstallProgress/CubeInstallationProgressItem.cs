@@ -42,8 +42,8 @@ namespace MyData.Admin.InstallProgress
 
         private bool InstallCube()
         {
-            DomainModel.Status = ItemStatus.Running;
-            DomainModel.Style = ProgressStyle.Running;
+            DomainModel.Status = ItemStatus.InProgress;
+            DomainModel.Style = ProgressStyle.Marquee;
             DomainModel.Message = string.Format("Reading Cube Definition File...");
             if (_resourceAssembly != null)
             {
@@ -122,13 +122,13 @@ namespace MyData.Admin.InstallProgress
                         catch (Exception ex)
                         {
                             DomainModel.Message = string.Format("Error Occurred while Deploying Cube: {0}", ex.Message);
-                            DomainModel.Status = ItemStatus.Fail;
+                            DomainModel.Status = ItemStatus.Failed;
                         }
                     }
                     else
                     {
                         DomainModel.Message = "Database version expected by System doesn't match with supplied cube definition file.Cube Deployment has been cancelled.Please contact your system administrator.";
-                        DomainModel.Status = ItemStatus.Fail;
+                        DomainModel.Status = ItemStatus.Failed;
                     }
                 }
             }

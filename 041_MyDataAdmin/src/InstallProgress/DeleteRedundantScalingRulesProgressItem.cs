@@ -28,8 +28,8 @@ namespace MyData.Admin.InstallProgress
             // tell a failed deletion from a successful one.
             Action = () =>
                          {
-                             DomainModel.Status = ItemStatus.Running;
-                             DomainModel.Style = ProgressStyle.Running;
+                             DomainModel.Status = ItemStatus.InProgress;
+                             DomainModel.Style = ProgressStyle.Marquee;
                              DomainModel.Message = "Deleting";
                              try
                              {
@@ -39,7 +39,7 @@ namespace MyData.Admin.InstallProgress
                              {
                                  Logger.Error("Deletion of redundant Scaling Rules failed.", e);
                                  DomainModel.Message = string.Format("Error occurred: {0}", e.Message);
-                                 DomainModel.Status = ItemStatus.Fail;
+                                 DomainModel.Status = ItemStatus.Failed;
                                  DomainModel.Style = ProgressStyle.Marquee;
                                  return false;
                              }

@@ -36,8 +36,8 @@ namespace MyData.Admin.InstallProgress
 
         private bool DeleteRules()
         {
-            DomainModel.Status = ItemStatus.Running;
-            DomainModel.Style = ProgressStyle.Running;
+            DomainModel.Status = ItemStatus.InProgress;
+            DomainModel.Style = ProgressStyle.Marquee;
             DomainModel.Message = "Deleting";
             try
             {
@@ -63,7 +63,7 @@ namespace MyData.Admin.InstallProgress
             {
                 Logger.Error("Deletion of redundant weighting rules failed.", e);
                 DomainModel.Message = string.Format("Error occurred: {0}", e.Message);
-                DomainModel.Status = ItemStatus.Fail;
+                DomainModel.Status = ItemStatus.Failed;
                 DomainModel.Style = ProgressStyle.Marquee;
                 return false;
             }

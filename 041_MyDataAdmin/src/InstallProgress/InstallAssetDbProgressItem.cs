@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Data.Database;
@@ -83,22 +84,22 @@ namespace MyData.Admin.InstallProgress
                         TableInstaller.InstallArchiveTable(tableInstallerArch, _categoryMetadata, _databaseService);
                         DomainModel.Message = string.Format("Asset Table Verified.",
                                                     _categoryMetadata.UIMetadata.DisplayName);
-                        DomainModel.Status = ItemStatus.Completed;   
+                        DomainModel.Status = ItemStatus.Success;   
                     }
                 }
                 else
                 {
                     DomainModel.Message = string.Format("Asset Category Data is not initialized");
-                    DomainModel.Status = ItemStatus.Error;
+                    DomainModel.Status = ItemStatus.Failed;
                 }
             }
             catch (Exception ex)
             {
                 // Any failure is shown as the step's message rather than passed up to the caller.
                 DomainModel.Message = string.Format("Error occured : {0}", ex.Message);
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             // The action returns true even when it fails, so callers must read DomainModel.Status
             // to detect errors.
             return true;

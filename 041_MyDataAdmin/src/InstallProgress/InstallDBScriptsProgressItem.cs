@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Text.RegularExpressions;
 using System.Transactions;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Data.Database;
@@ -58,28 +59,28 @@ namespace MyData.Admin.InstallProgress
                     if (result)
                     {
                        DomainModel.Message = String.Format("Script: {0} deployed.",_scriptName);
-                       DomainModel.Status = ItemStatus.Completed;
-                       DomainModel.Style = ProgressStyle.Continuous;
+                       DomainModel.Status = ItemStatus.Success;
+                       DomainModel.Style = ProgressStyle.ProgressBar;
                     }
                     else
                     {
                         DomainModel.Message = String.Format("Script: {0} deployment failed.", _scriptName);
-                        DomainModel.Status = ItemStatus.Error;
+                        DomainModel.Status = ItemStatus.Failed;
                     }
 
                 }
                 else
                 {
                     DomainModel.Message = "DB Script File is not provided.";
-                    DomainModel.Status = ItemStatus.Error;
+                    DomainModel.Status = ItemStatus.Failed;
                 }   
             }
             catch (Exception ex)
             {
                 DomainModel.Message = String.Format("Error Occured: {0}", ex.Message);
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             return true;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Data.Database;
@@ -77,21 +78,21 @@ namespace MyData.Admin.InstallProgress
                         // Reaching this line means both the table and the view were installed; a
                         // failure in either goes to the catch block.
                         DomainModel.Message = string.Format("GIS Table Verified.",_categoryMetadata.UIMetadata.DisplayName);
-                        DomainModel.Status = ItemStatus.Completed; 
+                        DomainModel.Status = ItemStatus.Success; 
                     }
                 }
                 else
                 {
                     DomainModel.Message = string.Format("Asset Category Data is not initialized");
-                    DomainModel.Status = ItemStatus.Error;
+                    DomainModel.Status = ItemStatus.Failed;
                 }
             }
             catch (Exception ex)
             {
                 DomainModel.Message = string.Format("Error occured : {0}", ex.Message);
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             // The action always returns true; a failure is reported only through
             // DomainModel.Status.
             return true;

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Common;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using log4net;
@@ -77,17 +78,17 @@ namespace MyData.Admin.InstallProgress
                         break;
                 }
                 DomainModel.Message = string.Format("{0} Verified.", _controlDescription);
-                DomainModel.Status = ItemStatus.Completed;
+                DomainModel.Status = ItemStatus.Success;
             }
             catch (Exception ex)
             {
                 DomainModel.Message = string.Format("Error occured while installing {0}: {1}", _controlDescription, ex.Message);
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
                 // Only this step logs the exception, so the full stack trace is kept in the log
                 // beyond the message shown on screen.
                 Logger.Error(ex);
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             // The action always returns true; errors are carried only in DomainModel.Status.
             return true;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Xml;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Data.Database;
@@ -67,21 +68,21 @@ namespace MyData.Admin.InstallProgress
                             TableInstaller.InstallNormalTable(tableInstaller, metadata);
                             
                             DomainModel.Message = string.Format("Table Verified.");
-                            DomainModel.Status = ItemStatus.Completed;
+                            DomainModel.Status = ItemStatus.Success;
                         }
                     else
                     {
                         DomainModel.Message = string.Format("Table XMLDocument is missing.");
-                        DomainModel.Status = ItemStatus.Error;
+                        DomainModel.Status = ItemStatus.Failed;
                     }
                 }
             }
             catch (Exception ex)
             {
                 DomainModel.Message = string.Format("Error: {0}", ex.Message);
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             // The action returns true whatever the outcome; callers must check DomainModel.Status.
             return true;
         }

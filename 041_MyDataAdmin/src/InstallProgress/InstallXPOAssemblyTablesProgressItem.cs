@@ -1,5 +1,6 @@
 using System;
 using System.Data.Common;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 
@@ -71,16 +72,16 @@ namespace MyData.Admin.InstallProgress
                 TableInstaller.CreateXpoTablesFromAssembly(_connection, _assemblyName);
                 DomainModel.Message = string.Format("Assembly Table: {0} Verified.",
                                                     _controlDescription);
-                DomainModel.Status = ItemStatus.Completed;
+                DomainModel.Status = ItemStatus.Success;
             }
             catch (Exception ex)
             {
                 // The message includes only the exception text, not the control description, so
                 // with several such steps the caption identifies which one failed.
                 DomainModel.Message = string.Format("Error occured while installing assembly table: {0}", ex.Message);
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             return true;
         }
 
@@ -101,14 +102,14 @@ namespace MyData.Admin.InstallProgress
                 TableInstaller.CreateXpoTablesFromType(_connection, _type);
                 DomainModel.Message = string.Format("Assembly Table: {0} Verified.",
                                                     _controlDescription);
-                DomainModel.Status = ItemStatus.Completed;
+                DomainModel.Status = ItemStatus.Success;
             }
             catch (Exception ex)
             {
                 DomainModel.Message = string.Format("Error occured while installing assembly table: {0}", ex.Message);
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             // The action returns true even on error; the outcome is read from DomainModel.Status.
             return true;
         }

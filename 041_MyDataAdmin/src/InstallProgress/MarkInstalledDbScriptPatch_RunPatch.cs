@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using MyData.Components.Patch;
@@ -66,8 +67,8 @@ namespace MyData.Admin.InstallProgress
                         DomainModel.Message = string.Format("Marking Patch...{0}", _patchName);
                         patchRunner.MarkPatch(_patchToMarkorRun);
                         DomainModel.Message = string.Format("Patch Marked : {0}",_patchName);
-                        DomainModel.Status = ItemStatus.Completed;
-                        DomainModel.Style = ProgressStyle.Continuous;
+                        DomainModel.Status = ItemStatus.Success;
+                        DomainModel.Style = ProgressStyle.ProgressBar;
                     }
                     else
                     {
@@ -78,20 +79,20 @@ namespace MyData.Admin.InstallProgress
                         // The marking branch resets Style itself; this branch relies on the reset
                         // after the try block.
                         DomainModel.Message = string.Format("Verified Patch to {0}.", _patchName);
-                        DomainModel.Status = ItemStatus.Completed;
+                        DomainModel.Status = ItemStatus.Success;
                     }
                 }
             }
             catch (Exception ex)
             {
                 DomainModel.Message = String.Format("Error occurred: {0}", ex.Message);
-                DomainModel.Status = ItemStatus.Error;
-                DomainModel.Style = ProgressStyle.Continuous;
+                DomainModel.Status = ItemStatus.Failed;
+                DomainModel.Style = ProgressStyle.ProgressBar;
                 // Unlike the other steps, this one returns false on failure, so the caller can
                 // tell that the patch failed from the return value alone.
                 return false;
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             return true;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 
@@ -27,12 +28,12 @@ namespace MyData.Admin.InstallProgress
         private bool ShowNotoficationMessage()
         {
             DomainModel.Message = _message;
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             // A step that is not an error keeps its default status, because nothing here sets it
             // to Completed.
             if (_isError)
             {
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
             }
             return true;
         }

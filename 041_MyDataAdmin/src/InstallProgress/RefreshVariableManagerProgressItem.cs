@@ -1,5 +1,6 @@
 using System;
 using System.Data.Common;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using MyData.Components.Services;
@@ -43,14 +44,14 @@ namespace MyData.Admin.InstallProgress
                 // service.
                 _variableManagerService.UpdatePlugin("Core.Schema", null, null);
                 DomainModel.Message = string.Format("Variable Manager Loaded.");
-                DomainModel.Status = ItemStatus.Completed;
+                DomainModel.Status = ItemStatus.Success;
             }
             catch (Exception ex)
             {
                 DomainModel.Message = string.Format("Error occurred while loading variable manager: {0}", ex.Message);
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             // The action always returns true; a failure appears only in DomainModel.Status.
             return true;
         }

@@ -1,4 +1,5 @@
 using System;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Data.Database;
@@ -60,9 +61,9 @@ namespace MyData.Admin.InstallProgress
             catch (Exception ex)
             {
                 DomainModel.Message = String.Format("Error Occurred: {0}", ex.Message);
-                DomainModel.Status = ItemStatus.Error;
+                DomainModel.Status = ItemStatus.Failed;
             }
-            DomainModel.Style = ProgressStyle.Continuous;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             // On success the status is never set to Completed, and the action returns true either
             // way.
             return true;

@@ -141,11 +141,11 @@ namespace MyData.Admin.InstallProgress
             {
                 Logger.Error(e);
                 DomainModel.Message = String.Format("Error Occurred: {0}", e.Message);
-                DomainModel.Status = ItemStatus.Fail;
+                DomainModel.Status = ItemStatus.Failed;
             }
             // Style is set after both the success and the catch path, so the bar always ends as
             // Blocks.
-            DomainModel.Style = ProgressStyle.Blocks;
+            DomainModel.Style = ProgressStyle.ProgressBar;
 
             return true;
         }

@@ -32,7 +32,7 @@ namespace MyData.Admin.InstallProgress
             {
                 try
                 {
-                    DomainModel.Status = ItemStatus.Inprogress;
+                    DomainModel.Status = ItemStatus.InProgress;
                     DomainModel.Style = ProgressStyle.Marquee;
                     DomainModel.Message = string.Format("Checking whether the Shared Directory exists...");
 
@@ -104,7 +104,7 @@ namespace MyData.Admin.InstallProgress
                 if (!string.IsNullOrEmpty(errorMessage))
                 {
                     DomainModel.Message = errorMessage;
-                    DomainModel.Status = ItemStatus.Fail;
+                    DomainModel.Status = ItemStatus.Failed;
                 }
                 else
                 {
@@ -115,10 +115,10 @@ namespace MyData.Admin.InstallProgress
             else
             {
                 DomainModel.Message = ("Shared Directory Path is not specified in Configuration.");
-                DomainModel.Status = ItemStatus.Fail;
+                DomainModel.Status = ItemStatus.Failed;
             }
 
-            DomainModel.Style = ProgressStyle.Blocks;
+            DomainModel.Style = ProgressStyle.ProgressBar;
 
             return true;
         }

@@ -25,7 +25,7 @@ namespace MyData.Admin.InstallProgress
             Logger = LogManager.GetLogger(typeof(UpdateScalingRulesProgressItem));
             Action = () =>
             {
-                DomainModel.Status = ItemStatus.Inprogress;
+                DomainModel.Status = ItemStatus.InProgress;
                 DomainModel.Style = ProgressStyle.Marquee;
                 DomainModel.Message = "Updating";
                 try
@@ -36,13 +36,13 @@ namespace MyData.Admin.InstallProgress
                 {
                     Logger.Error("Update scaling rules failed.", e);
                     DomainModel.Message = string.Format("Error occurred: {0}", e.Message);
-                    DomainModel.Status = ItemStatus.Fail;
-                    DomainModel.Style = ProgressStyle.Blocks;
+                    DomainModel.Status = ItemStatus.Failed;
+                    DomainModel.Style = ProgressStyle.ProgressBar;
                     return false;
                 }
                 DomainModel.Message = string.Format("Updated successfully");
                 DomainModel.Status = ItemStatus.Success;
-                DomainModel.Style = ProgressStyle.Blocks;
+                DomainModel.Style = ProgressStyle.ProgressBar;
                 return true;
             };
         }

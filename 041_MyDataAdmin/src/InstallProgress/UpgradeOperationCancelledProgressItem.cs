@@ -27,7 +27,7 @@ namespace MyData.Admin.InstallProgress
 
         private bool CancelUpgradeOperation()
         {
-            DomainModel.Status = ItemStatus.Inprogress;
+            DomainModel.Status = ItemStatus.InProgress;
             DomainModel.Style = ProgressStyle.Marquee;
             DomainModel.Message = "Cancelling";
 
@@ -36,7 +36,7 @@ namespace MyData.Admin.InstallProgress
 
             DomainModel.Message = string.Format("cancelled successfuly");
             DomainModel.Status = ItemStatus.Cancelled;
-            DomainModel.Style = ProgressStyle.Blocks;
+            DomainModel.Style = ProgressStyle.ProgressBar;
             return true;
             
         }

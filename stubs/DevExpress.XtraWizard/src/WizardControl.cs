@@ -113,7 +113,8 @@ namespace DevExpress.XtraWizard
             bool last = index == Pages.Count - 1;
             backButton.Enabled = index > 0 && selectedPage.AllowBack;
             nextButton.Text = last ? finishText : "&Next >";
-            nextButton.Enabled = selectedPage != null && selectedPage.AllowNext;
+            // On the last page the button is Finish, which AllowNext does not govern.
+            nextButton.Enabled = selectedPage != null && (last || selectedPage.AllowNext);
             cancelButton.Enabled = selectedPage == null || selectedPage.AllowCancel;
             Invalidate();
         }

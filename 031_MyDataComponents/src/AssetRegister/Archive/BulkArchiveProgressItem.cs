@@ -104,7 +104,7 @@ namespace MyData.Components.AssetRegister.Archive
             ValuationPeriodDataSet.ValuationPeriodsRow valuationPeriod = ValuationPeriodManager.Instance.GetValuationPeriod(FinancialYearHelper.Instance.CurrentStartDate, null);
 
             DomainModel.Status = ItemStatus.InProgress;
-            DomainModel.Style = ProgressStyle.Moving;
+            DomainModel.Style = ProgressStyle.Marquee;
             DomainModel.Message = "In progress";
 
             // The valuation-period token and the connection live for the whole archive run,
@@ -128,15 +128,15 @@ namespace MyData.Components.AssetRegister.Archive
                 {
                     DomainModel.Message = "Failed";
                     DomainModel.Status = ItemStatus.Failed;
-                    DomainModel.Style = ProgressStyle.Fail;
+                    DomainModel.Style = ProgressStyle.None;
                     return false;
                 }
                 
             }
             // Reached also when no response is returned; the item is marked completed.
-            DomainModel.Status = ItemStatus.Completed;
+            DomainModel.Status = ItemStatus.Success;
             DomainModel.Message = "Completed";
-            DomainModel.Style = ProgressStyle.Fail;
+            DomainModel.Style = ProgressStyle.None;
 
             _archiveHelper.ArchiveRowCreated -= archiveHelper_ArchiveRowCreated;
             return true;

@@ -62,8 +62,8 @@ namespace MyData.Components.AssetRegister.Archive
             // connection.
             _disposalManager.LoadData(new[] { metadata.Identifier }, _connection);
 
-            DomainModel.Status = ItemStatus.Started;
-            DomainModel.Style = ProgressStyle.MarqueeAnimated;
+            DomainModel.Status = ItemStatus.InProgress;
+            DomainModel.Style = ProgressStyle.Marquee;
             DomainModel.Message = "Message";
 
             // Batch size is 200 rows per archive step.
@@ -80,7 +80,7 @@ namespace MyData.Components.AssetRegister.Archive
                 return false;
             }
 
-            DomainModel.Status = ItemStatus.Completed;
+            DomainModel.Status = ItemStatus.Success;
             DomainModel.Message = "Completed";
             DomainModel.Style = ProgressStyle.ProgressBar;
             return true;

@@ -49,8 +49,8 @@ namespace MyData.Components.AssetRegister.Archive
 
         private bool Process()
         {
-            DomainModel.Status = ItemStatus.Started;
-            DomainModel.Style = ProgressStyle.MarqueeAnimated;
+            DomainModel.Status = ItemStatus.InProgress;
+            DomainModel.Style = ProgressStyle.Marquee;
             
             // Runs before the transaction opens, so a missing or duplicate rate throws before any
             // row is updated.

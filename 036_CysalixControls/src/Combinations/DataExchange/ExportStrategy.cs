@@ -1,5 +1,4 @@
 using Cysalix.ExcelToolkit.DataExchange;
-using Cysalix.ExcelToolkit.Excel;
 
 namespace Cysalix.Controls.Combinations.DataExchange
 {

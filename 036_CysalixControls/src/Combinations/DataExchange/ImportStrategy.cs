@@ -1,7 +1,6 @@
 using Cysalix.Controls.Combinations.Interfaces;
 using Cysalix.DataExchange.Core;
 using Cysalix.ExcelToolkit.DataExchange;
-using Cysalix.ExcelToolkit.Excel;
 
 namespace Cysalix.Controls.Combinations.DataExchange
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Cysalix.Common.Util;
+using Cysalix.Data.Entity;
 
 namespace Cysalix.Controls.Combinations.Interfaces
 {
@@ -8,7 +9,7 @@ namespace Cysalix.Controls.Combinations.Interfaces
     /// Holds parameters and states, each with its own changed event. The Add methods create and
     /// return the new item rather than accept one.
     /// </summary>
-    public interface ICombination
+    public interface ICombination : IPersistenceObject
     {
         string Description { get; set; }
         event EventHandler<SimplePropertyChangedEventArgs<string>> DescriptionChanged;

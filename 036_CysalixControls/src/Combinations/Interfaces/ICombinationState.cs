@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
 using Cysalix.Common.Util;
+using Cysalix.Data.Entity;
 
 namespace Cysalix.Controls.Combinations.Interfaces
 {
     /// <summary>
     /// A Result plus parameter states. The indexer also reaches a state by its IParameter.
     /// </summary>
-    public interface ICombinationState
+    public interface ICombinationState : IPersistenceObject
     {
         ICombination Combination { get; }
 

@@ -1,12 +1,13 @@
 using System;
 using Cysalix.Common.Util;
+using Cysalix.Data.Entity;
 
 namespace Cysalix.Controls.Combinations.Interfaces
 {
     /// <summary>
     /// Belongs to one Combination. Setting Name raises NameChanged.
     /// </summary>
-    public interface IParameter
+    public interface IParameter : IPersistenceObject
     {
         ICombination Combination { get; }
 

@@ -311,6 +311,15 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
     public enum CompareControlOperator { None, Equals, NotEquals, Less, Greater, GreaterOrEqual, LessOrEqual }
 
+    public static class ValidationHelper
+    {
+        /// <summary>The condition a compare-against-control operator stands for.</summary>
+        public static ConditionOperator ParseCompareOperator(CompareControlOperator compareOperator)
+        {
+            return (ConditionOperator)Enum.Parse(typeof(ConditionOperator), compareOperator.ToString());
+        }
+    }
+
     /// <summary>A check of an editor's value, with the error shown when it fails.</summary>
     public abstract class ValidationRuleBase
     {

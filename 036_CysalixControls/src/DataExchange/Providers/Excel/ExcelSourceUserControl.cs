@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Cysalix.Common;
-using Cysalix.Controls.DataExchange.CysalixContext;
 using Cysalix.DataExchange.Core;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
@@ -11,7 +10,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Controls;
 using Cysalix.ExcelToolkit.DataExchange;
 using Cysalix.Common.Text;
-using Cysalix.ExcelToolkit.Excel;
 
 namespace Cysalix.Controls.DataExchange.Providers.Excel
 {

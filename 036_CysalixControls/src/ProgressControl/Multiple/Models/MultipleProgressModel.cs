@@ -17,7 +17,7 @@ namespace Cysalix.Controls.ProgressControl.Multiple.Models
         {
             set
             {
-                if (value == ProgressStyle.Progress)
+                if (value == ProgressStyle.ProgressBar)
                 {
                     _isProgressBar = true;
                     _isMarqueeBar = false;

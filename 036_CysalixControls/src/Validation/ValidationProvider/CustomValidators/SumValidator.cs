@@ -11,7 +11,7 @@ namespace Cysalix.Controls.Validation.ValidationProvider.CustomValidators {
     /// Critical rule that passes when the listed fields add up to exactly 0 or to ExpectedTotal. An
     /// empty (null) field counts as 0.
     /// </summary>
-    public class SumValidator : DXErrorProvider.ValidationRule, ICustomRule {
+    public class SumValidator : DevExpress.XtraEditors.DXErrorProvider.ValidationRule, ICustomRule {
         private double expectedTotal;
         private readonly ControlDescriptor[] inputControls;
         private readonly object[] parameters = new object[0];

@@ -178,7 +178,7 @@ namespace MyData.Components.AssetRegister.Archive.ArchiveStrategy.Implementation
                 _domainModel.CurrentPosition = current;
 
                 // Progress switches to a regular bar just before commit.
-                _domainModel.Style = ProgressStyle.Regular;
+                _domainModel.Style = ProgressStyle.ProgressBar;
                 preview.Commit(connection);
                 scope.Complete();
             }

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using Cysalix.Common;
 using Cysalix.Common.Text;
 using Cysalix.Common.Util;
 using Cysalix.Controls.Combinations.Interfaces;
-using Cysalix.Data.Database.Exception;
 using Cysalix.Data.Database.XPO.Entity;
-using Cysalix.Data.Database.XPO.EntityMetadata;
 using Cysalix.Data.Entity;
 using Cysalix.Data.Entity.Validation;
 using Cysalix.Data.Entity.Validation.VABValidators;

@@ -88,7 +88,7 @@ namespace Cysalix.DataExchange.Views.TableMapping
         {
             get
             {
-                if(DataFocus == DataFocus.Raw && hasRows == false)
+                if(DataFocus == DataFocus.Target && hasRows == false)
                     return "There are no rows to import.";
                 return "There are either needs to be at least 1 mapping.";
             }
@@ -147,7 +147,7 @@ namespace Cysalix.DataExchange.Views.TableMapping
 
         private IDataContainer getDataContainer()
         {
-            if (dataFocus == DataFocus.Raw) return MappingDetails.Target;
+            if (dataFocus == DataFocus.Target) return MappingDetails.Target;
             return MappingDetails.Source;
         }
 

@@ -14,7 +14,7 @@ namespace Cysalix.DataExchange.Views.ColumnMapping.Tabs
     [HasSelfValidation]
     internal class BindingObject : BaseViewDataWrapper, IEquatable<BindingObject>
     { 
-        private readonly TableMapping tableMapping;
+        private readonly Core.TableMapping tableMapping;
         private readonly ColumnMappingTabPresenter presenter;
         /// <summary>
         /// The ColumnMapping this row last created in the table mapping; UnMap removes exactly this
@@ -22,7 +22,7 @@ namespace Cysalix.DataExchange.Views.ColumnMapping.Tabs
         /// </summary>
         private Core.ColumnMapping oldMapping;
 
-        public BindingObject(TableMapping tableMapping, Core.ColumnMapping oldMapping, ColumnMappingTabPresenter presenter)
+        public BindingObject(Core.TableMapping tableMapping, Core.ColumnMapping oldMapping, ColumnMappingTabPresenter presenter)
         {
             this.tableMapping = tableMapping;
             this.presenter = presenter;

@@ -14,7 +14,7 @@ namespace Cysalix.DataExchange.Views.ColumnMapping.Tabs
     internal class ColumnMappingTabPresenter : IDisposable
     {
         private ColumnMappingTabUserControl view;
-        private TableMapping tableMapping;
+        private Core.TableMapping tableMapping;
         private DataFocus dataFocus;
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace Cysalix.DataExchange.Views.ColumnMapping.Tabs
 
         public ColumnMappingTabUserControl View { get { return view; } }
 
-        public TableMapping TableMapping
+        public Core.TableMapping TableMapping
         {
             get { return tableMapping; }
             set

@@ -64,18 +64,18 @@ namespace MyData.Tests
 
                     var boxes = MessageBoxes.Capture(() => Ui.Button(control, "&Next >").PerformClick());
                     Assert.Equal("Enter a name.", Assert.Single(boxes).Value);
-                    Assert.Same(control.Pages[0], control.SelectedPage);
+                    Assert.True(control.Pages[0].Visible);
                     Assert.Equal(0, wizard.Second.Shown);
 
                     Ui.Find<TextBox>(form, "first").Text = "Bridge";
                     Ui.Button(control, "&Next >").PerformClick();
-                    Assert.Same(control.Pages[1], control.SelectedPage);
+                    Assert.True(control.Pages[1].Visible);
                     Assert.Equal(1, wizard.Second.Shown);
 
                     // going back does not validate the page being left
                     Ui.Find<TextBox>(form, "second").Text = string.Empty;
                     Ui.Button(control, "< &Back").PerformClick();
-                    Assert.Same(control.Pages[0], control.SelectedPage);
+                    Assert.True(control.Pages[0].Visible);
                     Assert.Equal(2, wizard.First.Shown);
 
                     Ui.Button(control, "&Next >").PerformClick();

@@ -19,7 +19,6 @@ using System.Windows.Forms;
 using MyData.MyWork.Entity.XPO;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using MyData.Components.Search;
 using Cysalix.Controls.GridControlFilterPanel;

@@ -11,7 +11,6 @@ namespace BralaTro.Core.CoreReporting.OLD_Implementation.AFR.XtraReporting
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;
-    using DevExpress.XtraGrid.Views.BandedGrid;
     using DevExpress.XtraLayout;
     using BralaTro.Components.Reporting.SSAS.AFR;
     using BralaTro.Core.CoreReporting.SSAS_implementation.AFR;

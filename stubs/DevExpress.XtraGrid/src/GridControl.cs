@@ -1,0 +1,319 @@
+// Stand-in for DevExpress.XtraGrid.GridControl: a Windows Forms control that shows its DataSource
+// (and DataMember) through its MainView. The main view's rows and visible columns are shown in a
+// plain Windows Forms grid inside the control (GridDisplay), with a footer line for the column
+// summaries; the user's clicks, keys, focus and selection changes, edits, sorting, column moves
+// and widths go back to the view, which raises its events. Also holds the views, the level tree
+// of detail patterns and the repository items the columns share.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid
+{
+    [ToolboxItem(true)]
+    public class GridControl : Control, ISupportInitialize
+    {
+        /// <summary>The handle of no row.</summary>
+        public const int InvalidRowHandle = int.MinValue;
+
+        /// <summary>The handle of the row that adds a new item.</summary>
+        public const int NewItemRowHandle = int.MinValue + 1;
+
+        private readonly GridDisplay display;
+        private readonly Label footer;
+        private object dataSource;
+        private string dataMember = string.Empty;
+        private BaseView mainView;
+        private BaseView defaultView;
+        private BaseView focusedView;
+        private int initCount, updateCount;
+
+        public GridControl()
+        {
+            ViewCollection = new GridViewCollection(this);
+            LevelTree = new GridLevelNode();
+            RepositoryItems = new RepositoryItemCollection();
+            footer = new Label { Dock = DockStyle.Bottom, Height = 20, Visible = false, TextAlign = ContentAlignment.MiddleLeft, BorderStyle = BorderStyle.FixedSingle };
+            display = new GridDisplay(this) { Dock = DockStyle.Fill };
+            Controls.Add(display);
+            Controls.Add(footer);
+            Size = new Size(400, 200);
+            defaultView = new GridView();
+            MainView = defaultView;
+        }
+
+        // ---- data ----
+
+        [DefaultValue(null), AttributeProvider(typeof(IListSource))]
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                if (ReferenceEquals(dataSource, value) && value != null)
+                {
+                    RefreshDataSource();
+                    return;
+                }
+                dataSource = value;
+                OnDataSourceChanged();
+            }
+        }
+
+        [DefaultValue("")]
+        public string DataMember
+        {
+            get { return dataMember; }
+            set
+            {
+                dataMember = value ?? string.Empty;
+                OnDataSourceChanged();
+            }
+        }
+
+        public event EventHandler DataSourceChanged;
+
+        private void OnDataSourceChanged()
+        {
+            if (initCount > 0) return;
+            if (mainView != null) mainView.OnGridDataSourceChanged();
+            var handler = DataSourceChanged;
+            if (handler != null) handler(this, EventArgs.Empty);
+        }
+
+        /// <summary>Reads the data source's rows again.</summary>
+        public void RefreshDataSource()
+        {
+            if (mainView != null) mainView.RefreshData();
+        }
+
+        /// <summary>Finishes the control's initialization, so that its views hold their rows before it is shown.</summary>
+        public void ForceInitialize()
+        {
+            display.ShowView(mainView as ColumnView, true);
+        }
+
+        // ---- views ----
+
+        /// <summary>The views of the control: the main view and the detail patterns.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GridViewCollection ViewCollection { get; private set; }
+
+        public BaseView MainView
+        {
+            get { return mainView; }
+            set
+            {
+                if (mainView == value || value == null) return;
+                var old = mainView;
+                mainView = value;
+                if (old != null && old == defaultView) ViewCollection.Remove(old);
+                value.GridControl = this;
+                ViewCollection.Add(value);
+                if (focusedView == old) focusedView = null;
+                if (initCount == 0)
+                {
+                    display.ShowView(value as ColumnView, true);
+                    value.OnGridDataSourceChanged();
+                }
+            }
+        }
+
+        /// <summary>The view that has the focus: the main view, as the stand-in shows no detail views.</summary>
+        [Browsable(false)]
+        public BaseView FocusedView
+        {
+            get { return focusedView ?? mainView; }
+            set
+            {
+                var old = FocusedView;
+                if (old == value) return;
+                focusedView = value;
+                var handler = FocusedViewChanged;
+                if (handler != null) handler(this, new ViewFocusEventArgs(old, value));
+            }
+        }
+
+        public event ViewFocusEventHandler FocusedViewChanged;
+
+        /// <summary>The detail patterns of the master rows' relations.</summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GridLevelNode LevelTree { get; private set; }
+
+        public bool ShowOnlyPredefinedDetails { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public RepositoryItemCollection RepositoryItems { get; private set; }
+
+        public EditorsRepositoryBase ExternalRepository { get; set; }
+
+        // ---- initialization and updates ----
+
+        public void BeginInit()
+        {
+            initCount++;
+        }
+
+        public void EndInit()
+        {
+            if (initCount == 0 || --initCount > 0) return;
+            display.ShowView(mainView as ColumnView, true);
+            OnDataSourceChanged();
+        }
+
+        public void BeginUpdate()
+        {
+            updateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (updateCount > 0 && --updateCount == 0) display.ShowView(mainView as ColumnView, true);
+        }
+
+        /// <summary>Called by a view whose rows, columns or settings changed.</summary>
+        internal void OnViewChanged(BaseView view, bool rowsChanged)
+        {
+            if (view != mainView || updateCount > 0 || initCount > 0) return;
+            display.ShowView(view as ColumnView, rowsChanged);
+            UpdateFooter();
+        }
+
+        internal void OnViewFocusChanged(BaseView view)
+        {
+            if (view == mainView && updateCount == 0 && initCount == 0) display.SyncFocus();
+        }
+
+        private void UpdateFooter()
+        {
+            var view = mainView as GridView;
+            bool show = view != null && view.OptionsView.ShowFooter;
+            if (show)
+            {
+                var parts = new System.Collections.Generic.List<string>();
+                foreach (GridColumn column in view.VisibleColumns)
+                {
+                    foreach (GridSummaryItem item in column.Summary)
+                    {
+                        string text = item.GetDisplayText(view, column);
+                        if (!string.IsNullOrEmpty(text)) parts.Add(text);
+                    }
+                }
+                footer.Text = string.Join("    ", parts.ToArray());
+                show = parts.Count > 0;
+            }
+            footer.Visible = show;
+        }
+
+        // ---- what the views ask of the display ----
+
+        internal GridHitInfo CalcHitInfo(Point point)
+        {
+            return display.CalcHitInfo(new Point(point.X - display.Left, point.Y - display.Top));
+        }
+
+        internal int TopRowIndex
+        {
+            get { return display.TopRowIndex; }
+            set { display.TopRowIndex = value; }
+        }
+
+        internal void MakeRowVisible(int visibleIndex)
+        {
+            display.MakeRowVisible(visibleIndex);
+        }
+
+        internal RowVisibleState IsRowVisible(int visibleIndex)
+        {
+            return display.IsRowVisible(visibleIndex);
+        }
+
+        internal void MakeColumnVisible(GridColumn column)
+        {
+            display.MakeColumnVisible(column);
+        }
+
+        internal void ShowEditor(BaseView view)
+        {
+            if (view == mainView) display.ShowEditor();
+        }
+
+        internal void CloseEditor(BaseView view, bool post)
+        {
+            if (view == mainView) display.CloseEditor(post);
+        }
+
+        internal void PostEditor(BaseView view)
+        {
+            if (view == mainView) display.PostEditor();
+        }
+
+        internal DevExpress.XtraEditors.BaseEdit GetActiveEditor(BaseView view)
+        {
+            return view == mainView ? display.ActiveEditor : null;
+        }
+
+        // ---- the control's own events, raised for the display's input ----
+
+        internal void RaiseClick(EventArgs e) { OnClick(e); }
+        internal void RaiseDoubleClick(EventArgs e) { OnDoubleClick(e); }
+        internal void RaiseMouseDown(MouseEventArgs e) { OnMouseDown(e); }
+        internal void RaiseMouseUp(MouseEventArgs e) { OnMouseUp(e); }
+        internal void RaiseMouseMove(MouseEventArgs e) { OnMouseMove(e); }
+        internal void RaiseKeyDown(KeyEventArgs e) { OnKeyDown(e); }
+        internal void RaiseKeyUp(KeyEventArgs e) { OnKeyUp(e); }
+        internal void RaiseKeyPress(KeyPressEventArgs e) { OnKeyPress(e); }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (!display.Focused) display.Focus();
+        }
+    }
+
+    /// <summary>The views of a grid control.</summary>
+    public class GridViewCollection : CollectionBase
+    {
+        private readonly GridControl owner;
+
+        internal GridViewCollection(GridControl owner)
+        {
+            this.owner = owner;
+        }
+
+        public BaseView this[int index]
+        {
+            get { return (BaseView)List[index]; }
+        }
+
+        public int Add(BaseView view)
+        {
+            if (List.Contains(view)) return List.IndexOf(view);
+            int index = List.Add(view);
+            view.GridControl = owner;
+            return index;
+        }
+
+        public void AddRange(BaseView[] views)
+        {
+            foreach (var view in views) Add(view);
+        }
+
+        public void Remove(BaseView view)
+        {
+            if (List.Contains(view)) List.Remove(view);
+        }
+
+        public bool Contains(BaseView view)
+        {
+            return List.Contains(view);
+        }
+    }
+}

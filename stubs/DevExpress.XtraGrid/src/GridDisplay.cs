@@ -1,0 +1,688 @@
+// Part of the DevExpress.XtraGrid stand-in (no maker's code): the plain Windows Forms grid inside a
+// GridControl that shows its main view. One grid row per visible row of the view (group rows
+// show their text in the first column), one grid column per visible column of the view, cell
+// texts as the view formats them. What the user does here goes back to the view: focus and
+// selection, sorting by a header click, column widths and order, clicks, keys, and the
+// right-click that raises PopupMenuShowing. A cell is edited in its column's repository editor
+// (or a text, check or date editor for its type), placed over the cell in the grid control; painting raises CustomDrawCell and
+// CustomDrawRowIndicator, and the view's format conditions and appearances colour the rows.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Drawing;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid
+{
+    internal class GridDisplay : DataGridView
+    {
+        private readonly GridControl owner;
+        private ColumnView view;
+        private List<GridColumn> shown = new List<GridColumn>();
+        private int syncing;
+
+        public GridDisplay(GridControl owner)
+        {
+            this.owner = owner;
+            AllowUserToAddRows = false;
+            AllowUserToDeleteRows = false;
+            AllowUserToResizeRows = false;
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            MultiSelect = false;
+            RowHeadersWidth = 24;
+            BackgroundColor = SystemColors.Window;
+            BorderStyle = BorderStyle.None;
+            EditMode = DataGridViewEditMode.EditProgrammatically;
+            ReadOnly = true;
+        }
+
+        private GridView GridView
+        {
+            get { return view as GridView; }
+        }
+
+        private bool Syncing
+        {
+            get { return syncing > 0; }
+        }
+
+        // ---- showing the view ----
+
+        public void ShowView(ColumnView newView, bool rowsChanged)
+        {
+            syncing++;
+            try
+            {
+                if (newView != view)
+                {
+                    view = newView;
+                    rowsChanged = true;
+                }
+                ApplyOptions();
+                var columns = view == null ? new List<GridColumn>() : view.VisibleColumns.Cast<GridColumn>().ToList();
+                if (!columns.SequenceEqual(shown) || Columns.Count != columns.Count)
+                {
+                    BuildColumns(columns);
+                    rowsChanged = true;
+                }
+                else
+                {
+                    UpdateColumns();
+                }
+                int count = view == null ? 0 : view.RowCount;
+                if (rowsChanged || Rows.Count != count)
+                {
+                    Rows.Clear();
+                    if (count > 0 && Columns.Count > 0) Rows.Add(count);
+                }
+                FillCells();
+                SyncFocusCore();
+            }
+            finally { syncing--; }
+        }
+
+        private void ApplyOptions()
+        {
+            var grid = GridView;
+            if (view == null) return;
+            MultiSelect = view.OptionsSelection.MultiSelect;
+            if (grid == null) return;
+            ColumnHeadersVisible = grid.OptionsView.ShowColumnHeaders;
+            RowHeadersVisible = grid.OptionsView.ShowIndicator;
+            if (grid.IndicatorWidth > 0) RowHeadersWidth = Math.Max(grid.IndicatorWidth, 4);
+            AllowUserToResizeColumns = grid.OptionsCustomization.AllowColumnResizing;
+            AllowUserToOrderColumns = grid.OptionsCustomization.AllowColumnMoving;
+            CellBorderStyle = grid.OptionsView.ShowHorzLines && grid.OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.Single
+                : grid.OptionsView.ShowHorzLines ? DataGridViewCellBorderStyle.SingleHorizontal
+                : grid.OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None;
+            ScrollBars = grid.HorzScrollVisibility == ScrollVisibility.Never ? ScrollBars.Vertical : ScrollBars.Both;
+            ApplyAppearance(DefaultCellStyle, grid.Appearance.Row, false);
+            ApplyAppearance(ColumnHeadersDefaultCellStyle, grid.Appearance.HeaderPanel, false);
+            ApplyAppearance(DefaultCellStyle, grid.Appearance.SelectedRow, true);
+            ApplyAppearance(DefaultCellStyle, grid.Appearance.FocusedRow, true);
+            AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            if (grid.OptionsView.EnableAppearanceOddRow) ApplyAppearance(AlternatingRowsDefaultCellStyle, grid.Appearance.OddRow, false);
+        }
+
+        private static void ApplyAppearance(DataGridViewCellStyle style, AppearanceObject appearance, bool selection)
+        {
+            if (appearance.Options.UseBackColor && !appearance.BackColor.IsEmpty)
+            {
+                if (selection) style.SelectionBackColor = appearance.BackColor;
+                else style.BackColor = appearance.BackColor;
+            }
+            if (appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty)
+            {
+                if (selection) style.SelectionForeColor = appearance.ForeColor;
+                else style.ForeColor = appearance.ForeColor;
+            }
+            if (!selection && appearance.Options.UseFont && appearance.Font != null) style.Font = appearance.Font;
+        }
+
+        private static bool IsCheckColumn(GridColumn column)
+        {
+            if (column.ColumnEdit != null) return column.ColumnEdit is RepositoryItemCheckEdit;
+            Type type = column.ColumnType;
+            return type == typeof(bool) || type == typeof(bool?);
+        }
+
+        private void BuildColumns(List<GridColumn> columns)
+        {
+            Columns.Clear();
+            shown = columns;
+            foreach (var column in columns)
+            {
+                DataGridViewColumn gridColumn = IsCheckColumn(column) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                gridColumn.Tag = column;
+                gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+                Columns.Add(gridColumn);
+            }
+            UpdateColumns();
+        }
+
+        private void UpdateColumns()
+        {
+            var grid = GridView;
+            bool autoWidth = grid != null && grid.OptionsView.ColumnAutoWidth;
+            for (int i = 0; i < Columns.Count && i < shown.Count; i++)
+            {
+                var column = shown[i];
+                var gridColumn = Columns[i];
+                gridColumn.HeaderText = column.HeaderText;
+                gridColumn.ToolTipText = column.ToolTip ?? string.Empty;
+                gridColumn.Resizable = column.OptionsColumn.AllowSize && !column.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
+                if (autoWidth && !column.OptionsColumn.FixedWidth)
+                {
+                    gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                    gridColumn.FillWeight = Math.Max(column.Width, 1);
+                }
+                else
+                {
+                    gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                    gridColumn.Width = Math.Max(column.Width, 5);
+                }
+                var order = column.SortOrder;
+                gridColumn.HeaderCell.SortGlyphDirection = order == ColumnSortOrder.Ascending ? SortOrder.Ascending
+                    : order == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+                var edit = column.ColumnEdit;
+                var style = gridColumn.DefaultCellStyle;
+                style.Alignment = edit != null && edit.Appearance.Options.UseTextOptions
+                    ? ToCellAlignment(edit.Appearance.TextOptions.HAlignment) : DataGridViewContentAlignment.NotSet;
+            }
+        }
+
+        private static DataGridViewContentAlignment ToCellAlignment(HorzAlignment alignment)
+        {
+            switch (alignment)
+            {
+                case HorzAlignment.Center: return DataGridViewContentAlignment.MiddleCenter;
+                case HorzAlignment.Far: return DataGridViewContentAlignment.MiddleRight;
+                case HorzAlignment.Near: return DataGridViewContentAlignment.MiddleLeft;
+                default: return DataGridViewContentAlignment.NotSet;
+            }
+        }
+
+        private void FillCells()
+        {
+            if (view == null) return;
+            var grid = GridView;
+            for (int i = 0; i < Rows.Count; i++)
+            {
+                int handle = view.GetVisibleRowHandle(i);
+                var row = Rows[i];
+                if (view.IsGroupRow(handle))
+                {
+                    row.ReadOnly = true;
+                    string text = grid != null ? grid.GetGroupRowText(handle) : string.Empty;
+                    int level = grid != null ? grid.GetGroupLevel(handle) : 0;
+                    for (int c = 0; c < Columns.Count; c++)
+                    {
+                        var cell = row.Cells[c];
+                        if (cell is DataGridViewCheckBoxCell)
+                        {
+                            cell.Value = false;
+                            continue;
+                        }
+                        cell.Value = c == 0 ? new string(' ', level * 4) + (view.GetRowExpanded(handle) ? "- " : "+ ") + text : string.Empty;
+                    }
+                    row.DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
+                    row.DefaultCellStyle.BackColor = SystemColors.Control;
+                    continue;
+                }
+                for (int c = 0; c < Columns.Count && c < shown.Count; c++)
+                {
+                    var column = shown[c];
+                    var cell = row.Cells[c];
+                    if (cell is DataGridViewCheckBoxCell)
+                    {
+                        object value = view.GetRowCellValue(handle, column);
+                        var check = column.ColumnEdit as RepositoryItemCheckEdit;
+                        cell.Value = check != null ? check.GetStateByValue(value) == CheckState.Checked : value is bool && (bool)value;
+                    }
+                    else
+                    {
+                        cell.Value = view.GetRowCellDisplayText(handle, column);
+                    }
+                }
+                ApplyConditions(row, handle);
+                row.Selected = view.OptionsSelection.MultiSelect ? view.IsRowSelected(handle) : handle == view.FocusedRowHandle;
+            }
+        }
+
+        /// <summary>Colours a row's cells by the format conditions they (or their row) meet.</summary>
+        private void ApplyConditions(DataGridViewRow row, int handle)
+        {
+            row.DefaultCellStyle = new DataGridViewCellStyle();
+            foreach (DataGridViewCell cell in row.Cells) cell.Style = new DataGridViewCellStyle();
+            foreach (StyleFormatCondition condition in view.FormatConditions)
+            {
+                if (!condition.Fits(view, handle)) continue;
+                if (condition.ApplyToRow)
+                {
+                    ApplyAppearance(row.DefaultCellStyle, condition.Appearance, false);
+                }
+                else if (condition.Column != null)
+                {
+                    int index = shown.IndexOf(condition.Column);
+                    if (index >= 0) ApplyAppearance(row.Cells[index].Style, condition.Appearance, false);
+                }
+            }
+        }
+
+        // ---- focus ----
+
+        public void SyncFocus()
+        {
+            syncing++;
+            try
+            {
+                SyncFocusCore();
+            }
+            finally { syncing--; }
+        }
+
+        private void SyncFocusCore()
+        {
+            if (activeEditor != null && (view == null || editorHandle != view.FocusedRowHandle || editorColumn != view.FocusedColumn)) CloseEditor(true);
+            if (view == null || Columns.Count == 0) return;
+            int index = view.GetVisibleIndex(view.FocusedRowHandle);
+            if (index < 0 || index >= Rows.Count) return;
+            int columnIndex = Math.Max(shown.IndexOf(view.FocusedColumn), 0);
+            try
+            {
+                if (CurrentCell == null || CurrentCell.RowIndex != index || CurrentCell.ColumnIndex != columnIndex)
+                    CurrentCell = Rows[index].Cells[columnIndex];
+                if (!view.OptionsSelection.MultiSelect)
+                {
+                    foreach (DataGridViewRow row in SelectedRows)
+                        if (row.Index != index) row.Selected = false;
+                    Rows[index].Selected = true;
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        private int HandleOf(int rowIndex)
+        {
+            return view == null ? GridControl.InvalidRowHandle : view.GetVisibleRowHandle(rowIndex);
+        }
+
+        protected override void OnCurrentCellChanged(EventArgs e)
+        {
+            base.OnCurrentCellChanged(e);
+            if (Syncing || view == null || CurrentCell == null) return;
+            int handle = HandleOf(CurrentCell.RowIndex);
+            if (CurrentCell.ColumnIndex >= 0 && CurrentCell.ColumnIndex < shown.Count)
+            {
+                var column = shown[CurrentCell.ColumnIndex];
+                if (view.FocusedColumn != column)
+                {
+                    syncing++;
+                    try { view.FocusedColumn = column; }
+                    finally { syncing--; }
+                }
+            }
+            if (handle == view.FocusedRowHandle) return;
+            syncing++;
+            bool moved;
+            try { moved = view.SetFocusedRowHandle(handle); }
+            finally { syncing--; }
+            if (!moved && IsHandleCreated) BeginInvoke(new MethodInvoker(SyncFocus));
+        }
+
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            if (Syncing || view == null || !view.OptionsSelection.MultiSelect) return;
+            var handles = SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => HandleOf(r.Index)).ToList();
+            view.SetSelectionFromDisplay(handles);
+        }
+
+        // ---- hit testing and scrolling ----
+
+        public GridHitInfo CalcHitInfo(Point point)
+        {
+            var info = new GridHitInfo();
+            if (view == null) return info;
+            HitTestInfo hit = HitTest(point.X, point.Y);
+            switch (hit.Type)
+            {
+                case DataGridViewHitTestType.Cell:
+                    info.RowHandle = HandleOf(hit.RowIndex);
+                    info.Column = hit.ColumnIndex >= 0 && hit.ColumnIndex < shown.Count ? shown[hit.ColumnIndex] : null;
+                    info.HitTest = view.IsGroupRow(info.RowHandle) ? GridHitTest.RowGroup : GridHitTest.RowCell;
+                    break;
+                case DataGridViewHitTestType.RowHeader:
+                    info.RowHandle = HandleOf(hit.RowIndex);
+                    info.HitTest = view.IsGroupRow(info.RowHandle) ? GridHitTest.RowGroup : GridHitTest.RowIndicator;
+                    break;
+                case DataGridViewHitTestType.ColumnHeader:
+                    info.Column = hit.ColumnIndex >= 0 && hit.ColumnIndex < shown.Count ? shown[hit.ColumnIndex] : null;
+                    info.HitTest = GridHitTest.Column;
+                    break;
+                default:
+                    info.HitTest = ClientRectangle.Contains(point) ? GridHitTest.EmptyRow : GridHitTest.None;
+                    break;
+            }
+            return info;
+        }
+
+        public int TopRowIndex
+        {
+            get { return Rows.Count > 0 ? Math.Max(FirstDisplayedScrollingRowIndex, 0) : 0; }
+            set
+            {
+                if (Rows.Count == 0) return;
+                try { FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(value, Rows.Count - 1)); }
+                catch (InvalidOperationException) { }
+            }
+        }
+
+        public void MakeRowVisible(int index)
+        {
+            if (index < 0 || index >= Rows.Count || IsRowVisible(index) == RowVisibleState.Visible) return;
+            TopRowIndex = index;
+        }
+
+        public RowVisibleState IsRowVisible(int index)
+        {
+            if (index < 0 || index >= Rows.Count || !IsHandleCreated) return RowVisibleState.Hidden;
+            Rectangle whole = GetRowDisplayRectangle(index, false);
+            if (whole.Height == 0) return RowVisibleState.Hidden;
+            return GetRowDisplayRectangle(index, true).Height == whole.Height ? RowVisibleState.Visible : RowVisibleState.Partially;
+        }
+
+        public void MakeColumnVisible(GridColumn column)
+        {
+            int index = shown.IndexOf(column);
+            if (index < 0) return;
+            try { FirstDisplayedScrollingColumnIndex = index; }
+            catch (InvalidOperationException) { }
+        }
+
+        // ---- editing: the column's repository editor, placed over the cell in the grid control ----
+
+        private BaseEdit activeEditor;
+        private int editorHandle;
+        private GridColumn editorColumn;
+
+        public BaseEdit ActiveEditor
+        {
+            get { return activeEditor; }
+        }
+
+        /// <summary>Opens the editor of the focused cell when the view and column allow editing.</summary>
+        public void ShowEditor()
+        {
+            if (view == null) return;
+            CloseEditor(true);
+            SyncFocus();
+            int handle = view.FocusedRowHandle;
+            var column = view.FocusedColumn;
+            int rowIndex = view.GetVisibleIndex(handle), columnIndex = shown.IndexOf(column);
+            if (rowIndex < 0 || columnIndex < 0 || !view.CanEdit(handle, column)) return;
+            MakeRowVisible(rowIndex);
+            Rectangle cell = GetCellDisplayRectangle(columnIndex, rowIndex, false);
+            if (cell.Width <= 0 || cell.Height <= 0) return;
+            RepositoryItem item = column.ColumnEdit ?? DefaultItem(column.ColumnType);
+            BaseEdit editor = item.CreateEditor();
+            editor.Bounds = new Rectangle(cell.X + Left, cell.Y + Top, cell.Width, Math.Max(cell.Height, editor.Height));
+            editor.EditValue = view.GetRowCellValue(handle, column);
+            activeEditor = editor;
+            editorHandle = handle;
+            editorColumn = column;
+            owner.Controls.Add(editor);
+            editor.BringToFront();
+            editor.KeyDown += EditorKeyDown;
+            editor.Leave += EditorLeave;
+            editor.Focus();
+        }
+
+        private static RepositoryItem DefaultItem(Type type)
+        {
+            if (type == typeof(bool) || type == typeof(bool?)) return new RepositoryItemCheckEdit();
+            if (type == typeof(DateTime) || type == typeof(DateTime?)) return new RepositoryItemDateEdit();
+            return new RepositoryItemTextEdit();
+        }
+
+        /// <summary>Writes the editor's value to its cell, if it changed.</summary>
+        public void PostEditor()
+        {
+            var editor = activeEditor;
+            if (editor == null || view == null) return;
+            object value = editor.EditValue;
+            if (!Equals(value, view.GetRowCellValue(editorHandle, editorColumn)))
+                view.SetRowCellValue(editorHandle, editorColumn, value);
+        }
+
+        /// <summary>Closes the open editor, posting its value first when asked.</summary>
+        public void CloseEditor(bool post)
+        {
+            var editor = activeEditor;
+            if (editor == null) return;
+            if (post) PostEditor();
+            activeEditor = null;
+            editor.KeyDown -= EditorKeyDown;
+            editor.Leave -= EditorLeave;
+            bool hadFocus = editor.ContainsFocus;
+            owner.Controls.Remove(editor);
+            editor.Dispose();
+            if (hadFocus) Focus();
+        }
+
+        private void EditorKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape)
+            {
+                e.Handled = true;
+                BeginInvoke(new MethodInvoker(() => CloseEditor(e.KeyCode == Keys.Enter)));
+            }
+        }
+
+        private void EditorLeave(object sender, EventArgs e)
+        {
+            if (IsHandleCreated) BeginInvoke(new MethodInvoker(() => { if (activeEditor == sender) CloseEditor(true); }));
+            else CloseEditor(true);
+        }
+
+        protected override void OnCellClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellClick(e);
+            if (view == null || e.RowIndex < 0 || e.ColumnIndex < 0 || e.ColumnIndex >= shown.Count) return;
+            int handle = HandleOf(e.RowIndex);
+            if (handle != view.FocusedRowHandle || !view.IsDataRow(handle)) return;
+            ShowEditor();
+            var check = activeEditor as CheckEdit;
+            if (check != null)
+            {
+                check.Checked = !check.Checked;
+                CloseEditor(true);
+            }
+        }
+
+        protected override void OnScroll(ScrollEventArgs e)
+        {
+            CloseEditor(true);
+            base.OnScroll(e);
+        }
+
+        protected override void OnCellDoubleClick(DataGridViewCellEventArgs e)
+        {
+            base.OnCellDoubleClick(e);
+            if (view == null || e.RowIndex < 0) return;
+            int handle = HandleOf(e.RowIndex);
+            if (view.IsGroupRow(handle)) view.SetRowExpanded(handle, !view.GetRowExpanded(handle));
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (view != null) view.RaiseKeyDown(e);
+            if (!e.Handled) owner.RaiseKeyDown(e);
+            if (e.Handled) return;
+            if (view != null && (e.KeyCode == Keys.F2 || e.KeyCode == Keys.Enter))
+            {
+                ShowEditor();
+                if (activeEditor != null)
+                {
+                    e.Handled = true;
+                    return;
+                }
+            }
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            if (view != null) view.RaiseKeyUp(e);
+            if (!e.Handled) owner.RaiseKeyUp(e);
+            if (!e.Handled) base.OnKeyUp(e);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (view != null) view.RaiseKeyPress(e);
+            if (!e.Handled) owner.RaiseKeyPress(e);
+            if (!e.Handled) base.OnKeyPress(e);
+        }
+
+        // ---- mouse ----
+
+        private MouseEventArgs ToOwner(MouseEventArgs e)
+        {
+            return new MouseEventArgs(e.Button, e.Clicks, e.X + Left, e.Y + Top, e.Delta);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            var args = ToOwner(e);
+            if (view != null) view.RaiseMouseDown(args);
+            owner.RaiseMouseDown(args);
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            var args = ToOwner(e);
+            if (view != null) view.RaiseMouseUp(args);
+            owner.RaiseMouseUp(args);
+            var grid = GridView;
+            if (grid != null && e.Button == MouseButtons.Right)
+            {
+                var point = new Point(args.X, args.Y);
+                grid.RaisePopupMenuShowing(new PopupMenuShowingEventArgs(CalcHitInfo(e.Location), point));
+            }
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            var args = ToOwner(e);
+            if (view != null) view.RaiseMouseMove(args);
+            owner.RaiseMouseMove(args);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (view != null) view.RaiseClick(e);
+            owner.RaiseClick(e);
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (view != null) view.RaiseDoubleClick(e);
+            owner.RaiseDoubleClick(e);
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (view != null) view.RaiseGotFocus(e);
+        }
+
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            if (view != null) view.RaiseLostFocus(e);
+        }
+
+        // ---- columns: sorting, widths, order ----
+
+        protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnColumnHeaderMouseClick(e);
+            if (view == null || e.Button != MouseButtons.Left || e.ColumnIndex < 0 || e.ColumnIndex >= shown.Count) return;
+            var column = shown[e.ColumnIndex];
+            if (!view.OptionsCustomization.AllowSort || column.OptionsColumn.AllowSort == DefaultBoolean.False) return;
+            var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+            view.BeginUpdate();
+            try
+            {
+                if ((ModifierKeys & Keys.Shift) == 0)
+                {
+                    foreach (GridColumn other in view.Columns)
+                        if (other != column && other.GroupIndex < 0) other.SortOrder = ColumnSortOrder.None;
+                }
+                column.SortOrder = order;
+            }
+            finally { view.EndUpdate(); }
+        }
+
+        protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnWidthChanged(e);
+            if (Syncing || e.Column.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill) return;
+            var column = e.Column.Tag as GridColumn;
+            if (column == null || column.Width == e.Column.Width) return;
+            syncing++;
+            try { column.Width = e.Column.Width; }
+            finally { syncing--; }
+        }
+
+        protected override void OnColumnDisplayIndexChanged(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnDisplayIndexChanged(e);
+            if (Syncing) return;
+            var column = e.Column.Tag as GridColumn;
+            if (column == null || column.VisibleIndex == e.Column.DisplayIndex) return;
+            int index = e.Column.DisplayIndex;
+            if (IsHandleCreated) BeginInvoke(new MethodInvoker(() => column.VisibleIndex = index));
+        }
+
+        // ---- painting ----
+
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            var grid = GridView;
+            if (grid == null || e.Handled || e.RowIndex < 0 || e.RowIndex >= Rows.Count) return;
+            int handle = HandleOf(e.RowIndex);
+            if (e.ColumnIndex < 0)
+            {
+                if (!grid.HasCustomDrawRowIndicator) return;
+                var appearance = new AppearanceObject();
+                var args = new RowIndicatorCustomDrawEventArgs(e.Graphics, e.CellBounds, appearance, new IndicatorObjectInfoArgs(handle, true));
+                grid.RaiseCustomDrawRowIndicator(args);
+                e.Handled = args.Handled;
+                return;
+            }
+            if (!grid.HasCustomDrawCell || e.ColumnIndex >= shown.Count || !grid.IsDataRow(handle)) return;
+            var column = shown[e.ColumnIndex];
+            string text = Convert.ToString(e.FormattedValue);
+            var cellArgs = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, new AppearanceObject(), handle, column, grid.GetRowCellValue(handle, column), text);
+            grid.RaiseCustomDrawCell(cellArgs);
+            if (cellArgs.Handled)
+            {
+                e.Handled = true;
+            }
+            else if (cellArgs.DisplayText != text && !(Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewCheckBoxCell))
+            {
+                e.PaintBackground(e.CellBounds, Rows[e.RowIndex].Selected);
+                bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+                Color color = selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+                var bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
+                TextRenderer.DrawText(e.Graphics, cellArgs.DisplayText ?? string.Empty, e.CellStyle.Font ?? Font, bounds, color,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                e.Handled = true;
+            }
+        }
+
+        protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
+        {
+            e.ThrowException = false;
+        }
+    }
+}

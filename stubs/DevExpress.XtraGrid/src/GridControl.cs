@@ -3,7 +3,8 @@
 // plain Windows Forms grid inside the control (GridDisplay), with a footer line for the column
 // summaries; the user's clicks, keys, focus and selection changes, edits, sorting, column moves
 // and widths go back to the view, which raises its events. Also holds the views, the level tree
-// of detail patterns and the repository items the columns share.
+// of detail patterns and the repository items the columns share. A printing link prints or
+// exports what the main view shows: its visible columns and its data rows in the view's order.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -14,11 +15,12 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraPrinting.Native;
 
 namespace DevExpress.XtraGrid
 {
     [ToolboxItem(true)]
-    public class GridControl : Control, ISupportInitialize
+    public class GridControl : Control, ISupportInitialize, IExportTableSource
     {
         /// <summary>The handle of no row.</summary>
         public const int InvalidRowHandle = int.MinValue;
@@ -270,6 +272,25 @@ namespace DevExpress.XtraGrid
         internal void RaiseKeyDown(KeyEventArgs e) { OnKeyDown(e); }
         internal void RaiseKeyUp(KeyEventArgs e) { OnKeyUp(e); }
         internal void RaiseKeyPress(KeyPressEventArgs e) { OnKeyPress(e); }
+
+        /// <summary>The main view's visible columns and data rows (filtered, in the view's order), each cell as value and text.</summary>
+        ExportTable IExportTableSource.CreateExportTable()
+        {
+            var table = new ExportTable();
+            var view = mainView as ColumnView;
+            if (view == null) return table;
+            var columns = new System.Collections.Generic.List<GridColumn>();
+            foreach (GridColumn column in view.VisibleColumns) columns.Add(column);
+            foreach (var column in columns) table.Columns.Add(column.HeaderText);
+            for (int handle = 0; handle < view.DataRowCount; handle++)
+            {
+                var cells = new ExportCell[columns.Count];
+                for (int i = 0; i < columns.Count; i++)
+                    cells[i] = new ExportCell(view.GetRowCellValue(handle, columns[i]), view.GetRowCellDisplayText(handle, columns[i]));
+                table.AddRow(cells);
+            }
+            return table;
+        }
 
         protected override void OnGotFocus(EventArgs e)
         {

@@ -248,7 +248,7 @@ namespace DevExpress.XtraPivotGrid
             var list = ListBindingHelper.GetList(dataSource, dataMember) as IEnumerable;
             if (list == null) return;
             items = list.Cast<object>().ToList();
-            itemProperties = ListBindingHelper.GetListItemProperties(dataSource, dataMember, null);
+            itemProperties = ListBindingHelper.GetListItemProperties(list);
         }
 
         /// <summary>A field's value in a source row: its member by name, or along a dotted path.</summary>

@@ -100,7 +100,7 @@ namespace DevExpress.XtraPrinting.Native
                 return table;
             }
             var list = ListBindingHelper.GetList(dataSource, dataMember);
-            var properties = ListBindingHelper.GetListItemProperties(dataSource, dataMember, null)
+            var properties = ListBindingHelper.GetListItemProperties(list)
                 .Cast<PropertyDescriptor>()
                 .Where(p => p.PropertyType == typeof(string) || p.PropertyType == typeof(byte[]) || !typeof(IEnumerable).IsAssignableFrom(p.PropertyType))
                 .ToList();

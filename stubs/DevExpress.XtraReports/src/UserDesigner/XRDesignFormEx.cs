@@ -42,7 +42,7 @@ namespace DevExpress.XtraReports.UserDesigner
                 return;
             }
             var listNode = Nodes.Add(report.DataMember ?? report.DataSource.GetType().Name);
-            foreach (PropertyDescriptor property in ListBindingHelper.GetListItemProperties(report.DataSource, report.DataMember ?? string.Empty, null))
+            foreach (PropertyDescriptor property in ListBindingHelper.GetListItemProperties(ListBindingHelper.GetList(report.DataSource, report.DataMember ?? string.Empty)))
                 listNode.Nodes.Add(property.Name);
         }
     }

@@ -1,12 +1,10 @@
 // Stand-in for DevExpress.XtraPrinting's Excel export options: whether cells are written as their
-// values or as the text shown.
+// values or as the text shown. The .xls and .xlsx options are separate classes.
 namespace DevExpress.XtraPrinting
 {
-    public class XlsExportOptions
+    public abstract class XlExportOptionsBase
     {
-        public XlsExportOptions() : this(TextExportMode.Value) { }
-
-        public XlsExportOptions(TextExportMode textExportMode)
+        protected XlExportOptionsBase(TextExportMode textExportMode)
         {
             TextExportMode = textExportMode;
         }
@@ -14,9 +12,16 @@ namespace DevExpress.XtraPrinting
         public TextExportMode TextExportMode { get; set; }
     }
 
-    public class XlsxExportOptions : XlsExportOptions
+    public class XlsExportOptions : XlExportOptionsBase
     {
-        public XlsxExportOptions() { }
+        public XlsExportOptions() : this(TextExportMode.Value) { }
+
+        public XlsExportOptions(TextExportMode textExportMode) : base(textExportMode) { }
+    }
+
+    public class XlsxExportOptions : XlExportOptionsBase
+    {
+        public XlsxExportOptions() : this(TextExportMode.Value) { }
 
         public XlsxExportOptions(TextExportMode textExportMode) : base(textExportMode) { }
     }

@@ -52,7 +52,7 @@ namespace MyData.Components
             DBMetaDataReadAction action = new DBMetaDataReadAction(metadata.DataMetadata);
             // Field items are read from the database XML before the gui passes run. The tab pass
             // looks them up by ref name with GetFieldItem.
-            AssetDatabaseParser.ParseXML(action, this.dbXml, AssetDBParseMode.Newly);
+            AssetDatabaseParser.ParseXML(action, this.dbXml, AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL);
 
             processComponentNodes(formName);
             processTagNodes();

@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.Data
+namespace MyData.Data
 {
     /// <summary>
     /// Read-only view over an IAsset. Every property forwards to the wrapped object on each read,

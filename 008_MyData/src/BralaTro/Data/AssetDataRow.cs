@@ -1,6 +1,6 @@
 using System.Data;
 
-namespace BralaTro.Data
+namespace MyData.Data
 {
     /// <summary>
     /// IAsset backed directly by a DataRow. Each property reads the row when called, so the row

@@ -2,7 +2,7 @@ using System;
 using log4net;
 using System.Xml;
 
-namespace BralaTro.Data
+namespace MyData.Data
 {
     public class AssetDatabaseParser
     {
@@ -13,7 +13,7 @@ namespace BralaTro.Data
         /// </summary>
         public static void ParseXML(IAssetDatabaseAction adaAssetDBAction, XmlDocument xmlDocument, bool blnIsArchived)
         {
-            ParseXML(adaAssetDBAction, xmlDocument, blnIsArchived ? AssetDBParseMode.Archived : AssetDBParseMode.Normal);
+            ParseXML(adaAssetDBAction, xmlDocument, blnIsArchived ? AssetDBParseMode.ASSET_DB_PARSE_MODE_ARCHIVED : AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL);
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace BralaTro.Data
                             throw new ArgumentException("Missing table name");
                         else
                         {
-                            if (parseMode == AssetDBParseMode.Normal)
+                            if (parseMode == AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL)
                             {
                                 action.OnParseTableName(strTableName);
                             }

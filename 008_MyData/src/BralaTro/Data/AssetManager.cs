@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using Cysalix.Data.Database;
 using PostSharp.Aspects;
 
-namespace BralaTro.Data
+namespace MyData.Data
 {
     /// <summary>
     /// Keeps a local copy of each table's last-update time, loaded from the AssetManager table, and
@@ -43,6 +43,13 @@ namespace BralaTro.Data
         [ConnectionAspect]
         public void LoadTable(DbConnection connection = null)
         {
+            if (connection == null)
+            {
+                using (var ownConnection = ConnectionAspectAttribute.Open(DatabaseService))
+                    LoadTable(ownConnection);
+                return;
+            }
+
             StringBuilder selectStmt = new StringBuilder();
             selectStmt.Append("SELECT * FROM [").Append("AssetManager").Append("] ");
 
@@ -69,6 +76,12 @@ namespace BralaTro.Data
         [ConnectionAspect]
         public bool UpdateTimestamp(string tableName, DbConnection connection = null)
         {
+            if (connection == null)
+            {
+                using (var ownConnection = ConnectionAspectAttribute.Open(DatabaseService))
+                    return UpdateTimestamp(tableName, ownConnection);
+            }
+
             bool flag = false;
 
             StringBuilder sb = new StringBuilder();
@@ -156,8 +169,15 @@ namespace BralaTro.Data
         /// Returns DateTime.MinValue when no row matches. With several rows, the last one read
         /// wins.
         /// </summary>
+        [ConnectionAspect]
         public DateTime GetRemoteTimestamp(string tableName, DbConnection connection = null)
         {
+            if (connection == null)
+            {
+                using (var ownConnection = ConnectionAspectAttribute.Open(DatabaseService))
+                    return GetRemoteTimestamp(tableName, ownConnection);
+            }
+
             DateTime dtsRemoteTS = DateTime.MinValue;
             StringBuilder sb = new StringBuilder();
             sb.Append("SELECT * FROM [").Append("AssetManager").Append("]");

@@ -3,10 +3,9 @@ using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
 using Cysalix.Data.Database;
-using Cysalix.Data.Source.Report;
 using PostSharp.Aspects;
 
-namespace BralaTro.Data
+namespace MyData.Data
 {
     /// <summary>
     /// Builds command text by joining strings together. Table and column names are inserted as
@@ -373,6 +372,12 @@ namespace BralaTro.Data
         [ConnectionAspect]
         public static int RowCount(string tableName, WherePackage where = null, DbConnection connection = null)
         {
+            if (connection == null)
+            {
+                using (var ownConnection = ConnectionAspectAttribute.Open(null))
+                    return RowCount(tableName, where, ownConnection);
+            }
+
             // With no filter given, every row is counted.
             if (where == null)
                 where = WherePackage.AlwaysTrue;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 using Cysalix.Common.Util;
 
-namespace BralaTro.Metadata
+namespace MyData.Metadata
 {
     public class Calculation : ICalculation
     {

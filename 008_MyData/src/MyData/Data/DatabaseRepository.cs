@@ -6,12 +6,10 @@ namespace MyData.Data
 	using System.Collections.Generic;
 	using System.Data;
 	using System.Data.Common;
-	using Cysalix.Common.Equality;
 	using Cysalix.Common.Text;
 	using Cysalix.Data;
 	using Cysalix.Data.Database;
 	using MyData.Metadata;
-	using MyData.Util.Events;
 
 	#endregion
 

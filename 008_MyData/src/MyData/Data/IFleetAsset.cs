@@ -1,5 +1,4 @@
 using System;
-using Cysalix.Data.Database.Attributes;
 using MyData.Data;
 
 namespace MyData.Data

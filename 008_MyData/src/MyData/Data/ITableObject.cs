@@ -1,4 +1,3 @@
-using Cysalix.Data.Database.Attributes;
 using Cysalix.Data.Database;
 
 namespace MyData.Data

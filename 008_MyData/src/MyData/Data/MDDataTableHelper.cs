@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using Cysalix.Data.Database;
-using Cysalix.Data.Database.Parser;
-using Cysalix.Data.Sql;
 using System.Xml;
 using System.Linq;
 

@@ -1,5 +1,4 @@
 using System;
-using Cysalix.Common.Translation;
 using Cysalix.Common.Util;
 using log4net;
 using Cysalix.Data.ComboBox.Data;

@@ -4,10 +4,10 @@ using System.Data;
 using System.Data.Common;
 
 using Cysalix.Data.Database;
-using BralaTro.Data;
+using MyData.Data;
 using MyData.Resource;
 
-namespace BralaTro.Components
+namespace MyData.Components
 {
     /// <summary>
     /// Each instance looks up its contact record at construction, so the record reflects the store
@@ -267,7 +267,7 @@ namespace BralaTro.Components
 
             tableColumns = new List<DataColumnDescriptor>();
             TableColumnReader myDbAction = new TableColumnReader((ITableObject)this, tableColumns);
-            AssetDatabaseParser.ParseXML((IAssetDatabaseAction)myDbAction, this.xmlResourceService.GetDocument(MyData.Resource.XmlType.Database, "System.Contacts.xml"), AssetDBParseMode.Create);
+            AssetDatabaseParser.ParseXML((IAssetDatabaseAction)myDbAction, this.xmlResourceService.GetDocument(MyData.Resource.XmlType.Database, "System.Contacts.xml"), AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL);
 
             // TableName is set by the column reader while the XML is parsed; it is null before
             // that.

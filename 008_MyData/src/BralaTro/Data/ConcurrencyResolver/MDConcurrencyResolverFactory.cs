@@ -1,7 +1,7 @@
 using System.Data;
-using BralaTro.Components.Services;
+using MyData.Components.Services;
 
-namespace BralaTro.Data.ConcurrencyResolver
+namespace MyData.Data.ConcurrencyResolver
 {
     public class MDConcurrencyResolverFactory : IConcurrencyResolverFactory
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.Components.AssetDisposal
+namespace MyData.Components.AssetDisposal
 {
     /// <summary>
     /// Record of one asset disposal; who disposed it and which parent record it belongs to are

@@ -6,11 +6,11 @@ using System.Linq;
 using System.Transactions;
 using Cysalix.Common.Util;
 using Cysalix.Data.Database;
-using BralaTro.Components.AssetImpair.DataModel;
-using BralaTro.Data;
+using MyData.Components.AssetImpair.DataModel;
+using MyData.Data;
 using MyData.Resource;
 using log4net;
-namespace BralaTro.Components.AssetImpair
+namespace MyData.Components.AssetImpair
 {
     /// <summary>
     /// Reads and writes impairment records and their per-component data rows through two linked

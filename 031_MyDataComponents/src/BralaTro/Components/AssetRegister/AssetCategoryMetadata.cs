@@ -3,23 +3,23 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Runtime.InteropServices;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Metadata;
-using BralaTro.Components.ValuationPeriod;
-using BralaTro.Metadata;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Metadata;
+using MyData.Components.ValuationPeriod;
+using MyData.Metadata;
 using MyData.Resource;
 using MyData.Util;
 using log4net;
 using Cysalix.Common.Util;
-using BralaTro.Data;
-using BralaTro.Components.Extensions;
-using BralaTro.Components.Component;
+using MyData.Data;
+using MyData.Components.Extensions;
+using MyData.Components.Component;
 using System.Xml;
-using BralaTro.Components.Services;
-using BralaTro.Components.Validation;
+using MyData.Components.Services;
+using MyData.Components.Validation;
 using Cysalix.Data.ComboBox.Data;
 
-namespace BralaTro.Components.AssetRegister
+namespace MyData.Components.AssetRegister
 {
     public class AssetCategoryMetadata : Metadata.Metadata, IAssetCategoryMetadata, IMetadata
     {
@@ -987,7 +987,7 @@ namespace BralaTro.Components.AssetRegister
 
 
                 //first check the validity only if the pattern is age based.
-                if (!BralaTro.Components.ValuationPatterns.Data.Age.SystemPatterns.IsSystemPattern(pattern.ToString()))
+                if (!MyData.Components.ValuationPatterns.Data.Age.SystemPatterns.IsSystemPattern(pattern.ToString()))
                     return true;
 
                 //check whether is null and empty
@@ -1214,11 +1214,11 @@ namespace BralaTro.Components.AssetRegister
                 var pattern = dataRow[_patternRef];
 
                 //first check the validity only if the pattern is a valid valuation pattern with configuration
-                if (BralaTro.Components.ValuationPatterns.Data.Age.SystemPatterns.IsSystemPattern(pattern.ToString())) return true;
+                if (MyData.Components.ValuationPatterns.Data.Age.SystemPatterns.IsSystemPattern(pattern.ToString())) return true;
                 // System age patterns, blank patterns and patterns unknown to the manager skip the
                 // range check, as does an empty SPI.
                 if (pattern == null || string.IsNullOrWhiteSpace(pattern.ToString())) return true;
-                var valuationPattern = BralaTro.Components.ValuationPatterns.ValuationPatternManager.Manager.GetValuationPattern(pattern.ToString());
+                var valuationPattern = MyData.Components.ValuationPatterns.ValuationPatternManager.Manager.GetValuationPattern(pattern.ToString());
                 if (valuationPattern == null) return true;
 
 

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Runtime.InteropServices;
 
-namespace BralaTro.Components.Attachments
+namespace MyData.Components.Attachments
 {
     public static class AttachmentIconReader
     {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using BralaTro.Components.Security;
+using MyData.Components.Security;
 
-namespace BralaTro.Components.Contact
+namespace MyData.Components.Contact
 {
 	/// <summary>
     /// An abstract contact manager

@@ -4,12 +4,12 @@ using System.IO;
 using System.Linq;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.AssetRegister.Data.Runtime.CategorySpecific;
-using BralaTro.Components.CustomReport.Data;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssetRegister.Data.Runtime.CategorySpecific;
+using MyData.Components.CustomReport.Data;
 using MyData.Util;
 
-namespace BralaTro.Components.CustomReport
+namespace MyData.Components.CustomReport
 {
     /// <summary>
     /// Opens the report designer for an asset category, with saving and opening limited to that

@@ -1,7 +1,7 @@
 using System.Data;
-using BralaTro.Metadata;
+using MyData.Metadata;
 
-namespace BralaTro.Components.Helpers
+namespace MyData.Components.Helpers
 {
     /// <summary>
     /// Helper class to copy a DataRow

@@ -1,5 +1,5 @@
 using System;
-namespace BralaTro.Components.Helpers
+namespace MyData.Components.Helpers
 {
     /// <summary>
     /// Helper class for Floating-point number math

@@ -3,15 +3,15 @@ using System.Data;
 using System.Transactions;
 using Cysalix.Controls.AuditControl;
 using Cysalix.Data.Database;
-using BralaTro.Components.AssetRegister.Archive;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Services.WriteOffAsset;
-using BralaTro.Components.AssetDisposal;
-using BralaTro.Components.AuditControl;
-using BralaTro.Metadata;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Services.WriteOffAsset;
+using MyData.Components.AssetDisposal;
+using MyData.Components.AuditControl;
+using MyData.Metadata;
 using log4net;
 
-namespace BralaTro.Components.ReviveAsset
+namespace MyData.Components.ReviveAsset
 {
     /// <summary>
     /// Brings back a disposed asset. It reverses the disposal, makes the asset row visible,

@@ -8,9 +8,9 @@ using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.Accessibility;
-using BralaTro.Components.ValuationPatterns;
+using MyData.Components.ValuationPatterns;
 
-namespace BralaTro.Components.SPI
+namespace MyData.Components.SPI
 {
     /// <summary>
     /// Lookup editor for SPI scores that accepts typed values and loads states for its valuation

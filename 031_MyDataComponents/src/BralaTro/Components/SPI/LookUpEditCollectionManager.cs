@@ -3,9 +3,9 @@ using System.Linq;
 using Cysalix.Common.Logging;
 using Cysalix.Data.Entity.Properties;
 using MyData.SupportedPlugin;
-using BralaTro.Components.ValuationPatterns;
+using MyData.Components.ValuationPatterns;
 
-namespace BralaTro.Components.SPI
+namespace MyData.Components.SPI
 {
     /// <summary>
     /// Builds the list of condition states shown by the SPI editors for a valuation pattern.

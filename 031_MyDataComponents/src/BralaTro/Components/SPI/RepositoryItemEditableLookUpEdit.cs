@@ -11,7 +11,7 @@ using DevExpress.XtraEditors.Controls;
 using System.Drawing.Design;
 using DevExpress.Accessibility;
 
-namespace BralaTro.Components.SPI
+namespace MyData.Components.SPI
 {
     /// <summary>
     /// Repository item LookUpEdit that is Editable

@@ -12,7 +12,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 
-namespace BralaTro.Components.SPI
+namespace MyData.Components.SPI
 {
     /// <summary>
     /// Repository item popup pattern

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace BralaTro.Components.SPI
+namespace MyData.Components.SPI
 {
     /// <summary>
     /// One condition state row; RUL and WDV are percentages, shown with "(%)" headers by their

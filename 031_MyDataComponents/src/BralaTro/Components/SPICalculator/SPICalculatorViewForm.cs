@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using MyData.Components.Control;
 
-namespace BralaTro.Components.SPICalculator
+namespace MyData.Components.SPICalculator
 {
     /// <summary>
     /// Dialog that hosts the SPI calculator control; the presenter passed in is handed on to that
@@ -41,7 +41,7 @@ namespace BralaTro.Components.SPICalculator
         /// </summary>
         private void InitializeComponent()
         {
-            this.spiCalculatorViewControl1 = new BralaTro.Components.SPICalculator.SPICalculatorViewControl(_presenter);
+            this.spiCalculatorViewControl1 = new MyData.Components.SPICalculator.SPICalculatorViewControl(_presenter);
             this.SuspendLayout();
             // 
             // spiCalculatorViewControl1

@@ -7,9 +7,9 @@ using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Cysalix.Common.Util;
 using Cysalix.Data.Entity.Validation;
-using BralaTro.Components.ValuationPatterns.Data.Interfaces;
+using MyData.Components.ValuationPatterns.Data.Interfaces;
 
-namespace BralaTro.Components.SPICalculator
+namespace MyData.Components.SPICalculator
 {
     /// <summary>
     /// Self-validation methods below run under named rulesets ("NewWDV", "NewSPI"); the error text

@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.Components.Search
+namespace MyData.Components.Search
 {
     /// <summary>
     /// Names an asset chosen in a search by category, unique ID and display ID, with an optional

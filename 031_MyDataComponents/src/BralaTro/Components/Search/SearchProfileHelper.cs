@@ -9,12 +9,12 @@ using System.Xml;
 using System.Xml.Serialization;
 using DevExpress.XtraGrid.Views.Grid;
 using log4net;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Component;
-using BralaTro.Components.TreeView;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Component;
+using MyData.Components.TreeView;
 using MyData.Util;
 
-namespace BralaTro.Components.Search
+namespace MyData.Components.Search
 {
     /// <summary>
     /// Static helper that stores search profiles as XML files under the shared folder, laid out as

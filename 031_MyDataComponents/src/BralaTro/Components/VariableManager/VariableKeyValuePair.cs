@@ -1,4 +1,4 @@
-namespace BralaTro.Components.VariableManager
+namespace MyData.Components.VariableManager
 {
     /// <summary>
     /// Key is fixed at construction; only Value can change afterwards.

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using log4net;
-using BralaTro.Components.Financials;
-using BralaTro.Components.XmlCalculations.Calculators;
+using MyData.Components.Financials;
+using MyData.Components.XmlCalculations.Calculators;
 
-namespace BralaTro.Components.XmlCalculations
+namespace MyData.Components.XmlCalculations
 {
     /// <summary>
     /// Maps formula aliases used in form definitions to public static methods that implement them.

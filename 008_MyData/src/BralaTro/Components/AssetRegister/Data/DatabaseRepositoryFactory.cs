@@ -1,17 +1,17 @@
 using Cysalix.Data.Database;
-using BralaTro.Metadata;
+using MyData.Metadata;
 
-namespace BralaTro.Components.AssetRegister.Data
+namespace MyData.Components.AssetRegister.Data
 {
-    public class DatabaseRepositoryFactory : BralaTro.Data.IDatabaseRepositoryFactory
+    public class DatabaseRepositoryFactory : MyData.Data.IDatabaseRepositoryFactory
     {
         /// <summary>
         /// A new repository is created on every call. The method is virtual so subclasses can
         /// return their own repository.
         /// </summary>
-        public virtual BralaTro.Data.IDatabaseRepository Create(IDataMetadata dataMetadata, IDatabaseService objectFactory)
+        public virtual MyData.Data.IDatabaseRepository Create(IDataMetadata dataMetadata, IDatabaseService objectFactory)
         {
-            return new BralaTro.Data.DatabaseRepository(dataMetadata, objectFactory);
+            return new MyData.Data.DatabaseRepository(dataMetadata, objectFactory);
         }
     }
 }

@@ -2,13 +2,13 @@ using System;
 using System.Data;
 using System.Linq;
 using Cysalix.Common.Util;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Security;
-using BralaTro.Components.ValuationPeriod;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Security;
+using MyData.Components.ValuationPeriod;
 using MyData.Util;
 
-namespace BralaTro.Components.AssetDisposal.View
+namespace MyData.Components.AssetDisposal.View
 {
     /// <summary>
     /// Builds the binding object for the disposal form once, with the allowed disposal date range

@@ -4,12 +4,12 @@ using System.Data;
 using System.Linq;
 using Cysalix.Common.Util;
 using Cysalix.Controls.Toolkit;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
-namespace BralaTro.Components.AssetDisposal.View
+namespace MyData.Components.AssetDisposal.View
 {
     /// <summary>
     /// Self-validation hooks run only when validation asks for the "DisposalDate" ruleset; the

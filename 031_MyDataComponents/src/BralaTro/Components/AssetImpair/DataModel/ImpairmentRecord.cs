@@ -1,7 +1,7 @@
 using System;
 
 
-namespace BralaTro.Components.AssetImpair.DataModel
+namespace MyData.Components.AssetImpair.DataModel
 {
     /// <summary>
     /// A plain record returned by the impairment manager. Only the stored fields are filled on

@@ -5,18 +5,18 @@ using System.Data;
 using System.Linq;
 using Cysalix.Common.Util;
 using DevExpress.XtraVerticalGrid.Rows;
-using BralaTro.Components.AssetMerge.DataContext;
-using BralaTro.Components.AssetMerge.Interfaces;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Component;
-using BralaTro.Components.Component.GuiComponents;
-using BralaTro.Components.SPICalculator;
-using BralaTro.Components.ValuationPatterns;
+using MyData.Components.AssetMerge.DataContext;
+using MyData.Components.AssetMerge.Interfaces;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Component;
+using MyData.Components.Component.GuiComponents;
+using MyData.Components.SPICalculator;
+using MyData.Components.ValuationPatterns;
 using log4net;
-using BralaTro.Metadata;
+using MyData.Metadata;
 
-namespace BralaTro.Components.AssetMerge.Presenters
+namespace MyData.Components.AssetMerge.Presenters
 {
     /// <summary>
     /// Holds a private copy of the selected asset record, tracks which grid rows each valuation

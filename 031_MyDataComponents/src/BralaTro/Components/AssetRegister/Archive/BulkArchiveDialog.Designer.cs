@@ -1,4 +1,4 @@
-namespace BralaTro.Components.AssetRegister.Archive
+namespace MyData.Components.AssetRegister.Archive
 {
     partial class BulkArchiveDialog
     {

@@ -9,15 +9,15 @@ using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Controls.ProgressControl.Multiple.Views;
 using Cysalix.Data.Database;
 using log4net;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Services;
-using BralaTro.Components.Valuation;
-using BralaTro.Components.ValuationPeriod;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Services;
+using MyData.Components.Valuation;
+using MyData.Components.ValuationPeriod;
 using MyData.Components.Control;
-using BralaTro.Components.Security;
+using MyData.Components.Security;
 using MyData.Util;
 
-namespace BralaTro.Components.AssetRegister.Archive
+namespace MyData.Components.AssetRegister.Archive
 {
     public partial class BulkArchiveDialog : MyDataBaseForm
     {

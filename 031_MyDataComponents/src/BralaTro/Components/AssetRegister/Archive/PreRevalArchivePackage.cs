@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 
-namespace BralaTro.Components.AssetRegister.Archive
+namespace MyData.Components.AssetRegister.Archive
 {
     /// <summary>
     /// Category process package that also carries archive helpers.

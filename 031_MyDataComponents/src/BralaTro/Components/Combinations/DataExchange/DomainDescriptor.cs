@@ -3,7 +3,7 @@ using System.ComponentModel;
 using Cysalix.DataExchange.Core;
 using Cysalix.Controls.Combinations.Interfaces;
 
-namespace BralaTro.Components.Combinations.DataExchange
+namespace MyData.Components.Combinations.DataExchange
 {
     /// <summary>
     /// Declares which state types are exported, which table each maps to, and which column each

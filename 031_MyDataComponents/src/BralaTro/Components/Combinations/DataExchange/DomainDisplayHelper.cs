@@ -4,7 +4,7 @@ using Cysalix.Controls.Combinations.Interfaces;
 using Cysalix.DataExchange.Core;
 using Cysalix.DataExchange.Core.Util;
 
-namespace BralaTro.Components.Combinations.DataExchange
+namespace MyData.Components.Combinations.DataExchange
 {
     /// <summary>
     /// Gives data exchange the user-facing names and columns for combination and parameter states.

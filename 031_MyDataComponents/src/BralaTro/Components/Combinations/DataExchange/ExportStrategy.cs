@@ -1,6 +1,6 @@
 using Cysalix.DataExchange.Core;
 
-namespace BralaTro.Components.Combinations.DataExchange
+namespace MyData.Components.Combinations.DataExchange
 {
     /// <summary>
     /// Export strategy that simply exposes the combination data container.

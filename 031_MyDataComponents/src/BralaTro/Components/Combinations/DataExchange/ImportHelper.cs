@@ -10,7 +10,7 @@ using Cysalix.Common.Util;
 using Cysalix.Controls.Combinations.CombinationManager;
 using Cysalix.Data.Database.Interface;
 
-namespace BralaTro.Components.Combinations.DataExchange
+namespace MyData.Components.Combinations.DataExchange
 {
     /// <summary>
     /// Imports combination and parameter states. It caches every entity it resolves by the id

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace BralaTro.Components.Component.ViewParser
+namespace MyData.Components.Component.ViewParser
 {
     /// <summary>
     /// Binds a named view attribute to a setter on control type S, parsing its text into T first.

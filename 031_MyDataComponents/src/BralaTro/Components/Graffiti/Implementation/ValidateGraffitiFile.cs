@@ -4,10 +4,10 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using BralaTro.Components.Graffiti.Interface;
+using MyData.Components.Graffiti.Interface;
 using log4net;
 
-namespace BralaTro.Components.Graffiti.Implementation
+namespace MyData.Components.Graffiti.Implementation
 {
     /// <summary>
     /// Checks graffiti incident report input: sequence numbers, incident identifiers, and a whole

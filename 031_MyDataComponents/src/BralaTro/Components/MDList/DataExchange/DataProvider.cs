@@ -6,16 +6,16 @@ using System.Data.SqlClient;
 using System.Linq;
 using Cysalix.Data.Database;
 using Cysalix.DataExchange.Core;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.AssetRegister.DataExchange;
-using BralaTro.Components.Component;
-using BralaTro.Components.Contact;
-using BralaTro.Components.Services;
-using BralaTro.Data;
-using BralaTro.Metadata;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssetRegister.DataExchange;
+using MyData.Components.Component;
+using MyData.Components.Contact;
+using MyData.Components.Services;
+using MyData.Data;
+using MyData.Metadata;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 
-namespace BralaTro.Components.MDList.DataExchange
+namespace MyData.Components.MDList.DataExchange
 {
     /// <summary>
     /// The implementation of the data provider interface for the ML component
@@ -535,7 +535,7 @@ namespace BralaTro.Components.MDList.DataExchange
     }
 }
 
-namespace BralaTro.Components
+namespace MyData.Components
 {
     #region Cache And Asset ID Id methods
 
@@ -736,7 +736,7 @@ namespace BralaTro.Components
                     {
                         // The asset ID goes through a parameter. The table and column names are
                         // put into the text, because SQL parameters cannot name tables.
-                        cmd.CommandText = string.Format("SELECT {0} FROM {1} WHERE {2} = @assetId", BralaTro.Data.DataConstants.UNIQUE_ID_FIELD, tableName, BralaTro.Data.DataConstants.ASSET_ID_FIELD);
+                        cmd.CommandText = string.Format("SELECT {0} FROM {1} WHERE {2} = @assetId", MyData.Data.DataConstants.UNIQUE_ID_FIELD, tableName, MyData.Data.DataConstants.ASSET_ID_FIELD);
                         DbParameter parameter = cmd.CreateParameter();
                         parameter.ParameterName = "@assetId";
                         parameter.Value = assetId;
@@ -772,7 +772,7 @@ namespace BralaTro.Components
                     {
                         // The integer is formatted into a quoted literal. The database then
                         // compares it against the unique ID column.
-                        cmd.CommandText = string.Format("SELECT {0} FROM {1} WHERE {2} = '{3}'", BralaTro.Data.DataConstants.ASSET_ID_FIELD, tableName, BralaTro.Data.DataConstants.UNIQUE_ID_FIELD, uniqueId);
+                        cmd.CommandText = string.Format("SELECT {0} FROM {1} WHERE {2} = '{3}'", MyData.Data.DataConstants.ASSET_ID_FIELD, tableName, MyData.Data.DataConstants.UNIQUE_ID_FIELD, uniqueId);
                         return cmd.ExecuteScalar();
                     }
                     catch (Exception)

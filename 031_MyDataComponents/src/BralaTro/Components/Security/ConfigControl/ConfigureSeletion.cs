@@ -4,7 +4,7 @@ using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
 
-namespace BralaTro.Components.Security.ConfigControl
+namespace MyData.Components.Security.ConfigControl
 {
     /// <summary>
     /// Holds the recent configuration files, newest first, plus the chosen default, last user and

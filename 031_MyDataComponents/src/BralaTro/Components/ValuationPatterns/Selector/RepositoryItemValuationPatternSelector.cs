@@ -1,13 +1,13 @@
 using System;
 using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.Repository;
-using BralaTro.Components.ValuationPatterns.Data.Interfaces;
-using BralaTro.Components.ValuationPatterns.Data;
+using MyData.Components.ValuationPatterns.Data.Interfaces;
+using MyData.Components.ValuationPatterns.Data;
 using DevExpress.XtraEditors;
 using Cysalix.Controls.Toolkit;
-using BralaTro.Components.ValuationPatterns.Util;
+using MyData.Components.ValuationPatterns.Util;
 
-namespace BralaTro.Components.ValuationPatterns.Selector
+namespace MyData.Components.ValuationPatterns.Selector
 {
     /// <summary>
     /// The attribute names the static Register method so the DevExpress designer can add this item

@@ -3,7 +3,7 @@ using DevExpress.Utils;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace BralaTro.Components.ValuationPatterns.Selector
+namespace MyData.Components.ValuationPatterns.Selector
 {
     /// <summary>
     /// Drop-down editor listing valuation pattern codes; the static constructor registers its

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using log4net;
-using BralaTro.Metadata;
+using MyData.Metadata;
 using MyData.Util;
 
-namespace BralaTro.Components.XmlCalculations.Calculators
+namespace MyData.Components.XmlCalculations.Calculators
 {
     public class ExpressionCalculator : MDCalculationBase
     {

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using log4net;
-using BralaTro.Components.ValuationPatterns;
-using BralaTro.Components.ValuationPatterns.Data.Interfaces;
-using BralaTro.Metadata;
+using MyData.Components.ValuationPatterns;
+using MyData.Components.ValuationPatterns.Data.Interfaces;
+using MyData.Metadata;
 using MyData.Util;
 
-namespace BralaTro.Components.XmlCalculations.Calculators
+namespace MyData.Components.XmlCalculations.Calculators
 {
     /// <summary>
     /// Base for calculators that look up a valuation pattern by the selected id and read one result
@@ -55,14 +55,14 @@ namespace BralaTro.Components.XmlCalculations.Calculators
             // The pattern kind decides the input: units-of-production patterns use the condition
             // field, other system patterns use age at valuation date, and user patterns use
             // condition without setting UL.
-            if (BralaTro.Components.ValuationPatterns.Data.Age.SystemPatterns.IsUnitsofProductionPattern(valuationMatrix.PatternCode))
+            if (MyData.Components.ValuationPatterns.Data.Age.SystemPatterns.IsUnitsofProductionPattern(valuationMatrix.PatternCode))
             {
                 // UL is written onto the shared pattern object returned by the manager, so a
                 // missing or non-numeric value becomes 0 on that object.
                 valuationMatrix.UL = MDUtilities.ConvertToDouble(parameterValues[ulRef], 0);
                 condition = MDUtilities.ConvertToDouble(parameterValues[conditionRef], null);
             }
-            else if (BralaTro.Components.ValuationPatterns.Data.Age.SystemPatterns.IsSystemPattern(valuationMatrix.PatternCode))
+            else if (MyData.Components.ValuationPatterns.Data.Age.SystemPatterns.IsSystemPattern(valuationMatrix.PatternCode))
             {
                 valuationMatrix.UL = MDUtilities.ConvertToDouble(parameterValues[ulRef], 0); 
                 condition = MDUtilities.ConvertToDouble(parameterValues[ageAtValDateRef], null);
@@ -110,7 +110,7 @@ namespace BralaTro.Components.XmlCalculations.Calculators
             /// </summary>
             protected override string GetReturnValue(IValuationPattern valuationPattern, double? conditionValue)
             {
-                return valuationPattern[conditionValue, BralaTro.Components.ValuationPatterns.Data.Constants.PatternRules.RUL];
+                return valuationPattern[conditionValue, MyData.Components.ValuationPatterns.Data.Constants.PatternRules.RUL];
             }
         }
 
@@ -127,7 +127,7 @@ namespace BralaTro.Components.XmlCalculations.Calculators
             /// </summary>
             protected override string GetReturnValue(IValuationPattern valuationPattern, double? conditionValue)
             {
-                return valuationPattern[conditionValue, BralaTro.Components.ValuationPatterns.Data.Constants.PatternRules.WDV];
+                return valuationPattern[conditionValue, MyData.Components.ValuationPatterns.Data.Constants.PatternRules.WDV];
             }
         }
     }

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using log4net;
-using BralaTro.Components.Weighting;
-using BralaTro.Components.Weighting.Data;
-using BralaTro.Metadata;
+using MyData.Components.Weighting;
+using MyData.Components.Weighting.Data;
+using MyData.Metadata;
 
-namespace BralaTro.Components.XmlCalculations.Calculators
+namespace MyData.Components.XmlCalculations.Calculators
 {
     /// <summary>
     /// Weighted average of a form's fields, with weights looked up per form and result field each

@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.Components.XmlCalculations.Exceptions
+namespace MyData.Components.XmlCalculations.Exceptions
 {
     /// <summary>
     /// Raised when calculations are ordered so that one runs before a value it depends on; carries

@@ -1,8 +1,8 @@
 using System;
 using System.Data;
-using BralaTro.Components.Services.SSASReporting.Interfaces;
+using MyData.Components.Services.SSASReporting.Interfaces;
 
-namespace BralaTro.Components.Services.SSASReporting.Implementation
+namespace MyData.Components.Services.SSASReporting.Implementation
 {
     internal abstract class Report : IReport
     {

@@ -2,11 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using BralaTro.Components.ValuationPatterns.Data.Constants;
-using BralaTro.Components.ValuationPatterns.Data.Interfaces;
+using MyData.Components.ValuationPatterns.Data.Constants;
+using MyData.Components.ValuationPatterns.Data.Interfaces;
 using MyData.Util;
 
-namespace BralaTro.Components.ValuationPatterns.Data.Age
+namespace MyData.Components.ValuationPatterns.Data.Age
 {
     /// <summary>
     /// Age pattern whose loss of value grows across six bands of life used, with each band steeper

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using BralaTro.Components.ValuationPatterns.Data.Interfaces;
+using MyData.Components.ValuationPatterns.Data.Interfaces;
 
-namespace BralaTro.Components.ValuationPatterns.Data.Age
+namespace MyData.Components.ValuationPatterns.Data.Age
 {
     /// <summary>
     /// Registry of the built-in pattern codes; lookups compare exact, case-sensitive strings.

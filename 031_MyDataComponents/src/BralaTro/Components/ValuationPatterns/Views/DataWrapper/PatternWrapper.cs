@@ -2,9 +2,9 @@ using Cysalix.Controls.Toolkit;
 using Cysalix.Data.Entity.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using BralaTro.Components.ValuationPatterns.Data.Interfaces;
+using MyData.Components.ValuationPatterns.Data.Interfaces;
 
-namespace BralaTro.Components.ValuationPatterns.Views.DataWrapper
+namespace MyData.Components.ValuationPatterns.Views.DataWrapper
 {
     /// <summary>
     /// Required so Enterprise Library picks up the SelfValidation methods below.

@@ -4,16 +4,16 @@ using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Controls.Wizard;
 using Cysalix.Data.Database;
 using log4net;
-using BralaTro.Components.AssetDisposal;
-using BralaTro.Components.AssetRegister.Archive;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Services;
-using BralaTro.Components.ValuationPeriod.Close2.Indexation;
-using BralaTro.Components.ValuationPeriod.Data;
+using MyData.Components.AssetDisposal;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Services;
+using MyData.Components.ValuationPeriod.Close2.Indexation;
+using MyData.Components.ValuationPeriod.Data;
 using System.Linq;
 using System.Data.Common;
 
-namespace BralaTro.Components.ValuationPeriod.Close2.Wizard
+namespace MyData.Components.ValuationPeriod.Close2.Wizard
 {
     /// <summary>
     /// Wizard state for closing the revaluation adjustments phase: one indexation page, then a

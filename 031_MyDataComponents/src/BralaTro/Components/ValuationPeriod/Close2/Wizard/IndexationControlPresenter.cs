@@ -1,10 +1,10 @@
 using Cysalix.Controls.Wizard;
-using BralaTro.Components.Services;
-using BralaTro.Components.ValuationPeriod.Close2.Indexation;
+using MyData.Components.Services;
+using MyData.Components.ValuationPeriod.Close2.Indexation;
 using Cysalix.Data.Database;
 using System.Windows.Forms;
 
-namespace BralaTro.Components.ValuationPeriod.Close2.Wizard
+namespace MyData.Components.ValuationPeriod.Close2.Wizard
 {
     /// <summary>
     /// Presenter for the indexation page; on Next it passes the user's indexation values to the

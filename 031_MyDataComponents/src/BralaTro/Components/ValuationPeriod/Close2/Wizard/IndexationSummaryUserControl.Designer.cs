@@ -1,4 +1,4 @@
-namespace BralaTro.Components.ValuationPeriod.Close2.Wizard
+namespace MyData.Components.ValuationPeriod.Close2.Wizard
 {
     partial class IndexationSummaryUserControl
     {

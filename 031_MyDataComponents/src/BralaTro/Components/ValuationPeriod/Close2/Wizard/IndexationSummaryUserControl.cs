@@ -1,6 +1,6 @@
 using DevExpress.XtraEditors;
 
-namespace BralaTro.Components.ValuationPeriod.Close2.Wizard
+namespace MyData.Components.ValuationPeriod.Close2.Wizard
 {
     public partial class IndexationSummaryUserControl : XtraUserControl
     {

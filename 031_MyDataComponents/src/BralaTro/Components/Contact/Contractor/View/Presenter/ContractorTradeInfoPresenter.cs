@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Contact.Contractor.ViewModel;
-using BralaTro.Components.Contact.Contractor.ViewModel.ComboBoxItems;
-using BralaTro.Components.Services;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Contact.Contractor.ViewModel;
+using MyData.Components.Contact.Contractor.ViewModel.ComboBoxItems;
+using MyData.Components.Services;
 
-namespace BralaTro.Components.Contact.Contractor.View.Presenter
+namespace MyData.Components.Contact.Contractor.View.Presenter
 {
     /// <summary>
     /// Presenter for one contractor's trade service: reads and edits the contractor's selected

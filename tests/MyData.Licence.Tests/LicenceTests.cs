@@ -6,9 +6,12 @@ using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Cysalix.Data.Database;
 using Cysalix.Licence;
 using Cysalix.Licence.Installer;
 using Cysalix.Licence.UI.Controls;
+using MyData.Components.License;
+using MyData.Components.Services;
 using MyData.Licence;
 using Xunit;
 
@@ -26,17 +29,64 @@ namespace MyData.Tests
         {
             var content = new AssetIndexLicenseContent { LicenseTo = "Council", ExpireDate = DateTime.Today.AddYears(1), VersionId = ConstantsLicense.LICENSE_CONTENT_VERSION };
             var container = new LicenseContainer { Version = ConstantsLicense.LICENSE_HANDLER_VERSION, Signature = Convert.ToBase64String(new byte[40]) };
-            new FileLicenseLoader(null).LoadContent(container, content);
+            Loader(null, null).LoadContent(container, content);
             var file = Folder() + ConstantsLicense.LICENSE_FILE;
             LicenseContainer.WriteToFile(container, file);
             return file;
         }
 
+        static LicenseLoader Loader(IDatabaseService database, IVariableManagerService variables)
+        {
+            return new LicenseLoader(new ILicenseHandler[] { new DummyLicenseHandler() }, new ILicenseContent[] { new AssetIndexLicenseContent() }, database, variables);
+        }
+
+        /// <summary>
+        /// The system variables in a SQLite database (Mono's provider) where SQL Server would be,
+        /// with the licence keys registered as the program does at start.
+        /// </summary>
+        static IVariableManagerService Variables(out IDatabaseService database)
+        {
+            database = new DatabaseService("Data Source=" + Folder() + "myData.db") { ProviderType = "Mono.Data.Sqlite" };
+            using (DbConnection connection = database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)";
+                command.ExecuteNonQuery();
+            }
+            var variables = new VariableManagerService(database);
+            variables.RefreshCache();
+            variables.RegisterKeyFromType(typeof(LicenseLoader));
+            return variables;
+        }
+
+        [Fact]
+        public void AMissingLicenceKeyLeavesTheLicenceInvalid()
+        {
+            IDatabaseService database;
+            var variables = Variables(out database);
+
+            LicenseStatus.Initialize(Loader(database, variables));
+
+            Assert.Equal("", variables.GetValue("Core.LicenseKey"));
+            Assert.False(LicenseStatus.IsLicenseValid);
+            Assert.Null(LicenseStatus.LicenseContent);
+            Assert.StartsWith("Not found (current domain/computer name:", LicenseStatus.StatusMessage);
+        }
+
         [Fact]
         public void LicenceIsNotValidWithoutTheVerificationKey()
         {
-            LicenseStatus.Initialize(new FileLicenseLoader(UnsignedLicenceFile()));
+            IDatabaseService database;
+            var variables = Variables(out database);
+            Assert.True(variables.UpdatePlugin("Core.License", File.ReadAllText(UnsignedLicenceFile())));
+            Assert.True(variables.UpdatePlugin("Core.LicenseKey", "K-1"));
 
+            var loader = Loader(database, variables);
+            LicenseStatus.Initialize(loader);
+
+            Assert.True(loader.IsUseLicense());
+            Assert.Equal("K-1", LicenseStatus.LicenceKey);
             Assert.False(LicenseStatus.HasValidLicenseContent);
             Assert.False(LicenseStatus.IsLicenseValid);
             Assert.Null(LicenseStatus.LicenseContent);
@@ -44,9 +94,31 @@ namespace MyData.Tests
         }
 
         [Fact]
+        public void ATokenThatDoesNotVerifyNeitherSkipsNorGrantsTheLicence()
+        {
+            IDatabaseService database;
+            var variables = Variables(out database);
+            var loader = Loader(database, variables);
+            var token = new LicenseContainer { Version = ConstantsLicense.LICENSE_HANDLER_VERSION, ContentIdentifier = LicenseLoader.InternalTokenIdentifier, ContentString = loader.GetUid(), Signature = Convert.ToBase64String(new byte[40]) };
+            Assert.True(variables.UpdatePlugin("Core.LicenseToken", File.ReadAllText(WrittenTo(token))));
+
+            Assert.False(loader.IsInternalToken(loader.GetLicenseToken()));
+            Assert.False(loader.IsExternalToken(loader.GetLicenseToken()));
+            Assert.False(loader.IsLicenseSkip());
+            Assert.False(loader.IsExternalToken("not a token"));
+        }
+
+        static string WrittenTo(LicenseContainer container)
+        {
+            var file = Folder() + "token.xml";
+            LicenseContainer.WriteToFile(container, file);
+            return file;
+        }
+
+        [Fact]
         public void NoLicenceIsReportedAsNoDatabase()
         {
-            LicenseStatus.Initialize(new FileLicenseLoader(null));
+            LicenseStatus.Initialize(Loader(null, null));
 
             Assert.False(LicenseStatus.IsLicenseValid);
             Assert.Equal("Unable to connect to the database", LicenseStatus.StatusMessage);
@@ -67,7 +139,7 @@ namespace MyData.Tests
             var installer = new Installer();
             var updates = new List<AssetIndexLicenseContent>();
             var control = new LoadLicenceControl();
-            control.LoadLicence(new LicenceInstallerManager(installer, new FileLicenseLoader(null), new WebClientHelper()),
+            control.LoadLicence(new LicenceInstallerManager(installer, Loader(null, null), new WebClientHelper()),
                                 RightGuiRecordHandler.GetRightGuiRecordList(new RightList()), "myData", "1.0", updates.Add);
             using (var form = new Form { Controls = { control } })
             using (var server = new HttpListener())
@@ -102,7 +174,7 @@ namespace MyData.Tests
         {
             var file = UnsignedLicenceFile();
             var installer = new Installer();
-            var manager = new LicenceInstallerManager(installer, new FileLicenseLoader(file), new WebClientHelper());
+            var manager = new LicenceInstallerManager(installer, Loader(null, null), new WebClientHelper());
 
             Assert.Equal("Failed to verify licence content from path " + file, manager.UpdateLicenceFile(file));
             Assert.Equal("Unable to find license file.", manager.UpdateLicenceFile(file + ".missing"));
@@ -148,20 +220,6 @@ namespace MyData.Tests
             var map = new Dictionary<string, RightObject>();
             var suite = Assert.Single(records.Select(r => RightGuiRecordHandler.CreateRightObject(r, ref map)).Distinct());
             Assert.Equal(new RightList().Single().SubRights.Select(r => r.Oid), suite.SubRights.Select(r => r.Oid));
-        }
-
-        /// <summary>Reads the licence from a file and verifies it with the product's own handler; no skip, no token.</summary>
-        class FileLicenseLoader : LicenseBaseLoader, ILicenseLoader
-        {
-            readonly string _file;
-            public FileLicenseLoader(string file) : base(new ILicenseHandler[] { new DummyLicenseHandler() }, new ILicenseContent[] { new AssetIndexLicenseContent() }) { _file = file; }
-            public LicenseContainer LoadLicense(DbConnection dbConnection = null) { return _file == null ? null : LicenseContainer.ReadFromFile(_file); }
-            public bool IsLicenseSkip() { return false; }
-            public bool IsUseLicense(DbConnection dbConnection = null) { return true; }
-            public string GetLicenseToken(DbConnection dbConnection = null) { return ""; }
-            public bool IsInternalToken(string licenseToken, DbConnection dbConnection = null) { return false; }
-            public bool IsExternalToken(string licenseToken, DbConnection dbConnection = null) { return false; }
-            public string GetUid(DbConnection dbConnection = null) { return ""; }
         }
 
         /// <summary>Records the licence the manager installs.</summary>

@@ -203,9 +203,11 @@ namespace Cysalix.Data.Database
 
 			// These are taken while the builder is still attached, since it generates them from
 			// the adapter. Passing true names the parameters after the columns.
-			var delCmd = dbCommandBuilder.GetDeleteCommand(true);
-			var insCmd = dbCommandBuilder.GetInsertCommand(true);
-			var updCmd = dbCommandBuilder.GetUpdateCommand(true);
+			// Copies are kept: detaching the builder disposes the commands it made, and a
+			// provider may clear a disposed command.
+			var delCmd = (DbCommand)((ICloneable)dbCommandBuilder.GetDeleteCommand(true)).Clone();
+			var insCmd = (DbCommand)((ICloneable)dbCommandBuilder.GetInsertCommand(true)).Clone();
+			var updCmd = (DbCommand)((ICloneable)dbCommandBuilder.GetUpdateCommand(true)).Clone();
 
 			// Detach from the DataAdapter before setting commands to it.
 			// Setting the same DbCommand instances, e.g. delCmd, to their DB's DbAdapter,

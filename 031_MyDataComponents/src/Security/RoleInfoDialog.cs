@@ -228,7 +228,7 @@ namespace MyData.Components.Security
                         integrationNode.Nodes.Add(descriptorNode);
                         break;
                     }						
-					case ComponentType.Main:
+					case ComponentType.System:
 					{
 						var descriptorNode = new TreeNode(description);
 						var assignedRight = (_roleObject == null) ? AccessRight.None : _roleObject.GetAccessRight("System", id);

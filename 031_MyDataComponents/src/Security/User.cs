@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using MyData.Components.Security.AccessControlDataSetTableAdapters;
 
 namespace MyData.Components.Security
 {

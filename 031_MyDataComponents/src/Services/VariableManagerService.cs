@@ -185,6 +185,12 @@ namespace MyData.Components.Services
         [RefreshCacheAttribute]
         public bool UpdatePlugin(string key, string value, DbConnection connection = null)
         {
+            if (connection == null)
+            {
+                using (var ownConnection = RefreshCacheAttribute.Open(DatabaseService))
+                    return UpdatePlugin(key, value, ownConnection);
+            }
+
             var cmd = connection.CreateCommand();
             cmd.CommandType = System.Data.CommandType.Text;
             cmd.CommandText = "UPDATE [VariableManager] SET [Value]=@value WHERE [Key]=@key";
@@ -291,6 +297,12 @@ namespace MyData.Components.Services
         [RefreshCacheAttribute]
         private List<VariableEntity> GetKeyValuesFromDatabase(DbConnection connection = null)
         {
+            if (connection == null)
+            {
+                using (var ownConnection = RefreshCacheAttribute.Open(DatabaseService))
+                    return GetKeyValuesFromDatabase(ownConnection);
+            }
+
             List<VariableEntity> keyValMap = new List<VariableEntity>();
             using (var cmd = connection.CreateCommand())
             {
@@ -326,8 +338,14 @@ namespace MyData.Components.Services
         {
             //create keys if they don't exist
             bool create = true;
+            DbConnection ownConnection = null;
             try
             {
+                if (dbConnection == null)
+                {
+                    dbConnection = ownConnection = RefreshCacheAttribute.Open(DatabaseService);
+                }
+
                 // All inserts run in one transaction scope. If any insert throws, Complete is
                 // never reached, nothing is committed and the cache is left unchanged.
                 using (TransactionScope ts = DatabaseService.CreateTransactionScope(dbConnection))
@@ -358,6 +376,13 @@ namespace MyData.Components.Services
             catch (Exception)
             {
                 create = false;
+            }
+            finally
+            {
+                if (ownConnection != null)
+                {
+                    ownConnection.Dispose();
+                }
             }
 
             if (create)

@@ -29,7 +29,11 @@ namespace DevExpress.XtraGrid
         public const int NewItemRowHandle = int.MinValue + 1;
 
         private readonly GridDisplay display;
+        private readonly GridDisplay detailDisplay;
+        private readonly Splitter detailSplitter;
         private readonly Label footer;
+        private ColumnView detailView;
+        private object detailSource;
         private object dataSource;
         private string dataMember = string.Empty;
         private BaseView mainView;
@@ -44,7 +48,11 @@ namespace DevExpress.XtraGrid
             RepositoryItems = new RepositoryItemCollection();
             footer = new Label { Dock = DockStyle.Bottom, Height = 20, Visible = false, TextAlign = ContentAlignment.MiddleLeft, BorderStyle = BorderStyle.FixedSingle };
             display = new GridDisplay(this) { Dock = DockStyle.Fill };
+            detailDisplay = new GridDisplay(this) { Dock = DockStyle.Bottom, Height = 120, Visible = false };
+            detailSplitter = new Splitter { Dock = DockStyle.Bottom, Visible = false };
             Controls.Add(display);
+            Controls.Add(detailSplitter);
+            Controls.Add(detailDisplay);
             Controls.Add(footer);
             Size = new Size(400, 200);
             defaultView = new GridView();
@@ -128,7 +136,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>The view that has the focus: the main view, as the stand-in shows no detail views.</summary>
+        /// <summary>The view that has the focus: the main view, or the detail view shown under it once the user works in that.</summary>
         [Browsable(false)]
         public BaseView FocusedView
         {
@@ -166,7 +174,7 @@ namespace DevExpress.XtraGrid
         public void EndInit()
         {
             if (initCount == 0 || --initCount > 0) return;
-            display.ShowView(mainView as ColumnView, true);
+            OnViewChanged(mainView, true);
             OnDataSourceChanged();
         }
 
@@ -177,20 +185,39 @@ namespace DevExpress.XtraGrid
 
         public void EndUpdate()
         {
-            if (updateCount > 0 && --updateCount == 0) display.ShowView(mainView as ColumnView, true);
+            if (updateCount > 0 && --updateCount == 0) OnViewChanged(mainView, true);
+        }
+
+        /// <summary>The display that shows a view: the main one, or the detail one under it.</summary>
+        internal GridDisplay DisplayOf(BaseView view)
+        {
+            if (view == null) return null;
+            if (view == mainView) return display;
+            return view == detailView ? detailDisplay : null;
         }
 
         /// <summary>Called by a view whose rows, columns or settings changed.</summary>
         internal void OnViewChanged(BaseView view, bool rowsChanged)
         {
-            if (view != mainView || updateCount > 0 || initCount > 0) return;
-            display.ShowView(view as ColumnView, rowsChanged);
+            var target = DisplayOf(view);
+            if (target == null || updateCount > 0 || initCount > 0) return;
+            target.ShowView(view as ColumnView, rowsChanged);
+            if (view != mainView) return;
             UpdateFooter();
+            UpdateDetail();
         }
 
         internal void OnViewFocusChanged(BaseView view)
         {
-            if (view == mainView && updateCount == 0 && initCount == 0) display.SyncFocus();
+            var target = DisplayOf(view);
+            if (target == null || updateCount > 0 || initCount > 0) return;
+            target.SyncFocus();
+            if (view == mainView) UpdateDetail();
+        }
+
+        internal void OnDisplayFocused(GridDisplay focused)
+        {
+            FocusedView = focused == detailDisplay && detailView != null ? detailView : mainView;
         }
 
         private void UpdateFooter()
@@ -214,52 +241,48 @@ namespace DevExpress.XtraGrid
             footer.Visible = show;
         }
 
-        // ---- what the views ask of the display ----
-
-        internal GridHitInfo CalcHitInfo(Point point)
+        /// <summary>
+        /// Shows under the main view the details of its focused row: the child list of the first
+        /// level whose relation the row has, in a copy of that level's pattern view.
+        /// </summary>
+        private void UpdateDetail()
         {
-            return display.CalcHitInfo(new Point(point.X - display.Left, point.Y - display.Top));
-        }
-
-        internal int TopRowIndex
-        {
-            get { return display.TopRowIndex; }
-            set { display.TopRowIndex = value; }
-        }
-
-        internal void MakeRowVisible(int visibleIndex)
-        {
-            display.MakeRowVisible(visibleIndex);
-        }
-
-        internal RowVisibleState IsRowVisible(int visibleIndex)
-        {
-            return display.IsRowVisible(visibleIndex);
-        }
-
-        internal void MakeColumnVisible(GridColumn column)
-        {
-            display.MakeColumnVisible(column);
-        }
-
-        internal void ShowEditor(BaseView view)
-        {
-            if (view == mainView) display.ShowEditor();
-        }
-
-        internal void CloseEditor(BaseView view, bool post)
-        {
-            if (view == mainView) display.CloseEditor(post);
-        }
-
-        internal void PostEditor(BaseView view)
-        {
-            if (view == mainView) display.PostEditor();
-        }
-
-        internal DevExpress.XtraEditors.BaseEdit GetActiveEditor(BaseView view)
-        {
-            return view == mainView ? display.ActiveEditor : null;
+            var master = mainView as GridView;
+            ColumnView pattern = null;
+            object details = null;
+            if (master != null && master.OptionsDetail.EnableMasterViewMode)
+            {
+                foreach (GridLevelNode node in LevelTree.Nodes)
+                {
+                    var template = node.LevelTemplate as ColumnView;
+                    if (template == null || string.IsNullOrEmpty(node.RelationName)) continue;
+                    details = master.GetDetailList(master.FocusedRowHandle, node.RelationName);
+                    if (details == null) continue;
+                    pattern = template;
+                    break;
+                }
+            }
+            if (pattern == null)
+            {
+                if (detailView == null) return;
+                detailDisplay.Visible = detailSplitter.Visible = false;
+                var old = detailView;
+                detailView = null;
+                detailSource = null;
+                detailDisplay.ShowView(null, true);
+                if (FocusedView == old) FocusedView = mainView;
+                return;
+            }
+            if (detailView == null || detailView.SourceView != pattern)
+            {
+                detailView = pattern.CreateDetailClone(this);
+                detailSource = null;
+                detailDisplay.ShowView(detailView, true);
+            }
+            detailDisplay.Visible = detailSplitter.Visible = true;
+            if (ReferenceEquals(detailSource, details)) detailView.RefreshData();
+            else detailView.SetDetailDataSource(details);
+            detailSource = details;
         }
 
         // ---- the control's own events, raised for the display's input ----

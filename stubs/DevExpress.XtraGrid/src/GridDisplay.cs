@@ -331,10 +331,12 @@ namespace DevExpress.XtraGrid
 
         // ---- hit testing and scrolling ----
 
+        /// <summary>What lies at a point of the grid control's client area.</summary>
         public GridHitInfo CalcHitInfo(Point point)
         {
             var info = new GridHitInfo();
             if (view == null) return info;
+            point = new Point(point.X - Left, point.Y - Top);
             HitTestInfo hit = HitTest(point.X, point.Y);
             switch (hit.Type)
             {
@@ -561,7 +563,7 @@ namespace DevExpress.XtraGrid
             if (grid != null && e.Button == MouseButtons.Right)
             {
                 var point = new Point(args.X, args.Y);
-                grid.RaisePopupMenuShowing(new PopupMenuShowingEventArgs(CalcHitInfo(e.Location), point));
+                grid.RaisePopupMenuShowing(new PopupMenuShowingEventArgs(CalcHitInfo(point), point));
             }
         }
 
@@ -590,6 +592,7 @@ namespace DevExpress.XtraGrid
         protected override void OnGotFocus(EventArgs e)
         {
             base.OnGotFocus(e);
+            owner.OnDisplayFocused(this);
             if (view != null) view.RaiseGotFocus(e);
         }
 

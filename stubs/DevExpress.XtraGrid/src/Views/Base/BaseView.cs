@@ -45,6 +45,12 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>Ties a detail clone to its grid control, outside the control's views.</summary>
+        internal void SetGridControlCore(GridControl grid)
+        {
+            gridControl = grid;
+        }
+
         Control IDataControllerValidationSupport.BoundControl
         {
             get { return gridControl; }

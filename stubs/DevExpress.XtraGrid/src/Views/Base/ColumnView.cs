@@ -139,6 +139,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (OptionsBehavior.AutoPopulateColumns && Columns.Count == 0 && DataController.Properties.Count > 0)
                 PopulateColumns();
             int prev = focusedRowHandle;
+            object prevRow = prevFocusedRow;
             int oldCount = RowCount;
             selectedListRows.Clear();
             pinnedListRow = -1;
@@ -148,7 +149,7 @@ namespace DevExpress.XtraGrid.Views.Base
             NotifyDisplay(true);
             RaiseDataSourceChanged();
             DataController.RaiseRefreshed();
-            if (prev != GridControl.InvalidRowHandle || focusedRowHandle != GridControl.InvalidRowHandle)
+            if (prev != focusedRowHandle || !SameRow(prevRow, GetRow(focusedRowHandle)))
                 RaiseFocusedRowChanged(prev, focusedRowHandle);
             if (oldCount != RowCount) RaiseRowCountChanged();
         }
@@ -194,7 +195,7 @@ namespace DevExpress.XtraGrid.Views.Base
             NotifyDisplay(true);
             DataController.RaiseRefreshed();
             object nowFocused = IsDataRow(next) ? DataController.GetListRow(dataRows[next]) : null;
-            if (prev != next || !ReferenceEquals(focusedRow, nowFocused)) RaiseFocusedRowChanged(prev, next);
+            if (prev != next || !SameRow(focusedRow, nowFocused)) RaiseFocusedRowChanged(prev, next);
             if (oldCount != RowCount) RaiseRowCountChanged();
         }
 
@@ -242,6 +243,80 @@ namespace DevExpress.XtraGrid.Views.Base
         public override void LayoutChanged()
         {
             layoutDirty = true;
+            if (!IsLockUpdate) ApplyChanges();
+        }
+
+        // ---- detail views ----
+
+        /// <summary>The child list of a master row under a relation (a DataSet relation or a list member); null when there is none.</summary>
+        internal object GetDetailList(int rowHandle, string relationName)
+        {
+            if (!IsDataRow(rowHandle)) return null;
+            object value = DataController.GetValue(dataRows[rowHandle], relationName);
+            return value is IList || value is IListSource ? value : null;
+        }
+
+        /// <summary>A copy of this pattern view (columns, options, sorting, format conditions, event handlers) to show a master row's details.</summary>
+        internal ColumnView CreateDetailClone(GridControl grid)
+        {
+            var clone = (ColumnView)Activator.CreateInstance(GetType());
+            clone.BeginUpdate();
+            clone.Name = Name;
+            clone.ViewCaption = ViewCaption;
+            clone.SourceView = this;
+            clone.SetGridControlCore(grid);
+            CopyProperties(OptionsBehavior, clone.OptionsBehavior);
+            CopyProperties(OptionsSelection, clone.OptionsSelection);
+            CopyProperties(OptionsView, clone.OptionsView);
+            CopyProperties(OptionsCustomization, clone.OptionsCustomization);
+            CopyProperties(OptionsFilter, clone.OptionsFilter);
+            CopySettings(clone);
+            var columnMap = new Dictionary<GridColumn, GridColumn>();
+            foreach (GridColumn column in Columns)
+            {
+                var copy = new GridColumn
+                {
+                    Name = column.Name, FieldName = column.FieldName, Caption = column.Caption, CustomizationCaption = column.CustomizationCaption,
+                    ToolTip = column.ToolTip, Width = column.Width, UnboundType = column.UnboundType, ColumnEdit = column.ColumnEdit,
+                    SortMode = column.SortMode, FilterMode = column.FilterMode, GroupInterval = column.GroupInterval, Tag = column.Tag
+                };
+                copy.DisplayFormat.Assign(column.DisplayFormat);
+                copy.GroupFormat.Assign(column.GroupFormat);
+                CopyProperties(column.OptionsColumn, copy.OptionsColumn);
+                copy.VisibleIndex = column.VisibleIndex;
+                copy.SetGroupIndexCore(column.GroupIndex);
+                columnMap[column] = copy;
+                clone.Columns.Add(copy);
+            }
+            foreach (GridColumnSortInfo info in SortInfo) clone.SortInfo.Add(columnMap[info.Column], info.SortOrder);
+            foreach (StyleFormatCondition condition in FormatConditions) clone.FormatConditions.Add(condition);
+            clone.activeFilterCriteria = activeFilterCriteria;
+            clone.activeFilterString = activeFilterString;
+            for (Type type = GetType(); type != typeof(Component); type = type.BaseType)
+            {
+                foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    if (typeof(Delegate).IsAssignableFrom(field.FieldType)) field.SetValue(clone, field.GetValue(this));
+            }
+            clone.EndUpdate();
+            return clone;
+        }
+
+        /// <summary>Copies a derived view's own settings to its detail clone.</summary>
+        protected virtual void CopySettings(ColumnView clone) { }
+
+        protected static void CopyProperties(object source, object target)
+        {
+            foreach (var property in source.GetType().GetProperties())
+                if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
+                    property.SetValue(target, property.GetValue(source, null), null);
+        }
+
+        /// <summary>Shows a master row's child list in this detail clone.</summary>
+        internal void SetDetailDataSource(object list)
+        {
+            DataController.SetDataSource(list, null);
+            hasSource = true;
+            sourceDirty = true;
             if (!IsLockUpdate) ApplyChanges();
         }
 
@@ -859,8 +934,20 @@ namespace DevExpress.XtraGrid.Views.Base
             FocusedRowHandle = GetVisibleRowHandle(index);
         }
 
+        /// <summary>Whether two row objects are the same row (row views of one data row count as one).</summary>
+        private static bool SameRow(object a, object b)
+        {
+            var viewA = a as DataRowView;
+            var viewB = b as DataRowView;
+            if (viewA != null && viewB != null) return viewA.Row == viewB.Row;
+            return ReferenceEquals(a, b);
+        }
+
+        private object prevFocusedRow;
+
         protected void RaiseFocusedRowChanged(int prev, int focused)
         {
+            prevFocusedRow = GetRow(focused);
             var handler = FocusedRowChanged;
             if (handler != null) handler(this, new FocusedRowChangedEventArgs(prev, focused));
         }
@@ -1073,6 +1160,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         // ---- editing ----
 
+        private GridDisplay Display
+        {
+            get { return GridControl != null ? GridControl.DisplayOf(this) : null; }
+        }
+
         /// <summary>Whether the focused cell may be edited: the view and column allow it and ShowingEditor does not cancel.</summary>
         internal bool CanEdit(int rowHandle, GridColumn column)
         {
@@ -1088,24 +1180,28 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Opens the editor of the focused cell.</summary>
         public void ShowEditor()
         {
-            if (GridControl != null) GridControl.ShowEditor(this);
+            var display = Display;
+            if (display != null) display.ShowEditor();
         }
 
         public void HideEditor()
         {
-            if (GridControl != null) GridControl.CloseEditor(this, false);
+            var display = Display;
+            if (display != null) display.CloseEditor(false);
         }
 
         /// <summary>Writes the open editor's value to its cell; the editor stays open.</summary>
         public override bool PostEditor()
         {
-            if (GridControl != null) GridControl.PostEditor(this);
+            var display = Display;
+            if (display != null) display.PostEditor();
             return true;
         }
 
         public void CloseEditor()
         {
-            if (GridControl != null) GridControl.CloseEditor(this, true);
+            var display = Display;
+            if (display != null) display.CloseEditor(true);
         }
 
         public bool UpdateCurrentRow()
@@ -1118,7 +1214,7 @@ namespace DevExpress.XtraGrid.Views.Base
         [Browsable(false)]
         public DevExpress.XtraEditors.BaseEdit ActiveEditor
         {
-            get { return GridControl != null ? GridControl.GetActiveEditor(this) : null; }
+            get { return Display != null ? Display.ActiveEditor : null; }
         }
 
         // ---- layout ----

@@ -13,6 +13,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.Customization;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraGrid;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
@@ -51,6 +52,17 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridViewAppearances Appearance { get; private set; }
+
+        protected override void CopySettings(ColumnView clone)
+        {
+            var grid = (GridView)clone;
+            CopyProperties(OptionsDetail, grid.OptionsDetail);
+            CopyProperties(OptionsMenu, grid.OptionsMenu);
+            grid.GroupFormat = GroupFormat;
+            grid.Images = Images;
+            grid.IndicatorWidth = IndicatorWidth;
+            grid.PreviewFieldName = PreviewFieldName;
+        }
 
         protected override bool AutoExpandGroups
         {
@@ -153,10 +165,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         // ---- hit testing and scrolling ----
 
+        private GridDisplay Display
+        {
+            get { return GridControl != null ? GridControl.DisplayOf(this) : null; }
+        }
+
         /// <summary>What lies at a point of the grid control's client area.</summary>
         public GridHitInfo CalcHitInfo(Point point)
         {
-            return GridControl != null && GridControl.MainView == this ? GridControl.CalcHitInfo(point) : new GridHitInfo();
+            var display = Display;
+            return display != null ? display.CalcHitInfo(point) : new GridHitInfo();
         }
 
         public GridHitInfo CalcHitInfo(int x, int y)
@@ -168,13 +186,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         [Browsable(false)]
         public int TopRowIndex
         {
-            get { return GridControl != null && GridControl.MainView == this ? GridControl.TopRowIndex : 0; }
-            set { if (GridControl != null && GridControl.MainView == this) GridControl.TopRowIndex = value; }
+            get { return Display != null ? Display.TopRowIndex : 0; }
+            set { if (Display != null) Display.TopRowIndex = value; }
         }
 
         public void MakeRowVisible(int rowHandle, bool invalidate)
         {
-            if (GridControl != null && GridControl.MainView == this) GridControl.MakeRowVisible(GetVisibleIndex(rowHandle));
+            if (Display != null) Display.MakeRowVisible(GetVisibleIndex(rowHandle));
         }
 
         public void MakeRowVisible(int rowHandle)
@@ -184,13 +202,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public RowVisibleState IsRowVisible(int rowHandle)
         {
-            if (GridControl == null || GridControl.MainView != this) return RowVisibleState.Hidden;
-            return GridControl.IsRowVisible(GetVisibleIndex(rowHandle));
+            return Display != null ? Display.IsRowVisible(GetVisibleIndex(rowHandle)) : RowVisibleState.Hidden;
         }
 
         public void MakeColumnVisible(GridColumn column)
         {
-            if (GridControl != null && GridControl.MainView == this) GridControl.MakeColumnVisible(column);
+            if (Display != null) Display.MakeColumnVisible(column);
         }
 
         // ---- column widths and customization ----

@@ -3,7 +3,8 @@
 // columns of DataSource/DataMember) under the texts of its header bands and subreports. Preview
 // shows that document in a plain window, ExportToPdf writes it as a PDF, and the layout file
 // (.repx here is this stand-in's own XML) keeps the report's class, names, data member, data source
-// (when it is a DataSet or DataTable) and the texts of its controls.
+// (when it is a DataSet or DataTable; loading takes it only for a report that has none) and the
+// texts of its controls.
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -146,7 +147,7 @@ namespace DevExpress.XtraReports.UI
             DisplayName = (string)root.Attribute("displayName");
             DataMember = (string)root.Attribute("dataMember");
             var data = root.Element("DataSource");
-            if (data != null)
+            if (data != null && DataSource == null)
             {
                 var dataSet = new DataSet();
                 using (var reader = new StringReader(data.Value)) dataSet.ReadXml(reader, XmlReadMode.ReadSchema);

@@ -1,11 +1,12 @@
 // Part of the DevExpress.XtraGrid stand-in (no maker's code): the plain Windows Forms grid inside a
-// GridControl that shows its main view. One grid row per visible row of the view (group rows
-// show their text in the first column), one grid column per visible column of the view, cell
-// texts as the view formats them. What the user does here goes back to the view: focus and
-// selection, sorting by a header click, column widths and order, clicks, keys, and the
-// right-click that raises PopupMenuShowing. A cell is edited in its column's repository editor
-// (or a text, check or date editor for its type), placed over the cell in the grid control; painting raises CustomDrawCell and
-// CustomDrawRowIndicator, and the view's format conditions and appearances colour the rows.
+// GridControl that shows one of its views (the main view, or the detail view under it). One grid
+// row per visible row of the view (group rows show their text in the first column), one grid
+// column per visible column (grouped columns show in their group rows instead), cell texts as the
+// view formats them. What the user does here goes back to the view: focus and selection, sorting
+// by a header click, column widths and order, clicks, keys, and the right-click that raises
+// PopupMenuShowing. A cell is edited in its column's repository editor (or a text, check or date
+// editor for its type), placed over the cell in the grid control. Painting raises CustomDrawCell
+// and CustomDrawRowIndicator; the view's format conditions and appearances colour the rows.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -29,6 +30,8 @@ namespace DevExpress.XtraGrid
         private ColumnView view;
         private List<GridColumn> shown = new List<GridColumn>();
         private int syncing;
+        private int inGridEvent;
+        private bool pendingShow, pendingRows;
 
         public GridDisplay(GridControl owner)
         {
@@ -57,8 +60,28 @@ namespace DevExpress.XtraGrid
 
         // ---- showing the view ----
 
+        /// <summary>
+        /// Shows the view's rows and columns again. Asked from inside one of this grid's own
+        /// events (a handler of the focus change it caused), it waits until that event is over.
+        /// </summary>
         public void ShowView(ColumnView newView, bool rowsChanged)
         {
+            if (inGridEvent > 0 && newView == view && IsHandleCreated)
+            {
+                pendingRows |= rowsChanged;
+                if (!pendingShow)
+                {
+                    pendingShow = true;
+                    BeginInvoke(new MethodInvoker(() =>
+                    {
+                        pendingShow = false;
+                        bool rows = pendingRows;
+                        pendingRows = false;
+                        ShowView(view, rows);
+                    }));
+                }
+                return;
+            }
             syncing++;
             try
             {
@@ -68,7 +91,8 @@ namespace DevExpress.XtraGrid
                     rowsChanged = true;
                 }
                 ApplyOptions();
-                var columns = view == null ? new List<GridColumn>() : view.VisibleColumns.Cast<GridColumn>().ToList();
+                var columns = view == null ? new List<GridColumn>()
+                    : view.VisibleColumns.Cast<GridColumn>().Where(c => GridView == null || c.GroupIndex < 0).ToList();
                 if (!columns.SequenceEqual(shown) || Columns.Count != columns.Count)
                 {
                     BuildColumns(columns);
@@ -204,20 +228,11 @@ namespace DevExpress.XtraGrid
                     row.ReadOnly = true;
                     string text = grid != null ? grid.GetGroupRowText(handle) : string.Empty;
                     int level = grid != null ? grid.GetGroupLevel(handle) : 0;
-                    for (int c = 0; c < Columns.Count; c++)
-                    {
-                        var cell = row.Cells[c];
-                        if (cell is DataGridViewCheckBoxCell)
-                        {
-                            cell.Value = false;
-                            continue;
-                        }
-                        cell.Value = c == 0 ? new string(' ', level * 4) + (view.GetRowExpanded(handle) ? "- " : "+ ") + text : string.Empty;
-                    }
-                    row.DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
-                    row.DefaultCellStyle.BackColor = SystemColors.Control;
+                    row.Tag = new string(' ', level * 4) + (view.GetRowExpanded(handle) ? "- " : "+ ") + text;
+                    foreach (DataGridViewCell cell in row.Cells) cell.Value = cell is DataGridViewCheckBoxCell ? (object)false : string.Empty;
                     continue;
                 }
+                row.Tag = null;
                 for (int c = 0; c < Columns.Count && c < shown.Count; c++)
                 {
                     var column = shown[c];
@@ -262,6 +277,11 @@ namespace DevExpress.XtraGrid
 
         public void SyncFocus()
         {
+            if (inGridEvent > 0 && IsHandleCreated)
+            {
+                ShowView(view, false);
+                return;
+            }
             syncing++;
             try
             {
@@ -275,7 +295,18 @@ namespace DevExpress.XtraGrid
             if (activeEditor != null && (view == null || editorHandle != view.FocusedRowHandle || editorColumn != view.FocusedColumn)) CloseEditor(true);
             if (view == null || Columns.Count == 0) return;
             int index = view.GetVisibleIndex(view.FocusedRowHandle);
-            if (index < 0 || index >= Rows.Count) return;
+            if (index < 0 || index >= Rows.Count)
+            {
+                try
+                {
+                    CurrentCell = null;
+                    if (!view.OptionsSelection.MultiSelect) ClearSelection();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                return;
+            }
             int columnIndex = Math.Max(shown.IndexOf(view.FocusedColumn), 0);
             try
             {
@@ -309,15 +340,17 @@ namespace DevExpress.XtraGrid
                 if (view.FocusedColumn != column)
                 {
                     syncing++;
+                    inGridEvent++;
                     try { view.FocusedColumn = column; }
-                    finally { syncing--; }
+                    finally { syncing--; inGridEvent--; }
                 }
             }
             if (handle == view.FocusedRowHandle) return;
             syncing++;
+            inGridEvent++;
             bool moved;
             try { moved = view.SetFocusedRowHandle(handle); }
-            finally { syncing--; }
+            finally { syncing--; inGridEvent--; }
             if (!moved && IsHandleCreated) BeginInvoke(new MethodInvoker(SyncFocus));
         }
 
@@ -326,7 +359,9 @@ namespace DevExpress.XtraGrid
             base.OnSelectionChanged(e);
             if (Syncing || view == null || !view.OptionsSelection.MultiSelect) return;
             var handles = SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(r => HandleOf(r.Index)).ToList();
-            view.SetSelectionFromDisplay(handles);
+            inGridEvent++;
+            try { view.SetSelectionFromDisplay(handles); }
+            finally { inGridEvent--; }
         }
 
         // ---- hit testing and scrolling ----
@@ -646,6 +681,23 @@ namespace DevExpress.XtraGrid
         }
 
         // ---- painting ----
+
+        /// <summary>Group rows: their text across the whole row, over the empty cells.</summary>
+        protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
+        {
+            base.OnRowPostPaint(e);
+            var text = e.RowIndex >= 0 && e.RowIndex < Rows.Count ? Rows[e.RowIndex].Tag as string : null;
+            if (text == null || view == null || !view.IsGroupRow(HandleOf(e.RowIndex))) return;
+            var bounds = e.RowBounds;
+            int left = RowHeadersVisible ? RowHeadersWidth : 0;
+            bounds = new Rectangle(bounds.X + left, bounds.Y, Math.Max(bounds.Width - left, 0), bounds.Height - 1);
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            using (var brush = new SolidBrush(selected ? DefaultCellStyle.SelectionBackColor : SystemColors.Control))
+                e.Graphics.FillRectangle(brush, bounds);
+            using (var bold = new Font(Font, FontStyle.Bold))
+                TextRenderer.DrawText(e.Graphics, text, bold, Rectangle.Inflate(bounds, -2, 0), selected ? DefaultCellStyle.SelectionForeColor : SystemColors.ControlText,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+        }
 
         protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
         {

@@ -89,11 +89,19 @@ namespace DevExpress.XtraGrid.Columns
             set
             {
                 visible = value;
-                if (View != null) View.SetColumnVisibleIndex(this, value ? (View.IsColumnShown(this) ? VisibleIndex : int.MaxValue) : -1);
+                if (View == null) return;
+                if (value)
+                {
+                    if (!View.IsColumnShown(this)) View.SetColumnVisibleIndex(this, pendingVisibleIndex >= 0 ? pendingVisibleIndex : int.MaxValue);
+                    return;
+                }
+                int current = View.GetColumnVisibleIndex(this);
+                if (current >= 0) pendingVisibleIndex = current;
+                View.SetColumnVisibleIndex(this, -1);
             }
         }
 
-        /// <summary>The place among the visible columns; -1 hides the column.</summary>
+        /// <summary>The place among the visible columns; -1 hides the column. A hidden column comes back where it was.</summary>
         public int VisibleIndex
         {
             get { return View != null ? View.GetColumnVisibleIndex(this) : (visible ? pendingVisibleIndex : -1); }

@@ -881,10 +881,14 @@ namespace DevExpress.XtraGrid.Views.Base
             set { SetFocusedRowHandle(value); }
         }
 
-        /// <summary>Moves the focus (after BeforeLeaveRow allows it), selects the row in multi-select mode, raises FocusedRowChanged.</summary>
+        /// <summary>Moves the focus (after BeforeLeaveRow allows it), selects the row in multi-select mode, raises FocusedRowChanged; a negative handle of no row leaves no row focused.</summary>
         internal bool SetFocusedRowHandle(int rowHandle)
         {
-            if (rowHandle != GridControl.InvalidRowHandle && !IsValidRowHandle(rowHandle)) return false;
+            if (!IsValidRowHandle(rowHandle))
+            {
+                if (rowHandle >= 0) return false;
+                rowHandle = GridControl.InvalidRowHandle;
+            }
             if (rowHandle == focusedRowHandle) return true;
             if (IsValidRowHandle(focusedRowHandle) && BeforeLeaveRow != null)
             {

@@ -110,12 +110,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The pattern of group row texts: {0} the column caption, {1} the value's text, {2} the group summary.</summary>
         public string GroupFormat { get; set; }
 
-        /// <summary>The summary text of a group row: the number of its data rows.</summary>
+        /// <summary>The summary text of a group row; the view has no group summaries, so it is empty.</summary>
         public string GetGroupSummaryText(int rowHandle)
         {
-            var group = GetGroup(rowHandle);
-            if (group == null) return string.Empty;
-            return string.Format(CultureInfo.CurrentCulture, "(Count={0})", group.LastDataRow - group.FirstDataRow + 1);
+            return string.Empty;
         }
 
         /// <summary>The text of a group row, after CustomDrawGroupRow.</summary>

@@ -32,7 +32,7 @@ namespace Cysalix.Common.Util
             return count;
         }
 
-        public static bool IsEmpty(IEnumerable enumerable)
+        public static bool IsEmpty(this IEnumerable enumerable)
         {
             if (enumerable == null)
             {

@@ -246,7 +246,7 @@ namespace Cysalix.Controls.FilterPanel
         /// </summary>
         private string getKeywordFilterBuilder()
         {
-            if (SmpType == SmpType.SearchMode)
+            if (SmpType == SmpType.All)
             {
                 return this.keywordFilterBuilder(this.SimpleFilterColumnName, keywordsMRUEdit.Text).ToLower();
             }

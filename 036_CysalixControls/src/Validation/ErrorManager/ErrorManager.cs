@@ -4,6 +4,7 @@ namespace Cysalix.Controls.Validation.ErrorManager
     using System.Windows.Forms;
     using System.ComponentModel;
     using System.Collections.Generic;
+    using System.ComponentModel.Design;
     using System.Windows.Forms.Design;
 
     using Cysalix.Common.Util;

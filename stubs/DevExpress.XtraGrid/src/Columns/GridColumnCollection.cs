@@ -70,6 +70,14 @@ namespace DevExpress.XtraGrid.Columns
             if (!List.Contains(column)) List.Insert(index, column);
         }
 
+        /// <summary>A new hidden column, inserted at the position.</summary>
+        public GridColumn Insert(int index)
+        {
+            var column = new GridColumn();
+            Insert(index, column);
+            return column;
+        }
+
         public void Remove(GridColumn column)
         {
             if (List.Contains(column)) List.Remove(column);

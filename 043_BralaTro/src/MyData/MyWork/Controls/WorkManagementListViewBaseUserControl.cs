@@ -839,7 +839,7 @@ namespace MyData.MyWork.Controls
             this.gridControlFilterPanel1.Name = "gridControlFilterPanel1";
             this.gridControlFilterPanel1.ShowEnableSearch = true;
             this.gridControlFilterPanel1.Size = new System.Drawing.Size(905, 33);
-            this.gridControlFilterPanel1.SmpType = Cysalix.Controls.GridControlFilterPanel.SmpType.DX;
+            this.gridControlFilterPanel1.SmpType = Cysalix.Controls.GridControlFilterPanel.SmpType.All;
             this.gridControlFilterPanel1.TabIndex = 0;
             // 
             // gridControl

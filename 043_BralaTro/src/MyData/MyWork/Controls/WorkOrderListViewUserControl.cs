@@ -205,7 +205,7 @@ namespace MyData.MyWork.Controls
                 {
                     editButton.Enabled = false;
                 }
-            gridControlFilterPanel1.SmpType = Cysalix.Controls.GridControlFilterPanel.SmpType.MyWork;
+            gridControlFilterPanel1.SmpType = Cysalix.Controls.GridControlFilterPanel.SmpType.WorkTicket;
         }
 
         public string GridViewViewCaption

@@ -65,8 +65,8 @@ namespace MyData.Tests
                     Assert.NotNull(wizard.DataContext.TransformationDetails);
                     next(); // no profile
 
-                    // the CSV file's table goes to the Assets table
-                    Ui.Find<ComboBoxEdit>(wizardControl, "target0").SelectedIndex = 0;
+                    // the Assets table is fed by the CSV file's one table
+                    Assert.Equal("assets", Ui.Find<ComboBoxEdit>(wizardControl, "source0").Text);
                     next();
 
                     Ui.Button(wizardControl, "Auto map").PerformClick();

@@ -88,7 +88,7 @@ namespace Cysalix.DataExchange.Views.TableMapping
         {
             get
             {
-                if(DataFocus == DataFocus.Target && hasRows == false)
+                if(DataFocus == DataFocus.Source && hasRows == false)
                     return "There are no rows to import.";
                 return "There are either needs to be at least 1 mapping.";
             }
@@ -147,7 +147,7 @@ namespace Cysalix.DataExchange.Views.TableMapping
 
         private IDataContainer getDataContainer()
         {
-            if (dataFocus == DataFocus.Target) return MappingDetails.Target;
+            if (dataFocus == DataFocus.Source) return MappingDetails.Target;
             return MappingDetails.Source;
         }
 

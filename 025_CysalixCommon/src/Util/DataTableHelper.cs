@@ -243,7 +243,7 @@ namespace Cysalix.Common.Util
         /// <param name="row">datarow</param>
         /// <param name="property">property</param>
         /// <param name="value">value</param>
-        public static void SetPropertyValue(DataRow row, string property, object value)
+        public static void SetPropertyValue(this DataRow row, string property, object value)
         {
             if (!validProperty(row, property))
             {

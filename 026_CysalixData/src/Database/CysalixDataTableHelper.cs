@@ -105,6 +105,13 @@ namespace Cysalix.Data.Database
 
         public void UpdateDataRow(DataRow[] dataRows, DbConnection connection = null, bool concurrencyCheck = true)
 		{
+            if (connection == null)
+            {
+                using (DbConnection ownConnection = openConnection())
+                    UpdateDataRow(dataRows, ownConnection, concurrencyCheck);
+                return;
+            }
+
             if (!isInitialised) Initialise();
 
             RefreshDataAdapterCommands(dbAdapter, connection, concurrencyCheck, WherePackage.AlwaysTrue);
@@ -126,6 +133,13 @@ namespace Cysalix.Data.Database
 
 		public void UpdateDataTable(DbConnection connection = null, bool concurrencyCheck = true)
 		{
+            if (connection == null)
+            {
+                using (DbConnection ownConnection = openConnection())
+                    UpdateDataTable(ownConnection, concurrencyCheck);
+                return;
+            }
+
 			if (!isInitialised) Initialise();
 
 			RefreshDataAdapterCommands(dbAdapter, connection, concurrencyCheck, WherePackage.AlwaysTrue);
@@ -140,6 +154,13 @@ namespace Cysalix.Data.Database
 
         public void FillDataTable(WherePackage where = null, DbConnection dbConnection = null)
         {
+            if (dbConnection == null)
+            {
+                using (DbConnection ownConnection = openConnection())
+                    FillDataTable(where, ownConnection);
+                return;
+            }
+
             if (!isInitialised) Initialise();
 
             dbAdapter.SelectCommand = generateSelectCommand(dbConnection, where);
@@ -157,6 +178,13 @@ namespace Cysalix.Data.Database
 
         public void FillDataTable(int startPosition, int maxRecords, WherePackage where = null, DbConnection dbConnection = null)
         {
+            if (dbConnection == null)
+            {
+                using (DbConnection ownConnection = openConnection())
+                    FillDataTable(startPosition, maxRecords, where, ownConnection);
+                return;
+            }
+
             if (!isInitialised) Initialise();
 
             dbAdapter.SelectCommand = generateSelectCommand(dbConnection, where);
@@ -218,6 +246,17 @@ namespace Cysalix.Data.Database
 			dbDataAdapter.DeleteCommand = delCmd;
 			dbDataAdapter.InsertCommand = insCmd;
 			dbDataAdapter.UpdateCommand = updCmd;
+		}
+
+		/// <summary>
+		/// A connection of the helper's own, for a fill or update given none: opened from its
+		/// database service, closed by the caller.
+		/// </summary>
+		private DbConnection openConnection()
+		{
+			DbConnection connection = DatabaseService.CreateConnection();
+			connection.Open();
+			return connection;
 		}
 
 		/*

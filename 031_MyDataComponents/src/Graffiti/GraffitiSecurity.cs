@@ -6,7 +6,6 @@ using MyData.Util;
 using log4net;
 using MyData.Components.Services;
 using Cysalix.Data.Database;
-using MyData.Features.Integration.GoodbyeGraffiti;
 using MyData.Resource;
 using MyData.Components.Component;
 

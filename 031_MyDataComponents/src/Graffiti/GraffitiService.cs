@@ -5,7 +5,6 @@ using log4net;
 using MyData.Metadata;
 using MyData.Components.Graffiti.Interface;
 using System.Linq;
-using MyData.Features.Integration.GoodbyeGraffiti;
 using System.IO;
 using System.Collections.Generic;
 

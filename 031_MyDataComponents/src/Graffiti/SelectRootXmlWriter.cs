@@ -48,6 +48,8 @@ namespace MyData.Components.Graffiti
                 else
                 {
                     base.WriteStartElement(prefix, localName, ns);
+                    // Set before the declarations, which are the root's own attributes.
+                    started = true;
 
                     if (localName == _rootname)
                     {
@@ -59,8 +61,6 @@ namespace MyData.Components.Graffiti
                             WriteAttributeString("xmlns", nameSpace[0], null, nameSpace[1]);
                         }
                     }
-
-                    started = true;
                 }
             }
             else
@@ -73,17 +73,56 @@ namespace MyData.Components.Graffiti
 
         public override void WriteEndElement()
         {
-            _currentElementDepth -= 1;
-
-            // Depth is lowered first, so this compares against the depth recorded when the
-            // matching start element was dropped.
-            if (_sightedElementDepths.Count > 0 && _sightedElementDepths.Peek() == _currentElementDepth)
+            if (endsDroppedElement())
             {
-                _sightedElementDepths.Pop();
                 return;
             }
 
             base.WriteEndElement();
+        }
+
+        public override void WriteFullEndElement()
+        {
+            if (endsDroppedElement())
+            {
+                return;
+            }
+
+            base.WriteFullEndElement();
+        }
+
+        /// <summary>
+        /// Depth is lowered first, so this compares against the depth recorded when the matching
+        /// start element was dropped.
+        /// </summary>
+        private bool endsDroppedElement()
+        {
+            _currentElementDepth -= 1;
+            if (_sightedElementDepths.Count > 0 && _sightedElementDepths.Peek() == _currentElementDepth)
+            {
+                _sightedElementDepths.Pop();
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// What a dropped element holds before the root (its attributes and text, such as those
+        /// of an inline schema) is dropped with it.
+        /// </summary>
+        public override void WriteStartAttribute(string prefix, string localName, string ns)
+        {
+            if (started) base.WriteStartAttribute(prefix, localName, ns);
+        }
+
+        public override void WriteEndAttribute()
+        {
+            if (started) base.WriteEndAttribute();
+        }
+
+        public override void WriteString(string text)
+        {
+            if (started) base.WriteString(text);
         }
     }
 

@@ -8,17 +8,6 @@ using log4net;
 namespace MyData.Components.Patch
 {
 	/// <summary>
-	/// Enum for the reason code of a run
-	/// </summary>
-	public enum ReasonCode
-	{
-		/// <summary>
-		/// Mark means recorded without running; System means recorded after a successful Execute.
-		/// </summary>
-		Mark,
-		System
-	}
-	/// <summary>
 	/// The class is to check whether all the required patches are run on db and run 
 	/// </summary>
 	public class PatchRunner

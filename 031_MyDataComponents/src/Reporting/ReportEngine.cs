@@ -6,6 +6,7 @@ using log4net;
 using MyData.Util;
 using Cysalix.Common.Util;
 using MyData.Controls;
+using MyData.Controls.FormControl;
 using System.Xml;
 using System.IO;
 using System.Xml.Xsl;

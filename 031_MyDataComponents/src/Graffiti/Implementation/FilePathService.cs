@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using MyData.Components.Graffiti.Interface;
 using Cysalix.Common;

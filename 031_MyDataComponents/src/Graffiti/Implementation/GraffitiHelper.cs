@@ -14,7 +14,6 @@ using Cysalix.Data.Database;
 using System.IO;
 using Cysalix.Common.Util;
 using System.Reflection;
-using MyData.Features.Integration.GoodbyeGraffiti;
 using MyData.Resource;
 using MyData.Components.Component;
 
@@ -147,11 +146,11 @@ namespace MyData.Components.Graffiti.Implementation
                 }
             }
 
-            metadata.GetFieldItem("_Timestamp").SetIsInternal(true);
-            metadata.GetFieldItem("parentID").SetIsInternal(true);
-            metadata.GetFieldItem("parentName").SetIsInternal(true);
-            metadata.GetFieldItem("workItemID").SetIsInternal(true);
-            metadata.GetFieldItem("inspectionID").SetIsInternal(true);
+            ((IMutableFieldItem)metadata.GetFieldItem("_Timestamp")).SetIsInternal(true);
+            ((IMutableFieldItem)metadata.GetFieldItem("parentID")).SetIsInternal(true);
+            ((IMutableFieldItem)metadata.GetFieldItem("parentName")).SetIsInternal(true);
+            ((IMutableFieldItem)metadata.GetFieldItem("workItemID")).SetIsInternal(true);
+            ((IMutableFieldItem)metadata.GetFieldItem("inspectionID")).SetIsInternal(true);
 
             return metadata;
         }
@@ -208,7 +207,7 @@ namespace MyData.Components.Graffiti.Implementation
                     else { failedRecords.Add(row.SequenceNumber); }
                 }
 
-                dataHelper.UpdateDataTable(transactionAware: true);
+                dataHelper.UpdateDataTable();
             }
 
             return failedRecords;
@@ -222,7 +221,7 @@ namespace MyData.Components.Graffiti.Implementation
         {
             using (var dataHelper = new CysalixDataTableHelper(sourceView.Table, this.databaseService))
             {
-                dataHelper.UpdateDataTable(transactionAware: true);
+                dataHelper.UpdateDataTable();
             }
         }
 

@@ -1,4 +1,3 @@
-using MyData.Components.Graffiti.Import.DataSet;
 
 namespace MyData.Components.Graffiti.Interface
 {

@@ -15,7 +15,7 @@ namespace Cysalix.Controls.AuditControl
     /// same-named row column.
     /// </summary>
     [HasSelfValidation]
-    public class AuditViewModel : IAuditViewModel
+    public class AuditViewModel : IAuditViewModel, ISupportValidation, IDXDataErrorInfo, System.ComponentModel.INotifyPropertyChanged
     {
         #region Members
         private readonly DataRow _assetDataRow;

@@ -160,6 +160,7 @@ namespace MyData.Tests
 
                 var boxes = MessageBoxes.Capture(((Button)control.Controls.Find("activateButton", true)[0]).PerformClick);
 
+                Assert.True(request.Wait(TimeSpan.FromSeconds(30)), "no request reached the licence server");
                 Assert.Equal("/Licence/CysalixLicenceURI.xml", request.Result);
                 var message = Assert.Single(boxes).Value;
                 Assert.StartsWith("Unable to update licence file with key K-1.", message);

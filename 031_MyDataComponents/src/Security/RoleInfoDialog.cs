@@ -709,7 +709,7 @@ namespace MyData.Components.Security
 		private DevExpress.XtraEditors.SimpleButton buttonCancel;
 		private DevExpress.XtraTab.XtraTabPage tabPagePermission;
 		private DevExpress.XtraEditors.LabelControl labelPermissionSettings;
-		private TreeView treeViewPermission;
+		private System.Windows.Forms.TreeView treeViewPermission;
 		private DevExpress.XtraEditors.GroupControl groupBoxPermission;
 		private DevExpress.XtraEditors.CheckEdit checkBoxWrite;
 		private DevExpress.XtraEditors.CheckEdit checkBoxFull;

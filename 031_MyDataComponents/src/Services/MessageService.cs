@@ -32,7 +32,7 @@ namespace MyData.Components.Services
 
         public DialogResult ShowMessage(IWin32Window owner, string caption, string text, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            var control = owner as Control;
+            var control = owner as System.Windows.Forms.Control;
             if (control != null && control.IsHandleCreated && control.InvokeRequired)
                 return (DialogResult)control.Invoke(new System.Func<DialogResult>(() => ShowMessage(owner, caption, text, buttons, icon, defaultButton)));
 

@@ -1222,7 +1222,7 @@ namespace MyData.Util
             }
         }
         
-        public static void AddBinding(Control control, string property, object source, string member)
+        public static void AddBinding(this Control control, string property, object source, string member)
         {
             Binding binding = new Binding(property, source, member, true);
             control.DataBindings.Add(binding);

@@ -248,18 +248,18 @@ namespace MyData.Components
 
                 switch (resolution)
                 {
-                    case Resolution.KeepMine:
+                    case Resolution.Merge:
                         SaveCurrent(true);
                         break;
 
-                    case Resolution.KeepTheirs:
-                        // KeepTheirs retries with concurrencyCheck set to false.
+                    case Resolution.Overwrite:
+                        // Overwrite retries with concurrencyCheck set to false.
                         SaveCurrent(false);
                         break;
 
-                    // Reload drops local edits. The id is read before the setter runs, and a
+                    // Discard drops local edits. The id is read before the setter runs, and a
                     // record deleted elsewhere leaves no current record.
-                    case Resolution.Reload:
+                    case Resolution.Discard:
                         SetCurrentTo(CurrentRecordUniqueId);
                         break;
                 }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Cysalix.Common;
 using Cysalix.Common.ApplicationCustomization;
 using Cysalix.Common.Util;
-using Cysalix.Common.Util.Formatter;
 using Cysalix.Data.Database;
 using log4net;
 using MyData.Components.ApplicationCustomization;

@@ -21,8 +21,6 @@ using MyData.Metadata;
 using MyData.Components.Search;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.FieldItems.FieldTypes;
-using MyData.Components.AssetRegister.InternalFields;
 using MyData.Components.CategoryConfig;
 using MyData.Components.GIS;
 using MyData.Components.AssetRegister.Data;

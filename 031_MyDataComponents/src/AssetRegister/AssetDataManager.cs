@@ -249,13 +249,13 @@ namespace MyData.Components.AssetRegister
                 {
                     var resolver = GetConcurrencyResolver(connection);
                     var outcome = resolver.ResolveConflict(connection);
-                    if (outcome != Resolution.Abort)
+                    if (outcome != Resolution.Discard)
                         disp = true;
 
                     scope.Complete();
                 }
 
-                // Unless the user aborts, the whole disposal runs again on a new connection. That
+                // Unless the changes were discarded, the whole disposal runs again on a new connection. That
                 // includes the write-off check and possibly the prompt.
                 if (disp)
                 {

@@ -10,8 +10,6 @@ using Cysalix.Data;
 using Cysalix.Data.Database;
 using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Data.Database;
-using MyData.Data.Database.Adapter;
 using MyData.Metadata;
 using MyData.Components.ValuationPeriod.Data;
 using MyData.Components.ValuationPeriod;

@@ -47,7 +47,7 @@ namespace MyData.Components.AssetRegister
             // Commit the pending database row into the dataset in order to make changes visible to user
             rowInConflict.Table.Merge(databaseRow.Table, false);
 
-            return Resolution.RemoveChange;
+            return Resolution.Discard;
         }
     }
 }

@@ -32,8 +32,8 @@ namespace MyData.Components.Component
                 var assetCategoryMetadata = new AssetCategoryMetadata(
                     item.Value.CategoryIdentifier, 
                     item.Value.DisplayName, 
-                    item.Value.GUI_File, 
                     item.Value.DB_File, 
+                    item.Value.GUI_File, 
                     item.Value.CategoryModules, 
                     item.Value.CategoryParent,
                     item.Value.CategoryType, 

@@ -7,7 +7,7 @@ using MyData.Metadata;
 using DevExpress.XtraEditors.DXErrorProvider;
 using log4net;
 using MyData.Components.Validation;
-using MyData.Components.AssetRegister.AssetCategoryMetadata;
+using static MyData.Components.AssetRegister.AssetCategoryMetadata;
 using MyData.Components.AssetRegister;
 using MyData.Components.XmlCalculations.XmlParser;
 using System.Diagnostics;
@@ -15,7 +15,6 @@ using MyData.Components.Component.GuiComponents;
 using System.Reflection;
 using MyData.Resource;
 using MyData.Components.Services;
-using MyData.Components.GuiXmlParser;
 
 namespace MyData.Components.Component
 {

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MyData.Components.Component.GuiComponents;
-using MyData.Components.Report;
 using MyData.Metadata;
 using MyData.Resource;
 using MyData.Components.Services;
-using MyData.Components.Component.DecorationBehaviour;
 
 namespace MyData.Components.Component
 {

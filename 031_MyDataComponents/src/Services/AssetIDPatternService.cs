@@ -4,10 +4,8 @@ namespace MyData.Components.Services
     using MyData.Data;
     using Cysalix.Data.Database;
     using MyData.Resource;
-    using Cysalix.Data.Database.OP;
     using System.Data;
     using Cysalix.Common.Util;
-    using MyData.Components.AssetPanel;
     using System.Collections.Generic;
     using System.Linq;
 

@@ -16,7 +16,6 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.ApplicationCustomization;
 using MyData.Components.CategoryConfig;
 using MyData.Components.Component;
-using MyData.Components.BoundControl;
 using MyData.Components.Search;
 using MyData.Components.Security;
 using MyData.Components.ValuationPath;

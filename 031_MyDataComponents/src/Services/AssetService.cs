@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
-using MyData.Components.Component.DataModels;
 
 namespace MyData.Components.Services
 {

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using Cysalix.Data.Database;
-using Cysalix.Data.Database.Filters;
-using MyData.Components.AssetCategoryConfiguration;
 using MyData.Data;
 
 namespace MyData.Components.Services

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using Cysalix.Common.Util;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Services;
-using MyData.Components.Specialised;
-using MyData.Components.TreeView.BindingObject;
 using MyData.Components.TreeView.Presenters;
 
 using MyData.Util;

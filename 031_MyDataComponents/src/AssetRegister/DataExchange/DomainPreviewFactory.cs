@@ -1,4 +1,3 @@
-using Cysalix.Controls.DataExchange.ImportPreviews.Domain;
 using Cysalix.DataExchange.Core;
 
 namespace MyData.Components.AssetRegister.DataExchange

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Cysalix.Controls.DataExchange.ImportPreviews.Domain;
 using Cysalix.DataExchange.Core;
 using DevExpress.XtraEditors;
 

@@ -3,14 +3,8 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using System.Collections.Generic;
 using System.Data;
 using Cysalix.DataExchange.Core;
-using Cysalix.DataExchange.Core.Collections;
-using Cysalix.DataExchange.Core.Exceptions;
-using Cysalix.DataExchange.Core.InputFile.Collections;
-using Cysalix.DataExchange.Core.OutputFile;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Cysalix.Common.Util;
-using Cysalix.Controls.DataContainers;
-using Cysalix.Controls.DataExchange.ErrorHandling;
 using Cysalix.Controls.DataExchange.ImportPreviews;
 
 namespace MyData.Components.AssetRegister.DataExchange

@@ -12,18 +12,14 @@ using MyData.Metadata;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.Data.Common;
-using MyData.IO.Shapefile;
-using Cysalix.DataExchange.Core.ShapeFile;
 using System.IO;
 using DevExpress.Utils.Menu;
 using MyData.Util;
-using MyData.Controls.Message;
 using DevExpress.LookAndFeel;
 using Cysalix.Controls.Utilities;
 using MyData.Resource;
 using Cysalix.Common.ApplicationCustomization;
 using Cysalix.ExcelToolkit;
-using MyData.MGTable;
 
 namespace MyData.Components.AssetRegister.InformationGrid
 {

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using MyData.Components.Component.ViewParser;
 using MyData.Controls;
 using System.Windows.Forms;
-using MetadataDefinition = MyData.Components.Report.MetadataDefinition;
 
 namespace MyData.Components.Component.GuiComponents
 {

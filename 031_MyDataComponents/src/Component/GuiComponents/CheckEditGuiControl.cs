@@ -18,7 +18,7 @@ namespace MyData.Components.Component.GuiComponents
             Attributes.Add(new ControlAttribute<DevExpress.XtraEditors.CheckEdit, string>("text", SetText, "", DefaultValueParser<string>.ParseValue));
             Attributes.Add(new ControlAttribute<DevExpress.XtraEditors.CheckEdit, AnchorStyles>("align", SetAlign, AnchorStyles.None, DefaultValueParser<AnchorStyles>.ParseValue));
             // HorzAlignment comes from a dedicated parser rather than the generic enum parser.
-            Attributes.Add(new ControlAttribute<DevExpress.XtraEditors.CheckEdit, HorzAlignment>("checkAlign", SetCheckAlign, HorzAlignment.Default, HorzAlignmentParser.ParseValue));
+            Attributes.Add(new ControlAttribute<DevExpress.XtraEditors.CheckEdit, HorzAlignment>("checkAlign", SetCheckAlign, HorzAlignment.Default, DefaultValueParser<HorzAlignment>.ParseValue));
 	        Attributes.Add(new ControlAttribute<DevExpress.XtraEditors.CheckEdit, bool>("readOnly", SetReadOnly, false, DefaultValueParser<bool>.ParseValue));
 	    }
 

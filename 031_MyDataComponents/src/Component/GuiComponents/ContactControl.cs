@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using Cysalix.Common;
-using Cysalix.Controls.Attributes;
 using Cysalix.Controls.Utilities;
 using Cysalix.Data.ComboBox.Data;
-using Cysalix.Data.Database.Command;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using MyData.Components.Component.ViewParser;

@@ -15,8 +15,8 @@ namespace MyData.Components.Component.GuiComponents
         /// </summary>
         public DatePickerGuiControl()
         {
-            // The "format" attribute defaults to the "d" mask, and EditMaskParser parses it.
-            Attributes.Add(new ControlAttribute<DateEdit, string>("format", SetFormat, "d", EditMaskParser.ParseValue));
+            // The "format" attribute defaults to the "d" mask, and EditDateTimeMaskParser parses it.
+            Attributes.Add(new ControlAttribute<DateEdit, string>("format", SetFormat, "d", EditDateTimeMaskParser.ParseValue));
             Attributes.Add(new ControlAttribute<DateEdit, bool>("readOnly", SetReadOnly, false, DefaultValueParser<bool>.ParseValue));
         }
 

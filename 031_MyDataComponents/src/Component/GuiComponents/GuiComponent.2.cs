@@ -9,7 +9,6 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Preferences;
 using MyData.Components.Component.ViewParser;
 using MyData.Components.Security;
-using Cysalix.Controls.Security;
 
 namespace MyData.Components.Component.GuiComponents
 {

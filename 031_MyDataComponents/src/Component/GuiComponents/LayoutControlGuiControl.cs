@@ -52,7 +52,7 @@ namespace MyData.Components.Component.GuiComponents
 
 		private static void SetLayoutManagerType(MDLayoutControl layoutControl, bool isLayoutGlobal)
 		{
-			layoutControl.LayoutManagerType = isLayoutGlobal ? LayoutManagerType.Global : LayoutManagerType.User;
+			layoutControl.LayoutManagerType = isLayoutGlobal ? LayoutManagerType.Global : LayoutManagerType.Individual;
 		}
 
 		private static void SetDefaultLayout(MDLayoutControl layoutControl, string defaultLayoutFile)

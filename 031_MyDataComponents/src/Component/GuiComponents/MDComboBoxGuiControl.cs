@@ -1,7 +1,6 @@
 using MyData.Components.MDComboBoxNS;
 using MyData.Components.Component.ViewParser;
 using System.Windows.Forms;
-using MyData.Interface;
 using MyData.Metadata;
 using DevExpress.XtraEditors;
 using System.ComponentModel;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using MyData.Components.Component.ViewParser;
 using MyData.Components.MDComboBoxNS;
-using MyData.Interface;
 using MyData.Metadata;
 using Cysalix.Data;
 

@@ -1,7 +1,6 @@
 using MyData.Components.MDComboBoxNS;
 using MyData.Metadata;
 using System.Windows.Forms;
-using MyData.Data.ComboBox;
 
 namespace MyData.Components.Component.GuiComponents
 {

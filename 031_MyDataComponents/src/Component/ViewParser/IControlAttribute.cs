@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MyData.Components.Services;
 using MyData.Resource;
-using MyData.Components.CatalogPath;
-using MyData.Components.Message;
 using MyData.Components.Preferences;
 using log4net;
-using MyData.Components.Message.UI.Model;
-using MyData.Components.Message.UI.Presenter;
 
 namespace MyData.Components.Component.ViewParser
 {

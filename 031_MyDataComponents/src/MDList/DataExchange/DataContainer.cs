@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Cysalix.Data.Database;
 using Cysalix.DataExchange.Core;
-using Cysalix.DataExchange.Validation;
-using MyData.Components.AssetRegister.Column;
 using MyData.Components.AssetRegister.DataExchange;
 using MyData.Components.Component;
 using MyData.Components.Contact;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using Cysalix.Data.Types;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Views.Grid;
 

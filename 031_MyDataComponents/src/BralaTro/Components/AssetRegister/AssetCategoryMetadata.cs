@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Runtime.InteropServices;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.Metadata;
 using MyData.Components.ValuationPeriod;
 using MyData.Metadata;
 using MyData.Resource;
@@ -12,7 +11,6 @@ using MyData.Util;
 using log4net;
 using Cysalix.Common.Util;
 using MyData.Data;
-using MyData.Components.Extensions;
 using MyData.Components.Component;
 using System.Xml;
 using MyData.Components.Services;
@@ -21,7 +19,7 @@ using Cysalix.Data.ComboBox.Data;
 
 namespace MyData.Components.AssetRegister
 {
-    public class AssetCategoryMetadata : Metadata.Metadata, IAssetCategoryMetadata, IMetadata
+    public class AssetCategoryMetadata : Metadata, IAssetCategoryMetadata, IMetadata
     {
         private static readonly ILog logger = LogManager.GetLogger(typeof(AssetCategoryMetadata));
 
@@ -122,7 +120,7 @@ namespace MyData.Components.AssetRegister
 
         private IMetadata createMDListMetadata(IXmlResourceService xmlResourceService, IControlBuilderService builderService, string guiXmlName, string dbXmlName, string title)
         {
-            Metadata.Metadata metadata = new Metadata.Metadata();
+            Metadata metadata = new Metadata();
 
             XmlDocument guiXmlDocument = xmlResourceService.GetDocument(XmlType.View, guiXmlName);
             XmlDocument dbXmlDocument = xmlResourceService.GetDocument(XmlType.Database, dbXmlName);

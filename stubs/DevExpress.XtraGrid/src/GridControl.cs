@@ -107,7 +107,7 @@ namespace DevExpress.XtraGrid
         /// <summary>Finishes the control's initialization, so that its views hold their rows before it is shown.</summary>
         public void ForceInitialize()
         {
-            display.ShowView(mainView as ColumnView, true);
+            display.ShowView(mainView as ColumnView);
         }
 
         // ---- views ----
@@ -130,7 +130,7 @@ namespace DevExpress.XtraGrid
                 if (focusedView == old) focusedView = null;
                 if (initCount == 0)
                 {
-                    display.ShowView(value as ColumnView, true);
+                    display.ShowView(value as ColumnView);
                     value.OnGridDataSourceChanged();
                 }
             }
@@ -174,7 +174,7 @@ namespace DevExpress.XtraGrid
         public void EndInit()
         {
             if (initCount == 0 || --initCount > 0) return;
-            OnViewChanged(mainView, true);
+            OnViewChanged(mainView);
             OnDataSourceChanged();
         }
 
@@ -185,7 +185,7 @@ namespace DevExpress.XtraGrid
 
         public void EndUpdate()
         {
-            if (updateCount > 0 && --updateCount == 0) OnViewChanged(mainView, true);
+            if (updateCount > 0 && --updateCount == 0) OnViewChanged(mainView);
         }
 
         /// <summary>The display that shows a view: the main one, or the detail one under it.</summary>
@@ -197,11 +197,11 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>Called by a view whose rows, columns or settings changed.</summary>
-        internal void OnViewChanged(BaseView view, bool rowsChanged)
+        internal void OnViewChanged(BaseView view)
         {
             var target = DisplayOf(view);
             if (target == null || updateCount > 0 || initCount > 0) return;
-            target.ShowView(view as ColumnView, rowsChanged);
+            target.ShowView(view as ColumnView);
             if (view != mainView) return;
             UpdateFooter();
             UpdateDetail();
@@ -269,7 +269,7 @@ namespace DevExpress.XtraGrid
                 var old = detailView;
                 detailView = null;
                 detailSource = null;
-                detailDisplay.ShowView(null, true);
+                detailDisplay.ShowView(null);
                 if (FocusedView == old) FocusedView = mainView;
                 return;
             }
@@ -277,7 +277,7 @@ namespace DevExpress.XtraGrid
             {
                 detailView = pattern.CreateDetailClone(this);
                 detailSource = null;
-                detailDisplay.ShowView(detailView, true);
+                detailDisplay.ShowView(detailView);
             }
             detailDisplay.Visible = detailSplitter.Visible = true;
             if (ReferenceEquals(detailSource, details)) detailView.RefreshData();

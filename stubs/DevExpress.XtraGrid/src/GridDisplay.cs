@@ -31,7 +31,7 @@ namespace DevExpress.XtraGrid
         private List<GridColumn> shown = new List<GridColumn>();
         private int syncing;
         private int inGridEvent;
-        private bool pendingShow, pendingRows;
+        private bool pendingShow;
 
         public GridDisplay(GridControl owner)
         {
@@ -46,6 +46,7 @@ namespace DevExpress.XtraGrid
             BorderStyle = BorderStyle.None;
             EditMode = DataGridViewEditMode.EditProgrammatically;
             ReadOnly = true;
+            VirtualMode = true;
         }
 
         private GridView GridView
@@ -64,20 +65,17 @@ namespace DevExpress.XtraGrid
         /// Shows the view's rows and columns again. Asked from inside one of this grid's own
         /// events (a handler of the focus change it caused), it waits until that event is over.
         /// </summary>
-        public void ShowView(ColumnView newView, bool rowsChanged)
+        public void ShowView(ColumnView newView)
         {
             if (inGridEvent > 0 && newView == view && IsHandleCreated)
             {
-                pendingRows |= rowsChanged;
                 if (!pendingShow)
                 {
                     pendingShow = true;
                     BeginInvoke(new MethodInvoker(() =>
                     {
                         pendingShow = false;
-                        bool rows = pendingRows;
-                        pendingRows = false;
-                        ShowView(view, rows);
+                        ShowView(view);
                     }));
                 }
                 return;
@@ -85,30 +83,28 @@ namespace DevExpress.XtraGrid
             syncing++;
             try
             {
-                if (newView != view)
-                {
-                    view = newView;
-                    rowsChanged = true;
-                }
+                view = newView;
                 ApplyOptions();
                 var columns = view == null ? new List<GridColumn>()
                     : view.VisibleColumns.Cast<GridColumn>().Where(c => GridView == null || c.GroupIndex < 0).ToList();
                 if (!columns.SequenceEqual(shown) || Columns.Count != columns.Count)
                 {
                     BuildColumns(columns);
-                    rowsChanged = true;
                 }
                 else
                 {
                     UpdateColumns();
                 }
-                int count = view == null ? 0 : view.RowCount;
-                if (rowsChanged || Rows.Count != count)
+                int count = view == null || Columns.Count == 0 ? 0 : view.RowCount;
+                if (RowCount != count)
                 {
+                    try { CurrentCell = null; }
+                    catch (InvalidOperationException) { }
                     Rows.Clear();
-                    if (count > 0 && Columns.Count > 0) Rows.Add(count);
+                    RowCount = count;
                 }
-                FillCells();
+                SyncSelection();
+                Invalidate();
                 SyncFocusCore();
             }
             finally { syncing--; }
@@ -215,62 +211,53 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        private void FillCells()
+        /// <summary>A cell's content, asked for as the grid shows it: the display text, or the check state.</summary>
+        protected override void OnCellValueNeeded(DataGridViewCellValueEventArgs e)
         {
-            if (view == null) return;
-            var grid = GridView;
-            for (int i = 0; i < Rows.Count; i++)
+            base.OnCellValueNeeded(e);
+            if (view == null || e.ColumnIndex < 0 || e.ColumnIndex >= shown.Count) return;
+            int handle = HandleOf(e.RowIndex);
+            var column = shown[e.ColumnIndex];
+            bool check = Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn;
+            if (!view.IsDataRow(handle))
             {
-                int handle = view.GetVisibleRowHandle(i);
-                var row = Rows[i];
-                if (view.IsGroupRow(handle))
-                {
-                    row.ReadOnly = true;
-                    string text = grid != null ? grid.GetGroupRowText(handle) : string.Empty;
-                    int level = grid != null ? grid.GetGroupLevel(handle) : 0;
-                    row.Tag = new string(' ', level * 4) + (view.GetRowExpanded(handle) ? "- " : "+ ") + text;
-                    foreach (DataGridViewCell cell in row.Cells) cell.Value = cell is DataGridViewCheckBoxCell ? (object)false : string.Empty;
-                    continue;
-                }
-                row.Tag = null;
-                for (int c = 0; c < Columns.Count && c < shown.Count; c++)
-                {
-                    var column = shown[c];
-                    var cell = row.Cells[c];
-                    if (cell is DataGridViewCheckBoxCell)
-                    {
-                        object value = view.GetRowCellValue(handle, column);
-                        var check = column.ColumnEdit as RepositoryItemCheckEdit;
-                        cell.Value = check != null ? check.GetStateByValue(value) == CheckState.Checked : value is bool && (bool)value;
-                    }
-                    else
-                    {
-                        cell.Value = view.GetRowCellDisplayText(handle, column);
-                    }
-                }
-                ApplyConditions(row, handle);
-                row.Selected = view.OptionsSelection.MultiSelect ? view.IsRowSelected(handle) : handle == view.FocusedRowHandle;
+                e.Value = check ? (object)false : string.Empty;
+                return;
+            }
+            if (check)
+            {
+                object value = view.GetRowCellValue(handle, column);
+                var edit = column.ColumnEdit as RepositoryItemCheckEdit;
+                e.Value = edit != null ? edit.GetStateByValue(value) == CheckState.Checked : value is bool && (bool)value;
+            }
+            else
+            {
+                e.Value = view.GetRowCellDisplayText(handle, column);
             }
         }
 
-        /// <summary>Colours a row's cells by the format conditions they (or their row) meet.</summary>
-        private void ApplyConditions(DataGridViewRow row, int handle)
+        /// <summary>Colours a cell by the format conditions it (or its row) meets.</summary>
+        protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
-            row.DefaultCellStyle = new DataGridViewCellStyle();
-            foreach (DataGridViewCell cell in row.Cells) cell.Style = new DataGridViewCellStyle();
+            base.OnCellFormatting(e);
+            if (view == null || e.RowIndex < 0 || e.ColumnIndex < 0 || e.ColumnIndex >= shown.Count || view.FormatConditions.Count == 0) return;
+            int handle = HandleOf(e.RowIndex);
+            if (!view.IsDataRow(handle)) return;
             foreach (StyleFormatCondition condition in view.FormatConditions)
             {
-                if (!condition.Fits(view, handle)) continue;
-                if (condition.ApplyToRow)
-                {
-                    ApplyAppearance(row.DefaultCellStyle, condition.Appearance, false);
-                }
-                else if (condition.Column != null)
-                {
-                    int index = shown.IndexOf(condition.Column);
-                    if (index >= 0) ApplyAppearance(row.Cells[index].Style, condition.Appearance, false);
-                }
+                if ((condition.ApplyToRow || condition.Column == shown[e.ColumnIndex]) && condition.Fits(view, handle))
+                    ApplyAppearance(e.CellStyle, condition.Appearance, false);
             }
+        }
+
+        /// <summary>Marks the rows the view has selected (multi-select).</summary>
+        private void SyncSelection()
+        {
+            if (view == null || !view.OptionsSelection.MultiSelect) return;
+            var selected = new HashSet<int>(view.GetSelectedRows().Select(view.GetVisibleIndex).Where(i => i >= 0 && i < RowCount));
+            foreach (DataGridViewRow row in SelectedRows)
+                if (!selected.Contains(row.Index)) row.Selected = false;
+            foreach (int index in selected) Rows[index].Selected = true;
         }
 
         // ---- focus ----
@@ -279,7 +266,7 @@ namespace DevExpress.XtraGrid
         {
             if (inGridEvent > 0 && IsHandleCreated)
             {
-                ShowView(view, false);
+                ShowView(view);
                 return;
             }
             syncing++;
@@ -686,8 +673,10 @@ namespace DevExpress.XtraGrid
         protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
         {
             base.OnRowPostPaint(e);
-            var text = e.RowIndex >= 0 && e.RowIndex < Rows.Count ? Rows[e.RowIndex].Tag as string : null;
-            if (text == null || view == null || !view.IsGroupRow(HandleOf(e.RowIndex))) return;
+            var grid = GridView;
+            int handle = e.RowIndex >= 0 && e.RowIndex < RowCount ? HandleOf(e.RowIndex) : GridControl.InvalidRowHandle;
+            if (grid == null || !grid.IsGroupRow(handle)) return;
+            string text = new string(' ', grid.GetGroupLevel(handle) * 4) + (grid.GetRowExpanded(handle) ? "- " : "+ ") + grid.GetGroupRowText(handle);
             var bounds = e.RowBounds;
             int left = RowHeadersVisible ? RowHeadersWidth : 0;
             bounds = new Rectangle(bounds.X + left, bounds.Y, Math.Max(bounds.Width - left, 0), bounds.Height - 1);
@@ -723,10 +712,10 @@ namespace DevExpress.XtraGrid
             {
                 e.Handled = true;
             }
-            else if (cellArgs.DisplayText != text && !(Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewCheckBoxCell))
+            else if (cellArgs.DisplayText != text && !(Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
             {
-                e.PaintBackground(e.CellBounds, Rows[e.RowIndex].Selected);
                 bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+                e.PaintBackground(e.CellBounds, selected);
                 Color color = selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
                 var bounds = Rectangle.Inflate(e.CellBounds, -2, 0);
                 TextRenderer.DrawText(e.Graphics, cellArgs.DisplayText ?? string.Empty, e.CellStyle.Font ?? Font, bounds, color,

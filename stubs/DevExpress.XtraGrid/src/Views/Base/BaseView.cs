@@ -147,7 +147,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Shows the view's changed settings.</summary>
         public virtual void LayoutChanged()
         {
-            if (gridControl != null) gridControl.OnViewChanged(this, false);
+            if (gridControl != null) gridControl.OnViewChanged(this);
         }
 
         /// <summary>Called by the grid control when its data source or main view changes.</summary>

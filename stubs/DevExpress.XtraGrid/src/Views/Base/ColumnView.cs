@@ -146,7 +146,7 @@ namespace DevExpress.XtraGrid.Views.Base
             BuildRows();
             focusedRowHandle = RowCount > 0 ? GetVisibleRowHandle(0) : GridControl.InvalidRowHandle;
             if (OptionsSelection.MultiSelect && IsDataRow(focusedRowHandle)) selectedListRows.Add(dataRows[focusedRowHandle]);
-            NotifyDisplay(true);
+            NotifyDisplay();
             RaiseDataSourceChanged();
             DataController.RaiseRefreshed();
             if (prev != focusedRowHandle || !SameRow(prevRow, GetRow(focusedRowHandle)))
@@ -158,7 +158,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (e.ListChangedType == ListChangedType.ItemChanged && !IsSortedOrFiltered)
             {
-                NotifyDisplay(false);
+                NotifyDisplay();
                 return;
             }
             RefreshData();
@@ -192,7 +192,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!IsValidRowHandle(next))
                 next = RowCount > 0 ? GetVisibleRowHandle(Math.Min(Math.Max(GetVisibleIndexOrZero(prev), 0), RowCount - 1)) : GridControl.InvalidRowHandle;
             focusedRowHandle = next;
-            NotifyDisplay(true);
+            NotifyDisplay();
             DataController.RaiseRefreshed();
             object nowFocused = IsDataRow(next) ? DataController.GetListRow(dataRows[next]) : null;
             if (prev != next || !SameRow(focusedRow, nowFocused)) RaiseFocusedRowChanged(prev, next);
@@ -230,14 +230,14 @@ namespace DevExpress.XtraGrid.Views.Base
             if (layoutDirty)
             {
                 layoutDirty = false;
-                NotifyDisplay(false);
+                NotifyDisplay();
             }
         }
 
-        private void NotifyDisplay(bool rowsChanged)
+        private void NotifyDisplay()
         {
             RaiseLayout();
-            if (GridControl != null) GridControl.OnViewChanged(this, rowsChanged);
+            if (GridControl != null) GridControl.OnViewChanged(this);
         }
 
         public override void LayoutChanged()
@@ -804,7 +804,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 DataController.SetValue(listIndex, column.FieldName, value);
             }
-            NotifyDisplay(false);
+            NotifyDisplay();
             var changed = CellValueChanged;
             if (changed != null) changed(this, new CellValueChangedEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column)));
         }
@@ -819,7 +819,7 @@ namespace DevExpress.XtraGrid.Views.Base
             else if (IsDataRow(rowHandle))
             {
                 DataController.SetValue(dataRows[rowHandle], fieldName, value);
-                NotifyDisplay(false);
+                NotifyDisplay();
             }
         }
 
@@ -831,7 +831,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Shows a row's changed values again.</summary>
         public void RefreshRow(int rowHandle)
         {
-            NotifyDisplay(false);
+            NotifyDisplay();
         }
 
         /// <summary>Adds a new object to the data source (which must allow it) and focuses its row.</summary>
@@ -896,7 +896,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 BeforeLeaveRow(this, args);
                 if (!args.Allow)
                 {
-                    NotifyDisplay(false);
+                    NotifyDisplay();
                     return false;
                 }
             }
@@ -989,14 +989,14 @@ namespace DevExpress.XtraGrid.Views.Base
             int listIndex = dataRows[rowHandle];
             if (selectedListRows.Contains(listIndex)) return;
             selectedListRows.Add(listIndex);
-            NotifyDisplay(false);
+            NotifyDisplay();
             RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle));
         }
 
         public void UnselectRow(int rowHandle)
         {
             if (!IsDataRow(rowHandle) || !selectedListRows.Remove(dataRows[rowHandle])) return;
-            NotifyDisplay(false);
+            NotifyDisplay();
             RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle));
         }
 
@@ -1005,7 +1005,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!OptionsSelection.MultiSelect) return;
             selectedListRows.Clear();
             selectedListRows.AddRange(dataRows);
-            NotifyDisplay(false);
+            NotifyDisplay();
             RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
         }
 
@@ -1013,7 +1013,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (selectedListRows.Count == 0) return;
             selectedListRows.Clear();
-            NotifyDisplay(false);
+            NotifyDisplay();
             RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
         }
 
@@ -1137,7 +1137,7 @@ namespace DevExpress.XtraGrid.Views.Base
             group.Expanded = expanded;
             expandedState[group.Key] = expanded;
             BuildEntries();
-            NotifyDisplay(true);
+            NotifyDisplay();
         }
 
         public void ExpandAllGroups()
@@ -1159,7 +1159,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 expandedState[group.Key] = expanded;
             }
             BuildEntries();
-            NotifyDisplay(true);
+            NotifyDisplay();
         }
 
         // ---- editing ----

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Xml;
-using Cysalix.Data;
+using Database = Cysalix.Data.Database;
 using Cysalix.Common.Encryption;
 
 namespace Cysalix.Integration.MyData

@@ -1,4 +1,4 @@
-using Cysalix.Data;
+using Database = Cysalix.Data.Database;
 
 namespace Cysalix.Integration.MyData
 {

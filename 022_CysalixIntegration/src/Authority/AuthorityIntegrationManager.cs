@@ -128,20 +128,20 @@ namespace Cysalix.Integration.Authority
                 _configurationInfo.DataBaseName = databaseName;
 
             // Only the exact text "True" turns Windows authentication on; "true" or "1" turns it
-            // off. SQL credentials are read only when the node value is empty. When the node is
-            // absent, the read defaults to "True".
+            // off. When the node is absent, the read defaults to "True". The SQL credentials are
+            // read back as saved, whichever authentication is chosen.
             if (!string.IsNullOrEmpty(windowsAuth))
                 _configurationInfo.WindowsAuth = windowsAuth == "True" ? true : false;
             else
             {
                 _configurationInfo.WindowsAuth = false;
-                                    
-                if (!String.IsNullOrEmpty(sqlUserName))
-                    _configurationInfo.SQLUserName = sqlUserName;
-
-                if (!String.IsNullOrEmpty(sqlPassword))
-                    _configurationInfo.SQLPassword = sqlPassword;
             }
+
+            if (!String.IsNullOrEmpty(sqlUserName))
+                _configurationInfo.SQLUserName = sqlUserName;
+
+            if (!String.IsNullOrEmpty(sqlPassword))
+                _configurationInfo.SQLPassword = sqlPassword;
 
             // As with windowsAuth, only the exact text "True" turns the filter on.
             if (!string.IsNullOrEmpty(roadNumberRangeFilterEnabled))

@@ -328,7 +328,7 @@ namespace Cysalix.Integration.RenbeVia
                 Asset_DoFullAssetDisposalResponse resAssDisDoFullDisposal = webService.Asset_DoFullAssetDisposal(requestAssetDispose);
 
                 // error checking for the DoFullAssetDisposal call
-                successfullyDisposed = resAssDisDoFullDisposal.Errors.IsError;
+                successfullyDisposed = !resAssDisDoFullDisposal.Errors.IsError;
                 if (resAssDisDoFullDisposal.Errors.IsError)
                 {
                     // Every error description returned by the service goes into the exception

@@ -59,13 +59,13 @@ namespace Cysalix.Integration.T1WebService {
         private void OnContract_DoUpdateOperationCompleted(object arg) {
             // With no subscriber, the outcome is dropped, including any error. A caller that needs
             // the result or the fault must attach the handler before starting the call.
-            if ((this.Contract_DoUpdateCompleted != null)) {
+            if ((this.co != null)) {
                 // The argument is always the InvokeCompletedEventArgs supplied by the base class
                 // for this callback, so the direct cast holds.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState pass through unchanged. The typed event
                 // arguments give the handler access to the response.
-                this.Contract_DoUpdateCompleted(this, new Contract_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.co(this, new Contract_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -101,9 +101,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, a result or fault is silently discarded.
         /// </summary>
         private void OnContract_DoApproveOperationCompleted(object arg) {
-            if ((this.Contract_DoApproveCompleted != null)) {
+            if ((this.cp != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Contract_DoApproveCompleted(this, new Contract_DoApproveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cp(this, new Contract_DoApproveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -137,9 +137,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Errors arrive in the event arguments and are never thrown from here.
         /// </summary>
         private void OnContract_DoRejectOperationCompleted(object arg) {
-            if ((this.Contract_DoRejectCompleted != null)) {
+            if ((this.cq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Contract_DoRejectCompleted(this, new Contract_DoRejectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cq(this, new Contract_DoRejectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -173,9 +173,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContract_DoCompleteOperationCompleted(object arg) {
-            if ((this.Contract_DoCompleteCompleted != null)) {
+            if ((this.cr != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Contract_DoCompleteCompleted(this, new Contract_DoCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cr(this, new Contract_DoCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -209,9 +209,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContract_DoUncompleteOperationCompleted(object arg) {
-            if ((this.Contract_DoUncompleteCompleted != null)) {
+            if ((this.cs != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Contract_DoUncompleteCompleted(this, new Contract_DoUncompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cs(this, new Contract_DoUncompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -241,9 +241,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContract_DoDefaultOperationCompleted(object arg) {
-            if ((this.Contract_DoDefaultCompleted != null)) {
+            if ((this.ct != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Contract_DoDefaultCompleted(this, new Contract_DoDefaultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ct(this, new Contract_DoDefaultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -277,9 +277,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractParty_DoCreateOperationCompleted(object arg) {
-            if ((this.ContractParty_DoCreateCompleted != null)) {
+            if ((this.cu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractParty_DoCreateCompleted(this, new ContractParty_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cu(this, new ContractParty_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -313,9 +313,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractSchedule_DoCreateOperationCompleted(object arg) {
-            if ((this.ContractSchedule_DoCreateCompleted != null)) {
+            if ((this.cv != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractSchedule_DoCreateCompleted(this, new ContractSchedule_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cv(this, new ContractSchedule_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -349,9 +349,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractSchedule_DoUpdateOperationCompleted(object arg) {
-            if ((this.ContractSchedule_DoUpdateCompleted != null)) {
+            if ((this.cw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractSchedule_DoUpdateCompleted(this, new ContractSchedule_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cw(this, new ContractSchedule_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -381,9 +381,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractSchedule_DoReadOperationCompleted(object arg) {
-            if ((this.ContractSchedule_DoReadCompleted != null)) {
+            if ((this.cx != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractSchedule_DoReadCompleted(this, new ContractSchedule_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cx(this, new ContractSchedule_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -417,9 +417,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoCreateOperationCompleted(object arg) {
-            if ((this.ContractVariation_DoCreateCompleted != null)) {
+            if ((this.cy != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractVariation_DoCreateCompleted(this, new ContractVariation_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cy(this, new ContractVariation_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -453,9 +453,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoApproveOperationCompleted(object arg) {
-            if ((this.ContractVariation_DoApproveCompleted != null)) {
+            if ((this.cz != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractVariation_DoApproveCompleted(this, new ContractVariation_DoApproveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cz(this, new ContractVariation_DoApproveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -489,9 +489,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoRejectOperationCompleted(object arg) {
-            if ((this.ContractVariation_DoRejectCompleted != null)) {
+            if ((this.da != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractVariation_DoRejectCompleted(this, new ContractVariation_DoRejectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.da(this, new ContractVariation_DoRejectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -525,9 +525,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoReadOperationCompleted(object arg) {
-            if ((this.ContractVariation_DoReadCompleted != null)) {
+            if ((this.db != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractVariation_DoReadCompleted(this, new ContractVariation_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.db(this, new ContractVariation_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -561,9 +561,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoUpdateOperationCompleted(object arg) {
-            if ((this.ContractVariation_DoUpdateCompleted != null)) {
+            if ((this.dc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractVariation_DoUpdateCompleted(this, new ContractVariation_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.dc(this, new ContractVariation_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -593,9 +593,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoInitialiseOperationCompleted(object arg) {
-            if ((this.ContractVariation_DoInitialiseCompleted != null)) {
+            if ((this.dd != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractVariation_DoInitialiseCompleted(this, new ContractVariation_DoInitialiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.dd(this, new ContractVariation_DoInitialiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

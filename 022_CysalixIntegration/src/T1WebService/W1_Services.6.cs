@@ -28,14 +28,14 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         private void OnAssetNotes_DoUpdateOperationCompleted(object arg) {
             // With no subscriber the result and any error are dropped. Nothing is thrown.
-            if ((this.AssetNotes_DoUpdateCompleted != null)) {
+            if ((this.ad != null)) {
                 // InvokeAsync always passes InvokeCompletedEventArgs here, so the cast cannot fail
                 // for callbacks set up by this class.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState are passed through unchanged. Reading the result
                 // from the event args when Error is set or Cancelled is true is expected to throw,
                 // so handlers should check those first.
-                this.AssetNotes_DoUpdateCompleted(this, new AssetNotes_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ad(this, new AssetNotes_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -79,9 +79,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetBook_DoCommissionOperationCompleted(object arg) {
-            if ((this.AssetBook_DoCommissionCompleted != null)) {
+            if ((this.ae != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetBook_DoCommissionCompleted(this, new AssetBook_DoCommissionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ae(this, new AssetBook_DoCommissionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -110,9 +110,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_AddNetworkNodesOperationCompleted(object arg) {
-            if ((this.AssetRelationships_AddNetworkNodesCompleted != null)) {
+            if ((this.af != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetRelationships_AddNetworkNodesCompleted(this, new AssetRelationships_AddNetworkNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.af(this, new AssetRelationships_AddNetworkNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -141,9 +141,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_AddHierarchicalNodesOperationCompleted(object arg) {
-            if ((this.AssetRelationships_AddHierarchicalNodesCompleted != null)) {
+            if ((this.ag != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetRelationships_AddHierarchicalNodesCompleted(this, new AssetRelationships_AddHierarchicalNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ag(this, new AssetRelationships_AddHierarchicalNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -167,9 +167,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_RemoveNetworkNodesOperationCompleted(object arg) {
-            if ((this.AssetRelationships_RemoveNetworkNodesCompleted != null)) {
+            if ((this.ah != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetRelationships_RemoveNetworkNodesCompleted(this, new AssetRelationships_RemoveNetworkNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ah(this, new AssetRelationships_RemoveNetworkNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -194,9 +194,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_RemoveHierarchicalNodesOperationCompleted(object arg) {
-            if ((this.AssetRelationships_RemoveHierarchicalNodesCompleted != null)) {
+            if ((this.ai != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetRelationships_RemoveHierarchicalNodesCompleted(this, new AssetRelationships_RemoveHierarchicalNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ai(this, new AssetRelationships_RemoveHierarchicalNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -220,9 +220,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_AddNetworkLinksOperationCompleted(object arg) {
-            if ((this.AssetRelationships_AddNetworkLinksCompleted != null)) {
+            if ((this.aj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetRelationships_AddNetworkLinksCompleted(this, new AssetRelationships_AddNetworkLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aj(this, new AssetRelationships_AddNetworkLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -247,9 +247,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_RemoveNetworkLinksOperationCompleted(object arg) {
-            if ((this.AssetRelationships_RemoveNetworkLinksCompleted != null)) {
+            if ((this.ak != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetRelationships_RemoveNetworkLinksCompleted(this, new AssetRelationships_RemoveNetworkLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ak(this, new AssetRelationships_RemoveNetworkLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -273,9 +273,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_SwapNetworkAssetsOperationCompleted(object arg) {
-            if ((this.AssetRelationships_SwapNetworkAssetsCompleted != null)) {
+            if ((this.al != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetRelationships_SwapNetworkAssetsCompleted(this, new AssetRelationships_SwapNetworkAssetsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.al(this, new AssetRelationships_SwapNetworkAssetsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -304,9 +304,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_SwapHierarchicalAssetsOperationCompleted(object arg) {
-            if ((this.AssetRelationships_SwapHierarchicalAssetsCompleted != null)) {
+            if ((this.am != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetRelationships_SwapHierarchicalAssetsCompleted(this, new AssetRelationships_SwapHierarchicalAssetsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.am(this, new AssetRelationships_SwapHierarchicalAssetsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -334,9 +334,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_FindParentHierAssetOperationCompleted(object arg) {
-            if ((this.AssetRelationships_FindParentHierAssetCompleted != null)) {
+            if ((this.an != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetRelationships_FindParentHierAssetCompleted(this, new AssetRelationships_FindParentHierAssetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.an(this, new AssetRelationships_FindParentHierAssetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -360,9 +360,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetDataCollection_DoReadOperationCompleted(object arg) {
-            if ((this.AssetDataCollection_DoReadCompleted != null)) {
+            if ((this.ao != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetDataCollection_DoReadCompleted(this, new AssetDataCollection_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ao(this, new AssetDataCollection_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -386,9 +386,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetDataCollection_DoUpdateOperationCompleted(object arg) {
-            if ((this.AssetDataCollection_DoUpdateCompleted != null)) {
+            if ((this.ap != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetDataCollection_DoUpdateCompleted(this, new AssetDataCollection_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ap(this, new AssetDataCollection_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -416,9 +416,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetDataCollection_DoFinaliseOperationCompleted(object arg) {
-            if ((this.AssetDataCollection_DoFinaliseCompleted != null)) {
+            if ((this.aq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetDataCollection_DoFinaliseCompleted(this, new AssetDataCollection_DoFinaliseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aq(this, new AssetDataCollection_DoFinaliseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -442,9 +442,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetDataCollection_DoUnFinaliseOperationCompleted(object arg) {
-            if ((this.AssetDataCollection_DoUnFinaliseCompleted != null)) {
+            if ((this.ar != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.AssetDataCollection_DoUnFinaliseCompleted(this, new AssetDataCollection_DoUnFinaliseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ar(this, new AssetDataCollection_DoUnFinaliseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

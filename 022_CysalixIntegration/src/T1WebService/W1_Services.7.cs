@@ -57,14 +57,14 @@ namespace Cysalix.Integration.T1WebService {
         private void OnAttributeItem_ReadOperationCompleted(object arg) {
             // Subscribe to the Completed event before calling the Async method. A handler added
             // after the call has finished is never invoked for that call.
-            if ((this.AttributeItem_ReadCompleted != null)) {
+            if ((this.at != null)) {
                 // The argument is always the InvokeCompletedEventArgs built by the base class.
                 // Results is a one-element array on success and is not meaningful when Error is
                 // set or Cancelled is true.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState are passed through unchanged, so handlers should
                 // check Error and Cancelled before reading the result.
-                this.AttributeItem_ReadCompleted(this, new AttributeItem_ReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.at(this, new AttributeItem_ReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -105,11 +105,11 @@ namespace Cysalix.Integration.T1WebService {
         /// goes unnoticed.
         /// </summary>
         private void OnAttributeItem_UpdateOperationCompleted(object arg) {
-            if ((this.AttributeItem_UpdateCompleted != null)) {
+            if ((this.au != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The update outcome, including any fault, reaches callers only through this
                 // event's Error property.
-                this.AttributeItem_UpdateCompleted(this, new AttributeItem_UpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.au(this, new AttributeItem_UpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -146,10 +146,10 @@ namespace Cysalix.Integration.T1WebService {
         /// Without a subscriber, the outcome of the create, including an error, is discarded.
         /// </summary>
         private void OnAttributeItem_CreateOperationCompleted(object arg) {
-            if ((this.AttributeItem_CreateCompleted != null)) {
+            if ((this.av != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Check Error and Cancelled before reading the result.
-                this.AttributeItem_CreateCompleted(this, new AttributeItem_CreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.av(this, new AttributeItem_CreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -185,10 +185,10 @@ namespace Cysalix.Integration.T1WebService {
         /// A delete that fails goes unnoticed if no handler is attached.
         /// </summary>
         private void OnAttributeItem_DeleteOperationCompleted(object arg) {
-            if ((this.AttributeItem_DeleteCompleted != null)) {
+            if ((this.aw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The error and cancel status are passed through for the handler to check.
-                this.AttributeItem_DeleteCompleted(this, new AttributeItem_DeleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.aw(this, new AttributeItem_DeleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -224,9 +224,9 @@ namespace Cysalix.Integration.T1WebService {
         /// If no handler is subscribed, the read result is dropped.
         /// </summary>
         private void OnWorkSystem_DoReadOperationCompleted(object arg) {
-            if ((this.WorkSystem_DoReadCompleted != null)) {
+            if ((this.ax != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystem_DoReadCompleted(this, new WorkSystem_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ax(this, new WorkSystem_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -262,9 +262,9 @@ namespace Cysalix.Integration.T1WebService {
         /// If no handler is subscribed, the lookup result is lost.
         /// </summary>
         private void OnWorkSystemUtility_DoGetLedgerNameForWorkSystemOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoGetLedgerNameForWorkSystemCompleted != null)) {
+            if ((this.ay != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoGetLedgerNameForWorkSystemCompleted(this, new WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ay(this, new WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -301,9 +301,9 @@ namespace Cysalix.Integration.T1WebService {
         /// If no handler is subscribed, the validation result is discarded.
         /// </summary>
         private void OnWorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompleted != null)) {
+            if ((this.az != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompleted(this, new WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.az(this, new WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -338,9 +338,9 @@ namespace Cysalix.Integration.T1WebService {
         /// A missing subscriber drops the result.
         /// </summary>
         private void OnWorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompleted != null)) {
+            if ((this.ba != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompleted(this, new WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ba(this, new WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -376,9 +376,9 @@ namespace Cysalix.Integration.T1WebService {
         /// A missing subscriber drops the result.
         /// </summary>
         private void OnWorkSystemUtility_DoGetWorkSystemsForProcessingGroupOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompleted != null)) {
+            if ((this.bb != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompleted(this, new WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bb(this, new WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -413,9 +413,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no handler, the result is lost.
         /// </summary>
         private void OnWorkSystemUtility_DoGetWorkSystemForLedgerCodeOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompleted != null)) {
+            if ((this.bc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompleted(this, new WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bc(this, new WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -450,9 +450,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no handler, the result is lost.
         /// </summary>
         private void OnWorkSystemUtility_DoGetWorkSystemForLedgerNameOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoGetWorkSystemForLedgerNameCompleted != null)) {
+            if ((this.bd != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoGetWorkSystemForLedgerNameCompleted(this, new WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bd(this, new WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -487,9 +487,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no handler, the result is lost.
         /// </summary>
         private void OnWorkSystemUtility_DoGetSystemProfileForWorkSystemOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoGetSystemProfileForWorkSystemCompleted != null)) {
+            if ((this.be != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoGetSystemProfileForWorkSystemCompleted(this, new WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.be(this, new WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -525,9 +525,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no handler, the result is dropped.
         /// </summary>
         private void OnWorkSystemUtility_DoGetResourceCodeUOMRateOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoGetResourceCodeUOMRateCompleted != null)) {
+            if ((this.bf != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoGetResourceCodeUOMRateCompleted(this, new WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bf(this, new WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -1,14 +1,6 @@
 namespace Cysalix.Integration.T1WebService {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.17379")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="W1_ServicesSoap", Namespace="http://TechnologyOneCorp.com/T1.W1.Public/Services")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ContractScheduleItemBaseData))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(DataItemBase))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(RequestBase))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(ActivityBase))]
     public partial class W1_Services : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public void WorkSystemUtility_DoGetInternalTaskNumberAsync(WorkSystemUtility_DoGetInternalTaskNumberRequest Request) {
@@ -24,9 +16,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoGetInternalTaskNumberOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoGetInternalTaskNumberCompleted != null)) {
+            if ((this.bg != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoGetInternalTaskNumberCompleted(this, new WorkSystemUtility_DoGetInternalTaskNumberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bg(this, new WorkSystemUtility_DoGetInternalTaskNumberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -51,9 +43,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoFormatTaskNumberOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoFormatTaskNumberCompleted != null)) {
+            if ((this.bh != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoFormatTaskNumberCompleted(this, new WorkSystemUtility_DoFormatTaskNumberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bh(this, new WorkSystemUtility_DoFormatTaskNumberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -78,9 +70,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoValidateResourceComponentMaskOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoValidateResourceComponentMaskCompleted != null)) {
+            if ((this.bi != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoValidateResourceComponentMaskCompleted(this, new WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bi(this, new WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -105,9 +97,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoGetWorkSystemTaskTermOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoGetWorkSystemTaskTermCompleted != null)) {
+            if ((this.bj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoGetWorkSystemTaskTermCompleted(this, new WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bj(this, new WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -132,9 +124,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoValidateTaskForDataEntryOperationCompleted(object arg) {
-            if ((this.WorkSystemUtility_DoValidateTaskForDataEntryCompleted != null)) {
+            if ((this.bk != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkSystemUtility_DoValidateTaskForDataEntryCompleted(this, new WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bk(this, new WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -158,9 +150,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkRequest_DoCreateOperationCompleted(object arg) {
-            if ((this.WorkRequest_DoCreateCompleted != null)) {
+            if ((this.bl != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkRequest_DoCreateCompleted(this, new WorkRequest_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bl(this, new WorkRequest_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -184,9 +176,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkRequest_DoReadOperationCompleted(object arg) {
-            if ((this.WorkRequest_DoReadCompleted != null)) {
+            if ((this.bm != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkRequest_DoReadCompleted(this, new WorkRequest_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bm(this, new WorkRequest_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -210,9 +202,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkRequest_DoUpdateOperationCompleted(object arg) {
-            if ((this.WorkRequest_DoUpdateCompleted != null)) {
+            if ((this.bn != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.WorkRequest_DoUpdateCompleted(this, new WorkRequest_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bn(this, new WorkRequest_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -236,9 +228,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoGetListOperationCompleted(object arg) {
-            if ((this.Resource_DoGetListCompleted != null)) {
+            if ((this.bo != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Resource_DoGetListCompleted(this, new Resource_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bo(this, new Resource_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -262,9 +254,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoReadOperationCompleted(object arg) {
-            if ((this.Resource_DoReadCompleted != null)) {
+            if ((this.bp != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Resource_DoReadCompleted(this, new Resource_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bp(this, new Resource_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -288,9 +280,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoGetRatesOperationCompleted(object arg) {
-            if ((this.Resource_DoGetRatesCompleted != null)) {
+            if ((this.bq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Resource_DoGetRatesCompleted(this, new Resource_DoGetRatesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bq(this, new Resource_DoGetRatesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -314,9 +306,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoValidateRateOperationCompleted(object arg) {
-            if ((this.Resource_DoValidateRateCompleted != null)) {
+            if ((this.br != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Resource_DoValidateRateCompleted(this, new Resource_DoValidateRateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.br(this, new Resource_DoValidateRateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -340,9 +332,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoValidateUOMOperationCompleted(object arg) {
-            if ((this.Resource_DoValidateUOMCompleted != null)) {
+            if ((this.bs != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Resource_DoValidateUOMCompleted(this, new Resource_DoValidateUOMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bs(this, new Resource_DoValidateUOMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -366,9 +358,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResourceGroup_DoGetListOperationCompleted(object arg) {
-            if ((this.ResourceGroup_DoGetListCompleted != null)) {
+            if ((this.bt != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ResourceGroup_DoGetListCompleted(this, new ResourceGroup_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bt(this, new ResourceGroup_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -392,9 +384,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResourceGroup_DoReadOperationCompleted(object arg) {
-            if ((this.ResourceGroup_DoReadCompleted != null)) {
+            if ((this.bu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ResourceGroup_DoReadCompleted(this, new ResourceGroup_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bu(this, new ResourceGroup_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -49,13 +49,13 @@ namespace Cysalix.Integration.T1WebService {
             // With no subscriber, the result is dropped, and so is any error or cancellation. A
             // fault on an async call is reported only through the event args' Error, never as an
             // exception thrown here.
-            if ((this.Project_DoCreateCompleted != null)) {
+            if ((this.bw != null)) {
                 // The callback argument is always the InvokeCompletedEventArgs that InvokeAsync
                 // built, so this cast holds for callbacks registered by this class.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The event args wrap the raw result array. Reading their result after an error or
                 // a cancellation throws rather than returning null.
-                this.Project_DoCreateCompleted(this, new Project_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bw(this, new Project_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -94,9 +94,9 @@ namespace Cysalix.Integration.T1WebService {
         /// When no handler is attached, a failed V2 create goes unnoticed.
         /// </summary>
         private void OnProject_DoCreateV2OperationCompleted(object arg) {
-            if ((this.Project_DoCreateV2Completed != null)) {
+            if ((this.bx != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Project_DoCreateV2Completed(this, new Project_DoCreateV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bx(this, new Project_DoCreateV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -134,9 +134,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs in the captured synchronization context of the call that started it.
         /// </summary>
         private void OnProject_DoReadOperationCompleted(object arg) {
-            if ((this.Project_DoReadCompleted != null)) {
+            if ((this.bz != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Project_DoReadCompleted(this, new Project_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bz(this, new Project_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -173,9 +173,9 @@ namespace Cysalix.Integration.T1WebService {
         /// attached.
         /// </summary>
         private void OnProject_DoReadV2OperationCompleted(object arg) {
-            if ((this.Project_DoReadV2Completed != null)) {
+            if ((this.ca != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Project_DoReadV2Completed(this, new Project_DoReadV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ca(this, new Project_DoReadV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -212,9 +212,9 @@ namespace Cysalix.Integration.T1WebService {
         /// A failed update is reported only in the event args' Error.
         /// </summary>
         private void OnProject_DoUpdateOperationCompleted(object arg) {
-            if ((this.Project_DoUpdateCompleted != null)) {
+            if ((this.cb != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Project_DoUpdateCompleted(this, new Project_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cb(this, new Project_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -250,9 +250,9 @@ namespace Cysalix.Integration.T1WebService {
         /// An error from an async V2 update that nobody observes is silently dropped.
         /// </summary>
         private void OnProject_DoUpdateV2OperationCompleted(object arg) {
-            if ((this.Project_DoUpdateV2Completed != null)) {
+            if ((this.cc != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Project_DoUpdateV2Completed(this, new Project_DoUpdateV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cc(this, new Project_DoUpdateV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -289,9 +289,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Without a subscriber, neither success nor failure of the delete is seen.
         /// </summary>
         private void OnProject_DoDeleteOperationCompleted(object arg) {
-            if ((this.Project_DoDeleteCompleted != null)) {
+            if ((this.cd != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Project_DoDeleteCompleted(this, new Project_DoDeleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cd(this, new Project_DoDeleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -327,9 +327,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs on the captured synchronization context.
         /// </summary>
         private void OnProject_DoValidateOperationCompleted(object arg) {
-            if ((this.Project_DoValidateCompleted != null)) {
+            if ((this.ce != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Project_DoValidateCompleted(this, new Project_DoValidateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ce(this, new Project_DoValidateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -365,9 +365,9 @@ namespace Cysalix.Integration.T1WebService {
         /// An unobserved error is dropped.
         /// </summary>
         private void OnProject_DoGetListOperationCompleted(object arg) {
-            if ((this.Project_DoGetListCompleted != null)) {
+            if ((this.cf != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Project_DoGetListCompleted(this, new Project_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cf(this, new Project_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -402,9 +402,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Errors reach callers only through the event args.
         /// </summary>
         private void OnProject_DoGetListV2OperationCompleted(object arg) {
-            if ((this.Project_DoGetListV2Completed != null)) {
+            if ((this.cg != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Project_DoGetListV2Completed(this, new Project_DoGetListV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cg(this, new Project_DoGetListV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -424,9 +424,9 @@ namespace Cysalix.Integration.T1WebService {
         /// The result goes nowhere unless ResourceGroup_DoValidateCompleted has a subscriber.
         /// </summary>
         private void OnResourceGroup_DoValidateOperationCompleted(object arg) {
-            if ((this.ResourceGroup_DoValidateCompleted != null)) {
+            if ((this.bv != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ResourceGroup_DoValidateCompleted(this, new ResourceGroup_DoValidateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.bv(this, new ResourceGroup_DoValidateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -462,9 +462,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs on the caller's captured context.
         /// </summary>
         private void OnActivity_DoReadOperationCompleted(object arg) {
-            if ((this.Activity_DoReadCompleted != null)) {
+            if ((this.ch != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Activity_DoReadCompleted(this, new Activity_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ch(this, new Activity_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -499,9 +499,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Errors are surfaced only through the event args.
         /// </summary>
         private void OnActivity_DoGetListOperationCompleted(object arg) {
-            if ((this.Activity_DoGetListCompleted != null)) {
+            if ((this.ci != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Activity_DoGetListCompleted(this, new Activity_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ci(this, new Activity_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -536,9 +536,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Nothing is reported when no handler is attached.
         /// </summary>
         private void OnContractProfile_DoGetListOperationCompleted(object arg) {
-            if ((this.ContractProfile_DoGetListCompleted != null)) {
+            if ((this.cj != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractProfile_DoGetListCompleted(this, new ContractProfile_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cj(this, new ContractProfile_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -573,9 +573,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs on the captured synchronization context.
         /// </summary>
         private void OnContractProfile_DoReadOperationCompleted(object arg) {
-            if ((this.ContractProfile_DoReadCompleted != null)) {
+            if ((this.ck != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ContractProfile_DoReadCompleted(this, new ContractProfile_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ck(this, new ContractProfile_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -610,9 +610,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Unobserved errors are dropped.
         /// </summary>
         private void OnContract_DoReadOperationCompleted(object arg) {
-            if ((this.Contract_DoReadCompleted != null)) {
+            if ((this.cl != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Contract_DoReadCompleted(this, new Contract_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cl(this, new Contract_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -647,9 +647,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs on the captured context.
         /// </summary>
         private void OnContract_DoGetListOperationCompleted(object arg) {
-            if ((this.Contract_DoGetListCompleted != null)) {
+            if ((this.cm != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Contract_DoGetListCompleted(this, new Contract_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cm(this, new Contract_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -685,9 +685,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Without a handler, a failed create goes unreported.
         /// </summary>
         private void OnContract_DoCreateOperationCompleted(object arg) {
-            if ((this.Contract_DoCreateCompleted != null)) {
+            if ((this.cn != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.Contract_DoCreateCompleted(this, new Contract_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cn(this, new Contract_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -25,9 +25,6 @@ namespace DevExpress.XtraGrid
         /// <summary>The handle of no row.</summary>
         public const int InvalidRowHandle = int.MinValue;
 
-        /// <summary>The handle of the row that adds a new item.</summary>
-        public const int NewItemRowHandle = int.MinValue + 1;
-
         private readonly GridDisplay display;
         private readonly GridDisplay detailDisplay;
         private readonly Splitter detailSplitter;
@@ -147,7 +144,7 @@ namespace DevExpress.XtraGrid
                 if (old == value) return;
                 focusedView = value;
                 var handler = FocusedViewChanged;
-                if (handler != null) handler(this, new ViewFocusEventArgs(old, value));
+                if (handler != null) handler(this, new ViewFocusEventArgs(value));
             }
         }
 

@@ -125,12 +125,8 @@ namespace DevExpress.XtraGrid
                 : grid.OptionsView.ShowHorzLines ? DataGridViewCellBorderStyle.SingleHorizontal
                 : grid.OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None;
             ScrollBars = grid.HorzScrollVisibility == ScrollVisibility.Never ? ScrollBars.Vertical : ScrollBars.Both;
-            ApplyAppearance(DefaultCellStyle, grid.Appearance.Row, false);
-            ApplyAppearance(ColumnHeadersDefaultCellStyle, grid.Appearance.HeaderPanel, false);
             ApplyAppearance(DefaultCellStyle, grid.Appearance.SelectedRow, true);
             ApplyAppearance(DefaultCellStyle, grid.Appearance.FocusedRow, true);
-            AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
-            if (grid.OptionsView.EnableAppearanceOddRow) ApplyAppearance(AlternatingRowsDefaultCellStyle, grid.Appearance.OddRow, false);
         }
 
         private static void ApplyAppearance(DataGridViewCellStyle style, AppearanceObject appearance, bool selection)
@@ -421,11 +417,6 @@ namespace DevExpress.XtraGrid
         private int editorHandle;
         private GridColumn editorColumn;
 
-        public BaseEdit ActiveEditor
-        {
-            get { return activeEditor; }
-        }
-
         /// <summary>Opens the editor of the focused cell when the view and column allow editing.</summary>
         public void ShowEditor()
         {
@@ -579,13 +570,12 @@ namespace DevExpress.XtraGrid
         {
             base.OnMouseUp(e);
             var args = ToOwner(e);
-            if (view != null) view.RaiseMouseUp(args);
             owner.RaiseMouseUp(args);
             var grid = GridView;
             if (grid != null && e.Button == MouseButtons.Right)
             {
                 var point = new Point(args.X, args.Y);
-                grid.RaisePopupMenuShowing(new PopupMenuShowingEventArgs(CalcHitInfo(point), point));
+                grid.RaisePopupMenuShowing(new PopupMenuShowingEventArgs(point));
             }
         }
 
@@ -593,7 +583,6 @@ namespace DevExpress.XtraGrid
         {
             base.OnMouseMove(e);
             var args = ToOwner(e);
-            if (view != null) view.RaiseMouseMove(args);
             owner.RaiseMouseMove(args);
         }
 
@@ -615,13 +604,6 @@ namespace DevExpress.XtraGrid
         {
             base.OnGotFocus(e);
             owner.OnDisplayFocused(this);
-            if (view != null) view.RaiseGotFocus(e);
-        }
-
-        protected override void OnLostFocus(EventArgs e)
-        {
-            base.OnLostFocus(e);
-            if (view != null) view.RaiseLostFocus(e);
         }
 
         // ---- columns: sorting, widths, order ----
@@ -631,7 +613,7 @@ namespace DevExpress.XtraGrid
             base.OnColumnHeaderMouseClick(e);
             if (view == null || e.Button != MouseButtons.Left || e.ColumnIndex < 0 || e.ColumnIndex >= shown.Count) return;
             var column = shown[e.ColumnIndex];
-            if (!view.OptionsCustomization.AllowSort || column.OptionsColumn.AllowSort == DefaultBoolean.False) return;
+            if (!view.OptionsCustomization.AllowSort) return;
             var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
             view.BeginUpdate();
             try

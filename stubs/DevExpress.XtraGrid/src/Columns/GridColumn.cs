@@ -265,7 +265,6 @@ namespace DevExpress.XtraGrid.Columns
             AllowEdit = true;
             AllowFocus = true;
             AllowSize = true;
-            AllowSort = DefaultBoolean.Default;
             ShowInCustomizationForm = true;
         }
 
@@ -274,29 +273,21 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowFocus { get; set; }
         public bool AllowSize { get; set; }
         public bool FixedWidth { get; set; }
-        public DefaultBoolean AllowSort { get; set; }
         public bool ShowInCustomizationForm { get; set; }
     }
 
     /// <summary>The filter a column puts on its view's rows.</summary>
     public class ColumnFilterInfo
     {
-        public static readonly ColumnFilterInfo Empty = new ColumnFilterInfo();
+        internal static readonly ColumnFilterInfo Empty = new ColumnFilterInfo();
 
-        public ColumnFilterInfo() { }
+        private ColumnFilterInfo() { }
 
         public ColumnFilterInfo(CriteriaOperator filterCriteria)
         {
             FilterCriteria = filterCriteria;
         }
 
-        public ColumnFilterInfo(string filterString) : this(CriteriaOperator.Parse(filterString)) { }
-
-        public CriteriaOperator FilterCriteria { get; private set; }
-
-        public string FilterString
-        {
-            get { return CriteriaOperator.ToString(FilterCriteria); }
-        }
+        internal CriteriaOperator FilterCriteria { get; private set; }
     }
 }

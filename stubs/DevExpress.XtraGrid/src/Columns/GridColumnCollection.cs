@@ -35,7 +35,7 @@ namespace DevExpress.XtraGrid.Columns
             return null;
         }
 
-        public GridColumn ColumnByName(string columnName)
+        internal GridColumn ColumnByName(string columnName)
         {
             foreach (GridColumn column in List)
                 if (column.Name == columnName) return column;
@@ -78,17 +78,12 @@ namespace DevExpress.XtraGrid.Columns
             return column;
         }
 
-        public void Remove(GridColumn column)
-        {
-            if (List.Contains(column)) List.Remove(column);
-        }
-
-        public int IndexOf(GridColumn column)
+        internal int IndexOf(GridColumn column)
         {
             return List.IndexOf(column);
         }
 
-        public bool Contains(GridColumn column)
+        internal bool Contains(GridColumn column)
         {
             return List.Contains(column);
         }
@@ -138,9 +133,7 @@ namespace DevExpress.XtraGrid.Columns
             this.view = view;
         }
 
-        public int Count { get { return items.Count; } }
-
-        public GridColumnSortInfo this[int index] { get { return items[index]; } }
+        internal int Count { get { return items.Count; } }
 
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
 
@@ -162,7 +155,7 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         /// <summary>Sorts by the given columns, the first groupCount of which group the rows.</summary>
-        public void ClearAndAddRange(GridColumnSortInfo[] infos, int groupCount)
+        internal void ClearAndAddRange(GridColumnSortInfo[] infos, int groupCount)
         {
             items.Clear();
             foreach (GridColumn column in view.Columns) column.SetGroupIndexCore(-1);
@@ -174,20 +167,9 @@ namespace DevExpress.XtraGrid.Columns
             view.OnSortChanged();
         }
 
-        public void ClearAndAddRange(GridColumnSortInfo[] infos)
-        {
-            ClearAndAddRange(infos, 0);
-        }
-
         public void Clear()
         {
             items.Clear();
-            view.OnSortChanged();
-        }
-
-        public void Remove(GridColumn column)
-        {
-            items.RemoveAll(i => i.Column == column);
             view.OnSortChanged();
         }
 

@@ -60,37 +60,23 @@ namespace DevExpress.XtraGrid.Views.Base
         [Browsable(false)]
         public BaseView SourceView { get; internal set; }
 
-        [Browsable(false)]
-        public bool IsDetailView
-        {
-            get { return SourceView != null; }
-        }
-
         // ---- events the grid control raises for the view it shows ----
 
         public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event MouseEventHandler MouseDown;
-        public event MouseEventHandler MouseUp;
-        public event MouseEventHandler MouseMove;
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
         public event KeyPressEventHandler KeyPress;
-        public event EventHandler GotFocus;
-        public event EventHandler LostFocus;
         public event EventHandler Layout;
         public event EventHandler DataSourceChanged;
 
         protected internal virtual void RaiseClick(EventArgs e) { var h = Click; if (h != null) h(this, e); }
         protected internal virtual void RaiseDoubleClick(EventArgs e) { var h = DoubleClick; if (h != null) h(this, e); }
         protected internal virtual void RaiseMouseDown(MouseEventArgs e) { var h = MouseDown; if (h != null) h(this, e); }
-        protected internal virtual void RaiseMouseUp(MouseEventArgs e) { var h = MouseUp; if (h != null) h(this, e); }
-        protected internal virtual void RaiseMouseMove(MouseEventArgs e) { var h = MouseMove; if (h != null) h(this, e); }
         protected internal virtual void RaiseKeyDown(KeyEventArgs e) { var h = KeyDown; if (h != null) h(this, e); }
         protected internal virtual void RaiseKeyUp(KeyEventArgs e) { var h = KeyUp; if (h != null) h(this, e); }
         protected internal virtual void RaiseKeyPress(KeyPressEventArgs e) { var h = KeyPress; if (h != null) h(this, e); }
-        protected internal virtual void RaiseGotFocus(EventArgs e) { var h = GotFocus; if (h != null) h(this, e); }
-        protected internal virtual void RaiseLostFocus(EventArgs e) { var h = LostFocus; if (h != null) h(this, e); }
         protected void RaiseLayout() { var h = Layout; if (h != null) h(this, EventArgs.Empty); }
         protected void RaiseDataSourceChanged() { var h = DataSourceChanged; if (h != null) h(this, EventArgs.Empty); }
 
@@ -109,11 +95,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void EndUpdate()
         {
             if (updateCount > 0 && --updateCount == 0 && initCount == 0) OnUnlocked();
-        }
-
-        public virtual void CancelUpdate()
-        {
-            if (updateCount > 0) updateCount--;
         }
 
         public void BeginInit()
@@ -145,7 +126,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void RefreshData() { }
 
         /// <summary>Shows the view's changed settings.</summary>
-        public virtual void LayoutChanged()
+        internal virtual void LayoutChanged()
         {
             if (gridControl != null) gridControl.OnViewChanged(this);
         }

@@ -68,11 +68,6 @@ namespace DevExpress.XtraGrid.Views.Base
             OptionsFilter = Hook(CreateOptionsFilter());
         }
 
-        public ColumnView(GridControl gridControl) : this()
-        {
-            GridControl = gridControl;
-        }
-
         private T Hook<T>(T options) where T : ViewBaseOptions
         {
             options.Changed += delegate { OnColumnChanged(null); };
@@ -105,7 +100,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
         public event CellValueChangedEventHandler CellValueChanged;
-        public event CellValueChangedEventHandler CellValueChanging;
         public event EventHandler ColumnPositionChanged;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
@@ -113,7 +107,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event RowAllowEventHandler BeforeLeaveRow;
         public event CancelEventHandler ShowingEditor;
         public event EventHandler RowCountChanged;
-        public event EventHandler ColumnFilterChanged;
 
         // ---- the data source ----
 
@@ -240,7 +233,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (GridControl != null) GridControl.OnViewChanged(this);
         }
 
-        public override void LayoutChanged()
+        internal override void LayoutChanged()
         {
             layoutDirty = true;
             if (!IsLockUpdate) ApplyChanges();
@@ -356,7 +349,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (b == pinnedListRow) return -1;
                     foreach (var k in keys)
                     {
-                        int result = CompareRows(comparer, k.Item1, k.Item2, a, b, valueOf);
+                        int result = CompareRows(comparer, k.Item1, a, b, valueOf);
                         if (result != 0) return k.Item2 == ColumnSortOrder.Descending ? -result : result;
                     }
                     return a.CompareTo(b);
@@ -366,12 +359,12 @@ namespace DevExpress.XtraGrid.Views.Base
             BuildGroups();
         }
 
-        private int CompareRows(CriteriaEvaluator comparer, GridColumn column, ColumnSortOrder order, int a, int b, Func<int, GridColumn, object> valueOf)
+        private int CompareRows(CriteriaEvaluator comparer, GridColumn column, int a, int b, Func<int, GridColumn, object> valueOf)
         {
             object v1 = valueOf(a, column), v2 = valueOf(b, column);
             if (column.SortMode == ColumnSortMode.Custom && CustomColumnSort != null)
             {
-                var args = new CustomColumnSortEventArgs(column, v1, v2, a, b, order);
+                var args = new CustomColumnSortEventArgs(column, v1, v2);
                 CustomColumnSort(this, args);
                 if (args.Handled) return args.Result;
             }
@@ -541,8 +534,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void OnFilterChanged()
         {
-            var handler = ColumnFilterChanged;
-            if (handler != null) handler(this, EventArgs.Empty);
             RefreshData();
         }
 
@@ -645,7 +636,7 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return dataRows.Count; }
         }
 
-        public bool IsDataRow(int rowHandle)
+        internal bool IsDataRow(int rowHandle)
         {
             return rowHandle >= 0 && rowHandle < dataRows.Count;
         }
@@ -660,7 +651,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return IsDataRow(rowHandle) || IsGroupRow(rowHandle);
         }
 
-        public int GetVisibleRowHandle(int visibleIndex)
+        internal int GetVisibleRowHandle(int visibleIndex)
         {
             if (visibleIndex < 0 || visibleIndex >= RowCount) return GridControl.InvalidRowHandle;
             return entries != null ? entries[visibleIndex] : visibleIndex;
@@ -688,11 +679,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetFocusedRow()
         {
             return GetRow(focusedRowHandle);
-        }
-
-        public DataRow GetFocusedDataRow()
-        {
-            return GetDataRow(focusedRowHandle);
         }
 
         /// <summary>The index in the data source of a data row's object.</summary>
@@ -766,17 +752,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return IsDataRow(rowHandle) ? DataController.GetValue(dataRows[rowHandle], fieldName) : null;
         }
 
-        public object GetFocusedRowCellValue(GridColumn column)
-        {
-            return GetRowCellValue(focusedRowHandle, column);
-        }
-
-        public object GetFocusedRowCellValue(string fieldName)
-        {
-            return GetRowCellValue(focusedRowHandle, fieldName);
-        }
-
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        internal string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
             if (column == null) return string.Empty;
             if (IsDataRow(rowHandle)) return GetListDisplayText(dataRows[rowHandle], column);
@@ -784,17 +760,10 @@ namespace DevExpress.XtraGrid.Views.Base
             return group != null && group.Column == column ? GetDisplayTextCore(column, group.Value, GridControl.InvalidRowHandle) : string.Empty;
         }
 
-        public string GetRowCellDisplayText(int rowHandle, string fieldName)
-        {
-            return GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName));
-        }
-
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        internal void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             if (column == null || !IsDataRow(rowHandle)) return;
             int listIndex = dataRows[rowHandle];
-            var changing = CellValueChanging;
-            if (changing != null) changing(this, new CellValueChangedEventArgs(rowHandle, column, value));
             if (column.UnboundType != UnboundColumnType.Bound)
             {
                 var handler = CustomUnboundColumnData;
@@ -807,25 +776,6 @@ namespace DevExpress.XtraGrid.Views.Base
             NotifyDisplay();
             var changed = CellValueChanged;
             if (changed != null) changed(this, new CellValueChangedEventArgs(rowHandle, column, GetRowCellValue(rowHandle, column)));
-        }
-
-        public void SetRowCellValue(int rowHandle, string fieldName, object value)
-        {
-            var column = Columns.ColumnByFieldName(fieldName);
-            if (column != null)
-            {
-                SetRowCellValue(rowHandle, column, value);
-            }
-            else if (IsDataRow(rowHandle))
-            {
-                DataController.SetValue(dataRows[rowHandle], fieldName, value);
-                NotifyDisplay();
-            }
-        }
-
-        public void SetFocusedRowCellValue(GridColumn column, object value)
-        {
-            SetRowCellValue(focusedRowHandle, column, value);
         }
 
         /// <summary>Shows a row's changed values again.</summary>
@@ -925,17 +875,12 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        public void MoveNext() { MoveBy(1); }
-        public void MovePrev() { MoveBy(-1); }
-        public void MoveFirst() { if (RowCount > 0) FocusedRowHandle = GetVisibleRowHandle(0); }
-        public void MoveLast() { if (RowCount > 0) FocusedRowHandle = GetVisibleRowHandle(RowCount - 1); }
-
-        public void MoveBy(int delta)
+        /// <summary>Focuses the next visible row.</summary>
+        public void MoveNext()
         {
             if (RowCount == 0) return;
             int index = GetVisibleIndex(focusedRowHandle);
-            index = Math.Max(0, Math.Min(RowCount - 1, (index < 0 ? 0 : index) + delta));
-            FocusedRowHandle = GetVisibleRowHandle(index);
+            FocusedRowHandle = GetVisibleRowHandle(Math.Min(RowCount - 1, index + 1));
         }
 
         /// <summary>Whether two row objects are the same row (row views of one data row count as one).</summary>
@@ -978,7 +923,7 @@ namespace DevExpress.XtraGrid.Views.Base
             get { return GetSelectedRows().Length; }
         }
 
-        public bool IsRowSelected(int rowHandle)
+        internal bool IsRowSelected(int rowHandle)
         {
             return GetSelectedRows().Contains(rowHandle);
         }
@@ -991,22 +936,6 @@ namespace DevExpress.XtraGrid.Views.Base
             selectedListRows.Add(listIndex);
             NotifyDisplay();
             RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Add, rowHandle));
-        }
-
-        public void UnselectRow(int rowHandle)
-        {
-            if (!IsDataRow(rowHandle) || !selectedListRows.Remove(dataRows[rowHandle])) return;
-            NotifyDisplay();
-            RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Remove, rowHandle));
-        }
-
-        public void SelectAll()
-        {
-            if (!OptionsSelection.MultiSelect) return;
-            selectedListRows.Clear();
-            selectedListRows.AddRange(dataRows);
-            NotifyDisplay();
-            RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle));
         }
 
         public void ClearSelection()
@@ -1142,21 +1071,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void ExpandAllGroups()
         {
-            SetAllExpanded(true);
-        }
-
-        public void CollapseAllGroups()
-        {
-            SetAllExpanded(false);
-        }
-
-        private void SetAllExpanded(bool expanded)
-        {
             if (groups.Count == 0) return;
             foreach (var group in groups)
             {
-                group.Expanded = expanded;
-                expandedState[group.Key] = expanded;
+                group.Expanded = true;
+                expandedState[group.Key] = true;
             }
             BuildEntries();
             NotifyDisplay();
@@ -1172,7 +1091,7 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Whether the focused cell may be edited: the view and column allow it and ShowingEditor does not cancel.</summary>
         internal bool CanEdit(int rowHandle, GridColumn column)
         {
-            if (!OptionsBehavior.Editable || OptionsBehavior.ReadOnly || column == null || !IsDataRow(rowHandle)) return false;
+            if (!OptionsBehavior.Editable || column == null || !IsDataRow(rowHandle)) return false;
             if (!column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly) return false;
             var handler = ShowingEditor;
             if (handler == null) return true;
@@ -1188,37 +1107,12 @@ namespace DevExpress.XtraGrid.Views.Base
             if (display != null) display.ShowEditor();
         }
 
-        public void HideEditor()
-        {
-            var display = Display;
-            if (display != null) display.CloseEditor(false);
-        }
-
         /// <summary>Writes the open editor's value to its cell; the editor stays open.</summary>
         public override bool PostEditor()
         {
             var display = Display;
             if (display != null) display.PostEditor();
             return true;
-        }
-
-        public void CloseEditor()
-        {
-            var display = Display;
-            if (display != null) display.CloseEditor(true);
-        }
-
-        public bool UpdateCurrentRow()
-        {
-            CloseEditor();
-            return true;
-        }
-
-        /// <summary>The editor open in the focused cell; null when none is.</summary>
-        [Browsable(false)]
-        public DevExpress.XtraEditors.BaseEdit ActiveEditor
-        {
-            get { return Display != null ? Display.ActiveEditor : null; }
         }
 
         // ---- layout ----

@@ -14,13 +14,11 @@ namespace DevExpress.XtraGrid
 
     public class ViewFocusEventArgs : EventArgs
     {
-        public ViewFocusEventArgs(BaseView previousView, BaseView view)
+        public ViewFocusEventArgs(BaseView view)
         {
-            PreviousView = previousView;
             View = view;
         }
 
-        public BaseView PreviousView { get; private set; }
         public BaseView View { get; private set; }
     }
 }
@@ -102,22 +100,16 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>Asks how two rows compare in a column whose SortMode is Custom (when Handled is set).</summary>
     public class CustomColumnSortEventArgs : EventArgs
     {
-        public CustomColumnSortEventArgs(GridColumn column, object value1, object value2, int listSourceRowIndex1, int listSourceRowIndex2, DevExpress.Data.ColumnSortOrder sortOrder)
+        public CustomColumnSortEventArgs(GridColumn column, object value1, object value2)
         {
             Column = column;
             Value1 = value1;
             Value2 = value2;
-            ListSourceRowIndex1 = listSourceRowIndex1;
-            ListSourceRowIndex2 = listSourceRowIndex2;
-            SortOrder = sortOrder;
         }
 
         public GridColumn Column { get; private set; }
         public object Value1 { get; private set; }
         public object Value2 { get; private set; }
-        public int ListSourceRowIndex1 { get; private set; }
-        public int ListSourceRowIndex2 { get; private set; }
-        public DevExpress.Data.ColumnSortOrder SortOrder { get; private set; }
         public int Result { get; set; }
         public bool Handled { get; set; }
     }

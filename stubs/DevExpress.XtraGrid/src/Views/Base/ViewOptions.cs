@@ -21,10 +21,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class ColumnViewOptionsBehavior : ViewBaseOptions
     {
-        private bool editable = true, readOnly, autoPopulateColumns = true, allowIncrementalSearch;
+        private bool editable = true, autoPopulateColumns = true, allowIncrementalSearch;
 
         public bool Editable { get { return editable; } set { Set(ref editable, value); } }
-        public bool ReadOnly { get { return readOnly; } set { Set(ref readOnly, value); } }
         public bool AutoPopulateColumns { get { return autoPopulateColumns; } set { Set(ref autoPopulateColumns, value); } }
         public bool AllowIncrementalSearch { get { return allowIncrementalSearch; } set { Set(ref allowIncrementalSearch, value); } }
     }

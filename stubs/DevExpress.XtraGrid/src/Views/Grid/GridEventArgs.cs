@@ -17,16 +17,12 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>Raised as the user right-clicks the view; Point is in the grid control's client coordinates.</summary>
     public class PopupMenuShowingEventArgs : EventArgs
     {
-        public PopupMenuShowingEventArgs(GridHitInfo hitInfo, Point point)
+        public PopupMenuShowingEventArgs(Point point)
         {
-            HitInfo = hitInfo;
             Point = point;
-            Allow = true;
         }
 
-        public GridHitInfo HitInfo { get; private set; }
         public Point Point { get; private set; }
-        public bool Allow { get; set; }
     }
 
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);

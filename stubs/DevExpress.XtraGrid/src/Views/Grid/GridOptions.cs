@@ -82,25 +82,13 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridViewAppearances()
         {
-            Row = new AppearanceObject();
-            EvenRow = new AppearanceObject();
-            OddRow = new AppearanceObject();
             FocusedRow = new AppearanceObject();
             SelectedRow = new AppearanceObject();
             HideSelectionRow = new AppearanceObject();
-            HeaderPanel = new AppearanceObject();
-            GroupRow = new AppearanceObject();
-            FooterPanel = new AppearanceObject();
         }
 
-        public AppearanceObject Row { get; private set; }
-        public AppearanceObject EvenRow { get; private set; }
-        public AppearanceObject OddRow { get; private set; }
         public AppearanceObject FocusedRow { get; private set; }
         public AppearanceObject SelectedRow { get; private set; }
         public AppearanceObject HideSelectionRow { get; private set; }
-        public AppearanceObject HeaderPanel { get; private set; }
-        public AppearanceObject GroupRow { get; private set; }
-        public AppearanceObject FooterPanel { get; private set; }
     }
 }

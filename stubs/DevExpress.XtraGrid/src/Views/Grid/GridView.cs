@@ -136,7 +136,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var handler = CustomDrawGroupRow;
             if (handler == null) return text;
             var info = new GridGroupRowInfo(rowHandle, column, group.Value, text);
-            handler(this, new RowObjectCustomDrawEventArgs(null, Rectangle.Empty, Appearance.GroupRow, rowHandle, info));
+            handler(this, new RowObjectCustomDrawEventArgs(null, Rectangle.Empty, new DevExpress.Utils.AppearanceObject(), rowHandle, info));
             return info.GroupText;
         }
 
@@ -149,11 +149,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ExpandGroupRow(int rowHandle)
         {
             SetRowExpanded(rowHandle, true);
-        }
-
-        public void CollapseGroupRow(int rowHandle)
-        {
-            SetRowExpanded(rowHandle, false);
         }
 
         /// <summary>Opens a master row's detail; the stand-in shows no detail views, so it does nothing.</summary>

@@ -6,8 +6,5 @@ namespace DevExpress.XtraGrid.Views.Layout
 {
     public class LayoutView : ColumnView
     {
-        public LayoutView() { }
-
-        public LayoutView(GridControl gridControl) : base(gridControl) { }
     }
 }

@@ -13,7 +13,7 @@ namespace MyData.Components.NewXmlForm.ControlHints.ControlValueHint
     /// EndInit.
     /// </summary>
     [Designer(typeof(HintComponentDesigner))]
-    public class CurrentValueHintComponent : Component, ISupportInitialize
+    public class CurrentValueHintComponent : System.ComponentModel.Component, ISupportInitialize
     {
         private CurrentValueHintHelper helper;
         private bool isInitialized;

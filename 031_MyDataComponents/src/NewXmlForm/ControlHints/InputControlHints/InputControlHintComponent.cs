@@ -14,7 +14,7 @@ namespace MyData.Components.NewXmlForm.ControlHints.InputControlHints
     /// in the same tip.
     /// </summary>
     [Designer(typeof(HintComponentDesigner))]
-    public class InputControlHintComponent : Component, IHintComponent, ISupportInitialize
+    public class InputControlHintComponent : System.ComponentModel.Component, IHintComponent, ISupportInitialize
     {
         private HelpStringSuperTipHelper helpStringHelper;
         private CurrentValueHintHelper currentValueHelper;

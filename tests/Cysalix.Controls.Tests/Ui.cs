@@ -57,6 +57,26 @@ namespace MyData.Tests
             }
         }
 
+        /// <summary>
+        /// Until disposed, answers each window the program opens that matches (a modal window
+        /// shown from deep inside a job), on the UI thread.
+        /// </summary>
+        public static IDisposable Answer(Func<Form, bool> matches, Action<Form> answer)
+        {
+            var answered = new System.Collections.Generic.HashSet<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !answered.Contains(f) && matches(f)).ToList())
+                {
+                    answered.Add(form);
+                    answer(form);
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         /// <summary>Lets the window handle what the last action queued.</summary>
         public static void Settle()
         {

@@ -24,7 +24,7 @@ namespace Cysalix.DataExchange.Core.Util
 
         public string Field
         {
-            get { return field; }
+            get { return this.field; }
         }
 
         public bool ReadOnly

@@ -7,7 +7,8 @@ namespace Cysalix.Controls.Combinations.DataExchange
 {
     /// <summary>
     /// Which table of a <see cref="CombinationDataContainer"/> each kind of combination object
-    /// comes from, and which column sets which property; parents come before their children.
+    /// comes from, and which column sets which property (the others find the object and its
+    /// parents); parents come before their children.
     /// </summary>
     public class DomainDescriptor : DomainDescriptorBase
     {

@@ -1,21 +1,23 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using Cysalix.Controls.Combinations.Interfaces;
+using Cysalix.Data.Entity;
 using Cysalix.DataExchange.Core;
 
 namespace Cysalix.Controls.Combinations.DataExchange
 {
     /// <summary>
-    /// Turns the rows of a <see cref="CombinationDataContainer"/> into combinations: a
-    /// combination is found by its description (or made), a parameter by its name in the
-    /// combination, a state by its number in the combination and a parameter's value by its
-    /// state and parameter. Everything is saved in one commit.
+    /// Turns the rows of a <see cref="CombinationDataContainer"/> into combinations. A row with
+    /// the ID of a stored object updates it; otherwise a combination is found by its description,
+    /// a parameter by its name in its combination, and a parameter's value by the result of its
+    /// state and its parameter's name, or made. A state without ID is a new state. Everything is
+    /// saved in one commit.
     /// </summary>
     public class ImportHelper : ImportHelperBase
     {
+        private static readonly Type[] types = { typeof(ICombination), typeof(IParameter), typeof(ICombinationState), typeof(IParameterState) };
         private IDisposable persistenceManager;
 
         public ImportHelper(CombinationDataContainer dataContainer, IDomainDescriptorBase descriptor)
@@ -41,7 +43,7 @@ namespace Cysalix.Controls.Combinations.DataExchange
 
         protected override void DefineGetDelegates()
         {
-            getDelegates.Add(typeof(ICombination), getCombination);
+            getDelegates.Add(typeof(ICombination), (row, pm) => combination(row, CombinationDataContainer.DESCRIPTION, pm, true));
             getDelegates.Add(typeof(IParameter), getParameter);
             getDelegates.Add(typeof(ICombinationState), getState);
             getDelegates.Add(typeof(IParameterState), getParameterState);
@@ -49,85 +51,75 @@ namespace Cysalix.Controls.Combinations.DataExchange
 
         protected override void DefineNewObjectCache()
         {
-            foreach (var type in new[] { typeof(ICombination), typeof(IParameter), typeof(ICombinationState), typeof(IParameterState) })
-                newObjects.Add(type, new Dictionary<string, object>());
+            foreach (var type in types) newObjects.Add(type, new Dictionary<object, object>());
         }
 
         protected override void DefineUpdatedObjectCache()
         {
-            foreach (var type in new[] { typeof(ICombination), typeof(IParameter), typeof(ICombinationState), typeof(IParameterState) })
-                updatedObjects.Add(type, new Dictionary<string, object>());
+            foreach (var type in types) updatedObjects.Add(type, new Dictionary<object, object>());
         }
 
-        private string text(IRow row, string column)
+        private static string text(IRow row, string column)
         {
-            return Convert.ToString(row[row.Owner[column]]);
+            var value = row[row.Owner[column]];
+            return value == null || value is DBNull ? null : value.ToString();
         }
 
         /// <summary>
-        /// The object of the type already met under the key in this import, or the one found, or
-        /// a new one; each goes once into the new or updated objects.
+        /// The stored object with the row's ID, else the one found, else a new one (null when
+        /// none may be made); each goes once into the new or updated objects.
         /// </summary>
-        private T remember<T>(string key, Func<T> find, Func<T> create) where T : class
+        private T resolve<T>(IRow row, IDisposable pm, Func<T> find, Func<T> create) where T : class, IPersistenceObject
         {
-            if (newObjects[typeof(T)].Contains(key)) return (T)newObjects[typeof(T)][key];
-            if (updatedObjects[typeof(T)].Contains(key)) return (T)updatedObjects[typeof(T)][key];
-            var found = find();
+            Guid id;
+            T found = Guid.TryParse(text(row, CombinationDataContainer.ID), out id) ? manager.GetObjectByID<T>(pm, id) : null;
+            found = found ?? find();
             if (found != null)
             {
-                updatedObjects[typeof(T)][key] = found;
+                if (!newObjects[typeof(T)].Contains(found)) updatedObjects[typeof(T)][found] = found;
                 return found;
             }
-            var created = create();
-            newObjects[typeof(T)][key] = created;
+            var created = create == null ? null : create();
+            if (created != null) newObjects[typeof(T)][created] = created;
             return created;
         }
 
-        private ICombination combination(string description, IDisposable persistenceManager)
+        private ICombination combination(IRow row, string descriptionColumn, IDisposable pm, bool isOwnRow)
         {
-            return remember(description,
-                () => manager.GetObjects<ICombination>(persistenceManager).FirstOrDefault(c => c.Description == description),
-                () => manager.EntityFactory.CreateCombination(persistenceManager, description));
+            var description = text(row, descriptionColumn);
+            Func<ICombination> find = () => manager.GetObjects<ICombination>(pm)
+                .Concat(newObjects[typeof(ICombination)].Values.Cast<ICombination>())
+                .FirstOrDefault(c => c.Description == description);
+            if (!isOwnRow) return find();
+            return resolve(row, pm, find, () => manager.EntityFactory.CreateCombination(pm, description));
         }
 
-        private object getCombination(IRow row, IDisposable persistenceManager)
+        private object getParameter(IRow row, IDisposable pm)
         {
-            return combination(text(row, CombinationDataContainer.DESCRIPTION), persistenceManager);
+            var owner = combination(row, CombinationDataContainer.COMBINATION_DESCRIPTION, pm, false);
+            var name = text(row, CombinationDataContainer.NAME);
+            return resolve(row, pm,
+                () => owner == null ? null : owner.Parameters.FirstOrDefault(p => p.Name == name),
+                () => owner == null ? null : owner.AddParameter());
         }
 
-        private IParameter parameter(ICombination combination, string name)
+        private object getState(IRow row, IDisposable pm)
         {
-            return remember(combination.Description + "|" + name,
-                () => combination.Parameters.FirstOrDefault(p => p.Name == name),
-                () => { var created = combination.AddParameter(); created.Name = name; return created; });
+            var owner = combination(row, CombinationDataContainer.COMBINATION_DESCRIPTION, pm, false);
+            return resolve(row, pm, () => null, () => owner == null ? null : owner.AddCombinationState());
         }
 
-        private object getParameter(IRow row, IDisposable persistenceManager)
+        private object getParameterState(IRow row, IDisposable pm)
         {
-            return parameter(combination(text(row, CombinationDataContainer.COMBINATION), persistenceManager), text(row, CombinationDataContainer.NAME));
-        }
-
-        private ICombinationState state(ICombination combination, string number)
-        {
-            int index;
-            int.TryParse(number, out index);
-            return remember(combination.Description + "|" + number,
-                () => index > 0 ? combination.CombinationStates.ElementAtOrDefault(index - 1) : null,
-                () => combination.AddCombinationState());
-        }
-
-        private object getState(IRow row, IDisposable persistenceManager)
-        {
-            return state(combination(text(row, CombinationDataContainer.COMBINATION), persistenceManager), text(row, CombinationDataContainer.STATE));
-        }
-
-        private object getParameterState(IRow row, IDisposable persistenceManager)
-        {
-            var owner = combination(text(row, CombinationDataContainer.COMBINATION), persistenceManager);
-            var parameterState = state(owner, text(row, CombinationDataContainer.STATE))[parameter(owner, text(row, CombinationDataContainer.PARAMETER))];
-            var key = owner.Description + "|" + text(row, CombinationDataContainer.STATE) + "|" + parameterState.Parameter.Name;
-            updatedObjects[typeof(IParameterState)][key] = parameterState;
-            return parameterState;
+            var owner = combination(row, CombinationDataContainer.STATE_COMBINATION_DESCRIPTION, pm, false);
+            var result = text(row, CombinationDataContainer.STATE_RESULT);
+            var name = text(row, CombinationDataContainer.PARAMETER_NAME);
+            return resolve<IParameterState>(row, pm, () =>
+            {
+                var state = owner == null ? null : owner.CombinationStates.FirstOrDefault(s => s.Result == result);
+                var parameter = owner == null ? null : owner.Parameters.FirstOrDefault(p => p.Name == name);
+                return state == null || parameter == null ? null : state[parameter];
+            }, null);
         }
     }
 }

@@ -1,8 +1,8 @@
 using System.Configuration;
-using BralaTro.Core.Preferences;
+using MyData.Core.Preferences;
 using Cysalix.Data.Database;
 
-namespace BralaTro.Core 
+namespace MyData.Core 
 {
     
     /// <summary>

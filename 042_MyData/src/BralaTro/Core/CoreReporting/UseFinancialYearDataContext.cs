@@ -5,11 +5,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using BralaTro.Components.ValuationPeriod;
+using MyData.Components.ValuationPeriod;
 
 #endregion
 
-namespace BralaTro.Core.CoreReporting
+namespace MyData.Core.CoreReporting
 {    
  /// <summary>
  /// Holds the chosen financial year and the years offered for reports, raising both a

@@ -11,11 +11,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
-using BralaTro.Components.ValuationPeriod;
+using MyData.Components.ValuationPeriod;
 
 #endregion
 
-namespace BralaTro.Core.CoreReporting
+namespace MyData.Core.CoreReporting
 {
     /// <summary>
     /// Combo box that lets the user pick a financial year, bound two ways to SelectedYear on its

@@ -5,13 +5,13 @@ using System.Data;
 using System.Windows.Forms;
 using Cysalix.Integration.IRIS;
 using Cysalix.Plugin;
-using BralaTro.Components.Services;
-using BralaTro.Core.SimpleExchange;
-using BralaTro.Data;
+using MyData.Components.Services;
+using MyData.Core.SimpleExchange;
+using MyData.Data;
 
 #endregion
 
-namespace BralaTro.Core.IRIS
+namespace MyData.Core.IRIS
 {
 	/// <summary>
 	/// The keys registered here are read from the variable manager by this handler and its

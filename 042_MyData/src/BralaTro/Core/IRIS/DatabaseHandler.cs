@@ -4,11 +4,11 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Integration.IRIS;
-using BralaTro.Components.Services;
-using BralaTro.Data;
+using MyData.Components.Services;
+using MyData.Data;
 using MyData.Util;
 
-namespace BralaTro.Core.IRIS
+namespace MyData.Core.IRIS
 {
 	/// <summary>
 	/// Exports a single record pairing the council LG number with its map zone.

@@ -3,10 +3,10 @@ using System.Data;
 using System.Windows.Forms;
 using Cysalix.Data.Database;
 using Cysalix.Integration.IRIS;
-using BralaTro.Components.Services;
+using MyData.Components.Services;
 using MyData.Util;
 
-namespace BralaTro.Core.IRIS
+namespace MyData.Core.IRIS
 {
     /// <summary>
     /// Exports visible rows of the SealedElementsIRIS table as IRIS road element records to a file

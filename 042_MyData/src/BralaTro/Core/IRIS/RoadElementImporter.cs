@@ -8,13 +8,13 @@ using log4net;
 using Cysalix.Data.Database;
 using System.Data.Common;
 using DevExpress.XtraPrinting.Native;
-using BralaTro.Components.Graffiti.Implementation;
-using BralaTro.Data;
+using MyData.Components.Graffiti.Implementation;
+using MyData.Data;
 using MyData.Util;
 using Cysalix.Data;
-using BralaTro.Components.AssetRegister.DataExchange;
+using MyData.Components.AssetRegister.DataExchange;
 
-namespace BralaTro.Core.IRIS
+namespace MyData.Core.IRIS
 {
     public class RoadElementImporter : IImporter
     {

@@ -3,10 +3,10 @@ using System.Data;
 using System.Windows.Forms;
 using Cysalix.Data.Database;
 using Cysalix.Integration.IRIS;
-using BralaTro.Components.Services;
+using MyData.Components.Services;
 using MyData.Util;
 
-namespace BralaTro.Core.IRIS
+namespace MyData.Core.IRIS
 {
     /// <summary>
     /// Exports one IRIS road group record per road number, taking the road name and end terminus

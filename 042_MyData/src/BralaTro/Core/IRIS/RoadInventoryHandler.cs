@@ -4,11 +4,11 @@ using System.Text;
 using System.Windows.Forms;
 using Cysalix.Data.Database;
 using Cysalix.Integration.IRIS;
-using BralaTro.Components.Services;
+using MyData.Components.Services;
 using MyData.Util;
 using System.Data.Common;
 
-namespace BralaTro.Core.IRIS
+namespace MyData.Core.IRIS
 {
     public class RoadInventoryHandler : BaseIrisExportHandler
     {

@@ -3,12 +3,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BralaTro.Data;
+using MyData.Data;
 using Cysalix.Integration.IRIS;
 
 #endregion
 
-namespace BralaTro.Core.IRIS
+namespace MyData.Core.IRIS
 {
     public static class Validator
     {

@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 using log4net;
 using MyData.Util;
 
-namespace BralaTro.Core.Terminology
+namespace MyData.Core.Terminology
 {
     [Serializable]
     [XmlRoot("CultureReportCarCollection")]

@@ -1,7 +1,7 @@
 using Cysalix.Plugin;
-using BralaTro.Components.Services;
+using MyData.Components.Services;
 
-namespace BralaTro.Core.Terminology
+namespace MyData.Core.Terminology
 {
     /// <summary>
     /// Registers the "Report.Culture" variable key; the getter below reads that same key.

@@ -8,24 +8,24 @@ using Cysalix.Common.Util;
 using Cysalix.Controls.ProgressControl;
 using Cysalix.Data.Database;
 using log4net;
-using BralaTro.Components;
-using BralaTro.Components.AssetDisposal;
-using BralaTro.Components.AssetImpair.DataModel;
-using BralaTro.Components.AssetImpair.Service;
-using BralaTro.Components.AssetRegister.Archive;
-using BralaTro.Components.AssetRegister.Data;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.AssociatedAssets.Helper;
-using BralaTro.Components.Financials;
-using BralaTro.Components.ValuationPath;
-using BralaTro.Components.ValuationPeriod;
-using BralaTro.Core.CoreReporting.Calculator_Helpers;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Interfaces;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath;
-using BralaTro.Core.CoreReporting.Data;
-using BralaTro.Metadata;
+using MyData.Components;
+using MyData.Components.AssetDisposal;
+using MyData.Components.AssetImpair.DataModel;
+using MyData.Components.AssetImpair.Service;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.AssetRegister.Data;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.Components.Financials;
+using MyData.Components.ValuationPath;
+using MyData.Components.ValuationPeriod;
+using MyData.Core.CoreReporting.Calculator_Helpers;
+using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;
+using MyData.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath;
+using MyData.Core.CoreReporting.Data;
+using MyData.Metadata;
 
-namespace BralaTro.Core.ValuationPath
+namespace MyData.Core.ValuationPath
 {
     /// <summary>
     /// This provides a service to IValuationPathService in Components

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Reporting;
-using BralaTro.Core.CoreReporting;
-using BralaTro.Core.CoreReporting.Data;
-using BralaTro.Core.CoreReporting.Generators;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Reporting;
+using MyData.Core.CoreReporting;
+using MyData.Core.CoreReporting.Data;
+using MyData.Core.CoreReporting.Generators;
 
-namespace BralaTro.Core.XtraReporting
+namespace MyData.Core.XtraReporting
 {
     /// <summary>
     /// Report engine that fills an AssetAdditionDataSet one category at a time and shows it in a

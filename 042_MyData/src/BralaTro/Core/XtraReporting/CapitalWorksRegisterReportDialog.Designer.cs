@@ -1,4 +1,4 @@
-namespace BralaTro.Core.XtraReporting
+namespace MyData.Core.XtraReporting
 {
     partial class CapitalWorksRegisterReportDialog
     {
@@ -24,7 +24,7 @@ namespace BralaTro.Core.XtraReporting
             this.pivotGridControlFilterPanel1 = new Cysalix.Controls.FilterPanel.PivotGridControlFilterPanel();
             this.pivotGridControl1 = new DevExpress.XtraPivotGrid.PivotGridControl();
             this.treatmentsBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.treatmentReportDataSet = new BralaTro.Core.CoreReporting.Data.TreatmentReportDataSet();
+            this.treatmentReportDataSet = new MyData.Core.CoreReporting.Data.TreatmentReportDataSet();
             this.fieldAssetCategory = new DevExpress.XtraPivotGrid.PivotGridField();
             this.fieldAssetID = new DevExpress.XtraPivotGrid.PivotGridField();
             this.fieldProgramName = new DevExpress.XtraPivotGrid.PivotGridField();
@@ -661,7 +661,7 @@ namespace BralaTro.Core.XtraReporting
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
         private System.Windows.Forms.BindingSource bindingSource1;
         private System.Windows.Forms.BindingSource treatmentsBindingSource;
-        private BralaTro.Core.CoreReporting.Data.TreatmentReportDataSet treatmentReportDataSet;
+        private MyData.Core.CoreReporting.Data.TreatmentReportDataSet treatmentReportDataSet;
         private DevExpress.XtraPivotGrid.PivotGridControl pivotGridControl1;
         private DevExpress.XtraPivotGrid.PivotGridField fieldAssetID;
         private DevExpress.XtraPivotGrid.PivotGridField fieldProgramName;

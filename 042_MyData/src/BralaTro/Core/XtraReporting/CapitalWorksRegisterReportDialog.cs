@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cysalix.Controls.GridControlExport;
-using BralaTro.Core.CoreReporting;
-using BralaTro.Core.CoreReporting.Data;
+using MyData.Core.CoreReporting;
+using MyData.Core.CoreReporting.Data;
 using DevExpress.XtraPivotGrid;
 using Cysalix.Controls.FilterPanel;
 
 
-namespace BralaTro.Core.XtraReporting
+namespace MyData.Core.XtraReporting
 {
     public partial class CapitalWorksRegisterReportDialog : MyData.Components.Control.MyDataBaseForm
     {

@@ -1,4 +1,4 @@
-namespace BralaTro.Core.XtraReporting
+namespace MyData.Core.XtraReporting
 {
     partial class InYearCapitalWorksReportDialog
     {
@@ -44,7 +44,7 @@ namespace BralaTro.Core.XtraReporting
             this.pivotGridControlFilterPanel1 = new Cysalix.Controls.FilterPanel.PivotGridControlFilterPanel();
             this.pivotGridControl1 = new DevExpress.XtraPivotGrid.PivotGridControl();
             this.capitalWorksReportDataSetBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.capitalWorksReportDataSet = new BralaTro.Core.CoreReporting.Data.CapitalWorksReportDataSet();
+            this.capitalWorksReportDataSet = new MyData.Core.CoreReporting.Data.CapitalWorksReportDataSet();
             this.fieldProgramName = new DevExpress.XtraPivotGrid.PivotGridField();
             this.fieldProgramCode = new DevExpress.XtraPivotGrid.PivotGridField();
             this.fieldComments = new DevExpress.XtraPivotGrid.PivotGridField();

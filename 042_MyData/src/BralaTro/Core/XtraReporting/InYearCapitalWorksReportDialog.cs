@@ -8,10 +8,10 @@ using DevExpress.Data.PivotGrid;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPivotGrid;
 using MyData.Components.Control;
-using BralaTro.Core.CoreReporting;
-using BralaTro.Core.CoreReporting.Data;
+using MyData.Core.CoreReporting;
+using MyData.Core.CoreReporting.Data;
 
-namespace BralaTro.Core.XtraReporting
+namespace MyData.Core.XtraReporting
 {
     public partial class InYearCapitalWorksReportDialog : MyDataBaseForm
     {

@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Core.CoreReporting;
-using BralaTro.Core.CoreReporting.Data;
-using BralaTro.Core.CoreReporting.Generators;
-using BralaTro.Data.Reports;
-using BralaTro.Data.Reports.Controls.Dialog;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Core.CoreReporting;
+using MyData.Core.CoreReporting.Data;
+using MyData.Core.CoreReporting.Generators;
+using MyData.Data.Reports;
+using MyData.Data.Reports.Controls.Dialog;
 
-namespace BralaTro.Core.XtraReporting
+namespace MyData.Core.XtraReporting
 {
     /// <summary>
     /// Runs one generation delegate per checked asset category, fills a shared data set and shows

@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Archive;
-using BralaTro.Components.AssetRegister.Data;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.AssetRegister.Data.Validation;
-using BralaTro.Components.Valuation.DataTypes;
-using BralaTro.Data;
-using BralaTro.Metadata;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.AssetRegister.Data;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssetRegister.Data.Validation;
+using MyData.Components.Valuation.DataTypes;
+using MyData.Data;
+using MyData.Metadata;
 
-namespace BralaTro.Core.CoreReporting.DataValidation
+namespace MyData.Core.CoreReporting.DataValidation
 {
     public class DataError
     {

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
-using BralaTro.Components.AssetRegister.Archive;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Services;
-using BralaTro.Core.CoreReporting.Calculator_Helpers;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Services;
+using MyData.Core.CoreReporting.Calculator_Helpers;
 using MyData.Resource;
 using Cysalix.Data.Database;
-using BralaTro.Components.Financials;
+using MyData.Components.Financials;
 
-namespace BralaTro.Core.CoreReporting.Generators
+namespace MyData.Core.CoreReporting.Generators
 {
     /// <summary>
     /// Report handler for the asset movement report. It describes which filters the report supports

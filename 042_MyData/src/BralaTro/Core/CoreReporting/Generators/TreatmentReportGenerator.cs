@@ -7,23 +7,23 @@ using System.Text;
 using System.Windows.Forms;
 using Cysalix.Common.Util;
 using Cysalix.Data.Database;
-using BralaTro.Components;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Reporting;
-using BralaTro.Components.Services;
-using BralaTro.Core.CoreReporting.Data;
-using BralaTro.Core.XtraReporting;
-using BralaTro.Metadata;
+using MyData.Components;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Reporting;
+using MyData.Components.Services;
+using MyData.Core.CoreReporting.Data;
+using MyData.Core.XtraReporting;
+using MyData.Metadata;
 using System.Linq;
 using MyData.Util;
 using DevExpress.XtraReports.UI;
-using BralaTro.Components.ValuationPeriod;
-using BralaTro.Components.ValuationPeriod.Data;
+using MyData.Components.ValuationPeriod;
+using MyData.Components.ValuationPeriod.Data;
 
 #endregion
 
-namespace BralaTro.Core.CoreReporting.Generators
+namespace MyData.Core.CoreReporting.Generators
 {
     /// <summary>
     /// Generates the capital works register for each asset category: one output row per treatment

@@ -2,23 +2,23 @@
 
 using System;
 using System.Collections.Generic;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Plugin;
-using BralaTro.Components.Services;
-using BralaTro.Constraints;
-using BralaTro.Creation;
-using BralaTro.Creation.CondensedVariableSections;
-using BralaTro.Creation.VariableSections;
-using BralaTro.Metadata;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Plugin;
+using MyData.Components.Services;
+using MyData.Constraints;
+using MyData.Creation;
+using MyData.Creation.CondensedVariableSections;
+using MyData.Creation.VariableSections;
+using MyData.Metadata;
 using MyData.Resource;
-using BralaTro.Core.CoreReporting.Generators;
+using MyData.Core.CoreReporting.Generators;
 using Cysalix.Data.Database;
-using BralaTro.Core.XtraReporting;
+using MyData.Core.XtraReporting;
 
 #endregion
 
-namespace BralaTro.Core.CoreReporting.Generators
+namespace MyData.Core.CoreReporting.Generators
 {
     /// <summary>
     /// Describes the capital works register: its title, its text and which filters the report form

@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Cysalix.Common.Util;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Financials;
-using BralaTro.Components.ValuationPeriod;
-using BralaTro.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.ValuationPath;
-using BralaTro.Core.CoreReporting.Calculator_Helpers;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Financials;
+using MyData.Components.ValuationPeriod;
+using MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
+using MyData.Core.CoreReporting.Calculator_Helpers.ValuationPath;
+using MyData.Core.CoreReporting.Calculator_Helpers;
 
-namespace BralaTro.Core.CoreReporting.Calculator_Helpers.DepreciationExpense
+namespace MyData.Core.CoreReporting.Calculator_Helpers.DepreciationExpense
 {
     public class DepreciationExpenseCalculator : IDepreciationExpenseCalculator
     {

@@ -1,8 +1,8 @@
-using BralaTro.Core.CoreReporting.Data;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Data.Metadata;
+using MyData.Core.CoreReporting.Data;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
 
-namespace BralaTro.Core.CoreReporting.Calculator_Helpers.Translators.InYearDepreciation
+namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.InYearDepreciation
 {
     public class InYearDepreciationTranslator : InYearDepreciationBaseTranslator
     {

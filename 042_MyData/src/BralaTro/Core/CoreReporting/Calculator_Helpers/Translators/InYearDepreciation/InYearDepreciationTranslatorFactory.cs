@@ -1,11 +1,11 @@
 using System;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Interfaces;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Treatment;
-using BralaTro.Core.CoreReporting.Data;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Data.Metadata;
+using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;
+using MyData.Core.CoreReporting.Calculator_Helpers.Treatment;
+using MyData.Core.CoreReporting.Data;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
 
-namespace BralaTro.Core.CoreReporting.Calculator_Helpers.Translators.InYearDepreciation
+namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.InYearDepreciation
 {
     public class InYearDepreciationTranslatorFactory : ICalculatorTransferFactory
     {

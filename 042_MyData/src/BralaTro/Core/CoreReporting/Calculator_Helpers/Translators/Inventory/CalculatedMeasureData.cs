@@ -1,7 +1,7 @@
 using System.Data;
 using Cysalix.Common.Util;
 
-namespace BralaTro.Core.CoreReporting.Calculator_Helpers.Translators.Inventory
+namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.Inventory
 {
     /// <summary>
     /// Resolves one measure of an asset row into Quantity, Area or Length; the two measures not

@@ -1,10 +1,10 @@
 using System;
 using System.Data;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Interfaces;
-using BralaTro.Core.CoreReporting.Data;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;
+using MyData.Core.CoreReporting.Data;
 
-namespace BralaTro.Core.CoreReporting.Calculator_Helpers.Translators.Inventory
+namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.Inventory
 {
     public class InventoryTranslatorFactory
     {

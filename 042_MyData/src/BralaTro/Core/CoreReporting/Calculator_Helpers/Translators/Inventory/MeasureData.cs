@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.Core.CoreReporting.Calculator_Helpers.Translators.Inventory
+namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.Inventory
 {
     /// <summary>
     /// Names the column and measure type to read for a category.

@@ -1,16 +1,16 @@
 using System.Linq;
 using Cysalix.Common.Util;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Archive;
-using BralaTro.Components.Financials;
-using BralaTro.Components.ValuationPath;
-using BralaTro.Components.ValuationPeriod;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Interfaces;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Split_Merge;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.ValuationPath;
-using BralaTro.Core.ValuationPath;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.Financials;
+using MyData.Components.ValuationPath;
+using MyData.Components.ValuationPeriod;
+using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;
+using MyData.Core.CoreReporting.Calculator_Helpers.Split_Merge;
+using MyData.Core.CoreReporting.Calculator_Helpers.ValuationPath;
+using MyData.Core.ValuationPath;
 
-namespace BralaTro.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath
+namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath
 {
     /// <summary>
     /// Writes the valuation path rows for one split/merge calculator into the shared data set. The

@@ -1,13 +1,13 @@
 using System;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Archive;
-using BralaTro.Components.Financials;
-using BralaTro.Components.ValuationPath;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Interfaces;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Split_Merge;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Treatment;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.Financials;
+using MyData.Components.ValuationPath;
+using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;
+using MyData.Core.CoreReporting.Calculator_Helpers.Split_Merge;
+using MyData.Core.CoreReporting.Calculator_Helpers.Treatment;
 
-namespace BralaTro.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath
+namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath
 {
     /// <summary>
     /// Picks the translator that matches the concrete calculator type. All translators it creates

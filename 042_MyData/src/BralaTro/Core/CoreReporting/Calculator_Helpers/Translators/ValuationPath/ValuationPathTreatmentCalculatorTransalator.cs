@@ -1,12 +1,12 @@
 using Cysalix.Common.Util;
-using BralaTro.Components.Valuation.DataTypes;
-using BralaTro.Components.ValuationPath;
-using BralaTro.Components.ValuationPeriod;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Interfaces;
-using BralaTro.Core.CoreReporting.Calculator_Helpers.Treatment;
-using BralaTro.Core.ValuationPath;
+using MyData.Components.Valuation.DataTypes;
+using MyData.Components.ValuationPath;
+using MyData.Components.ValuationPeriod;
+using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;
+using MyData.Core.CoreReporting.Calculator_Helpers.Treatment;
+using MyData.Core.ValuationPath;
 
-namespace BralaTro.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath
+namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath
 {
     /// <summary>
     /// Writes the rows for one in-year treatment. All rows share the "In Year Treatment" category

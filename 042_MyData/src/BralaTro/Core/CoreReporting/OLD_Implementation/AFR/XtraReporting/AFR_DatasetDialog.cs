@@ -1,4 +1,4 @@
-namespace BralaTro.Core.CoreReporting.OLD_Implementation.AFR.XtraReporting
+namespace MyData.Core.CoreReporting.OLD_Implementation.AFR.XtraReporting
 {
     using System;
     using System.Collections.Generic;
@@ -8,9 +8,9 @@ namespace BralaTro.Core.CoreReporting.OLD_Implementation.AFR.XtraReporting
     using DevExpress.Utils;
     using DevExpress.XtraLayout;
     using DevExpress.XtraPivotGrid;
-    using BralaTro.Components.Reporting.SSAS.AFR;
-    using BralaTro.Core.CoreReporting.SSAS_implementation.AFR;
-    using BralaTro.Core.XtraReporting;
+    using MyData.Components.Reporting.SSAS.AFR;
+    using MyData.Core.CoreReporting.SSAS_implementation.AFR;
+    using MyData.Core.XtraReporting;
 
     public partial class AFR_DatasetDialog : AFRPivotBaseDialog
     {

@@ -10,24 +10,24 @@ using Cysalix.Data.Database;
 
 using log4net;
 
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Archive;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.AssetRegister.Valuation;
-using BralaTro.Components.AssociatedAssets.Helper;
-using BralaTro.Components.Component;
-using BralaTro.Components.Financials;
-using BralaTro.Components.Reporting;
-using BralaTro.Components.Reporting.SSAS.AFR;
-using BralaTro.Components.Services;
-using BralaTro.Components.ValuationPeriod;
-using BralaTro.Core.CoreReporting.Calculator_Helpers;
-using BralaTro.Core.CoreReporting.Data;
-using BralaTro.Core.CoreReporting.Generators;
-using BralaTro.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.XtraReporting;
-using BralaTro.Data;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssetRegister.Valuation;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.Components.Component;
+using MyData.Components.Financials;
+using MyData.Components.Reporting;
+using MyData.Components.Reporting.SSAS.AFR;
+using MyData.Components.Services;
+using MyData.Components.ValuationPeriod;
+using MyData.Core.CoreReporting.Calculator_Helpers;
+using MyData.Core.CoreReporting.Data;
+using MyData.Core.CoreReporting.Generators;
+using MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.XtraReporting;
+using MyData.Data;
 
-namespace BralaTro.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.Generators
+namespace MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.Generators
 {
     /// <summary>
     /// Builds the in-memory closing difference report engine for a set of asset categories.
@@ -77,7 +77,7 @@ namespace BralaTro.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport
         /// <summary>
         /// Falls back to the shared singleton on first read unless a helper was assigned first.
         /// </summary>
-        public IFinancialYearHelper FinancialYearHelper { get { return financialYearHelper ?? (financialYearHelper = BralaTro.Components.ValuationPeriod.FinancialYearHelper.Instance); } set { financialYearHelper = value; } }
+        public IFinancialYearHelper FinancialYearHelper { get { return financialYearHelper ?? (financialYearHelper = MyData.Components.ValuationPeriod.FinancialYearHelper.Instance); } set { financialYearHelper = value; } }
 
         #endregion
 

@@ -1,15 +1,15 @@
-namespace BralaTro.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.Generators
+namespace MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.Generators
 {
     using System;
     using System.Collections.Generic;
 
-    using BralaTro.Components.AssetRegister.Archive;
-    using BralaTro.Components.AssetRegister.Data.Metadata;
-    using BralaTro.Components.AssociatedAssets.Helper;
-    using BralaTro.Components.Financials;
-    using BralaTro.Components.Services;
-    using BralaTro.Core.CoreReporting.Calculator_Helpers;
-    using BralaTro.Core.CoreReporting.Generators;
+    using MyData.Components.AssetRegister.Archive;
+    using MyData.Components.AssetRegister.Data.Metadata;
+    using MyData.Components.AssociatedAssets.Helper;
+    using MyData.Components.Financials;
+    using MyData.Components.Services;
+    using MyData.Core.CoreReporting.Calculator_Helpers;
+    using MyData.Core.CoreReporting.Generators;
     using MyData.Resource;
 
     using Cysalix.Data.Database;

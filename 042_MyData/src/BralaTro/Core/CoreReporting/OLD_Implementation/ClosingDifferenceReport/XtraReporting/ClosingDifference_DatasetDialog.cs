@@ -1,4 +1,4 @@
-namespace BralaTro.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.XtraReporting
+namespace MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.XtraReporting
 {
     using System;
     using System.ComponentModel;
@@ -7,9 +7,9 @@ namespace BralaTro.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport
     using DevExpress.Utils;
     using DevExpress.XtraLayout;
     using Cysalix.Controls.ProgressControl;
-    using BralaTro.Components.Reporting.SSAS.AFR;
-    using BralaTro.Core.CoreReporting.SSAS_implementation.ClosingDifferenceReport;
-    using BralaTro.Core.XtraReporting;
+    using MyData.Components.Reporting.SSAS.AFR;
+    using MyData.Core.CoreReporting.SSAS_implementation.ClosingDifferenceReport;
+    using MyData.Core.XtraReporting;
     using System.Linq;
     using System.Collections.Generic;
 
@@ -60,7 +60,7 @@ namespace BralaTro.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport
             // The typed table is created only to read its column names, so field bindings follow
             // the dataset schema rather than literal strings; it is disposed once the names are
             // copied.
-            using (var opexTable = new BralaTro.Components.Reporting.SSAS.AFR.ClosingDifferenceDataSet.ClosingDifferenceDataSetDataTable())
+            using (var opexTable = new MyData.Components.Reporting.SSAS.AFR.ClosingDifferenceDataSet.ClosingDifferenceDataSetDataTable())
             {
                 fieldCategoryName.FieldName = opexTable.CategoryNameColumn.ColumnName;
                 fieldComponentName.FieldName = opexTable.ComponentNameColumn.ColumnName;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// a class that contains minimum and common information of GIS asset from aggregate layer.

@@ -1,4 +1,4 @@
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// a class contains a pair of values for feature layer asset category and the AssetID in XPAsset for the category table

@@ -8,7 +8,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using log4net;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// Finds GIS plugin DLLs beside the executable and loads the licensed ones whose major and
@@ -58,7 +58,7 @@ namespace BralaTro.GIS
                     String[] gisDllFileNames;
 
                     String directory = Application.StartupPath;
-                    gisDllFileNames = Directory.GetFiles(directory, "BralaTro.GIS.*.dll");
+                    gisDllFileNames = Directory.GetFiles(directory, "MyData.GIS.*.dll");
 
                     // Slot i holds the plugin from file i. Slots left null by skipped or failed
                     // files are filtered out below.
@@ -86,7 +86,7 @@ namespace BralaTro.GIS
                                 continue;
                             }
                             // Start of the short name used for placeholders; for example,
-                            // "BralaTro.GIS.Roads" yields "Roads".
+                            // "MyData.GIS.Roads" yields "Roads".
                             prefixIndex = assemblyName.Name.LastIndexOf('.') + 1;
                             var myAssembly = Assembly.Load(assemblyName);
                             version = myAssembly.GetName().Version;

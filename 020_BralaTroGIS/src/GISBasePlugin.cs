@@ -5,7 +5,7 @@ using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// Base for plugins whose configured instances are stored as TPInstance rows. Providers and

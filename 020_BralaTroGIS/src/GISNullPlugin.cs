@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// Placeholder for a plugin that failed to load, carrying its name and the failure reason. It

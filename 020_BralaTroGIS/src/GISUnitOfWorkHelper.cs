@@ -4,10 +4,9 @@ using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using log4net;
 using log4net.Core;
-using BralaTro.GIS;
 using MyData.Util;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
 	public static class GisUnitOfWorkHelper
 	{

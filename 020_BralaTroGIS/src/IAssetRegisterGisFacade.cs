@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// Lookups the map plug-in makes against the asset register, keyed by category name.

@@ -1,13 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Cysalix.Data.NHibernate;
 using System.ComponentModel;
 using System.Collections.Generic;
 using DevExpress.Xpo;
 
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// This interface is used to inject an implementation of the gis plug-in at runtime. 

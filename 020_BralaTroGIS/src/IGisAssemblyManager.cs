@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     public interface IGisAssemblyManager
     {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// One installed map product; creates, finds and deletes its configured instances within the

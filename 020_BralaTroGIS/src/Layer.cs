@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// Every field must stay serializable for this attribute to hold; strings, bools and

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace BralaTro.GIS 
+namespace MyData.GIS 
 {
     public class LayerSelectionEventArgs : EventArgs
     {

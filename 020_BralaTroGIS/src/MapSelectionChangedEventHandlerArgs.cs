@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     public class MapSelectionChangedEventHandlerArgs : EventArgs
     {

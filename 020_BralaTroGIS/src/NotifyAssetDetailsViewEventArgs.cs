@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using BralaTro.Data.DataAccess;
-using Cysalix.Data.Object.Asset;
-using BralaTro.Data;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// Carries the assets picked on the map to whoever shows their details.

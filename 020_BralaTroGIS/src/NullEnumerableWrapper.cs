@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// An always-empty sequence of product instances, for when no map product is installed.

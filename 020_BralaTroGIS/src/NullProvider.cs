@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// Provider that does nothing: methods are no-ops or return a blank control, an empty list or

@@ -1,9 +1,9 @@
 using System.Configuration;
 using System.Data.SqlClient;
 using Cysalix.Common.Encryption;
-using BralaTro.Data;
+using MyData.Data;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     public class PreferenceGIS
     {

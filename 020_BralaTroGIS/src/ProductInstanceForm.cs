@@ -8,7 +8,7 @@ using DevExpress.Xpo;
 
 #endregion
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// This class provides the base Form/View for the child ProductInstance

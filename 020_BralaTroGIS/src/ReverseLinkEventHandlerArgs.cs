@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// Unlike the other handlers, this one takes no sender, only the asset info.

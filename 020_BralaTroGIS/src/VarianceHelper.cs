@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace BralaTro.GIS
+namespace MyData.GIS
 {
     /// <summary>
     /// Lets a sequence of S stand where a sequence of D is expected, since every S is a D.

@@ -236,16 +236,17 @@ namespace MyData.Components
             string newValue, oldValue;
             switch (e.ActionType)
             {
-                // A cleared list carries no item values to pass on.
-                case ComboBoxCollectionChangedType.Clear :
+                // An added item is held by no record yet, so there is nothing to pass on.
+                case ComboBoxCollectionChangedType.ItemAdded :
                     return;
 
-                case ComboBoxCollectionChangedType.Change :
+                case ComboBoxCollectionChangedType.ItemEdited :
                     newValue = e.NewItem.Value;
                     oldValue = e.OldItem.Value;
                     break;
 
-                case ComboBoxCollectionChangedType.AddNew :
+                // The records holding a deleted item's value are cleared.
+                case ComboBoxCollectionChangedType.ItemDeleted :
                     newValue = "";
                     oldValue = e.NewItem.Value;
                     break;

@@ -66,10 +66,27 @@ namespace Cysalix.Controls.ComboBox
         {
             if (button == Properties.EditorButton && Properties.IsEditable)
             {
-                Properties.ShowEditor();
+                var args = new BeforeShowEditorArgs();
+                OnBeforeShowEditor(args);
+                if (!args.Cancel)
+                    Properties.ShowEditor();
                 return;
             }
             base.OnClickButton(button);
+        }
+
+        /// <summary>The arguments of BeforeShowEditor: a handler may cancel opening the collection's editor.</summary>
+        public class BeforeShowEditorArgs : CancelEventArgs
+        {
+        }
+
+        /// <summary>Raised before the collection's editor opens.</summary>
+        public event EventHandler<BeforeShowEditorArgs> BeforeShowEditor;
+
+        protected virtual void OnBeforeShowEditor(BeforeShowEditorArgs args)
+        {
+            if (BeforeShowEditor != null)
+                BeforeShowEditor(this, args);
         }
 
         private void updateWarning()

@@ -491,7 +491,7 @@ namespace MyData.Components.MDList.DataExchange
 
                     // Names are resolved by exact lookup through the contact locator. If several
                     // contacts share a name, the locator decides which one is returned.
-                    var contact = BralaTroContactLocator.Instance.FindRecordByContactName(contactName.ToString());
+                    var contact = MyDataContactLocator.Instance.FindRecordByContactName(contactName.ToString());
                     if (contact != null)
                     {
                         row[field.RefName] = contact.EntryID;
@@ -519,7 +519,7 @@ namespace MyData.Components.MDList.DataExchange
                     continue;
 
                 // Each non-empty contact cell triggers one locator lookup. Nothing is cached here.
-                var contact = BralaTroContactLocator.Instance.FindRecordById(contactId.ToString());
+                var contact = MyDataContactLocator.Instance.FindRecordById(contactId.ToString());
                 if (contact != null)
                 {
                     row[field.RefName] = contact.FullName;

@@ -1120,7 +1120,7 @@ namespace MyData.Util
             }
         }
 
-        public static double ConvertToDouble(object o)
+        public static double ConvertToDouble(this object o)
         {
             return ConvertToDouble(o, 0d);
         }

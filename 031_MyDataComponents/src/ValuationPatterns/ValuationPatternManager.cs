@@ -14,7 +14,6 @@ using MyData.Components.Services;
 using MyData.Components.ValuationPatterns.Data;
 using MyData.Components.ValuationPatterns.Data.Age;
 using MyData.Components.ValuationPatterns.Data.Interfaces;
-using MyData.Components.ValuationPatterns.Util;
 using MyData.Components.ValuationPatterns.Views.SelectPattern;
 using MyData.Data;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data.Common;
-using MyData.Components.Weighting.Data.Impl;
 using MyData.Metadata;
 using MyData.Components.Weighting.Data;
 

@@ -15,7 +15,6 @@ using MyData.Util;
 using MyData.Components.XmlCalculations.Calculators;
 using System.Data.Common;
 using System.IO;
-using MyData.Components.TransposeData;
 
 namespace MyData.Components.Weighting
 {

@@ -1,5 +1,4 @@
 using Cysalix.Common.Util;
-using Cysalix.Data.Cysalix.Data;
 using MyData.Metadata;
 
 namespace MyData.Components.Combinations.Data

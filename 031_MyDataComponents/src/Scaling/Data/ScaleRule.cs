@@ -1,19 +1,7 @@
 using System;
-using MyData.Components.TabMetaData.Common;
 
 namespace MyData.Components.Scaling.Data
 {
-	interface IScaleRule
-	{
-		string DisplayString { get; }
-		string Index { get; set; }
-		ScaleRuleType Type { get; }
-
-		bool Scalable(object input);
-		
-		void Delete();
-	}
-
 	abstract class ScaleRule : IScaleRule
 	{
 		protected ScaleRule(ScalingDataSet.ScalingRulesRow ruleRow)

@@ -1,7 +1,5 @@
 using System;
 using Cysalix.Data.ComboBox.Data;
-using MyData.Components.ToolBar.Edit.LayoutControl.Common.Interfaces;
-using MyData.Components.ToolBar.Edit.LayoutControl.Validator.EAttribute;
 
 namespace MyData.Components.Scaling.Data
 {

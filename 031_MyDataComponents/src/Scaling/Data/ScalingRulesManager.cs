@@ -5,13 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Data.ComboBox.Data;
 using Cysalix.Data.Database;
-using Cysalix.ExcelToolkit.Schema;
 using MyData.Components.Component;
-using MyData.Components.ExcelUtilities;
-using MyData.Components.Metadata;
 using MyData.Components.Security;
 using MyData.Components.XmlCalculations.Calculators;
-using MyData.Components.XmlCalculations.Calculators.Summary;
 using MyData.Metadata;
 using log4net;
 
@@ -152,6 +148,14 @@ namespace MyData.Components.Scaling.Data
             dataSet.UpdateDataSet();
 
             return ScaleRuleFactory.CreateScaleRule(scalingRule);
+        }
+
+        /// <summary>
+        /// Saves the rules' pending changes.
+        /// </summary>
+        public void SaveRules()
+        {
+            dataSet.UpdateDataSet();
         }
 
         public void DeleteRule(IScaleRule rule)

@@ -19,7 +19,7 @@ using System.Runtime.CompilerServices;
 namespace MyData.Components.ValuationPatterns.Data
 {
   [HasSelfValidation]
-  public class ValuationPattern : IValuationPattern
+  public class ValuationPattern : IValuationPattern, IPersistenceObject, ISupportValidation
   {
     #region Overrenden Operators
 
@@ -277,7 +277,7 @@ namespace MyData.Components.ValuationPatterns.Data
       // so removing it leaves the remaining scores without a gap in their order.
       MoveToBottom(state);
       _patternStates.Remove(state);
-      state.Delete();
+      ((IPersistenceObject)state).Delete();
     }
 
     /// <summary>
@@ -613,7 +613,7 @@ namespace MyData.Components.ValuationPatterns.Data
     /// Represents a single condition state
     /// </summary>
     [HasSelfValidation]
-    private class ValuationPatternState : IValuationPatternState
+    private class ValuationPatternState : IValuationPatternState, IPersistenceObject, ISupportValidation
     {
       #region Fields
 

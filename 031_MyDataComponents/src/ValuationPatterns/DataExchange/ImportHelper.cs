@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using Cysalix.Anathema.Resource.Strings;
 using Cysalix.Data;
+using Cysalix.Data.Entity;
 using Cysalix.DataExchange.Core;
 using log4net;
 using MyData.Components.ValuationPatterns.Data.Interfaces;
@@ -49,22 +50,22 @@ namespace MyData.Components.ValuationPatterns.DataExchange
         {
             // New patterns are saved before their states so a state never refers to an unsaved
             // pattern.
-            foreach (IValuationPattern pattern in this.newPatterns.Values)
+            foreach (IPersistenceObject pattern in this.newPatterns.Values)
             {
                 pattern.Save();
             }
 
-            foreach (IValuationPatternState patternState in this.newPatternStates.Values)
+            foreach (IPersistenceObject patternState in this.newPatternStates.Values)
             {
                 patternState.Save();
             }
 
-            foreach (IValuationPattern pattern in this.updatedPatterns.Values)
+            foreach (IPersistenceObject pattern in this.updatedPatterns.Values)
             {
                 pattern.Save();
             }
 
-            foreach (IValuationPatternState patternState in this.updatedPatternStates.Values)
+            foreach (IPersistenceObject patternState in this.updatedPatternStates.Values)
             {
                 patternState.Save();
             }

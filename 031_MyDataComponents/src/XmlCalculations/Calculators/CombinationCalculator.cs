@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cysalix.Common.Util;
-using Cysalix.Data.Cysalix.Data;
 using MyData.Components.Combinations.Data;
 using log4net;
 using MyData.Metadata;

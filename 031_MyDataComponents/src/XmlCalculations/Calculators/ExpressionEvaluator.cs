@@ -5,10 +5,9 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Cysalix.Common.Util;
-using Cysalix.Data.Cysalix.Data;
 using log4net;
 using MyData.Metadata;
-using MyData.Supported.Calculators;
+using System.Linq;
 using System.Text;
 
 #endregion

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using Cysalix.Common.Xml;
 using MyData.Components.XmlCalculations.Calculators;
-using MyData.Components.XmlCalculations.Calculators.ValuationPatternCalculator;
+using static MyData.Components.XmlCalculations.Calculators.ValuationPatternCalculator;
 using MyData.Metadata;
 using MyData.Util;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using MyData.Components.ValuationPatterns.Data.Constants;
-using MyData.Components.ValuationPatterns.Data.Impl;
 
 namespace MyData.Components.ValuationPatterns.Data.Interfaces
 {

@@ -5,7 +5,6 @@ using MyData.Components.ValuationPatterns.Data.Interfaces;
 using MyData.Components.ValuationPatterns.Data;
 using DevExpress.XtraEditors;
 using Cysalix.Controls.Toolkit;
-using MyData.Components.ValuationPatterns.Util;
 
 namespace MyData.Components.ValuationPatterns.Selector
 {

@@ -1,0 +1,31 @@
+using MyData.Components.ValuationPatterns.Data.Age;
+using MyData.Components.ValuationPatterns.Data.Constants;
+using MyData.Components.ValuationPatterns.Data.Interfaces;
+using Xunit;
+
+namespace MyData.Components.Valuation.Tests
+{
+    public class ValuationPatternTests
+    {
+        [Fact]
+        public void StraightLinePattern_GivesTheShareOfLifeLeftAtAnAge()
+        {
+            IValuationPattern pattern = SystemPatterns.GetNewSystemValuationPattern("Age Based (Straight line method)");
+            pattern.UL = 20;
+
+            Assert.Equal("75", pattern[5, PatternRules.RUL]);
+            Assert.Equal(50, pattern["10"].WDVResult);
+            Assert.Equal("0", pattern[25, PatternRules.WDV]);
+            Assert.Null(pattern[null, PatternRules.RUL]);
+        }
+
+        [Fact]
+        public void SystemPattern_WithoutUsefulLife_Refuses()
+        {
+            IValuationPattern pattern = SystemPatterns.GetNewSystemValuationPattern("Age Based (Straight line method)");
+
+            Assert.Throws<System.Exception>(() => pattern[5, PatternRules.RUL]);
+            Assert.Null(SystemPatterns.GetNewSystemValuationPattern("no such pattern"));
+        }
+    }
+}

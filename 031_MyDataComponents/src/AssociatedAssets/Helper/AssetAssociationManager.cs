@@ -6,7 +6,6 @@ using System.Data.Common;
 using MyData.Components.Helper;
 using Cysalix.Data;
 using System;
-using MyData.Data.Datasets.AssetAssociationDatasetTableAdapters;
 using MyData.Data.Utilities;
 using log4net;
 using MyData.Util.Exceptions;

@@ -4,12 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using Cysalix.Controls.Controls;
 using Cysalix.Data.Database;
-using Cysalix.Data.Exceptions;
-using Cysalix.Data.Schema;
-using Cysalix.Util;
-using Cysalix.Util.Query;
 using MyData.Components.AssetRegister.Data.Metadata;
 
 

@@ -26,7 +26,6 @@ using MyData.Core;
 using MyData.Data;
 using MyData.GIS.View;
 using MyData.MyWork.DataIntegration.WinCan;
-using MyData.MyWork.DataIntegration.Sap;
 using MyData.Resource;
 using MyData.SustainabilityModule.Presenters;
 using MyData.Util;
@@ -38,7 +37,6 @@ using Cysalix.Licence.License;
 using Cysalix.Licence.UI;
 using MyData.Components.AssetRegister.DataExchange;
 using MyData.Components.AssetRegister.DataExchange.AssetParentForm;
-using MyData.MyWork.DataIntegration.Iris;
 using System.Data;
 using Cysalix.Data.Database;
 

@@ -47,7 +47,6 @@ using MyData.Data.Repository;
 using MyData.Data.Scripts._1._4._1.Data;
 using MyData.GIS;
 using MyData.MyWork;
-using MyData.MyWork.Checklists.INSP;
 using MyData.MyWork.Modules;
 using MyData.MyWork.Reports.AdvancedSearch;
 using MyData.MyWork.Reports.WorkReport;
@@ -408,7 +407,7 @@ namespace MyData
             var service = unityContainer.Resolve<IAssetRegisterService>();
             // Each work management report uses the same form and work component; only the handler
             // decides which report is produced.
-            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new OutStandingWorkReportHandler());
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WorkItem, new OutStandingWorkReportHandler());
             form.ShowDialog(this);
             form.Close();
         }
@@ -421,7 +420,7 @@ namespace MyData
         private void performanceReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var service = unityContainer.Resolve<IAssetRegisterService>();
-            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new PerformanceReportHandler());
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WorkItem, new PerformanceReportHandler());
             form.ShowDialog(this);
             form.Close();
         }
@@ -453,7 +452,7 @@ namespace MyData
         private void workPlanningToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var service = unityContainer.Resolve<IAssetRegisterService>();
-            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new WorkPlanningReportHandler());
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WorkItem, new WorkPlanningReportHandler());
             form.ShowDialog(this);
             form.Close();
         }
@@ -481,7 +480,7 @@ namespace MyData
         private void overdueBacklogToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var service = unityContainer.Resolve<IAssetRegisterService>();
-            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new OverdueBacklogReportHandler());
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WorkItem, new OverdueBacklogReportHandler());
             form.ShowDialog(this);
             form.Close();
         }
@@ -494,7 +493,7 @@ namespace MyData
         private void workSchedulingToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var service = unityContainer.Resolve<IAssetRegisterService>();
-            var form = new WorkManagementReportForm(service, WorkManagementComponent.WORK_MANAGEMENT_WORK, new WorkSchedulingReportHandler());
+            var form = new WorkManagementReportForm(service, WorkManagementComponent.WorkItem, new WorkSchedulingReportHandler());
             form.ShowDialog(this);
             form.Close();
         }
@@ -668,7 +667,7 @@ namespace MyData
         /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
         private void aggregateSchedulerNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
-            myWorkManager.OpenModuleForm(WorkManagementComponent.AGGREGATE_SCHEDULER_TOOL);
+            myWorkManager.OpenModuleForm(WorkManagementComponent.WorkTimeManagement);
         }
 
         /// <summary>
@@ -678,7 +677,7 @@ namespace MyData
         /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
         private void callCenterNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
-            myWorkManager.OpenModuleForm(WorkManagementComponent.CALL_CENTER);
+            myWorkManager.OpenModuleForm(WorkManagementComponent.CallCenter);
         }
 
         /// <summary>
@@ -688,7 +687,7 @@ namespace MyData
         /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
         private void moreReportsNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
-            myWorkManager.OpenModuleForm(WorkManagementComponent.MORE_REPORTS);
+            myWorkManager.OpenModuleForm(WorkManagementComponent.AllReports);
         }
 
         /// <summary>
@@ -698,7 +697,7 @@ namespace MyData
         /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
         private void toolsAndConfigurationNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
-            myWorkManager.OpenModuleForm(WorkManagementComponent.CONFIGURATION);
+            myWorkManager.OpenModuleForm(WorkManagementComponent.ToolsConfiguration);
         }
 
 
@@ -821,7 +820,7 @@ namespace MyData
                 {
                     // Choosing the Work Management group opens the More Reports module, the same
                     // one its nav link opens.
-                    myWorkManager.OpenModuleForm(WorkManagementComponent.MORE_REPORTS);
+                    myWorkManager.OpenModuleForm(WorkManagementComponent.AllReports);
                 }
             }
             else if (e.Group.Equals(manualAndCatalogueNavBarGroup))
@@ -863,7 +862,7 @@ namespace MyData
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void workItemCustomReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            myWorkManager.OpenAdvancedReport(WorkManagementComponent.WORK_MANAGEMENT_WORK);
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.WorkItem);
         }
 
         /// <summary>
@@ -873,7 +872,7 @@ namespace MyData
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void customerRequestCustomReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            myWorkManager.OpenAdvancedReport(WorkManagementComponent.CUSTOMER_REQUEST);
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.CustomerRequest);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cysalix.Data.Database;
-using MyData.MyWork.Configuration;
 using myDataWebService.Data;
 using myDataWebService.Engine.SelviLia.Metadata;
 

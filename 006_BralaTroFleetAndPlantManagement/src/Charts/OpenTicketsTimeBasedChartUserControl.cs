@@ -6,8 +6,8 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.Xpo;
 using BralaTro.Components.Security;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Terminology;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Terminology;
 using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Charts

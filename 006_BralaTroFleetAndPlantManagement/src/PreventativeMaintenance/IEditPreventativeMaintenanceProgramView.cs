@@ -1,4 +1,4 @@
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
 {

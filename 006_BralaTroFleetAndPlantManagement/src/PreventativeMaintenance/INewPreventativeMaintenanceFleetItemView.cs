@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using BralaTro.FleetAndPlantManagement.Modules;
 using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
 {

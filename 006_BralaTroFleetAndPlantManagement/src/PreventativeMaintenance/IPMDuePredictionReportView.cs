@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
 {

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using MyData.Components.Control;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
 {

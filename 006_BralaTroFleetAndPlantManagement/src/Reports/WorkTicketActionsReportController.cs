@@ -1,7 +1,7 @@
 using System;
 using DevExpress.XtraReports.UI;
 using BralaTro.Core.CoreReporting;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 using Cysalix.Data.Database;
 
 namespace BralaTro.FleetAndPlantManagement.Reports

@@ -13,10 +13,10 @@ using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
 using BralaTro.FleetAndPlantManagement.PreventativeMaintenance;
 using BralaTro.FleetAndPlantManagement.Reports;
 using BralaTro.FleetAndPlantManagement.Reports.OpenServiceWorkItemPartReport;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules.PreventativeMaintenance;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules.PreventativeMaintenance;
+using MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using MyData.Util;
 
 namespace BralaTro.FleetAndPlantManagement.Views

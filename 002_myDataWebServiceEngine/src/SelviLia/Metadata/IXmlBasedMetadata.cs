@@ -6,7 +6,6 @@ using Cysalix.Data.Database;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
 using MyData.Metadata;
-using MyData.MyWork.Terminology.General;
 using MyData.Util;
 using myDataWebService.Data;
 using myDataWebService.Engine;

@@ -3,10 +3,10 @@ using System.Data;
 using System.Linq;
 using BralaTro.Components.AssociatedAssets.Helper;
 using BralaTro.Data;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules.PreventativeMaintenance;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Views;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules.PreventativeMaintenance;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Views;
 using Cysalix.Data.Database;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 

@@ -1,6 +1,3 @@
-using MyData.Components.Common;
-using MyData.Components.Messaging;
-using MyData.Components.Messaging.MessagingTemplateBuilder;
 using MyData.MyWork.Entity.XPO;
 
 namespace MyData.MyWork

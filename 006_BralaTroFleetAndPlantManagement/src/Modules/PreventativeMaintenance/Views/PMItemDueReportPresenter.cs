@@ -1,7 +1,7 @@
 using Cysalix.Data.Database;
 using BralaTro.Components.AssetDisposal;
 using BralaTro.Components.PreventativeMaintenance;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using MyData.Util.Extensions.DevEx;
 using System;
 using System.Collections.Generic;

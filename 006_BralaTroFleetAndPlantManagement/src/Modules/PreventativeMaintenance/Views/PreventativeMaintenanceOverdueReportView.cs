@@ -12,7 +12,7 @@ using BralaTro.Components.AssetRegister.Data.Metadata;
 using BralaTro.FleetAndPlantManagement.PreventativeMaintenance;
 using BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport;
 using BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using DevExpress.XtraGrid;
 
 namespace BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views

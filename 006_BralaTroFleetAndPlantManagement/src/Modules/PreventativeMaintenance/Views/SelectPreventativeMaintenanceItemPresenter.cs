@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Cysalix.Data.Entity;
-using BralaTro.MyWork.Modules.PreventativeMaintenance;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
 {

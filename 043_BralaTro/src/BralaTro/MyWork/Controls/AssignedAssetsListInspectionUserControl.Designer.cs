@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     partial class AssignedAssetsListInspectionUserControl
     {

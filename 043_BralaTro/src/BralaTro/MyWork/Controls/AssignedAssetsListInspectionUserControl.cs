@@ -10,17 +10,17 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Terminology;
-using BralaTro.MyWork.Toolkit;
+using MyData.Components.GIS;
+using MyData.Components.Search;
+using MyData.Components.Services;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Terminology;
+using MyData.MyWork.Toolkit;
 using MyData.Util;
 using DevExpress.Xpo;
 using Cysalix.Data.Database.XPO.Entity;
 
-namespace BralaTro.MyWork.Controls {
+namespace MyData.MyWork.Controls {
     public partial class AssignedAssetsListInspectionUserControl : XtraUserControl {
         private Inspection _inspection;
         private IAssetRegisterService _assetRegisterService;

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     partial class CheckListForm
     {
@@ -892,7 +892,7 @@ namespace BralaTro.MyWork.Controls
             // layoutControlItem16
             // 
             this.layoutControlItem16.CustomizationFormText = "is the default check list in this asset category";
-            this.layoutControlItem16.Image = global::BralaTro.MyWork.Properties.Resources.BlueStatusRound;
+            this.layoutControlItem16.Image = global::MyData.MyWork.Properties.Resources.BlueStatusRound;
             this.layoutControlItem16.Location = new System.Drawing.Point(0, 412);
             this.layoutControlItem16.MaxSize = new System.Drawing.Size(225, 32);
             this.layoutControlItem16.MinSize = new System.Drawing.Size(225, 32);

@@ -9,18 +9,17 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraReports.UI;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Component;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Component;
 using MyData.Components.Control;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.Components.Services;
+using MyData.MyWork.Entity.XPO;
 using Cysalix.Data.Database.XPO.Entity;
 using DevExpress.XtraPrinting;
-using BralaTro.MyWork.Properties;
-using BralaTro.MyWork.Reports.Checklist;
-using BralaTro.MyWork.Terminology;
+using MyData.MyWork.Properties;
+using MyData.MyWork.Terminology;
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     /// <summary>
     /// Form for Maintain the default check list for the work

@@ -1,12 +1,12 @@
 using System.Windows.Forms;
 using Cysalix.Data.Database;
 using DevExpress.Data.Filtering;
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.Components.GIS;
+using MyData.Components.Search;
+using MyData.Components.Services;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     /// <summary>
     /// Hosts a single CustomerRequestListViewUserControl and forwards the services it is given, so
@@ -76,7 +76,7 @@ namespace BralaTro.MyWork.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            this.customerRequestListViewUserControl = new BralaTro.MyWork.Controls.CustomerRequestListViewUserControl();
+            this.customerRequestListViewUserControl = new MyData.MyWork.Controls.CustomerRequestListViewUserControl();
             this.SuspendLayout();
             // 
             // customerRequestListViewUserControl

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Cysalix.Controls.SplashScreen;
 using Cysalix.Controls.Utilities;
-using Cysalix.Log.Services;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.Xpo;
@@ -15,15 +13,13 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout.Utils;
-using BralaTro.Components;
-using BralaTro.Components.ApplicationCustomization;
-using BralaTro.Components.Enumeration;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Terminology;
-using BralaTro.MyWork.Toolkit;
-using BralaTro.MyWork.Toolset;
+using MyData.Components;
+using MyData.Components.ApplicationCustomization;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Terminology;
+using MyData.MyWork.Toolkit;
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     internal partial class CustomerRequestListViewUserControl : WorkManagementListViewBaseUserControl
     {

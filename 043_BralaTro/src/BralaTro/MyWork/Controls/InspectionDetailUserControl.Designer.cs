@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     partial class InspectionDetailUserControl
     {
@@ -66,26 +66,26 @@ namespace BralaTro.MyWork.Controls
             this.colDefectGroup = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colDefectName = new DevExpress.XtraGrid.Columns.GridColumn();
             this.colRelatedWorkOrderID = new DevExpress.XtraGrid.Columns.GridColumn();
-            this.assetsWorkOrdersUserControl = new BralaTro.MyWork.Controls.AssetsWorkOrdersInspectionUserControl();
-            this.inspectorButtonEdit = new BralaTro.Components.Contact.ContactButtonEdit();
-            this.createdByButtonEdit = new BralaTro.Components.Contact.ContactButtonEdit();
+            this.assetsWorkOrdersUserControl = new MyData.MyWork.Controls.AssetsWorkOrdersInspectionUserControl();
+            this.inspectorButtonEdit = new MyData.Components.Contact.ContactButtonEdit();
+            this.createdByButtonEdit = new MyData.Components.Contact.ContactButtonEdit();
             this.okButton = new DevExpress.XtraEditors.SimpleButton();
             this.cancelButton = new DevExpress.XtraEditors.SimpleButton();
             this.saveButton = new DevExpress.XtraEditors.SimpleButton();
             this.printButton = new DevExpress.XtraEditors.SimpleButton();
             this.inspectionCloseDateDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.inspectionCommentsMemoEdit = new DevExpress.XtraEditors.MemoEdit();
-            this.weatherConditionMdComboBox = new BralaTro.Components.MDComboBoxNS.MDComboBox();
-            this.equipmentUsedMdComboBox3 = new BralaTro.Components.MDComboBoxNS.MDComboBox();
-            this.equipmentUsedMdComboBox2 = new BralaTro.Components.MDComboBoxNS.MDComboBox();
-            this.equipmentUsedMdComboBox1 = new BralaTro.Components.MDComboBoxNS.MDComboBox();
+            this.weatherConditionMdComboBox = new MyData.Components.MDComboBoxNS.MDComboBox();
+            this.equipmentUsedMdComboBox3 = new MyData.Components.MDComboBoxNS.MDComboBox();
+            this.equipmentUsedMdComboBox2 = new MyData.Components.MDComboBoxNS.MDComboBox();
+            this.equipmentUsedMdComboBox1 = new MyData.Components.MDComboBoxNS.MDComboBox();
             this.inspectionDateDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.specificInstructionsMemoEdit = new DevExpress.XtraEditors.MemoEdit();
             this.resetChecklistButton = new DevExpress.XtraEditors.SimpleButton();
             this.setChecklistButton = new DevExpress.XtraEditors.SimpleButton();
             this.checklistNameComboBoxEdit = new DevExpress.XtraEditors.ComboBoxEdit();
             this.scheduledDateDateEdit = new DevExpress.XtraEditors.DateEdit();
-            this.inspectionTypeMdComboBox = new BralaTro.Components.MDComboBoxNS.MDComboBox();
+            this.inspectionTypeMdComboBox = new MyData.Components.MDComboBoxNS.MDComboBox();
             this.sendInspectionButton = new DevExpress.XtraEditors.SimpleButton();
             this.inTimeOfReceivedTimeEdit = new DevExpress.XtraEditors.TimeEdit();
             this.inTimeOfReceivedDateEdit = new DevExpress.XtraEditors.DateEdit();

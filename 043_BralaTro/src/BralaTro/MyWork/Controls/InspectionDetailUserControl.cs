@@ -11,26 +11,25 @@ using DevExpress.XtraReports.UserDesigner;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB.Exceptions;
 using DevExpress.XtraScheduler;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Layout;
-using BralaTro.Components.Security;
-using BralaTro.Components.Services;
-using BralaTro.Components.ApplicationCustomization;
-using BralaTro.Components.Contact;
-using BralaTro.MyWork.DataIntegration.Focus;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules.SchedulerAndReminder;
-using BralaTro.MyWork.Reports;
-using BralaTro.MyWork.Reports.InspectionReport;
-using BralaTro.MyWork.Toolkit;
-using BralaTro.MyWork.Terminology;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Layout;
+using MyData.Components.Security;
+using MyData.Components.Services;
+using MyData.Components.ApplicationCustomization;
+using MyData.Components.Contact;
+using MyData.MyWork.DataIntegration.Focus;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules.SchedulerAndReminder;
+using MyData.MyWork.Reports;
+using MyData.MyWork.Toolkit;
+using MyData.MyWork.Terminology;
 using MyData.Util;
 using Cysalix.Common.ApplicationCustomization;
 using Cysalix.Data.ComboBox.Data;
 using Cysalix.Plugin;
 using Cysalix.Controls.Utilities;
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     [RegisterKey("SMP.INSPECTION.EMAIL.BODY", "Inspection Email Template", false, false)]
     public partial class InspectionDetailUserControl : XtraUserControl
@@ -42,7 +41,7 @@ namespace BralaTro.MyWork.Controls
         private readonly IBralaTroPackageDescriptor _bralaTroPackageDescriptor;
         private bool _isLayoutCustomizationDisabled;
         private bool _isReadonly = false;
-        private BralaTro.Components.Services.IAssetRegisterService _assetRegisterService;
+        private MyData.Components.Services.IAssetRegisterService _assetRegisterService;
         private Cysalix.Data.Database.IDatabaseService _databaseService;
         private IVariableManagerService _variableManagerService;
         private readonly LayoutControlLayoutManager _layoutControlLayoutManager;
@@ -57,17 +56,17 @@ namespace BralaTro.MyWork.Controls
             }
         }
 
-        public BralaTro.Components.Search.IAssetSearchService AssetSearchService
+        public MyData.Components.Search.IAssetSearchService AssetSearchService
         {
             set { assetsWorkOrdersUserControl.AssetSearchService = value; }
         }
 
-        public BralaTro.Components.GIS.IGisProductLocator GisProductLocator
+        public MyData.Components.GIS.IGisProductLocator GisProductLocator
         {
             set { assetsWorkOrdersUserControl.GisProductLocator = value; }
         }
 
-        public BralaTro.Components.Services.IAssetNavigationService AssetNavigationService
+        public MyData.Components.Services.IAssetNavigationService AssetNavigationService
         {
             set { assetsWorkOrdersUserControl.AssetNavigationService = value; }
         }

@@ -12,18 +12,17 @@ using DevExpress.XtraEditors.Controls;
 using Cysalix.Data.Database.XPO.Entity;
 using DevExpress.Xpo;
 using DevExpress.XtraScheduler;
-using BralaTro.Components.Security;
-using BralaTro.Components.UserInterface.Toaster;
+using MyData.Components.Security;
 using Cysalix.Controls;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules.SchedulerAndReminder;
-using BralaTro.MyWork.Terminology;
-using BralaTro.MyWork.Toolkit;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules.SchedulerAndReminder;
+using MyData.MyWork.Terminology;
+using MyData.MyWork.Toolkit;
 
 
 #endregion
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     ///<summary>
     /// User control for Inspection XPO listview. 
@@ -62,15 +61,15 @@ namespace BralaTro.MyWork.Controls
                                                                    });
             // A missing access control manager disables the button, so with no manager every
             // action is denied.
-            if (accessControlManager == null || !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", BralaTro.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Delete))
+            if (accessControlManager == null || !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Delete))
             {
                 removeButton.Enabled = false;
             }
-            if (accessControlManager == null || !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", BralaTro.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Insert))
+            if (accessControlManager == null || !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Insert))
             {
                 addNewButton.Enabled = false;
             }
-            if (accessControlManager == null || (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", BralaTro.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Edit) && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", BralaTro.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.View)))
+            if (accessControlManager == null || (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Edit) && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.View)))
             {
                 editButton.Enabled = false;
             }
@@ -116,7 +115,7 @@ namespace BralaTro.MyWork.Controls
             base.EditFocusedRow();
             // The same check as the edit button in the constructor: either Edit or View right is
             // enough to open the detail form.
-            if (accessControlManager == null || (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", BralaTro.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Edit) && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", BralaTro.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.View)))
+            if (accessControlManager == null || (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Edit) && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.View)))
             {
                 return;
             }

@@ -1,11 +1,11 @@
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
-    using BralaTro.Components.AssetRegister.Data.Metadata;
+    using MyData.Components.AssetRegister.Data.Metadata;
     using MyData.Components.Control;
-    using BralaTro.Components.Services;
-    using BralaTro.MyWork.Entity.XPO;
+    using MyData.Components.Services;
+    using MyData.MyWork.Entity.XPO;
     using System;
     using System.ComponentModel;
     using System.Linq;

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     partial class WorkActivityResourceListViewForm
     {
@@ -17,7 +17,7 @@ namespace BralaTro.MyWork.Controls
 
         private void InitializeComponent()
         {
-            this.workActivityResourceListViewUserControl1 = new BralaTro.MyWork.Controls.WorkActivityResourceListViewUserControl();
+            this.workActivityResourceListViewUserControl1 = new MyData.MyWork.Controls.WorkActivityResourceListViewUserControl();
             this.assetCategoryComboBoxEdit = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.assetCategoryComboBoxEdit.Properties)).BeginInit();

@@ -5,21 +5,16 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Component;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Component;
 using MyData.Components.Control;
-using BralaTro.Components.Model.Security.Authenticate;
-using BralaTro.Components.Model.Security.Authorize;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Entity.XPO;
-using MyData.Util.Convert;
-using MyData.Util.Reflection;
-using MyData.Util.Security;
+using MyData.Components.Services;
+using MyData.MyWork.Entity.XPO;
 using System.Linq;
 
 #endregion Using Directives
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     public partial class WorkActivityResourceListViewForm : MyDataBaseForm
     {

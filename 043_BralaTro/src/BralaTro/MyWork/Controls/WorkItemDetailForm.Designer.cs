@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     using System.Windows.Forms;
 
@@ -15,19 +15,19 @@ namespace BralaTro.MyWork.Controls
         private WorkItemDetailUserControl workItemDetailUserControl;
 
         private WorkItemDetailForm(
-                    BralaTro.Components.Services.IAssetRegisterService assetRegisterService,
-                    BralaTro.Components.Search.IAssetSearchService assetSearchService,
-                    BralaTro.Components.GIS.IGisProductLocator gisProductLocator,
+                    MyData.Components.Services.IAssetRegisterService assetRegisterService,
+                    MyData.Components.Search.IAssetSearchService assetSearchService,
+                    MyData.Components.GIS.IGisProductLocator gisProductLocator,
                     Cysalix.Data.Database.IDatabaseService databaseService,
-                    BralaTro.Components.Services.IVariableManagerService variableManagerService)
+                    MyData.Components.Services.IVariableManagerService variableManagerService)
         {
             this.InitializeComponent();
 
-            this.Text = string.Format("{0} Detail", BralaTro.MyWork.Terminology.SMPTerminologyProvider.TerminologySource.WorkItem);
+            this.Text = string.Format("{0} Detail", MyData.MyWork.Terminology.SMPTerminologyProvider.TerminologySource.WorkItem);
 
             var accessControlManager =
                 MyData.Util.AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as
-                BralaTro.Components.Security.AccessControlManager;
+                MyData.Components.Security.AccessControlManager;
 
             this.workItemDetailUserControl.AssetRegisterService = assetRegisterService;
             this.workItemDetailUserControl.AssetSearchService = assetSearchService;
@@ -40,16 +40,16 @@ namespace BralaTro.MyWork.Controls
             {
                 if (!accessControlManager.CurrentUser.CheckPermission(
                     "StrategicMaintenancePlanning",
-                    BralaTro.Components.ApplicationCustomization.ApplicationIdentities.CustomerRequestDescriptor.Identifier,
-                    BralaTro.Components.Security.AccessRight.Write))
+                    MyData.Components.ApplicationCustomization.ApplicationIdentities.CustomerRequestDescriptor.Identifier,
+                    MyData.Components.Security.AccessRight.Write))
                 {
                     this.workItemDetailUserControl.SetReadOnly();
                 }
 
                 if (!accessControlManager.CurrentUser.CheckPermission(
                             "StrategicMaintenancePlanning",
-                            BralaTro.Components.ApplicationCustomization.ApplicationIdentities.SMPLayoutControlCustomizationDescriptor.Identifier,
-                            BralaTro.Components.Security.AccessRight.Admin))
+                            MyData.Components.ApplicationCustomization.ApplicationIdentities.SMPLayoutControlCustomizationDescriptor.Identifier,
+                            MyData.Components.Security.AccessRight.Admin))
                 {
                     this.workItemDetailUserControl.SetLayoutControlCustomizationDisabled();
                 }
@@ -57,25 +57,25 @@ namespace BralaTro.MyWork.Controls
         }
 
         internal WorkItemDetailForm(
-                    BralaTro.Components.Services.IAssetRegisterService assetRegisterService,
-                    BralaTro.Components.Search.IAssetSearchService assetSearchService,
-                    BralaTro.Components.GIS.IGisProductLocator gisProductLocator,
+                    MyData.Components.Services.IAssetRegisterService assetRegisterService,
+                    MyData.Components.Search.IAssetSearchService assetSearchService,
+                    MyData.Components.GIS.IGisProductLocator gisProductLocator,
                     Cysalix.Data.Database.IDatabaseService databaseService,
-                    BralaTro.MyWork.Entity.XPO.WorkItem workItem,
-                    BralaTro.Components.Services.IVariableManagerService variableManagerService)
+                    MyData.MyWork.Entity.XPO.WorkItem workItem,
+                    MyData.Components.Services.IVariableManagerService variableManagerService)
             : this(
                 assetRegisterService, assetSearchService, gisProductLocator, databaseService, variableManagerService)
         {
-            BralaTro.MyWork.Entity.XPO.WorkItem outputWorkItems;
+            MyData.MyWork.Entity.XPO.WorkItem outputWorkItems;
 
             var uow = new DevExpress.Xpo.UnitOfWork();
             if (workItem == null)
             {
-                outputWorkItems = new BralaTro.MyWork.Entity.XPO.WorkItem(uow);
+                outputWorkItems = new MyData.MyWork.Entity.XPO.WorkItem(uow);
             }
             else
             {
-                outputWorkItems = workItem.Session.IsNewObject(workItem) ? workItem : uow.GetObjectByKey<BralaTro.MyWork.Entity.XPO.WorkItem>(workItem.Oid);   
+                outputWorkItems = workItem.Session.IsNewObject(workItem) ? workItem : uow.GetObjectByKey<MyData.MyWork.Entity.XPO.WorkItem>(workItem.Oid);   
             }
 
             this.workItemDetailUserControl.AssignWorkItem(outputWorkItems);
@@ -106,7 +106,7 @@ namespace BralaTro.MyWork.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            this.workItemDetailUserControl = new BralaTro.MyWork.Controls.WorkItemDetailUserControl();
+            this.workItemDetailUserControl = new MyData.MyWork.Controls.WorkItemDetailUserControl();
             this.SuspendLayout();
             //
             // workItemDetailUserControl

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace BralaTro.MyWork.Controls {
+namespace MyData.MyWork.Controls {
     
     
     public partial class WorkItemDetailUserControl {

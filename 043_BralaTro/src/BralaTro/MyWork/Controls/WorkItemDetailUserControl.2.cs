@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     /// <summary>
     /// Work item detail user control
@@ -22,13 +22,13 @@ namespace BralaTro.MyWork.Controls
         {
             this.components = new System.ComponentModel.Container();
             this.workItemDetailLayoutControl = new DevExpress.XtraLayout.LayoutControl();
-            this.statusMdComboBox = new BralaTro.Components.MDComboBoxNS.MDComboBox();
-            this.failureCodeMdComboBox = new BralaTro.Components.MDComboBoxNS.MDComboBox();
+            this.statusMdComboBox = new MyData.Components.MDComboBoxNS.MDComboBox();
+            this.failureCodeMdComboBox = new MyData.Components.MDComboBoxNS.MDComboBox();
             this.JobEndDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.jobStartDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.invoiceDateDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.invoiceNumberTextBox = new DevExpress.XtraEditors.TextEdit();
-            this.qualityCheckMdComboBox = new BralaTro.Components.MDComboBoxNS.MDComboBox();
+            this.qualityCheckMdComboBox = new MyData.Components.MDComboBoxNS.MDComboBox();
             this.editReportButton = new DevExpress.XtraEditors.SimpleButton();
             this.quoteNumberTextBox = new DevExpress.XtraEditors.TextEdit();
             this.meterReadingSpinEdit = new DevExpress.XtraEditors.SpinEdit();
@@ -55,7 +55,7 @@ namespace BralaTro.MyWork.Controls
             this.defectTypeTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.defectGroupTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.hierarchyTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.assignToButtonEdit = new BralaTro.Components.Contact.ContactButtonEdit();
+            this.assignToButtonEdit = new MyData.Components.Contact.ContactButtonEdit();
             this.okButton = new DevExpress.XtraEditors.SimpleButton();
             this.fieldCommentsMemoEdit = new DevExpress.XtraEditors.MemoEdit();
             this.cancelButton = new DevExpress.XtraEditors.SimpleButton();
@@ -81,10 +81,10 @@ namespace BralaTro.MyWork.Controls
             this.calculateEstimatedCostButton = new DevExpress.XtraEditors.SimpleButton();
             this.plannedWorkActivityLookUpEdit = new DevExpress.XtraEditors.LookUpEdit();
             this.plannedQuantitySpinEdit = new DevExpress.XtraEditors.SpinEdit();
-            this.defectPriorityMdComboBox = new BralaTro.Components.MDComboBoxNS.MDComboBox();
+            this.defectPriorityMdComboBox = new MyData.Components.MDComboBoxNS.MDComboBox();
             this.additionalServiceNoTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.inspectionDateDateEdit = new DevExpress.XtraEditors.DateEdit();
-            this.causeMdComboBox = new BralaTro.Components.MDComboBoxNS.MDComboBox();
+            this.causeMdComboBox = new MyData.Components.MDComboBoxNS.MDComboBox();
             this.startChainageTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.checkListNameTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.scheduleStartDateEdit = new DevExpress.XtraEditors.DateEdit();

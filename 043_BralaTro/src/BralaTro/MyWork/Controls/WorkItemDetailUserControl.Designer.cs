@@ -3,99 +3,28 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Cysalix.DataExchange.Core.Managers;
-using Cysalix.DataExchange.Core.Models;
 using DevExpress.XtraEditors;
 using Cysalix.Controls.ComboBox;
 using Cysalix.Controls.Utilities;
-using Cysalix.Data.Model;
 using Cysalix.Plugin;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
-using MyData.Controls.Message;
-using MyData.Controls.Utilities;
-using BralaTro.MyWork.Utilities;
-using MyData.Util.MessageBox;
-using MyData.Util.Report;
 using DevExpress.XtraEditors.Controls;
 using System.Linq;
 using System.Collections.Generic;
-using Cysalix.Common.DataExchange;
-using Cysalix.Common.DataExchange.Parser;
-using Cysalix.Common.DataExchange.Serializer;
 using DevExpress.XtraReports.UI;
-using BralaTro.DataExchange.Core;
-using BralaTro.MyWork.Documents;
-using Cysalix.Data.DataExchange.PhysicalFactor;
-using Cysalix.Data.Model.Assets.WasteAndStormwater;
-using Cysalix.Data.Model.Assets;
-using Cysalix.Data.DataExchange.Condition;
-using Cysalix.Common.BindingSource;
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     public partial class WorkItemDetailUserControl : DevExpress.XtraEditors.XtraUserControl, IDataControlContainer
     {
         /// <summary>
         /// Required designer variable.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
-        public SimpleButton okButton;
 
-        private TextEdit idTextBox;
-        private ContactButtonEdit assignToButtonEdit;
-        private TextEdit dueDateTextEdit;
-        private MemoEdit workInstructionsMemoEdit;
-        private TextEdit defectTypeTextEdit;
-        private TextEdit defectGroupTextEdit;
-        private EditableComboBox defectPriorityMdComboBox;
-        private EditableComboBox causeMdComboBox;
-        private TextEdit locationTextEdit;
-        private LabelControl attachedPhotoLabelControl;
-        private TextEdit hierarchyTextEdit;
-        private TextEdit responseTimeTextEdit;
-        private TextEdit validatedRangeInfoTextEdit;
-        private TextEdit startChainageTextEdit;
-        private TextEdit endChainageTextEdit;
-        private DateTimeEditor inspectionDateDateEdit;
-        private TextEdit additionalServiceNoTextEdit;
-        private TextEdit purchaseOrderIDTextEdit;
-        private TextEdit checkListNameTextEdit;
-        private CheckEdit puchaseRequiredheckEdit;
-        private HyperLinkEdit customerRequestHyperLinkEdit;
-        private HyperLinkEdit inspectionHyperLinkEdit;
 
-        private SimpleButton printButton;
-        private SimpleButton cancelButton;
-        private SimpleButton applyButton;
-        private SimpleButton autoFillButton;
-        private DateTimeEditor completeDateEdit;
-        private DateTimeEditor scheduleStartDateEdit;
-        private MemoEdit fieldCommentsMemoEdit;
-        private SimpleButton estimatedBOQButton;
-        private SimpleButton actualBOQButton;
-        private TextEdit autoFillInstructionsTextEdit;
        
-        private SpinEdit plannedQuantitySpinEdit;
-        private SpinEdit actualQuantitySpinEdit;
-        private SpinEdit pensonHoursSpinEdit;
-        private TextEdit plannedWAUnitTextEdit;
-        private TextEdit actualWAUnitTextEdit;
-        private SimpleButton calculateEstimatedCostButton;
-        private SimpleButton calculateActualCostButton;
-        private CalcEdit estimatedCostCalcEdit;
-        private CalcEdit actualCostCalcEdit;
-        private LookUpEdit plannedWARateTextEdit;
-        private LookUpEdit actualWARateTextEdit;
-        private LookUpEdit plannedWorkActivityLookUpEdit;
-        private LookUpEdit actualWorkActivityLookUpEdit;
-        private SimpleButton sendToContactButton;
-        private TextEdit gisCoordinateYTextEdit;
-        private TextEdit gisCoordinateXTextEdit;
-        private DateTimeEditor serviceInterruptionStartDateEdit;
-        private DateTimeEditor serviceInterruptionEndDateEdit;
-        private SimpleButton attachPhotosButton;
         private void InitializeComponentPart2()
         {
             DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();

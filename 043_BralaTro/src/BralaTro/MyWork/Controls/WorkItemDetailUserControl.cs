@@ -3,67 +3,37 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Cysalix.Common;
 using Cysalix.Common.ApplicationCustomization;
-using Cysalix.Common.SearchFramework.Filter;
 using Cysalix.Controls;
-using Cysalix.Controls.Command;
 using Cysalix.Controls.Utilities;
 using Cysalix.Data;
 using Cysalix.Data.ComboBox.Data;
-using Cysalix.Data.Connection;
 using Cysalix.Data.Database;
-using Cysalix.Data.Database.DataAdapter;
-using Cysalix.Data.DataModel;
-using Cysalix.Data.DataModel.Extensions;
-using Cysalix.Data.DataModel.Report;
-using Cysalix.Data.Exception;
-using Cysalix.DataExchange.Ramm.Services;
-using Cysalix.Integration.Supplychain;
-using Cysalix.Integration.WorkItem;
 using Cysalix.Plugin;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using BralaTro.Botany;
-using BralaTro.CommandManagement.NoClickCommands.FormEditor;
-using BralaTro.CommandManagement.Threading;
-using BralaTro.Components;
-using BralaTro.Components.ApplicationCustomization;
-using BralaTro.Components.Contact;
-using BralaTro.Components.GIS;
-using BralaTro.Components.GoogleMap;
-using BralaTro.Components.ImageViewerEditor;
-using BralaTro.Components.Layout;
-using BralaTro.Components.LogMessage;
-using BralaTro.Components.MDComboBoxNS;
-using BralaTro.Components.Predictor;
-using BralaTro.Components.Processes;
-using BralaTro.Components.Search;
-using BralaTro.Components.Security;
-using BralaTro.Components.Services;
-using BralaTro.Components.Settings;
-using BralaTro.Components.Types;
-using BralaTro.Components.ValidationAlert;
-using BralaTro.Components.WorkflowInformation;
+using MyData.Components;
+using MyData.Components.ApplicationCustomization;
+using MyData.Components.Contact;
+using MyData.Components.GIS;
+using MyData.Components.Layout;
+using MyData.Components.MDComboBoxNS;
+using MyData.Components.Search;
+using MyData.Components.Security;
+using MyData.Components.Services;
 using MyData.Controls;
 using MyData.Controls.AutoIdTextBox;
-using BralaTro.Core.Services;
-using BralaTro.Data;
-using BralaTro.Entity.XPO;
-using BralaTro.Entity.XPO.GlobalModel;
-using BralaTro.Entity.XPO.Partner;
-using BralaTro.Entity.XPO.Resources;
-using BralaTro.MyWork.Controls.ShowHyperLink;
-using BralaTro.MyWork.CustomReport;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Terminology;
-using BralaTro.MyWork.ViewModel;
-using BralaTro.MyWork.WorkActivityContactConfig;
-using BralaTro.SystemSettings;
+using MyData.Core.Services;
+using MyData.Data;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Terminology;
+using MyData.MyWork.ViewModel;
+using MyData.MyWork.WorkActivityContactConfig;
 using MyData.Util;
-using WorkflowItemDetail = BralaTro.Components.Processes.WorkflowItemDetail;
+using WorkflowItemDetail = MyData.Components.Processes.WorkflowItemDetail;
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     [RegisterKey("SMP.WorkItem.LockOnExternalType", "Lock Work Item & Work Ticket on external type", false, false)]
     [RegisterKey("SMP.WORKTITEM.EMAIL.BODY", "Work Item Email Template", false, false)]
@@ -80,7 +50,7 @@ namespace BralaTro.MyWork.Controls
 
         private int? oldContact;
 
-        private BralaTro.MyWork.Entity.XPO.WorkItem _currentWorkItem;
+        private MyData.MyWork.Entity.XPO.WorkItem _currentWorkItem;
         private bool _isReadonly;
         private bool _isLayoutCustomizationDisabled;
         private bool _isValidJobDate;

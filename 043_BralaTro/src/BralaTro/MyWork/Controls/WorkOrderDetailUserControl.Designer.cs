@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     partial class WorkOrderDetailUserControl : DevExpress.XtraEditors.XtraUserControl
     {

@@ -8,57 +8,36 @@ using Cysalix.Controls.ComboBox;
 using Cysalix.Controls.Utilities;
 using Cysalix.Data;
 using Cysalix.Data.ComboBox.Data;
-using Cysalix.Data.ComboBox.Data.Ado;
 using Cysalix.Data.Database;
-using Cysalix.Exceptions;
 using DevExpress.Xpo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using log4net;
-using BralaTro.Components.CustomerRequest.General;
-using BralaTro.Components.Data;
-using BralaTro.Components.Layout;
-using BralaTro.Components.Notification;
-using BralaTro.Components.Security;
-using MyData.Controls.Search.AssetRegister.Controls;
-using BralaTro.Components.Services;
-using BralaTro.Components.Toolkit;
-using BralaTro.MyWork.Comments;
-using BralaTro.MyWork.Controls;
-using BralaTro.MyWork.Data;
-using BralaTro.MyWork.Entity.Ado;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.GIS;
-using BralaTro.MyWork.Terminology;
-using BralaTro.MyWork.Toolkit;
+using MyData.Components.Layout;
+using MyData.Components.Security;
+using MyData.Components.Services;
+using MyData.MyWork.Comments;
+using MyData.MyWork.Controls;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Terminology;
+using MyData.MyWork.Toolkit;
 using MyData.Util;
-using BralaTro.MyWork.Search;
-using BralaTro.Components.ApplicationCustomization;
+using MyData.Components.ApplicationCustomization;
 using Cysalix.Plugin;
 using Cysalix.Common.ApplicationCustomization;
-using BralaTro.Components;
+using MyData.Components;
 using Cysalix.Common;
 using MyData.Controls;
 using MyData.Controls.AutoIdTextBox;
-using BralaTro.Components.Contact;
-using BralaTro.Components.Reporting;
-using BralaTro.Components.MDComboBoxNS;
-using BralaTro.Components.GIS;
+using MyData.Components.Contact;
+using MyData.Components.Reporting;
+using MyData.Components.MDComboBoxNS;
+using MyData.Components.GIS;
 using Cysalix.ExcelToolkit;
 using DevExpress.XtraReports.UI;
-using BralaTro.MyWork.GIS.Services;
-using Cysalix.Data.DataClass.Data;
-using Cysalix.Data.DataClass.Data.Ado;
-using Cysalix.Data.PossibleValues.Data;
-using Cysalix.Data.PossibleValues.Data.Ado;
-using MyData.Controls.GridBaseControl;
-using Cysalix.Data.Attribute.Data;
-using BralaTro.Components.Search;
-using Cysalix.Data.Attribute.Data.Ado;
-using Cysalix.Data.Attribute.AttributeHelpers;
-using BralaTro.Data.Toolkit;
+using MyData.Components.Search;
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
 	/// <summary>
 	/// A custom component that allows the viewing and editing of work order properties
@@ -114,8 +93,8 @@ namespace BralaTro.MyWork.Controls
 		private DevExpress.XtraEditors.SimpleButton saveButton;
 		private DevExpress.XtraEditors.SimpleButton printButton;
 		private DevExpress.XtraEditors.SimpleButton sendToAuthorizedOfficerButton;
-		private BralaTro.Components.Contact.ContactButtonEdit createdByButtonEdit;
-		private BralaTro.Components.Contact.ContactButtonEdit authorizedOfficerButtonEdit;
+		private MyData.Components.Contact.ContactButtonEdit createdByButtonEdit;
+		private MyData.Components.Contact.ContactButtonEdit authorizedOfficerButtonEdit;
 		private DevExpress.XtraEditors.ComboBoxEdit defectTypeComboBox;
 		private DevExpress.XtraEditors.TextEdit validatedRangeInfoTextEdit;
 		private DevExpress.XtraEditors.TextEdit endChainageTextEdit;
@@ -157,12 +136,12 @@ namespace BralaTro.MyWork.Controls
 		private DevExpress.XtraLayout.LayoutControlItem endChLayoutControlItem;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem40;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem41;
-		private BralaTro.Components.Contact.ContactButtonEdit qaOfficerButtonEdit1;
+		private MyData.Components.Contact.ContactButtonEdit qaOfficerButtonEdit1;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem42;
 		private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem4;
 		private DevExpress.XtraEditors.SimpleButton printResourcesButton;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem43;
-		private BralaTro.Components.MDComboBoxNS.MDComboBox localPriorityFactorMdComboBox;
+		private MyData.Components.MDComboBoxNS.MDComboBox localPriorityFactorMdComboBox;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem10;
 		private DevExpress.XtraEditors.TextEdit responseTimeTextEdit;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem18;
@@ -177,7 +156,7 @@ namespace BralaTro.MyWork.Controls
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem29;
 		private DevExpress.XtraEditors.TextEdit generalLedgerCodeTextEdit;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem36;
-		private BralaTro.Components.MDComboBoxNS.MDComboBox causeMdComboBox;
+		private MyData.Components.MDComboBoxNS.MDComboBox causeMdComboBox;
 		private DevExpress.XtraLayout.LayoutControlItem causeLayoutControlItem;
 		private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem5;
 		private DevExpress.XtraEditors.SimpleButton editReportButton;
@@ -202,7 +181,7 @@ namespace BralaTro.MyWork.Controls
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem19;
 		private DevExpress.XtraEditors.TextEdit CRMNumbertextEdit;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem45;
-		private BralaTro.Components.MDComboBoxNS.MDComboBox mdComboBoxCustomStatus;
+		private MyData.Components.MDComboBoxNS.MDComboBox mdComboBoxCustomStatus;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem46;
 		private DevExpress.XtraEditors.SimpleButton assignToCustomerRequestButton;
 		private DevExpress.XtraLayout.LayoutControlItem assignCRLayoutcontrol;
@@ -385,7 +364,7 @@ namespace BralaTro.MyWork.Controls
 				CurrentUser = _accessControlManager.CurrentUser.Username
 			};
 
-			using (BralaTro.MyWork.Comments.AddEditCommentsViewForm form = new AddEditCommentsViewForm(_commentsPresenter, EntityType.WorkTicket, false))
+			using (MyData.MyWork.Comments.AddEditCommentsViewForm form = new AddEditCommentsViewForm(_commentsPresenter, EntityType.WorkTicket, false))
 			{
 				form.ShowDialog();
 			}

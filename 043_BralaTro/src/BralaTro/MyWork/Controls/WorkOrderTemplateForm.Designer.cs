@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {
     partial class WorkOrderTemplateForm
     {
@@ -33,7 +33,7 @@ namespace BralaTro.MyWork.Controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.workOrderTemplateControl1 = new BralaTro.MyWork.Controls.WorkOrderTemplateControl();
+            this.workOrderTemplateControl1 = new MyData.MyWork.Controls.WorkOrderTemplateControl();
             this.bindingSource1 = new System.Windows.Forms.BindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).BeginInit();
             this.SuspendLayout();

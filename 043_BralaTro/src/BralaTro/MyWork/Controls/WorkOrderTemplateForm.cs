@@ -1,10 +1,10 @@
 using MyData.Components.Control;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Template;
+using MyData.Components.Services;
+using MyData.MyWork.Template;
 using System.Windows.Forms;
 
 
-namespace BralaTro.MyWork.Controls
+namespace MyData.MyWork.Controls
 {  /// <summary>
     /// This form hosts the work ticket template editor
     /// </summary>

@@ -1,15 +1,14 @@
 using System;
 using System.Linq;
-using BralaTro.MyWork.Interfaces;
-using BralaTro.Data;
+using MyData.MyWork.Interfaces;
+using MyData.Data;
 using System.Data;
 using MyData.Util;
 using Cysalix.Common.Util;
-using BralaTro.Components.Metadata;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components;
 
-namespace BralaTro.MyWork.Entity
+namespace MyData.MyWork.Entity
 {
     /// <summary>
     /// Asset row used in lookups, extending the base asset with chainage, allocation,

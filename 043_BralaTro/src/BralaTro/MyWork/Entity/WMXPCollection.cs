@@ -4,7 +4,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.Data;
 using DevExpress.Xpo.Metadata;
 
-namespace BralaTro.MyWork.Entity
+namespace MyData.MyWork.Entity
 {
     /// <summary>
     /// Collection that also gives grid and editor designers friendly field names and hides system

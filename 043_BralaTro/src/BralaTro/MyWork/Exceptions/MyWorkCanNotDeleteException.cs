@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.MyWork.Exceptions
+namespace MyData.MyWork.Exceptions
 {
     public class MyWorkCanNotDeleteException : Exception
     {

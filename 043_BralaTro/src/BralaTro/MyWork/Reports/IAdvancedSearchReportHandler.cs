@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.MyWork.Reports
+namespace MyData.MyWork.Reports
 {
     public interface IAdvancedSearchReportHandler
     {

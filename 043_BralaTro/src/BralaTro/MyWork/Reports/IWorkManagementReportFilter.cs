@@ -1,7 +1,7 @@
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Core.CoreReporting.Data;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Core.CoreReporting.Data;
 
-namespace BralaTro.MyWork.Reports
+namespace MyData.MyWork.Reports
 {
     /// <summary>
     /// Adds work document and asset category selections on top of the shared report filter.

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 
-using BralaTro.Components;
+using MyData.Components;
 using MyData.Components.Control;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Services;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Services;
 using Cysalix.Data.Database;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Views;
+using MyData.MyWork.Modules.PreventativeMaintenance.Views;
 
-namespace BralaTro.MyWork.Reports
+namespace MyData.MyWork.Reports
 {
     /// <summary>
     /// Form wrapping a single docked PMItemDueReportUserControl that shows overdue preventive

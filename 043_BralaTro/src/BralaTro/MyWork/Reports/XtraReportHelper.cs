@@ -7,7 +7,7 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using MyData.Util;
 
-namespace BralaTro.MyWork.Reports
+namespace MyData.MyWork.Reports
 {
     /// <summary>
     /// Opens reports in a designer with file commands limited and builds .repx file paths.

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using BralaTro.MyWork.Entity;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Template.ViewModel;
+using MyData.MyWork.Entity;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Template.ViewModel;
 
-namespace BralaTro.MyWork.Template
+namespace MyData.MyWork.Template
 {
     public interface ITemplateService
     {

@@ -3,16 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Xpo;
 using log4net;
-using BralaTro.Components.Contact;
-using BralaTro.MyWork.Profiles.Xpo;
-using BralaTro.MyWork.Template.ViewModel;
-using BralaTro.MyWork.Entity.XPO;
-using WorkActivity = BralaTro.MyWork.Entity.XPO.WorkActivity;
-using BralaTro.MyWork.Entity;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
+using MyData.Components.Contact;
+using MyData.MyWork.Template.ViewModel;
+using MyData.MyWork.Entity.XPO;
+using WorkActivity = MyData.MyWork.Entity.XPO.WorkActivity;
+using MyData.MyWork.Entity;
+using MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.MyWork.Template
+namespace MyData.MyWork.Template
 {
 	/// <summary>
 	/// Maps between Template view models and XPO WorkTicketTemplate rows; each public write opens

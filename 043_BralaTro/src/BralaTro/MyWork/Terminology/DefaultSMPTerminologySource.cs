@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Terminology
+namespace MyData.MyWork.Terminology
 {
 	/// <summary>
 	/// Fallback wording used when no other terminology source is configured.

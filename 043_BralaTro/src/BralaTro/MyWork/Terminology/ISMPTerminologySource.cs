@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Terminology
+namespace MyData.MyWork.Terminology
 {
     /// <summary>
     /// Supplies the display wording for these terms, so screens ask here rather than hard-coding

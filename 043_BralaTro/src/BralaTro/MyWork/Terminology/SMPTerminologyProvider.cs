@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Terminology
+namespace MyData.MyWork.Terminology
 {
 	/// <summary>
 	/// Process-wide setting; assigning null brings back the default terms.

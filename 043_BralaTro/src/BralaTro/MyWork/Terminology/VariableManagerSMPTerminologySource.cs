@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using Cysalix.Data.Database.XPO.Entity;
 using Cysalix.Plugin;
 using DevExpress.Xpo;
-using BralaTro.Components.Services;
+using MyData.Components.Services;
 
-namespace BralaTro.MyWork.Terminology
+namespace MyData.MyWork.Terminology
 {
     /// <summary>
     /// Each key registered here must also appear in the GetValues list below and have a matching

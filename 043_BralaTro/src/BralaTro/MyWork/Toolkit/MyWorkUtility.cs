@@ -9,23 +9,18 @@ using System.Windows.Forms;
 using Cysalix.Common.Email;
 using Cysalix.Data.Database.DataManager;
 using Cysalix.Data.Database;
-using BralaTro.Components.Forms.Controllers.Assets;
-using BralaTro.Components.Attachments;
-using BralaTro.Components.Attachments.Data;
-using BralaTro.Components.Security;
-using BralaTro.Data;
+using MyData.Components.Attachments;
+using MyData.Components.Security;
+using MyData.Data;
 using MyData.Util;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.MyWork.Entity.XPO;
-using Cysalix.Data.Database.XPO.Entity.Component;
-using Cysalix.Integration.Service;
-using Cysalix.Integration.Service.Model.Financial;
+using MyData.MyWork.Entity.XPO;
 using Cysalix.Common;
 using DevExpress.XtraReports.UI;
 using System.IO;
 
-namespace BralaTro.MyWork.Toolkit
+namespace MyData.MyWork.Toolkit
 {
     
     /// <summary>

@@ -3,17 +3,16 @@ using System.Data.Common;
 using System.Linq;
 using Cysalix.Data.Database.XPO;
 using Cysalix.Data.Database;
-using BralaTro.Components.AssetDisposal.Data;
-using BralaTro.Components.Services;
-using BralaTro.Components.Validation.Dispose;
+using MyData.Components.Services;
+using MyData.Components.Validation.Dispose;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 using MyData.Util;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Cysalix.Common;
 
-namespace BralaTro.MyWork.Validation
+namespace MyData.MyWork.Validation
 {
     /// <summary>
     /// Blocks disposal or deletion of an asset while it has open customer requests, incomplete work

@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.MyWork.ViewModel
+namespace MyData.MyWork.ViewModel
 {
     /// <summary>
     /// Rate is nullable so a rate type can exist with no rate set.

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.ViewModel
+namespace MyData.MyWork.ViewModel
 {
     /// <summary>
     /// Carries only the work order id.

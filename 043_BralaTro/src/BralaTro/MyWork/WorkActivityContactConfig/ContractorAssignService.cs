@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using BralaTro.Components.Contact.Contractor;
-using BralaTro.Components.Contact.Contractor.ViewModel;
+using MyData.Components.Contact.Contractor;
+using MyData.Components.Contact.Contractor.ViewModel;
 using System.Linq;
 using System;
-using BralaTro.MyWork.ViewModel;
+using MyData.MyWork.ViewModel;
 
-namespace BralaTro.MyWork.WorkActivityContactConfig
+namespace MyData.MyWork.WorkActivityContactConfig
 {
     public class ContractorAssignService : IContractorAssignService
     {
@@ -31,7 +31,7 @@ namespace BralaTro.MyWork.WorkActivityContactConfig
         {
             // The result is dereferenced without a null check, so a null config object throws
             // here.
-            BralaTro.MyWork.ViewModel.WorkActivityContactConfig configAllItemsByWorkActivity = _workActivityContactConfigService.GetAllConfigsByWorkActivity(workActivityId);
+            MyData.MyWork.ViewModel.WorkActivityContactConfig configAllItemsByWorkActivity = _workActivityContactConfigService.GetAllConfigsByWorkActivity(workActivityId);
 
             if (configAllItemsByWorkActivity.WorkActivityContactConfigItems == null || configAllItemsByWorkActivity.WorkActivityContactConfigItems.Count == 0)
             {
@@ -156,7 +156,7 @@ namespace BralaTro.MyWork.WorkActivityContactConfig
                 return;
             }
 
-            BralaTro.MyWork.ViewModel.WorkActivityContactConfig configAllItemsByWorkActivity = _workActivityContactConfigService.GetAllConfigsByWorkActivity(workActivityId);
+            MyData.MyWork.ViewModel.WorkActivityContactConfig configAllItemsByWorkActivity = _workActivityContactConfigService.GetAllConfigsByWorkActivity(workActivityId);
 
             bool isTradeServiceInfoChangedManually = false;
             foreach (WorkActivityContactConfigItem config in configAllItemsByWorkActivity.WorkActivityContactConfigItems)
@@ -202,7 +202,7 @@ namespace BralaTro.MyWork.WorkActivityContactConfig
 
             ContractorViewModel contractorViewModel = _contractorService.GetContractorByContactId(contactId.Value);
 
-            BralaTro.MyWork.ViewModel.WorkActivityContactConfig configAllItemsByWorkActivity = _workActivityContactConfigService.GetAllConfigsByWorkActivity(workActivityId);
+            MyData.MyWork.ViewModel.WorkActivityContactConfig configAllItemsByWorkActivity = _workActivityContactConfigService.GetAllConfigsByWorkActivity(workActivityId);
 
             if (contractorViewModel == null || contractorViewModel.TradeServiceInfoList == null || configAllItemsByWorkActivity == null || configAllItemsByWorkActivity.WorkActivityContactConfigItems == null)
                 return rates;

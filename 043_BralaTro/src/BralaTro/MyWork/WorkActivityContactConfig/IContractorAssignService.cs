@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using BralaTro.MyWork.ViewModel;
+using MyData.MyWork.ViewModel;
 
-namespace BralaTro.MyWork.WorkActivityContactConfig
+namespace MyData.MyWork.WorkActivityContactConfig
 {
     public interface IContractorAssignService
     {

@@ -1,6 +1,6 @@
-using BralaTro.MyWork.ViewModel;
+using MyData.MyWork.ViewModel;
 
-namespace BralaTro.MyWork.WorkActivityContactConfig
+namespace MyData.MyWork.WorkActivityContactConfig
 {
     public interface IWorkActivityContactConfigService
     {

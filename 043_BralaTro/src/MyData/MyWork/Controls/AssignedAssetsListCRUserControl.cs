@@ -9,7 +9,6 @@ using MyData.Components.Search;
 using MyData.Components.Services;
 using MyData.Components.TreeView;
 using MyData.MyWork.Entity.XPO;
-using MyData.MyWork.Entity.XPO.Enums;
 using MyData.MyWork.Toolkit;
 
 namespace MyData.MyWork.Controls

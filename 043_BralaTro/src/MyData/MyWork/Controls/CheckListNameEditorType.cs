@@ -1,4 +1,3 @@
-using MyData.MyWork.Controls.SFDefectDesigner;
 using System.Windows.Forms;
 
 namespace MyData.MyWork.Controls

@@ -13,7 +13,6 @@ using Cysalix.Controls.Utilities;
 using Cysalix.Data;
 using Cysalix.Data.ComboBox.Data;
 using MyData.MyWork.WorkActivityContactConfig;
-using MyData.MyWork.Toolkit.Constants;
 using MyData.MyWork.Reports;
 using Cysalix.Plugin;
 

@@ -18,9 +18,7 @@ using DevExpress.XtraReports.UI;
 using MyData.Components.GIS;
 using MyData.Components.Search;
 using MyData.Components.Services;
-using MyData.Components.WinUI;
 using MyData.MyWork.Entity.XPO;
-using MyData.MyWork.Reports.WorkOrderReport;
 using MyData.MyWork.Terminology;
 using MyData.Util;
 

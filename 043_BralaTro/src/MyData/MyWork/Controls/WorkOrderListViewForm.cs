@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Cysalix.Data.Wrapper.Base;
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 using MyData.Components.Control;

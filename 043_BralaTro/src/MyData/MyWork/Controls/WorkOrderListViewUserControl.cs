@@ -8,10 +8,6 @@ using MyData.Components;
 using MyData.Components.ApplicationCustomization;
 using MyData.Components.Security;
 using MyData.Components.Services;
-using MyData.Components.TabForm;
-using MyData.Data.Services;
-using MyData.Data.Services.FormManager;
-using MyData.Entity;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Interfaces;
 using MyData.MyWork.Toolkit;
@@ -24,15 +20,11 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout.Utils;
-using MyData.Entity;
 using MyData.MyWork.DataIntegration;
 using MyData.MyWork.DataIntegration.Focus;
 using MyWorkServiceCenter = MyData.MyWork.MyWorkManager;
 using System.Windows.Forms;
-using Cysalix.Data.Database.Query;
 using Cysalix.Data.Database.XPO.Entity;
-using Cysalix.Plugin.Entity.Forms;
-using MyData.MyWork.Data;
 
 namespace MyData.MyWork.Controls
 {

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-namespace BralaTro.MyWork.DataExchange.Customer
+namespace MyData.MyWork.DataExchange.Customer
 {
     /// <summary>
     /// Exposes customer records as a single fixed table for data exchange and attaches

@@ -6,13 +6,13 @@ using System.Xml.Serialization;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.MyWork.DataExchange.SmpConfig.DataStore.V1;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.DataExchange.SmpConfig.DataStore.V1;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using log4net;
 
-namespace BralaTro.MyWork.DataExchange.SmpConfig
+namespace MyData.MyWork.DataExchange.SmpConfig
 {
     /// <summary>
     /// Collects one asset category's maintenance setup into a SmpConfigDataStore through the

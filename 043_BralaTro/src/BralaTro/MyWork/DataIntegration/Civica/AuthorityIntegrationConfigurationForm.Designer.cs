@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.DataIntegration.Civica
+namespace MyData.MyWork.DataIntegration.Civica
 {
     partial class AuthorityIntegrationConfigurationForm
     {

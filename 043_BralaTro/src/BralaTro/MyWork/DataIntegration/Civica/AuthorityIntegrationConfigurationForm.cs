@@ -3,7 +3,7 @@ using Cysalix.Integration.Authority;
 using MyData.Components.Control;
 using MyData.Util;
 
-namespace BralaTro.MyWork.DataIntegration.Civica
+namespace MyData.MyWork.DataIntegration.Civica
 {
     public partial class AuthorityIntegrationConfigurationForm : MyDataBaseForm
     {

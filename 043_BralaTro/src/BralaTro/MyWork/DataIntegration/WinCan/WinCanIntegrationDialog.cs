@@ -11,7 +11,7 @@ using DevExpress.XtraPrinting.Native;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace BralaTro.MyWork.DataIntegration.WinCan
+namespace MyData.MyWork.DataIntegration.WinCan
 {
   public class WinCanIntegrationDialog : MyDataBaseForm
   {

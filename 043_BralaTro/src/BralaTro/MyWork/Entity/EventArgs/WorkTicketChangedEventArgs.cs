@@ -1,7 +1,7 @@
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 using System;
 
-namespace BralaTro.MyWork.Entity.EventArgs
+namespace MyData.MyWork.Entity.EventArgs
 {
     /// <summary>
     /// Carries the work order whose change is being announced; handlers set Handled or Cancelled to

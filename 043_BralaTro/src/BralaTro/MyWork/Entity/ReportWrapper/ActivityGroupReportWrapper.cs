@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using Cysalix.Data.Database.XPO.Persistence;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 using MyData.Util;
-using BralaTro.MyWork.Extensions;
 using Cysalix.Data.Database.XPO.Entity;
 
-namespace BralaTro.MyWork.Entity.ReportWrapper
+namespace MyData.MyWork.Entity.ReportWrapper
 {
     /// <summary>
     /// Sums the routine-services expenditure of every work activity in one activity group for a

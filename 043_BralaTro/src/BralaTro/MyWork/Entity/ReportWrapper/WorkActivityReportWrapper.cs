@@ -1,13 +1,11 @@
 using System; 
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using Cysalix.Data.Database.XPO.Persistence;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 using System.Data;
 using MyData.Util;
-using BralaTro.MyWork.Extensions;
 
-namespace BralaTro.MyWork.Entity.ReportWrapper
+namespace MyData.MyWork.Entity.ReportWrapper
 { 
     /// <summary>
     /// Works out one work activity's per-quarter quantities and costs for a financial year, plus

@@ -5,7 +5,7 @@ using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Cysalix.Data.Entity.Validation;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Summary: This class represents a BOQ (Bill Of Quantity) default financial item. The BOQ default financial item is a basic costing model that is use to represent a cost to be estimate for an item of work.

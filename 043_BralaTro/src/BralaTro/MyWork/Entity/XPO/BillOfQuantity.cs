@@ -3,7 +3,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using Cysalix.Data.Entity.Validation;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Summary: This class represents a BillOfQuantity object. The object contains the capital costs of a process of work.

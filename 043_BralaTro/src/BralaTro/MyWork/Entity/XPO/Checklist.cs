@@ -3,7 +3,7 @@ using DevExpress.Xpo;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Summary: Checklist Class. This class keeps the information about the user selected checklist.   

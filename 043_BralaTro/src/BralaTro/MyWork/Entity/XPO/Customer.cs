@@ -5,7 +5,7 @@ using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Cysalix.Data.Entity.Validation;
 using NotEmptyValidatorAttribute = Cysalix.Data.Entity.Validation.VABValidators.NotEmptyValidatorAttribute;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Summary: This class represents a customer.     

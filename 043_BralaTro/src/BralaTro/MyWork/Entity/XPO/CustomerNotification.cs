@@ -1,9 +1,9 @@
 using System;
 using log4net;
-using BralaTro.Components.Contact;
+using MyData.Components.Contact;
 using DevExpress.Xpo;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Deferred deletion is off, so deleting a notification removes its row immediately instead of

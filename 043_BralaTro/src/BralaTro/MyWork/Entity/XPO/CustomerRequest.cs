@@ -5,14 +5,14 @@ using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.Xpo.Metadata;
-using BralaTro.Components.Contact;
-using BralaTro.MyWork.Interfaces;
-using BralaTro.MyWork.Modules.CustomerRequests;
+using MyData.Components.Contact;
+using MyData.MyWork.Interfaces;
+using MyData.MyWork.Modules.CustomerRequests;
 using MyData.Util;
-using BralaTro.MyWork.Toolkit;
+using MyData.MyWork.Toolkit;
 using log4net;
 using DisplayNameAttribute = DevExpress.Xpo.DisplayNameAttribute;
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Persistent customer request. Status moves automatically with edits to inspection fields,
@@ -366,7 +366,7 @@ namespace BralaTro.MyWork.Entity.XPO
             {
                 // The due time is derived, not stored. For example, receipt at 09:00 plus a
                 // 24-hour interval gives 09:00 the next day.
-                return TimeOfReceived.Add(BralaTro.MyWork.Toolkit.MyWorkUtility.CustomerRequestInspectionDueInterval);
+                return TimeOfReceived.Add(MyData.MyWork.Toolkit.MyWorkUtility.CustomerRequestInspectionDueInterval);
             }
         }
 
@@ -402,7 +402,7 @@ namespace BralaTro.MyWork.Entity.XPO
         {
             get
             {
-                return TimeOfReceived.Add(BralaTro.MyWork.Toolkit.MyWorkUtility.CustomerRequestResolutionDueInterval);
+                return TimeOfReceived.Add(MyData.MyWork.Toolkit.MyWorkUtility.CustomerRequestResolutionDueInterval);
             }
         }
 

@@ -1,7 +1,7 @@
 using DevExpress.Xpo;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Named group of defect items within a checklist. Its items are aggregated, so they are

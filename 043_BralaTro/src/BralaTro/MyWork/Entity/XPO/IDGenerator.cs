@@ -1,6 +1,6 @@
 using DevExpress.Xpo;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Persistent per-table counter that hands out sequential integer IDs.

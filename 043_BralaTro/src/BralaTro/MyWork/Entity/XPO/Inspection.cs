@@ -1,16 +1,16 @@
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     using System;
     using System.Collections.Generic;
     using System.Text;
     using DevExpress.Xpo;
-    using BralaTro.Components.Component;
-    using BralaTro.Components.AssetRegister.Data.Metadata;
-    using BralaTro.MyWork.Toolkit;
+    using MyData.Components.Component;
+    using MyData.Components.AssetRegister.Data.Metadata;
+    using MyData.MyWork.Toolkit;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using BralaTro.MyWork.Interfaces;
-    using BralaTro.Components.Contact;
+    using MyData.MyWork.Interfaces;
+    using MyData.Components.Contact;
 
     /// <summary>
     /// Inspection - used to record an inspections history on an asset.
@@ -82,7 +82,7 @@ namespace BralaTro.MyWork.Entity.XPO
         {
             get
             {
-                return BralaTro.MyWork.Entity.XPO.InspectionType.Proactive;
+                return MyData.MyWork.Entity.XPO.InspectionType.Proactive;
             }
             
         }

@@ -1,9 +1,8 @@
 using System; 
 using DevExpress.Xpo;
-using Cysalix.Data.Database.XPO.Persistence;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Link between an inspection and an asset carrying the inspection's results; deleting one

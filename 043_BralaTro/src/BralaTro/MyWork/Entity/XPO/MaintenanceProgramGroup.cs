@@ -1,8 +1,7 @@
 using DevExpress.Xpo;
-using Cysalix.Data.Database.XPO.Persistence;
 using Cysalix.Data.Database.XPO.Entity;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Named group of maintenance programmes for one asset category, with a stored filter string

@@ -2,17 +2,15 @@ using System;
 using System.ComponentModel;
 using DevExpress.Xpo;
 using PostSharp.Aspects.Serialization;
-using BralaTro.MyWork.Utility;
-using BralaTro.MyWork.Toolkit;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Toolkit;
+using MyData.MyWork.Entity.XPO;
 
 
 
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {   
-using BralaTro.Core.Toolkit;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 
 // DataObject
 public class WorkActivitiesActions : MyWorkBaseObject {

@@ -1,8 +1,6 @@
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     using DevExpress.Xpo;
-    using BralaTro.Data.Metadata;
-    using BralaTro.Interface;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
     
     /// <summary>

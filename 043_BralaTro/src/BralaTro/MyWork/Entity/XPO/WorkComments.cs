@@ -1,9 +1,8 @@
 using System;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using DevExpress.Xpo;
-using Cysalix.Data.Database.XPO.Persistence;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     /// <summary>
     /// Comment entry belonging to either a customer request or a work order through separate

@@ -5,21 +5,13 @@ using DevExpress.Xpo;
 using log4net;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using BralaTro.MyWork.Toolkit;
+using MyData.MyWork.Toolkit;
 using MyData.Util;
 using Cysalix.Data.Database;
-using BralaTro.Data.Extension.XPO.Entity;
-using BralaTro.Data.Extension.XPO.Group;
 using System.Data;
-using BralaTro.Data.Util;
-using BralaTro.Components.Contact;
-using BralaTro.Data.Extension.XPO.ME;
-using BralaTro.Data.Extension.XPO.LTI;
-using MyData.Util.AV;
-using BralaTro.GIS.Entity.XPO.ME;
-using BralaTro.Data.Extension.XPO.BOQ;
+using MyData.Components.Contact;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     [HasSelfValidation]
     public class WorkItem : MyWorkBaseObject

@@ -2,9 +2,8 @@ using System;
 using DevExpress.Xpo;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using BralaTro.Core.Entity;
 
-namespace BralaTro.MyWork.Entity.XPO {
+namespace MyData.MyWork.Entity.XPO {
     /// <summary>
     /// Self-validation is switched on for this class, so validation rules declared as methods on it
     /// or its base are picked up by the Validation Application Block.

@@ -2,10 +2,10 @@ using System;
 using System.Linq;
 using System.Text;
 using DevExpress.Xpo;
-using BralaTro.MyWork.Toolkit;
-using BralaTro.Components.Contact;
+using MyData.MyWork.Toolkit;
+using MyData.Components.Contact;
 
-namespace BralaTro.MyWork.Entity.XPO
+namespace MyData.MyWork.Entity.XPO
 {
     using MyData.Util;
     using System.ComponentModel;

@@ -2,23 +2,19 @@ using System.Windows.Forms;
 using DevExpress.Xpo;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using BralaTro.Components.Contact;
-using BralaTro.Core.Entity;
-using BralaTro.MyWork.Controls.SelfValidation;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.Components.Contact;
+using MyData.MyWork.Entity.XPO;
 using System;
 using System.Windows.Forms.Design;
 using DevExpress.Data.Filtering;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
-using MyData.Controls.MyForms;
-using BralaTro.Components;
+using MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
+using MyData.Components;
 using MyData.Controls;
 using Cysalix.Data;
-using Cysalix.Integration.IIntegration.ServiceRequests.CR_EMAIL;
-using BralaTro.Components.Services;
+using MyData.Components.Services;
 using DevExpress.Xpo.DB;
 
-namespace BralaTro.MyWork.Entity.XPO {
+namespace MyData.MyWork.Entity.XPO {
     /// <summary>
     /// A reusable template from which work tickets are built. Its type rows and work items belong
     /// to it and are deleted along with it.

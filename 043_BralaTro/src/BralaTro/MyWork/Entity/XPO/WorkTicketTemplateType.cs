@@ -2,14 +2,12 @@ using System;
 using DevExpress.Xpo;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using BralaTro.Components;
-using BralaTro.Core.Entity;
-using BralaTro.MyWork.Controls.SelfValidation;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.Components;
+using MyData.MyWork.Entity.XPO;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 
-namespace BralaTro.MyWork.Entity.XPO {
+namespace MyData.MyWork.Entity.XPO {
     /// <summary>
     /// A link row that attaches one TemplateType to a WorkTicketTemplate. A template can carry
     /// several types through these rows.

@@ -4,19 +4,18 @@ using System.Windows.Forms;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
-using BralaTro.Components.Services;
+using MyData.Components.Services;
 using MyData.Controls;
 using MyData.Controls.InjectionControls;
-using MyData.Controls.MyForms;
 using Cysalix.Data.Database;
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
-using BralaTro.MyWork.Controls;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.Components.GIS;
+using MyData.Components.Search;
+using MyData.MyWork.Controls;
+using MyData.MyWork.Entity.XPO;
 using System.Linq;
 
 
-namespace BralaTro.MyWork.Modules.AggregateView
+namespace MyData.MyWork.Modules.AggregateView
 {
     /// <summary>
     /// Supplies the aggregate view panel shown in an asset's record view, and counts that asset's

@@ -1,15 +1,15 @@
 using System;
 using System.Windows.Forms;
 
-namespace BralaTro.MyWork.Modules.AggregateView
+namespace MyData.MyWork.Modules.AggregateView
 {
     using Cysalix.Data.Database;
     using DevExpress.XtraEditors;
-    using BralaTro.Components.ApplicationCustomization;
-    using BralaTro.Components.GIS;
-    using BralaTro.Components.Search;
-    using BralaTro.Components.Services;
-    using BralaTro.MyWork.Terminology;
+    using MyData.Components.ApplicationCustomization;
+    using MyData.Components.GIS;
+    using MyData.Components.Search;
+    using MyData.Components.Services;
+    using MyData.MyWork.Terminology;
     using MyData.Util;
 
     public partial class WorkManagementAggregateForm : DevExpress.XtraEditors.XtraForm

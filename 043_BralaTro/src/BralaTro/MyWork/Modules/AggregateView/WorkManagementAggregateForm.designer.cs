@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Modules.AggregateView
+namespace MyData.MyWork.Modules.AggregateView
 {
     partial class WorkManagementAggregateForm
     {
@@ -28,7 +28,7 @@ namespace BralaTro.MyWork.Modules.AggregateView
         /// </summary>
         private void InitializeComponent()
         {
-            this.workManagementAggregateUserControl = new BralaTro.MyWork.Modules.AggregateView.WorkManagementAggregateUserControl();
+            this.workManagementAggregateUserControl = new MyData.MyWork.Modules.AggregateView.WorkManagementAggregateUserControl();
             this.SuspendLayout();
             // 
             // workManagementAggregateUserControl

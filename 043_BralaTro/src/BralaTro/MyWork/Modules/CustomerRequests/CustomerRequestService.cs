@@ -3,12 +3,12 @@ using System.Data.Common;
 
 using Cysalix.Data.Database;
 using MyData.Util;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Toolkit;
+using MyData.Components.Services;
+using MyData.MyWork.Toolkit;
 using Cysalix.Plugin;
 using PostSharp.Patterns.Threading;
 
-namespace BralaTro.MyWork.Modules.CustomerRequests
+namespace MyData.MyWork.Modules.CustomerRequests
 {
     [RegisterKey("Customer_Request_Inspection_Due_Interval", "Customer Request Inspection Due Interval", true, false)]
     [RegisterKey("Customer_Request_Resolution_Due_Interval", "Customer Request Resolution Due Interval", true, false)]

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
-using BralaTro.Components.Contact;
+using MyData.Components.Contact;
 using MyData.Util;
 
-namespace BralaTro.MyWork.Modules.CustomerRequests
+namespace MyData.MyWork.Modules.CustomerRequests
 {
     /// <summary>
     /// This type is serialized by XmlSerializer, so it needs the public parameterless constructor

@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 using log4net;
 using Cysalix.Controls.DataExchange.Providers;
 
-namespace BralaTro.MyWork.Modules.DataExchange
+namespace MyData.MyWork.Modules.DataExchange
 {
     /// <summary>
     /// This holds a named data-exchange source choice. Its ToString supplies the display text in

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Modules.DataExchange
+namespace MyData.MyWork.Modules.DataExchange
 {
     partial class StandardExcelImportUserControl
     {

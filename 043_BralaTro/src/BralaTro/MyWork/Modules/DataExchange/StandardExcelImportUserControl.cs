@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
-using Cysalix.Controls.DataExchange.GridSelectTool;
 using Cysalix.Controls.DataExchange.Wizards.Options;
 using Cysalix.DataExchange.Core;
-using Cysalix.DataExchange.Core.DataContainer;
-using Cysalix.DataExchange.Core.Exceptions;
-using Cysalix.Controls.DataExchange.Wizards.Export;
 using Cysalix.Common.Util;
-using Cysalix.Util.Logging;
 using log4net;
 using MyData.Util;
 using Profile = Cysalix.DataExchange.Core.Profile;
 
-namespace BralaTro.MyWork.Modules.DataExchange
+namespace MyData.MyWork.Modules.DataExchange
 {
     public partial class StandardExcelImportUserControl : UserControl
     {

@@ -1,24 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cysalix.Common.Config.Catalog;
 using Cysalix.Data.ComboBox.Data;
 using Cysalix.Data.Database;
 using Cysalix.DataExchange.Core;
-using Cysalix.Data.Operation.DataExchange;
 using Cysalix.ExcelToolkit;
-using Cysalix.Common.Config.AssetConfigs;
-using Cysalix.Common.Config.DataImport;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Toolkit;
-using MyData.Util.Serializer;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Toolkit;
 using Cysalix.Common;
 using Cysalix.Common.Util;
-using Cysalix.Dashboard.Config.DataImport;
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.MyWork.Modules.DataExchange
+namespace MyData.MyWork.Modules.DataExchange
 {
     /// <summary>
     /// Import strategy for work items. PostExchange gathers the mapped items, then

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Modules.Parts
+namespace MyData.MyWork.Modules.Parts
 {
     partial class PartsConfigurationForm
     {

@@ -1,5 +1,5 @@
 using MyData.Components.Control;
-namespace BralaTro.MyWork.Modules.Parts
+namespace MyData.MyWork.Modules.Parts
 {
     public partial class PartsConfigurationForm : MyDataBaseForm
     {

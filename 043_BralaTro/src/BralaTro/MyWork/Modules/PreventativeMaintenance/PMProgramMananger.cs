@@ -3,15 +3,15 @@ using System.Collections.Generic;
 
 using Cysalix.Data.Database.Interface;
 
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Entity;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Service;
+using MyData.MyWork.Modules.PreventativeMaintenance.Entity;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Service;
 
 using DevExpress.Data.Filtering;
 using Cysalix.Data.Entity;
 using Cysalix.Common.Util;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance
+namespace MyData.MyWork.Modules.PreventativeMaintenance
 {
     public class PMProgramMananger
     {

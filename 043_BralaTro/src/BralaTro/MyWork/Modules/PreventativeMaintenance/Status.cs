@@ -4,7 +4,7 @@ using Cysalix.Data.Database;
 using MyData.Util;
 using System.Text;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance
+namespace MyData.MyWork.Modules.PreventativeMaintenance
 {
     public class StatusHelper
     {

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Modules.SchedulerAndReminder
+namespace MyData.MyWork.Modules.SchedulerAndReminder
 {
     /// <summary>
     /// Values are fixed explicitly, so renumbering would change any state already stored as an

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Modules.StartPage
+namespace MyData.MyWork.Modules.StartPage
 {
     partial class WorkManagementAllReportsUserControl
     {

@@ -1,16 +1,14 @@
 using DevExpress.XtraEditors;
-using BralaTro.MyWork.Reports.AdvancedSearch;
-using BralaTro.MyWork.Reports.FinancialIntegration;
-using BralaTro.MyWork.Reports.DRALADEX;
-using BralaTro.MyWork.Reports.WorkReport;
+using MyData.MyWork.Reports.AdvancedSearch;
+using MyData.MyWork.Reports.DRALADEX;
+using MyData.MyWork.Reports.WorkReport;
 using System.Windows.Forms;
-using BralaTro.MyWork.Terminology;
-using BralaTro.Components.ApplicationCustomization;
-using BralaTro.Components.Security;
+using MyData.MyWork.Terminology;
+using MyData.Components.ApplicationCustomization;
+using MyData.Components.Security;
 using MyData.Util;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Reports.ActivityBasedCosting;
-namespace BralaTro.MyWork.Modules.StartPage
+using MyData.Components.Services;
+namespace MyData.MyWork.Modules.StartPage
 {
     public partial class WorkManagementAllReportsUserControl : XtraUserControl
     {

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Reports.AdvancedSearch
+namespace MyData.MyWork.Reports.AdvancedSearch
 {
     public enum WorkManagementReportExtraType
     {

@@ -10,18 +10,16 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using Cysalix.Common.Interface;
-using BralaTro.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Control;
-using BralaTro.Localization;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules;
 using Cysalix.Controls.PivotTableChartIntegration;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Terminology;
+using MyData.Components.Services;
+using MyData.MyWork.Terminology;
 using log4net;
 
-namespace BralaTro.MyWork.Reports.AdvancedSearch
+namespace MyData.MyWork.Reports.AdvancedSearch
 {
 	public partial class WorkManagementReportForm : MyDataBaseForm, IReportPlotManager
 	{

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Reports.DRALADEX
+namespace MyData.MyWork.Reports.DRALADEX
 {
     /// <summary>
     /// Members rely on default ordering, so inserting one shifts the numeric values of later

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC {
+namespace MyData.MyWork.Reports.ESC {
     /// <summary>
     /// Base for water-main burst and leak indicators: results come back as one value per priority
     /// split per month, with every defect type mapped for bursts and leaks combined into a single

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.Data.Email;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Counts work items whose rectify time is within each hour threshold, per priority split and

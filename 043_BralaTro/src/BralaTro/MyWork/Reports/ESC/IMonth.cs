@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Period sits beside MonthNumber, so code should not assume the two are equal.

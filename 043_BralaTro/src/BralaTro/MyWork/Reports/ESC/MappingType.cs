@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// The misspelled LocalPirorityFactor member name stays as written, since renaming it breaks

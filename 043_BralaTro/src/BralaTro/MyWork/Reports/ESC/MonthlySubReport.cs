@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using log4net;
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.Components.GIS;
+using MyData.Components.Search;
+using MyData.Components.Services;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Groups registered indicators under one report name; that name is also the display text.

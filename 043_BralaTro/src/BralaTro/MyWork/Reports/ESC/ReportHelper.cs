@@ -1,10 +1,9 @@
 using System;
 using DevExpress.Data.Filtering;
-using BralaTro.Core;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.Data.Email;
+using MyData.Core;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     internal class ReportHelper
     {

@@ -1,9 +1,9 @@
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 using System.Collections.Generic;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Counts sewer blockages by defect-type split rather than by priority, so it overrides

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// One value per priority split per month, ordered by split and then month, without any time

@@ -1,10 +1,10 @@
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Adds customers affected by blockages and by spills into one value per month; the values

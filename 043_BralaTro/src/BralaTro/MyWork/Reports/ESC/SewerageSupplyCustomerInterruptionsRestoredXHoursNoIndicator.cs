@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Yields three series, one each for 3, 5 and 12 hours; each series covers all requested

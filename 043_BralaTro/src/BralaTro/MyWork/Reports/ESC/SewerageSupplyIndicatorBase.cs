@@ -1,8 +1,8 @@
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Shared base for sewerage supply indicators; it provides both the blockage and spill

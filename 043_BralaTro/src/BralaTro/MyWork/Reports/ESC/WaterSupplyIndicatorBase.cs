@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.Core;
-using BralaTro.Data.Email;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.Core;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Shared per-month calculation for water supply interruptions; subclasses add their own

@@ -1,11 +1,10 @@
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using log4net;
-using BralaTro.Core;
-using BralaTro.Data.Email;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.Core;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Counts work items; unlike the customer indicator it adds no affected services filter, so

@@ -1,9 +1,8 @@
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.Data.Email;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Sums affected services over interruptions that lasted more than 5 hours.

@@ -1,10 +1,9 @@
 using System;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.Data.Email;
-using BralaTro.MyWork.Entity.XPO;
+using MyData.MyWork.Entity.XPO;
 
-namespace BralaTro.MyWork.Reports.ESC
+namespace MyData.MyWork.Reports.ESC
 {
     /// <summary>
     /// Sums affected services over interruptions whose start or end time of day falls inside the

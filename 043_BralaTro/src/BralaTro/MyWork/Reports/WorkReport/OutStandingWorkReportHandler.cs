@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 
-namespace BralaTro.MyWork.Reports.WorkReport
+namespace MyData.MyWork.Reports.WorkReport
 {
     /// <summary>
     /// Selects works not yet completed that have a scheduled date; works with no scheduled date

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 
-namespace BralaTro.MyWork.Reports.WorkReport
+namespace MyData.MyWork.Reports.WorkReport
 {
     /// <summary>
     /// Only completed works having inspection, response time, due date and actual activity, so

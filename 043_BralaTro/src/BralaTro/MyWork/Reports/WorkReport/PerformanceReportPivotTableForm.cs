@@ -12,12 +12,12 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraPivotGrid;
 using DevExpress.Xpo;
 using MyData.Components.Control;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Toolkit;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Toolkit;
 
 #endregion
 
-namespace BralaTro.MyWork.Reports.WorkReport
+namespace MyData.MyWork.Reports.WorkReport
 {
   /// <summary>
   /// Pivot view of work items, with response times and target-achievement rates, and drill-down to

@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Reports.WorkReport
+namespace MyData.MyWork.Reports.WorkReport
 {
   /// <summary>
   /// Report handler that lists unfinished work for planning.

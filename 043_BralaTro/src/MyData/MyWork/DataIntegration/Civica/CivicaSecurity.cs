@@ -1,7 +1,4 @@
-using MyData.Attributes;
-using MyData.Common;
 using MyData.Components.Security;
-using MyData.Deployment;
 using MyData.Util;
 
 

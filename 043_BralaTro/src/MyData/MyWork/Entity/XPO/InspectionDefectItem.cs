@@ -2,8 +2,6 @@ using DevExpress.Xpo;
 using Cysalix.Data.Database.XPO.Entity;
 using Cysalix.Data.Database.XPO;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using MyData.MyWork.Forms.Wizards;
-using MyData.MyWork.Forms.Validations;
 
 namespace MyData.MyWork.Entity.XPO
 {

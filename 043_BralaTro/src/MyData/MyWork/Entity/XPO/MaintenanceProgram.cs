@@ -1,7 +1,6 @@
 using DevExpress.Xpo;
 using Cysalix.Data.Database.XPO.Entity;
 using Cysalix.Data.Database.XPO;
-using Cysalix.Data.Database.XPO.Enums;
 
 namespace MyData.MyWork.Entity.XPO
 {

@@ -1,4 +1,3 @@
-using MyData.SystemManager.DataExchange;
 
 namespace MyData.MyWork.Modules.DataExchange
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Cysalix.Controls.Util;
 using Cysalix.Controls.Utilities;
 using Cysalix.Controls.Validation;
 using Cysalix.Controls.Validation.ErrorManager;
@@ -14,7 +13,6 @@ using DevExpress.Xpo;
 using MyData.MyWork.Entity.XPO;
 using System.ComponentModel;
 using MyData.MyWork.Terminology;
-using Cysalix.Common.Business.Trans;
 
 namespace MyData.MyWork.Modules.DataExchange
 {

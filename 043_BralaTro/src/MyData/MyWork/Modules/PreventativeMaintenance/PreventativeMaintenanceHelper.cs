@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Common.Util;
 using Cysalix.Data.Database;
-using Cysalix.Data.Database.Filtering;
 using MyData.Components;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;

@@ -15,17 +15,10 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
-using MyData.Components.Component.Attributes;
-using MyData.Components.Component.Entity;
-using MyData.Components.Component.Metadata;
-using MyData.Components.Component.Settings;
 using MyData.Components.Control;
 using MyData.Components.Services;
-using MyData.MyWork.DataSources;
 using MyData.MyWork.Entity.XPO;
-using MyData.MyWork.Lib.Service;
 using MyData.MyWork.Modules;
-using MyData.MyWork.Reports.DataSource;
 using MyData.MyWork.Terminology;
 using DevExpress.Xpo;
 

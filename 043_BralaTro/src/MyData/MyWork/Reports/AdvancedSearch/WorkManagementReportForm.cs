@@ -13,14 +13,9 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
-using MyData.Core.Interface;
 using MyData.Data;
-using MyData.Data.ReportDataSource;
 using MyData.MyWork.Controls;
-using MyData.MyWork.Controls.AssetFilter;
 using MyData.MyWork.Modules;
-using MyData.MyWork.Reports.PivotTable;
-using MyData.MyWork.Services;
 using MyData.Util;
 using Cysalix.Controls.GridControlExport;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using MyData.MyWork.Entity.XPO;
-using MyData.MyWork.Entity.Lookup;
 
 namespace MyData.MyWork.Reports.ESC
 {

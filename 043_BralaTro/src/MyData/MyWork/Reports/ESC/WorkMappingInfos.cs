@@ -1,5 +1,4 @@
 using MyData.MyWork.Terminology;
-using MyData.MyWork.Entity.Lookup;
 using MyData.MyWork.Entity.XPO;
 
 namespace MyData.MyWork.Reports.ESC

@@ -2,16 +2,16 @@ using System.Windows.Forms;
 using Cysalix.Controls.Utilities;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
-using BralaTro.Components.Search;
-using BralaTro.Components.Services;
-using BralaTro.Components.GIS;
-using BralaTro.MyWork.Controls;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Terminology;
-using BralaTro.MyWork.Properties;
+using MyData.Components.Search;
+using MyData.Components.Services;
+using MyData.Components.GIS;
+using MyData.MyWork.Controls;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Terminology;
+using MyData.MyWork.Properties;
 using Cysalix.Data.Database;
 
-namespace BralaTro.MyWork.Modules.CallCenter.Controls
+namespace MyData.MyWork.Modules.CallCenter.Controls
 {
     public class AssetCustomerRequestsUserControl : XtraUserControl
     {

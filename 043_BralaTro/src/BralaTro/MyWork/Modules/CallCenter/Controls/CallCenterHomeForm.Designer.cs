@@ -1,6 +1,6 @@
-using BralaTro.MyWork.Terminology;
+using MyData.MyWork.Terminology;
 
-namespace BralaTro.MyWork.Modules.CallCenter.Controls
+namespace MyData.MyWork.Modules.CallCenter.Controls
 {
     partial class CallCenterHomeForm
     {

@@ -1,14 +1,14 @@
 using DevExpress.XtraEditors;
-using BralaTro.Components.ApplicationCustomization;
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
-using BralaTro.Components.Services;
-using BralaTro.GIS;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Terminology;
+using MyData.Components.ApplicationCustomization;
+using MyData.Components.GIS;
+using MyData.Components.Search;
+using MyData.Components.Services;
+using MyData.GIS;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Terminology;
 using MyData.Util;
 
-namespace BralaTro.MyWork.Modules.CallCenter.Controls
+namespace MyData.MyWork.Modules.CallCenter.Controls
 {
     public partial class CallCenterHomeForm : XtraForm
     {

@@ -1,10 +1,10 @@
 using Cysalix.Data.Database.XPO.Entity;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Entity
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Entity
 {
     class PreventativeMaintenanceFactoryXpo : EntityFactoryXpo, IPreventativeMaintenanceProgramEntityFactory
     {

@@ -2,10 +2,10 @@ using Cysalix.Common.Util;
 using Cysalix.Data.Database.Interface;
 using Cysalix.Data.Database.Toolkit;
 using Cysalix.Data.Database.XPO.Entity;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Entity
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Entity
 {
     /// <summary>
     /// Singleton registry for the preventative maintenance entities, reached through

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Services;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Services;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Service
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Service
 {
     public class PMService : IPMService
     {

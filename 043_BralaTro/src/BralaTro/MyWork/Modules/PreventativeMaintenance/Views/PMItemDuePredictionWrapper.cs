@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Cysalix.Data.Database;
-using BralaTro.Components.AssociatedAssets.Helper;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
-using BralaTro.Data;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.Data;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
 {
     /// <summary>
     /// Predicts one due date for a PM item, taking whichever of the meter-based and day-based

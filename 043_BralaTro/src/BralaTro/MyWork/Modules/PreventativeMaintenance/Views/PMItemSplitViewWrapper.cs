@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using BralaTro.Components.AssociatedAssets.Helper;
-using BralaTro.Data;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.Data;
 using System.Data;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views 
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views 
 {
     using System;
-    using Data;
 
     /// <summary>
     /// One grid row showing either the meter side or the day side of a PM item.

@@ -7,23 +7,19 @@ using System.Windows.Forms;
 using Cysalix.Common.Util;
 using Cysalix.Controls.ProgressControl;
 using DevExpress.XtraLayout.Utils;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.AssetRegister.Data.Metadata.UI;
+using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Util;
-using BralaTro.Component;
-using BralaTro.Components.AssociatedAssets;
-using BralaTro.Components.AssociatedAssets.Helper;
-using BralaTro.Data.Core;
-using BralaTro.Data;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.Components.AssociatedAssets;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.Data;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using System.Collections;
 using DevExpress.XtraGrid;
 using Cysalix.Data.Database;
 using Cysalix.Data.Entity;
-using Cysalix.Data.Database.Filter.Hql;
 using Cysalix.Plugin;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
 {
     /// <summary>
     /// Builds the overdue report off the UI thread: one background pass over all categories,

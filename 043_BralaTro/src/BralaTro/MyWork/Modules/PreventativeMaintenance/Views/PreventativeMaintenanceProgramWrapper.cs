@@ -5,11 +5,11 @@ using Cysalix.Data.Entity.Validation;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using Cysalix.Common.Util;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
 {
     /// <summary>
     ///     Wrapper for going around the code Generation.

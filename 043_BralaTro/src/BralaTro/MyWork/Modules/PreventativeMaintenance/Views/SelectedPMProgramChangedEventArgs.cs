@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
 {
     #region Using Directives
 
@@ -7,8 +7,7 @@ namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-    using BralaTro.MyWork.Common.Constants;
-    using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+    using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
     #endregion
 

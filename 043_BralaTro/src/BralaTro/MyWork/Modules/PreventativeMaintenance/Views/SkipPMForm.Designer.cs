@@ -1,4 +1,4 @@
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
 {
     partial class SkipPMForm
     {

@@ -3,16 +3,16 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using MyData.Components.Control;
 
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using MyData.Util;
 using Cysalix.Data.Entity;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
 {
     public partial class SkipPMForm : MyDataBaseForm
     {
         readonly IDisposable _unit = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.EntityFactory.CreatePersistenceManager();
-        readonly BralaTro.MyWork.Modules.PreventativeMaintenance.Views.PMItemSplitViewWrapper.MeasureType _currentType;
+        readonly MyData.MyWork.Modules.PreventativeMaintenance.Views.PMItemSplitViewWrapper.MeasureType _currentType;
         readonly IPreventativeMaintenanceItem _pmItem;
 
         private SkipPMForm()

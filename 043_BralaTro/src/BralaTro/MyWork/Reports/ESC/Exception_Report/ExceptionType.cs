@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace BralaTro.MyWork.Reports.ESC.Exception_Report
+namespace MyData.MyWork.Reports.ESC.Exception_Report
 {
     public enum ExceptionType
     {

@@ -9,7 +9,6 @@ using System.Text;
 using System.Windows.Forms;
 using MyData.Components.Component;
 using MyData.Components.Services;
-using MyData.Data.DataManager;
 using DevExpress.XtraEditors;
 using Cysalix.Common.ApplicationCustomization;
 using Cysalix.Data.Database;

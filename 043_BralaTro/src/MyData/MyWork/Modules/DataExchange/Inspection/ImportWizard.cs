@@ -6,7 +6,6 @@ using Cysalix.Controls.DataExchange.Wizards.Pages;
 using Cysalix.DataExchange.Core;
 using MyData.Components.Services;
 using MyData.MyWork.Terminology;
-using MyData.Util.DataExchange;
 using Cysalix.Data.Database;
 
 namespace MyData.MyWork.Modules.DataExchange.Inspection

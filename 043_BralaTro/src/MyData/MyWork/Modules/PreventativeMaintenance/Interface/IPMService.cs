@@ -1,5 +1,4 @@
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.MyWork.Data;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using System.Collections.Generic;
 

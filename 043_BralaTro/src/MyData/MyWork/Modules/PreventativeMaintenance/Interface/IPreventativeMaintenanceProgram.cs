@@ -1,9 +1,7 @@
 namespace MyData.MyWork.Modules.PreventativeMaintenance.Interface
 {
     using System;
-    using MyData.Entity;
     using MyData.MyWork.Entity.XPO;
-    using MyData.SystemManager.InfoTypeManager;
 	using DevExpress.Xpo;
     using Cysalix.Common.Util;
     using System.ComponentModel;

@@ -1,6 +1,4 @@
 using MyData.Data;
-using MyData.Data.Database.Interface;
-using MyData.MyWork.Data;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using System;
 using MyData.MyWork.Entity;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.XtraGrid.Columns;
 using MyData.Data;
-using MyData.MyWork.Data;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace MyData.MyWork.Modules.PreventativeMaintenance.Views

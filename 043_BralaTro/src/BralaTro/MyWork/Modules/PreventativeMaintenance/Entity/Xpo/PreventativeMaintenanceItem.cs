@@ -2,16 +2,13 @@ using System;
 using System.Linq;
 using Cysalix.Common.Util;
 using Cysalix.Data.Database.XPO.Entity;
-using Cysalix.Data.Database.XPO.Entity.Association;
-using Cysalix.Data.Toolkit;
-using Cysalix.Data.Util;
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.MyWork.Toolkit;
+using MyData.MyWork.Toolkit;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.Xpo
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo
 {
     /// <summary>
     /// One asset's schedule within a program: the meter and date last done, plus the current and

@@ -7,16 +7,15 @@ using DevExpress.Xpo;
 using Cysalix.Common.Util;
 using Cysalix.Data.Database.XPO.Entity;
 
-using BralaTro.MyWork.Entity.XPO;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.XPO;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Cysalix.Data.Entity.Validation;
 using Cysalix.Data.Entity.Validation.VABValidators;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Entity.Xpo
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo
 {
     /// <summary>
     /// Programs share the base table with other ObjectBase types, and self-validation runs the

@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using System.Collections;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using Cysalix.Common.Util;
-using BralaTro.Component;
 using Cysalix.Data.Database;
 using Cysalix.Data.Entity;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItem
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItem
 {
     public class SelectPreventativeMaintenanceItemPresenter
     {

@@ -5,15 +5,15 @@ using System.Data;
 using System.Windows.Forms;
 using Cysalix.Controls.ProgressControl;
 using Cysalix.Data.Database;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.AssociatedAssets.Helper;
-using BralaTro.Data;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.Data;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using DevExpress.XtraGrid;
 using Cysalix.Common.Util;
 using log4net;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePrediction
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePrediction
 {
     /// <summary>
     /// View that turns PM items into due-date prediction rows off the UI thread and binds them to

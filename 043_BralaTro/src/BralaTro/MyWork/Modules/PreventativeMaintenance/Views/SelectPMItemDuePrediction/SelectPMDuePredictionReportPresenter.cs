@@ -3,11 +3,11 @@ using System.Data;
 using System.Linq;
 using Cysalix.Data.Database;
 using Cysalix.Data.Entity;
-using BralaTro.Components.AssetDisposal;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.Components.AssetDisposal;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePrediction
+namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePrediction
 {
     /// <summary>
     /// Find PM items which are going to be due in the future by using Prediction tool

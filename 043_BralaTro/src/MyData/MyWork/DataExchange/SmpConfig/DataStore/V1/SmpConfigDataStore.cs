@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cysalix.Data.SharedNavigation.Data;
 using MyData.MyWork.Modules.PreventativeMaintenance;
 using MyData.MyWork.Entity;
 

@@ -4,10 +4,8 @@ using MyData.Components.Contact.XPO;
 namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.EditPMProgram
 {
     using DevExpress.Xpo;
-    using MyData.Entity;
     using MyData.MyWork.Entity.XPO;
     using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
-    using Interfaces;
     
     
     /// <summary>

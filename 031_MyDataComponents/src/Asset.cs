@@ -34,6 +34,8 @@ namespace MyData.Components
         private readonly string link;
         private readonly string gid;
 
+        protected Asset() { }
+
         /// <summary>
         /// Stores each argument unchanged, nulls included; the factory methods below supply empty
         /// text instead of null.

@@ -8,7 +8,7 @@ namespace Cysalix.Controls.Utilities
     /// </summary>
     public static class LayoutControlHelper
     {
-        public static void SetVisibility(BaseLayoutItem item, bool visible)
+        public static void SetVisibility(this BaseLayoutItem item, bool visible)
         {
             item.Visibility = visible ? LayoutVisibility.Always : LayoutVisibility.Never;
         }

@@ -102,7 +102,7 @@ namespace Cysalix.Controls.Utilities
         /// Sets every control inside the container read-only (or editable again), walking
         /// through nested containers.
         /// </summary>
-        public static void SetToReadOnly(Control container, bool readOnly = true)
+        public static void SetToReadOnly(this Control container, bool readOnly = true)
         {
             foreach (Control control in container.Controls)
             {
@@ -121,7 +121,7 @@ namespace Cysalix.Controls.Utilities
         /// Gives the read-only editors inside the container the grey back colour that tells the
         /// user the value can't be edited.
         /// </summary>
-        public static void SetReadOnlyControlStyle(Control container)
+        public static void SetReadOnlyControlStyle(this Control container)
         {
             foreach (BaseEdit edit in GetControls<BaseEdit>(container.Controls))
             {
@@ -199,16 +199,26 @@ namespace Cysalix.Controls.Utilities
         /// <summary>
         /// Shows the form modeless and owned by the parent, centred over it.
         /// </summary>
-        public static void ShowInParentCentre(Form form, Form parent)
+        public static void ShowInParentCentre(this Form form, Form parent)
         {
             ShowForm(form, parent, false, FormStartPosition.CenterParent);
+        }
+
+        /// <summary>
+        /// Shows the form in the centre of its owner, modal or modeless; a modal form's result is
+        /// returned once it closes (None for a modeless one).
+        /// </summary>
+        public static DialogResult ShowForm(this Form form, IWin32Window owner, bool modal)
+        {
+            ShowForm(form, owner, modal, FormStartPosition.CenterParent);
+            return modal ? form.DialogResult : DialogResult.None;
         }
 
         /// <summary>
         /// Shows the form owned by the owner, modal or modeless. A modeless form asked to open in
         /// the centre of its parent is placed there by hand, since Show does not do it.
         /// </summary>
-        public static void ShowForm(Form form, IWin32Window owner, bool modal, FormStartPosition startPosition)
+        public static void ShowForm(this Form form, IWin32Window owner, bool modal, FormStartPosition startPosition)
         {
             form.StartPosition = startPosition;
             if (modal)

@@ -184,6 +184,12 @@ namespace DevExpress.XtraEditors
         }
 
         [Browsable(false)]
+        public int CheckedItemsCount
+        {
+            get { return CheckedIndices.Count; }
+        }
+
+        [Browsable(false)]
         public new IList<CheckedListBoxItem> CheckedItems
         {
             get { return items.Where(item => item.CheckState == CheckState.Checked).ToList(); }

@@ -160,7 +160,7 @@ namespace MyData.MyWork
                 _accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning",
                                                                   ApplicationIdentities.
                                                                       ProgrammedMaintenanceDescriptor.Identifier,
-                                                                  AccessRight.ReadOnly))
+                                                                  AccessRight.Read))
             {
                 _programmedMaintenanceManager = new ProgrammedMaintenanceManager(_assetRegisterService, _databaseService);
             }
@@ -171,7 +171,7 @@ namespace MyData.MyWork
             if (
                 _accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning",
                                                                   ApplicationIdentities.CallCenterDescriptor.Identifier,
-                                                                  AccessRight.ReadOnly))
+                                                                  AccessRight.Read))
             {
                 _callCenterForm = new CallCenterHomeForm(_assetRegisterService, _assetNavigationService, _assetSearchService,
                                                          _gisProductLocator, _assetRegisterGisFacade, _databaseService,

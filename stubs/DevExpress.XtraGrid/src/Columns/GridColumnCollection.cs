@@ -151,7 +151,26 @@ namespace DevExpress.XtraGrid.Columns
         public void AddRange(GridColumnSortInfo[] infos)
         {
             foreach (var info in infos) SetSortOrderCore(info.Column, info.SortOrder);
+            ApplyGroupCount();
             view.OnSortChanged();
+        }
+
+        /// <summary>How many of the first sort columns group the rows (a view's GroupCount as a designer sets it).</summary>
+        internal int GroupCount
+        {
+            set
+            {
+                groupCount = value;
+                ApplyGroupCount();
+                view.OnSortChanged();
+            }
+        }
+
+        private int groupCount;
+
+        private void ApplyGroupCount()
+        {
+            for (int i = 0; i < groupCount && i < items.Count; i++) items[i].Column.SetGroupIndexCore(i);
         }
 
         /// <summary>Sorts by the given columns, the first groupCount of which group the rows.</summary>

@@ -64,16 +64,16 @@ namespace MyData.MyWork.Controls
 
             if (accessControlManager == null ||
                 !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning",
-                    ApplicationIdentities.CustomerRequestDescriptor.Identifier, Components.Security.AccessRight.Create))
+                    ApplicationIdentities.CustomerRequestDescriptor.Identifier, Components.Security.AccessRight.Add))
             {
                 addNewButton.Enabled = false;
             }
 
             if (accessControlManager == null ||
                 !(accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning",
-                    ApplicationIdentities.CustomerRequestDescriptor.Identifier, Components.Security.AccessRight.Update) ||
+                    ApplicationIdentities.CustomerRequestDescriptor.Identifier, Components.Security.AccessRight.Modify) ||
                 accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning",
-                    ApplicationIdentities.CustomerRequestDescriptor.Identifier, Components.Security.AccessRight.View)))
+                    ApplicationIdentities.CustomerRequestDescriptor.Identifier, Components.Security.AccessRight.Read)))
             {
                 editButton.Enabled = false;
             }
@@ -118,10 +118,10 @@ namespace MyData.MyWork.Controls
             // View alone is enough to open the detail form, as in the constructor's edit-button
             // check.
             if (!(accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning",
-                    ApplicationIdentities.CustomerRequestDescriptor.Identifier, Components.Security.AccessRight.Update) ||
+                    ApplicationIdentities.CustomerRequestDescriptor.Identifier, Components.Security.AccessRight.Modify) ||
                     accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning",
                         ApplicationIdentities.CustomerRequestDescriptor.Identifier,
-                        Components.Security.AccessRight.View)))
+                        Components.Security.AccessRight.Read)))
             {
                 return;
             }

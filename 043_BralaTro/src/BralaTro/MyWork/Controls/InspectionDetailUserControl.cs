@@ -38,7 +38,7 @@ namespace MyData.MyWork.Controls
         private Inspection _currentInspection;
         private readonly AccessControlManager _accessControlManager;
         private readonly IApplicationResourceDescriptor _applicationResourceDescriptor;
-        private readonly IBralaTroPackageDescriptor _bralaTroPackageDescriptor;
+        private readonly IMyDataPackageDescriptor _bralaTroPackageDescriptor;
         private bool _isLayoutCustomizationDisabled;
         private bool _isReadonly = false;
         private MyData.Components.Services.IAssetRegisterService _assetRegisterService;
@@ -115,7 +115,7 @@ namespace MyData.MyWork.Controls
 
             _accessControlManager = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
             _applicationResourceDescriptor = AppToolKit.GetInstance().GetComponent("Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor") as IApplicationResourceDescriptor;
-            _bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
+            _bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IMyDataPackageDescriptor;
             if (_bralaTroPackageDescriptor != null && _bralaTroPackageDescriptor.IsFocusIntegrationOn)
             {
                 lciCreateCaseButton.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
@@ -415,7 +415,7 @@ namespace MyData.MyWork.Controls
             {
                 // The inspector is looked up by the string form of the Inspector value; when there
                 // is no match the address and first name stay empty or null.
-                contactRecord = BralaTroContactLocator.Instance.FindRecordById(_currentInspection.Inspector.ToString());
+                contactRecord = MyDataContactLocator.Instance.FindRecordById(_currentInspection.Inspector.ToString());
             }
 
             if (contactRecord != null)

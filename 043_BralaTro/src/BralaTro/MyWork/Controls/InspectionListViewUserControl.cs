@@ -65,11 +65,11 @@ namespace MyData.MyWork.Controls
             {
                 removeButton.Enabled = false;
             }
-            if (accessControlManager == null || !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Insert))
+            if (accessControlManager == null || !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Add))
             {
                 addNewButton.Enabled = false;
             }
-            if (accessControlManager == null || (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Edit) && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.View)))
+            if (accessControlManager == null || (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Modify) && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Read)))
             {
                 editButton.Enabled = false;
             }
@@ -115,7 +115,7 @@ namespace MyData.MyWork.Controls
             base.EditFocusedRow();
             // The same check as the edit button in the constructor: either Edit or View right is
             // enough to open the detail form.
-            if (accessControlManager == null || (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Edit) && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.View)))
+            if (accessControlManager == null || (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Modify) && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.InspectionDescriptor.Identifier, AccessRight.Read)))
             {
                 return;
             }

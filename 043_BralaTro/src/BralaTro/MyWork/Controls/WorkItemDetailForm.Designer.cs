@@ -49,7 +49,7 @@ namespace MyData.MyWork.Controls
                 if (!accessControlManager.CurrentUser.CheckPermission(
                             "StrategicMaintenancePlanning",
                             MyData.Components.ApplicationCustomization.ApplicationIdentities.SMPLayoutControlCustomizationDescriptor.Identifier,
-                            MyData.Components.Security.AccessRight.Admin))
+                            MyData.Components.Security.AccessRight.Full))
                 {
                     this.workItemDetailUserControl.SetLayoutControlCustomizationDisabled();
                 }

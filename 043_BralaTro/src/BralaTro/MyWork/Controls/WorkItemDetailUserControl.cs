@@ -31,7 +31,6 @@ using MyData.MyWork.Terminology;
 using MyData.MyWork.ViewModel;
 using MyData.MyWork.WorkActivityContactConfig;
 using MyData.Util;
-using WorkflowItemDetail = MyData.Components.Processes.WorkflowItemDetail;
 
 namespace MyData.MyWork.Controls
 {
@@ -43,7 +42,7 @@ namespace MyData.MyWork.Controls
         /// Assigned only in the constructor, so these cannot be swapped later. The last three are
         /// fetched from AppToolKit there and can be null.
         /// </summary>
-        private readonly IBralaTroPackageDescriptor _bralaTroPackageDescriptor;
+        private readonly IMyDataPackageDescriptor _bralaTroPackageDescriptor;
         private readonly IApplicationResourceDescriptor _applicationResourceDescriptor;
         private readonly MyWorkManager _myWorkManager;
         private readonly LayoutControlLayoutManager _layoutControlLayoutManager;
@@ -332,7 +331,7 @@ namespace MyData.MyWork.Controls
             // Components are looked up by a full type name string and cast with "as". An
             // unregistered key or a component of another type leaves the field null instead of
             // throwing, and nothing in this constructor checks for that.
-            _bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
+            _bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IMyDataPackageDescriptor;
             _applicationResourceDescriptor = AppToolKit.GetInstance().GetComponent("Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor") as IApplicationResourceDescriptor;
             _myWorkManager = AppToolKit.GetInstance().GetComponent("MyData.MyWork.MyWorkManager") as MyWorkManager;
 

@@ -531,7 +531,7 @@ namespace MyData.MyWork.Controls
                 if (_currentWorkOrder.CustomerRequests.Count > 0 &&
                     (_currentWorkOrder.IsDirty || (_currentWorkOrder.CustomerRequests.Count > 0 && _assetSelectedIsDirty)))
                 {
-                    ShowCommentView(_currentWorkOrder.CustomerRequests[0]);
+                    ShowCommentView(new[] { _currentWorkOrder.CustomerRequests[0] });
                 }
 
                 // All changes in the ticket's unit of work are committed together, including any

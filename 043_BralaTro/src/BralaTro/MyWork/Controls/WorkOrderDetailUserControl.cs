@@ -47,7 +47,7 @@ namespace MyData.MyWork.Controls
 	{
 		#region Fields
 
-		private readonly IBralaTroPackageDescriptor _bralaTroPackageDescriptor;
+		private readonly IMyDataPackageDescriptor _bralaTroPackageDescriptor;
 		private readonly IApplicationResourceDescriptor _applicationResourceDescriptor;
 		private readonly LayoutControlLayoutManager _layoutControlLayoutManager;
 		private readonly MyWorkManager _myWorkManager;
@@ -298,7 +298,7 @@ namespace MyData.MyWork.Controls
 			// The managers are looked up by string key from the application toolkit. The "as"
 			// casts give null rather than throwing when a component is absent or of another type.
 			_bralaTroPackageDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor")
-				as IBralaTroPackageDescriptor;
+				as IMyDataPackageDescriptor;
 			_applicationResourceDescriptor = AppToolKit.GetInstance().GetComponent("Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor")
 				as IApplicationResourceDescriptor;
 			_accessControlManager =
@@ -472,7 +472,7 @@ namespace MyData.MyWork.Controls
             // empty and a null first name is passed to SendEmail.
             if (_currentWorkOrder.AuthorizedOfficer != null)
             {
-                recepeint = BralaTroContactLocator.Instance.FindRecordById(_currentWorkOrder.AuthorizedOfficer.ToString());
+                recepeint = MyDataContactLocator.Instance.FindRecordById(_currentWorkOrder.AuthorizedOfficer.ToString());
             }
             string toAddress = string.Empty;
             if (recepeint != null)
@@ -515,7 +515,7 @@ namespace MyData.MyWork.Controls
             IContactRecord recepeint = null;
             if (_currentWorkOrder.QAOfficer != null)
             {
-                recepeint = BralaTroContactLocator.Instance.FindRecordById(_currentWorkOrder.QAOfficer.ToString());
+                recepeint = MyDataContactLocator.Instance.FindRecordById(_currentWorkOrder.QAOfficer.ToString());
             }
             string toAddress = string.Empty;
             if (recepeint != null)

@@ -4,7 +4,6 @@ using System.Linq;
 using DevExpress.Xpo;
 using log4net;
 using MyData.Components.Contact;
-using MyData.MyWork.Template.ViewModel;
 using MyData.MyWork.Entity.XPO;
 using WorkActivity = MyData.MyWork.Entity.XPO.WorkActivity;
 using MyData.MyWork.Entity;
@@ -13,6 +12,7 @@ using DevExpress.Data.Filtering;
 
 namespace MyData.MyWork.Template
 {
+	using MyData.MyWork.Template.ViewModel;
 	/// <summary>
 	/// Maps between Template view models and XPO WorkTicketTemplate rows; each public write opens
 	/// its own UnitOfWork and commits once at the end.
@@ -358,7 +358,7 @@ namespace MyData.MyWork.Template
 
 			// Officer ids are only copied when a contact locator instance exists; otherwise they
 			// stay unset.
-			if (BralaTroContactLocator.Instance != null)
+			if (MyDataContactLocator.Instance != null)
 			{
 				template.WorkTicket.AuthorisedOfficer = workTicketTemplate.AuthorizedOfficerId;
 				template.WorkTicket.QAOfficer = workTicketTemplate.QAOfficerId;

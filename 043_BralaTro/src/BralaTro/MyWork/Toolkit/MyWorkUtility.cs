@@ -10,6 +10,7 @@ using Cysalix.Common.Email;
 using Cysalix.Data.Database.DataManager;
 using Cysalix.Data.Database;
 using MyData.Components.Attachments;
+using MyData.Components.Attachments.Data;
 using MyData.Components.Security;
 using MyData.Data;
 using MyData.Util;

@@ -179,7 +179,7 @@ namespace MyData.MyWork.Controls
 
             // With focus integration on and a matching external type, the whole item is shown
             // read-only.
-            if(_myDataPackageDescriptor != null && _myDataPackageDescriptor.IsFocusIntegrationOn &&
+            if(_bralaTroPackageDescriptor != null && _bralaTroPackageDescriptor.IsFocusIntegrationOn &&
                 IsMatchLockOnExternalType())
             {
                 SetReadOnly();
@@ -557,6 +557,225 @@ namespace MyData.MyWork.Controls
         private void documentForm_Disposed(object sender, EventArgs e)
         {
             UpdateAttachedButtonText("document");
+        }
+            private XtraReport GetSinglePrintWorkItemReport()
+        {
+            // A work item prints on its work ticket's single page report, under the same report
+            // customization; other customizations have none (null).
+            var workOrder = _currentWorkItem.WorkOrder;
+            if (_applicationResourceDescriptor == null || workOrder == null) return null;
+            if (_applicationResourceDescriptor.ReportCustomizationType == Cysalix.Common.ApplicationCustomization.ReportCustomizationType.CustomerSpecific)
+            {
+                return new WorkOrderSinglePageReport(Terminology.SMPTerminologyProvider.TerminologySource.WorkTicket, workOrder);
+            }
+            if (_applicationResourceDescriptor.ReportCustomizationType == Cysalix.Common.ApplicationCustomization.ReportCustomizationType.WorkOrderLinkLandscape)
+            {
+                return new WorkOrderSinglePageReportLinkLandscape(Terminology.SMPTerminologyProvider.TerminologySource.WorkTicket, workOrder);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The report's .repx, under the asset category's folder when the work ticket has an asset.
+        /// </summary>
+        private string GetReportPath(string reportName)
+        {
+            var asset = _currentWorkItem.WorkOrder == null ? null : _currentWorkItem.WorkOrder.Asset;
+            string folder = asset == null ? MyData.Util.MDUtilities.MDReportDirPath : System.IO.Path.Combine(MyData.Util.MDUtilities.MDReportDirPath, asset.AssetCategory);
+            return System.IO.Path.Combine(folder, reportName + ".repx");
+        }
+
+        /// <summary>
+        /// The due date follows the inspection date and the response time (none without either).
+        /// </summary>
+        private void CalculateResponseTime()
+        {
+            TimeSpan? responseTime = _currentWorkItem.ResponseTimeTimeSpan;
+            _currentWorkItem.DueDate = _currentWorkItem.InspectionDate.HasValue && responseTime.HasValue && responseTime.Value != TimeSpan.Zero
+                ? _currentWorkItem.InspectionDate.Value.Add(responseTime.Value)
+                : (DateTime?)null;
+            responseTimeTextEdit.DataBindings[0].ReadValue();
+            dueDateTextEdit.DataBindings[0].ReadValue();
+        }
+
+        /// <summary>
+        /// Shows how many photos or documents ("photo", "document") the saved work item has.
+        /// </summary>
+        private void UpdateAttachedButtonText(string attachmentKind)
+        {
+            bool isPhoto = attachmentKind == "photo";
+            int count = isPhoto
+                ? MyWorkUtility.GetWorkItemAttachedPhotosCountByWorkItemID(_currentWorkItem.ID, _databaseService)
+                : MyWorkUtility.GetWorkItemAttachedDocumentsCountByWorkItemID(_currentWorkItem.ID, _databaseService);
+            LabelControl label = isPhoto ? attachedPhotoLabelControl : attachedDocLabelControl;
+            label.Text = count == 0 ? string.Format("No {0} attached", attachmentKind) : string.Format("{0} {1}(s) attached", count, attachmentKind);
+        }
+
+        /// <summary>
+        /// Commits the work item (with its ticket's unit of work); false when the job dates are
+        /// invalid or the item was changed or deleted by another user meanwhile.
+        /// </summary>
+        private bool SaveCurrentWorkItem()
+        {
+            Validate();
+            if (!_isValidJobDate)
+            {
+                XtraMessageBox.Show(this, "The end time of the job can not be before its start time.", "Work item not saved", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            try
+            {
+                if (_currentWorkItem.WorkOrder != null) _currentWorkItem.WorkOrder.UpdateStatusByWorkItems();
+                _currentWorkItem.Save();
+                _currentWorkItem.UnitOfWork.CommitChanges();
+                if (oldContact != _currentWorkItem.Contact && _currentWorkItem.Contact.HasValue && _currentWorkItem.ActualWorkActivity != null)
+                {
+                    _contractorAssignService.UpdateContractorNoOfApprovedJobs(_currentWorkItem.Contact.Value, _currentWorkItem.ActualWorkActivity.ID, 1);
+                }
+                oldContact = _currentWorkItem.Contact;
+                return true;
+            }
+            catch (DevExpress.Xpo.DB.Exceptions.LockingException)
+            {
+                XtraMessageBox.Show(this, "This work item can not be saved. It has been modified or deleted by other users; it is reloaded.", "Can not be saved",
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                _currentWorkItem.Reload();
+                return false;
+            }
+        }
+
+        private void RefreshPlannedWARateDataSource(WorkActivity workActivity)
+        {
+            plannedWARateTextEdit.Properties.DataSource = _contractorAssignService.GetContractorServiceRates(_currentWorkItem.Contact, workActivity.ID).ToList();
+        }
+
+        private void RefreshActualWARateDataSource(WorkActivity workActivity)
+        {
+            actualWARateTextEdit.Properties.DataSource = _contractorAssignService.GetContractorServiceRates(_currentWorkItem.Contact, workActivity.ID).ToList();
+        }
+
+        /// <summary>
+        /// Whether the item's external type matches the expression of SMP.WorkItem.LockOnExternalType
+        /// (case-insensitive), which locks items that come from another system.
+        /// </summary>
+        private bool IsMatchLockOnExternalType()
+        {
+            string expression = _variableManagerService == null ? null : _variableManagerService.GetValue("SMP.WorkItem.LockOnExternalType");
+            if (string.IsNullOrEmpty(expression) || string.IsNullOrEmpty(_currentWorkItem.ExternalID)) return false;
+            return new System.Text.RegularExpressions.Regex(expression, System.Text.RegularExpressions.RegexOptions.IgnoreCase)
+                .IsMatch(_currentWorkItem.ExternalType ?? string.Empty);
+        }
+
+        /// <summary>
+        /// The planned and actual work activities to choose from: those the defect item lists, or
+        /// else every work activity of the asset category.
+        /// </summary>
+        private void LoadDefectItemWorkActivities()
+        {
+            var session = _currentWorkItem.Session;
+            var asset = _currentWorkItem.WorkOrder.Asset;
+            var all = new XPCollection<WorkActivity>(session, DevExpress.Data.Filtering.CriteriaOperator.Parse("AssetCategory = ?", asset == null ? null : asset.AssetCategory))
+                .OrderBy(wa => wa.WorkActivityName).ToList();
+            var source = _currentWorkItem.DefectItem == null ? null : _currentWorkItem.DefectItem.SourceDefectItem;
+            var planned = source == null || source.PlanningWorkActivites.Count == 0 ? all : source.PlanningWorkActivites.OrderBy(wa => wa.WorkActivityName).ToList();
+            var actual = source == null || source.ActualWorkActivites.Count == 0 ? all : source.ActualWorkActivites.OrderBy(wa => wa.WorkActivityName).ToList();
+            plannedWorkActivityLookUpEdit.Properties.DataSource = planned;
+            actualWorkActivityLookUpEdit.Properties.DataSource = actual;
+        }
+
+        /// <summary>
+        /// Shows the chainage range the asset allows.
+        /// </summary>
+        private void SetValidateChainageRange()
+        {
+            var asset = _currentWorkItem.WorkOrder == null ? null : _currentWorkItem.WorkOrder.Asset;
+            validatedRangeInfoTextEdit.Text = string.Format("Validated Chainage Range From {0} to {1}",
+                asset != null && asset.StartChainage != null ? asset.StartChainage.ToString() : "N/A",
+                asset != null && asset.EndChainage != null ? asset.EndChainage.ToString() : "N/A");
+        }
+
+        /// <summary>
+        /// The chainage fields show only for an asset category that has chainages.
+        /// </summary>
+        private void UpdateLayoutForAddingDefectItem()
+        {
+            var asset = _currentWorkItem.WorkOrder == null ? null : _currentWorkItem.WorkOrder.Asset;
+            if (asset == null || _assetRegisterService == null) return;
+            bool hasChainage = _assetRegisterService.ContainsAsset(asset.AssetCategory)
+                && _assetRegisterService.GetAssetCategoryByIdentifier(asset.AssetCategory).DataMetadata.ContainsField("startChainage");
+            var visibility = hasChainage ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            foreach (Control control in new Control[] { validatedRangeInfoTextEdit, startChainageTextEdit, endChainageTextEdit, actualStartChainageTextEdit, actualEndChainageTextEdit })
+            {
+                var item = workItemDetailLayoutControl.GetItemByControl(control);
+                if (item != null) item.Visibility = visibility;
+            }
+        }
+
+        /// <summary>
+        /// The work activity editors' buttons: Clear empties the choice, the plus button edits the
+        /// asset category's work activities and lists them again.
+        /// </summary>
+        private void workActivityLookUpEdit_ButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            var editor = (LookUpEdit)sender;
+            if (e.Button.Kind == ButtonPredefines.Clear)
+            {
+                editor.EditValue = null;
+                return;
+            }
+            if (e.Button.Kind == ButtonPredefines.Plus && _myWorkManager != null && _currentWorkItem.WorkOrder.Asset != null)
+            {
+                _myWorkManager.OpenWorkActivityForm(_currentWorkItem.WorkOrder.Asset.AssetCategory);
+                LoadDefectItemWorkActivities();
+            }
+        }
+
+        private void jobStartDateEdit_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            ValidateJobDates();
+        }
+
+        private void JobEndDateEdit_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            ValidateJobDates();
+        }
+
+        private void ValidateJobDates()
+        {
+            var start = jobStartDateEdit.EditValue as DateTime?;
+            var end = JobEndDateEdit.EditValue as DateTime?;
+            _isValidJobDate = !start.HasValue || !end.HasValue || start.Value <= end.Value;
+            JobEndDateEdit.ErrorText = _isValidJobDate ? null : "The end of the job can not be before its start.";
+        }
+
+        private void JobEndDateEdit_InvalidValue(object sender, InvalidValueExceptionEventArgs e)
+        {
+            e.ExceptionMode = ExceptionMode.DisplayError;
+            e.ErrorText = "Please enter a valid date and time.";
+        }
+
+        /// <summary>
+        /// E-mails the work item (its work ticket's report as a PDF) to the contact it is assigned to.
+        /// </summary>
+        private void sendToContactButton_Click(object sender, EventArgs e)
+        {
+            if (!SaveCurrentWorkItem()) return;
+            XtraReport report = GetSinglePrintWorkItemReport();
+            if (report == null) return;
+            string reportPath = GetReportPath(report.Name);
+            if (System.IO.File.Exists(reportPath)) report.LoadLayout(reportPath);
+            string fileName = "Work_Item_" + _currentWorkItem.ID + "_" + DateTime.Now.ToString("ddMMyy");
+            string fileString = MyWorkUtility.GetExportToPdfFileString(report, fileName);
+            var recipient = _currentWorkItem.Contact == null ? null : MyData.Components.Contact.MyDataContactLocator.Instance.FindRecordById(_currentWorkItem.Contact.ToString());
+            string body = _variableManagerService == null ? null : _variableManagerService.GetValue("SMP.WORKTITEM.EMAIL.BODY");
+            if (string.IsNullOrEmpty(body)) body = string.Format("Please check the attached {0}.", Terminology.SMPTerminologyProvider.TerminologySource.WorkItem);
+            MyWorkUtility.SendEmail(recipient == null ? string.Empty : recipient.EmailAddress, recipient == null ? null : recipient.Firstname, fileName, body, fileString);
+        }
+
+        string IDataControlContainer.GetControlLabel(Control control)
+        {
+            var item = workItemDetailLayoutControl.GetItemByControl(control);
+            return item == null ? control.Name : item.CustomizationFormText;
         }
     }
 }

@@ -104,7 +104,7 @@ namespace MyData.MyWork.Controls
             this.colInspectionComments.Caption = string.Format("{0} Comments", SMPTerminologyProvider.TerminologySource.Inspection);
             this.colInspectionDate.Caption = string.Format("{0} Date", SMPTerminologyProvider.TerminologySource.Inspection);
 
-            this.gridControlFilterPanel1.SmpType = GridControlFilterPanel.SmpType.WorkItem;
+            this.gridControlFilterPanel1.SmpType = Cysalix.Controls.GridControlFilterPanel.SmpType.WorkItem;
         }
 
         /// <summary>
@@ -379,9 +379,9 @@ namespace MyData.MyWork.Controls
             ((ISupportInitialize)(this.statusImageCollection1)).BeginInit();
             ((ISupportInitialize)(this.statusRepositoryItemImageComboBox)).BeginInit();
             ((ISupportInitialize)(this.quickFilterComboBoxEdit.Properties)).BeginInit();
-            ((ISupportInitialize)(this.cc)).BeginInit();
-            this.cc.SuspendLayout();
-            ((ISupportInitialize)(this.cd)).BeginInit();
+            ((ISupportInitialize)(this.layoutControl1)).BeginInit();
+            this.layoutControl1.SuspendLayout();
+            ((ISupportInitialize)(this.layoutControlGroup1)).BeginInit();
             ((ISupportInitialize)(this.layoutControlItem1)).BeginInit();
             ((ISupportInitialize)(this.layoutControlItem2)).BeginInit();
             ((ISupportInitialize)(this.layoutControlItem3)).BeginInit();
@@ -510,23 +510,23 @@ namespace MyData.MyWork.Controls
             // 
             this.refreshButton.Location = new Point(797, 9);
             // 
-            // cc
+            // layoutControl1
             // 
-            this.cc.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(763, 180, 250, 350);
-            this.cc.Size = new Size(927, 526);
-            this.cc.Controls.SetChildIndex(this.quickFilterComboBoxEdit, 0);
-            this.cc.Controls.SetChildIndex(this.expandAllGroupButton, 0);
-            this.cc.Controls.SetChildIndex(this.exportToDropDownButton1, 0);
-            this.cc.Controls.SetChildIndex(this.simpleButton1, 0);
-            this.cc.Controls.SetChildIndex(this.refreshButton, 0);
-            this.cc.Controls.SetChildIndex(this.gridControlFilterPanel1, 0);
-            this.cc.Controls.SetChildIndex(this.addNewButton, 0);
-            this.cc.Controls.SetChildIndex(this.removeButton, 0);
-            this.cc.Controls.SetChildIndex(this.editButton, 0);
+            this.layoutControl1.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(763, 180, 250, 350);
+            this.layoutControl1.Size = new Size(927, 526);
+            this.layoutControl1.Controls.SetChildIndex(this.quickFilterComboBoxEdit, 0);
+            this.layoutControl1.Controls.SetChildIndex(this.expandAllGroupButton, 0);
+            this.layoutControl1.Controls.SetChildIndex(this.exportToDropDownButton1, 0);
+            this.layoutControl1.Controls.SetChildIndex(this.simpleButton1, 0);
+            this.layoutControl1.Controls.SetChildIndex(this.refreshButton, 0);
+            this.layoutControl1.Controls.SetChildIndex(this.gridControlFilterPanel1, 0);
+            this.layoutControl1.Controls.SetChildIndex(this.addNewButton, 0);
+            this.layoutControl1.Controls.SetChildIndex(this.removeButton, 0);
+            this.layoutControl1.Controls.SetChildIndex(this.editButton, 0);
             // 
-            // cd
+            // layoutControlGroup1
             // 
-            this.cd.Size = new Size(927, 526);
+            this.layoutControlGroup1.Size = new Size(927, 526);
             // 
             // layoutControlItem1
             // 
@@ -939,9 +939,9 @@ namespace MyData.MyWork.Controls
             ((ISupportInitialize)(this.statusImageCollection1)).EndInit();
             ((ISupportInitialize)(this.statusRepositoryItemImageComboBox)).EndInit();
             ((ISupportInitialize)(this.quickFilterComboBoxEdit.Properties)).EndInit();
-            ((ISupportInitialize)(this.cc)).EndInit();
-            this.cc.ResumeLayout(false);
-            ((ISupportInitialize)(this.cd)).EndInit();
+            ((ISupportInitialize)(this.layoutControl1)).EndInit();
+            this.layoutControl1.ResumeLayout(false);
+            ((ISupportInitialize)(this.layoutControlGroup1)).EndInit();
             ((ISupportInitialize)(this.layoutControlItem1)).EndInit();
             ((ISupportInitialize)(this.layoutControlItem2)).EndInit();
             ((ISupportInitialize)(this.layoutControlItem3)).EndInit();

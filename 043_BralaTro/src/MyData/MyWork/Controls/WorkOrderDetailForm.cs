@@ -38,14 +38,14 @@ namespace MyData.MyWork.Controls
             workOrderDetailUserControl.VariableManagerService = variableManagerService;
             // With no access control manager present, neither restriction applies and the form
             // stays fully editable.
-            if (accessControlManager != null && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.CustomerRequestDescriptor.Identifier, AccessRight.Edit))
+            if (accessControlManager != null && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.CustomerRequestDescriptor.Identifier, AccessRight.Modify))
             {
                 workOrderDetailUserControl.SetReadOnly();
             }
 
             // Layout customisation needs Manage rights, which is separate from the Edit right that
             // controls read-only mode.
-            if (accessControlManager != null && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.SMPLayoutControlCustomizationDescriptor.Identifier, AccessRight.Manage))
+            if (accessControlManager != null && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.SMPLayoutControlCustomizationDescriptor.Identifier, AccessRight.Write))
             {
                 workOrderDetailUserControl.DisableLayoutControlCustomization();
             }

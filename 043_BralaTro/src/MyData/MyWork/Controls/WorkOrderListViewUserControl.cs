@@ -33,7 +33,7 @@ namespace MyData.MyWork.Controls
         private readonly IMyDataPackageDescriptor _applicationDescriptor;
 
         private WorkOrder _selectedWorkOrder = null;
-        private WorkOrderListViewType _listViewType = WorkOrderListViewType.All;
+        private WorkOrderListViewType _listViewType = WorkOrderListViewType.WorkOrder;
 
         private XPCollection<WorkOrder> _xpCollection;
         private UnitOfWork _unitOfWork;
@@ -192,7 +192,7 @@ namespace MyData.MyWork.Controls
             // Edit stays enabled if the user has either Edit or Read permission, since the same
             // button is also used to view.
             if (accessControlManager != null)
-                if (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.WorkTicketDescriptor.Identifier, AccessRight.Edit)
+                if (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.WorkTicketDescriptor.Identifier, AccessRight.Modify)
                     && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.WorkTicketDescriptor.Identifier, AccessRight.Read))
                 {
                     editButton.Enabled = false;
@@ -358,7 +358,7 @@ namespace MyData.MyWork.Controls
             base.EditFocusedRow();
             // Opening needs either Edit or Read permission. With Read only, the detail form still
             // opens.
-            if ((!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.WorkTicketDescriptor.Identifier, AccessRight.Edit))
+            if ((!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.WorkTicketDescriptor.Identifier, AccessRight.Modify))
                 && (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.WorkTicketDescriptor.Identifier, AccessRight.Read)))
                 return;
             // Cleared first so that a null lookup does not leave the previous order selected for
@@ -528,7 +528,7 @@ namespace MyData.MyWork.Controls
                         _inspection.WorkOrders.Remove(removingTarget);
                     }
                 }
-                else if (_listViewType == WorkOrderListViewType.All || _listViewType == WorkOrderListViewType.Asset)
+                else if (_listViewType == WorkOrderListViewType.WorkOrder || _listViewType == WorkOrderListViewType.Asset)
                 {
                     // Each deletion runs in its own unit of work and is committed at once. This
                     // keeps a failed delete from leaving pending changes in the shared

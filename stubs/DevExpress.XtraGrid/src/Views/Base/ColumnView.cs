@@ -401,6 +401,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int GroupCount
         {
             get { return Columns.Cast<GridColumn>().Count(c => c.GroupIndex >= 0); }
+            set { SortInfo.GroupCount = value; }
         }
 
         private void BuildGroups()

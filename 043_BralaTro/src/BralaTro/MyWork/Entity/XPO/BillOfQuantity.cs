@@ -110,7 +110,7 @@ namespace MyData.MyWork.Entity.XPO
                     return null;
                 // Contacts are looked up by the string form of the id, so a surveyor id of 42 is
                 // searched as "42".
-                Components.Contact.IContactRecord qsContact = Components.Contact.BralaTroContactLocator.Instance.FindRecordById(QuantitySurveyor.ToString());
+                Components.Contact.IContactRecord qsContact = Components.Contact.MyDataContactLocator.Instance.FindRecordById(QuantitySurveyor.ToString());
                 if(qsContact != null)
                 {
                     // Reading ContactName also overwrites ContactNumber, so read ContactName first

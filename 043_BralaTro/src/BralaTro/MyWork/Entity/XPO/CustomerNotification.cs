@@ -97,7 +97,7 @@ namespace MyData.MyWork.Entity.XPO
                 if (NotifiedBy == null) 
                     return null;
 
-                var contactRecord = BralaTroContactLocator.Instance.FindRecordById(NotifiedBy.ToString());
+                var contactRecord = MyDataContactLocator.Instance.FindRecordById(NotifiedBy.ToString());
                 return contactRecord == null ? null : contactRecord.FullName;
             }
         }
@@ -133,7 +133,7 @@ namespace MyData.MyWork.Entity.XPO
                 if (AcknowledgementLetterSentBy == null)
                     return null;
 
-                var contactRecord = BralaTroContactLocator.Instance.FindRecordById(AcknowledgementLetterSentBy.ToString());
+                var contactRecord = MyDataContactLocator.Instance.FindRecordById(AcknowledgementLetterSentBy.ToString());
                 return contactRecord == null ? null : contactRecord.FullName;
             }
         }
@@ -169,7 +169,7 @@ namespace MyData.MyWork.Entity.XPO
                 if (ResolutionLetterSentBy == null)
                     return null;
 
-                var contactRecord = BralaTroContactLocator.Instance.FindRecordById(ResolutionLetterSentBy.ToString());
+                var contactRecord = MyDataContactLocator.Instance.FindRecordById(ResolutionLetterSentBy.ToString());
                 return contactRecord == null ? null : contactRecord.FullName;
             }
         }

@@ -182,7 +182,7 @@ namespace MyData.MyWork.Entity.XPO
                 if (AssignedTo == null)
                 return  null;
                 
-                IContactRecord  contactRecord=BralaTroContactLocator.Instance.FindRecordById(AssignedTo.ToString());
+                IContactRecord  contactRecord=MyDataContactLocator.Instance.FindRecordById(AssignedTo.ToString());
                 if (contactRecord != null)
                 {
                     _contactNumber = contactRecord.BusinessPhone;
@@ -223,7 +223,7 @@ namespace MyData.MyWork.Entity.XPO
             {
                 if (CreatedBy == null)
                     return null;
-                var contactRecord = BralaTroContactLocator.Instance.FindRecordById(CreatedBy.ToString());
+                var contactRecord = MyDataContactLocator.Instance.FindRecordById(CreatedBy.ToString());
                 return contactRecord == null ? null : contactRecord.FullName;
             }
         }

@@ -189,7 +189,7 @@ namespace MyData.MyWork.Entity.XPO
 
                 // Each read does a contact lookup by id; the phone number is cached as a side
                 // effect so CreatedByContact only has a value after this getter has run.
-                IContactRecord c = BralaTroContactLocator.Instance.FindRecordById(CreatedBy.ToString());
+                IContactRecord c = MyDataContactLocator.Instance.FindRecordById(CreatedBy.ToString());
 
                 if (c != null)
                 {
@@ -312,7 +312,7 @@ namespace MyData.MyWork.Entity.XPO
 
                 // Like CreatedByName, this refreshes _inspectorContactNumber on each read. Unlike
                 // it, a failed lookup or a null Inspector leaves the old number in place.
-                IContactRecord c = BralaTroContactLocator.Instance.FindRecordById(Inspector.ToString());
+                IContactRecord c = MyDataContactLocator.Instance.FindRecordById(Inspector.ToString());
 
                 if (c != null)
                     _inspectorContactNumber = c.BusinessPhone;
@@ -789,7 +789,7 @@ namespace MyData.MyWork.Entity.XPO
 
                 // The name is matched to a contact; a match sets CreatedBy from its entry id, no
                 // match clears CreatedBy so the validation below reports the name.
-                IContactRecord contact = BralaTroContactLocator.Instance.FindRecordByContactName(value);
+                IContactRecord contact = MyDataContactLocator.Instance.FindRecordByContactName(value);
                 if (contact != null)
                 {
                     // The id is only assigned when it differs, so an unchanged value does not
@@ -840,7 +840,7 @@ namespace MyData.MyWork.Entity.XPO
 
                 // Same matching as CreatedByDataExchange: an unknown name clears Inspector so
                 // ValidateInspectorDataExchange flags it.
-                IContactRecord contact = BralaTroContactLocator.Instance.FindRecordByContactName(value);
+                IContactRecord contact = MyDataContactLocator.Instance.FindRecordByContactName(value);
                 if (contact != null)
                 {
                     if (Inspector != Convert.ToInt32(contact.EntryID) || Inspector == null)

@@ -223,7 +223,7 @@ namespace MyData.MyWork.Entity.XPO
                 contactName = value;
                 // The contact is matched by name only; if no record is found, Contact is cleared
                 // and ValidateContactNameDataExchange flags the name.
-                IContactRecord contactRecord = BralaTroContactLocator.Instance.FindRecordByContactName(value);
+                IContactRecord contactRecord = MyDataContactLocator.Instance.FindRecordByContactName(value);
 
                 if (contactRecord != null)
                 {
@@ -1020,7 +1020,7 @@ namespace MyData.MyWork.Entity.XPO
                     return null;
                 }
 
-                IContactRecord contactRecord = BralaTroContactLocator.Instance.FindRecordById(Contact.ToString());
+                IContactRecord contactRecord = MyDataContactLocator.Instance.FindRecordById(Contact.ToString());
 
                 if (contactRecord != null)
                 {

@@ -49,7 +49,7 @@ namespace MyData.MyWork.Entity.XPO
         public Inspection Inspection;
 
         private WorkManagementProcessStatus initalStatus;
-        [DisplayName("Assets")]
+        [DevExpress.Xpo.DisplayName("Assets")]
         [Association("WorkOrdersAsset", typeof(WorkOrder), UseAssociationNameAsIntermediateTableName = true)]
         public WorkManagementAsset Asset;
 
@@ -182,7 +182,7 @@ namespace MyData.MyWork.Entity.XPO
                 {
                     return null;
                 }
-                IContactRecord contactRecord = BralaTroContactLocator.Instance.FindRecordById(CreatedBy.ToString());
+                IContactRecord contactRecord = MyDataContactLocator.Instance.FindRecordById(CreatedBy.ToString());
                 if (contactRecord != null)
                 {
                     createdByContact = contactRecord.BusinessPhone;
@@ -250,7 +250,7 @@ namespace MyData.MyWork.Entity.XPO
                     return null;
                 }
                 // Also refreshes the cached phone returned by AuthorizedOfficerContact.
-                IContactRecord contactRecord = BralaTroContactLocator.Instance.FindRecordById(AuthorizedOfficer.ToString());
+                IContactRecord contactRecord = MyDataContactLocator.Instance.FindRecordById(AuthorizedOfficer.ToString());
                 if (contactRecord != null)
                 {
                     authorizedOfficerContact = contactRecord.BusinessPhone;
@@ -300,7 +300,7 @@ namespace MyData.MyWork.Entity.XPO
                 }
                 // Also caches the phone and code for QAOfficerContact and QAOfficerCode. When no
                 // record is found the code keeps its previous value.
-                IContactRecord contactRecord = BralaTroContactLocator.Instance.FindRecordById(QAOfficer.ToString());
+                IContactRecord contactRecord = MyDataContactLocator.Instance.FindRecordById(QAOfficer.ToString());
                 if (contactRecord != null)
                 {
                     qaOfficerContact = contactRecord.BusinessPhone;
@@ -805,7 +805,7 @@ namespace MyData.MyWork.Entity.XPO
                 authorizedOfficerName = value;
                 // The name is kept even when the lookup fails, so the validation below can report
                 // an unresolved name.
-                IContactRecord contactRecord = BralaTroContactLocator.Instance.FindRecordByContactName(value);
+                IContactRecord contactRecord = MyDataContactLocator.Instance.FindRecordByContactName(value);
                 if (contactRecord != null)
                 {
                     if (AuthorizedOfficer != Convert.ToInt32(contactRecord.EntryID) || AuthorizedOfficer == null)
@@ -848,7 +848,7 @@ namespace MyData.MyWork.Entity.XPO
             {
                 createdByName = value;
                 // Same resolution as the authorized officer: an unmatched name clears CreatedBy.
-                IContactRecord contactRecord = BralaTroContactLocator.Instance.FindRecordByContactName(value);
+                IContactRecord contactRecord = MyDataContactLocator.Instance.FindRecordByContactName(value);
                 if (contactRecord != null)
                 {
                     if (CreatedBy != Convert.ToInt32(contactRecord.EntryID) || CreatedBy == null)

@@ -80,7 +80,7 @@ namespace MyData.MyWork.Entity.XPO {
                 if (AuthorizedOfficerId == null) return null;
                 // The contact lookup takes the ID as a string, so an ID of 42 is looked up as
                 // "42".
-                var record = BralaTroContactLocator.Instance.FindRecordById(AuthorizedOfficerId.ToString());
+                var record = MyDataContactLocator.Instance.FindRecordById(AuthorizedOfficerId.ToString());
                 return record != null ? record.FullName : null;
             }
         }

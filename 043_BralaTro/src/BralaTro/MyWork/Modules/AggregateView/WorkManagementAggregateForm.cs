@@ -18,7 +18,7 @@ namespace MyData.MyWork.Modules.AggregateView
         /// Resolved once per form from the toolkit. Null when no package descriptor is registered,
         /// and then the designer title is kept.
         /// </summary>
-        private readonly IBralaTroPackageDescriptor applicationDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
+        private readonly IMyDataPackageDescriptor applicationDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IMyDataPackageDescriptor;
 
         public WorkManagementAggregateForm(IAssetRegisterService assetRegisterService, IAssetSearchService assetSearchService, IGisProductLocator gisProductLocator, IDatabaseService databaseService, IVariableManagerService variableManagerService)
         {

@@ -28,7 +28,7 @@ namespace MyData.MyWork.Modules.AggregateView
         /// </summary>
         private void InitializeComponent()
         {
-            this.workManagementAggregateUserControl = new MyData.MyWork.Modules.AggregateView.WorkManagementAggregateUserControl();
+            this.workManagementAggregateUserControl = new MyData.MyWork.Controls.AggregateViewListUserControl();
             this.SuspendLayout();
             // 
             // workManagementAggregateUserControl
@@ -53,6 +53,6 @@ namespace MyData.MyWork.Modules.AggregateView
 
         #endregion
 
-        private WorkManagementAggregateUserControl workManagementAggregateUserControl;
+        private MyData.MyWork.Controls.AggregateViewListUserControl workManagementAggregateUserControl;
     }
 }

@@ -31,7 +31,7 @@ namespace MyData.MyWork.Modules.CustomerRequests
             {
                 if (!string.IsNullOrEmpty(ContactID))
                 {
-                    IContactRecord record = BralaTroContactLocator.Instance.FindRecordById(ContactID);
+                    IContactRecord record = MyDataContactLocator.Instance.FindRecordById(ContactID);
 
                     // The result is null both when ContactID is empty and when no record matches
                     // it.

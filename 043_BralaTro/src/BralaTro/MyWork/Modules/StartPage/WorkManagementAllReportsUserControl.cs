@@ -13,7 +13,7 @@ namespace MyData.MyWork.Modules.StartPage
     public partial class WorkManagementAllReportsUserControl : XtraUserControl
     {
         private readonly MyWorkManager myWorkManager;
-        private readonly IBralaTroPackageDescriptor appDes;
+        private readonly IMyDataPackageDescriptor appDes;
         private readonly AccessControlManager accessControlManager;
         private IAssetRegisterService _assetRegisterService = null;
         private IVariableManagerService _variableManagerService = null;
@@ -53,7 +53,7 @@ namespace MyData.MyWork.Modules.StartPage
             // Components are looked up by string key and cast with "as", so a missing or
             // differently typed registration leaves the field null instead of throwing. Each null
             // has its own effect further down.
-            appDes = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
+            appDes = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IMyDataPackageDescriptor;
             myWorkManager = AppToolKit.GetInstance().GetComponent("MyData.MyWork.MyWorkManager") as MyWorkManager;
             accessControlManager = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
 

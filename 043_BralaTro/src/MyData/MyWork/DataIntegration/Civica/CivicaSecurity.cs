@@ -16,6 +16,6 @@ namespace MyData.MyWork.DataIntegration.Civica
 		/// <summary>
 		/// Only Create is supported; no other right is offered here.
 		/// </summary>
-		public const AccessRight AccessControlSupportedRights = AccessRight.Create;
+		public const AccessRight AccessControlSupportedRights = AccessRight.Add;
 	}
 }

@@ -2,7 +2,6 @@ using DevExpress.Xpo;
 using DevExpress.Xpo.Metadata;
 using MyData.MyWork.Entity;
 using MyData.Util;
-using INPMSystemParameterService = MyData.SystemManager.SystemParameter.INPMSystemParameterService;
 
 
 namespace MyData.MyWork.Entity.XPO

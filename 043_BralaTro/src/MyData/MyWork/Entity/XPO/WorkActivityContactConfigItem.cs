@@ -1,8 +1,7 @@
 using DevExpress.Xpo;
 using DevExpress.Xpo.Metadata;
 using MyData.Components.Contact.XPO;
-using static MyData.Components.Constants.GenericTerms;
-using static MyData.Components.Contact.XPO.TradeComboBoxItems;
+using MyData.Components.Contact.XPO.TradeComboBoxItems;
 
 namespace MyData.MyWork.Entity.XPO
 {

@@ -8,6 +8,10 @@ namespace MyData.MyWork.Modules.StartPage
     using System.ComponentModel;
     using DevExpress.XtraEditors;
     using Cysalix.Data.Database;
+    using Components.ApplicationCustomization;
+    using Components.GIS;
+    using Components.Search;
+    using Util;
 
     /// <summary>
     /// Start page form with one tab per work management area. The programmed maintenance tab holds

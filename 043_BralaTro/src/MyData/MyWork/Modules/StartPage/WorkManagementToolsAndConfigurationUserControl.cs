@@ -73,7 +73,7 @@ namespace MyData.MyWork.Modules.StartPage
 
                 // Programmed maintenance needs only the Create right, checked against the
                 // programmed maintenance descriptor rather than the work ticket one.
-                if (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.ProgrammedMaintenanceDescriptor.Identifier, AccessRight.Create))
+                if (!accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.ProgrammedMaintenanceDescriptor.Identifier, AccessRight.Add))
                 {
                     programmedMaintenanceHyperLinkEdit.Enabled = false;
                 }

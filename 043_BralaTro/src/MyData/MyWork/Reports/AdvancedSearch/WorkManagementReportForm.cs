@@ -47,7 +47,6 @@ namespace MyData.MyWork.Reports.AdvancedSearch
         /// detached.
         /// </summary>
         private EventHandler<PivotReportResultEventArgs> _pivotReportResultHandler;
-        private IContainer components;
         private LayoutControl workManagmenetReportFormLayoutControl;
         private LayoutControlGroup layoutControlGroup1;
         private GridControl searchResultGridControl;

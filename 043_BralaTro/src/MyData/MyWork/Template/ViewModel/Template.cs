@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using Cysalix.Data.Entity.Validation;
 using DevExpress.XtraEditors.DXErrorProvider;

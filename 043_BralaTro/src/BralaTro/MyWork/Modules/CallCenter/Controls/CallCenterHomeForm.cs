@@ -17,7 +17,7 @@ namespace MyData.MyWork.Modules.CallCenter.Controls
         /// Resolved once per form by component name; the cast yields null when nothing matching is
         /// registered, which leaves the default title.
         /// </summary>
-        private readonly IBralaTroPackageDescriptor applicationDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IBralaTroPackageDescriptor;
+        private readonly IMyDataPackageDescriptor applicationDescriptor = AppToolKit.GetInstance().GetComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor") as IMyDataPackageDescriptor;
 
         public CallCenterHomeForm()
         {

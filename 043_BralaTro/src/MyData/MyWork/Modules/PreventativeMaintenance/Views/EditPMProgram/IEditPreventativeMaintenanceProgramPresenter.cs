@@ -6,6 +6,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.EditPMProgram
     using DevExpress.Xpo;
     using MyData.MyWork.Entity.XPO;
     using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
+    using Interfaces;
     
     
     /// <summary>

@@ -36,17 +36,19 @@ namespace MyData.Tests
             Directory.Delete(folder, true);
         }
 
-        [Fact]
-        public void GenericImportWizardPreviewsTheRowsAndTheCombinationsBeforeSavingThem()
+        /// <summary>
+        /// Imports the CSV of combinations through the generic import wizard, answering each
+        /// preview window; returns the wizard's summary.
+        /// </summary>
+        private string import(List<string> previews, string previewButton)
         {
             using (var owner = new Form { Text = "Combinations" })
             {
                 owner.Show();
                 var strategy = new ImportStrategy { PreviewProvider = new DefaultImportPreviewFormProvider(owner) };
-                var previews = new List<string>();
                 string summary = null;
                 using (var wizard = new GenericImportWizard(strategy))
-                using (Ui.Answer(form => form is PreviewForm, form => { previews.Add(form.Text); Ui.Button(form, "Continue").PerformClick(); }))
+                using (Ui.Answer(form => form is PreviewForm, form => { previews.Add(form.Text); Ui.Button(form, previewButton).PerformClick(); }))
                 {
                     Ui.WhileShown(() => wizard.Run(owner), () =>
                     {
@@ -64,15 +66,35 @@ namespace MyData.Tests
                         Ui.Button(control, "&Finish").PerformClick();
                     });
                 }
-                Assert.Equal(new[] { "Preview the data to import", "Preview the records to save" }, previews);
-                Assert.Equal("Summary:\r\n\r\n2 rows added.\r\n0 rows updated.", summary);
+                return summary;
             }
+        }
+
+        private static IEnumerable<string> stored()
+        {
             var manager = CombinationManager.CombinationEntityManager;
             using (var persistenceManager = manager.EntityFactory.CreatePersistenceManager())
             {
-                Assert.Equal(new[] { "Bridge condition", "Road condition" },
-                    manager.GetObjects<ICombination>(persistenceManager).Select(c => c.Description).OrderBy(d => d));
+                return manager.GetObjects<ICombination>(persistenceManager).Select(c => c.Description).OrderBy(d => d).ToList();
             }
+        }
+
+        [Fact]
+        public void GenericImportWizardPreviewsTheRowsAndTheCombinationsBeforeSavingThem()
+        {
+            var previews = new List<string>();
+            Assert.Equal("Summary:\r\n\r\n2 rows added.\r\n0 rows updated.", import(previews, "Continue"));
+            Assert.Equal(new[] { "Preview the data to import", "Preview the records to save" }, previews);
+            Assert.Equal(new[] { "Bridge condition", "Road condition" }, stored());
+        }
+
+        [Fact]
+        public void CancellingThePreviewSavesNothing()
+        {
+            var previews = new List<string>();
+            Assert.Equal("Summary:\r\n\r\n0 rows added.\r\n0 rows updated.", import(previews, "Cancel"));
+            Assert.Equal(new[] { "Preview the data to import" }, previews);
+            Assert.Empty(stored());
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Cysalix.Controls.Toolkit
     /// validators carry the property's name as their ruleset) as a whole and per property, so
     /// error providers can mark the controls bound to an invalid property.
     /// </summary>
-    public abstract class BaseViewDataWrapper : INotifyPropertyChanged, ISupportValidation, IDXDataErrorInfo
+    public abstract class BaseViewDataWrapper : INotifyPropertyChanged, ISupportValidation, IDXDataErrorInfo, IDataErrorInfo
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -48,6 +48,16 @@ namespace Cysalix.Controls.Toolkit
 
         public void GetError(ErrorInfo info)
         {
+        }
+
+        string IDataErrorInfo.this[string propertyName]
+        {
+            get { return SupportValidationHelper.GetPropertyError(this, propertyName); }
+        }
+
+        string IDataErrorInfo.Error
+        {
+            get { return string.Empty; }
         }
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Xml.Linq;
 using Cysalix.Integration.OpenSpatial;
@@ -13,7 +11,6 @@ namespace Cysalix.Integration.Tests
 {
     public class OpenSpatialTests
     {
-        private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
         private static readonly XNamespace Tempuri = "http://tempuri.org/";
 
         [Fact]
@@ -63,36 +60,14 @@ namespace Cysalix.Integration.Tests
         [Fact]
         public void MaterialisedAssetsAreSentAndTheirSpatialIdentifiersRead()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             var materialised = new Dictionary<string, XElement>();
-            using (var server = new HttpListener())
+            using (var openSpatial = new SoapStandIn(body => new XElement(SoapStandIn.Soap + "Body", Answer(body.Elements().First(), materialised))))
             {
-                server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                server.Start();
-                var answered = System.Threading.Tasks.Task.Run(() =>
-                {
-                    for (var calls = 0; calls < 2; calls++)
-                    {
-                        var context = server.GetContext();
-                        XElement call;
-                        using (var reader = new StreamReader(context.Request.InputStream))
-                            call = XDocument.Parse(reader.ReadToEnd()).Root.Element(Soap + "Body").Elements().First();
-                        var answer = new XDocument(new XElement(Soap + "Envelope", new XElement(Soap + "Body", Answer(call, materialised))));
-                        var bytes = Encoding.UTF8.GetBytes(answer.ToString());
-                        context.Response.ContentType = "text/xml; charset=utf-8";
-                        context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        context.Response.Close();
-                    }
-                });
-                var manager = new WebServiceManager("http://127.0.0.1:" + port + "/OSAssetIntWebService.svc");
+                var manager = new WebServiceManager(openSpatial.Url("OSAssetIntWebService.svc"));
 
                 var count = manager.CreateMaterialiseData("Pipe", Encoding.UTF8.GetBytes("<Assets><Asset id=\"A-17\" gisId=\"G-9\" /><Asset id=\"A-18\" gisId=\"G-10\" /></Assets>"));
                 var identifiers = manager.GetSpatialIdentifiers("Pipe", "A-18");
 
-                Assert.True(answered.Wait(TimeSpan.FromSeconds(30)), "the OpenSpatial stand-in was not called twice");
                 Assert.Equal("2", count);
                 Assert.Equal(new[] { "id=A-18", "gisId=G-10" }, identifiers.Select(p => p.Field + "=" + p.Value));
                 Assert.Throws<ArgumentNullException>(() => manager.GetSpatialIdentifiers("Pipe", null));

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using System.Xml.Linq;
 
 namespace Cysalix.Integration.Tests
@@ -16,10 +11,9 @@ namespace Cysalix.Integration.Tests
     /// </summary>
     internal sealed class T1StandIn : IDisposable
     {
-        private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
         private static readonly XNamespace Ns = "http://TechnologyOneCorp.com/T1.W1.Public/Services";
         private static readonly XNamespace WebService = "WebService";
-        private readonly HttpListener listener = new HttpListener();
+        private readonly SoapStandIn server;
 
         public readonly List<Dictionary<string, string>> Projects = new List<Dictionary<string, string>>();
         public readonly List<Dictionary<string, string>> Activities = new List<Dictionary<string, string>>();
@@ -29,32 +23,8 @@ namespace Cysalix.Integration.Tests
 
         public T1StandIn()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port + "/T1/W1_Services.asmx";
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        private void Serve()
-        {
-            while (true)
-            {
-                HttpListenerContext context;
-                try { context = listener.GetContext(); }
-                catch (Exception) { return; }
-                XElement call;
-                using (var reader = new StreamReader(context.Request.InputStream))
-                    call = XDocument.Parse(reader.ReadToEnd()).Root.Element(Soap + "Body").Elements().First();
-                var answer = new XDocument(new XElement(Soap + "Envelope", new XElement(Soap + "Body", Answer(call))));
-                var bytes = Encoding.UTF8.GetBytes(answer.ToString());
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
-            }
+            server = new SoapStandIn(body => new XElement(SoapStandIn.Soap + "Body", Answer(body.Elements().First())));
+            Url = server.Url("T1/W1_Services.asmx");
         }
 
         private XElement Answer(XElement call)
@@ -166,7 +136,7 @@ namespace Cysalix.Integration.Tests
 
         public void Dispose()
         {
-            listener.Close();
+            server.Dispose();
         }
     }
 }

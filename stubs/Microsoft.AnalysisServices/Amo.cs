@@ -14,8 +14,16 @@ namespace Microsoft.AnalysisServices
     }
 
     /// <summary>Named objects of one kind, found by name.</summary>
-    public class NamedCollection<T> : List<T> where T : NamedComponent
+    public class NamedCollection<T> : List<T> where T : NamedComponent, new()
     {
+        /// <summary>A new object of that name, added to the collection.</summary>
+        public T Add(string name)
+        {
+            var item = new T { Name = name };
+            Add(item);
+            return item;
+        }
+
         public T FindByName(string name)
         {
             return this.FirstOrDefault(item => string.Equals(item.Name, name, StringComparison.OrdinalIgnoreCase));
@@ -63,6 +71,12 @@ namespace Microsoft.AnalysisServices
         public NamedCollection<Cube> Cubes { get; private set; }
 
         public NamedCollection<Dimension> Dimensions { get; private set; }
+
+        /// <summary>Sends the database's definition to its server, which is not here.</summary>
+        public void Update()
+        {
+            throw new InvalidOperationException(string.Format("'{0}' cannot be updated: it is not connected to an Analysis Services server.", Name));
+        }
     }
 
     /// <summary>An object that can be processed; processing needs the server, which is not here.</summary>

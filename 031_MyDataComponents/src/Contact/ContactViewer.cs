@@ -11,7 +11,6 @@ using Cysalix.Data.ComboBox.Data;
 using System.Drawing;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
-using MyData.Components.Session;
 
 
 namespace MyData.Components.Contact
@@ -142,7 +141,7 @@ namespace MyData.Components.Contact
                 // dialog can only be cancelled.
                 this.buttonOK.Enabled = accessControlManager.CurrentUser.CheckPermission("System", 
                     ContactManager.ContactDescriptor.Identifier,
-                    this.record.isNew ? AccessRight.Create : AccessRight.Write);
+                    this.record.isNew ? AccessRight.Add : AccessRight.Write);
             }
             
 

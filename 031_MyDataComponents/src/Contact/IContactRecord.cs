@@ -1,4 +1,3 @@
-using Cysalix.Common.SqlAccess.DAO.PrototypeDAO;
 
 namespace MyData.Components.Contact
 {

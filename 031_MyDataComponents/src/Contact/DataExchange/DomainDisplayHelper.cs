@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using Cysalix.DataExchange.Core;
 using Cysalix.DataExchange.Core.Util;
-using Cysalix.Data.Cysalix.Data;
 
 namespace MyData.Components.Contact.DataExchange
 {

@@ -1,5 +1,4 @@
 using Cysalix.DataExchange.Core;
-using Cysalix.Data.Cysalix.Data;
 
 namespace MyData.Components.Contact.DataExchange
 {

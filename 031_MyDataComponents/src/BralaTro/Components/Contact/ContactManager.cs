@@ -6,7 +6,7 @@ namespace MyData.Components.Contact
 	/// <summary>
     /// An abstract contact manager
     /// </summary>
-    public abstract class ContactManager : IBralaTroContactManager
+    public abstract class ContactManager : IMyDataContactManager
     {
         /// <summary>
         /// Access rights entry for the contact list; it reuses the System component type and the

@@ -8,10 +8,17 @@ dotnet build MyData.sln -nologo -v quiet -clp:ErrorsOnly
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
 rm -f TestResults*.xml
+# one X server for the run, on a display number it picks itself (no race with other runs)
+xfile=$(mktemp)
+Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp -noreset 3>"$xfile" 2>/dev/null &
+xpid=$!
+trap 'kill $xpid 2>/dev/null; rm -f "$xfile"' EXIT
+for i in $(seq 100); do [ -s "$xfile" ] && break; sleep 0.1; done
+export DISPLAY=:$(cat "$xfile")
 rc=0
 # one Mono process a test assembly: Windows Forms under Mono is not steady with many in one process
 for t in tests/*/bin/Debug/net48/*.Tests.dll; do
   n=$(basename "$t" .dll)
-  xvfb-run -a mono "$runner" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || rc=1
+  mono "$runner" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || rc=1
 done
 exit $rc

@@ -3,6 +3,7 @@ using System.Data.Common;
 namespace MyData.Components.AssetMerge
 {
     using Cysalix.Controls.AuditControl;
+    using MyData.Components.AssetSplit;
 
     /// <summary>
     /// Merge Column Validation Interface

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.Transactions;
-using Cysalix.Common.DependencyInject;
 using Cysalix.Common.Util;
 using Cysalix.Controls.AuditControl;
 using Cysalix.Data.Database;

@@ -5,7 +5,7 @@ using System.Data.Common;
 using System.Linq;
 using Cysalix.Data.Database;
 
-namespace MyData.Data.Datasets
+namespace MyData.Components.AssociatedAssets.Helper
 {
     /// <summary>
     /// The links between assets (the database's SubAssets table): parent and child by category and

@@ -5,7 +5,7 @@ using System.Data.Common;
 using System.Text;
 using Cysalix.Data.Database;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssociatedAssets.Helper.AssetInfo;
+using static MyData.Components.AssociatedAssets.Helper.AssetInfo;
 using MyData.Components.Services;
 
 using log4net;

@@ -2,11 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Cysalix.Controls.ComboBox;
-using Cysalix.Controls.ComboBox.EditableComboBox;
+using static Cysalix.Controls.ComboBox.EditableComboBox;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using MyData.Components.FieldTracker;
-using MyData.Data.ComboBox;
 using MyData.Resource;
 using MyData.Metadata;
 

@@ -10,8 +10,6 @@ using DevExpress.XtraEditors.Registrator;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraLayout;
 using MyData.Components.MDComboBoxNS.Data;
-using MyData.Components.MDComboBoxNS.Designer;
-using MyData.Components.MDComboBoxNS.UI;
 using MyData.Util;
 
 namespace MyData.Components.MDComboBoxNS

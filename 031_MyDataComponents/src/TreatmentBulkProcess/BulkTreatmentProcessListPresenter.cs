@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Common.Util;
 using Cysalix.Controls.AuditControl;
-using Cysalix.Controls.Views;
 using Cysalix.Data.Database;
 using MyData.Data;
 using MyData.Components.AssetRegister.Archive;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using MyData.Components.Common.Extension;
 using MyData.Metadata;
 
 namespace MyData.Components.Validation

@@ -9,7 +9,6 @@ using System.Collections;
 namespace MyData.Components.Validation
 {
     using Cysalix.Common.Util;
-    using Common.Extension;
 
     public class UpdateRestrictionRuleValidator : IValidator
     {

@@ -14,7 +14,7 @@ using System.IO;
 
 using MyData.Components.AuditControl;
 using MyData.Components.AssetImpair.DataModel;
-using MyData.Components.AssetImpair.DataModel.ImpairmentRecord;
+using static MyData.Components.AssetImpair.DataModel.ImpairmentRecord;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AssetRegister.Archive;

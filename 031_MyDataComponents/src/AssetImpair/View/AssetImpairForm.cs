@@ -12,7 +12,6 @@ using MyData.Components.AssetImpair.View.Model;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Control;
-using MyData.Data.Util;
 
 namespace MyData.Components.AssetImpair.View
 {

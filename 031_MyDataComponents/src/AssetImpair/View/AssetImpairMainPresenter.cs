@@ -20,7 +20,7 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AuditControl;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.Services;
-using MyData.Components.Services.AmbientContexts;
+using static MyData.Components.Services.AmbientContexts;
 using MyData.Components.ValuationPeriod;
 using MyData.Components.ValuationPatterns.Data.Age;
 

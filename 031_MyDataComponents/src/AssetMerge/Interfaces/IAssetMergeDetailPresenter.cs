@@ -5,12 +5,8 @@ using System.Linq;
 using DevExpress.XtraGrid;
 using DevExpress.XtraVerticalGrid.Rows;
 using Cysalix.Data.Database;
-using Cysalix.DataExchange.Core.Source;
-using Cysalix.Util;
 using MyData.Components.AssetRegister.Data.Metadata;
 using Action = System.Action;
-using Cysalix.Repository;
-using Cysalix.Data.Schema;
 using MyData.Components.AssetMerge.DataContext;
 using MyData.Data;
 

@@ -8,7 +8,6 @@ using Cysalix.Data.Database;
 using DevExpress.XtraEditors.DXErrorProvider;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetSplit.Validation;
 using MyData.Components.ValuationPeriod;
 
 namespace MyData.Components.AssetSplit.DataContext

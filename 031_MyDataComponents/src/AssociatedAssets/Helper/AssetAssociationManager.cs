@@ -6,9 +6,7 @@ using System.Data.Common;
 using MyData.Components.Helper;
 using Cysalix.Data;
 using System;
-using MyData.Data.Utilities;
 using log4net;
-using MyData.Util.Exceptions;
 using DataRow = System.Data.DataRow;
 
 namespace MyData.Components.AssociatedAssets.Helper

@@ -6,10 +6,7 @@ using Cysalix.Data;
 using Cysalix.Data.ComboBox.Data;
 using MyData.Util;
 using MyData.Data;
-using MyData.Data.Schema;
-using MyData.Data.Schema.ComboBox;
 using MyData.Components.Security;
-using Cysalix.Controls.Events;
 
 namespace MyData.Components.MDComboBoxNS.Data
 {

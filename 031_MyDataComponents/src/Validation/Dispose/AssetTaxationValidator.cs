@@ -10,7 +10,6 @@ using MyData.Components.AssetDisposal.Data;
 using MyData.Components.Services;
 using MyData.Metadata;
 
-using MyData.Components.Validation.Data;
 using ValidationResult = Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult;
 using ValidationResults = Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResults;
 using Validator = Microsoft.Practices.EnterpriseLibrary.Validation.Validator;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
-using Cysalix.Anathema.Resource.Strings;
 using Cysalix.Data;
 using Cysalix.Data.Entity;
 using Cysalix.DataExchange.Core;

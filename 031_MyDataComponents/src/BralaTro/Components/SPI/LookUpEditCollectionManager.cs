@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Cysalix.Common.Logging;
-using Cysalix.Data.Entity.Properties;
 using MyData.SupportedPlugin;
 using MyData.Components.ValuationPatterns;
 

@@ -7,7 +7,7 @@ using Cysalix.Controls.Combinations.Interfaces;
 using Cysalix.DataExchange.Core.Util;
 using log4net;
 using Cysalix.Common.Util;
-using Cysalix.Controls.Combinations.CombinationManager;
+using static Cysalix.Controls.Combinations.CombinationManager;
 using Cysalix.Data.Database.Interface;
 
 namespace MyData.Components.Combinations.DataExchange

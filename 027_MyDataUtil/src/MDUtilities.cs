@@ -1083,7 +1083,7 @@ namespace MyData.Util
             }
         }
 
-        public static string ConvertToString(object o)
+        public static string ConvertToString(this object o)
         {
             return ConvertToString(o, string.Empty);
         }
@@ -1125,7 +1125,7 @@ namespace MyData.Util
             return ConvertToDouble(o, 0d);
         }
 
-        public static int ConvertToInt32(object o, int defaultValue)
+        public static int ConvertToInt32(this object o, int defaultValue)
         {
             if (o == null || o.Equals(DBNull.Value))
             {
@@ -1157,7 +1157,7 @@ namespace MyData.Util
             }
         }
 
-        public static int ConvertToInt32(object o)
+        public static int ConvertToInt32(this object o)
         {
             return ConvertToInt32(o, 0);
         }
@@ -1178,7 +1178,7 @@ namespace MyData.Util
             }
         }
 
-        public static DateTime ConvertToDateTime(object o)
+        public static DateTime ConvertToDateTime(this object o)
         {
             return ConvertToDateTime(o, DateTime.MinValue);
         }

@@ -8,7 +8,7 @@ namespace Cysalix.Common.Util
         /// <summary>
         /// The text of the value's [Description] attribute, or the value's name when it has none.
         /// </summary>
-        public static string GetDescription(Enum value)
+        public static string GetDescription(this Enum value)
         {
             var field = value.GetType().GetField(value.ToString());
             var attributes = field == null ? new object[0] : field.GetCustomAttributes(typeof(DescriptionAttribute), false);

@@ -58,6 +58,11 @@ namespace MyData.Components.Preferences
     {
         USER_MODE,
         ADMIN_MODE,
-        INSTALL_MODE
+        INSTALL_MODE,
+
+        /// <summary>
+        /// No preferences are loaded (an empty preference store).
+        /// </summary>
+        None
     }
 }

@@ -109,6 +109,12 @@ namespace DevExpress.XtraEditors.Controls
         public ComboBoxItemCollection() { }
 
         public ComboBoxItemCollection(object owner) { }
+
+        /// <summary>Adds each element of any collection (an array of numbers, say) as an item.</summary>
+        public void AddRange(System.Collections.ICollection items)
+        {
+            if (items != null) AddRange(items.Cast<object>().ToArray());
+        }
     }
 
     public class ImageComboBoxItem

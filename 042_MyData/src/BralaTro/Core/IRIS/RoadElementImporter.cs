@@ -8,6 +8,7 @@ using log4net;
 using Cysalix.Data.Database;
 using System.Data.Common;
 using DevExpress.XtraPrinting.Native;
+using Cysalix.Common.Util;
 using MyData.Components.Graffiti.Implementation;
 using MyData.Data;
 using MyData.Util;
@@ -131,7 +132,7 @@ namespace MyData.Core.IRIS
                                 Column.RoadNumber.Key, rawFieldData[Column.RoadNumber.Value].Replace("'", "''"), 
                                 Column.ElementSequenceNo.Key, rawFieldData[Column.ElementSequenceNo.Value].Replace("'", "''")));
 
-					if (Helper.IsEmpty(matchedData))
+					if (EnumerableHelper.IsEmpty(matchedData))
 					{
 						invalidData.Add(new InvalidField { RawDatum = rawDatum , Reason = "No matching record found"});
 						continue;
@@ -166,7 +167,7 @@ namespace MyData.Core.IRIS
 	    private void Save(DataTable changedData)
 	    {
 	        // A null table means Import has not run; an empty table has nothing to write.
-	        if (changedData == null || Helper.IsEmpty(changedData.Rows))
+	        if (changedData == null || EnumerableHelper.IsEmpty(changedData.Rows))
 	        {
 	            return;
 	        }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Cysalix.Controls.Utilities;
 using Cysalix.Data.ComboBox.Data;
-using MyData.Components.AssetRegister.AssetCategoryMetadata;
+using static MyData.Components.AssetRegister.AssetCategoryMetadata;
 using MyData.Components.MDComboBoxNS.Data;
 using MyData.Core.CoreReporting.Data;
 

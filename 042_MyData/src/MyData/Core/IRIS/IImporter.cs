@@ -1,4 +1,3 @@
-using Cysalix.Integration.Importers;
 using System;
 using System.Collections.Generic;
 

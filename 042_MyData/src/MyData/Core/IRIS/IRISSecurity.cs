@@ -7,12 +7,12 @@ namespace MyData.Core.IRIS
     /// </summary>
     public class IRISSecurity
     {
-        public const ComponentType AccessControlComponentType = ComponentType.AuthorisationManager;
+        public const ComponentType AccessControlComponentType = ComponentType.Integration;
 
         /// <summary>
-        /// Only write and approve rights can be granted for this integration.
+        /// Only write and execute (approve) rights can be granted for this integration.
         /// </summary>
-        public const AccessRight AccessControlSupportedRights = AccessRight.Write | AccessRight.Approve;
+        public const AccessRight AccessControlSupportedRights = AccessRight.Write | AccessRight.Execute;
 
         public static readonly AccessControlDescriptor AccessControlDescriptor = new AccessControlDescriptor(
             "IRISIntSecurity", // Internal name used in interface

@@ -7,7 +7,6 @@ namespace MyData.Core.IRIS
 
     using Cysalix.Data.Database;
     using Cysalix.Integration.IRIS;
-    using Cysalix.Integration.IRIS.Extension;
     using MyData.Components.Services;
     using MyData.Util;
 

@@ -8,6 +8,7 @@ namespace MyData.Core.IRIS
     using Cysalix.Data.Database;
     using Data;
     using DevExpress.XtraPrinting.Native;
+    using Cysalix.Common.Util;
     using log4net;
     using MyData.Components;
     using MyData.Components.AssetRegister.DataExchange;

@@ -8,8 +8,7 @@ namespace MyData.Core.IRIS
 
     using Cysalix.Data.Database;
     using Cysalix.Integration.IRIS;
-    using Cysalix.Integration.IRIS.Extension;
-    using MyData.Components.Services;
+        using MyData.Components.Services;
     using MyData.Util;
 
     using MyData.Resource;

@@ -2,6 +2,7 @@ namespace MyData.Core.IRIS
 {
     using Cysalix.Data.Database;
     using DevExpress.XtraPrinting.Native;
+    using Cysalix.Common.Util;
     using MyData.Components.AssetRegister.DataExchange;
     using MyData.Components.Graffiti.Implementation;
     using MyData.Data;

@@ -103,7 +103,7 @@ namespace MyData.Core.Preferences
 
 		public override PreferenceMode PreferenceMode
 		{
-			get { return PreferenceMode.User; }
+			get { return PreferenceMode.USER_MODE; }
 		}
 
 		public override String GlobalConfigPath

@@ -382,7 +382,7 @@ namespace MyData.Core.BulkDelete.DataExchange
 
             private static bool validateDisposalDate(DateTime disposalDate, DateTime startDate, DateTime endDate)
             {
-                return disposalDate.IsBetween(startDate, endDate, lowInclusive: true, highInclusive: true);
+                return disposalDate.IsBetween(startDate, endDate, true, true);
             }
 
             private string getAssetId(IRow row)

@@ -778,18 +778,18 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
                     }
                     else
                     {
-                        _assetState = AssetState.AcquiredBeforeC1DisposedAfterClosing2;
+                        _assetState = AssetState.AcquiredBeforeC1HasClosing2;
                     }
                 }
                 else if (_isAcquiredAfterClose1)
                 {
                     if (_isDisposedAfterClose1)
                     {
-                        _assetState = AssetState.AcquiredAfterC1DisposedBeforeC1;
+                        _assetState = AssetState.AcquiredAfterC1DisposedAfterC1;
                     }
                     else
                     {
-                        _assetState = AssetState.AcquiredAfterC1DisposedAfterC1;
+                        _assetState = AssetState.AcquiredAfterC1HasClosing2;
                     }
                 }
                 else if (IsDisposedInFy)
@@ -807,7 +807,7 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
 
                 // Both ends are excluded: only a statement end date strictly inside the current
                 // financial year switches the closing RV and WDV to archive-based values.
-                if (DateTimeHelper.IsBetween(endDate, FinancialYearHelper.Instance.CurrentStartDate, FinancialYearHelper.Instance.CurrentEndDate, includeStart: false, includeEnd: false))
+                if (DateTimeHelper.IsBetween(endDate, FinancialYearHelper.Instance.CurrentStartDate, FinancialYearHelper.Instance.CurrentEndDate, false, false))
                 {
                     _useNewClosingRVandClosingWDV = true;
                 }
@@ -1059,7 +1059,7 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
             {
                 get
                 {
-                    return AdjustmentRv.MyDataRound();
+                    return MathHelper.BralaTroRound(AdjustmentRv);
                 }
             }
 
@@ -1207,7 +1207,7 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
 
             public override double AdjustmentWDV
             {
-                get { return AdjustmentWdv.MyDataRound(); }
+                get { return MathHelper.BralaTroRound(AdjustmentWdv); }
             }
 
             public override double ImpairmentsWDV { get { return TotalImpairmentsWdv; } }

@@ -107,7 +107,7 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
 			for(var c =0;c<table.Columns.Count;c++)
 			{
 				var col =table.Columns[c];
-				if (col.archiveColumnChooser() && col.MaxLength != 64000 && !col.ColumnName.Contains("KeyPhoto"))
+				if (ArchiveHelper.archiveColumnChooser(col) && col.MaxLength != 64000 && !col.ColumnName.Contains("KeyPhoto"))
 				{
 					sb.Append(prefix + table.Columns[c].ColumnName);				
 					sb.Append(",");

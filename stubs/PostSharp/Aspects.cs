@@ -43,7 +43,7 @@ namespace PostSharp.Aspects
         public FlowBehavior FlowBehavior { get; set; }
     }
 
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method | AttributeTargets.Constructor, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor, AllowMultiple = true)]
     [Serializable]
     public abstract class OnMethodBoundaryAspect : Attribute
     {

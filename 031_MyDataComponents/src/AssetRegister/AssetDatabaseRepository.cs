@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.Common;
 using Cysalix.Data.Database;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Data;
@@ -36,5 +37,31 @@ namespace MyData.Components.AssetRegister
         {
             return includeDisposed ? GetAll(columnChooser) : GetRows(NotDisposedWhere, columnChooser);
         }
+
+        /// <summary>
+        /// The number of the category's assets, disposed ones included or not.
+        /// </summary>
+        public int GetRowCount(bool includeDisposed, DbConnection connection = null)
+        {
+            return CommandProvider.RowCount(Metadata.TableName, includeDisposed ? null : NotDisposedWhere, connection);
+        }
+
+        /// <summary>
+        /// At most maxRecords assets from the startPosition-th on, disposed ones included or not;
+        /// FetchedRecordCount then tells how many were read.
+        /// </summary>
+        public DataTable GetSpecificRows(int startPosition, int maxRecords, bool includeDisposed, DbConnection connection = null)
+        {
+            DataTable table = includeDisposed
+                ? GetRows(startPosition, maxRecords, connection)
+                : GetRows(startPosition, maxRecords, NotDisposedWhere, connection);
+            FetchedRecordCount = table.Rows.Count;
+            return table;
+        }
+
+        /// <summary>
+        /// The number of assets the last GetSpecificRows read.
+        /// </summary>
+        public int FetchedRecordCount { get; private set; }
     }
 }

@@ -5,8 +5,6 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Core.CoreReporting;
 using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.Generators;
-using MyData.Data.Reports;
-using MyData.Data.Reports.Controls.Dialog;
 
 namespace MyData.Core.XtraReporting
 {

@@ -5,7 +5,7 @@ namespace MyData.Core.BulkAssetIDChange
     public class BulkAssetIdChangeSecurity
     {
         public const ComponentType AccessControlComponentType = ComponentType.System;
-        public const AccessRight AccessControlSupportedRights = AccessRight.User;
+        public const AccessRight AccessControlSupportedRights = AccessRight.Execute;
         /// <summary>
         /// Registers this feature with access control as a system component that supports
         /// user-level rights only.

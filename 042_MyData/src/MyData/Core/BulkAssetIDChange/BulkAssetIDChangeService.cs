@@ -1,3 +1,4 @@
+using System.Reflection;
 using MyData.Components.Security;
 using MyData.Components.Services;
 using PostSharp.Aspects;
@@ -5,7 +6,7 @@ using Cysalix.Data.Database;
 
 namespace MyData.Core.BulkAssetIDChange
 {
-    public class BulkAssetIdChangeService : IBulkAssetIdChangeService, IAccessControllable
+    public partial class BulkAssetIdChangeService : IBulkAssetIdChangeService, IAccessControllable
     {
         private readonly IAssetRegisterService _assetRegisterService;
         private readonly IAccessControlManager _accessControlManager;
@@ -28,6 +29,7 @@ namespace MyData.Core.BulkAssetIDChange
         /// </summary>
         public bool BulkAssetIdChange()
         {
+            if (!AccessControlCheck.Allows(this, MethodBase.GetCurrentMethod(), true)) return false;
             using (var dialog = new BulkAssetIdChangeWizardForm())
             {
                 // The context receives the form itself so it can read page state and drive the

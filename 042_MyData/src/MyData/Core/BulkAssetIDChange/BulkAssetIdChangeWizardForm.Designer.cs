@@ -120,7 +120,7 @@ namespace MyData.Core.BulkAssetIDChange
             // 
             // ColumnMappingUserControl
             // 
-            this.ColumnMappingUserControl.DataFocus = Cysalix.DataExchange.Core.Util.DataFocus.Required;
+            this.ColumnMappingUserControl.DataFocus = Cysalix.DataExchange.Core.Util.DataFocus.Source;
             this.ColumnMappingUserControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ColumnMappingUserControl.IgnoreEmptyData = false;
             this.ColumnMappingUserControl.Location = new System.Drawing.Point(0, 0);

@@ -12,10 +12,7 @@ using MyData.Core.CoreReporting.SSAS_implementation;
 using MyData.Util;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using MyData.Components.AssetRegister.Data.Metadata.Model;
-using MyData.Components.Financials.Model;
 using MyData.Components.ValuationPeriod;
-using MyData.Data.Database.DAOs.Interfaces;
 using System.Windows.Forms;
 using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister.Archive;
@@ -32,7 +29,7 @@ namespace MyData.Core.BulkAssetIDChange
     /// The access-control attribute ties this service to the bulk asset ID change form with view
     /// rights, matching the class attribute.
     /// </summary>
-    [AccessControl(ComponentType.Form, FormName.BULK_ASSET_ID_CHANGE, AccessRight.View)]
+    [AccessControl(ComponentType.System, "BulkAssetIDChange", AccessRight.Execute)]
     public interface IBulkAssetIdChangeService : IAccessControllable
     {
         /// <summary>

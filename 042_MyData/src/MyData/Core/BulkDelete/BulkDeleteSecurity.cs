@@ -14,13 +14,13 @@ namespace MyData.Core.BulkDelete
         /// descriptor reads this and the rights constant, both compile-time constants, so order
         /// does not change their values.
         /// </summary>
-        public const ComponentType AccessControlComponentType = ComponentType.Unknown;
+        public const ComponentType AccessControlComponentType = ComponentType.System;
         public static readonly AccessControlDescriptor AccessControlDescriptor = new AccessControlDescriptor("BulkDelete",
             "Bulk Delete",
             AccessControlComponentType,
             AccessControlSupportedRights);
 
         public const AccessRight AccessControlSupportedRights =
-            AccessRight.Edit;
+            AccessRight.Execute;
     }
 }

@@ -1,10 +1,11 @@
+using System.Reflection;
 using MyData.Components.Security;
 using MyData.Components.Services;
 using Cysalix.Data.Database;
 
 namespace MyData.Core.BulkDelete
 {
-    public class BulkDeleteService : IBulkDeleteService, IAccessControllable
+    public partial class BulkDeleteService : IBulkDeleteService, IAccessControllable
     {
         readonly IAssetRegisterService _assetRegisterService;
         readonly IAccessControlManager _accessControlManager;
@@ -27,6 +28,7 @@ namespace MyData.Core.BulkDelete
 
         public bool BulkDelete()
         {
+            if (!AccessControlCheck.Allows(this, MethodBase.GetCurrentMethod(), true)) return false;
             using (var view = new BulkDeleteWizardForm())
             {
                 // The context needs the form and the form needs the context, so it is assigned

@@ -10,6 +10,8 @@ using Cysalix.Controls.ProgressControl;
 using Cysalix.Data.Database;
 using Cysalix.DataExchange.Core;
 using MyData.Core.BulkDelete.DataExchange;
+using DataContainer = MyData.Core.BulkDelete.DataExchange.DataContainer;
+using ImportStrategy = MyData.Core.BulkDelete.DataExchange.ImportStrategy;
 using MyData.Util;
 using MyData.Util.DataExchange;
 using Cysalix.ExcelToolkit.DataExchange;

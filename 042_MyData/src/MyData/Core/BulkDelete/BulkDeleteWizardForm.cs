@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Cysalix.Controls.DataExchange.Profile.LoadResults;
 using Cysalix.Controls.DataExchange.Profile.Save;
-using Cysalix.Controls.DataExchange.Report;
 using Cysalix.Controls.Utilities;
 using Cysalix.DataExchange.Core;
 using DevExpress.XtraEditors;
@@ -393,7 +392,7 @@ namespace MyData.Core.BulkDelete
             // 
             // ColumnMappingUserControl
             // 
-            this.ColumnMappingUserControl.DataFocus = Cysalix.DataExchange.Core.Util.DataFocus.Spatial;
+            this.ColumnMappingUserControl.DataFocus = Cysalix.DataExchange.Core.Util.DataFocus.Source;
             this.ColumnMappingUserControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ColumnMappingUserControl.IgnoreEmptyData = false;
             this.ColumnMappingUserControl.Location = new System.Drawing.Point(0, 0);

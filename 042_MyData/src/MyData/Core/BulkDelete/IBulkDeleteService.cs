@@ -12,10 +12,7 @@ using MyData.Core.CoreReporting.SSAS_implementation;
 using MyData.Util;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using MyData.Components.AssetRegister.Data.Metadata.Model;
-using MyData.Components.Financials.Model;
 using MyData.Components.ValuationPeriod;
-using MyData.Data.Database.DAOs.Interfaces;
 using System.Windows.Forms;
 using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister.Archive;
@@ -31,7 +28,7 @@ namespace MyData.Core.BulkDelete
     /// Carries the same access-control attribute as the implementation, for the bulk delete form
     /// with view rights.
     /// </summary>
-    [AccessControl(ComponentType.Form, FormName.BULK_DELETE, AccessRight.View)]
+    [AccessControl(ComponentType.System, "BulkDelete", AccessRight.Execute)]
     public interface IBulkDeleteService : IAccessControllable
     {
         /// <summary>

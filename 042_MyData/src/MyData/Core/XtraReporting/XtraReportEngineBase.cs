@@ -49,7 +49,7 @@ namespace MyData.Core.XtraReporting
         public string GetExportToPdfFileString(string logoFile, string fileName)
         {
             if (report == null)
-                PopulateReport(logoFile);
+                PopulateReport(logoFile, null);
             string fileFullPath, result;
             if (!string.IsNullOrEmpty(fileName))
             {

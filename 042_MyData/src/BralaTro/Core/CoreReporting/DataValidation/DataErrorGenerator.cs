@@ -6,8 +6,6 @@ using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.AssetRegister.Data;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.Data.Validation;
-using MyData.Components.Valuation.DataTypes;
 using MyData.Data;
 using MyData.Metadata;
 

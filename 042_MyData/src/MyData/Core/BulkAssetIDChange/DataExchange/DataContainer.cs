@@ -1,16 +1,13 @@
 using Cysalix.DataExchange.Core;
 using MyData.Components.AssetDisposal;
-using MyData.Util.Resource.Interface;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using System.Data;
 using Cysalix.Common.Util;
-using Cysalix.Common.Util.Enum;
 using Cysalix.Data.Database;
 using MyData.Components;
-using MyData.Components.AssetRegister.Data.Accessors;
 using MyData.Components.AssetRegister.Data.Metadata;
 
 namespace MyData.Core.BulkAssetIDChange.DataExchange
@@ -298,7 +295,7 @@ namespace MyData.Core.BulkAssetIDChange.DataExchange
                 }
 
                 //Already exist in the records
-                if (AssetIdAlreadyExistInList(row))
+                if (_dataContainer.Data.BulkAssetIDChange.HasDuplicates(assetCategoryLabel, newAssetId, _dataContainer.Data.BulkAssetIDChange.NewAssetIdColumn))
                 {
                     string msg = string.Format("Asset already in list.");
                     ValidationResult result = new ValidationResult(msg, row, assetIdColumn.FieldName, string.Empty, null);

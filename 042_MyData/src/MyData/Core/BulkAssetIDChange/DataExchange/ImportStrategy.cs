@@ -1,10 +1,7 @@
-using Cysalix.Common.Util.Enum;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Cysalix.DataExchange.Core;
 using Cysalix.Common.Util;
 using MyData.Components.AssetDisposal;
-using MyData.Components.AssetRegister.Data.Enum;
-using MyData.Util.Resource.Interface;
 
 namespace MyData.Core.BulkAssetIDChange.DataExchange
 {

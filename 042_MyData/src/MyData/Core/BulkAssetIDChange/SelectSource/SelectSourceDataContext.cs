@@ -1,4 +1,3 @@
-using MyData.Util.Resource.Interface;
 using System.Windows.Forms;
 using Cysalix.Controls.Toolkit;
 using Cysalix.Data.Entity.Validation.VABValidators;

@@ -7,7 +7,6 @@ using DevExpress.XtraLayout.Utils;
 using Cysalix.DataExchange.Core;
 using MyData.Core.BulkAssetIDChange.DataExchange;
 using DevExpress.XtraEditors.DXErrorProvider;
-using MyData.Util.Resource.Interface;
 using DevExpress.XtraVerticalGrid.Rows;
 
 namespace MyData.Core.BulkAssetIDChange.SelectSource

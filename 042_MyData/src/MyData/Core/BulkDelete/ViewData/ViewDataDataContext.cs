@@ -1,5 +1,4 @@
 using Cysalix.DataExchange.Core;
-using MyData.Components.DataExchange;
 using Cysalix.Data.Entity.Validation.VABValidators;
 using Cysalix.Data.Entity.Validation;
 

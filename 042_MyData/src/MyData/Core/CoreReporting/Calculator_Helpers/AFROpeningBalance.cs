@@ -1,6 +1,5 @@
 using System;
 using Cysalix.Common.Util;
-using Cysalix.DataExchange.Data.DataSetExtensions;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.ValuationPeriod.Data;
 using MyData.Core.CoreReporting.Data;

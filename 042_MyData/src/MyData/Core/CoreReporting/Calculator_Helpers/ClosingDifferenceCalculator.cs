@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Cysalix.Common.Engine;
 using Cysalix.Common.Util;
 using log4net;
 using MyData.Components.AssetDisposal;
@@ -11,8 +10,8 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Financials;
 using MyData.Components.ValuationPeriod;
-using MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
 using MyData.Core.CoreReporting.Data;
+using static MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
 
 namespace MyData.Core.CoreReporting.Calculator_Helpers
 {

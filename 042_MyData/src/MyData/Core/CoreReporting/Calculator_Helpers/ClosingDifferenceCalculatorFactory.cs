@@ -1,14 +1,13 @@
 using Cysalix.Common.Util;
 using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister;
-using MyData.Components.AssetRegister.Data.DataModification;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Financials;
 using MyData.Components.Valuation;
 using MyData.Components.ValuationPeriod;
-using MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
 using System;
+using static MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
 using System.Data;
 using MyData.Core.CoreReporting.Data;
 

@@ -8,7 +8,6 @@ using Cysalix.Data.Database;
 using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Archive;
-using MyData.Components.AssetRegister.Close2.Disposal;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Financials;

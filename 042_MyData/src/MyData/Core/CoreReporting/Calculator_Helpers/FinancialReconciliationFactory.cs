@@ -10,7 +10,6 @@ using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.AssetImpair.DataModel;
 using MyData.Components.Financials;
 using MyData.Core.CoreReporting.Calculator_Helpers.DepreciationExpense;
-using MyData.Core.CoreReporting.Calculator_Helpers.Financial;
 using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;
 using MyData.Core.CoreReporting.Calculator_Helpers.Treatment;
 using MyData.Core.CoreReporting.Data;

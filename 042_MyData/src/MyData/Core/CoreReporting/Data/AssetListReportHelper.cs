@@ -1,7 +1,3 @@
-using MyData.Data.Enums.Enums;
-using Cysalix.Data.Entities;
-using Cysalix.Data.Entities.Response;
-using Report = MyData.Core.CoreReporting.Report;
 using DevExpress.XtraReports.UI;
 
 namespace MyData.Core.CoreReporting.Data

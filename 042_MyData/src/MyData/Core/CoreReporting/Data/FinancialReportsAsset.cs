@@ -1,6 +1,5 @@
 using System.Data;
 using System.Text.RegularExpressions;
-using Cysalix.Common.Logging;
 using Cysalix.Common.Util;
 using MyData.Components.AssetRegister;
 

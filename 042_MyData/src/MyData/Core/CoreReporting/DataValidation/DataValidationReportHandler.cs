@@ -5,7 +5,6 @@ using MyData.Components.Services;
 using MyData.Core.CoreReporting.Generators;
 using Cysalix.Data.Database;
 using MyData.Resource;
-using MyData.Util.Extensions;
 
 namespace MyData.Core.CoreReporting.DataValidation
 {

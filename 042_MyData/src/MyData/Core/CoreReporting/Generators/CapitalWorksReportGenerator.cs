@@ -11,7 +11,6 @@ using MyData.Components.ValuationPeriod;
 using MyData.Core.CoreReporting.Data;
 using MyData.Core.XtraReporting;
 using MyData.Util;
-using Cysalix.Common.Logging;
 using Cysalix.Common;
 
 namespace MyData.Core.CoreReporting.Generators

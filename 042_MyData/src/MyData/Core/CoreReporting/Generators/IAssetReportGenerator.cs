@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.Data.Metadata.Model;
-using MyData.Components.Financials.Model;
 using MyData.Components.Reporting;
 using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.SSAS_implementation.SSASSaveReport;
 using MyData.Data;
-using MyData.Data.Transform;
 using MyData.Resource;
 using DevExpress.XtraReports.UI;
 

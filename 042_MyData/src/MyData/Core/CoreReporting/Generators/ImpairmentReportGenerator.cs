@@ -10,7 +10,6 @@ using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Reporting;
 using MyData.Components.Services;
-using MyData.Components.UIHelpers;
 using MyData.Core.CoreReporting.Calculator_Helpers;
 using MyData.Core.CoreReporting.Data;
 

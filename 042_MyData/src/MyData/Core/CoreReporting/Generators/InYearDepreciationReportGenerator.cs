@@ -6,7 +6,6 @@ using Cysalix.Data.Database;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.AssetRegister.Data.Metadata;
-using Cysalix.Controls.Helper;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.AssetImpair.Service;
 using MyData.Components.Financials;
@@ -16,8 +15,6 @@ using MyData.Components.Services;
 using MyData.Core.CoreReporting.Calculator_Helpers;
 using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.XtraReporting;
-using MyData.Resources.Reporting.Financial;
-using ReportDataSet = MyData.Core.CoreReporting.Data.InYearDepreciationRecordDataSet;
 
 namespace MyData.Core.CoreReporting.Generators
 {

@@ -13,8 +13,6 @@ using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
 using MyData.Core.CoreReporting.Data;
-using MyData.Core.Extensions;
-using MyData.Core.Serialization;
 using MyData.Core.Terminology;
 using MyData.Core.XtraReporting;
 using MyData.Metadata;

@@ -9,7 +9,6 @@ using log4net;
 using MyData.Components.Reporting;
 using MyData.Core.CoreReporting.Data;
 using MyData.Components.AssetRegister;
-using MyData.Components.AssetRegister.AssetSegmentation;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Core.CoreReporting;
 using MyData.Components.AssociatedAssets.Helper;

@@ -17,8 +17,6 @@ using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.ReportGeneratorDelegates;
 using MyData.Core.XtraReporting;
 using MyData.Data;
-using MyData.Data.Work;
-using MyData.Components.UIHelpers;
 
 namespace MyData.Core.CoreReporting.ReportEngines
 {

@@ -61,10 +61,10 @@ namespace MyData.Core.CoreReporting.ReportHandlers
         /// </summary>
         public IAssetReportGenerator CreateGenerator(IEnumerable<IAssetCategoryMetadata> assetCategories, IXmlResourceService xmlResourceService, IDatabaseService databaseService, IMessageService messageService, IVariableManagerService variableManagerService)
         {
-            IArchiveHelperFactory archiveHelperFactory = new ArchiveHelperFactory();
+            var archiveHelperFactory = new ArchiveHelperFactory();
             DatabaseRepositoryFactory fact = new DatabaseRepositoryFactory();
-            IFinancialReconciliationFactory financialReconciliationFactory = new FinancialReconciliationFactory();
-            IValuationBalanceFactory valuationBalanceFactory = new ValuationBalanceFactory();
+            var financialReconciliationFactory = new FinancialReconciliationFactory();
+            var valuationBalanceFactory = new ValuationBalanceFactory();
             ISplitMergeAssociationManager splitMergemanager = new SplitMergeAssociationManager(databaseService);
             IImpairmentManager impairmentManager = new ImpairmentManager(databaseService,xmlResourceService);
             // The impairment service is built from the same archive factory that is given to the

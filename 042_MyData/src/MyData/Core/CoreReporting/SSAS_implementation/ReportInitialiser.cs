@@ -23,6 +23,25 @@ namespace MyData.Core.CoreReporting.SSAS_implementation
 
         public ISSASReportViewerFactory<SSASViewerType> ViewerFactory { get; set; }
 
+        /// <summary>
+        /// Shows a report just made in a new viewer; closing the viewer offers to save it.
+        /// </summary>
+        public void NewReport(IReport report, Form parent)
+        {
+            SSASViewerType viewer = ViewerFactory.CreateViewer(_reportingService);
+            viewer.FormClosing += FormOnFormClosing;
+            viewer.ShowReport(report.ID, false, parent);
+        }
+
+        /// <summary>
+        /// Shows a saved report in a new viewer.
+        /// </summary>
+        public void LoadReport(IReport report, Form parent)
+        {
+            SSASViewerType viewer = ViewerFactory.CreateViewer(_reportingService);
+            viewer.ShowReport(report.ID, false, parent);
+        }
+
         private void FormOnFormClosing(object sender, FormClosingEventArgs e)
         {
             // The sender must be of type SSASViewerType, or the cast throws.

@@ -17,7 +17,6 @@ using MyData.Components.Reporting;
 using MyData.Core.CoreReporting.Calculator_Helpers;
 using MyData.Core.CoreReporting.Generators;
 using MyData.Core.CoreReporting.OLD_Implementation.AFR.XtraReporting;
-using MyData.Core.CoreReporting.OLD_Implementation.Custom.XtraReporting;
 using MyData.Resource;
 
 namespace MyData.Core.CoreReporting.SSAS_implementation

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using MyData.Components;
 using MyData.Components.Services.SSASReporting.Interfaces;
-using MyData.Core.CoreReporting.SSAS_implementation.Interfaces;
 #endregion
 
 namespace MyData.Core.CoreReporting.SSAS_implementation

@@ -11,7 +11,6 @@ using MyData.Components.AssetDisposal;
 using MyData.Components.AssetImpair.Service;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Financials;
-using MyData.Components.Reporting.SSAS.AFR.Metadata;
 using MyData.Core.CoreReporting.Calculator_Helpers;
 using MyData.Core.CoreReporting.Generators;
 using MyData.Core.XtraReporting;

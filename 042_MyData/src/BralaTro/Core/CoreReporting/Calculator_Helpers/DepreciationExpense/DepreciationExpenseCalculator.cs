@@ -7,7 +7,7 @@ using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Financials;
 using MyData.Components.ValuationPeriod;
-using MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
+using static MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
 using MyData.Core.CoreReporting.Calculator_Helpers.ValuationPath;
 using MyData.Core.CoreReporting.Calculator_Helpers;
 

@@ -2,7 +2,7 @@ using System.Data;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Financials;
-using MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
+using static MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
 using System;
 
 namespace MyData.Core.CoreReporting.Calculator_Helpers.DepreciationExpense

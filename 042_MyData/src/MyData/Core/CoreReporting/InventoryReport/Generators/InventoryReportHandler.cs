@@ -4,24 +4,16 @@ using System.Data.SqlClient;
 using Cysalix.Controls.ProgressControl;
 using Cysalix.Data.Database;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.Valuation;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Financials;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod.Data;
-using MyData.Components.ValuationPeriod.Domain;
 using MyData.Core.CoreReporting.Calculator_Helpers;
-using MyData.Core.CoreReporting.Calculator_Helpers.Handlers;
 using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;
-using MyData.Core.CoreReporting.Calculator_Helpers.Translators.Comparative;
 using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.Generators;
 using MyData.Data;
-using MyData.Data.Repository;
-using MyData.Data.UnitOfWork;
-using MyData.Domain.Assets;
 using MyData.Resource;
-using MyData.Util.Database;
 
 namespace MyData.Core.CoreReporting.InventoryReport.Generators
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.Helpers;
 using MyData.Core.CoreReporting.Data;
 using MyData.Components.Financials;
 using MyData.Components.Reporting.SSAS.AFR;

@@ -1,5 +1,4 @@
 using Cysalix.Common.Util;
-using MyData.Components.Valuation.DataTypes;
 using MyData.Components.ValuationPath;
 using MyData.Components.ValuationPeriod;
 using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;

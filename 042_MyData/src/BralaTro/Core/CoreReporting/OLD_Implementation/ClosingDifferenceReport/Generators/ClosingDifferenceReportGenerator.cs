@@ -13,7 +13,6 @@ using log4net;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.Valuation;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Component;
 using MyData.Components.Financials;

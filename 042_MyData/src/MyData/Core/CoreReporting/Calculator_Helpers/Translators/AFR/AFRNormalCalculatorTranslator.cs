@@ -1,14 +1,8 @@
-using MyData.Components.AssetRegister.AssetClasses.Management;
 using MyData.Components.AssetRegister.Data;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.ValuationInputs;
-using MyData.Components.AssetRegister.ValuationInputs.Management;
-using MyData.Components.AssetRegister.ValuationInputs.ProxyObjects;
 using MyData.Components.AssetRegister;
 using MyData.Components.Reporting.SSAS.AFR;
 using MyData.Core.CoreReporting.Data;
-using MyData.Core.CoreReporting.Enumerations;
-using MyData.Util.Utils;
 
 namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.AFR
 {

@@ -1,7 +1,6 @@
 using System;
 using Cysalix.Common.Util;
 using Cysalix.Data.Database;
-using Cysalix.DataExchange.Data.DataSetExtensions;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data;
 using MyData.Components.AssetRegister.Data.Metadata;

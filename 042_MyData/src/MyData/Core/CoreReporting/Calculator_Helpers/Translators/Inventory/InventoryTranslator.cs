@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using Cysalix.Common.Util;
-using Cysalix.DataExchange.Data.DataSetExtensions;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Core.CoreReporting.Calculator_Helpers.Interfaces;
 using MyData.Core.CoreReporting.Data;

@@ -13,7 +13,6 @@ using MyData.Components.Financials;
 using MyData.Components.Reporting;
 using MyData.Core.CoreReporting.Calculator_Helpers;
 using MyData.Core.CoreReporting.Data;
-using MyData.Core.Helper;
 using MyData.Core.CoreReporting.OLD_Implementation.AFR.XtraReporting;
 using MyData.Components.ValuationPeriod;
 using MyData.Components.ValuationPeriod.Data;
@@ -22,7 +21,6 @@ using MyData.Components.Services;
 using MyData.Data;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.AssetImpair.Service;
-using Component = MyData.Components.Component.Component;
 
 namespace MyData.Core.CoreReporting.OLD_Implementation.AFR.Generators
 {

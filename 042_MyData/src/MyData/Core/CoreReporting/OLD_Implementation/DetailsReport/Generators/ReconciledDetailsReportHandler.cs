@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cysalix.Controls.ProgressControl;
-using Cysalix.Controls.Wizard.RadioButton;
 using Cysalix.Data.Database;
 using MyData.Components.AssetImpair;
 using MyData.Components.AssetImpair.Service;
@@ -9,20 +8,15 @@ using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.AssetRegister.Data;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.Data.Model;
-using MyData.Components.AssetRegister.Data.Model.Fetcher;
-using MyData.Components.AssetRegister.Util;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Financials;
 using MyData.Components.Services;
 using MyData.Core.CoreReporting.Calculator_Helpers;
 using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.Generators;
-using MyData.Core.CoreReporting.Reporting.Details_Reports;
 using MyData.Data;
 using MyData.Resource;
 using MyData.Resource.Properties;
-using MyData.Util.Database;
 
 namespace MyData.Core.CoreReporting.OLD_Implementation.DetailsReport.Generators
 {

@@ -12,13 +12,11 @@ using Cysalix.ExcelToolkit;
 using DevExpress.XtraEditors;
 using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.UIHelpers;
 using MyData.Core.CoreReporting.OLD_Implementation.AFR.XtraReporting;
 using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.ReportGeneratorDelegates;
 using MyData.Core.XtraReporting;
 using MyData.Data;
-using MyData.Data.Work;
 
 namespace MyData.Core.CoreReporting.OLD_Implementation.DetailsReport.Reporting
 {

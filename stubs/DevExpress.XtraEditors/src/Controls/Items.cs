@@ -113,7 +113,7 @@ namespace DevExpress.XtraEditors.Controls
         /// <summary>Adds each element of any collection (an array of numbers, say) as an item.</summary>
         public void AddRange(System.Collections.ICollection items)
         {
-            if (items != null) AddRange(items.Cast<object>().ToArray());
+            if (items != null) base.AddRange(items.Cast<object>().ToArray());
         }
     }
 

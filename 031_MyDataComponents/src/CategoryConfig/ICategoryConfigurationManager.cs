@@ -1,4 +1,3 @@
-using Cysalix.Util;
 using System.Collections.Generic;
 using Cysalix.Controls;
 

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using MyData.Components.ExportDataDictionary.UI.Model;
-using MyData.Components.ExportDataDictionary.UI.Presenter;
-using MyData.Components.ExportDataDictionary.UI.Views.SelectAssetResults;
 using MyData.Components.Services;
 
 namespace MyData.Components.ExportDataDictionary

@@ -7,14 +7,11 @@ using MyData.Components.FieldTracker.Data;
 using MyData.Data;
 using MyData.Util;
 using Cysalix.Plugin;
-using Cysalix.Common.Message;
-using Cysalix.DataExchange.Core.Action;
 using Cysalix.Common;
 using System.Data.Common;
 using MyData.Components.FieldTracker.View;
 using Cysalix.Data;
 using MyData.Metadata;
-using Cysalix.Controls.Internal;
 
 namespace MyData.Components.FieldTracker
 {

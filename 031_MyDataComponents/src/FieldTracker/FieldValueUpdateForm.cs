@@ -14,10 +14,8 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using DevExpress.XtraEditors.Controls;
 using MyData.Components.FieldTracker.Data;
 using MyData.Components.FieldTracker.View;
-using Cysalix.ReportingServices.Views;
 using Cysalix.Data.Database;
 using MyData.Util;
-using MyData.Components.GISDisplay;
 using MyData.Metadata;
 using MyData.Components.Component.GuiComponents;
 

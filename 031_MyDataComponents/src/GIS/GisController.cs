@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MyData.GIS;
 using log4net;
-using MyData.Data.Exceptions;
-using MyData.Data.Repository;
 using MyData.Resource;
 using MyData.Util;
 using MyData.Components.Services;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using MyData.Components.Services;
-using Cysalix.Common.Data;
 using MyData.SupportedPlugin;
 using MyData.SupportedPlugin.CreateNew;
-using Cysalix.DataExchange.Core.UI;
 using MyData.Components.Security;
 
 namespace MyData.Components.CategoryConfig.UI

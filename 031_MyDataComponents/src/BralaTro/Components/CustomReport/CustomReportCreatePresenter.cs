@@ -5,7 +5,6 @@ using System.Linq;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.UserDesigner;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.Data.Runtime.CategorySpecific;
 using MyData.Components.CustomReport.Data;
 using MyData.Util;
 

@@ -1,6 +1,6 @@
 using System;
 using DevExpress.Xpo;
-namespace BralaTro.GIS.ArcGISServer
+namespace MyData.GIS.ArcGISServer
 {
     /// <summary>
     /// One link from a map layer to an asset category, with the field used to match asset IDs on

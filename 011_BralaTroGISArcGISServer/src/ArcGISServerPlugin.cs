@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 using DevExpress.Xpo;
-using BralaTro.GIS;
+using MyData.GIS;
 using log4net;
-namespace BralaTro.GIS.ArcGISServer
+namespace MyData.GIS.ArcGISServer
 {
     /// <summary>
     /// Ties the provider, the persisted product instance and the configuration form together for

@@ -3,7 +3,7 @@ using System.Drawing;
 using log4net;
 using System.ComponentModel;
 using DevExpress.Xpo;
-namespace BralaTro.GIS.ArcGISServer
+namespace MyData.GIS.ArcGISServer
 {
     /// <summary>
     /// Persisted settings for one map server: display name, server URL and the layer-to-category

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using DevExpress.Xpo;
 using Cysalix.Common.Util;
 using log4net;
-namespace BralaTro.GIS.ArcGISServer
+namespace MyData.GIS.ArcGISServer
 {
     /// <summary>
     /// Each provider owns one MapControl for its lifetime; all GetGISControl overloads hand back

@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.ArcGISServer
+namespace MyData.GIS.ArcGISServer
 {
     partial class MapControl
     {

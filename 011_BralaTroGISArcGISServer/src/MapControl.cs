@@ -6,13 +6,12 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Threading;
 using Cysalix.Common;
-using Cysalix.Common.Client;
 using log4net;
 using System.IO;
 using Cysalix.Common.Util;
 using System.Reflection;
 
-namespace BralaTro.GIS.ArcGISServer
+namespace MyData.GIS.ArcGISServer
 {
     [ComVisible(true)]
     [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]

@@ -14,14 +14,14 @@ using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 #endregion
 
-namespace BralaTro.GIS.Generic
+namespace MyData.GIS.Generic
 {
 	  /// <summary>
 	  /// HasSelfValidation makes Enterprise Library run the SelfValidation methods below, each
 	  /// under a ruleset named after its property.
 	  /// </summary>
 	  [HasSelfValidation]
-	  public class GenericGISAssetCategoryMapping : XPObject, DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo, System.ComponentModel.IDataErrorInfo, System.ComponentModel.INotifyPropertyChanged, ISupportValidation, BralaTro.Components.AssetSplit.IColumnValidation
+	  public class GenericGISAssetCategoryMapping : XPObject, DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo, System.ComponentModel.IDataErrorInfo, System.ComponentModel.INotifyPropertyChanged, ISupportValidation, MyData.Components.AssetSplit.IColumnValidation
 	  {
 		    #region Public
 		    /// <summary>
@@ -201,7 +201,7 @@ namespace BralaTro.GIS.Generic
 		    }
 		    #endregion
 
-		    BralaTro.Components.AssetSplit.ColumnValidataionError[] BralaTro.Components.AssetSplit.IColumnValidation.ColumnErrors
+		    MyData.Components.AssetSplit.ColumnValidataionError[] MyData.Components.AssetSplit.IColumnValidation.ColumnErrors
 		    {
 			      set { columnErrors = value; }
 		    }

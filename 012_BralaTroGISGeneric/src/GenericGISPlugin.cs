@@ -1,10 +1,10 @@
 #region Using Directives
 
-using BralaTro.GIS;
+using MyData.GIS;
 
 #endregion
 
-namespace BralaTro.GIS.Generic
+namespace MyData.GIS.Generic
 {
     /// <summary>
     /// Binds the provider, instance and configuration form types into the shared base plug-in.

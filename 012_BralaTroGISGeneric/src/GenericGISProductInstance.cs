@@ -4,13 +4,11 @@ using System;
 using System.Linq;
 
 using DevExpress.Xpo;
-using Cysalix.Data.Enumerations;
-using Cysalix.Util;
 using System.Drawing;
 
 #endregion
 
-namespace BralaTro.GIS.Generic
+namespace MyData.GIS.Generic
 {
 	  /// <summary>
 	  /// Stored settings for one map connection: an address template with login values and

@@ -5,13 +5,12 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Cysalix.Common.Controls;
 using DevExpress.Xpo;
 using log4net;
-using BralaTro.Components;
-using BralaTro.GIS;
+using MyData.Components;
+using MyData.GIS;
 
-namespace BralaTro.GIS.Generic
+namespace MyData.GIS.Generic
 {
     /// <summary>
     /// This file contains all the implementation for Interface(IGISProvider)

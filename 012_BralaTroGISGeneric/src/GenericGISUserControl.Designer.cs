@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.Generic
+namespace MyData.GIS.Generic
 {
     partial class GenericGISUserControl
     {

@@ -7,7 +7,7 @@ using MyData.Util;
 
 #endregion
 
-namespace BralaTro.GIS.Generic
+namespace MyData.GIS.Generic
 {
 	  public partial class GenericGISUserControl : UserControl
 	  {

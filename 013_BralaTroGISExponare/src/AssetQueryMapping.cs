@@ -1,6 +1,6 @@
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.Exponare
+namespace MyData.GIS.Exponare
 {
     /// <summary>
     /// Persisted by XPO as one mapping row. Each row links an asset category to a layer, a named

@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.Exponare
+namespace MyData.GIS.Exponare
 {
     /// <summary>
     /// Ties the provider, the stored settings record and the configuration form into one plug-in.

@@ -1,11 +1,11 @@
-namespace BralaTro.GIS.Exponare
+namespace MyData.GIS.Exponare
 {
     using System.Drawing;
     using System.Windows.Forms;
     using DevExpress.Data.Filtering;
     using DevExpress.Xpo;
     using log4net;
-    using BralaTro.Data;
+    using MyData.Data;
 
     /**
      * ** Exponare Product Instance **

@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.Exponare
+namespace MyData.GIS.Exponare
 {
     using System;
     using System.Collections.Generic;
@@ -9,7 +9,7 @@ namespace BralaTro.GIS.Exponare
     using System.Windows.Forms;
     using DevExpress.Xpo;
     using log4net;
-    using Unit = BralaTro.Data.Asset;
+    using Unit = MyData.Data.Asset;
 
     /**
      * ** Exponare Provider **

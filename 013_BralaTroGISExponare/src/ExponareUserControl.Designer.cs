@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.Exponare
+namespace MyData.GIS.Exponare
 {
     partial class ExponareUserControl
     {

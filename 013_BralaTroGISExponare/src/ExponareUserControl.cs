@@ -3,9 +3,9 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using log4net;
 using MyData.Util;
-using Unit = BralaTro.Data.Asset;
+using Unit = MyData.Data.Asset;
 
-namespace BralaTro.GIS.Exponare
+namespace MyData.GIS.Exponare
 {
     [ComVisible(true)]
     [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Assert, Name = "FullTrust")]

@@ -1,6 +1,6 @@
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.IFM
+namespace MyData.GIS.IFM
 {
     public class IFMAssetCategoryMapping : XPObject
     {

@@ -1,12 +1,12 @@
 using log4net;
 using System.Windows.Forms;
 
-using BralaTro.Data;
+using MyData.Data;
 using MyData.Util;
 
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.IFM
+namespace MyData.GIS.IFM
 {
     /// <summary>
     /// The three type arguments bind this plug-in's provider, persisted instance type and

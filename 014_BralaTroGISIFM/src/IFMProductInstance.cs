@@ -1,12 +1,12 @@
 using System;
-using BralaTro.Data;
+using MyData.Data;
 using MyData.Util;
 using DevExpress.Xpo;
 using System.Drawing;
 using System.ComponentModel;
 using log4net;
 
-namespace BralaTro.GIS.IFM
+namespace MyData.GIS.IFM
 {
     public class IFMProductInstance : XPObject, IProductInstance, INotifyPropertyChanged
     {

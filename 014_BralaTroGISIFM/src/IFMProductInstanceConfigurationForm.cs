@@ -12,18 +12,13 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraTab;
 using DevExpress.Utils;
 using System.Collections.Generic;
-using Cysalix.Controls.Mapping.MapTask;
-using Cysalix.Controls.Mapping;
-using Core;
-using Cysalix;
 using log4net;
 using log4net.Config;
-using BralaTro.GIS.IFM;
-using BralaTro.CorporateServices.Persistence;
+using MyData.GIS.IFM;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using BralaTro.Data;
+using MyData.Data;
 
-namespace BralaTro.GIS.IFM
+namespace MyData.GIS.IFM
 {
     /// <summary>
     /// Settings window for one mapping product instance, worked inside a nested unit of work that

@@ -1,17 +1,14 @@
 using System;
 using DevExpress.Xpo;
-using BralaTro.BL.GISInterfaces;
-using BralaTro.BL.ServiceInterfaces;
 using System.Drawing;
 using log4net;
-using IServiceProvider = BralaTro.BL.ServiceInterfaces.IServiceProvider;
 using MyData.Util;
 using System.Web;
 using System.Net.Sockets;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace BralaTro.GIS.IntraMaps8
+namespace MyData.GIS.IntraMaps8
 {
     /// <summary>
     /// Binds the provider, persisted instance and configuration form types into one plugin.

@@ -1,9 +1,8 @@
 using System.Windows.Forms;
-using BralaTro.GIS.MapFactory;
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.GIS.IntraMaps8
+namespace MyData.GIS.IntraMaps8
 {
     /// <summary>
     /// Persisted XPO record pairing an asset category and its display label with a map layer alias.

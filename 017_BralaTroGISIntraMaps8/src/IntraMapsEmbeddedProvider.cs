@@ -7,9 +7,9 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Xpo;
 using log4net;
-using BralaTro.GIS;
+using MyData.GIS;
 
-namespace BralaTro.GIS.IntraMaps8
+namespace MyData.GIS.IntraMaps8
 {
 	/// <summary>
 	/// Hosts the embedded map control and resolves asset categories to map layers through the

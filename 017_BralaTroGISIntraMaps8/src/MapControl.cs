@@ -8,10 +8,9 @@ using System.Web;
 using System.Windows.Forms;
 using log4net;
 using DevExpress.XtraEditors;
-using IServiceProvider = BralaTro.BL.ServiceInterfaces.IServiceProvider;
 
 
-namespace BralaTro.GIS.IntraMaps8
+namespace MyData.GIS.IntraMaps8
 {
     /// <summary>
     /// ComVisible is required because the constructor hands this control to the browser as

@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.IntraMaps8
+namespace MyData.GIS.IntraMaps8
 {
 	/// <summary>
 	///   Klasa zasobu s siln typizac, do wyszukiwania textw lokalizowanych itd.
@@ -32,7 +32,7 @@ namespace BralaTro.GIS.IntraMaps8
 					global::System.Resources.ResourceManager temp;
 					// The base name must match the embedded .resx name, or every lookup finds
 					// nothing.
-					temp = new global::System.Resources.ResourceManager("BralaTro.GIS.IntraMaps8.Resource", typeof(Resource).Assembly);
+					temp = new global::System.Resources.ResourceManager("MyData.GIS.IntraMaps8.Resource", typeof(Resource).Assembly);
 					resourceMan = temp;
 				}
 				return resourceMan;

@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.Enquiry
+namespace MyData.GIS.Enquiry
 {
     /// <summary>
     /// Persistent XPO mapping from an asset category to its display label and map layer alias,

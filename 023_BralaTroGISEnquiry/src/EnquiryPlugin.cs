@@ -1,8 +1,7 @@
-using BralaTro.GIS.Enquiry.ActionFlow;
 using System.Windows.Forms;
 
 
-namespace BralaTro.GIS.Enquiry
+namespace MyData.GIS.Enquiry
 {
     public class EnquiryPlugin : GISBasePlugin<EnquiryProvider, EnquiryProductInstance, EnquiryConfigurationForm>
     {

@@ -1,11 +1,10 @@
 using log4net;
-using BralaTro.GIS.Enquiry.ActionFlow;
 using DevExpress.Xpo;
 using System;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 
-namespace BralaTro.GIS.Enquiry
+namespace MyData.GIS.Enquiry
 {
     /// <summary>
     /// Persisted XPO configuration for one enquiry instance: program location, context, credentials
@@ -73,7 +72,7 @@ namespace BralaTro.GIS.Enquiry
         {
             // The thumbnail comes from an embedded resource and has no setter, so it is never
             // persisted.
-            get { return BralaTro.GIS.Enquiry.Resource.exponare_enquiry_logo; }
+            get { return MyData.GIS.Enquiry.Resource.exponare_enquiry_logo; }
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using log4net;
-using BralaTro.GIS.Enquiry.ActionFlow;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -10,7 +9,7 @@ using System.IO;
 using System.Xml;
 
 
-namespace BralaTro.GIS.Enquiry
+namespace MyData.GIS.Enquiry
 {
     /// <summary>
     /// Integration-only provider: selecting an asset launches the external enquiry program instead

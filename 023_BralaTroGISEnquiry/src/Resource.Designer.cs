@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.Enquiry
+namespace MyData.GIS.Enquiry
 {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
@@ -27,7 +27,7 @@ namespace BralaTro.GIS.Enquiry
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BralaTro.GIS.Enquiry.Resource", typeof(Resource).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("MyData.GIS.Enquiry.Resource", typeof(Resource).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -1,6 +1,6 @@
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.TechnologyOne
+namespace MyData.GIS.TechnologyOne
 {
     /// <summary>
     /// The Plugin class instantiates and provides access to the Technology One GIS Provider

@@ -1,9 +1,8 @@
-using Cysalix.Integration.Connector;
 using Cysalix.Integration.RenbeVia;
 using DevExpress.Xpo;
 using System.Drawing;
 
-namespace BralaTro.GIS.TechnologyOne
+namespace MyData.GIS.TechnologyOne
 {
     /// <summary>
     /// Persisted settings for one connection to the external asset system, plus its category

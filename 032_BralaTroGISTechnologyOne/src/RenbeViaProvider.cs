@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BralaTro.GIS;
+using MyData.GIS;
 using System.ComponentModel;
-using BralaTro.AssetManagement.Model;
-using Cysalix.Integration.Connector;
 using DevExpress.Xpo;
-using BralaTro.GIS.Integration;
 
-namespace BralaTro.GIS.TechnologyOne
+namespace MyData.GIS.TechnologyOne
 {
     /// <summary>
     /// Integration-only provider. Map-related members do nothing or return empty results because
@@ -48,7 +45,7 @@ namespace BralaTro.GIS.TechnologyOne
         /// </summary>
         public List<Layer> GetMapLayers()
         {
-            return new System.Collections.Generic.List<BralaTro.GIS.Layer>();
+            return new System.Collections.Generic.List<MyData.GIS.Layer>();
         }
 
 

@@ -2,7 +2,7 @@ using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 using System.ComponentModel;
 
-namespace BralaTro.GIS.Enlighten
+namespace MyData.GIS.Enlighten
 {
     /// <summary>
     /// Persistent XPO class: each instance is stored as one row, and the setters report changes

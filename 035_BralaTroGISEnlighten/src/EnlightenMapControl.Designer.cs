@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.Enlighten
+namespace MyData.GIS.Enlighten
 {
     partial class EnlightenMapControl
     {

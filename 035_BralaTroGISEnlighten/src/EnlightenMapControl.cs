@@ -10,7 +10,7 @@ using Cysalix.Controls.ExtendedWebBrowser;
 using System.Security.Policy;
 
 
-namespace BralaTro.GIS.Enlighten
+namespace MyData.GIS.Enlighten
 {
     public partial class EnlightenMapControl : UserControl
     {

@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.Enlighten
+namespace MyData.GIS.Enlighten
 {
    /// <summary>
    /// Ties the Enlighten provider, product instance and configuration form into the shared GIS

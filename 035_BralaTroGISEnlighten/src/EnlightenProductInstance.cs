@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DevExpress.Xpo;
-using BralaTro.GIS;
+using MyData.GIS;
 using log4net;
 using DevExpress.Xpo.DB.Exceptions;
 using DevExpress.Xpo.DB;
@@ -12,7 +12,7 @@ using System.Security.Cryptography;
 using System.ComponentModel;
 
 
-namespace BralaTro.GIS.Enlighten
+namespace MyData.GIS.Enlighten
 {
     /// <summary>
     /// EnlightenProductInstance that extends XPObject and implements IProductInstance and all its members

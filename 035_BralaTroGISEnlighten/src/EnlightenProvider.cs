@@ -8,7 +8,7 @@ using System.Diagnostics;
 using MyData.Util;
 
 
-namespace BralaTro.GIS.Enlighten
+namespace MyData.GIS.Enlighten
 {
     public class EnlightenProvider : IGISProvider, IDisposable
     {

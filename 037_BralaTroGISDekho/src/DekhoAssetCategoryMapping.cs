@@ -1,7 +1,7 @@
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.GIS.Dekho
+namespace MyData.GIS.Dekho
 {
     /// <summary>
     /// Persisted XPO record mapping an asset category and its label to a map layer and an external

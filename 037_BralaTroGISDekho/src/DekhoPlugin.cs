@@ -1,6 +1,6 @@
-using BralaTro.GIS;
+using MyData.GIS;
 
-namespace BralaTro.GIS.Dekho
+namespace MyData.GIS.Dekho
 {
     /// <summary>
     /// Ties the provider, stored instance and configuration form types into one plugin.

@@ -1,7 +1,7 @@
 using System.Drawing;
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.Dekho
+namespace MyData.GIS.Dekho
 {
     /// <summary>
     /// Stored settings for one map viewer instance: server address, flags and its category-to-layer

@@ -4,12 +4,12 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Xpo;
-using BralaTro.GIS.Dekho;
+using MyData.GIS.Dekho;
 using log4net;
 using System.ComponentModel;
 using System.Drawing;
 
-namespace BralaTro.GIS.Dekho
+namespace MyData.GIS.Dekho
 {
     /// <summary>
     /// Each call that needs settings loads the instance by InstanceID in its own unit of work and

@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.Dekho
+namespace MyData.GIS.Dekho
 {
     partial class DekhoUserControl
     {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using log4net;
 using MyData.Util;
 
-namespace BralaTro.GIS.Dekho
+namespace MyData.GIS.Dekho
 {
     public partial class DekhoUserControl : UserControl
     {

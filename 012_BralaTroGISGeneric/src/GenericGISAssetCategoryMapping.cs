@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using System.Linq;
 
 
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;

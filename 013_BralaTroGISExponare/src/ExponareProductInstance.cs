@@ -186,16 +186,16 @@ namespace MyData.GIS.Exponare
         #endregion
 
         /// <summary>
-        /// Searches every AssetQueryMapping in the session by category, not only this instance's
-        /// AssetQueryMappings. When several share a category, the first one the collection returns
-        /// is used. Returns null when none match.
+        /// This instance's mapping of the category (the first, when several share it); null when
+        /// none matches.
         /// </summary>
         internal AssetQueryMapping GetQueryMapping(string assetCategory)
         {
             AssetQueryMapping mapping = null;
             using (XPCollection assetQueryMaps = new XPCollection(Session, typeof(AssetQueryMapping)))
             {
-                assetQueryMaps.Filter = new BinaryOperator("AssetCategory", assetCategory, BinaryOperatorType.Equal);
+                assetQueryMaps.Filter = CriteriaOperator.And(new BinaryOperator("AssetCategory", assetCategory, BinaryOperatorType.Equal),
+                                                             new BinaryOperator("productInstance", this, BinaryOperatorType.Equal));
                 if (assetQueryMaps.Count > 0)
                 {
                     mapping = (AssetQueryMapping)assetQueryMaps[0];

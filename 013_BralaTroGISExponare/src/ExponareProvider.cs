@@ -28,8 +28,17 @@ namespace MyData.GIS.Exponare
         /// </summary>
         const int INTERNET_OPTION_END_BROWSER_SESSION = 42;
 
-        [DllImport("wininet.dll", SetLastError = true)]
-        static extern bool InternetSetOption(IntPtr hInternet, int dwOption, IntPtr lpBuffer, int lpdwBufferLength);
+        [DllImport("wininet.dll", EntryPoint = "InternetSetOption", SetLastError = true)]
+        static extern bool WinInetSetOption(IntPtr hInternet, int dwOption, IntPtr lpBuffer, int lpdwBufferLength);
+
+        /// <summary>
+        /// WinINet holds the embedded browser's session on Windows; where there is none (Mono on
+        /// Linux), there is no session to end.
+        /// </summary>
+        static bool InternetSetOption(IntPtr hInternet, int dwOption, IntPtr lpBuffer, int lpdwBufferLength)
+        {
+            return Environment.OSVersion.Platform == PlatformID.Win32NT && WinInetSetOption(hInternet, dwOption, lpBuffer, lpdwBufferLength);
+        }
 
         /// <summary>
         /// Created with the provider and handed out by GetControl. After Dispose it is null, and

@@ -15,11 +15,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation
             get { return results.Count == 0; }
         }
 
-        public int Count
-        {
-            get { return results.Count; }
-        }
-
         public void AddResult(ValidationResult validationResult)
         {
             if (validationResult == null) throw new ArgumentNullException("validationResult");

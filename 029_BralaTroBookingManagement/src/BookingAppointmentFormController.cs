@@ -1,9 +1,9 @@
 using System;
 using DevExpress.XtraScheduler;
-using BralaTro.BookingManagement.Entity;
+using MyData.BookingManagement.Entity;
 using DevExpress.XtraScheduler.UI;
 
-namespace BralaTro.BookingManagement {
+namespace MyData.BookingManagement {
     /// <summary>
     /// Holds the booking's extra details as appointment custom fields. Public properties read and
     /// write the edited copy the form binds to. The private Source* properties reach the original

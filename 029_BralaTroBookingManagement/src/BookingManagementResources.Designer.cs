@@ -1,4 +1,4 @@
-namespace BralaTro.BookingManagement {
+namespace MyData.BookingManagement {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
@@ -25,7 +25,7 @@ namespace BralaTro.BookingManagement {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("BralaTro.BookingManagement.BookingManagementResources", typeof(BookingManagementResources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("MyData.BookingManagement.BookingManagementResources", typeof(BookingManagementResources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

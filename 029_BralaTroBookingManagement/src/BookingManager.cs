@@ -1,24 +1,24 @@
-namespace BralaTro.BookingManagement {
+namespace MyData.BookingManagement {
 
   /// <summary>
   /// The booking manager.
   /// </summary>
-  public class BookingManager : BralaTro.Components.Modularization.IMDModule, Cysalix.Common.Modularization.IModule {
+  public class BookingManager : MyData.Components.Modularization.IMDModule, Cysalix.Common.Modularization.IModule {
 
     public delegate void CreateWorkTicketHandler(string assetCategory, int uniqueID);
     public event CreateWorkTicketHandler CreateWorkTicket;
 
     private readonly System.Windows.Forms.Form parentForm;
-    public static System.Collections.Generic.Dictionary<string, System.Collections.Generic.IDictionary<int, BralaTro.BookingManagement.Interface.IAssetResources>> AssetLookup;
+    public static System.Collections.Generic.Dictionary<string, System.Collections.Generic.IDictionary<int, MyData.BookingManagement.Interface.IAssetResources>> AssetLookup;
 
     private System.Collections.Generic.Dictionary<BookingManagementModule, System.Windows.Forms.Form>
       shareComponentFormsMappings;
 
     private BookingManagementMainForm mainForm;
-    private BralaTro.BookingManagement.Modules.Reports.BookingListReportXtraForm listReportForm;
-    private static BralaTro.Components.Services.IAssetRegisterService _assetRegisterService;
-    private readonly BralaTro.Components.Search.IAssetSearchService assetSearchService;
-    private readonly BralaTro.Components.GIS.IGisProductLocator gisProductLocator;
+    private MyData.BookingManagement.Modules.Reports.BookingListReportXtraForm listReportForm;
+    private static MyData.Components.Services.IAssetRegisterService _assetRegisterService;
+    private readonly MyData.Components.Search.IAssetSearchService assetSearchService;
+    private readonly MyData.Components.GIS.IGisProductLocator gisProductLocator;
     private static Cysalix.Data.Database.IDatabaseService IDatabaseService;
 
     private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(typeof (BookingManager));
@@ -40,9 +40,9 @@ namespace BralaTro.BookingManagement {
     /// </param>
     public BookingManager(
       System.Windows.Forms.Form parentForm,
-      BralaTro.Components.GIS.IGisProductLocator gisProductLocator,
-      BralaTro.Components.Services.IAssetRegisterService assetRegisterService,
-      BralaTro.Components.Search.IAssetSearchService assetSearchService,
+      MyData.Components.GIS.IGisProductLocator gisProductLocator,
+      MyData.Components.Services.IAssetRegisterService assetRegisterService,
+      MyData.Components.Search.IAssetSearchService assetSearchService,
       Cysalix.Data.Database.IDatabaseService objectFactory) {
 
       this.parentForm = parentForm;
@@ -64,7 +64,7 @@ namespace BralaTro.BookingManagement {
       // Both forms get the static service fields, so the constructor must assign them before this
       // call; a later BookingManager replaces them for every instance.
       this.mainForm = new BookingManagementMainForm(_assetRegisterService, IDatabaseService);
-      this.listReportForm = new BralaTro.BookingManagement.Modules.Reports.BookingListReportXtraForm(_assetRegisterService, IDatabaseService);
+      this.listReportForm = new MyData.BookingManagement.Modules.Reports.BookingListReportXtraForm(_assetRegisterService, IDatabaseService);
 
       var testForms = new System.Windows.Forms.Form[] { this.mainForm, this.listReportForm };
 
@@ -115,7 +115,7 @@ namespace BralaTro.BookingManagement {
     {
       // AssetLookup is static, so each new BookingManager resets the cache that GetAsset reads for
       // every caller.
-      AssetLookup = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.IDictionary<int, BralaTro.BookingManagement.Interface.IAssetResources>>();
+      AssetLookup = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.IDictionary<int, MyData.BookingManagement.Interface.IAssetResources>>();
 
       using (var cn = IDatabaseService.CreateConnection()) {
         cn.Open();
@@ -132,7 +132,7 @@ namespace BralaTro.BookingManagement {
         // but empty category apart from an unknown one. Add throws if two categories share a table
         // name.
         foreach (var assetCategoryMetadata in _assetRegisterService.GetAllAssetCategories()) {
-          var dict = new System.Collections.Generic.Dictionary<int, BralaTro.BookingManagement.Interface.IAssetResources>();
+          var dict = new System.Collections.Generic.Dictionary<int, MyData.BookingManagement.Interface.IAssetResources>();
           AssetLookup.Add(assetCategoryMetadata.DataMetadata.TableName, dict);
 
           using (var cmd = cn.CreateCommand()) {
@@ -151,9 +151,9 @@ namespace BralaTro.BookingManagement {
             for (var i = 0; i < bookingTable.DefaultView.Count; i++) {
               var drv = bookingTable.DefaultView[i];
               var uniqueID = MyData.Util.MDUtilities.ConvertToInt32(drv["uniqueID"]);
-              var account = new BralaTro.BookingManagement.Entity.AssetResources(
+              var account = new MyData.BookingManagement.Entity.AssetResources(
                 assetCategoryMetadata.UIMetadata.DisplayName,
-                BralaTro.Components.Asset.Create(assetCategoryMetadata.Identifier, drv));
+                MyData.Components.Asset.Create(assetCategoryMetadata.Identifier, drv));
               // Distinct covers the selected columns, not uniqueID alone. If two rows share a
               // uniqueID but differ in another column, Add throws and stops the whole load.
               AssetLookup[assetCategoryMetadata.DataMetadata.TableName].Add(uniqueID, account);
@@ -359,13 +359,13 @@ namespace BralaTro.BookingManagement {
     /// The unique ID.
     /// </param>
     /// <returns>
-    /// The <see cref="BralaTro.BookingManagement.Interface.IAssetResources"/>.
+    /// The <see cref="MyData.BookingManagement.Interface.IAssetResources"/>.
     /// </returns>
-    internal static BralaTro.BookingManagement.Interface.IAssetResources GetAsset(string assetCategory, int uniqueID) {
+    internal static MyData.BookingManagement.Interface.IAssetResources GetAsset(string assetCategory, int uniqueID) {
       // Resolution order is the cache first, then the database for a known category, then an "N/A"
       // placeholder. An empty or unknown category, or a uniqueID with no row, always gets the
       // placeholder.
-      BralaTro.BookingManagement.Interface.IAssetResources result;
+      MyData.BookingManagement.Interface.IAssetResources result;
 
       if ((!string.IsNullOrEmpty(assetCategory))) {
         if (AssetLookup.ContainsKey(assetCategory)) {
@@ -377,25 +377,25 @@ namespace BralaTro.BookingManagement {
             // keyed by table name. Both give the same category only when the two strings agree.
             var assetCategoryMetadata = _assetRegisterService.GetAssetCategoryByIdentifier(assetCategory);
 
-            var repository = new BralaTro.Data.DatabaseRepository(assetCategoryMetadata.DataMetadata, IDatabaseService);
+            var repository = new MyData.Data.DatabaseRepository(assetCategoryMetadata.DataMetadata, IDatabaseService);
             var table = repository.GetRows(new Cysalix.Data.Database.WherePackage(string.Format("{0} = {1}", "uniqueID", uniqueID)), null);
             if (table.Rows.Count > 0) {
-              result = new BralaTro.BookingManagement.Entity.AssetResources(
+              result = new MyData.BookingManagement.Entity.AssetResources(
                 assetCategoryMetadata.UIMetadata.DisplayName,
-                BralaTro.Components.Asset.Create(assetCategory, table.Rows[0]));
+                MyData.Components.Asset.Create(assetCategory, table.Rows[0]));
 
               // Only rows that were found are cached. A miss is queried again on every call, and
               // the N/A placeholder is never stored.
               AssetLookup[assetCategory].Add(uniqueID, result);
             } else {
-              result = new BralaTro.BookingManagement.Entity.AssetResources("N/A", BralaTro.Components.Asset.CreateNAAsset());
+              result = new MyData.BookingManagement.Entity.AssetResources("N/A", MyData.Components.Asset.CreateNAAsset());
             }
           }
         } else {
-          result = new BralaTro.BookingManagement.Entity.AssetResources("N/A", BralaTro.Components.Asset.CreateNAAsset());
+          result = new MyData.BookingManagement.Entity.AssetResources("N/A", MyData.Components.Asset.CreateNAAsset());
         }
       } else {
-        result = new BralaTro.BookingManagement.Entity.AssetResources("N/A", BralaTro.Components.Asset.CreateNAAsset());
+        result = new MyData.BookingManagement.Entity.AssetResources("N/A", MyData.Components.Asset.CreateNAAsset());
       }
 
       return result;
@@ -407,7 +407,7 @@ namespace BralaTro.BookingManagement {
     /// <param name="currentAsset">
     /// The current asset.
     /// </param>
-    internal void CreateWorkTicketForBooking(BralaTro.BookingManagement.Entity.DatabaseAsset currentAsset) {
+    internal void CreateWorkTicketForBooking(MyData.BookingManagement.Entity.DatabaseAsset currentAsset) {
       // Nothing is raised when there are no subscribers. A null asset is passed on as (null, -1)
       // rather than dropped.
       if (this.CreateWorkTicket != null) {
@@ -419,8 +419,8 @@ namespace BralaTro.BookingManagement {
       }
     }
 
-    internal BralaTro.Components.Search.SearchBaseForm CreateAssetSearchForm(DevExpress.XtraScheduler.Appointment appointment) {
-      var searchHandler = new BralaTro.BookingManagement.Search.BookingAdvancedSearchFormPresenter(this.gisProductLocator, this.assetSearchService, IDatabaseService);
+    internal MyData.Components.Search.SearchBaseForm CreateAssetSearchForm(DevExpress.XtraScheduler.Appointment appointment) {
+      var searchHandler = new MyData.BookingManagement.Search.BookingAdvancedSearchFormPresenter(this.gisProductLocator, this.assetSearchService, IDatabaseService);
       return searchHandler.CreateSearchForm(_assetRegisterService, appointment);
     }
   }

@@ -1,4 +1,4 @@
-namespace BralaTro.BookingManagement
+namespace MyData.BookingManagement
 {
   using System.Drawing;
   using System.Text;
@@ -7,10 +7,10 @@ namespace BralaTro.BookingManagement
   using DevExpress.Utils.Menu;
   using DevExpress.XtraScheduler;
 
-  using BralaTro.BookingManagement.Controls;
-  using BralaTro.BookingManagement.Entity.XPO;
+  using MyData.BookingManagement.Controls;
+  using MyData.BookingManagement.Entity.XPO;
 
-  using Booking = BralaTro.BookingManagement.Entity.XPO.Booking;
+  using Booking = MyData.BookingManagement.Entity.XPO.Booking;
 
   internal class BookingSchedulerHelper {
     /// <summary>
@@ -105,7 +105,7 @@ namespace BralaTro.BookingManagement
     /// <param name="databaseService">
     /// The database Service.
     /// </param>
-    internal static void OpenEditAppointmentForm(BralaTro.Components.Services.IAssetRegisterService assetRegisterService, AppointmentFormEventArgs e, SchedulerControl schedulerControl, bool isReadOnly, Cysalix.Data.Database.IDatabaseService databaseService) {
+    internal static void OpenEditAppointmentForm(MyData.Components.Services.IAssetRegisterService assetRegisterService, AppointmentFormEventArgs e, SchedulerControl schedulerControl, bool isReadOnly, Cysalix.Data.Database.IDatabaseService databaseService) {
       var apt = e.Appointment;
       if (apt == null) {
         return;

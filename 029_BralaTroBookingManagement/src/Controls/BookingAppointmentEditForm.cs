@@ -11,31 +11,27 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.UI;
-using BralaTro.Components.Search;
-using Cysalix.Controls.Common;
-using BralaTro.Components.Services;
+using MyData.Components.Search;
+using MyData.Components.Services;
 using log4net;
 using System.Linq;
 using Cysalix.Common.Util;
 using Cysalix.Controls.ComboBox;
 using Cysalix.Data.ComboBox.Data;
-using BralaTro.BookingManagement.Entity;
-using BralaTro.BookingManagement.Entity.XPO;
-using BralaTro.BookingManagement.Reports;
+using MyData.BookingManagement.Entity;
+using MyData.BookingManagement.Entity.XPO;
+using MyData.BookingManagement.Reports;
 using Cysalix.Data.Database;
-using BralaTro.Components.Attachments;
-using BralaTro.Components.Attachments.Data;
-using BralaTro.Components.Component;
+using MyData.Components.Attachments;
+using MyData.Components.Attachments.Data;
+using MyData.Components.Component;
 using MyData.Components.Control;
-using BralaTro.Components.Search.DataUpdate;
-using BralaTro.Data;
-using BralaTro.Data.Data;
-using BralaTro.Data.ServiceLayer;
+using MyData.Data;
 using MyData.Util;
 using System.Xml;
 using Cysalix.Data.Database.DataManager;
 
-namespace BralaTro.BookingManagement.Controls
+namespace MyData.BookingManagement.Controls
 {
 	/// <summary>
 	/// Dialog that edits one scheduler appointment as a hire booking. All edits go through
@@ -99,14 +95,14 @@ namespace BralaTro.BookingManagement.Controls
         private CheckEdit outDetailQualificationCheckEdit;
         private DateEdit outDetailsDateEdit;
         private MemoEdit outDetailConditionDetailsMemoEdit;
-        private BralaTro.Components.MDComboBoxNS.MDComboBox outDetailConditionMdComboBox;
+        private MyData.Components.MDComboBoxNS.MDComboBox outDetailConditionMdComboBox;
         private LabelControl labelControl4;
         private LabelControl labelControl6;
         private LabelControl labelControl5;
         private LabelControl labelControl3;
         private DateEdit inDetailsDateEdit;
         private MemoEdit inDetailsConditionDetailMemoEdit;
-        private BralaTro.Components.MDComboBoxNS.MDComboBox inDetailsConditionMdComboBox;
+        private MyData.Components.MDComboBoxNS.MDComboBox inDetailsConditionMdComboBox;
         private LabelControl labelControl8;
         private LabelControl labelControl7;
         private GroupControl groupControl1;
@@ -128,7 +124,7 @@ namespace BralaTro.BookingManagement.Controls
 		{
             _assetRegisterService = assetRegisterService;
 
-			_bookingManager = AppToolKit.GetInstance().GetComponent("BralaTro.BookingManagement.BookingManager") as BookingManager;
+			_bookingManager = AppToolKit.GetInstance().GetComponent("MyData.BookingManagement.BookingManager") as BookingManager;
             _openRecurrenceForm = openRecurrenceForm;
 
 		    _controller = new BookingAppointmentFormController(control, appointment);
@@ -694,7 +690,7 @@ namespace BralaTro.BookingManagement.Controls
             this.label2 = new System.Windows.Forms.Label();
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.jobNumberTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.hirerButtonEdit = new BralaTro.Components.Contact.ContactButtonEdit();
+            this.hirerButtonEdit = new MyData.Components.Contact.ContactButtonEdit();
             this.label4 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
@@ -703,13 +699,13 @@ namespace BralaTro.BookingManagement.Controls
             this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
             this.inDetailsDateEdit = new DevExpress.XtraEditors.DateEdit();
             this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
-            this.outDetailConditionMdComboBox = new BralaTro.Components.MDComboBoxNS.MDComboBox();
+            this.outDetailConditionMdComboBox = new MyData.Components.MDComboBoxNS.MDComboBox();
             this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
             this.outDetailConditionDetailsMemoEdit = new DevExpress.XtraEditors.MemoEdit();
             this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
             this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
-            this.inDetailsConditionMdComboBox = new BralaTro.Components.MDComboBoxNS.MDComboBox();
+            this.inDetailsConditionMdComboBox = new MyData.Components.MDComboBoxNS.MDComboBox();
             this.inDetailsConditionDetailMemoEdit = new DevExpress.XtraEditors.MemoEdit();
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
             this.groupControl2 = new DevExpress.XtraEditors.GroupControl();
@@ -719,7 +715,7 @@ namespace BralaTro.BookingManagement.Controls
             this.label5 = new System.Windows.Forms.Label();
             this.segmentAmenityTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.pictureEdit = new DevExpress.XtraEditors.PictureEdit();
-            this.hireTypeComboBoxEdit = new BralaTro.Components.MDComboBoxNS.MDComboBox();
+            this.hireTypeComboBoxEdit = new MyData.Components.MDComboBoxNS.MDComboBox();
             ((System.ComponentModel.ISupportInitialize)(this.addDayCheckEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.endTimeEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.startTimeEdit.Properties)).BeginInit();

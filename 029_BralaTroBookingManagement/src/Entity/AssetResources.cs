@@ -1,16 +1,16 @@
 using System;
 using System.Linq;
 
-using BralaTro.Components;
-using BralaTro.Data;
-using BralaTro.BookingManagement.Interface;
+using MyData.Components;
+using MyData.Data;
+using MyData.BookingManagement.Interface;
 
-namespace BralaTro.BookingManagement.Entity
+namespace MyData.BookingManagement.Entity
 {
     /// <summary>
     /// AssetResources is a data type which combines an asset asset category and an asset.
     /// </summary>
-    class AssetResources : Asset, IAssetResources
+    class AssetResources : MyData.Components.Asset, IAssetResources
     {
         /// <summary>
         /// Gets the combined resource id.

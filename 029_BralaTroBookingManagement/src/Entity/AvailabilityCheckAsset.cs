@@ -2,10 +2,10 @@ using System.Linq;
 using System.Data;
 
 using MyData.Util;
-using BralaTro.BookingManagement.Entity;
-using BralaTro.Components;
+using MyData.BookingManagement.Entity;
+using MyData.Components;
 
-namespace BralaTro.BookingManagement.Entity
+namespace MyData.BookingManagement.Entity
 {
     /// <summary>
     /// One asset row in an availability check. It is read from a DataRow and carries a Selected

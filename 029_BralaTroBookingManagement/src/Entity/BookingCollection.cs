@@ -3,9 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using BralaTro.BookingManagement.Interface;
+using MyData.BookingManagement.Interface;
 
-namespace BralaTro.BookingManagement.Entity
+namespace MyData.BookingManagement.Entity
 {
     /// <summary>
     /// Generic Collection class to hold the types of Booking Instances.
@@ -44,7 +44,7 @@ namespace BralaTro.BookingManagement.Entity
         {
             // The new item is always an XPO Booking, whatever BookingType is. It lives in its own
             // new UnitOfWork, not one shared with the other items.
-            IBooking result = new BralaTro.BookingManagement.Entity.XPO.Booking(new DevExpress.Xpo.UnitOfWork());
+            IBooking result = new MyData.BookingManagement.Entity.XPO.Booking(new DevExpress.Xpo.UnitOfWork());
             List.Add(result);
             return result;
         }

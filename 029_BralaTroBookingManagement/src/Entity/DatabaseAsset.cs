@@ -1,4 +1,4 @@
-namespace BralaTro.BookingManagement.Entity
+namespace MyData.BookingManagement.Entity
 {
     /// <summary>
     /// The DatabaseAsset is a class which combines the assetCategory and the uniqueId.

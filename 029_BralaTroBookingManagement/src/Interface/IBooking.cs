@@ -1,7 +1,7 @@
 using System;
-using BralaTro.Data;
+using MyData.Data;
 
-namespace BralaTro.BookingManagement.Interface
+namespace MyData.BookingManagement.Interface
 {
     /// <summary>
     /// An asset seen as a booking resource, with a resource id and a category label.

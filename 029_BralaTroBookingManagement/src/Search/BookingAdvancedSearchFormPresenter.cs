@@ -1,9 +1,9 @@
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
-using BralaTro.Components.Services;
+using MyData.Components.GIS;
+using MyData.Components.Search;
+using MyData.Components.Services;
 using Cysalix.Data.Database;
 
-namespace BralaTro.BookingManagement.Search
+namespace MyData.BookingManagement.Search
 {
     /// <summary>
     /// Builds the booking asset search form once and hands the same instance back on every later

@@ -1,6 +1,5 @@
 using DevExpress.XtraNavBar;
-using MyData.Util.Extensions;
-namespace BralaTro.BookingManagement.Search
+namespace MyData.BookingManagement.Search
 {
     partial class BookingAssetAdvancedSearchForm
     {

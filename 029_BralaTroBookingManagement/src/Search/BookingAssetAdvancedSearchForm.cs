@@ -6,16 +6,16 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using log4net;
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
-using BralaTro.Components.Services;
-using BralaTro.Components.TreeView;
-using BralaTro.BookingManagement.Controls;
+using MyData.Components.GIS;
+using MyData.Components.Search;
+using MyData.Components.Services;
+using MyData.Components.TreeView;
+using MyData.BookingManagement.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using Cysalix.Data.Database;
 using System.Windows.Forms;
 
-namespace BralaTro.BookingManagement.Search
+namespace MyData.BookingManagement.Search
 {
     public partial class BookingAssetAdvancedSearchForm : SearchBaseForm
     {

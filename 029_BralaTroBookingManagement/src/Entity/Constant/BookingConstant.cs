@@ -1,6 +1,6 @@
 using MyData.Util;
 
-namespace BralaTro.BookingManagement.Entity.Constant
+namespace MyData.BookingManagement.Entity.Constant
 {
     /// <summary>
     /// Stores the booking constants.

@@ -4,7 +4,7 @@ using DevExpress.Xpo;
 
 using Cysalix.Data.Database.XPO.Entity;
 
-namespace BralaTro.BookingManagement.Entity.XPO
+namespace MyData.BookingManagement.Entity.XPO
 {
     /// <summary>
     /// Object that has an ID of integer datatype

@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using DevExpress.Xpo;
-using BralaTro.BookingManagement.Interface;
-using BralaTro.BookingManagement.Entity;
-using BralaTro.Components.Contact;
+using MyData.BookingManagement.Interface;
+using MyData.BookingManagement.Entity;
+using MyData.Components.Contact;
 
-namespace BralaTro.BookingManagement.Entity.XPO
+namespace MyData.BookingManagement.Entity.XPO
 {
     /// <summary>
     /// Default implementation of the IBooking interface
@@ -232,7 +232,7 @@ namespace BralaTro.BookingManagement.Entity.XPO
                 {                    
                     // The contact is looked up by the id as a string, for example 42 becomes "42".
                     // The lookup runs again on every read of HirerName.
-                    var result = BralaTroContactLocator.Instance.FindRecordById(HirerDetailID.ToString());
+                    var result = MyDataContactLocator.Instance.FindRecordById(HirerDetailID.ToString());
                     if (result != null)
                     {
                         // Reading HirerName also refreshes the contact number, as a side effect.

@@ -1,7 +1,7 @@
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.BookingManagement.Entity.XPO
+namespace MyData.BookingManagement.Entity.XPO
 {
     /// <summary>
     /// Generates sequentially ordered ID's per table.

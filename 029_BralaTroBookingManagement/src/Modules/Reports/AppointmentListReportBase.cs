@@ -4,7 +4,7 @@ using System;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Views.Grid;
 
-namespace BralaTro.BookingManagement.Modules.Reports
+namespace MyData.BookingManagement.Modules.Reports
 {
     /// <summary>
     /// Base class to extend an appointment list.

@@ -3,7 +3,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.XtraScheduler;
 using DevExpress.Xpo;
 
-namespace BralaTro.BookingManagement.Modules.Reports
+namespace MyData.BookingManagement.Modules.Reports
 {
     public class AssetBookingLateReturnReport : AppointmentListReportBase
     {

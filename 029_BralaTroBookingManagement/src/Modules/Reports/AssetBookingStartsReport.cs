@@ -2,7 +2,7 @@ using System;
 using DevExpress.XtraScheduler;
 using DevExpress.Xpo;
 
-namespace BralaTro.BookingManagement.Modules.Reports
+namespace MyData.BookingManagement.Modules.Reports
 {
     internal abstract class AssetBookingStartsReport : AppointmentListReportBase
     {

@@ -1,9 +1,8 @@
 using System;
 using DevExpress.XtraScheduler;
-using BralaTro.BookingManagement.Entity.XPO;
-using BralaTro.BookingManagement.Util;
+using MyData.BookingManagement.Entity.XPO;
 
-namespace BralaTro.BookingManagement.Modules.Reports
+namespace MyData.BookingManagement.Modules.Reports
 {
     /// <summary>
     /// One report row built from a scheduler appointment; every value is read once in the

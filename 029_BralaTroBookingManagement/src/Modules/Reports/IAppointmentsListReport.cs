@@ -1,7 +1,7 @@
 using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid.Views.Grid;
 
-namespace BralaTro.BookingManagement.Modules.Reports
+namespace MyData.BookingManagement.Modules.Reports
 {
     /// <summary>
     /// A predefined appointment list report: a grid layout plus a filter criteria, optionally tied

@@ -1,7 +1,7 @@
 using System;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.BookingManagement.Modules.Reports
+namespace MyData.BookingManagement.Modules.Reports
 {
     public sealed class OutstandingBookingReport : AppointmentListReportBase
     {

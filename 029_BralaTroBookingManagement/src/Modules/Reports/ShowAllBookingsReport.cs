@@ -2,7 +2,7 @@ using DevExpress.Data.Filtering;
 using DevExpress.XtraScheduler;
 using DevExpress.Xpo;
 
-namespace BralaTro.BookingManagement.Modules.Reports
+namespace MyData.BookingManagement.Modules.Reports
 {
     public sealed class ShowAllBookingsReport : AppointmentListReportBase
     {

@@ -19,6 +19,6 @@ rc=0
 # one Mono process a test assembly: Windows Forms under Mono is not steady with many in one process
 for t in tests/*/bin/Debug/net48/*.Tests.dll; do
   n=$(basename "$t" .dll)
-  mono "$runner" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || rc=1
+  timeout 1200 mono "$runner" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || { rc=1; echo "$n: failed or did not end"; }
 done
 exit $rc

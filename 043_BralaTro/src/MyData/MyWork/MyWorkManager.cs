@@ -51,6 +51,7 @@ using MyData.MyWork.Reports.AdvancedSearch;
 using MyData.MyWork.Reports.DRALADEX;
 using MyData.MyWork.Toolkit;
 using MyData.Util;
+using MyData.MyWork.Reports.InspectionReport;
 
 #endregion
 
@@ -362,7 +363,7 @@ namespace MyData.MyWork
         {
             switch (reportType)
             {
-                case DRALADEXReportType.G2_1RMAPROUTINESERVICESFORMSREPORT:
+                case DRALADEXReportType.G2RMAPROUTINESERVICES:
                     var f2_1 = new Reports.DRALADEX.G2_RMAP_RoutineServices.ReportForm();
                     f2_1.ShowDialog(parentForm);
                     f2_1.Dispose();

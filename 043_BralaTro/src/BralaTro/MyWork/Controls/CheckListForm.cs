@@ -18,6 +18,7 @@ using Cysalix.Data.Database.XPO.Entity;
 using DevExpress.XtraPrinting;
 using MyData.MyWork.Properties;
 using MyData.MyWork.Terminology;
+using MyData.MyWork.Reports.Checklist;
 
 namespace MyData.MyWork.Controls
 {

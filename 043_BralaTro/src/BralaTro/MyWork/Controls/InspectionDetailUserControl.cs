@@ -28,6 +28,7 @@ using Cysalix.Common.ApplicationCustomization;
 using Cysalix.Data.ComboBox.Data;
 using Cysalix.Plugin;
 using Cysalix.Controls.Utilities;
+using MyData.MyWork.Reports.InspectionReport;
 
 namespace MyData.MyWork.Controls
 {

@@ -29,6 +29,7 @@ using System.Data;
 using Cysalix.Common.WebService;
 using MyData.MyWork.Reports;
 using MyData.MyWork.Reports.WorkActivityActionReport;
+using MyData.MyWork.Reports.ResourceReport;
 
 namespace MyData.MyWork.Controls
 {

@@ -58,8 +58,7 @@ namespace MyData.MyWork.Controls
 
         private bool Save()
         {
-            customerGridView.CloseEditor();
-            customerGridView.UpdateCurrentRow();
+            customerGridView.PostEditor();
             foreach (Customer customer in _customers)
             {
                 if (!customer.IsValid)

@@ -90,8 +90,7 @@ namespace MyData.MyWork.Controls
 
         private void Save()
         {
-            responseTimeGridView.CloseEditor();
-            responseTimeGridView.UpdateCurrentRow();
+            responseTimeGridView.PostEditor();
             if (_responseTimes.Cast<ServiceLevelResponseTime>().Any(r => r.Days < 0 || r.Hours < 0))
             {
                 XtraMessageBox.Show(this, "Days and hours can not be negative values.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);

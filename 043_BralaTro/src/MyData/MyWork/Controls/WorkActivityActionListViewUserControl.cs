@@ -62,8 +62,7 @@ namespace MyData.MyWork.Controls
         private void Save()
         {
             if (_unitOfWork == null) return;
-            actionGridView.CloseEditor();
-            actionGridView.UpdateCurrentRow();
+            actionGridView.PostEditor();
             _unitOfWork.CommitChanges();
         }
 

@@ -104,8 +104,7 @@ namespace MyData.MyWork.Controls
         private void Save()
         {
             if (_unitOfWork == null) return;
-            workActivityGridView.CloseEditor();
-            workActivityGridView.UpdateCurrentRow();
+            workActivityGridView.PostEditor();
             _unitOfWork.CommitChanges();
             workActivityGridView.GridControl.RefreshDataSource();
         }

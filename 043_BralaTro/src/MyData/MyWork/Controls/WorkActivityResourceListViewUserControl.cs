@@ -58,8 +58,7 @@ namespace MyData.MyWork.Controls
         private void Save()
         {
             if (_unitOfWork == null) return;
-            resourceGridView.CloseEditor();
-            resourceGridView.UpdateCurrentRow();
+            resourceGridView.PostEditor();
             _unitOfWork.CommitChanges();
         }
 

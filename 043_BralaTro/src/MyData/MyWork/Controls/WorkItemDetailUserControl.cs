@@ -15,6 +15,7 @@ using Cysalix.Data.ComboBox.Data;
 using MyData.MyWork.WorkActivityContactConfig;
 using MyData.MyWork.Reports;
 using Cysalix.Plugin;
+using MyData.MyWork.Reports.WorkOrderReport;
 
 namespace MyData.MyWork.Controls
 {

@@ -21,6 +21,7 @@ using MyData.Components.Services;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Terminology;
 using MyData.Util;
+using MyData.MyWork.Reports.WorkOrderReport;
 
 namespace MyData.MyWork.Controls
 {

@@ -152,7 +152,7 @@ namespace MyData.MyWork.Controls
 
         private void Save()
         {
-            workItemGridView.CloseEditor();
+            workItemGridView.PostEditor();
             var category = assetCategoryComboBoxEdit.EditValue as IAssetCategoryMetadata;
             _template.TemplateName = nameTextEdit.Text;
             _template.Description = descriptionTextEdit.Text;

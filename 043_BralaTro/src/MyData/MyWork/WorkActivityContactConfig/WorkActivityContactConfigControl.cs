@@ -88,8 +88,7 @@ namespace MyData.MyWork.WorkActivityContactConfig
         private void Save()
         {
             if (SelectedWorkActivity == null) return;
-            configGridView.CloseEditor();
-            configGridView.UpdateCurrentRow();
+            configGridView.PostEditor();
             try
             {
                 _presenter.SaveConfigurations(SelectedWorkActivity);

@@ -8,6 +8,8 @@ using MyData.Components.ApplicationCustomization;
 using MyData.Components.Security;
 using MyData.Util;
 using MyData.Components.Services;
+using MyData.MyWork.Reports.ActivityBasedCosting;
+using MyData.MyWork.Reports.FinancialIntegration;
 namespace MyData.MyWork.Modules.StartPage
 {
     public partial class WorkManagementAllReportsUserControl : XtraUserControl

@@ -106,7 +106,7 @@ namespace MyData.MyWork.Modules.CallCenter.Controls
 
         private void SelectAsset()
         {
-            var row = assetGridView.GetFocusedDataRow();
+            var row = assetGridView.GetDataRow(assetGridView.FocusedRowHandle);
             if (row == null || row.IsNull(AggregateGenericAssetInfo.UNIQUE_ID_FIELD))
             {
                 _selectedAsset = null;

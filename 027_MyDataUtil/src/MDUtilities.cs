@@ -1067,7 +1067,7 @@ namespace MyData.Util
             return queryBuilder.ToString();
         }
 
-        public static string ConvertToString(object o, string defaultValue)
+        public static string ConvertToString(this object o, string defaultValue)
         {
             if (o == null || o.Equals(DBNull.Value))
             {

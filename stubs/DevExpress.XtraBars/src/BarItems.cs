@@ -212,7 +212,7 @@ namespace DevExpress.XtraBars
     /// <summary>Text shown on a bar (typically a status bar).</summary>
     public class BarStaticItem : BarItem
     {
-        public System.Windows.Forms.BorderStyle Border { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
         public StringAlignment TextAlignment { get; set; }
 
         protected override ToolStripItem CreateStripItemCore(bool inMenu)

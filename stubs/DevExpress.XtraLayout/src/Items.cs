@@ -189,6 +189,11 @@ namespace DevExpress.XtraLayout
         public bool TrimClientAreaToControl { get; set; }
     }
 
+    /// <summary>A line of text in the layout (its Text), with no control.</summary>
+    public class SimpleLabelItem : LayoutControlItem
+    {
+    }
+
     /// <summary>A thin line between items.</summary>
     public class SimpleSeparator : LayoutControlItem
     {

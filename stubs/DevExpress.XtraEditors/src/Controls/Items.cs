@@ -330,6 +330,13 @@ namespace DevExpress.XtraEditors.Controls
             Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
         }
 
+        /// <summary>Adds values (each in an item of its own unless it is one).</summary>
+        public void AddRange(object[] values)
+        {
+            if (values == null) return;
+            base.AddRange(values.Select(value => value as CheckedListBoxItem ?? new CheckedListBoxItem(value)).ToArray());
+        }
+
         public void Add(object value, bool isChecked)
         {
             Add(new CheckedListBoxItem(value, isChecked));

@@ -9,6 +9,7 @@ using MyData.Components.GIS;
 using MyData.Components.Search;
 using MyData.Components.Services;
 using MyData.MyWork.Terminology;
+using MyData.Util.DataExchange;
 using Cysalix.Data.Database;
 
 namespace MyData.MyWork.Modules.DataExchange

@@ -7,6 +7,7 @@ using MyData.Components.Services;
 using MyData.MyWork.Modules.PreventativeMaintenance.Entity;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using MyData.MyWork.Modules.PreventativeMaintenance.Views.AssignNewPMItem;
+using MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMProgram;
 
 #endregion
 

@@ -6,6 +6,7 @@ using Cysalix.Controls.DataExchange.Wizards.Pages;
 using Cysalix.DataExchange.Core;
 using MyData.Components.Services;
 using MyData.MyWork.Terminology;
+using MyData.Util.DataExchange;
 using Cysalix.Data.Database;
 
 namespace MyData.MyWork.Modules.DataExchange.Inspection

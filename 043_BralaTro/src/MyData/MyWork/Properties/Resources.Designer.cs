@@ -91,6 +91,13 @@ namespace MyData.MyWork.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap folder_old {
+            get {
+                object obj = ResourceManager.GetObject("folder_old", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap GrayStatusRround {
             get {
                 object obj = ResourceManager.GetObject("GrayStatusRround", resourceCulture);

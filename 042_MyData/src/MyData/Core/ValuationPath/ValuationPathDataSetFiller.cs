@@ -645,9 +645,9 @@ namespace MyData.Core.ValuationPath
                     {
 
                         var valuationDate = row.GetPropertyValue<DateTime>(component.ValuationDate);
-                        var timeStamp = row.GetPropertyValue<DateTime>("_Timestamp");
+                        var archiveTimeStamp = row.GetPropertyValue<DateTime>("_Timestamp");
                         var valuationBalance = valuationBalanceFactory.CreateValuationBalance(row, component, archiveHelper.Metadata, valuationDate);
-                        var previusInfo = new ArchiveValuationInfo(valuationDate, valuationBalance.DailyDep, valuationBalance.WDV, valuationBalance.ResidualValue, timeStamp, valuationBalance.RV);
+                        var previusInfo = new ArchiveValuationInfo(valuationDate, valuationBalance.DailyDep, valuationBalance.WDV, valuationBalance.ResidualValue, archiveTimeStamp, valuationBalance.RV);
                         previusInfos[i] = previusInfo;
                         i++;
                     }

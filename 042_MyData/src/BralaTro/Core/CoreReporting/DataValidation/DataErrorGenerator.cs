@@ -16,7 +16,7 @@ namespace MyData.Core.CoreReporting.DataValidation
         private readonly string errorMessage;
         private readonly IEnumerable<IFieldItem> relatedFields;
 
-        public DataError(string errorMessage, IEnumerable<IFieldItem> relatedFields)
+        public DataError(string errorMessage, IEnumerable<IFieldItem> relatedFields = null)
         {
             this.errorMessage = errorMessage;
             this.relatedFields = relatedFields;

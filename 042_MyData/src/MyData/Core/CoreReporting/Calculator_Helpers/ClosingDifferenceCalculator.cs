@@ -177,7 +177,7 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
                     var parentAssets = splitMergeAssociationManager.LoadParentAssets(assetCategory.Identifier,
                         uniqueId);
                     var splitParentAssets = from association in parentAssets.Cast<AssetAssociationDataSet.SubAssetsRow>()
-                                            where association.type == (int)AssetAssociationTypeEnum.SplitParent
+                                            where association.type == (int)AssociationType.AssetSplit
                                             select disposalManager.GetDisposedAssetRecord(association.parentName,
                                                                                           association.parentUniqueID);
                     // Any() stops at the first parent disposed after endDate. Each parent record

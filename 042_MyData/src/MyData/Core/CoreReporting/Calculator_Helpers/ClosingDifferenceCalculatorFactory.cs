@@ -4,7 +4,6 @@ using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Financials;
-using MyData.Components.Valuation;
 using MyData.Components.ValuationPeriod;
 using System;
 using static MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;

@@ -621,6 +621,8 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
 				var dataSet = new AssetMissingOpeningBalanceDataSet();
 				foreach (var assetCategory in assetCategories)
 				{
+					// Each category is judged on its own rows only.
+					dataSet.AssetMissingOpeningBalance.Clear();
 					missingOpenBalanceGenerator.GenerateAssetMissingBalanceReport(assetCategory, dataSet, statementDate);
 					if (dataSet.AssetMissingOpeningBalance.Rows.Count > 0)
 						missingOpeningBalanceAssetCategories.Add(assetCategory);

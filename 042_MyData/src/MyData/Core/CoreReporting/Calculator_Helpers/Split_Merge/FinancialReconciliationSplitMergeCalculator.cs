@@ -211,8 +211,8 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers.Split_Merge
                 // from the start of the year.
                 DateTime? startInFy = SplitAcqDate == DateTime.MinValue ? (DateTime?)null : SplitAcqDate;
                 List<AssetAssociationDataSet.SubAssetsRow> mergeSplitData = splitMergeAssociationManager.GetAllSplitData(assetCategory.Identifier, assetRow.GetUniqueID(), true).ToList();
-                bool isParentOfSplit = mergeSplitData.FirstOrDefault(item => item.type == ((int)SplitMergeAssociationTypeEnum.Split) && item.parentUniqueID == assetUniqueID) != null;
-                bool isChildOfSplit = mergeSplitData.FirstOrDefault(item => item.type == ((int)SplitMergeAssociationTypeEnum.Split) && item.childUniqueID == assetUniqueID) != null;
+                bool isParentOfSplit = mergeSplitData.FirstOrDefault(item => item.type == ((int)AssociationType.AssetSplit) && item.parentUniqueID == assetUniqueID) != null;
+                bool isChildOfSplit = mergeSplitData.FirstOrDefault(item => item.type == ((int)AssociationType.AssetSplit) && item.childUniqueID == assetUniqueID) != null;
                 // Only an asset that is both a split child and a split parent, with a split
                 // acquisition date, is treated as a split asset by the expense calculator.
                 bool isSplitAsset = startInFy.HasValue && isParentOfSplit && isChildOfSplit;

@@ -57,10 +57,10 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
                 {
                     var association_type = SplitMergeValidator.GetLatestAssociationType(assetUniqueId, assetAssociationRow);
                 //For merge asset
-                    if(association_type == (int)AssociationType.Merge)
+                    if(association_type == (int)AssociationType.AssetMerge)
                         return validateSplitMergeDisposedRecord(AssetDataRowHelper.IsInvisible(assetRow), categoryIdentifier, assetUniqueId).ToList();
                     //For split asset
-                    if (association_type == (int)AssociationType.Split)
+                    if (association_type == (int)AssociationType.AssetSplit)
                         return validateSplitMergeDisposedRecord(AssetDataRowHelper.IsInvisible(assetRow), categoryIdentifier, assetUniqueId).ToList();
                 }
                 //For normal asset

@@ -116,7 +116,7 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
             // Returns the earliest split association in which this asset is the child. First
             // throws if there is none. IsAddedDueToSplit being true is expected to ensure one
             // exists.
-            return associationRecords.Cast<AssetAssociationDataSet.SubAssetsRow>().OrderBy(row => row.associationDate).First(row => row.childUniqueID == assetId && row.type == (int)AssociationType.Split).associationDate;
+            return associationRecords.Cast<AssetAssociationDataSet.SubAssetsRow>().OrderBy(row => row.associationDate).First(row => row.childUniqueID == assetId && row.type == (int)AssociationType.AssetSplit).associationDate;
         }
 
         /// <summary>

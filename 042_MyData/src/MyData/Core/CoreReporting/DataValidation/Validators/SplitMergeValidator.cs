@@ -51,8 +51,8 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
             this.splitMergeAssociationManager = splitMergeAssociationManager;
             this.archiveHelperFactory = archiveHelperFactory;
             this.databaseService = databaseService;
-            assetSplit = EnumHelper.GetDescription(AssociationType.Split);
-            assetMerge = EnumHelper.GetDescription(AssociationType.Merge);
+            assetSplit = EnumHelper.GetDescription(AssociationType.AssetSplit);
+            assetMerge = EnumHelper.GetDescription(AssociationType.AssetMerge);
 
         }
 
@@ -133,7 +133,7 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
                     var lastAssociationRow =
                         _assetAssociationRow.Cast<AssetAssociationDataSet.SubAssetsRow>()
                             .OrderByDescending(r => r.associationDate)
-                            .First(r => r.type == (int)AssociationType.Merge);
+                            .First(r => r.type == (int)AssociationType.AssetMerge);
 
                     this.ArchiveRow = this.GetArchiveRow(archiveHelper, id, lastAssociationRow.associationDate, dbConnection);
                     if (this.ArchiveRow == null)
@@ -328,8 +328,8 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
         {
             if(assetAssociationRow.Cast<AssetAssociationDataSet.SubAssetsRow>().Any(row => row.parentUniqueID == assetRowId || row.childUniqueID == assetRowId))
             {
-                if (assetAssociationRow.Cast<AssetAssociationDataSet.SubAssetsRow>().Any(row => row.type == (int)AssociationType.Split ||
-                                                                 row.type == (int)AssociationType.Merge))
+                if (assetAssociationRow.Cast<AssetAssociationDataSet.SubAssetsRow>().Any(row => row.type == (int)AssociationType.AssetSplit ||
+                                                                 row.type == (int)AssociationType.AssetMerge))
                 {
                     return true;
                 }
@@ -343,7 +343,7 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
             // an association of a known type exists, so First has a row to find.
             var r = this._assetAssociationRow.Cast<AssetAssociationDataSet.SubAssetsRow>()
                             .OrderByDescending(row => row.associationDate)
-                            .First(row => row.type != (int)AssociationType.None);
+                            .First(row => row.type != (int)AssociationType.ParentChild);
             
             return r.parentUniqueID == assetRowId;
         }
@@ -359,11 +359,11 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
             // rows remain, although HasAssociation has already required a Split or Merge row.
             var latestAssociationRow = assetAssociationRow.Cast<AssetAssociationDataSet.SubAssetsRow>()
                             .OrderByDescending(row => row.associationDate)
-                            .First(row => row.type != (int)AssociationType.None);
+                            .First(row => row.type != (int)AssociationType.ParentChild);
 
             switch (latestAssociationRow.type)
             {
-                case (int)AssociationType.Split:
+                case (int)AssociationType.AssetSplit:
                     // If the asset is the parent in the newest row, it is the split parent.
                     // Otherwise it is a split child only when a row with that same timestamp names
                     // it as the child. This matters because the newest row can belong to a
@@ -382,7 +382,7 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
                     }
                     break;
 
-                case (int)AssociationType.Merge:
+                case (int)AssociationType.AssetMerge:
                     if (latestAssociationRow.parentUniqueID == assetRowId)
                     {
                         return (int)SubAssociationType.MergeParent;
@@ -437,7 +437,7 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
                     var childAssociationType = childRows.Select(child => (int)child[4]);
                     foreach (var t in childAssociationType)
                     {
-                        if (t != (int)AssociationType.None && t!= (int)AssociationType.Split)
+                        if (t != (int)AssociationType.ParentChild && t!= (int)AssociationType.AssetSplit)
                         {
                             exCount++;
                         }
@@ -449,15 +449,15 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
                 var parentAssociationType =
                     _assetAssociationRow.Cast<AssetAssociationDataSet.SubAssetsRow>()
                         .OrderByDescending(row => row.associationDate)
-                        .First(r => r.type != (int)AssociationType.None && r.parentUniqueID == assetId).type;
+                        .First(r => r.type != (int)AssociationType.ParentChild && r.parentUniqueID == assetId).type;
                 // Together, these two checks require a merged parent's acquisition type and its
                 // latest association type to agree in both directions.
-                if (parentAssociationType == (int)AssociationType.Merge && !type.Equals(assetMerge))
+                if (parentAssociationType == (int)AssociationType.AssetMerge && !type.Equals(assetMerge))
                 {
                     exCount++;
                 }
 
-                if (type.Equals(assetMerge) && parentAssociationType != (int)AssociationType.Merge)
+                if (type.Equals(assetMerge) && parentAssociationType != (int)AssociationType.AssetMerge)
                 {
                     exCount++;
                 }
@@ -469,14 +469,14 @@ namespace MyData.Core.CoreReporting.DataValidation.Validators
                 var currentAssociationType =
                     _assetAssociationRow.Cast<AssetAssociationDataSet.SubAssetsRow>()
                         .OrderByDescending(row => row.associationDate)
-                        .First(r => r.type != (int)AssociationType.None && r.childUniqueID == assetId).type;
+                        .First(r => r.type != (int)AssociationType.ParentChild && r.childUniqueID == assetId).type;
 
-                if (currentAssociationType == (int)AssociationType.Split && !type.Equals(assetSplit))
+                if (currentAssociationType == (int)AssociationType.AssetSplit && !type.Equals(assetSplit))
                 {
                     exCount++;
                 }
 
-                if (type.Equals(assetSplit) && currentAssociationType != (int)AssociationType.Split)
+                if (type.Equals(assetSplit) && currentAssociationType != (int)AssociationType.AssetSplit)
                 {
                     exCount++;
                 }                

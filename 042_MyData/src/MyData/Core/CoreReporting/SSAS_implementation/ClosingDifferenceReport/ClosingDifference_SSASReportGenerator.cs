@@ -43,7 +43,7 @@ namespace MyData.Core.CoreReporting.SSAS_implementation.ClosingDifferenceReport
 
         public ReportType ReportType
         {
-            get { return ReportType.ClosingDifferenceSSAS; }
+            get { return ReportType.ClosingDiff; }
         }
 
         public DataSet GenerateReportData(IAssetCategoryMetadata assetCategory, IReportFilter reportFilter, DateTime statementDate)

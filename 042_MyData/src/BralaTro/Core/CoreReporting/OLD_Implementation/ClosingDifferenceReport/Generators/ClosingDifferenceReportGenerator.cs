@@ -146,8 +146,8 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.G
         private void GetAssetCategorieswithoutOpenBalance(DateTime statementDate)
         {
             var openingBalanceGenerator = new AssetMissingOpeningBalanceGenerator(AssetCategories, _databaseService, _messageService);
-            // One dataset is shared across all categories and never cleared, so the row count is
-            // cumulative: once any category adds rows, every later category is also marked.
+            // One dataset is shared across the categories and cleared for each, so each category
+            // is marked on its own rows only.
             var assetMissingOpeningBalanceTable = new Data.AssetMissingOpeningBalanceDataSet();
             bool hasOpeningBalanceMissing;
 
@@ -155,6 +155,7 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.G
             {
                 // reset to false
                 hasOpeningBalanceMissing = false;
+                assetMissingOpeningBalanceTable.AssetMissingOpeningBalance.Clear();
                 openingBalanceGenerator.GenerateAssetMissingBalanceReport(assetCategory, assetMissingOpeningBalanceTable, statementDate);
                 if (assetMissingOpeningBalanceTable.AssetMissingOpeningBalance.Rows.Count > 0)
                 {

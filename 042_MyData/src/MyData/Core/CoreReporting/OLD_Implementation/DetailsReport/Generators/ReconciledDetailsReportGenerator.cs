@@ -18,6 +18,7 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AssociatedAssets;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Financials;
+using MyData.Components.Reporting;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
 using MyData.Components.ValuationPeriod.Data;

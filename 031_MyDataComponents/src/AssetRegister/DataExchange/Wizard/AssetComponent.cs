@@ -6,7 +6,7 @@ using Cysalix.DataExchange.Core;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AssetRegister.DataExchange.AssetParentForm;
 using MyData.Components.ValuationPeriod;
-using MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
+using static MyData.Components.ValuationPeriod.Data.ValuationPeriodDataSet;
 using ValuationPeriodManager = MyData.Components.ValuationPeriod.ValuationPeriodManager;
 
 namespace MyData.Components.AssetRegister.DataExchange.Wizard

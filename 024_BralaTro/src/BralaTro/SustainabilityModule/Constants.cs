@@ -1,4 +1,4 @@
-namespace BralaTro.SustainabilityModule
+namespace MyData.SustainabilityModule
 {
     /// <summary>
     /// Wording and caption for the dialog that confirms removal of selected data.

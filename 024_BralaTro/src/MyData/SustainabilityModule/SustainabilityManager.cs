@@ -10,7 +10,6 @@ using log4net;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.GIS;
 using MyData.Components.Modularization;
-using MyData.Components.Persistence.Metadata;
 using MyData.Components.Search;
 using MyData.Components.Services;
 using MyData.Data;

@@ -1,4 +1,4 @@
-namespace BralaTro.SustainabilityModule.Controls
+namespace MyData.SustainabilityModule.Controls
 {
     partial class BaseListViewGridControl
     {

@@ -3,7 +3,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-namespace BralaTro.SustainabilityModule.Controls
+namespace MyData.SustainabilityModule.Controls
 {
     public partial class BaseListViewGridControl : XtraUserControl
     {

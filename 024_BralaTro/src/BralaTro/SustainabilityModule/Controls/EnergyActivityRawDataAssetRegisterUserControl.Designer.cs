@@ -1,4 +1,4 @@
-namespace BralaTro.SustainabilityModule.Controls
+namespace MyData.SustainabilityModule.Controls
 {
     partial class EnergyActivityRawDataAssetRegisterUserControl
     {
@@ -28,7 +28,7 @@ namespace BralaTro.SustainabilityModule.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            this.energyActivityRawDataGridControlAssetRegister1 = new BralaTro.SustainabilityModule.Controls.EnergyActivityRawDataGridControlAssetRegister();
+            this.energyActivityRawDataGridControlAssetRegister1 = new MyData.SustainabilityModule.Controls.EnergyActivityRawDataGridControlAssetRegister();
             this.SuspendLayout();
             // 
             // energyActivityRawDataGridControlAssetRegister1

@@ -1,10 +1,10 @@
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
+using MyData.Components.GIS;
+using MyData.Components.Search;
 
-namespace BralaTro.SustainabilityModule.Controls
+namespace MyData.SustainabilityModule.Controls
 {
     using DevExpress.XtraEditors;
-    using BralaTro.Components.Services;
+    using MyData.Components.Services;
 
     public partial class EnergyActivityRawDataAssetRegisterUserControl : XtraUserControl
     {

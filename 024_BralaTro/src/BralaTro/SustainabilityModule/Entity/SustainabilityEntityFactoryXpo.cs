@@ -1,21 +1,17 @@
 using DevExpress.Xpo;
 
 using Cysalix.Common;
-using Cysalix.Common.Xpo.Persistence;
-using Cysalix.Data.Database.XPO.Helper;
 using Cysalix.Data.Database.XPO.Entity;
-using Cysalix.Data.Database.XPO.Criteria;
-using Cysalix.Common.Criteria.Expression;
 using Cysalix.Common.Sustainability;
 
-using BralaTro.SustainabilityModule.Entity.Interface;
+using MyData.SustainabilityModule.Entity.Interface;
 
-namespace BralaTro.SustainabilityModule.Entity
+namespace MyData.SustainabilityModule.Entity
 {
     class SustainabilityEntityFactoryXpo : EntityFactoryXpo, ISustainabilityEntityFactory, ISustainabilityEntityFactory<UnitOfWork>
     {
 
-        #region implement BralaTro.SustainabilityModule.Entity.Interface.ISustainabilityEntityFactory
+        #region implement MyData.SustainabilityModule.Entity.Interface.ISustainabilityEntityFactory
 
         /// <summary>
         /// Untyped entry point: the manager is checked by guardPersistenceManager, then the as cast
@@ -30,7 +26,7 @@ namespace BralaTro.SustainabilityModule.Entity
 
         #endregion
         
-        #region implement BralaTro.SustainabilityModule.Entity.Interface.ISustainabilityEntityFactory<UnitOfWork>
+        #region implement MyData.SustainabilityModule.Entity.Interface.ISustainabilityEntityFactory<UnitOfWork>
 
         
         /// <summary>

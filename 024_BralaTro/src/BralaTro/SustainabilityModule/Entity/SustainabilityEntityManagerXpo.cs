@@ -1,14 +1,11 @@
 using System.Windows.Forms;
-using Cysalix.Auth.Util;
 using Cysalix.Data.Database.Toolkit;
 using Cysalix.Data.Database.Interface;
 using Cysalix.Common;
-using Cysalix.Common.Security;
 using Cysalix.Common.Sustainability;
-using BralaTro.SustainabilityModule.Entity.Interface;
-using Cysalix.Data.Database.XPO.Criteria;
+using MyData.SustainabilityModule.Entity.Interface;
 
-namespace BralaTro.SustainabilityModule.Entity
+namespace MyData.SustainabilityModule.Entity
 {
     public class SustainabilityEntityManagerXpo : EntityManager<ISustainabilityEntityFactory>
     {

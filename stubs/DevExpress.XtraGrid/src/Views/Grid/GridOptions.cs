@@ -85,10 +85,23 @@ namespace DevExpress.XtraGrid.Views.Grid
             FocusedRow = new AppearanceObject();
             SelectedRow = new AppearanceObject();
             HideSelectionRow = new AppearanceObject();
+            Preview = new AppearanceObject();
         }
 
         public AppearanceObject FocusedRow { get; private set; }
         public AppearanceObject SelectedRow { get; private set; }
         public AppearanceObject HideSelectionRow { get; private set; }
+        public AppearanceObject Preview { get; private set; }
+    }
+
+    /// <summary>The appearances of a grid view's elements when printed.</summary>
+    public class GridViewPrintAppearances
+    {
+        public GridViewPrintAppearances()
+        {
+            Preview = new AppearanceObject();
+        }
+
+        public AppearanceObject Preview { get; private set; }
     }
 }

@@ -24,6 +24,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView()
         {
             Appearance = new GridViewAppearances();
+            AppearancePrint = new GridViewPrintAppearances();
             OptionsDetail = new GridOptionsDetail();
             OptionsMenu = new GridOptionsMenu();
             GroupFormat = "{0}: [#image]{1} {2}";
@@ -52,6 +53,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public GridViewAppearances Appearance { get; private set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public GridViewPrintAppearances AppearancePrint { get; private set; }
 
         protected override void CopySettings(ColumnView clone)
         {

@@ -1,11 +1,11 @@
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
+using MyData.Components.GIS;
+using MyData.Components.Search;
 
-namespace BralaTro.SustainabilityModule.Controls.EnergyActivityRawData
+namespace MyData.SustainabilityModule.Controls.EnergyActivityRawData
 {
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using BralaTro.Components.Services;
+    using MyData.Components.Services;
     using MyData.Controls.InjectionControls;
 
     /// <summary>

@@ -1,4 +1,4 @@
-namespace BralaTro.SustainabilityModule.Entity.Constant
+namespace MyData.SustainabilityModule.Entity.Constant
 {
     class EnergyActivityDataRawConstant
     {

@@ -3,7 +3,7 @@ using DevExpress.Data.Filtering;
 using Cysalix.Common;
 using Cysalix.Data.Database.XPO.Entity;
 
-namespace BralaTro.SustainabilityModule.Entity.XPO
+namespace MyData.SustainabilityModule.Entity.XPO
 {
     [NonPersistent]
     abstract class BaseObjectWithID : ObjectBase

@@ -9,19 +9,14 @@ using log4net;
 
 using Cysalix.Data.Database.Interface;
 using Cysalix.Common;
-using Cysalix.Common.Xpo.Persistence;
 using Cysalix.Data.Database.XPO.Entity;
-using Cysalix.Data.Database.XPO.Criteria;
-using Cysalix.Common.Criteria.Expression;
 using Cysalix.Common.Util;
-using BralaTro.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssetRegister.Data.Metadata;
 using Cysalix.Common.Sustainability;
 
-using BralaTro.SustainabilityModule.Bootstrap.Interface;
-using BralaTro.Data;
-using Cysalix.Common.Xpo.Entity.Helper;
+using MyData.Data;
 
-namespace BralaTro.SustainabilityModule.Entity.XPO
+namespace MyData.SustainabilityModule.Entity.XPO
 {
     [Persistent("EnergyActivityDataRaw")]
     class EnergyActivityDataRawXPO : BaseObjectWithID, IEnergyActivityDataRaw

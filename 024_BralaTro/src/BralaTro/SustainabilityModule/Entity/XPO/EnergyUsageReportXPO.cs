@@ -8,16 +8,13 @@ using DevExpress.Xpo;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
 using Cysalix.Common;
-using Cysalix.Common.Xpo.Persistence;
 using Cysalix.Data.Database.XPO.Entity;
-using Cysalix.Data.Database.XPO.Criteria;
-using Cysalix.Common.Criteria.Expression;
 using Cysalix.Common.Sustainability;
 using Cysalix.Common.Util;
 
-using BralaTro.SustainabilityModule.Entity.Interface;
+using MyData.SustainabilityModule.Entity.Interface;
 
-namespace BralaTro.SustainabilityModule.Entity.XPO
+namespace MyData.SustainabilityModule.Entity.XPO
 {
     [Persistent("EnergyUsageReport")]
     class EnergyUsageReportXPO : BaseObjectWithID, IEnergyUsageReportXPO

@@ -2,7 +2,7 @@ using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.SustainabilityModule.Entity.XPO
+namespace MyData.SustainabilityModule.Entity.XPO
 {
     /// <summary>
     /// One row per table name holds the last ID handed out for that table.

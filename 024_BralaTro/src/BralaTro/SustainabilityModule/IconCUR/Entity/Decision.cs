@@ -1,4 +1,4 @@
-namespace BralaTro.SustainabilityModule.IconCUR.Entity
+namespace MyData.SustainabilityModule.IconCUR.Entity
 {
     public class Decision
     {

@@ -1,4 +1,4 @@
-namespace BralaTro.SustainabilityModule.IconCUR.Entity
+namespace MyData.SustainabilityModule.IconCUR.Entity
 {
     /// <summary>
     /// Three-level view of a state: a score of 3.75 or more gives 5.0, 1.25 or more gives 2.5,

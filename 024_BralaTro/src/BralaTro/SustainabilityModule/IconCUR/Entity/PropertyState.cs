@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace BralaTro.SustainabilityModule.IconCUR.Entity
+namespace MyData.SustainabilityModule.IconCUR.Entity
 {
     /// <summary>
     /// Condition, utilisation and reward scores plus an action. The derived states override the

@@ -1,4 +1,4 @@
-namespace BralaTro.SustainabilityModule.IconCUR.Entity
+namespace MyData.SustainabilityModule.IconCUR.Entity
 {
     /// <summary>
     /// Two-level view of a state: each score is 5.0 at 2.5 or above, otherwise 0.0. The setters

@@ -24,7 +24,6 @@ using MyData.Components.Security;
 using MyData.Components.Services;
 using MyData.Controls;
 using MyData.Controls.AutoIdTextBox;
-using MyData.Core.Services;
 using MyData.Data;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Terminology;

@@ -3,6 +3,7 @@ using System.Data.Common;
 using System.Linq;
 using Cysalix.Data.Database.XPO;
 using Cysalix.Data.Database;
+using MyData.Components.AssetDisposal.Data;
 using MyData.Components.Services;
 using MyData.Components.Validation.Dispose;
 using DevExpress.Data.Filtering;

@@ -36,9 +36,9 @@ namespace MyData.Components.AssetRegister
             switch (result)
             {
                 case DialogResult.Yes:
-                    // Internal fields are filtered out by the DataMetadata.IsInternal predicate,
-                    // so only user-facing properties reach the clipboard.
-                    DataSetHelper.CopyPropertiesToClipboard(rowInConflict, DataMetadata.IsInternal);
+                    // Internal fields are left out, so only user-facing properties reach the
+                    // clipboard.
+                    DataSetHelper.CopyPropertiesToClipboard(rowInConflict, column => !DataMetadata.IsInternal(column));
                     break;
                 case DialogResult.No:
                     break;

@@ -118,7 +118,7 @@ namespace MyData.Data.ConcurrencyResolver
                 case System.Windows.Forms.DialogResult.No:
                     // The user's values must be copied before the merge, because the merge
                     // overwrites them with the database values.
-                    DataSetHelper.CopyPropertiesToClipboard(rowInConflict, DataMetadata.IsInternal);
+                    DataSetHelper.CopyPropertiesToClipboard(rowInConflict, column => !DataMetadata.IsInternal(column));
                     rowInConflict.Table.Merge(databaseRow.Table, false);
                     return Resolution.Discard;
 

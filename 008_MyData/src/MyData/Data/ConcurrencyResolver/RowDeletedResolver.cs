@@ -35,7 +35,7 @@ namespace MyData.Data.ConcurrencyResolver
             switch (result)
             {
                 case DialogResult.Yes:
-                    DataSetHelper.CopyPropertiesToClipboard(rowInConflict, DataMetadata.IsInternal);
+                    DataSetHelper.CopyPropertiesToClipboard(rowInConflict, column => !DataMetadata.IsInternal(column));
                     break;
 
                 case DialogResult.No:

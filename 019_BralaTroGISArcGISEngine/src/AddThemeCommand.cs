@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     using ESRI.ArcGIS.ADF.BaseClasses;
     using ESRI.ArcGIS.Controls;

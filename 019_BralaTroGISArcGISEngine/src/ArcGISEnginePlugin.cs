@@ -3,7 +3,7 @@ using ESRI.ArcGIS.ADF.COMSupport;
 using ESRI.ArcGIS.esriSystem;
 using log4net;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     public class ArcGISEnginePlugin : GISBasePlugin<ArcGISEngineProvider, ArcGISProductInstance, ConfigurationMainView>
     {

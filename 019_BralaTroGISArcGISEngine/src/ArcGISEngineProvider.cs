@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using BralaTro.GIS;
+using MyData.GIS;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.Xpo;
@@ -14,7 +14,7 @@ using System.Runtime.InteropServices;
 using ESRI.ArcGIS.ADF;
 
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     /// <summary>
     /// The ArcGISEngineInstance 

@@ -7,7 +7,7 @@ using DevExpress.Xpo;
 using ESRI.ArcGIS.Carto;
 using MyData.Util;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     /// <summary>
     /// Persistent product instance that owns its asset category mappings and is linked to theme

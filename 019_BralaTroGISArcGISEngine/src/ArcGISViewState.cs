@@ -1,7 +1,7 @@
 using DevExpress.Xpo;
-using BralaTro.GIS;
+using MyData.GIS;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     /// <summary>
     /// Persistent map view state holding the map scale.

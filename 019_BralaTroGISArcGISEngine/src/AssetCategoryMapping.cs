@@ -1,6 +1,6 @@
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     /// <summary>
     /// Persisted link between an asset category and the map layer and asset ID field that hold its

@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     /// <summary>
     /// In-memory copy of a mapping edited without a unit of work open.

@@ -6,7 +6,7 @@ using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     /// <summary>
     /// Edits mappings and local themes on detached copies, then writes additions, changes and

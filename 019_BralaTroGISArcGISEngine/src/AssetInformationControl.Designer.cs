@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     partial class AssetInformationControl
     {

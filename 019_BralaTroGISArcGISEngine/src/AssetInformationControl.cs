@@ -6,7 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     /// <summary>
     /// Displays asset information on a mapped asset which has been selected using the Asset

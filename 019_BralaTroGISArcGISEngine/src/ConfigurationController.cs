@@ -7,7 +7,7 @@ using ESRI.ArcGIS.Geometry;
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     /// <summary>
     /// Holds the shared theme list and the two presenters, and saves theme records before the

@@ -12,7 +12,7 @@ using log4net;
 using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     public partial class ExportMapDialog : XtraForm
     {

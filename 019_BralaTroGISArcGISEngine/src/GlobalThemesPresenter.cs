@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Xpo;
-using BralaTro.Components;
-using BralaTro.Services;
-using Points = BralaTro.Components.Points;
+using MyData.Components;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {  
     public class GlobalThemesPresenter
     {

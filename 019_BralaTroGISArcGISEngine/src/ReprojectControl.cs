@@ -8,7 +8,7 @@ using ESRI.ArcGIS.DataSourcesFile;
 using ESRI.ArcGIS.Geometry;
 using DevExpress.XtraEditors;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     public partial class ReprojectControl : DevExpress.XtraEditors.XtraUserControl
     {

@@ -5,7 +5,7 @@ using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.Controls;
 using DevExpress.XtraEditors;
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     public partial class SymbologyForm : DevExpress.XtraEditors.XtraForm
     {

@@ -2,13 +2,12 @@ using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 
 using System.Windows.Forms;
-using BralaTro.Components.Data;
-using BralaTro.Components;
+using MyData.Components;
 using System.IO;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 
-namespace BralaTro.GIS.ArcGISEngine
+namespace MyData.GIS.ArcGISEngine
 {
     /// <summary>
     /// Summary description for ThemeInfo.

@@ -1,7 +1,7 @@
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.GIS.IntraMaps
+namespace MyData.GIS.IntraMaps
 {
     /// <summary>
     /// Persisted XPO record tying an asset category and its label to a map layer alias; each record

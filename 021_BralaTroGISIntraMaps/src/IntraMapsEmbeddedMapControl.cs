@@ -8,7 +8,7 @@ using DevExpress.XtraLayout;
 using log4net;
 using MyData.Util;
 
-namespace BralaTro.GIS.IntraMaps
+namespace MyData.GIS.IntraMaps
 {
     public class IntraMapsEmbeddedMapControl : XtraUserControl
     {

@@ -2,7 +2,7 @@ using System.Drawing;
 
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.IntraMaps
+namespace MyData.GIS.IntraMaps
 {
     /// <summary>
     /// Stored settings for one map service connection, saved through XPO. It supplies the url,

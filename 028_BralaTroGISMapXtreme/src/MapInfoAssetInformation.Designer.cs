@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System;
 using DevExpress.XtraEditors;
-namespace BralaTro.GIS.MapXtreme
+namespace MyData.GIS.MapXtreme
 {
     public class MapInfoAssetInformation : UserControl
     {

@@ -12,7 +12,7 @@ using MapInfo.Styles;
 using MapInfo.Windows.Controls;
 using MapInfo.Windows.Dialogs;
 
-namespace BralaTro.GIS.MapXtreme
+namespace MyData.GIS.MapXtreme
 {
     public partial class MapInfoAssetMap : UserControl
     {

@@ -1,4 +1,4 @@
-namespace BralaTro.GIS.MapXtreme
+namespace MyData.GIS.MapXtreme
 {
     partial class MapInfoAssetMapLayers
     {

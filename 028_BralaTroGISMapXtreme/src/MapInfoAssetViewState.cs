@@ -1,6 +1,6 @@
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.MapXtreme
+namespace MyData.GIS.MapXtreme
 {
     /// <summary>
     /// Persisted zoom settings and the layer list for one map view; layers are aggregated, so

@@ -1,6 +1,6 @@
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.MapXtreme
+namespace MyData.GIS.MapXtreme
 {
     /// <summary>
     /// One map file path belonging to a product instance; deleted with its owner because that

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Xpo;
 
-namespace BralaTro.GIS.MapXtreme
+namespace MyData.GIS.MapXtreme
 {
     /// <summary>
     /// One layer of a saved view, with its visibility and selection state; new layers start enabled

@@ -7,7 +7,7 @@ using log4net;
 using DevExpress.Utils;
 using DevExpress.Data.Filtering;
 
-namespace BralaTro.GIS.MapXtreme
+namespace MyData.GIS.MapXtreme
 {
     /// <summary>
     /// Database record tying one mapping-engine setup to its files, view state and asset-category

@@ -14,7 +14,7 @@ using System.IO;
 using System.Diagnostics;
 
 
-namespace BralaTro.GIS.MapXtreme
+namespace MyData.GIS.MapXtreme
 {
     /// <summary>
     /// Implementation of IGISProvider for MapInfoPro.NET.

@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.GIS.MapXtreme
+namespace MyData.GIS.MapXtreme
 {
     /// <summary>
     /// Carries two table names for a map selection change; both may be replaced after construction

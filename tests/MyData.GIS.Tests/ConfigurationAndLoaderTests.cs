@@ -22,10 +22,11 @@ namespace MyData.Tests
         {
             new MyData.GIS.ArcGISServer.ArcGISServerPlugin(), new MyData.GIS.Generic.GenericGISPlugin(), new MyData.GIS.Exponare.ExponarePlugin(),
             new MyData.GIS.IFM.IFMPlugin(), new MyData.GIS.IntraMaps8.IntraMapsEmbeddedPlugin(), new MyData.GIS.Enquiry.EnquiryPlugin(),
-            new MyData.GIS.TechnologyOne.RenbeViaPlugin(), new MyData.GIS.Enlighten.EnlightenPlugin(), new MyData.GIS.Dekho.DekhoPlugin()
+            new MyData.GIS.TechnologyOne.RenbeViaPlugin(), new MyData.GIS.Enlighten.EnlightenPlugin(), new MyData.GIS.Dekho.DekhoPlugin(),
+            new MyData.GIS.IntraMaps.IntraMapsEmbeddedPlugin()
         };
 
-        private static IEnumerable<T> ControlsOf<T>(Control parent) where T : Control
+        internal static IEnumerable<T> ControlsOf<T>(Control parent) where T : Control
         {
             foreach (Control control in parent.Controls)
             {

@@ -20,7 +20,8 @@ namespace MyData.Tests
         {
             var reader = new EmbeddedResourceReader("MyData.Resource", new EmbeddedXmlResourcePathMapper("MyData.Resource"));
 
-            Assert.Equal(new[] { "Bridges.xml" }, reader.Enumerate(XmlType.Database, "*.xml"));
+            // the category's table beside the system tables (System.*.xml) of the asset sub-lists
+            Assert.Equal(new[] { "Bridges.xml" }, reader.Enumerate(XmlType.Database, "*.xml").Except(reader.Enumerate(XmlType.Database, "System.*.xml")));
             var table = reader.Read(XmlType.Database, "Bridges.xml").DocumentElement;
             Assert.Equal("Bridges", table.GetAttribute("name"));
             Assert.Contains("assetID", table.ChildNodes.OfType<XmlElement>().Select(c => c.GetAttribute("name")));

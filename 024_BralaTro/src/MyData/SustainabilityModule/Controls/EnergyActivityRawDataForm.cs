@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Common.Sustainability;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using MyData.Components.GIS;
 using MyData.Components.Search;
 using MyData.Components.Services;
@@ -57,7 +58,7 @@ namespace MyData.SustainabilityModule.Controls
             energyActivityComboBoxEdit.Properties.Items.AddRange(EnergyActivityDictionary.EnergyActivities.OrderBy(a => a.Name).ToArray());
             scopeTypeComboBoxEdit.Properties.Items.AddRange(Enum.GetValues(typeof(ScopeType)).Cast<object>().ToArray());
             periodTypeComboBoxEdit.Properties.Items.AddRange(Enum.GetValues(typeof(PeriodType)).Cast<object>().ToArray());
-            assetButtonEdit.Properties.ReadOnly = true;
+            assetButtonEdit.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             amountSpinEdit.Properties.MaxValue = decimal.MaxValue;
 
             AddRow("Asset Category", assetCategoryComboBoxEdit);

@@ -108,6 +108,7 @@ namespace MyData.SustainabilityModule.Tests
             Assert.Contains("Can not be null", shown.Single().Value);
             Assert.Equal(DialogResult.None, form.DialogResult);
             Assert.True(form.Visible);
+            form.Close();
         }
 
         [Fact]

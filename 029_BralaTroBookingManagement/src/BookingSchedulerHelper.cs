@@ -33,7 +33,7 @@ namespace MyData.BookingManagement
       storage.Appointments.Mappings.Status = "StatusId";
 
       AppointmentCustomFieldMapping fieldMapping;
-      fieldMapping = new AppointmentCustomFieldMapping("BookingID", "BookingID", FieldValueType.Integer);
+      fieldMapping = new AppointmentCustomFieldMapping("BookingID", "ID", FieldValueType.Integer);
       storage.Appointments.CustomFieldMappings.Add(fieldMapping);
 
       fieldMapping = new AppointmentCustomFieldMapping("DatabaseAsset", "DatabaseAsset", FieldValueType.Object);

@@ -605,9 +605,9 @@ namespace MyData.BookingManagement.Controls
             {
                 // Skips the edited appointment itself, comparing positions in the result.
                 if (appointments.IndexOf(_appointment) == appointments.IndexOf(appt)) continue;
-                // For an existing appointment, an entry with the same recurrence pattern and index
+                // For an existing occurrence, an entry with the same recurrence pattern and index
                 // is the same occurrence and is not counted as a clash.
-                if (_isNewAppointment || _appointment.RecurrencePattern != appt.RecurrencePattern || _appointment.RecurrenceIndex != appt.RecurrenceIndex)
+                if (_isNewAppointment || _appointment.RecurrencePattern == null || _appointment.RecurrencePattern != appt.RecurrencePattern || _appointment.RecurrenceIndex != appt.RecurrenceIndex)
                 {
                     DatabaseAsset otherAsset = appt.CustomFields["DatabaseAsset"] as DatabaseAsset;
                     if (otherAsset != null && _currentAsset != null && _currentAsset.AssetCategory == otherAsset.AssetCategory &&

@@ -155,7 +155,7 @@ namespace DevExpress.XtraEditors.Controls
         public void Add(object value)
         {
             var item = value as ImageComboBoxItem;
-            Add(item ?? new ImageComboBoxItem(value));
+            base.Add(item ?? new ImageComboBoxItem(value));
         }
 
         public void AddRange(object[] items)
@@ -327,7 +327,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public void Add(object value)
         {
-            Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
+            base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
         }
 
         /// <summary>Adds values (each in an item of its own unless it is one).</summary>
@@ -355,6 +355,12 @@ namespace DevExpress.XtraEditors.Controls
         public void Add(object value, string description, CheckState checkState, bool enabled)
         {
             Add(new CheckedListBoxItem(value, description, checkState, enabled));
+        }
+
+        public new CheckedListBoxItem this[int index]
+        {
+            get { return base[index]; }
+            set { base[index] = value; }
         }
 
         public CheckedListBoxItem this[object value]

@@ -830,7 +830,7 @@ namespace MyData.Util
             return filter.ToString();
         }
 
-        public static string GetTreeViewFilterString(List<int> searchResult)
+        public static string GetTreeViewFilterString(this List<int> searchResult)
         {
             StringBuilder filter = new StringBuilder();
             filter.Append("uniqueID IN (");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using MyData.Metadata;
 using DevExpress.Data;
@@ -95,7 +96,7 @@ namespace  MyData.Components.MDList
 
         private void edit()
         {
-            var selectedRows = gridView.GetSelectedRows<DataRowView>();
+            var selectedRows = GridControlHelper.GetSelectedItems<DataRowView>(gridView).ToArray();
             // Zero or several selected rows both show this message. A double click with no
             // selection shows it too.
             if (selectedRows.Length != 1)
@@ -281,7 +282,7 @@ namespace  MyData.Components.MDList
                 return;
 
             // Every selected row is passed, not only the focused one.
-            var selectedRows = gridView.GetSelectedRows<DataRowView>();
+            var selectedRows = GridControlHelper.GetSelectedItems<DataRowView>(gridView).ToArray();
             presenter.Delete(selectedRows);
         }
 

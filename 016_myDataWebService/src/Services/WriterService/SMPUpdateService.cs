@@ -1275,7 +1275,7 @@ namespace myDataWebService.Services.WriterService
                         // Associating asset with work order.
                         ExternalType = record.ExternalType,
                         Asset = asset,
-                        Status = WorkManagementProcessStatus.WaitingAction,
+                        Status = WorkManagementProcessStatus.WorkOrderCreated,
                         ExternalID = record.ExternalWorkTicketID,
                         CRMNumber = record.CRM_Number
                     };

@@ -74,10 +74,7 @@ namespace MyData.Core.CoreReporting
             reportFilter.UseHierarchy = handler.HasHierarchyFiltering;
             reportFilter.UseStartDate = handler.HasStartDateFiltering;
             reportFilter.UseEndDate = handler.HasEndDateFiltering;
-            if (handler.HasAssetClasssGrouping)
-            {
-                reportFilter.UseAssetClasssGrouping = true;
-            }
+            reportFilter.UseAssetClasssGrouping = handler.HasAssetClasssGrouping;
             reportFilter.SelectedStartDate = handler.DefaultStartDate;
             reportFilter.SelectedEndDate = handler.DefaultEndDate;
 

@@ -1,5 +1,5 @@
-// Stand-in for the enums of DevExpress.XtraPivotGrid and DevExpress.Data.PivotGrid that the
-// project's pivot screens set: areas, sorting, filtering, totals placement and summary types.
+// Stand-in for the enums of DevExpress.XtraPivotGrid that the project's pivot screens set: areas,
+// sorting, filtering and totals placement (the summary types are DevExpress.Data's).
 namespace DevExpress.XtraPivotGrid
 {
     /// <summary>The areas in the order of their header view infos (0 = rows, 1 = columns).</summary>
@@ -16,7 +16,3 @@ namespace DevExpress.XtraPivotGrid
     public enum PivotRowTotalsLocation { Near, Far, Tree }
 }
 
-namespace DevExpress.Data.PivotGrid
-{
-    public enum PivotSummaryType { Count, Sum, Min, Max, Average, StdDev, StdDevp, Var, Varp, Custom }
-}

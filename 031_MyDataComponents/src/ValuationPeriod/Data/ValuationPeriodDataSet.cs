@@ -379,6 +379,15 @@ namespace MyData.Components.ValuationPeriod.Data
             }
 
             /// <summary>
+            /// Whether the date falls in the period: from its start date to the end of that
+            /// financial year, both days included.
+            /// </summary>
+            public bool IsInValuationPeriod(DateTime date)
+            {
+                return date >= startDate && date <= FinancialYearHelper.Instance.GetFinancialYearEndDate(startDate);
+            }
+
+            /// <summary>
             /// DateTime.MinValue when close 1 has not been run.
             /// </summary>
             public DateTime GetClose1Timestamp()
@@ -389,6 +398,21 @@ namespace MyData.Components.ValuationPeriod.Data
             public DateTime GetClose2Timestamp()
             {
                 return Isclose2TimestampNull() ? DateTime.MinValue : close2Timestamp;
+            }
+
+            /// <summary>
+            /// The period before this one in the table (the latest that starts earlier), or null
+            /// for the first period.
+            /// </summary>
+            public ValuationPeriodsRow PreviousPeriod
+            {
+                get
+                {
+                    return Table.Rows.Cast<ValuationPeriodsRow>()
+                        .Where(row => row.RowState != DataRowState.Deleted && row.startDate < startDate)
+                        .OrderByDescending(row => row.startDate)
+                        .FirstOrDefault();
+                }
             }
         }
     }

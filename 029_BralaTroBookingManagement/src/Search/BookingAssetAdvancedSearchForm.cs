@@ -36,7 +36,7 @@ namespace MyData.BookingManagement.Search
         /// <param name="databaseService">The database service.</param>
         public BookingAssetAdvancedSearchForm(IGisProductLocator gisProductLocator, IAssetRegisterService assetRegisterService,
                                        IAssetSearchService assetSearchService, DevExpress.XtraScheduler.Appointment booking, IDatabaseService databaseService)
-            : base(gisProductLocator, assetRegisterService, assetSearchService, SearchType.Booking, null)
+            : base(gisProductLocator, assetRegisterService, assetSearchService, SearchType.BookingAssetSearch, null)
         {
             _booking = booking;
             // Set before InitializeComponent so the base form already closes on selection while

@@ -130,4 +130,7 @@ namespace DevExpress.XtraGrid
             if (handler != null) handler(this, EventArgs.Empty);
         }
     }
+
+    /// <summary>The group summaries of a grid view; group rows show none of them here.</summary>
+    public class GridGroupSummaryItemCollection : CollectionBase { }
 }

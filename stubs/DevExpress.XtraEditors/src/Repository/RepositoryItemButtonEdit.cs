@@ -103,7 +103,7 @@ namespace DevExpress.XtraEditors.Repository
                     try
                     {
                         buttons.BeginUpdate();
-                        foreach (var button in defaults) buttons.Remove(button);
+                        foreach (var button in defaults) if (buttons.Contains(button)) buttons.Remove(button);
                         buttons.EndUpdate();
                     }
                     finally { replacingDefaults = false; }

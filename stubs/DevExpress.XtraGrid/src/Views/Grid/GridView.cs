@@ -114,6 +114,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The pattern of group row texts: {0} the column caption, {1} the value's text, {2} the group summary.</summary>
         public string GroupFormat { get; set; }
 
+        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
+
         /// <summary>The summary text of a group row; the view has no group summaries, so it is empty.</summary>
         public string GetGroupSummaryText(int rowHandle)
         {

@@ -12,7 +12,8 @@ namespace MapInfo.Data
     public enum MIDbType
     {
         Object,
-        Geometry
+        Geometry,
+        String
     }
 
     public class Column
@@ -249,6 +250,13 @@ namespace MapInfo.Data
         }
 
         public int ExecuteNonQuery()
+        {
+            RequireOpen();
+            throw new NotSupportedException("MI SQL is run by the MapXtreme engine, which is not available here.");
+        }
+
+        /// <summary>The features a Select command finds.</summary>
+        public IResultSetFeatureCollection ExecuteFeatureCollection()
         {
             RequireOpen();
             throw new NotSupportedException("MI SQL is run by the MapXtreme engine, which is not available here.");

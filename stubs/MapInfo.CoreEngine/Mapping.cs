@@ -81,7 +81,7 @@ namespace MapInfo.Mapping
             layers.Add(layer);
         }
 
-        internal void Clear()
+        public void Clear()
         {
             layers.Clear();
         }

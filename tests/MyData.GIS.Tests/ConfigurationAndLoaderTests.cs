@@ -23,7 +23,7 @@ namespace MyData.Tests
             new MyData.GIS.ArcGISServer.ArcGISServerPlugin(), new MyData.GIS.Generic.GenericGISPlugin(), new MyData.GIS.Exponare.ExponarePlugin(),
             new MyData.GIS.IFM.IFMPlugin(), new MyData.GIS.IntraMaps8.IntraMapsEmbeddedPlugin(), new MyData.GIS.Enquiry.EnquiryPlugin(),
             new MyData.GIS.TechnologyOne.RenbeViaPlugin(), new MyData.GIS.Enlighten.EnlightenPlugin(), new MyData.GIS.Dekho.DekhoPlugin(),
-            new MyData.GIS.IntraMaps.IntraMapsEmbeddedPlugin()
+            new MyData.GIS.IntraMaps.IntraMapsEmbeddedPlugin(), new MyData.GIS.MapXtreme.MapInfoPlugin()
         };
 
         internal static IEnumerable<T> ControlsOf<T>(Control parent) where T : Control

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -5,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using MyData.GIS;
 using MyData.GIS.IntraMaps;
+using MyData.GIS.MapXtreme;
 using Xunit;
 
 namespace MyData.Tests
@@ -51,6 +53,28 @@ namespace MyData.Tests
             ReverseLinkEventHandlerArgs link = Assert.Single(linked);
             Assert.Equal(new[] { "Roads", "R-2" }, new[] { link.AssetCategory, link.AssetId });
             Assert.Equal("Road", provider.GetAssetCategoryMapping(link.AssetCategory));
+        }
+
+        /// <summary>
+        /// MapXtreme is licensed per machine and no licence is here: the loader gets a placeholder
+        /// for the plug-in, and its map view cannot start. The selection of two assets is MI SQL on
+        /// the mapped table's asset ID column, the IDs passed as parameters; the engine refuses it.
+        /// </summary>
+        [Fact]
+        public void MapXtremeSelectsTheAssetsByTheirIdColumnInMiSqlAndReportsTheEngineUnlicensed()
+        {
+            const string unlicensed = "MapInfo MapXtreme is not licensed on this machine: the engine session cannot start.";
+            Assert.False(new MapInfoPlugin().CheckDependencies());
+            Assert.Equal(unlicensed, Assert.Throws<InvalidOperationException>(() => new MapInfoProvider()).Message);
+
+            var mapping = new AssetCategoryMapInfoTable { AssetCategoryName = "Road", MapInfoTable = "Roads", MapInfoAssetID = "ASSET_ID" };
+            using (var log = new LogCapture())
+            {
+                var refused = Assert.Throws<InvalidOperationException>(() => new MapInfoDatabase().SelectMultipleAssets(mapping, TwoRoads));
+
+                Assert.Contains("Selecting assets: Select * From Roads Where ASSET_ID In (@id0, @id1)", log.Messages);
+                Assert.Equal(unlicensed, refused.Message);
+            }
         }
     }
 }

@@ -189,7 +189,11 @@ namespace MyData.GIS.ArcGISEngine
         /// <value>
         /// The asset register GIS facade.
         /// </value>
-        public IAssetRegisterGisFacade AssetRegisterGisFacade { get; set; }
+        public IAssetRegisterGisFacade AssetRegisterGisFacade
+        {
+            get { return _assetRegisterGisFacade; }
+            set { _assetRegisterGisFacade = value; }
+        }
 
         /// <summary>
         /// Sets the map layers.
@@ -1186,7 +1190,7 @@ namespace MyData.GIS.ArcGISEngine
 
                 foreach (DetachedThemeInfo info in LocalThemeCollection)
                 {
-                    if (info.Equals(args.LayerName))
+                    if (info.ThemeName.Equals(args.LayerName))
                     {
                         info.Visible = visible;
                     }

@@ -25,6 +25,9 @@ namespace MyData.GIS.ArcGISEngine
 
         public const Int32 FileTitleCntrlID = 1148;
 
+        // GetDeviceCaps: dots per inch across the screen
+        private const int LOGPIXELSX = 88;
+
 
         [DllImport("User32", EntryPoint = "SetDlgItemText")]
         public static extern Int32 SetDlgItemText(IntPtr hDlg, Int32 nIDDlgItem, string lpString);
@@ -92,6 +95,74 @@ namespace MyData.GIS.ArcGISEngine
         private void btnCancel_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// Writes the active view to folder\fileName + extension in the format the extension names,
+        /// at outputResolution dots per inch: the view's frame on screen, scaled from the screen's
+        /// resolution, or with clipToGraphicsExtent only the extent of its graphics. Rasters are
+        /// resampled by resampleRatio; font smoothing is off while the view is drawn.
+        /// </summary>
+        private void ExportActiveViewParameterized(long outputResolution, long resampleRatio, string extension, string folder, bool clipToGraphicsExtent, string fileName)
+        {
+            IExport export = CreateExport(extension);
+            export.ExportFileName = Path.Combine(folder, fileName + extension);
+            export.Resolution = outputResolution;
+
+            int screenDc = GetDC(0);
+            int screenResolution = GetDeviceCaps(screenDc, LOGPIXELSX);
+            ReleaseDC(0, screenDc);
+            tagRECT frame = ActiveView.ExportFrame;
+            double scale = (double)outputResolution / screenResolution;
+            var pixelBounds = new tagRECT { right = (int)((frame.right - frame.left) * scale), bottom = (int)((frame.bottom - frame.top) * scale) };
+            var pixelEnvelope = new EnvelopeClass();
+            pixelEnvelope.PutCoords(pixelBounds.left, pixelBounds.top, pixelBounds.right, pixelBounds.bottom);
+            export.PixelBounds = pixelEnvelope;
+            IEnvelope visibleBounds = clipToGraphicsExtent ? GetGraphicsExtent(ActiveView) : null;
+
+            SetOutputQuality(ActiveView, resampleRatio);
+            bool fontSmoothing = GetFontSmoothing();
+            if (fontSmoothing)
+            {
+                DisableFontSmoothing();
+            }
+            try
+            {
+                int hdc = export.StartExporting();
+                ActiveView.Output(hdc, (int)export.Resolution, ref pixelBounds, visibleBounds, null);
+                export.FinishExporting();
+            }
+            finally
+            {
+                export.Cleanup();
+                if (fontSmoothing)
+                {
+                    EnableFontSmoothing();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The exporter of the format a file extension names; another extension is an invalid path.
+        /// </summary>
+        private static IExport CreateExport(string extension)
+        {
+            switch (extension.ToLowerInvariant())
+            {
+                case ".pdf": return new ExportPDFClass();
+                case ".eps": return new ExportPSClass();
+                case ".ai": return new ExportAIClass();
+                case ".bmp": return new ExportBMPClass();
+                case ".tif":
+                case ".tiff": return new ExportTIFFClass();
+                case ".svg": return new ExportSVGClass();
+                case ".png": return new ExportPNGClass();
+                case ".gif": return new ExportGIFClass();
+                case ".emf": return new ExportEMFClass();
+                case ".jpg":
+                case ".jpeg": return new ExportJPEGClass();
+                default: throw new ArgumentException("No export format for \"" + extension + "\".");
+            }
         }
 
         /// <summary>

@@ -14,6 +14,11 @@ namespace ESRI.ArcGIS.Display
     {
     }
 
+    /// <summary>A symbol for one kind of shape (marker, line or fill), in a colour of its own.</summary>
+    public class SimpleSymbolClass : ISymbol
+    {
+    }
+
     public interface IStyleGalleryItem
     {
         object Item { get; set; }
@@ -44,10 +49,76 @@ namespace ESRI.ArcGIS.Display
 
 namespace ESRI.ArcGIS.Output
 {
+    using ESRI.ArcGIS.esriSystem;
+
     public interface IOutputRasterSettings
     {
         int ResampleRatio { get; set; }
     }
+
+    /// <summary>A file that a view is drawn into, through the device context StartExporting gives.</summary>
+    public interface IExport
+    {
+        string ExportFileName { get; set; }
+
+        double Resolution { get; set; }
+
+        ESRI.ArcGIS.Geometry.IEnvelope PixelBounds { get; set; }
+
+        int StartExporting();
+
+        void FinishExporting();
+
+        void Cleanup();
+    }
+
+    /// <summary>The exporters draw through the engine's display, so they need its runtime, which is not initialised here.</summary>
+    public abstract class ExportClass : IExport
+    {
+        protected ExportClass()
+        {
+            throw Runtime.NotInitialized(GetType().Name);
+        }
+
+        public string ExportFileName { get; set; }
+
+        public double Resolution { get; set; }
+
+        public ESRI.ArcGIS.Geometry.IEnvelope PixelBounds { get; set; }
+
+        public int StartExporting()
+        {
+            throw Runtime.NotInitialized(GetType().Name);
+        }
+
+        public void FinishExporting()
+        {
+        }
+
+        public void Cleanup()
+        {
+        }
+    }
+
+    public class ExportPDFClass : ExportClass { }
+
+    public class ExportPSClass : ExportClass { }
+
+    public class ExportAIClass : ExportClass { }
+
+    public class ExportBMPClass : ExportClass { }
+
+    public class ExportTIFFClass : ExportClass { }
+
+    public class ExportSVGClass : ExportClass { }
+
+    public class ExportPNGClass : ExportClass { }
+
+    public class ExportGIFClass : ExportClass { }
+
+    public class ExportEMFClass : ExportClass { }
+
+    public class ExportJPEGClass : ExportClass { }
 }
 
 namespace ESRI.ArcGIS.Carto
@@ -80,6 +151,31 @@ namespace ESRI.ArcGIS.Carto
         bool Selectable { get; set; }
     }
 
+    public interface IFeatureRenderer
+    {
+    }
+
+    /// <summary>Draws every feature of a layer with one symbol.</summary>
+    public interface ISimpleRenderer : IFeatureRenderer
+    {
+        ISymbol Symbol { get; set; }
+    }
+
+    public class SimpleRendererClass : ISimpleRenderer
+    {
+        public SimpleRendererClass()
+        {
+            Symbol = new SimpleSymbolClass();
+        }
+
+        public ISymbol Symbol { get; set; }
+    }
+
+    public interface IGeoFeatureLayer : IFeatureLayer
+    {
+        IFeatureRenderer Renderer { get; set; }
+    }
+
     /// <summary>The feature layer class interface (layers are tested with "is FeatureLayer").</summary>
     public interface FeatureLayer : IFeatureLayer
     {
@@ -95,7 +191,7 @@ namespace ESRI.ArcGIS.Carto
     }
 
     /// <summary>A feature layer over a feature class, with its selected object IDs.</summary>
-    public class FeatureLayerClass : FeatureLayer, IFeatureSelection
+    public class FeatureLayerClass : FeatureLayer, IFeatureSelection, IGeoFeatureLayer
     {
         private readonly List<int> selected = new List<int>();
 
@@ -103,7 +199,13 @@ namespace ESRI.ArcGIS.Carto
         {
             Visible = true;
             Selectable = true;
+            Renderer = new SimpleRendererClass();
         }
+
+        /// <summary>Raised when the layer's selection changes (the map passes it on).</summary>
+        internal event EventHandler SelectionChanged;
+
+        public IFeatureRenderer Renderer { get; set; }
 
         public string Name { get; set; }
 
@@ -122,18 +224,22 @@ namespace ESRI.ArcGIS.Carto
         public void SelectFeatures(IQueryFilter filter, esriSelectionResultEnum method, bool justOne)
         {
             if (method == esriSelectionResultEnum.esriSelectionResultNew) selected.Clear();
-            if (FeatureClass == null) return;
-            var cursor = FeatureClass.Search(filter, false);
-            for (var feature = cursor.NextFeature(); feature != null; feature = cursor.NextFeature())
+            if (FeatureClass != null)
             {
-                if (!selected.Contains(feature.OID)) selected.Add(feature.OID);
-                if (justOne) break;
+                var cursor = FeatureClass.Search(filter, false);
+                for (var feature = cursor.NextFeature(); feature != null; feature = cursor.NextFeature())
+                {
+                    if (!selected.Contains(feature.OID)) selected.Add(feature.OID);
+                    if (justOne) break;
+                }
             }
+            if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
         }
 
         public void Clear()
         {
             selected.Clear();
+            if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
         }
 
         internal IEnumerable<IFeature> SelectedFeatures()
@@ -205,6 +311,8 @@ namespace ESRI.ArcGIS.Carto
 
         void AddLayer(ILayer layer);
 
+        void DeleteLayer(ILayer layer);
+
         void ClearSelection();
     }
 
@@ -216,7 +324,22 @@ namespace ESRI.ArcGIS.Carto
 
         IScreenDisplay ScreenDisplay { get; }
 
+        /// <summary>The view's frame on screen, in pixels.</summary>
+        tagRECT ExportFrame { get; }
+
         void Refresh();
+
+        /// <summary>Draws the view into a device context, at dpi, within pixelBounds.</summary>
+        void Output(int hDC, int dpi, ref tagRECT pixelBounds, IEnvelope visibleBounds, ITrackCancel trackCancel);
+    }
+
+    /// <summary>A rectangle in pixels.</summary>
+    public struct tagRECT
+    {
+        public int left;
+        public int top;
+        public int right;
+        public int bottom;
     }
 
     public interface IPageLayout
@@ -244,6 +367,9 @@ namespace ESRI.ArcGIS.Carto
     public class MapClass : IMap, IActiveView
     {
         private readonly List<ILayer> layers = new List<ILayer>();
+
+        /// <summary>Raised when the selection of any of its feature layers changes.</summary>
+        internal event EventHandler SelectionChanged;
 
         public string Name { get; set; }
 
@@ -275,6 +401,8 @@ namespace ESRI.ArcGIS.Carto
             get { return null; }
         }
 
+        public tagRECT ExportFrame { get; internal set; }
+
         public ILayer get_Layer(int index)
         {
             return layers[index];
@@ -283,20 +411,47 @@ namespace ESRI.ArcGIS.Carto
         public void AddLayer(ILayer layer)
         {
             layers.Insert(0, layer);
+            var featureLayer = layer as FeatureLayerClass;
+            if (featureLayer != null) featureLayer.SelectionChanged += LayerSelectionChanged;
+        }
+
+        public void DeleteLayer(ILayer layer)
+        {
+            var featureLayer = layer as FeatureLayerClass;
+            if (featureLayer != null) featureLayer.SelectionChanged -= LayerSelectionChanged;
+            layers.Remove(layer);
         }
 
         internal void ClearLayers()
         {
-            layers.Clear();
+            foreach (var layer in layers.ToList()) DeleteLayer(layer);
         }
 
+        /// <summary>Clears every layer's selection; the map reports one change.</summary>
         public void ClearSelection()
         {
-            foreach (var layer in layers.OfType<IFeatureSelection>()) layer.Clear();
+            foreach (var layer in layers.OfType<FeatureLayerClass>())
+            {
+                layer.SelectionChanged -= LayerSelectionChanged;
+                layer.Clear();
+                layer.SelectionChanged += LayerSelectionChanged;
+            }
+            LayerSelectionChanged(this, EventArgs.Empty);
         }
 
         public void Refresh()
         {
+        }
+
+        /// <summary>Drawing needs the engine's display, whose runtime is not initialised here.</summary>
+        public void Output(int hDC, int dpi, ref tagRECT pixelBounds, IEnvelope visibleBounds, ITrackCancel trackCancel)
+        {
+            throw Runtime.NotInitialized("Map output");
+        }
+
+        private void LayerSelectionChanged(object sender, EventArgs e)
+        {
+            if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty);
         }
 
         private sealed class SelectedFeatures : IEnumFeature

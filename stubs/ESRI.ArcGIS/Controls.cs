@@ -1,5 +1,6 @@
 // Stand-in for ArcGIS Engine's Windows Forms controls (ESRI.ArcGIS.Controls: AxMapControl,
-// AxSymbologyControl): the map control holds a map's layers and extent in memory and draws nothing;
+// AxSymbologyControl): the map control holds a map's layers (a shapefile's features and attributes),
+// extent and selections in memory, reports selection changes, and draws nothing;
 // symbology styles need the engine runtime, which is not initialised here.
 using System;
 using System.IO;
@@ -22,6 +23,23 @@ namespace ESRI.ArcGIS.Controls
     public class AxMapControl : Control
     {
         private readonly MapClass map = new MapClass();
+
+        public AxMapControl()
+        {
+            map.SelectionChanged += (sender, e) =>
+            {
+                if (OnSelectionChanged != null) OnSelectionChanged(this, e);
+            };
+        }
+
+        /// <summary>Raised when the selection of the map's features changes.</summary>
+        public event EventHandler OnSelectionChanged;
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            map.ExportFrame = new tagRECT { right = ClientSize.Width, bottom = ClientSize.Height };
+        }
 
         public IMap Map
         {
@@ -54,23 +72,29 @@ namespace ESRI.ArcGIS.Controls
             map.ClearLayers();
         }
 
-        /// <summary>Adds the shapefile as a feature layer named after it (its features are not read here).</summary>
+        /// <summary>Adds the shapefile as a feature layer named after it, with its features and attributes.</summary>
         public void AddShapeFile(string path, string fileName)
         {
-            AddFeatureLayer(Path.Combine(path, fileName));
+            string file = Path.Combine(path, fileName);
+            RequireFile(file);
+            AddFeatureLayer(MemoryFeatureClass.FromShapefile(file));
         }
 
         /// <summary>Adds the layer file as a feature layer named after it (its contents are not read here).</summary>
         public void AddLayerFromFile(string layerPath)
         {
-            AddFeatureLayer(layerPath);
+            RequireFile(layerPath);
+            AddFeatureLayer(new MemoryFeatureClass(Path.GetFileNameWithoutExtension(layerPath)));
         }
 
-        private void AddFeatureLayer(string file)
+        private static void RequireFile(string file)
         {
             if (!File.Exists(file)) throw new System.Runtime.InteropServices.COMException("Cannot open " + file + ".");
-            var name = Path.GetFileNameWithoutExtension(file);
-            map.AddLayer(new FeatureLayerClass { Name = name, FeatureClass = new MemoryFeatureClass(name) });
+        }
+
+        private void AddFeatureLayer(MemoryFeatureClass featureClass)
+        {
+            map.AddLayer(new FeatureLayerClass { Name = featureClass.Name, FeatureClass = featureClass });
         }
     }
 

@@ -10,6 +10,9 @@ namespace ESRI.ArcGIS.Geometry
     {
         esriGeometryNull,
         esriGeometryPoint,
+        esriGeometryMultipoint,
+        esriGeometryPolyline,
+        esriGeometryPolygon,
         esriGeometryEnvelope
     }
 
@@ -187,6 +190,34 @@ namespace ESRI.ArcGIS.Geometry
         {
             double halfWidth = empty ? 0 : (XMax - XMin) / 2, halfHeight = empty ? 0 : (YMax - YMin) / 2;
             PutCoords(p.X - halfWidth, p.Y - halfHeight, p.X + halfWidth, p.Y + halfHeight);
+        }
+    }
+
+    /// <summary>A line, polygon or multipoint shape, known here by its type and its envelope.</summary>
+    internal sealed class MemoryShape : GeometryBase
+    {
+        private readonly esriGeometryType type;
+        private readonly IEnvelope envelope;
+
+        public MemoryShape(esriGeometryType type, IEnvelope envelope)
+        {
+            this.type = type;
+            this.envelope = envelope;
+        }
+
+        public override esriGeometryType GeometryType
+        {
+            get { return type; }
+        }
+
+        public override IEnvelope Envelope
+        {
+            get { return envelope; }
+        }
+
+        public override bool IsEmpty
+        {
+            get { return envelope.IsEmpty; }
         }
     }
 }

@@ -53,6 +53,11 @@ namespace ESRI.ArcGIS.esriSystem
     {
     }
 
+    /// <summary>Lets a long drawing be cancelled.</summary>
+    public interface ITrackCancel
+    {
+    }
+
     public interface IClone
     {
         IClone Clone();

@@ -128,7 +128,7 @@ static class Host
         /// <summary>
         /// A program started from a folder of plug-ins (as MyData.exe from its own) loads those the
         /// licence names, at the GIS core's version, and shows a placeholder for one built for
-        /// another version.
+        /// another version and for those whose map engine is not licensed on this machine.
         /// </summary>
         [Fact]
         public void TheLoaderKeepsALicensedPluginSkipsAnUnlicensedOneAndPutsAPlaceholderForAnOutdatedOne()
@@ -136,7 +136,7 @@ static class Host
             string built = Path.GetDirectoryName(typeof(GisDatabase).Assembly.Location);
             string folder = Path.Combine(GisDatabase.SharedDirectory, "Program" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            foreach (string plugin in new[] { "MyData.GIS.Dekho.dll", "MyData.GIS.Generic.dll" })
+            foreach (string plugin in new[] { "MyData.GIS.Dekho.dll", "MyData.GIS.Generic.dll", "MyData.GIS.IntraMaps.dll", "MyData.GIS.ArcGISEngine.dll", "MyData.GIS.MapXtreme.dll" })
             {
                 File.Copy(Path.Combine(built, plugin), Path.Combine(folder, plugin));
             }
@@ -144,7 +144,7 @@ static class Host
             Compile(Path.Combine(folder, "GisHost.exe"), Host, "System.dll", "System.Core.dll",
                     Path.Combine(built, "MyData.GIS.dll"), Path.Combine(built, "MyData.Util.dll"));
 
-            var start = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" \"{2}\" \"{3}\" MyData.GIS.Dekho MyData.GIS.Outdated",
+            var start = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" \"{2}\" \"{3}\" MyData.GIS.Dekho MyData.GIS.Outdated MyData.GIS.IntraMaps MyData.GIS.ArcGISEngine MyData.GIS.MapXtreme",
                 Path.Combine(folder, "GisHost.exe"), built, GisDatabase.SharedDirectory, MyData.Util.MDUtilities.MDPConfigFilePath))
             {
                 UseShellExecute = false,
@@ -155,8 +155,13 @@ static class Host
             {
                 string output = host.StandardOutput.ReadToEnd();
                 Assert.True(host.WaitForExit(60000));
-                Assert.Equal(new[] { "ESRI Dekho|True|", "Outdated|False|Failed to load due to version mismatch" },
-                             output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim()));
+                // The working plug-ins come first, then the placeholders: the ones of other versions,
+                // then those whose engine has no licence here; each in the order of the folder's files.
+                string[] loaded = output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim()).ToArray();
+                Assert.Equal(new[] { "DMS IntraMaps|True|", "ESRI Dekho|True|" }, loaded.Take(2).OrderBy(l => l));
+                Assert.Equal("Outdated|False|Failed to load due to version mismatch", loaded[2]);
+                Assert.Equal(new[] { "ESRI ArcGIS Engine|False|Failed to load due to dependency", "MapInfo MapXtreme|False|Failed to load due to dependency" },
+                             loaded.Skip(3).OrderBy(l => l));
             }
         }
     }

@@ -1,12 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.Xpo;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using ESRI.ArcGIS.Carto;
+using ESRI.ArcGIS.Geodatabase;
+using MyData.GIS.ArcGISEngine;
 using MyData.GIS;
 using MyData.GIS.IntraMaps;
 using MyData.GIS.MapXtreme;
+using NetTopologySuite.Features;
+using NetTopologySuite.Geometries;
 using Xunit;
 
 namespace MyData.Tests
@@ -19,6 +28,103 @@ namespace MyData.Tests
     public class DesktopPluginTests
     {
         private static readonly List<string> TwoRoads = new List<string> { "R-1", "O'Neil St" };
+
+        /// <summary>
+        /// A shapefile of three roads, one line each, with their IDs in ASSET_ID.
+        /// </summary>
+        private static string WriteRoadsShapefile()
+        {
+            string folder = Path.Combine(GisDatabase.SharedDirectory, "Themes" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, "roads.shp");
+            var roads = new[] { "R-1", "O'Neil St", "R-3" }.Select((id, i) => new Feature(
+                new LineString(new[] { new Coordinate(0, 5 * i), new Coordinate(10 + 10 * i, 5 * i) }), new AttributesTable { { "ASSET_ID", id } }));
+            NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(roads, path);
+            return path;
+        }
+
+        private static ArcGISEngineProvider ArcGisProvider(string shapefile)
+        {
+            return GisDatabase.Provider<ArcGISEngineProvider, ArcGISProductInstance>(new ArcGISEnginePlugin(), (instance, uow) =>
+            {
+                instance.ThemeCollection.Add(new ThemeInfo(uow) { ThemeName = "Roads", LongPath = shapefile });
+                instance.AssetCategoryMappings.Add(new AssetCategoryMapping(uow) { AssetCategoryName = "Road", ArcGISLayer = "Roads", ArcGISAssetID = "ASSET_ID" });
+            });
+        }
+
+        [Fact]
+        public void ArcGisEngineSelectsTheAssetsByTheirIdFieldAndLinksBackTheRoadPickedOnTheMap()
+        {
+            var register = new AssetRegister();
+            register.Add("Road", "R-3", "assetClass", "Road", "assetName", "Beach Rd", "segmentID", "1", "suburb", "North", "locality", "Coast", "zone", "A");
+            ArcGISEngineProvider provider = ArcGisProvider(WriteRoadsShapefile());
+            provider.AssetRegisterGisFacade = register;
+            var linked = new List<ReverseLinkEventHandlerArgs>();
+            provider.ReverseLinkExecuted += (sender, args) => linked.Add(args);
+            provider.InitialiseMap();
+            var roads = (IFeatureSelection)provider.MapControl.MapControl.get_Layer(0);
+
+            provider.HighlightSelectedAssetList("Road", TwoRoads);
+
+            Assert.Equal("Roads", ((ILayer)roads).Name);
+            Assert.Equal(new[] { 0, 1 }, IdsOf(roads.SelectionSet));
+            var extent = provider.MapControl.MapControl.Extent;
+            Assert.Equal(new[] { -0.001, -0.001, 20.001, 5.001 }, new[] { extent.XMin, extent.YMin, extent.XMax, extent.YMax }.Select(v => Math.Round(v, 6)));
+
+            // The user picks R-3 on the map, then jumps to it.
+            roads.SelectFeatures(new QueryFilterClass { WhereClause = "ASSET_ID = 'R-3'" }, esriSelectionResultEnum.esriSelectionResultNew, true);
+            ConfigurationAndLoaderTests.ControlsOf<SimpleButton>(provider.MapControl.AssetInformation).Single(b => b.Name == "btnJumpToAsset").PerformClick();
+
+            ReverseLinkEventHandlerArgs link = Assert.Single(linked);
+            Assert.Equal(new[] { "Road", "R-3" }, new[] { link.AssetCategory, link.AssetId });
+        }
+
+        private static int[] IdsOf(ISelectionSet selection)
+        {
+            var ids = new List<int>();
+            for (int id = selection.IDs.Next(); id != -1; id = selection.IDs.Next())
+            {
+                ids.Add(id);
+            }
+            return ids.ToArray();
+        }
+
+        /// <summary>
+        /// The configuration view opens on an instance with its theme: each category of the register
+        /// gets a mapping row, offered the theme's layer and its fields; Save keeps the theme.
+        /// </summary>
+        [Fact]
+        public void ArcGisEngineConfigurationOffersTheThemesLayerAndFieldsForEachCategory()
+        {
+            string shapefile = WriteRoadsShapefile();
+            ArcGISEngineProvider stored = ArcGisProvider(shapefile);
+            bool notified = false;
+            using (UnitOfWork uow = GisDatabase.Open())
+            using (var nested = new GisNestedUnitOfWork(uow))
+            using (ProductInstanceForm form = new ArcGISEnginePlugin().GetConfigurationControl())
+            {
+                form.NotifyClose += (sender, e) => notified = true;
+                form.InitializeProductInstanceView(nested, stored.DisplayName, new Dictionary<string, string> { { "Roads", "Road" }, { "Parks", "Park" } }, new AssetRegister());
+                form.Show();
+                Application.DoEvents();
+                GridControl mappings = ConfigurationAndLoaderTests.ControlsOf<GridControl>(form).Single(g => g.DataSource is DataTable);
+                DataRow[] rows = ((DataTable)mappings.DataSource).Rows.Cast<DataRow>().ToArray();
+
+                Assert.Equal(new[] { "Roads", "Parks" }, rows.Select(r => r["AssetCategory"]));
+                Layer roads = Assert.IsType<Layer>(rows[0]["Theme"]);
+                Assert.Equal("Roads", roads.LayerName);
+                Assert.Contains("ASSET_ID", roads.TableColumns);
+                Assert.Equal("ASSET_ID", rows[0]["ThemeProperty"]);
+                ConfigurationAndLoaderTests.ControlsOf<SimpleButton>(form).Single(b => b.Text == "Save").PerformClick();
+            }
+            Assert.True(notified);
+            using (UnitOfWork uow = GisDatabase.Open())
+            {
+                var instance = uow.GetObjectByKey<ArcGISProductInstance>(stored.InstanceID);
+                Assert.Equal(shapefile, Assert.Single(instance.ThemeCollection).LongPath);
+                Assert.Equal("ASSET_ID", Assert.Single(instance.AssetCategoryMappings).ArcGISAssetID);
+            }
+        }
 
         [Fact]
         public void IntraMapsSelectsTheFirstAssetOnItsLayerAndLinksBackTheAssetPickedOnTheMap()

@@ -11,7 +11,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool enableAppearanceEvenRow, enableAppearanceOddRow, rowAutoHeight, showAutoFilterRow, showFooter;
         private bool showChildrenInGroupPanel, showDetailButtons = true, showHorzLines = true, showVertLines = true, showPreview;
         private bool autoCalcPreviewLineCount;
-        private DefaultBoolean showGroupExpandCollapseButtons = DefaultBoolean.Default;
+        private bool showGroupExpandCollapseButtons = true;
 
         public bool ShowGroupPanel { get { return showGroupPanel; } set { Set(ref showGroupPanel, value); } }
         public bool ShowIndicator { get { return showIndicator; } set { Set(ref showIndicator, value); } }
@@ -28,7 +28,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowVertLines { get { return showVertLines; } set { Set(ref showVertLines, value); } }
         public bool ShowPreview { get { return showPreview; } set { Set(ref showPreview, value); } }
         public bool AutoCalcPreviewLineCount { get { return autoCalcPreviewLineCount; } set { Set(ref autoCalcPreviewLineCount, value); } }
-        public DefaultBoolean ShowGroupExpandCollapseButtons { get { return showGroupExpandCollapseButtons; } set { Set(ref showGroupExpandCollapseButtons, value); } }
+        public bool ShowGroupExpandCollapseButtons { get { return showGroupExpandCollapseButtons; } set { Set(ref showGroupExpandCollapseButtons, value); } }
     }
 
     public class GridOptionsBehavior : ColumnViewOptionsBehavior

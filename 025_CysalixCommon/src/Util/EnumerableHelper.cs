@@ -84,7 +84,7 @@ namespace Cysalix.Common.Util
         /// Returns the first item that already came earlier in the sequence, or null when every
         /// item is unique.
         /// </summary>
-        public static object FindFirstDuplicate(IEnumerable enumerable)
+        public static object FindFirstDuplicate(this IEnumerable enumerable)
         {
             if (enumerable == null)
             {

@@ -103,7 +103,7 @@ namespace MyData.Components.AssetSplit
                 new SplitAssetDataValidator(assetSplitInfos.ToList());
             AssetSplitValidatorResponse assetSplitValidatorResult = assetDataValidator.ValidateAssetSplitInfo();
 
-            if (assetSplitValidatorResult.ResponseCode != HttpResponseCode.SUCCESS)
+            if (assetSplitValidatorResult.ResponseCode != (int)ResponseCode.Success)
             {
                 message = assetSplitValidatorResult.Message;
             }
@@ -372,7 +372,7 @@ namespace MyData.Components.AssetSplit
             DateTime FY_endDate = FinancialYearHelper.Instance.GetFinancialYearEndDate(splitEffectiveDate);
 
             // get the value of last previous year valuation
-            ValuationPeriodsRow previousFinancialYearValuationPeriod = ValuationPeriodManager.Instance.GetValuationPeriod(FY_startDate.AddYears(-1), null);
+            ValuationPeriodDataSet.ValuationPeriodsRow previousFinancialYearValuationPeriod = ValuationPeriodManager.Instance.GetValuationPeriod(FY_startDate.AddYears(-1), null);
 
             //Get all archive rows having acqDate between
             //  1. CurFY_start to curFY_End  

@@ -20,7 +20,7 @@ namespace MyData.Components.Component
     /// Builds vertical-grid editor rows for a field and, for calculated fields, for the fields its
     /// calculation reads.
     /// </summary>
-    public class FieldItemGuiHelper
+    public static class FieldItemGuiHelper
     {
         #region Methods
 
@@ -28,7 +28,7 @@ namespace MyData.Components.Component
         /// Returns null when the field's type has no editor. The data row is passed only for the
         /// top-level field; recursive calls get null.
         /// </summary>
-        public static EditorRow[] GetAllEditorRows(IMetadata metadata, IFieldItem fieldItem, bool showCalculatedFields = false, DataRow row = null)
+        public static EditorRow[] GetAllEditorRows(this IMetadata metadata, IFieldItem fieldItem, bool showCalculatedFields = false, DataRow row = null)
         {
             List<EditorRow> editorRows = new List<EditorRow>();
 

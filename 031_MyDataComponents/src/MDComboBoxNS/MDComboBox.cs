@@ -89,6 +89,17 @@ namespace MyData.Components.MDComboBoxNS
             SkipWarning = _skipWarning;
         }
 
+        /// <summary>
+        /// Raised after the editor of the value (such as the tracked field's edit dialog) closed.
+        /// </summary>
+        public event EventHandler AfterEditorClose;
+
+        protected virtual void OnEditorClosed(EventArgs e)
+        {
+            if (AfterEditorClose != null)
+                AfterEditorClose(this, e);
+        }
+
         private void updateIsEditable()
         { if (!Properties.WriteAccessEnabled)
                Properties.IsEditable = false; }

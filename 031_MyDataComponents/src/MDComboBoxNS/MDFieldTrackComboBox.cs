@@ -33,7 +33,7 @@ namespace MyData.Components.MDComboBoxNS
 		{
 			EditorButton editButton = new EditorButton(ButtonPredefines.Glyph);
 			editButton.Caption = "Edit";
-			editButton.Image = Properties.Resources.Edit12;
+			editButton.Image = MyData.Components.Properties.Resources.Edit12;
 			// The default dropdown button is hidden and drop-down is disabled, so values change
 			// only through the Edit dialog.
 			this.Properties.Buttons[0].Visible = false;

@@ -143,7 +143,7 @@ namespace MyData.Components.Scaling
                 // The progress form is shown after the worker starts and is closed from the
                 // completion handler through the stored ParentForm, so the worker must always
                 // complete for it to go away.
-                ProgressControl.MarqueeProgressHelper.ShowProgressForm(form, "Saving modified entry...");
+                Cysalix.Controls.ProgressControl.MarqueeProgressHelper.ShowProgressForm(form, "Saving modified entry...");
             }
         }
 
@@ -382,7 +382,7 @@ namespace MyData.Components.Scaling
                     throw new ArgumentException(@"No results returned. Check WorkerOnDoWork.");
                 if (_workerArgs != null)
                 {
-                    ProgressControl.MarqueeProgressHelper.CloseProgressForm(_workerArgs.ParentForm);
+                    Cysalix.Controls.ProgressControl.MarqueeProgressHelper.CloseProgressForm(_workerArgs.ParentForm);
                     // The index is looked up again by its new text, since the edit replaces the
                     // value the list box was showing and the old row object may no longer match.
                     var index = calculator.GetItemsCollection()[_workerArgs.TextValueToBeReplaced];

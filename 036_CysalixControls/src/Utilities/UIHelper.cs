@@ -215,16 +215,16 @@ namespace Cysalix.Controls.Utilities
         }
 
         /// <summary>
-        /// Shows the form owned by the owner, modal or modeless. A modeless form asked to open in
-        /// the centre of its parent is placed there by hand, since Show does not do it.
+        /// Shows the form owned by the owner, modal or modeless; a modal form's result is returned
+        /// once it closes (None for a modeless one). A modeless form asked to open in the centre of
+        /// its parent is placed there by hand, since Show does not do it.
         /// </summary>
-        public static void ShowForm(this Form form, IWin32Window owner, bool modal, FormStartPosition startPosition)
+        public static DialogResult ShowForm(this Form form, IWin32Window owner, bool modal, FormStartPosition startPosition)
         {
             form.StartPosition = startPosition;
             if (modal)
             {
-                form.ShowDialog(owner);
-                return;
+                return form.ShowDialog(owner);
             }
 
             Form parent = owner as Form;
@@ -241,6 +241,7 @@ namespace Cysalix.Controls.Utilities
             {
                 form.Show();
             }
+            return DialogResult.None;
         }
     }
 }

@@ -294,7 +294,17 @@ namespace DevExpress.XtraEditors
             Orientation = Orientation.Vertical;
             LookAndFeel = new UserLookAndFeel(this);
             Appearance = new AppearanceObject();
+            Panel1 = new SplitGroupPanel(this, true);
+            Panel2 = new SplitGroupPanel(this, false);
+            base.Panel1.Controls.Add(Panel1);
+            base.Panel2.Controls.Add(Panel2);
         }
+
+        /// <summary>The first panel, filling its side of the splitter.</summary>
+        public new SplitGroupPanel Panel1 { get; private set; }
+
+        /// <summary>The second panel, filling its side of the splitter.</summary>
+        public new SplitGroupPanel Panel2 { get; private set; }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public UserLookAndFeel LookAndFeel { get; private set; }
@@ -352,6 +362,26 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { }
 
         public void EndInit() { ApplySplitterPosition(); }
+    }
+
+    /// <summary>One panel of a split container; MinSize is the least width (height) its side keeps.</summary>
+    public class SplitGroupPanel : Panel
+    {
+        private readonly SplitContainer owner;
+        private readonly bool first;
+
+        internal SplitGroupPanel(SplitContainer owner, bool first)
+        {
+            this.owner = owner;
+            this.first = first;
+            Dock = DockStyle.Fill;
+        }
+
+        public int MinSize
+        {
+            get { return first ? owner.Panel1MinSize : owner.Panel2MinSize; }
+            set { if (first) owner.Panel1MinSize = value; else owner.Panel2MinSize = value; }
+        }
     }
 
     public class SplitterControl : Splitter

@@ -31,7 +31,8 @@ namespace DevExpress.XtraWizard
         }
 
         public BaseWizardPage PrevPage { get; private set; }
-        public BaseWizardPage Page { get; private set; }
+        /// <summary>The page to go to; a handler may point it at another page.</summary>
+        public BaseWizardPage Page { get; set; }
         public Direction Direction { get; private set; }
     }
 

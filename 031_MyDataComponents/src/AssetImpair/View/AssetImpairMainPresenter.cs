@@ -20,7 +20,6 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AuditControl;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.Services;
-using static MyData.Components.Services.AmbientContexts;
 using MyData.Components.ValuationPeriod;
 using MyData.Components.ValuationPatterns.Data.Age;
 
@@ -234,7 +233,7 @@ namespace MyData.Components.AssetImpair.View
             {
                 var message = string.Format("Impairing of asset [{0}] failed because:{2}{1}", _currentRecordAssetId, ex.Message, Environment.NewLine);
                 Logger.Warn(message);
-                MessageService.ShowMessage(message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                AmbientContexts.MessageService.ShowMessage(message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -243,12 +242,12 @@ namespace MyData.Components.AssetImpair.View
             {
                 if (impairResult.Contains("success"))
                 {
-                    MessageService.ShowMessage(impairResult, MessageBoxButtons.OK, MessageBoxIcon.Information); 
+                    AmbientContexts.MessageService.ShowMessage(impairResult, MessageBoxButtons.OK, MessageBoxIcon.Information); 
                     Logger.Info(impairResult);
                 }
                 else
                 {
-                    MessageService.ShowMessage(impairResult, MessageBoxButtons.OK, MessageBoxIcon.Error); 
+                    AmbientContexts.MessageService.ShowMessage(impairResult, MessageBoxButtons.OK, MessageBoxIcon.Error); 
                     Logger.Warn(impairResult);
                 }
             }
@@ -360,7 +359,7 @@ namespace MyData.Components.AssetImpair.View
             if (isAllRequiredTrue == false && ValidNonAgeBasedComponentCount == 0)
             {
                 var message = "Unable to impair asset " + _currentRecordAssetId + " using the impair wizard.";
-                MessageService.ShowMessage(message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                AmbientContexts.MessageService.ShowMessage(message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Logger.Warn(message);
                 return ValidComponentList;
             }
@@ -368,7 +367,7 @@ namespace MyData.Components.AssetImpair.View
             if (ValidNonAgeBasedComponentCount == 0)
             {
                 var message = "Asset " + _currentRecordAssetId + " should have at least one component with a unit value and a replacement value greater than zero to impair.";
-                MessageService.ShowMessage(message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                AmbientContexts.MessageService.ShowMessage(message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Logger.Warn(message);
             }
 

@@ -15,7 +15,7 @@ namespace MyData.Components.CapitalWork.DisposalPercentage
     /// write off against the asset's original figures.
     /// </summary>
     [HasSelfValidation]
-    public class DisposalCapitalWorkViewModel : ISupportValidation
+    public class DisposalCapitalWorkViewModel : ISupportValidation, IDXDataErrorInfo, IDataErrorInfo, INotifyPropertyChanged
     {
         private double _disposedRV;
         private double _disposedNetworkMeasure;

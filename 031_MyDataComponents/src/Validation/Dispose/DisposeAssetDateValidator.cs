@@ -57,10 +57,10 @@ namespace MyData.Components.Validation.Dispose
                 return results;
 
             #region Asset is disposed outside the valuation period
-            // forceEndDate true and forceStartDate false are passed to IsBetween to choose how
+            // An inclusive end and an exclusive start are passed to IsBetween to choose how
             // each end of the range is treated.
             if (!disposedAsset.DisposalDate.IsBetween(disposedAsset.MinDate, disposedAsset.MaxDate,
-                forceStartDate: false, forceEndDate: true))
+                false, true))
             {
                 var message = string.Format("Disposal date must be between '{0}' and '{1}'.",
                     disposedAsset.MinDate.ToShortDateString(), disposedAsset.MaxDate.ToShortDateString());

@@ -47,6 +47,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     {
         private readonly Dictionary<Control, ErrorInfo> errors = new Dictionary<Control, ErrorInfo>();
         private readonly Dictionary<ErrorType, System.Windows.Forms.ErrorProvider> providers = new Dictionary<ErrorType, System.Windows.Forms.ErrorProvider>();
+        private readonly Dictionary<Control, ErrorIconAlignment> alignments = new Dictionary<Control, ErrorIconAlignment>();
         private readonly List<Binding> hookedBindings = new List<Binding>();
         private readonly List<BindingManagerBase> hookedManagers = new List<BindingManagerBase>();
         private readonly List<INotifyPropertyChanged> hookedObjects = new List<INotifyPropertyChanged>();
@@ -131,12 +132,22 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             else SetErrorInfo(control, errorText, errorType);
         }
 
+        /// <summary>Where the error icon shows beside the control.</summary>
+        public void SetIconAlignment(Control control, ErrorIconAlignment value)
+        {
+            alignments[control] = value;
+            foreach (var provider in providers.Values) provider.SetIconAlignment(control, value);
+        }
+
         protected virtual void SetErrorInfo(Control control, string errorText, ErrorType errorType)
         {
             errors[control] = new ErrorInfo(errorText, errorType);
             foreach (var pair in providers)
                 if (pair.Key != errorType) pair.Value.SetError(control, string.Empty);
-            ProviderFor(errorType).SetError(control, errorText);
+            var provider = ProviderFor(errorType);
+            ErrorIconAlignment alignment;
+            if (alignments.TryGetValue(control, out alignment)) provider.SetIconAlignment(control, alignment);
+            provider.SetError(control, errorText);
         }
 
         protected virtual void RemoveErrorInfo(Control control)

@@ -18,7 +18,7 @@ namespace MyData.Components.Combinations.Views.SelectMDCombination
         /// <summary>
         /// Gets or sets the DataMetadata.  
         /// </summary>
-        Metadata.IDataMetadata DataMetadata { get; set;}
+        MyData.Metadata.IDataMetadata DataMetadata { get; set;}
 
         /// <summary>
         /// Sets a collection of <see cref="ICombinationMapper"/> to the view.  

@@ -7,7 +7,7 @@ namespace MyData.Components.ValuationPatterns.Views.DegradationCurveViewer
     /// </summary>
     public class DegradationPoint
     {
-        public DegradationPoint(string condition, int conditionScore, double remainingLifePercentage, double writtenDownValuePercentage)
+        public DegradationPoint(string condition, double conditionScore, double remainingLifePercentage, double writtenDownValuePercentage)
         {
             Condition = condition;
             ConditionScore = conditionScore;
@@ -17,7 +17,7 @@ namespace MyData.Components.ValuationPatterns.Views.DegradationCurveViewer
 
         public string Condition { get; private set; }
 
-        public int ConditionScore { get; private set; }
+        public double ConditionScore { get; private set; }
 
         public double RemainingLifePercentage { get; private set; }
 

@@ -145,7 +145,7 @@ namespace MyData.Components.ValuationPeriod.DataExchange.Wizard
       // 
       // tableMappingUserControl1
       // 
-      this.tableMappingUserControl1.DataFocus = Cysalix.DataExchange.Core.Util.DataFocus.DataConsumer;
+      this.tableMappingUserControl1.DataFocus = Cysalix.DataExchange.Core.Util.DataFocus.Target;
       this.tableMappingUserControl1.Dock = System.Windows.Forms.DockStyle.Fill;
       this.tableMappingUserControl1.Location = new System.Drawing.Point(0, 0);
       this.tableMappingUserControl1.Name = "tableMappingUserControl1";

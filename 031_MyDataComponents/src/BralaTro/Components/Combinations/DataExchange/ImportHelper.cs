@@ -9,6 +9,7 @@ using log4net;
 using Cysalix.Common.Util;
 using static Cysalix.Controls.Combinations.CombinationManager;
 using Cysalix.Data.Database.Interface;
+using DataConverter = Cysalix.Common.Util.DataConverter;
 
 namespace MyData.Components.Combinations.DataExchange
 {

@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using Cysalix.Data.Database;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Component;
+using MyData.Components.Services;
+using MyData.Metadata;
+
+namespace MyData.Core.Tests
+{
+    /// <summary>
+    /// An asset register as the program's start makes it, in its plainest form: categories built
+    /// field by field (no XML), and a SQLite database (Mono's provider) where SQL Server would be.
+    /// </summary>
+    internal static class Register
+    {
+        public static DatabaseService Database(params string[] sql)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+            var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
+            using (DbConnection connection = database.CreateConnection())
+            {
+                connection.Open();
+                foreach (string statement in sql)
+                {
+                    using (DbCommand command = connection.CreateCommand())
+                    {
+                        command.CommandText = statement;
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            return database;
+        }
+
+        public static IAssetRegisterService Service(params IAssetCategoryMetadata[] categories)
+        {
+            return new AssetRegisterService(new Index(categories));
+        }
+
+        /// <summary>A valuation component whose fields are named after its prefix (sRV, sWDV...).</summary>
+        public static ValuationComponentDescriptor Component(string name, string prefix)
+        {
+            return new ValuationComponentDescriptor.Builder { ComponentName = name, Description = name, Prefix = prefix }.ToValuationOutput();
+        }
+
+        private class Index : IAssetIndexParser
+        {
+            private readonly IAssetCategoryMetadata[] categories;
+            public Index(IAssetCategoryMetadata[] categories) { this.categories = categories; }
+            public IDictionary<string, IAssetCategoryMetadata> GenerateAssetDictionary()
+            {
+                return categories.ToDictionary(category => category.Identifier);
+            }
+        }
+
+        /// <summary>
+        /// A category (its table, its label) with the asset register's own fields and those of its
+        /// valuation components.
+        /// </summary>
+        public class Category : MyData.Components.Metadata, IAssetCategoryMetadata
+        {
+            private readonly ValuationComponentDescriptor[] components;
+
+            public Category(string table, string label, params ValuationComponentDescriptor[] components)
+            {
+                this.components = components;
+                var data = (DataMetadata)DataMetadata;
+                data.TableName = table;
+                ((UIMetadata)UIMetadata).DisplayName = label;
+                data.AddField(new FieldItem("uniqueID", typeof(int), isPrimary: true));
+                data.AddField(new FieldItem("assetID", typeof(string), fieldSize: 50));
+                data.AddField(new FieldItem("assetName", typeof(string), fieldSize: 100));
+                data.AddField(new FieldItem("zone", typeof(string), fieldSize: 50));
+                data.AddField(new FieldItem("invisible", typeof(bool)));
+                foreach (var component in components)
+                {
+                    foreach (string field in new[] { component.AcqusitionDate, component.ValuationDate, component.ConstructionDate })
+                        data.AddField(new FieldItem(field, typeof(DateTime)));
+                    foreach (string field in new[] { component.AcqusitionType, component.FarNumber, component.FAClass, component.FASubClass, component.Pattern })
+                        data.AddField(new FieldItem(field, typeof(string), fieldSize: 50));
+                    foreach (string field in component.GetAllFields().Where(field => !data.ContainsField(field)))
+                        data.AddField(new FieldItem(field, typeof(double)));
+                }
+            }
+
+            public IEnumerable<ValuationComponentDescriptor> ValuationOutputs { get { return components; } }
+
+            public bool IsEmptyValuationComponent(DataRow original, ValuationComponentDescriptor valuationComponentDescriptor)
+            {
+                return original.IsNull(valuationComponentDescriptor.ValuationDate);
+            }
+
+            public IEnumerable<ReportField> ReportFields { get { return Enumerable.Empty<ReportField>(); } }
+
+            public bool IsPmMetreSupported { get { return false; } }
+
+            /// <summary>The category's table (its metadata's) holding one new row.</summary>
+            public DataRow NewAsset(int uniqueId, string assetId, string name)
+            {
+                DataTable table = DataMetadata.ToDataTable();
+                DataRow row = table.NewRow();
+                row["uniqueID"] = uniqueId;
+                row["assetID"] = assetId;
+                row["assetName"] = name;
+                row["invisible"] = false;
+                table.Rows.Add(row);
+                return row;
+            }
+        }
+    }
+}

@@ -333,7 +333,7 @@ namespace MyData.Components.AssetRegister
 
             // The snapshot is written only when the preview is committed. The preview and the
             // change are both disposed after the commit.
-            using (var archiveChange = archiveHelper.Archive(new[] { CurrentRecordUniqueId }, timestamp, forValuation: false, connection: connection))
+            using (var archiveChange = archiveHelper.Archive(new[] { CurrentRecordUniqueId }, timestamp, overwrite: false, connection: connection))
             {
                 using (var preview = archiveChange.CreatePreview())
                 {

@@ -293,7 +293,7 @@ namespace MyData.Components.TreeView
         {
             if (!_assetCategoryGridViewLeftClicked) return;
 
-            var hitInfo = assetCategoryGridView.CalcHitInfo(assetCategoryGridControl.PointToClient(Control.MousePosition));
+            var hitInfo = assetCategoryGridView.CalcHitInfo(assetCategoryGridControl.PointToClient(System.Windows.Forms.Control.MousePosition));
             // Clicks on a group row, a header or empty space must not move the category selection.
             if (!isRecordRow(assetCategoryGridView, hitInfo))
             {
@@ -358,7 +358,7 @@ namespace MyData.Components.TreeView
                 if (!_assetRecordGridLeftClicked)
                     return;
 
-                var hitInfo = assetRecordGridView.CalcHitInfo(assetRecordGridControl.PointToClient(Control.MousePosition));
+                var hitInfo = assetRecordGridView.CalcHitInfo(assetRecordGridControl.PointToClient(System.Windows.Forms.Control.MousePosition));
                 if (!isRecordRow(assetRecordGridView, hitInfo))
                 {
                     e.Allow = false;
@@ -929,7 +929,7 @@ namespace MyData.Components.TreeView
         /// </summary>
         private void SingleClickToggleGroupRowExpand()
         {
-            var hitInfo = assetRecordGridView.CalcHitInfo(assetRecordGridControl.PointToClient(Control.MousePosition));
+            var hitInfo = assetRecordGridView.CalcHitInfo(assetRecordGridControl.PointToClient(System.Windows.Forms.Control.MousePosition));
 
             if (assetRecordGridView.IsGroupRow(hitInfo.RowHandle))
             {

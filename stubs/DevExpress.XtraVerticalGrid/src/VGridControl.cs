@@ -16,9 +16,13 @@ using DevExpress.XtraVerticalGrid.Rows;
 
 namespace DevExpress.XtraVerticalGrid
 {
+    /// <summary>How a property grid orders its rows. The stand-in keeps rows in the order they were added, which is NoSort.</summary>
+    public enum PropertySort { NoSort, Alphabetical, Categorized, CategorizedAlphabetical }
+
     public class VGridOptionsBehavior
     {
         public bool Editable { get; set; } = true;
+        public PropertySort PropertySort { get; set; } = PropertySort.NoSort;
         public bool ResizeRowHeaders { get; set; } = true;
     }
 
@@ -113,6 +117,12 @@ namespace DevExpress.XtraVerticalGrid
         {
             RowsChanged();
             base.Refresh();
+        }
+
+        /// <summary>Whether the row is a category row (a heading over its child rows).</summary>
+        public bool IsCategoryRow(BaseRow row)
+        {
+            return row is CategoryRow;
         }
 
         public BaseRow GetRowByFieldName(string fieldName)

@@ -73,7 +73,8 @@ namespace MyData.Components.AssetRegister.DataExchange.Wizard
 
         private TableMapping TableMapping
         {
-            get { return DataContext.TableMapping; }
+            // The asset import maps one table: the category's.
+            get { return DataContext.TransformationDetails.MappingDetails.Mappings.First(); }
         }
  #endregion
 
@@ -147,7 +148,7 @@ namespace MyData.Components.AssetRegister.DataExchange.Wizard
             foreach (Type domainObject in importStrategy.ObjectTypes)
             {
                 var newRows = importStrategy.GetNewObjects(domainObject);
-                numAdded += newRows.Count();
+                numAdded += newRows.Cast<object>().Count();
             }
             return numAdded;
         }
@@ -159,7 +160,7 @@ namespace MyData.Components.AssetRegister.DataExchange.Wizard
             foreach (Type domainObject in importStrategy.ObjectTypes)
             {
                 var updatedRows = importStrategy.GetUpdatedObjects(domainObject);
-                numModified += updatedRows.Count();
+                numModified += updatedRows.Cast<object>().Count();
             }
 
             return numModified;

@@ -58,7 +58,7 @@ namespace MyData.Components.AssetRegister.DataExchange.Wizard
           // Set before the container is built so it loads items for the parent category only.
           prov.ParentCategoryIdentifier = parentCategoryIdentifier;
 
-          dataContainer = new DataContainer(metadata, prov, copyData, IDatabaseService);
+          dataContainer = new MyData.Components.MDList.DataExchange.DataContainer(metadata, prov, copyData, IDatabaseService);
           // Registered so the container is disposed together with this component.
           disposalHelper.AddDisposalItems(dataContainer);
         }

@@ -262,12 +262,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 CustomizationFormBounds = customizationForm.Bounds;
                 customizationForm = null;
+                if (HideCustomizationForm != null) HideCustomizationForm(this, EventArgs.Empty);
             };
             Form owner = GridControl != null ? GridControl.FindForm() : null;
             customizationForm.Show(owner);
         }
 
-        public void HideCustomizationForm()
+        /// <summary>Raised when the column customization form closes.</summary>
+        public event EventHandler HideCustomizationForm;
+
+        public void HideCustomization()
         {
             if (CustomizationForm != null) customizationForm.Close();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
 using ESRI.ArcGIS.Controls;
@@ -91,7 +92,16 @@ namespace MyData.GIS.ArcGISEngine
             }
             using (var form = new SymbologyForm())
             {
-                IStyleGalleryItem item = form.GetItem(StyleClassOf(layer.FeatureClass), renderer.Symbol);
+                IStyleGalleryItem item;
+                try
+                {
+                    item = form.GetItem(StyleClassOf(layer.FeatureClass), renderer.Symbol);
+                }
+                catch (COMException ex)
+                {
+                    MessageBox.Show("Failed to open the symbology styles. " + ex.Message);
+                    return;
+                }
                 if (item != null)
                 {
                     renderer.Symbol = (ISymbol)item.Item;

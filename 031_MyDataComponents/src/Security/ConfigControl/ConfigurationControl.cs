@@ -721,7 +721,7 @@ namespace MyData.Components.Security.ConfigControl
 
         #region Designer
 
-        private IContainer components;
+        private System.ComponentModel.IContainer components;
         private LayoutControl mainLayoutControl;
         private LayoutControlGroup mainLayoutControlGroup;
         private PictureEdit configure4pictureEdit;

@@ -41,7 +41,7 @@ namespace MyData.Components.Attachments
 		private string _parentName = string.Empty;
 		private IAttachmentControl _parent;
 		private readonly IAttachmentControlAction _attachmentControlAction;
-		private readonly IDataManager _dataManager;
+		private readonly Cysalix.Data.Database.DataManager.IDataManager _dataManager;
 		private readonly AccessControlManager _accessControlManager = (AccessControlManager)AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl");
 
 		private string attachmentsDirectory;
@@ -51,7 +51,7 @@ namespace MyData.Components.Attachments
 		#endregion Private Member Variables
 		public delegate bool SaveEventHandler();
 
-		public AttachmentController(IAttachmentControlAction attachmentControlAction, IDataManager dataManager)
+		public AttachmentController(IAttachmentControlAction attachmentControlAction, Cysalix.Data.Database.DataManager.IDataManager dataManager)
 		{
       _attachmentControlAction = attachmentControlAction;
 			_dataManager = dataManager;
@@ -179,7 +179,7 @@ namespace MyData.Components.Attachments
 			}
 		}
 
-		public IDataManager DataManager
+		public Cysalix.Data.Database.DataManager.IDataManager DataManager
 		{
 			get
 			{

@@ -16,7 +16,7 @@ namespace MyData.Components.Attachments
     public delegate void SetKeyPhotoHandler(Image keyphoto);
     public event SetKeyPhotoHandler SaveKeyPhoto;
 
-    public PhotoController(IAttachmentControlAction attachmentControlAction, IDataManager dataManager)
+    public PhotoController(IAttachmentControlAction attachmentControlAction, Cysalix.Data.Database.DataManager.IDataManager dataManager)
       : base(attachmentControlAction, dataManager)
     {
     }

@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using Cysalix.Data.Database;
+using MyData.Components.ValuationPeriod.Data;
 
 namespace MyData.Components.ValuationPatterns.Data
 {
@@ -77,7 +78,14 @@ namespace MyData.Components.ValuationPatterns.Data
             {
                 using (var helper = dataTableHelperCreator.CreateDataTableHelper(table, databaseService))
                 {
-                    helper.UpdateDataRow(rows, open, false);
+                    var changed = rows.Where(row => row.RowState != DataRowState.Added).ToArray();
+                    if (changed.Length > 0)
+                        helper.UpdateDataRow(changed, open, false);
+                    foreach (var row in rows.Where(row => row.RowState == DataRowState.Added))
+                    {
+                        helper.UpdateDataRow(new[] { row }, open, false);
+                        InsertedRowKey.Take(row, open);
+                    }
                 }
             });
         }

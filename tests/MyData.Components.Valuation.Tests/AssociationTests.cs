@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using MyData.Components.AssociatedAssets;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.Components.Helper;
+using Xunit;
+
+namespace MyData.Components.Valuation.Tests
+{
+    public class AssociationTests
+    {
+        private static AssetAssociationManager manager()
+        {
+            return new AssetAssociationManager(Valuation.Database(
+                "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE, PRIMARY KEY (parentName, parentUniqueID, childName, childUniqueID, type))"));
+        }
+
+        private static AssociationPair link(string parentCategory, int parent, string childCategory, int child)
+        {
+            return new AssociationPair(new DateTime(2021, 1, 15))
+            {
+                Parent = new AssociationInfo(parentCategory, parent),
+                Child = new AssociationInfo(childCategory, child),
+                Type = AssociationType.ParentChild
+            };
+        }
+
+        [Fact]
+        public void ALinkClosingACircleThroughStoredLinksIsRefusedAndNothingOfItIsSaved()
+        {
+            var associations = manager();
+            associations.Associate(new[] { link("Bridges", 1, "Culverts", 7), link("Culverts", 7, "Pipes", 3) });
+            Assert.True(associations.AlreadyAssociated(link("Culverts", 7, "Pipes", 3)));
+
+            var refused = Assert.Throws<CircularReferenceException>(() => associations.Associate(link("Pipes", 3, "Bridges", 1)));
+            var circle = refused.CircularReferences.Single();
+            Assert.Equal("Bridges", circle.CategoryIdentifier);
+            Assert.Equal(new[] { 1 }, circle.AssetUniqueIds);
+            Assert.False(associations.AlreadyAssociated(link("Pipes", 3, "Bridges", 1)));
+
+            // A link beside the circle is taken.
+            associations.Associate(link("Pipes", 3, "Bridges", 2));
+            Assert.True(associations.AlreadyAssociated(link("Pipes", 3, "Bridges", 2)));
+        }
+    }
+}

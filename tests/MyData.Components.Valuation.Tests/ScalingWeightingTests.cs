@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using Cysalix.Data.ComboBox.Data;
+using MyData.Components.Scaling.Data;
+using MyData.Components.Weighting;
+using MyData.Components.XmlCalculations.Calculators;
+using Xunit;
+
+namespace MyData.Components.Valuation.Tests
+{
+    public class ScalingWeightingTests
+    {
+        [Fact]
+        public void ARawValueScalesToTheFirstIndexWhoseRulesAcceptIt()
+        {
+            var database = Valuation.Database(
+                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT, PRIMARY KEY (parentFormName, collectionName, itemValue))",
+                "CREATE TABLE ScalingRules (ruleID INTEGER PRIMARY KEY AUTOINCREMENT, indexValue TEXT, parentFormName TEXT, collectionName TEXT)",
+                "CREATE TABLE ScalingRanges (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, ruleID INTEGER, min DOUBLE, max DOUBLE)",
+                "CREATE TABLE ScalingRaws (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, ruleID INTEGER, rawValue TEXT)");
+            ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
+            ScalingRulesManager.Manager = new ScalingRulesManager(database);
+
+            var calculator = new ScalingCalculator("conditionIndex", new ComboBoxCollectionIdentifier("Bridges", "conditionIndex"), "crackWidth");
+            var good = calculator.AddIndex("1 - Good");
+            var poor = calculator.AddIndex("5 - Poor");
+            ScalingRulesManager.Manager.AddRange(0, 0.3, good);
+            ScalingRulesManager.Manager.AddRange(2, 10, poor);
+            ScalingRulesManager.Manager.AddRawValue("Collapsed", poor);
+
+            Assert.Equal("1 - Good", calculator.Calculate(new Dictionary<string, object> { { "crackWidth", 0.2 } }));
+            Assert.Equal("5 - Poor", calculator.Calculate(new Dictionary<string, object> { { "crackWidth", "4.5" } }));
+            Assert.Equal("5 - Poor", calculator.Calculate(new Dictionary<string, object> { { "crackWidth", "Collapsed" } }));
+            Assert.Null(calculator.Calculate(new Dictionary<string, object> { { "crackWidth", 1 } }));
+            Assert.Null(calculator.Calculate(new Dictionary<string, object> { { "crackWidth", "" } }));
+
+            // The rules are kept in the database: a new start reads them again.
+            ScalingRulesManager.Manager = new ScalingRulesManager(database);
+            Assert.Equal("5 - Poor", calculator.Calculate(new Dictionary<string, object> { { "crackWidth", 3 } }));
+        }
+
+        [Fact]
+        public void AWeightedAverageWeighsEachParameterByItsStoredWeight()
+        {
+            var database = Valuation.Database(
+                "CREATE TABLE Weightings (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, FormName TEXT, ResultRef TEXT)",
+                "CREATE TABLE ParameterWeights (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, WeightingID INTEGER, ParameterRef TEXT, Weight DOUBLE)",
+                "INSERT INTO Weightings (FormName, ResultRef) VALUES ('Bridges', 'overallCondition')",
+                "INSERT INTO ParameterWeights (WeightingID, ParameterRef, Weight) VALUES (1, 'deckCondition', 3)",
+                "INSERT INTO ParameterWeights (WeightingID, ParameterRef, Weight) VALUES (1, 'pierCondition', 1)",
+                "INSERT INTO ParameterWeights (WeightingID, ParameterRef, Weight) VALUES (1, 'railCondition', 0)");
+            WeightingManager.Instance = new WeightingManager(database);
+
+            var calculator = new WeigthedAverageCalculator("Bridges", "overallCondition");
+            calculator.AddParameter("deckCondition", true);
+            calculator.AddParameter("pierCondition", true);
+            calculator.AddParameter("railCondition", true);
+
+            // (4 x 3 + 8 x 1) / (3 + 1); the rail, weighted 0, counts for nothing whatever it holds.
+            Assert.Equal(5.0, calculator.Calculate(new Dictionary<string, object> { { "deckCondition", 4 }, { "pierCondition", "8" }, { "railCondition", "n/a" } }));
+
+            var missing = new WeigthedAverageCalculator("Bridges", "approachCondition");
+            missing.AddParameter("deckCondition", true);
+            Assert.Equal("Invalid weighting rule. Please run admin utility.",
+                         Assert.Throws<System.Exception>(() => missing.Calculate(new Dictionary<string, object> { { "deckCondition", 4 } })).Message);
+        }
+    }
+}

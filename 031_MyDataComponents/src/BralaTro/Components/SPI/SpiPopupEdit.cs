@@ -24,5 +24,16 @@ namespace MyData.Components.SPI
         {
             get { return (RepositoryItemSpiPopupEdit)base.Properties; }
         }
+
+        /// <summary>
+        /// The valuation pattern whose states the popup lists (bound by the screens that show it).
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string ValuationPattern
+        {
+            get { return Properties.ValuationPattern; }
+            set { Properties.ValuationPattern = value; }
+        }
     }
 }

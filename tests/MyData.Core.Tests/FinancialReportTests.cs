@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -47,13 +46,7 @@ namespace MyData.Core.Tests
 
         public FinancialReportTests()
         {
-            var database = Register.Database(
-                "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
-                "INSERT INTO ValuationPeriods VALUES (1, '2022-07-01 00:00:00', 1, '2023-06-30 23:59:59', '2023-07-15 10:00:00')",
-                "INSERT INTO ValuationPeriods VALUES (2, '2023-07-01 00:00:00', 0, NULL, NULL)");
-            ValuationPeriodManager.Instance = new ValuationPeriodManager(database);
-            ValuationPeriodManager.Instance.Initialise(Register.Service(bridges));
-            FinancialYearHelper.Instance = new FinancialYearHelper(database);
+            Register.FinancialYears(bridges);
 
             DataRow row = bridges.NewAsset(1, "BR1", "Creek bridge");
             row[Structure.AcqusitionDate] = new DateTime(2010, 7, 1);
@@ -143,32 +136,11 @@ namespace MyData.Core.Tests
 
             string title = null;
             ExportTable shown = null;
-            using (var parent = new Form())
-            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            ReportDialogs.Show(engine, form => form is AssetMovementReportDialog, form =>
             {
-                var waited = Stopwatch.StartNew();
-                timer.Tick += delegate
-                {
-                    var dialog = Application.OpenForms.OfType<AssetMovementReportDialog>().FirstOrDefault(form => form.Visible);
-                    if (dialog != null)
-                    {
-                        timer.Stop();
-                        title = dialog.Text;
-                        shown = dialog.PivotGridControl.CreateExportTable();
-                        dialog.Close();
-                    }
-                    else if (waited.Elapsed > TimeSpan.FromSeconds(60))
-                    {
-                        // Whatever shows instead (an error box) is closed, so that the run ends.
-                        timer.Stop();
-                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form != parent).ToList())
-                            form.Close();
-                    }
-                };
-                parent.Show();
-                timer.Start();
-                engine.ShowReport(parent, null);
-            }
+                title = form.Text;
+                shown = ((AssetMovementReportDialog)form).PivotGridControl.CreateExportTable();
+            });
 
             Assert.StartsWith("Asset Movement Report: (", title);
             var cells = shown.Rows.SelectMany(row => row).ToList();

@@ -9,6 +9,7 @@ using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
 using MyData.Components.Services;
+using MyData.Components.ValuationPeriod;
 using MyData.Metadata;
 
 namespace MyData.Core.Tests
@@ -41,6 +42,23 @@ namespace MyData.Core.Tests
         public static IAssetRegisterService Service(params IAssetCategoryMetadata[] categories)
         {
             return new AssetRegisterService(new Index(categories));
+        }
+
+        /// <summary>
+        /// The valuation periods of the register's database: the year July 2022 to June 2023,
+        /// closed, and the current one from 1 July 2023; the program's valuation period manager
+        /// and financial year helper read them.
+        /// </summary>
+        public static DatabaseService FinancialYears(params IAssetCategoryMetadata[] categories)
+        {
+            var database = Database(
+                "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                "INSERT INTO ValuationPeriods VALUES (1, '2022-07-01 00:00:00', 1, '2023-06-30 23:59:59', '2023-07-15 10:00:00')",
+                "INSERT INTO ValuationPeriods VALUES (2, '2023-07-01 00:00:00', 0, NULL, NULL)");
+            ValuationPeriodManager.Instance = new ValuationPeriodManager(database);
+            ValuationPeriodManager.Instance.Initialise(Service(categories));
+            FinancialYearHelper.Instance = new FinancialYearHelper(database);
+            return database;
         }
 
         /// <summary>A valuation component whose fields are named after its prefix (sRV, sWDV...).</summary>

@@ -22,6 +22,7 @@ namespace DevExpress.Xpo
     }
 
     [NonPersistent]
+    [TypeDescriptionProvider(typeof(PersistentTypeDescriptionProvider))]
     public abstract class PersistentBase : IXPObject, INotifyPropertyChanged
     {
         private readonly Session session;

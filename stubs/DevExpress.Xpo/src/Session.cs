@@ -86,14 +86,15 @@ namespace DevExpress.Xpo
             }
         }
 
-        /// <summary>The connection of the data layer; set, the session works on the store of that connection.</summary>
+        /// <summary>The connection of the data layer; set, the session works on the store of that connection
+        /// (set to null, on the default data layer's).</summary>
         public IDbConnection Connection
         {
             get { return DataLayer.Connection; }
             set
             {
                 connectionString = null;
-                dataLayer = XpoDefault.GetDataLayer(value, AutoCreateOption.DatabaseAndSchema);
+                dataLayer = value == null ? null : XpoDefault.GetDataLayer(value, AutoCreateOption.DatabaseAndSchema);
             }
         }
 

@@ -227,9 +227,35 @@ namespace DevExpress.Xpo
                     var evaluator = new XpoCriteriaEvaluator(Session, CaseSensitive);
                     List<object> visible = ReferenceEquals(filter, null) ? new List<object>(items) : items.Where(o => evaluator.Fit(o, filter)).ToList();
                     view = Session.Sort(visible, sorting, evaluator);
+                    Watch(view);
                 }
                 return view;
             }
+        }
+
+        // ---- a changed member of an object in the collection: ListChanged (ItemChanged), as in XPO
+
+        private readonly List<INotifyPropertyChanged> watched = new List<INotifyPropertyChanged>();
+
+        private void Watch(List<object> objects)
+        {
+            var now = objects.OfType<INotifyPropertyChanged>().ToList();
+            foreach (var old in watched.Where(o => !now.Any(n => ReferenceEquals(n, o))).ToList())
+            {
+                old.PropertyChanged -= Item_PropertyChanged;
+                watched.Remove(old);
+            }
+            foreach (var added in now.Where(n => !watched.Any(o => ReferenceEquals(n, o))))
+            {
+                added.PropertyChanged += Item_PropertyChanged;
+                watched.Add(added);
+            }
+        }
+
+        private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            int index = View.FindIndex(o => ReferenceEquals(o, sender));
+            if (index >= 0) OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, index));
         }
 
         public int Count { get { return View.Count; } }

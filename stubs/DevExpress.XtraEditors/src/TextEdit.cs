@@ -212,7 +212,7 @@ namespace DevExpress.XtraEditors
             maskBox.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
             maskBox.CharacterCasing = Properties.CharacterCasing;
             maskBox.HideSelection = Properties.HideSelection;
-            maskBox.BackColor = BackColor;
+            maskBox.BackColor = BackColor.A == 255 ? BackColor : ColorBehind();
             maskBox.ForeColor = ForeColor;
             maskBox.Font = Font;
             var alignment = Properties.Appearance.Options.UseTextOptions ? Properties.Appearance.TextOptions.HAlignment : Properties.TextAlignment;
@@ -233,7 +233,17 @@ namespace DevExpress.XtraEditors
         protected override void OnBackColorChanged(EventArgs e)
         {
             base.OnBackColorChanged(e);
-            if (maskBox != null) maskBox.BackColor = BackColor;
+            // A text box cannot be see-through: a transparent editor shows the colour behind it.
+            if (maskBox != null) maskBox.BackColor = BackColor.A == 255 ? BackColor : ColorBehind();
+        }
+
+        private System.Drawing.Color ColorBehind()
+        {
+            for (Control parent = Parent; parent != null; parent = parent.Parent)
+            {
+                if (parent.BackColor.A == 255) return parent.BackColor;
+            }
+            return System.Drawing.SystemColors.Window;
         }
 
         protected override void OnForeColorChanged(EventArgs e)

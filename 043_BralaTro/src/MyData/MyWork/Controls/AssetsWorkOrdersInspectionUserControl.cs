@@ -30,8 +30,9 @@ namespace MyData.MyWork.Controls
             assignedAssetsListInspectionUserControl.AssetListViewFocusedRowChanged += assets =>
             {
                 if (_inspection == null) return;
-                if (assets == null || assets.Length == 0 || assets[0] == null) workOrderListViewUserControl.LoadWorkOrders(_inspection);
-                else workOrderListViewUserControl.LoadWorkOrders(_inspection, assets);
+                // The inspection's tickets, narrowed to the chosen assets' when assets are chosen.
+                workOrderListViewUserControl.LoadWorkOrders(_inspection);
+                if (assets != null && assets.Length > 0 && assets[0] != null) workOrderListViewUserControl.LoadWorkOrders(_inspection, assets);
             };
         }
 
@@ -63,8 +64,8 @@ namespace MyData.MyWork.Controls
         internal void AssignAssetsWorkOrders(Inspection inspection, bool isAssigningAssets)
         {
             _inspection = inspection;
-            assignedAssetsListInspectionUserControl.AssignAssets(inspection, isAssigningAssets);
             workOrderListViewUserControl.LoadWorkOrders(inspection);
+            assignedAssetsListInspectionUserControl.AssignAssets(inspection, isAssigningAssets);
         }
 
         internal void SetToReadOnly()

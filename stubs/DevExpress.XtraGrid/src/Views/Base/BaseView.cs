@@ -77,7 +77,7 @@ namespace DevExpress.XtraGrid.Views.Base
         protected internal virtual void RaiseKeyDown(KeyEventArgs e) { var h = KeyDown; if (h != null) h(this, e); }
         protected internal virtual void RaiseKeyUp(KeyEventArgs e) { var h = KeyUp; if (h != null) h(this, e); }
         protected internal virtual void RaiseKeyPress(KeyPressEventArgs e) { var h = KeyPress; if (h != null) h(this, e); }
-        protected void RaiseLayout() { var h = Layout; if (h != null) h(this, EventArgs.Empty); }
+        protected void RaiseLayout() { if (endingInit) return; var h = Layout; if (h != null) h(this, EventArgs.Empty); }
         protected void RaiseDataSourceChanged() { var h = DataSourceChanged; if (h != null) h(this, EventArgs.Empty); }
 
         // ---- updates ----
@@ -104,8 +104,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void EndInit()
         {
-            if (initCount > 0 && --initCount == 0 && updateCount == 0) OnUnlocked();
+            if (initCount > 0 && --initCount == 0 && updateCount == 0)
+            {
+                // What a designer set is not a layout change: Layout is not raised meanwhile.
+                endingInit = true;
+                try { OnUnlocked(); }
+                finally { endingInit = false; }
+            }
         }
+
+        private bool endingInit;
 
         /// <summary>Applies what changed while updates were locked.</summary>
         protected virtual void OnUnlocked() { }

@@ -6,7 +6,6 @@ using MyData.Components.Search;
 using MyData.Components.Services;
 using MyData.MyWork.Modules.PreventativeMaintenance.Entity;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
-using MyData.MyWork.Modules.PreventativeMaintenance.Views.AssignNewPMItem;
 using MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMProgram;
 
 #endregion

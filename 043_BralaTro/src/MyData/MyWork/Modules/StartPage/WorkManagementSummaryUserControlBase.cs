@@ -51,6 +51,18 @@ namespace MyData.MyWork.Modules.StartPage
         /// <summary>
         /// Counts every stored item by status (and the overdue ones) and lists the outstanding ones.
         /// </summary>
+        /// <summary>The outstanding items listed at the last refresh.</summary>
+        internal IList<T> OutstandingItems
+        {
+            get { return (outstandingGridView.GridControl.DataSource as IList<T>) ?? new List<T>(); }
+        }
+
+        /// <summary>The counts by status (and of the overdue ones) at the last refresh.</summary>
+        internal IList<SummaryCount> Counts
+        {
+            get { return (countGridView.GridControl.DataSource as IList<SummaryCount>) ?? new List<SummaryCount>(); }
+        }
+
         public void RefreshSummary()
         {
             var items = new XPCollection<T>(new UnitOfWork()).Cast<T>().ToList();

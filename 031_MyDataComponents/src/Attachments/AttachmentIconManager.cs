@@ -56,6 +56,19 @@ namespace MyData.Components.Attachments
             Icon icon = AttachmentIconReader.GetIconFile(filePath, IconSize.ICON_SIZE_LARGE, false, out typeName);
             Icon smallicon = AttachmentIconReader.GetIconFile(filePath, IconSize.ICON_SIZE_SMALL, false, out typeName);
 
+            // Without the Windows shell (it returns nothing) the icon associated with the file
+            // stands for both sizes, and the type is named after the extension as Explorer
+            // names an unregistered one ("PDF File").
+            if (icon == null || smallicon == null)
+            {
+                icon = smallicon = Icon.ExtractAssociatedIcon(filePath);
+            }
+            if (string.IsNullOrEmpty(typeName))
+            {
+                string extension = Path.GetExtension(filePath).TrimStart('.').ToUpperInvariant();
+                typeName = extension.Length == 0 ? "File" : extension + " File";
+            }
+
             smallIcons.Images.Add(filePath.ToLower(), smallicon);
             largeIcons.Images.Add(filePath.ToLower(), icon);
 

@@ -132,7 +132,7 @@ namespace MyData.Components.Attachments
                     return;
                 }
 
-                System.Drawing.Icon icon = AttachmentIconManager.Instance.GetIcon(fullPathAttachmentFile, IconSize.ICON_SIZE_SMALL);
+                Image icon = AttachmentIconManager.Instance.GetIcon(fullPathAttachmentFile, IconSize.ICON_SIZE_SMALL);
                 // Unlike the type column, this lookup keys on the lowercased full path, not the
                 // extension.
                 int index_icon = AttachmentIconManager.Instance.smallIcons.Images.IndexOfKey(fullPathAttachmentFile.ToLower());

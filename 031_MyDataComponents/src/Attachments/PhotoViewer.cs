@@ -492,7 +492,7 @@ namespace MyData.Components.Attachments
 												 strFilenameTemp);
 
 				// This text is the icon tooltip when the file is missing. When the file exists,
-				// GetFileIcon overwrites it through its out parameter.
+				// the file's type name replaces it.
 				string						 strTSLLabelFileIconErr		   = "File Not Found";
 				Image									 imgTSLLabelFileIcon		   = null;
 
@@ -504,11 +504,11 @@ namespace MyData.Components.Attachments
 										 AttachmentUtilities.GetImageThumbnail(
 											 this.strPathPhotoFile, 480, 480);
 
-					imgTSLLabelFileIcon				   = AttachmentIconListManager.
-														 SingletonInstanceDualSize.
-										 GetFileIcon(this.strPathPhotoFile, 
-											 IconSize.ICON_SIZE_SMALL, 
-											 out strTSLLabelFileIconErr);
+					imgTSLLabelFileIcon				   = AttachmentIconManager.Instance.
+										 GetIcon(this.strPathPhotoFile, 
+											 IconSize.ICON_SIZE_SMALL);
+					strTSLLabelFileIconErr			   = AttachmentIconManager.Instance.
+										 GetFileTypeName(this.strPathPhotoFile);
 					this.tssLabelWidth.Text		   = 
 						string.Format(this.tssLabelWidth.Tag as string, 
 											 this.PhotoOriginal.Width.ToString(),
@@ -521,10 +521,7 @@ namespace MyData.Components.Attachments
 				else
 				{
 					this.PhotoOriginal				   = null;
-					imgTSLLabelFileIcon				   = AttachmentIconListManager.
-														 SingletonInstanceDualSize.
-														 ImageListLarge.Images[
-														 "EXT_FNF"];
+					imgTSLLabelFileIcon				   = null;
 					this.tssLabelWidth.Text		   = 
 						string.Format(this.tssLabelWidth.Tag as string,	"N/A", string.Empty);
 					this.tssLabelHeight.Text	   = 

@@ -874,12 +874,30 @@ namespace DevExpress.Xpo
         {
             DropChanges();
         }
+
+        /// <summary>A unit of work inside this one, on its store.</summary>
+        public NestedUnitOfWork BeginNestedUnitOfWork()
+        {
+            return new NestedUnitOfWork(this);
+        }
     }
 
-    /// <summary>A unit of work inside another; its objects save through the outer one.</summary>
+    /// <summary>
+    /// A unit of work inside another; its objects save through the outer one. Here it works on
+    /// the outer one's data layer and its CommitChanges writes there at once: the outer one sees
+    /// what it saved when it reads again.
+    /// </summary>
     public class NestedUnitOfWork : UnitOfWork
     {
         protected NestedUnitOfWork() { }
+
+        public NestedUnitOfWork(Session parent) : base(parent.DataLayer)
+        {
+            Parent = parent;
+        }
+
+        /// <summary>The unit of work this one is inside.</summary>
+        public Session Parent { get; private set; }
     }
 }
 

@@ -1,11 +1,11 @@
 using System.Data;
 using System.Linq;
 using Cysalix.Data.Database;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Data;
-using BralaTro.FleetAndPlantManagement.Modules;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Data;
+using MyData.FleetAndPlantManagement.Modules;
 
-namespace BralaTro.FleetAndPlantManagement
+namespace MyData.FleetAndPlantManagement
 {
     public class FleetAssetHelper
     {

@@ -1,4 +1,4 @@
-namespace BralaTro.FleetAndPlantManagement
+namespace MyData.FleetAndPlantManagement
 {
     /// <summary>
     /// Database column names for fleet records. Each value must match the stored column name

@@ -1,4 +1,4 @@
-namespace BralaTro.FleetAndPlantManagement
+namespace MyData.FleetAndPlantManagement
 {
     /// <summary>
     /// Filter for how PM items are summarized by how due they are.

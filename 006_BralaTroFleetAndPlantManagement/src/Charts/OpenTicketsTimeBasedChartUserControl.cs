@@ -5,12 +5,12 @@ using DevExpress.Data.Filtering;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.Xpo;
-using BralaTro.Components.Security;
+using MyData.Components.Security;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Terminology;
 using MyData.Util;
 
-namespace BralaTro.FleetAndPlantManagement.Charts
+namespace MyData.FleetAndPlantManagement.Charts
 {
     public class OpenTicketsTimeBasedChartUserControl : XtraUserControl
     {

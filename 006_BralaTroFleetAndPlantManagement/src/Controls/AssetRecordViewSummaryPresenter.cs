@@ -1,17 +1,17 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Cysalix.Data.Database;
-using BralaTro.Components.Component;
-using BralaTro.Components.Component.Prefab;
-using BralaTro.Components.GIS;
-using BralaTro.Components.Search;
-using BralaTro.Components.Services;
+using MyData.Components.Component;
+using MyData.Components.Component.Prefab;
+using MyData.Components.GIS;
+using MyData.Components.Search;
+using MyData.Components.Services;
 using MyData.Controls;
 using MyData.Controls.InjectionControls;
 using System;
-using BralaTro.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssetRegister.Data.Metadata;
 
-namespace BralaTro.FleetAndPlantManagement.Controls
+namespace MyData.FleetAndPlantManagement.Controls
 {
     /// <summary>
     /// Presenter for the fleet summary panel; it keeps one user control at a time and forwards

@@ -1,12 +1,12 @@
-namespace BralaTro.FleetAndPlantManagement.Controls
+namespace MyData.FleetAndPlantManagement.Controls
 {
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraLayout;
     using DevExpress.XtraLayout.Utils;
-    using BralaTro.Core.SelectAssetEditButton;
+    using MyData.Core.SelectAssetEditButton;
 
-    public partial class FleetAssetInfoContainterUserControl : XtraUserControl, BralaTro.Components.Layout.IAssetInfoContainer
+    public partial class FleetAssetInfoContainterUserControl : XtraUserControl, MyData.Components.Layout.IAssetInfoContainer
     {
         private System.ComponentModel.IContainer components;
         private LayoutControl fleetAssetInfoLayoutControl;
@@ -56,7 +56,7 @@ namespace BralaTro.FleetAndPlantManagement.Controls
             this.fleetAssetInfoLayoutControl = new DevExpress.XtraLayout.LayoutControl();
             this.updateStatusButton = new DevExpress.XtraEditors.SimpleButton();
             this.availabilityStatusTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.selectAssetButtonEdit = new BralaTro.Core.SelectAssetEditButton.SelectAssetButtonEdit();
+            this.selectAssetButtonEdit = new MyData.Core.SelectAssetEditButton.SelectAssetButtonEdit();
             this.makeTextEdit = new DevExpress.XtraEditors.TextEdit();
             this.goToAssetButton = new DevExpress.XtraEditors.SimpleButton();
             this.assetNameTextEdit = new DevExpress.XtraEditors.TextEdit();

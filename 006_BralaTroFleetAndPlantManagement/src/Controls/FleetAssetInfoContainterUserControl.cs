@@ -1,4 +1,4 @@
-namespace BralaTro.FleetAndPlantManagement.Controls
+namespace MyData.FleetAndPlantManagement.Controls
 {
     using System;
     using System.Data;
@@ -83,7 +83,7 @@ namespace BralaTro.FleetAndPlantManagement.Controls
                 // which is what the Load handler checks before it loads a layout.
                 if (!UIHelper.IsDesignTime(this) && this.fleetAndPlantManager == null)
                 {
-                    this.fleetAndPlantManager = AppToolKit.GetInstance().GetComponent("BralaTro.FleetAndPlantManagement.FleetAndPlantManager"
+                    this.fleetAndPlantManager = AppToolKit.GetInstance().GetComponent("MyData.FleetAndPlantManagement.FleetAndPlantManager"
                         ) as FleetAndPlantManager;
 
                     // fleetMetaData is filled only as a side effect of this getter. The update

@@ -5,9 +5,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using BralaTro.Components.Services;
+using MyData.Components.Services;
 
-namespace BralaTro.FleetAndPlantManagement.Controls
+namespace MyData.FleetAndPlantManagement.Controls
 {
     /// <summary>
     /// The designer sets the default "Go To Asset" caption when the button is dropped on a form.

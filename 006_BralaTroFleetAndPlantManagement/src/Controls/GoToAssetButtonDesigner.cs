@@ -3,7 +3,7 @@ using System.Windows.Forms.Design;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 
-namespace BralaTro.FleetAndPlantManagement.Controls
+namespace MyData.FleetAndPlantManagement.Controls
 {
     /// <summary>
     /// Designer for GoToAssetButton; it only sets the caption on newly added buttons.

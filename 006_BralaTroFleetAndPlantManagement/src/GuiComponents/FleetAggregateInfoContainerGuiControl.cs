@@ -1,10 +1,10 @@
 using System.Windows.Forms;
 using Cysalix.Data.Database;
-using BralaTro.Components.Component.GuiComponents;
-using BralaTro.Components.Services;
-using BralaTro.FleetAndPlantManagement.Views;
+using MyData.Components.Component.GuiComponents;
+using MyData.Components.Services;
+using MyData.FleetAndPlantManagement.Views;
 
-namespace BralaTro.FleetAndPlantManagement.GuiComponents
+namespace MyData.FleetAndPlantManagement.GuiComponents
 {
     /// <summary>
     /// Builds the fleet aggregate info control for GUI components tagged

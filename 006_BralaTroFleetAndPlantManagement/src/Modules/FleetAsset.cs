@@ -1,9 +1,9 @@
 using System;
 using System.Data;
 using Cysalix.Common.Util;
-using BralaTro.Data;
+using MyData.Data;
 
-namespace BralaTro.FleetAndPlantManagement.Modules
+namespace MyData.FleetAndPlantManagement.Modules
 {
     /// <summary>
     /// Read-only fleet asset built from one query row. The lowercase properties mirror the column

@@ -1,6 +1,6 @@
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
+namespace MyData.FleetAndPlantManagement.PreventativeMaintenance
 {
     /// <summary>
     /// View for editing a single PM program.

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using BralaTro.FleetAndPlantManagement.Modules;
-using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
+using MyData.FleetAndPlantManagement.Modules;
+using MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
+namespace MyData.FleetAndPlantManagement.PreventativeMaintenance
 {
     /// <summary>
     /// View for creating PM items across fleet assets.

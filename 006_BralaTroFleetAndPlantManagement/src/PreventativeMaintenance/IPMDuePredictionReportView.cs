@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
+using MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
+namespace MyData.FleetAndPlantManagement.PreventativeMaintenance
 {
     /// <summary>
     /// View that predicts when PM will fall due for an assigned asset.

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
+using MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
+namespace MyData.FleetAndPlantManagement.PreventativeMaintenance
 {
     /// <summary>
     /// View of PM items due, as at the given update date.

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
+namespace MyData.FleetAndPlantManagement.PreventativeMaintenance
 {
     /// <summary>
     /// View for choosing a PM program to edit.

@@ -1,4 +1,4 @@
-namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
+namespace MyData.FleetAndPlantManagement.PreventativeMaintenance
 {
     partial class SelectWorkActivityForm
     {

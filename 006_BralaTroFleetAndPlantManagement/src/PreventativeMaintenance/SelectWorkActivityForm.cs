@@ -4,7 +4,7 @@ using MyData.Components.Control;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.FleetAndPlantManagement.PreventativeMaintenance
+namespace MyData.FleetAndPlantManagement.PreventativeMaintenance
 {
     public partial class SelectWorkActivityForm : MyDataBaseForm
     {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Cysalix.Controls.FilterPanel;
 using Cysalix.Controls.GridControlExport;
 using Cysalix.Data.Database;
-using BralaTro.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Control;
 
 using DevExpress.Utils;
@@ -17,11 +17,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPivotGrid;
 using MyData.Util;
-using BralaTro.FleetAndPlantManagement.ExportTool;
+using MyData.FleetAndPlantManagement.ExportTool;
 
 #endregion
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     /// <summary>
     /// Report window that pivots per-asset unavailable time by availability status over a chosen

@@ -2,13 +2,13 @@ using System;
 using System.Linq;
 using System.Text;
 using Cysalix.Data.Database;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.FieldTracker.Report;
-using BralaTro.Metadata;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.FieldTracker.Report;
+using MyData.Metadata;
 using System.Data;
 using System.Data.Common;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public class FleetDownTimeReportHelper
     {

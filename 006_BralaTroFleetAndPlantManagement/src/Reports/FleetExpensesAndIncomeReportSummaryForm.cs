@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using MyData.Components.Control;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public partial class FleetExpensesAndIncomeReportSummaryForm : MyDataBaseForm
     {

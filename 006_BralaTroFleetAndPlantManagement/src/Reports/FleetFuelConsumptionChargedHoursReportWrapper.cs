@@ -3,7 +3,7 @@ using System.Data;
 
 using MyData.Util;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     /// <summary>
     /// Data wrapper for the "Fuel Consumption with Chargeable Hours" report

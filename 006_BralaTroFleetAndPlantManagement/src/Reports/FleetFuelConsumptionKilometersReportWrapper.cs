@@ -1,10 +1,10 @@
 using System;
 using System.Data;
-using BralaTro.Data;
-using BralaTro.Data.Wrappers;
+using MyData.Data;
+using MyData.Data.Wrappers;
 using MyData.Util;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     /// <summary>
     /// Wrapper for fleet consumption report row based on FleetStatus and fleet information. To support report wizard changes, 

@@ -1,4 +1,4 @@
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     /// <summary>
     /// Unit in which the fleet meter is read.

@@ -5,13 +5,13 @@ using System.Data;
 using System.Data.Common;
 using System.Text;
 using System.Windows.Forms;
-using BralaTro.Components.Component;
-using BralaTro.Components.Services;
+using MyData.Components.Component;
+using MyData.Components.Services;
 using Cysalix.Data.Database;
 
 #endregion
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public class FleetReplacementApprovedController
     {

@@ -14,14 +14,14 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
-using BralaTro.Components.Component;
+using MyData.Components.Component;
 using MyData.Components.Control;
-using BralaTro.Components.Layout;
-using BralaTro.Components.Services;
-using BralaTro.FleetAndPlantManagement.Controls;
+using MyData.Components.Layout;
+using MyData.Components.Services;
+using MyData.FleetAndPlantManagement.Controls;
 using MyData.Util;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     /// <summary>
     /// Read-only report of approved replacements; the designer sets the grid to disallow editing

@@ -2,7 +2,7 @@ using Cysalix.Data.Database;
 using System.Data;
 using System.Text;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public class FleetReplacementProgramReportHelper
     {

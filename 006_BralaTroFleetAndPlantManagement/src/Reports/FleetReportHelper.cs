@@ -4,17 +4,17 @@ using System.Linq;
 using System.Text;
 using Cysalix.Common.Xml;
 using Cysalix.Data.Database;
-using BralaTro.Data;
-using BralaTro.FleetAndPlantManagement.Forecast;
-using BralaTro.FleetAndPlantManagement.Modules;
-using BralaTro.Metadata;
+using MyData.Data;
+using MyData.FleetAndPlantManagement.Forecast;
+using MyData.FleetAndPlantManagement.Modules;
+using MyData.Metadata;
 using MyData.Util;
 using System.Data;
 using System.Data.Common;
 using System.IO;
 using System.Xml;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     /// <summary>
     /// Reads and writes the fleet report parameters file and builds asset-ID lookups over fleet

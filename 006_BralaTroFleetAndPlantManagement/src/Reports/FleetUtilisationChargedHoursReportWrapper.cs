@@ -2,12 +2,12 @@
 using System;
 using System.Data;
 using Cysalix.Data;
-using BralaTro.Data;
-using BralaTro.FleetAndPlantManagement.Calculations.Old;
+using MyData.Data;
+using MyData.FleetAndPlantManagement.Calculations.Old;
 using MyData.Util;
 #endregion
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public class FleetUtilisationChargedHoursReportWrapper : FleetStatusReportItemWrapper
     {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using MyData.Util;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public class FleetUtilisationKilometersReportWrapper : FleetStatusReportItemWrapper
     {

@@ -1,10 +1,10 @@
-using BralaTro.Components.ValuationPeriod;
-using BralaTro.FleetAndPlantManagement.Modules;
+using MyData.Components.ValuationPeriod;
+using MyData.FleetAndPlantManagement.Modules;
 using MyData.Util;
 using System;
 using System.Data;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public class FleetWholeOfLifeCostReportItemWrapper
     {

@@ -1,4 +1,4 @@
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public class ReportParameters
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     [Serializable]
     public class ReportProfile

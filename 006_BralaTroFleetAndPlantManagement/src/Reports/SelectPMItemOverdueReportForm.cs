@@ -1,16 +1,16 @@
 #region
 
 using System.ComponentModel;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.Component;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Component;
 using MyData.Components.Control;
-using BralaTro.Components.Services;
-using BralaTro.FleetAndPlantManagement.PreventativeMaintenance;
+using MyData.Components.Services;
+using MyData.FleetAndPlantManagement.PreventativeMaintenance;
 using Cysalix.Data.Database;
 
 #endregion
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public partial class SelectPMItemOverdueReportForm : MyDataBaseForm
     {

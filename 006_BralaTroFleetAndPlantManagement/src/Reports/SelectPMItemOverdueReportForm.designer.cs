@@ -1,4 +1,4 @@
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     partial class SelectPMItemOverdueReportForm
     {

@@ -1,4 +1,4 @@
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     /// <summary>
     /// Whether a report spans the whole life cycle or a given time range.

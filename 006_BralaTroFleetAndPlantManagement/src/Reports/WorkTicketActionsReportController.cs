@@ -1,10 +1,10 @@
 using System;
 using DevExpress.XtraReports.UI;
-using BralaTro.Core.CoreReporting;
+using MyData.Core.CoreReporting;
 using MyData.MyWork.Entity.XPO;
 using Cysalix.Data.Database;
 
-namespace BralaTro.FleetAndPlantManagement.Reports
+namespace MyData.FleetAndPlantManagement.Reports
 {
     public class WorkTicketActionsReportController : IAssetSpecificXtraReport
     {

@@ -5,21 +5,21 @@ using System.Linq;
 using Cysalix.Data.Database;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using BralaTro.Components.Security;
-using BralaTro.Data;
-using BralaTro.FleetAndPlantManagement.Modules;
-using BralaTro.FleetAndPlantManagement.Modules.Parts.Entity;
-using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
-using BralaTro.FleetAndPlantManagement.PreventativeMaintenance;
-using BralaTro.FleetAndPlantManagement.Reports;
-using BralaTro.FleetAndPlantManagement.Reports.OpenServiceWorkItemPartReport;
+using MyData.Components.Security;
+using MyData.Data;
+using MyData.FleetAndPlantManagement.Modules;
+using MyData.FleetAndPlantManagement.Modules.Parts.Entity;
+using MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance;
+using MyData.FleetAndPlantManagement.PreventativeMaintenance;
+using MyData.FleetAndPlantManagement.Reports;
+using MyData.FleetAndPlantManagement.Reports.OpenServiceWorkItemPartReport;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using MyData.Util;
 
-namespace BralaTro.FleetAndPlantManagement.Views
+namespace MyData.FleetAndPlantManagement.Views
 {
     /// <summary>
     /// Builds a one-asset summary from the asset's data row, open work orders, fleet status, PM
@@ -71,7 +71,7 @@ namespace BralaTro.FleetAndPlantManagement.Views
         {
             _databaseService = databaseService;
             _accessControlManager = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
-            _fleetAndPlantManager = AppToolKit.GetInstance().GetComponent("BralaTro.FleetAndPlantManagement.FleetAndPlantManager") as FleetAndPlantManager;
+            _fleetAndPlantManager = AppToolKit.GetInstance().GetComponent("MyData.FleetAndPlantManagement.FleetAndPlantManager") as FleetAndPlantManager;
             _assetCategory = assetCategory;
             _uniqueId = uniqueId;
         }
@@ -240,7 +240,7 @@ namespace BralaTro.FleetAndPlantManagement.Views
 
             // PM figures are gathered only when the current user can read Programmed Maintenance.
             // Otherwise the PM values stay null or 0.
-            if (_accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", BralaTro.Components.ApplicationCustomization.ApplicationIdentities.ProgrammedMaintenanceDescriptor.Identifier, AccessRight.Read))
+            if (_accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", MyData.Components.ApplicationCustomization.ApplicationIdentities.ProgrammedMaintenanceDescriptor.Identifier, AccessRight.Read))
                 this.SetPM();
 
             this.SetEstReplacementDate();

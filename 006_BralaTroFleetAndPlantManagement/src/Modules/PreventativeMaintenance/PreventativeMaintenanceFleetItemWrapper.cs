@@ -1,8 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using BralaTro.Components.AssociatedAssets.Helper;
-using BralaTro.Data;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.Data;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
@@ -10,7 +10,7 @@ using MyData.MyWork.Modules.PreventativeMaintenance.Views;
 using Cysalix.Data.Database;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
-namespace BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance
+namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance
 {
     [HasSelfValidation]
     public class PreventativeMaintenanceFleetItemWrapper : PreventativeMaintenanceItemWrapper

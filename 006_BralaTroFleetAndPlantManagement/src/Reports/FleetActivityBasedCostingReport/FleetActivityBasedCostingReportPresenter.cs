@@ -4,12 +4,12 @@ using System.Data.Common;
 using System.Text;
 using Cysalix.Data.Database;
 using Cysalix.Integration.Authority;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.FleetAndPlantManagement.Modules;
-using BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.FleetAndPlantManagement.Modules;
+using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
 using MyData.Util;
 
-namespace BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
+namespace MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
 {
     public class FleetActivityBasedCostingReportPresenter
     {

@@ -1,9 +1,9 @@
 using System.Data;
-using BralaTro.FleetAndPlantManagement.Modules;
-using BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
+using MyData.FleetAndPlantManagement.Modules;
+using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
 using MyData.Util;
 
-namespace BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
+namespace MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
 {
     /// <summary>
     /// One report row per pairing of a fleet asset and an expense record. The fleet columns come

@@ -1,6 +1,6 @@
 using DevExpress.Xpo;
 using Cysalix.Data.Database.XPO.Entity;
-namespace BralaTro.FleetAndPlantManagement.Modules.Parts.Entity
+namespace MyData.FleetAndPlantManagement.Modules.Parts.Entity
 {
     /// <summary>
     /// XPO entity for a part used on a fleet item. ParentID and ParentName identify the owning

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance;
+using MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
+namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
 {
     /// <summary>
     /// View that shows the PM items for one PM program.

@@ -1,15 +1,15 @@
 using Cysalix.Data.Database;
-using BralaTro.Components.AssetDisposal;
-using BralaTro.Components.PreventativeMaintenance;
+using MyData.Components.AssetDisposal;
+using MyData.Components.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using MyData.Util.Extensions.DevEx;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using DevExpress.Data.Filtering;
-using BralaTro.FleetAndPlantManagement.PreventativeMaintenance;
+using MyData.FleetAndPlantManagement.PreventativeMaintenance;
 
-namespace BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
+namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
 {
     /// <summary>
     /// Presenter to support the funcitonality seen in the 'PMItemDueReportView' view.

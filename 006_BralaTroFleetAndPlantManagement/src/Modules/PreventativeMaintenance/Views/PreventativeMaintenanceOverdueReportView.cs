@@ -8,14 +8,14 @@ using Cysalix.Controls.ProgressControl;
 using Cysalix.Data.Database;
 using Cysalix.Data.Database.Interface;
 using log4net;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.FleetAndPlantManagement.PreventativeMaintenance;
-using BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport;
-using BralaTro.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.FleetAndPlantManagement.PreventativeMaintenance;
+using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport;
+using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using DevExpress.XtraGrid;
 
-namespace BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
+namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
 {
     /// <summary>
     /// The preventative maintenance overdue report view

@@ -3,7 +3,7 @@ using Cysalix.Data.Entity;
 using MyData.MyWork.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
-namespace BralaTro.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
+namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
 {
     /// <summary>
     /// Most members use the program loaded in OnViewReady, which must run first.

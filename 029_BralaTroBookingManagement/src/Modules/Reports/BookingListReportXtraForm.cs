@@ -73,6 +73,9 @@ namespace MyData.BookingManagement.Modules.Reports
             reportGridControl.MainView = report.GetGridView() ?? reportGridView;
             reportGridControl.DataSource = storage.GetAppointments(report.StartDateTime, report.EndDateTime)
                 .Select(appointment => new BookingReport(storage, appointment)).ToList();
+            var sourceColumn = reportGridView.Columns.ColumnByFieldName("SourceAppointment");
+            if (sourceColumn != null)
+                sourceColumn.Visible = false;
         }
 
         private void reportGridView_DoubleClick(object sender, EventArgs e)

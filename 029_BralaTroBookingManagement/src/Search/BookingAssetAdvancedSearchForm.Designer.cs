@@ -33,7 +33,7 @@ namespace MyData.BookingManagement.Search
             this.barLinkContainerItem1 = new DevExpress.XtraBars.BarLinkContainerItem();
             ((System.ComponentModel.ISupportInitialize)(this.advanceAssetSearchContainer)).BeginInit();
             this.advanceAssetSearchContainer.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.assetCategoryComboBox.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.assetCategoryLookUpEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.reduceTreeCheckBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.archiveDateCheckBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.archiveDateEdit.Properties.VistaTimeProperties)).BeginInit();
@@ -95,7 +95,7 @@ namespace MyData.BookingManagement.Search
             this.Text = "Asset Advanced Search Form (Booking)";
             ((System.ComponentModel.ISupportInitialize)(this.advanceAssetSearchContainer)).EndInit();
             this.advanceAssetSearchContainer.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.assetCategoryComboBox.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.assetCategoryLookUpEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.reduceTreeCheckBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.archiveDateCheckBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.archiveDateEdit.Properties.VistaTimeProperties)).EndInit();

@@ -38,6 +38,8 @@ namespace MyData.Components.Search
         protected LookUpEdit assetCategoryLookUpEdit;
         protected ComboBoxEdit profileComboBoxEdit;
         protected FilterControl tableFilterControl;
+        protected ListBoxControl fieldNameListBox;
+        protected SplitContainerControl advanceAssetSearchContainer;
         protected CheckEdit archiveDateCheckBox;
         protected DateEdit archiveDateEdit;
         protected CheckEdit reduceTreeCheckBox;
@@ -108,11 +110,13 @@ namespace MyData.Components.Search
         protected void AddSharedTabs()
         {
             tabFields.Clear();
+            fieldNameListBox.Items.Clear();
             var category = SelectedAsset;
             if (category == null)
                 return;
             foreach (var tab in category.DataMetadata.GetAllTabTags())
                 tabFields[tab] = category.DataMetadata.GetTabFieldItem(tab).Where(field => !field.IsInternal).Select(field => field.RefName).ToArray();
+            fieldNameListBox.Items.AddRange(tabFields.Values.SelectMany(fields => fields).Distinct().ToArray());
         }
 
         /// <summary>The search the screen holds, as a profile.</summary>
@@ -305,14 +309,17 @@ namespace MyData.Components.Search
             });
             var options = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
             options.Controls.AddRange(new System.Windows.Forms.Control[] { archiveDateCheckBox, archiveDateEdit, searchInvisibleCheckEdit, reduceTreeCheckBox, searchButton, selectButton });
-            var filterPanel = new Panel { Dock = DockStyle.Top, Height = 120 };
-            filterPanel.Controls.Add(tableFilterControl);
-            filterPanel.Controls.Add(options);
+            // the filter beside the category's field names over the assets found
+            fieldNameListBox = new ListBoxControl { Dock = DockStyle.Left, Width = 180 };
+            advanceAssetSearchContainer = new SplitContainerControl { Dock = DockStyle.Fill, Horizontal = false, SplitterPosition = 160 };
+            advanceAssetSearchContainer.Panel1.Controls.Add(tableFilterControl);
+            advanceAssetSearchContainer.Panel1.Controls.Add(fieldNameListBox);
+            advanceAssetSearchContainer.Panel1.Controls.Add(options);
+            advanceAssetSearchContainer.Panel2.Controls.Add(filterResultDataGridControl);
 
             Text = "Advanced Search";
             ClientSize = new System.Drawing.Size(760, 520);
-            Controls.Add(filterResultDataGridControl);
-            Controls.Add(filterPanel);
+            Controls.Add(advanceAssetSearchContainer);
             Controls.Add(criteria);
         }
     }

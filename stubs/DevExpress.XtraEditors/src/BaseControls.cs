@@ -377,6 +377,9 @@ namespace DevExpress.XtraEditors
             Dock = DockStyle.Fill;
         }
 
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+        public AppearanceObject Appearance { get; private set; } = new AppearanceObject();
+
         public int MinSize
         {
             get { return first ? owner.Panel1MinSize : owner.Panel2MinSize; }

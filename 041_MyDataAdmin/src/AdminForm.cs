@@ -20,7 +20,6 @@ using Cysalix.Licence.Installer;
 using log4net;
 using MyData.Admin.Helpers;
 using MyData.Admin.Services;
-using MyData.Admin.Services.Contract;
 using MyData.Components.Combinations;
 using MyData.Components.License;
 using MyData.Components.Scaling.Data;

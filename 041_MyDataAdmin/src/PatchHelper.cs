@@ -5,7 +5,6 @@ using System.Text;
 using MyData.Components.Component;
 using MyData.Data;
 using MyData.Metadata;
-using MyData.Components.Component.Helpers;
 using System.Data.Common;
 using Cysalix.Data.Database;
 using System.Data;
@@ -419,7 +418,7 @@ END";
         /// </summary>
         public static bool UpdateAndScaleColumnValue_Command(IList<string> sqlQueryCommand, string sourceTable,
                                                             string scalingRawRefColumn, string scalingIndexRefColumn,
-                                                            string destinationColumn, bool dropAndCreateDestinationColumn)
+                                                            string destinationColumn, bool dropAndCreateDestinationColumn = false)
         {
             CreateScalingView(sqlQueryCommand);
             var query = GetScalingResult(sourceTable, scalingRawRefColumn, scalingIndexRefColumn);

@@ -6,7 +6,6 @@ using log4net;
 using MyData.Components.Preferences;
 using MyData.Core;
 using MyData.Core.Preferences;
-using MyData.Util.Extensions;
 
 
 namespace MyData.Admin
@@ -156,7 +155,7 @@ namespace MyData.Admin
         public override PreferenceMode PreferenceMode
         {
             // This preference always works at site level.
-            get { return PreferenceMode.Site; }
+            get { return PreferenceMode.INSTALL_MODE; }
         }
 
         #region Database preferences

@@ -209,7 +209,7 @@ namespace MyData.Admin
                 primaryKeys.Add(key.ColumnName);
                 // For each primary-key column on a non-archived system table, "assetID" is added
                 // again. With a two-column key the unique-key list holds "assetID" twice.
-                if (_tableType == TableType.System && !table.TableName.Contains("_archived"))
+                if (_tableType == TableType.Asset && !table.TableName.Contains("_archived"))
                 {
                     uniqueKeys.Add("assetID");
                 }
@@ -337,7 +337,7 @@ namespace MyData.Admin
                     }
                     // Only the named system columns get a literal default, with single quotes
                     // doubled so the value stays inside the SQL string.
-                    if (_tableType == TableType.System &&
+                    if (_tableType == TableType.Asset &&
                         column.DefaultValue != null
                         && column.DefaultValue != DBNull.Value &&
                         columnsWithDefaults.Contains(columnName))
@@ -364,7 +364,7 @@ namespace MyData.Admin
                 else if (column.DataType == typeof(Boolean))
                 {
                     addColumn.Append(" BIT");
-                    if (_tableType == TableType.System)
+                    if (_tableType == TableType.Asset)
                     {
                         // Archived tables skip the NOT NULL default, so their invisible flag may
                         // stay null.
@@ -385,7 +385,7 @@ namespace MyData.Admin
                 else if (column.DataType == typeof(Int32))
                 {
                     addColumn.Append(" INTEGER");
-                    if (_tableType == TableType.System &&
+                    if (_tableType == TableType.Asset &&
                         column.DefaultValue != null
                         && column.DefaultValue != DBNull.Value
                         && columnsWithDefaults.Contains(columnName))
@@ -497,7 +497,7 @@ namespace MyData.Admin
                 }
 
                 // Create any uniqueKeys
-                if (_tableType == TableType.System && uniqueKeys.Count > 0)
+                if (_tableType == TableType.Asset && uniqueKeys.Count > 0)
                 {
                     try
                     {
@@ -516,7 +516,7 @@ namespace MyData.Admin
 
             // Index failures are logged at Debug level and swallowed, so a failed index never
             // stops the install.
-            if (_tableType == TableType.System && !_isArchiveTable)
+            if (_tableType == TableType.Asset && !_isArchiveTable)
             {
                 var indexTarget = new List<string> { "uniqueID", "assetID", "assetName", "_Timestamp", "segmentID" };
                 if (indexTarget.Count > 0)
@@ -536,7 +536,7 @@ namespace MyData.Admin
                 }
             }
 
-            if (_tableType == TableType.System && _isArchiveTable)
+            if (_tableType == TableType.Asset && _isArchiveTable)
             {
                 try
                 {
@@ -570,7 +570,7 @@ namespace MyData.Admin
                 }
             }
 
-            if (_tableType == TableType.System && !_isArchiveTable)
+            if (_tableType == TableType.Asset && !_isArchiveTable)
             {
                 var trigger = new AssetIDTriggerTemplate(tableName);
                 trigger.ExecuteCommand(dbCommand);
@@ -616,13 +616,13 @@ namespace MyData.Admin
 
         public static void InstallGISTable(ITableInstaller installer,
                                             MyData.Components.AssetRegister.Data.Metadata.IAssetCategoryMetadata metadata,
-                                            bool isView)
+                                            bool isView = false)
         {
             string categoryTableName = metadata.Identifier;
             installer.InstallGisDatabase(categoryTableName, isView);
         }
 
-        public static void InstallWorkItemGISTable(DbConnection dbConnection, bool isView)
+        public static void InstallWorkItemGISTable(DbConnection dbConnection, bool isView = false)
         {
             DbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandType = CommandType.Text;
@@ -630,7 +630,7 @@ namespace MyData.Admin
             gisSqlTemplate.ExecuteCommand(dbCommand);
         }
 
-        public static void InstallInspectionGISTable(DbConnection dbConnection, bool isView)
+        public static void InstallInspectionGISTable(DbConnection dbConnection, bool isView = false)
         {
             DbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandType = CommandType.Text;
@@ -638,7 +638,7 @@ namespace MyData.Admin
             gisSqlTemplate.ExecuteCommand(dbCommand);
         }
 
-        public static void InstallCustomerRequestGISTable(DbConnection dbConnection, bool isView)
+        public static void InstallCustomerRequestGISTable(DbConnection dbConnection, bool isView = false)
         {
             DbCommand dbCommand = dbConnection.CreateCommand();
             dbCommand.CommandType = CommandType.Text;
@@ -655,7 +655,7 @@ namespace MyData.Admin
 
             MyData.Components.Component.DBMetaDataReadAction metadataReadAction = new MyData.Components.Component.DBMetaDataReadAction(dataMetadata);
 
-            AssetDatabaseParser.ParseXML(metadataReadAction, dbXml, AssetDBParseMode.System);
+            AssetDatabaseParser.ParseXML(metadataReadAction, dbXml, AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL);
 
             return dataMetadata;
         }

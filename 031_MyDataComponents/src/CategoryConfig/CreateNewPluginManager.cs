@@ -469,7 +469,7 @@ namespace MyData.Components.CategoryConfig
         /// <summary>
         /// Create new plugin that keeps or auto generates the asset id
         /// </summary>
-        private class MyDataCreateNew : ISupportsCreateNew, IPlugin
+        public class MyDataCreateNew : ISupportsCreateNew, IPlugin
         {
             public string DisplayName
             {
@@ -514,7 +514,7 @@ namespace MyData.Components.CategoryConfig
         /// <summary>
         /// Create new plugin where the user enters the asset id
         /// </summary>
-        private class MyDataCreateNewUserDefined : ISupportsCreateNew, IPlugin
+        public class MyDataCreateNewUserDefined : ISupportsCreateNew, IPlugin
         {
             public string DisplayName
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Cysalix.Data.Database;
 using log4net;
-using MyData.Admin.AutoPatches.GISDBPatches;
 using MyData.Admin.AutoPatches.NormalisePatches;
 using MyData.Admin.AutoPatches.PurgeObsoletePatches;
 using MyData.Admin.AutoPatches.Patches;
@@ -104,8 +103,6 @@ namespace MyData.Admin.AutoPatches
 			//101/902 Clean-up patch - migrates DisposeWDV and DisposedValue attributes to DisposalValue
 			addPatch(new Merge_Delete_DisposeValues_CategoryConfig());
 
-			//101/1264 Carpark and Vehicle and Cycle fields need higher precision
-			addPatch(new TrafficCountFieldTypeChange()); 
 
 			//101/1693/1250 Change the Order of Clustered Index in AssetVersionChangeLogArchive Table from (AssetTypeId-UserOperationTransactionId-UpdatedDateTime) to (UserOperationTransactionId-UpdatedDateTime)
 			addPatch(new ChangetheOrderofClusteredIndexinAvchiveTable());
@@ -114,8 +111,6 @@ namespace MyData.Admin.AutoPatches
 			addPatch(new CombinationStateResultSizeUpdate());
 
 
-			//101/1235 Split Pavement and Sub-base condition values from ACC_UNIT field.
-			addPatch(new SplitAdditionalAreaInSealedRoads()); 
 
 			addPatch(new AlterLevel2InspectionConditionType());
 			// The two condition patches run last in the 1.5.3 section, immediately before the
@@ -129,8 +124,6 @@ namespace MyData.Admin.AutoPatches
 			// First patch after the 1.5.3a cut-off. Everything from here to the next cut-off log
 			// belongs to the following release.
 			addPatch(new migrateFleetParts());
-			//normalise financial classification columns
-			addPatch(new NormaliseFinancialClassificationColumns());
 
 			//101/1125 - Lookup 1- acquiredFrom
 			addPatch(new NormaliseColumns001_acquiredFrom());
@@ -164,10 +157,6 @@ namespace MyData.Admin.AutoPatches
 			addPatch(new NormaliseColumns014_streetTrees());
 			//101/1116 - Land spatial data type Change
 			addPatch(new NormaliseColumns015_intersections());
-			//101/1111/1112 - ServicePotentialIndex - do not forget to fix SPIConfig.xml
-			addPatch(new NormaliseColumns016_bridgesSPI());
-			// Follows NormaliseColumns016_bridgesSPI in the same way, so the bridge service
-			// potential index is migrated only after that normalisation step.
 			addPatch(new MigrateBridgeServicePotentialIndex());
 			//101/1139 service potential index migrations on poolStructure and conditions waterreservoires too
 			addPatch(new NormaliseColumns017_roadsSPI());
@@ -206,16 +195,6 @@ namespace MyData.Admin.AutoPatches
 		    // The cut-off logs only write a Debug line. They do not split or filter the list, and
 		    // patches on both sides end up in the same dictionary and run in sequence.
 		    logger.Debug("1.5.6 cut-off");
-			//STNOW17307/101/1440 Fix Capital and WDV Adjustment triggers, the patch.
-			UpdateCapitalWDVAdjustment capitalWDVAdjustment = new UpdateCapitalWDVAdjustment(assetRegisterService, databaseService);
-			// This one instance is both registered itself and handed to
-			// UpdateCaptialWDVAdjPatch_Fix on the next line. The fix patch therefore works with
-			// the same object that runs in the list, not with a second copy. The instance must be
-			// registered first so it runs before the fix.
-			addPatch(capitalWDVAdjustment);
-			// Relies on capitalWDVAdjustment from the previous line, which is earlier in the run
-			// order. Moving this line above it would run the fix before the patch it refers to.
-			addPatch(new UpdateCaptialWDVAdjPatch_Fix(capitalWDVAdjustment));
 			logger.Debug("1.5.7 cut-off");
 
 			addPatch(new NormaliseColumns032_StreetLighting());
@@ -231,7 +210,6 @@ namespace MyData.Admin.AutoPatches
            // These split-related patches take both services and are created with whatever was
            // passed to the constructor, including null.
            addPatch(new CreateMissingAcquisitionRowsforSplits(assetRegisterService, databaseService));
-           addPatch(new UpdateSubAssetsAssociationDateForSplitOnly(assetRegisterService, databaseService));
             addPatch(new MigrateSplitAssetDatatouseitWithoutReevaluating(assetRegisterService, databaseService));
             addPatch(new SplitAdditionalAreaInSealedRoads_Archive());
             addPatch(new NormaliseColumns041BridgeLvl2());
@@ -471,41 +449,6 @@ namespace MyData.Admin.AutoPatches
             addPatch(new NormaliseSPI141MarineStructuresStructureSPI());
             addPatch(new NormaliseSPI142MechanicalMainSPI());
             addPatch(new NormaliseSPI143MunicipalHeritageMainSPI());
-            addPatch(new NormaliseSPI144OpenDrainsMainSPI());
-            addPatch(new NormaliseSPI145OpenSpaceFurnitureMainSPI());
-            addPatch(new NormaliseSPI146OpenSpaceTreesMainSPI());
-            addPatch(new NormaliseSPI147OtherStructuresMainSPI());
-            addPatch(new NormaliseSPI148ParkActiveAreasActiveAreaSPI());
-            addPatch(new NormaliseSPI149ParkActiveAreasMiscSPI());
-            addPatch(new NormaliseSPI150ParkFormalAssetsMiscSPI());
-            addPatch(new NormaliseSPI151ParkFormalAssetsFormalAssetSPI());
-            addPatch(new NormaliseSPI152ParkInfrastructureMainSPI());
-            addPatch(new NormaliseSPI153ParkPassiveAreasLandscSPI());
-            addPatch(new NormaliseSPI154ParkPassiveAreasOpenSpaceSPI());
-            addPatch(new NormaliseSPI155PathwaysMainSPI());
-            addPatch(new NormaliseSPI156PathwaysMiscSPI());
-            addPatch(new NormaliseSPI157PlayEquipmentMainSPI());
-            addPatch(new NormaliseSPI158PoolStructuresLiningSPI());
-            addPatch(new NormaliseSPI159PoolStructuresStructureSPI());
-            addPatch(new NormaliseSPI160RetainingWallsFootingSPI());
-            addPatch(new NormaliseSPI161RetainingWallsMiscSPI());
-            addPatch(new NormaliseSPI162RetainingWallsWallSPI());
-            addPatch(new NormaliseSPI163SealedRoadsFormationSPI());
-            addPatch(new NormaliseSPI164SealedRoadsShoulderSPI());
-            addPatch(new NormaliseSPI165SealedRoadsPavementSPI());
-            addPatch(new NormaliseSPI166SealedRoadsPavSubbaseSPI());
-            addPatch(new NormaliseSPI167SealedRoadsRightShouldSPI());
-            addPatch(new NormaliseSPI168SealedRoadsSurfaceSPI());
-            addPatch(new NormaliseSPI169StreetFurnitureMainSPI());
-            addPatch(new NormaliseSPI170StreetLightingMainSPI());
-            addPatch(new NormaliseSPI171StreetLightingMiscSPI());
-            addPatch(new NormaliseSPI172StreetTreesMainSPI());
-            addPatch(new NormaliseSPI173SWPropertyConnectionMiscSPI());
-            addPatch(new NormaliseSPI174SWPropertyConnectionPipeSPI());
-            addPatch(new NormaliseSPI175TrafficMgmtDevicesApronSPI());
-            addPatch(new NormaliseSPI176TrafficMgmtDevicesInfillSPI());
-            addPatch(new NormaliseSPI177TrafficMgmtDevicesKerbSPI());
-            addPatch(new NormaliseSPI178TrafficMgmtDevicesMainSPI());
 
             // Runs between the bus stop / traffic management SPI patches and the
             // BuildingsInfrastructure SPI unit patches that follow (179 to 186), so those later
@@ -786,10 +729,9 @@ namespace MyData.Admin.AutoPatches
  
             #region Additional 1.6.7/101/1975 Updates from Plugin
 
-            // The line number length patches, and UpdateIsViewableDefaultValue placed among them,
+            // The line number length patches
             // run in the order listed.
             addPatch(new AlterLineNumberLengthOfWaterMains());
-            addPatch(new UpdateIsViewableDefaultValue());
             addPatch(new AlterLineNumberLengthOfSewerage());
             addPatch(new AlterLineNumberLengthOfSewerageLowPressure());
 			addPatch(new AlterLineNumberLengthOfSewerageRising());
@@ -1063,7 +1005,6 @@ namespace MyData.Admin.AutoPatches
 			logger.Debug("1.8.9 cut-off");
             addPatch(new UpdateMiscellaneousNetworkMeasureOnCarParks());
 			logger.Debug("1.9.1 cut-off");
-            addPatch(new TransferGISConfigDatatoSQLServer());
 			logger.Debug("1.9.2 cut-off");
             addPatch(new AddInspectionDateFunction());
 			// Last cut-off log. New patches go after it so that no existing release's sequence

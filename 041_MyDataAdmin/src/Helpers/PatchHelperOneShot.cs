@@ -126,7 +126,7 @@ namespace MyData.Admin.Helpers
         /// <summary>
         /// Same steps, except the column is re-added as datetime and values are filtered by ISDATE.
         /// </summary>
-        public static bool MigrateColumnToDate(IList<string> sqlQueryCommand, string sourceTable, string columnName, bool isMDList)
+        public static bool MigrateColumnToDate(IList<string> sqlQueryCommand, string sourceTable, string columnName, bool isMDList = false)
         {
             string tempTableName = string.Format("{0}_Temp", sourceTable);
 
@@ -443,8 +443,8 @@ namespace MyData.Admin.Helpers
             }
 
             // The "*" combo items are added only on the live table, using the new prefixed names.
-            PatchHelper.InsertMissingComboItems(sqlQueryCommand, sourceTable, newPrefix + "FAClassMDCB", "*");
-            PatchHelper.InsertMissingComboItems(sqlQueryCommand, sourceTable, newPrefix + "FASubclassMDCB", "*");
+            PatchHelper.InsertMissingComboItems(sqlQueryCommand, sourceTable, newPrefix + "FAClassMDCB", "*", "");
+            PatchHelper.InsertMissingComboItems(sqlQueryCommand, sourceTable, newPrefix + "FASubclassMDCB", "*", "");
 
             //archive only
             foreach (string column in SupportingValuationColumnListArchiveOnly)

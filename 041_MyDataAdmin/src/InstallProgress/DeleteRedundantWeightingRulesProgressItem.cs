@@ -9,7 +9,6 @@ using MyData.Components.AssetRegister.Data;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Services;
 using MyData.Components.Weighting;
-using MyData.Data.Translator;
 using MyData.Metadata;
 
 namespace MyData.Admin.InstallProgress

@@ -4,7 +4,6 @@ using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.DomainModels;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using log4net;
-using MyData.Components.Inspections;
 
 namespace MyData.Admin.InstallProgress
 {

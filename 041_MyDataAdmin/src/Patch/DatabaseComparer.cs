@@ -125,18 +125,18 @@ namespace MyData.Admin.Patch
                     XmlDocument originalDoc = new XmlDocument();
                     originalDoc.XmlResolver = null;
                     originalDoc.Load(originalXmlPath);
-                    AssetDatabaseParser.ParseXML(original, originalDoc, AssetDBParseMode.Compact);
+                    AssetDatabaseParser.ParseXML(original, originalDoc, AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL);
 
                     XmlDocument currentDoc = new XmlDocument();
                     currentDoc.XmlResolver = null;
                     currentDoc.Load(file.FullName);
-                    AssetDatabaseParser.ParseXML(current, currentDoc, AssetDBParseMode.Compact);
+                    AssetDatabaseParser.ParseXML(current, currentDoc, AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL);
                     ColumnCompareInternal(results, original, current);
 
                     if (file.Name.StartsWith("Asset."))
                     {
                         current = new TableStructure();
-                        AssetDatabaseParser.ParseXML(current, currentDoc, AssetDBParseMode.Enhanced);
+                        AssetDatabaseParser.ParseXML(current, currentDoc, AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL);
                         ColumnCompareInternal(results, original, current);
                     }
                 }

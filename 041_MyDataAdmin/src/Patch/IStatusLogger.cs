@@ -2,8 +2,6 @@ using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using MyData.Components.Services;
 using MyData.Components.Services.ScriptServices;
-using MyData.Components.Controls.ControlWorker;
-using MyData.Components.Controls;
 using MyData.Util;
 using System.Windows.Forms;
 using MyData.Data;

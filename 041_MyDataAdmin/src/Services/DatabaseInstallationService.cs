@@ -9,23 +9,16 @@ using System.Text;
 using System.Xml;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Data.Database;
-using Cysalix.Data.Database.DbCommand;
 using DevExpress.Xpo;
 using MyData.Admin.AutoPatches;
 using MyData.Admin.InstallProgress;
 using MyData.Components;
-using MyData.Components.App;
-using MyData.Components.Assembly;
 using MyData.Components.AssetRegister.Data;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
-using MyData.Components.DataProviders.Provider;
 using MyData.Components.Patch;
-using MyData.Components.Report.Data;
-using MyData.Components.Report.Data.Metadata;
 using MyData.Components.Scaling.Data;
 using MyData.Components.Services;
-using MyData.Components.Services.Reporting;
 using MyData.Components.Services.SSASReporting.Implementation;
 using MyData.Components.Services.SSASReporting.Interfaces;
 using MyData.Components.Services.ScriptServices;
@@ -34,7 +27,6 @@ using MyData.Core.Preferences;
 using MyData.Data;
 using MyData.Metadata;
 using MyData.Resource;
-using MyData.Util.Extensions;
 using SSASServiceConstants = MyData.Components.Services.SSASReporting.Implementation.SSASServiceConstants;
 
 namespace MyData.Admin.Services
@@ -785,7 +777,7 @@ namespace MyData.Admin.Services
             }
             DataMetadata metadata = new DataMetadata();
             DBMetaDataReadAction action = new DBMetaDataReadAction(metadata);
-            AssetDatabaseParser.ParseXML(action, dbXml, AssetDBParseMode.CreateSQLQueriesOnly);
+            AssetDatabaseParser.ParseXML(action, dbXml, AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL);
 
             return metadata;
         }

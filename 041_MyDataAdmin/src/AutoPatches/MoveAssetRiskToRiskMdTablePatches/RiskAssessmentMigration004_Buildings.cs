@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MyData.Admin.AutoPatches.Components;
 using MyData.Components.Patch;
 
 namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches

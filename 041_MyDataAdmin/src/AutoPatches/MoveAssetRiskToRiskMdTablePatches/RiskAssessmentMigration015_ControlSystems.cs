@@ -1,4 +1,3 @@
-using MyData.Admin.Common;
 using MyData.Components.Patch;
 using MyData.Resource;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MyData.Components.Patch;
-using MyData.Util.Attributes;
 
 namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
 {

@@ -127,10 +127,10 @@ namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
 
                 .ForEach(mdComboBox => SqlQueryCommand.Add(
                     PatchHelper.Update_MDCB_Combo_boxItemFrom(
-                        comboBoxName_MD: mdComboBox + "MDCB",
-                        oldCollectionName: "Lagoon",
-                        newCollectionName: getNewCollectionName(mdComboBox, mdComboBox) + "MDCB",
-                        oldFormName:"RisksForm")));
+                        mdComboBox + "MDCB",
+                        "Lagoon",
+                        getNewCollectionName(mdComboBox, mdComboBox) + "MDCB",
+                        "RisksForm")));
 
                 // This runs after the update loop, so the 25 dictionary keys are removed from
                 // Lagoon only after they have been repointed. The Union above has 28 distinct
@@ -138,8 +138,8 @@ namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
                 mdComboBoxesToBeRemoved.Keys.ToList()
                 .ForEach(mdComboBox => SqlQueryCommand.Add(
                     PatchHelper.Remove_MDCB_Combo_boxItemBy(
-                        comboBoxName_MD: mdComboBox + "MDCB",
-                        oldCollectionName: "Lagoon")));
+                        mdComboBox + "MDCB",
+                        "Lagoon")));
             }
             catch (Exception ex)
             {

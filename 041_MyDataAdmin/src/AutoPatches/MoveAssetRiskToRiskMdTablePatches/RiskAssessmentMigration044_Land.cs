@@ -127,10 +127,10 @@ namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
 
                 .ForEach(mdComboBox => SqlQueryCommand.Add(
                     PatchHelper.Update_MDCB_Combo_boxItemFrom(
-                        comboBoxName_MD: mdComboBox + "MDCB",
-                        oldCollectionName: "Land",
-                        newCollectionName: getNewCollectionName(mdComboBox, mdComboBox) + "MDCB",
-                        oldFormName:"RisksForm")));
+                        mdComboBox + "MDCB",
+                        "Land",
+                        getNewCollectionName(mdComboBox, mdComboBox) + "MDCB",
+                        "RisksForm")));
 
                 // This runs after the update loop, so each of the 25 dictionary keys has been
                 // repointed before it is removed from Land. The Union above gives 28 distinct
@@ -138,8 +138,8 @@ namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
                 mdComboBoxesToBeRemoved.Keys.ToList()
                 .ForEach(mdComboBox => SqlQueryCommand.Add(
                     PatchHelper.Remove_MDCB_Combo_boxItemBy(
-                        comboBoxName_MD: mdComboBox + "MDCB",
-                        oldCollectionName: "Land")));
+                        mdComboBox + "MDCB",
+                        "Land")));
             }
             catch (Exception ex)
             {

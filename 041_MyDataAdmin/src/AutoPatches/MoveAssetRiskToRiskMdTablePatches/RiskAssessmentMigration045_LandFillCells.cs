@@ -126,10 +126,10 @@ namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
 
                 .ForEach(mdComboBox => SqlQueryCommand.Add(
                     PatchHelper.Update_MDCB_Combo_boxItemFrom(
-                        comboBoxName_MD: mdComboBox + "MDCB",
-                        oldCollectionName: "LandfillCells",
-                        newCollectionName: getNewCollectionName(mdComboBox, mdComboBox) + "MDCB",
-                        oldFormName:"RisksForm")));
+                        mdComboBox + "MDCB",
+                        "LandfillCells",
+                        getNewCollectionName(mdComboBox, mdComboBox) + "MDCB",
+                        "RisksForm")));
 
                 // This runs after the update loop, so each of the 25 dictionary keys has been
                 // repointed before its LandfillCells item is removed. The Union above gives 28
@@ -137,8 +137,8 @@ namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
                 mdComboBoxesToBeRemoved.Keys.ToList()
                 .ForEach(mdComboBox => SqlQueryCommand.Add(
                     PatchHelper.Remove_MDCB_Combo_boxItemBy(
-                        comboBoxName_MD: mdComboBox + "MDCB",
-                        oldCollectionName: "LandfillCells")));
+                        mdComboBox + "MDCB",
+                        "LandfillCells")));
             }
             catch (Exception ex)
             {

@@ -126,10 +126,10 @@ namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
 
                 .ForEach(mdComboBox => SqlQueryCommand.Add(
                     PatchHelper.Update_MDCB_Combo_boxItemFrom(
-                        comboBoxName_MD: mdComboBox + "MDCB",
-                        oldCollectionName: "Leveebanks",
-                        newCollectionName: getNewCollectionName(mdComboBox, mdComboBox) + "MDCB",
-                        oldFormName:"RisksForm")));
+                        mdComboBox + "MDCB",
+                        "Leveebanks",
+                        getNewCollectionName(mdComboBox, mdComboBox) + "MDCB",
+                        "RisksForm")));
 
                 // This runs after the update loop, so each of the 25 dictionary keys has been
                 // repointed before its Leveebanks item is removed. The Union above yields 28
@@ -137,8 +137,8 @@ namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
                 mdComboBoxesToBeRemoved.Keys.ToList()
                 .ForEach(mdComboBox => SqlQueryCommand.Add(
                     PatchHelper.Remove_MDCB_Combo_boxItemBy(
-                        comboBoxName_MD: mdComboBox + "MDCB",
-                        oldCollectionName: "Leveebanks")));
+                        mdComboBox + "MDCB",
+                        "Leveebanks")));
             }
             catch (Exception ex)
             {

@@ -1,5 +1,4 @@
 using MyData.Components.Patch;
-using MyData.Data.AssetClass;
 using System;
 using System.Collections.Generic;
 using System.Linq;

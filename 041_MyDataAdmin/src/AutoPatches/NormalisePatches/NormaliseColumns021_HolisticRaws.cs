@@ -7,7 +7,6 @@ using MyData.Components.Patch;
 using System.Transactions;
 using MyData.Resource;
 using System.Data.SqlClient;
-using MD.Common.Exceptions;
 
 namespace MyData.Admin.AutoPatches.NormalisePatches
 {

@@ -4,7 +4,6 @@ namespace MyData.Admin.AutoPatches.NormalisePatches
     using System.Collections.Generic;
     using Admin.Helpers;
     using Components.Patch;
-    using Cysalix.Core;
     using Data;
     using Components;
 

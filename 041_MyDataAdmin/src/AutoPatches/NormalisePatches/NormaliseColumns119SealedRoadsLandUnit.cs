@@ -3,7 +3,6 @@ namespace MyData.Admin.AutoPatches.NormalisePatches
     using System;
     using Admin.Helpers;
     using MyData.Components.Patch;
-    using Cysalix.Core;
     using Data;
     using Components;
 

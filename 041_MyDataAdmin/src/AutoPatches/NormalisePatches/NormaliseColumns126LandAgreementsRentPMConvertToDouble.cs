@@ -1,7 +1,6 @@
 using System;
 using MyData.Components.Patch;
 using MyData.Admin.Helpers;
-using MyData.Components.PatchHelp;
 
 namespace MyData.Admin.AutoPatches.NormalisePatches
 {

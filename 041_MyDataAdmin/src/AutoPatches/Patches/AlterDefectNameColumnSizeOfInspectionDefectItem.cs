@@ -2,7 +2,6 @@ using System;
 
 using MyData.Admin.Helpers;
 using MyData.Components.Patch;
-using MyData.Data.Upgrade;
 
 namespace MyData.Admin.AutoPatches.Patches
 {

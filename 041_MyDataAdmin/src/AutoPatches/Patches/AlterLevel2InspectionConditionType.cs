@@ -1,5 +1,4 @@
 using System;
-using Cysalix.Core;
 using MyData.Components.Patch;
 using MyData.Admin.Helpers;
 

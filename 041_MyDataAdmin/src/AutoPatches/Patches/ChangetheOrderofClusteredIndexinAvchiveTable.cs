@@ -10,7 +10,7 @@ namespace MyData.Admin.AutoPatches.Patches
     /// Rebuilds the primary key of every table whose name ends in "archived" as a clustered key on
     /// _Timestamp then uniqueID.
     /// </summary>
-    class ChangetheOrderofClusteredIndexinAvchiveTable : Patch
+    class ChangetheOrderofClusteredIndexinAvchiveTable : MyData.Components.Patch.Patch
     {
         #region Private Properties
         private static readonly ILog Logger = LogManager.GetLogger(typeof(ChangetheOrderofClusteredIndexinAvchiveTable));

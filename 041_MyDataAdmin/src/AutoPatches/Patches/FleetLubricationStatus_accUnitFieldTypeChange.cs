@@ -1,14 +1,8 @@
 using System;
 using Cysalix.Data.Database;
-using Cysalix.Intent.XPO;
-using Cysalix.Location.XPO;
-using Cysalix.Performance.XPO;
-using Cysalix.Workflow.XPO;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using MyData.Admin.Util;
 using MyData.Components.Patch;
-using MyData.Components.Table.XPO;
 
 namespace MyData.Admin.AutoPatches.Patches
 {

@@ -1,20 +1,14 @@
 using System;
 using System.Data.Common;
 using Cysalix.Data.Database;
-using Cysalix.Intent.XPO;
-using Cysalix.Location.XPO;
-using Cysalix.Performance.XPO;
-using Cysalix.Workflow.XPO;
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
-using MyData.Admin.Util;
 using MyData.Components.Contact.XPO;
 using MyData.Components.Patch;
-using MyData.Components.Table.XPO;
 
 namespace MyData.Admin.AutoPatches.Patches
 {
-    class UpdateBlankSurnamesinContacts : Patch
+    class UpdateBlankSurnamesinContacts : MyData.Components.Patch.Patch
     {
         public override Guid ID
         {

@@ -2,18 +2,11 @@ using System;
 using System.Data;
 using System.Data.Common;
 using Cysalix.Data.Database;
-using Cysalix.Intent.XPO;
-using Cysalix.Location.XPO;
-using Cysalix.Performance.XPO;
-using Cysalix.Workflow.XPO;
-using MyData.Admin.Util;
 using MyData.Components.Patch;
-using MyData.Components.Table.XPO;
-using MyData.Trials.XPO;
 
 namespace MyData.Admin.AutoPatches.Patches
 {
-    class UpdateComponentNamelySpecificTreatments : Patch
+    class UpdateComponentNamelySpecificTreatments : MyData.Components.Patch.Patch
     {
         public override Guid ID
         {

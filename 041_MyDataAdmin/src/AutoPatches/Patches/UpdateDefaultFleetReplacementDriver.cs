@@ -1,15 +1,9 @@
 using System;
 using System.Data.Common;
 using MyData.Components.Patch;
-using MyData.Components.Table.XPO;
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 using Cysalix.Data.Database;
-using Cysalix.Intent.XPO;
-using Cysalix.Location.XPO;
-using Cysalix.Performance.XPO;
-using Cysalix.Workflow.XPO;
-using MyData.Admin.Util;
 
 namespace MyData.Admin.AutoPatches.Patches
 {

@@ -9,7 +9,6 @@ using MyData.Components.AssetImpair.Data;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.AssetRegister.Data;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.Data.Validation;
 using MyData.Components.Patch;
 using MyData.Components.Services;
 
@@ -20,7 +19,7 @@ namespace MyData.Admin.AutoPatches.Patches
     // There is no iteration through all categories because depending on the relationship between  impairment and category, it could miss some...
     // Currently customers are using 1.22 or 1.23 (various versions -  see: hotfix at start of version number) and we're releasing 2.0 in a week or so....
     // The new validation shouldn't cause any issues anyway for the future... so just happy to keep this light-weight.
-    public class UpdateImpairTimestamps6Milliseconds : Patch
+    public class UpdateImpairTimestamps6Milliseconds : MyData.Components.Patch.Patch
     {
         /// <summary>
         /// One-off patch that moves archive timestamps of existing impairments onto the values the

@@ -8,20 +8,13 @@ using System.Windows.Forms;
 using MyData.Components;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Archive;
-using MyData.Components.AssetRegister.Data.Interface;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssociatedAssets.Data.Querying;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Patch;
 using MyData.Components.Services;
-using Cysalix.Common.Data.DatabaseService;
-using Cysalix.Common.Data.Querying;
 using Cysalix.Data.Database;
-using Cysalix.Data.Database.Querying;
-using MyData.Components.Valuation;
 using MyData.Components.Security;
 using DevExpress.Xpo;
-using MyData.Util.Error;
 using Cysalix.Common.Util;
 
 namespace MyData.Admin.AutoPatches.Patches
@@ -31,7 +24,7 @@ namespace MyData.Admin.AutoPatches.Patches
     /// SqlTimeStampMillisecondCalculator reports as just before the association date, so the two
     /// agree at the database's stored precision.
     /// </summary>
-    public class UpdateMergeTimestamps6milliseconds : Patch
+    public class UpdateMergeTimestamps6milliseconds : MyData.Components.Patch.Patch
     {
         private readonly IAssetRegisterService _assetRegisterService;
         private readonly IDatabaseService _databaseService;

@@ -26,7 +26,7 @@ namespace MyData.Admin.AutoPatches.Patches
     /// financial-year close that applies to the disposal. It can also back up and delete archived
     /// child rows that were wrongly added as opening balances.
     /// </summary>
-    internal class UpdateSplitAssociationDateFix : Patch
+    internal class UpdateSplitAssociationDateFix : MyData.Components.Patch.Patch
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(UpdateSplitAssociationDateFix));
         /// <summary>

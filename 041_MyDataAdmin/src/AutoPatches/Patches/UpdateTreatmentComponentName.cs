@@ -6,9 +6,6 @@ using MyData.Components.Services;
 using Cysalix.Data.Database;
 using System.Data.Common;
 using MyData.Components.AssetRegister.Data.Metadata;
-using MyData.Components.AssetRegister.LCC;
-using MyData.Components.AssetRegister.LCC.Factory;
-using MyData.Components.Valuation;
 
 namespace MyData.Admin.AutoPatches.Patches
 {

@@ -1,5 +1,4 @@
 using System;
-using Cysalix.Data.Patch;
 using MyData.Admin.Helpers;
 using MyData.Components.Patch;
 

@@ -8,9 +8,7 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
     using Cysalix.Controls;
 
     using MyData.Admin.Helpers;
-    using MyData.Admin.Properties;
     using MyData.Components.Patch;
-    using MyData.Components.Util;
     using MyData.Data;
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using MyData.Admin.Helpers;
-using MyData.Components.DataUpdate;
 using MyData.Components.Patch;
 
 namespace MyData.Admin.AutoPatches.PurgeObsoletePatches

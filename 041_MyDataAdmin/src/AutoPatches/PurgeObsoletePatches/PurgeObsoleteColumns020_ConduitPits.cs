@@ -1,7 +1,6 @@
 using System;
 using log4net;
 using MyData.Admin.Helpers;
-using MyData.Components.Database.Component;
 using MyData.Components.Patch;
 
 namespace MyData.Admin.AutoPatches.PurgeObsoletePatches

@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using MyData.Components.Patch;
 using System.Data.SqlClient;
-using MyData.Data.Connector;
 using MyData.Data;
 using MyData.Components;
-using MyData.Admin.Components;
 using MyData.Admin.Helpers;
 
 namespace MyData.Admin.AutoPatches.PurgeObsoletePatches

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using MyData.Components.Patch;
 using System.Data.SqlClient;
-using MyData.Data.Connector;
 using MyData.Data;
 using MyData.Components;
 using MyData.Admin.Helpers;

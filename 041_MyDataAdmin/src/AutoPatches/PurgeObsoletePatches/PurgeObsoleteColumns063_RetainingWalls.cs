@@ -1,6 +1,5 @@
 using MyData.Admin.Helpers;
 using MyData.Components.Patch;
-using MyData.Components.Patch.Helpers;
 using System;
 using System.Linq;
 

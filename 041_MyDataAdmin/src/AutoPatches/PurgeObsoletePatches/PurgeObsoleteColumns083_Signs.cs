@@ -1,6 +1,5 @@
 using System;
 using MyData.Components.Patch;
-using MyData.Admin.Properties;
 
 namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 {

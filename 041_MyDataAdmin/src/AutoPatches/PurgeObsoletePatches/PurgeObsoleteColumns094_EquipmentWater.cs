@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using log4net;
 
-using MyData.Active;
 using MyData.Admin.Helpers;
 using MyData.Components.Patch;
 
-using MyData.Components.Patch.Implementations;
 using MyData.Admin.AutoPatches;
 
 namespace MyData.Admin.AutoPatches.PurgeObsoletePatches

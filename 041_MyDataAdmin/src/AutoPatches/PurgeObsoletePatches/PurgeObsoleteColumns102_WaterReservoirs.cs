@@ -1,9 +1,5 @@
-using Cysalix.Data.Infos;
 using MyData.Admin.Helpers;
-using MyData.Components.Db;
 using MyData.Components.Patch;
-using MyData.Data.Base;
-using MyData.GIS.Attributes;
 using System;
 using System.Linq;
 

@@ -1,8 +1,6 @@
 using System;
 using MyData.Admin.Helpers;
 using MyData.Components.Patch;
-using MyData.Core.Enums.Asset_Management;
-using MyData.Components.QueryBuilder;
 
 namespace MyData.Admin.AutoPatches.SPIPatches
 {

@@ -1,7 +1,5 @@
 using System;
 using MyData.Components.Patch;
-using MyData.Core.Enums.Asset_Management;
-using MyData.Components.QueryBuilder;
 using MyData.Admin.Helpers;
 
 namespace MyData.Admin.AutoPatches.SPIPatches

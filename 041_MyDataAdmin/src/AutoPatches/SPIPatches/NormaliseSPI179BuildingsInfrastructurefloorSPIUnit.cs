@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using MyData.Components.Patch;
 using MyData.Admin.Helpers;
-using MyData.Components.QueryBuilder;
-using MyData.Core.Enums.Asset_Management;
 
 namespace MyData.Admin.AutoPatches.SPIPatches
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MyData.Components.Patch;
-using MyData.Core.Enums.Asset_Management;
-using MyData.Components.QueryBuilder;
 using MyData.Admin.Helpers;
 
 namespace MyData.Admin.AutoPatches.SPIPatches

@@ -3,7 +3,6 @@ namespace MyData.Admin.AutoPatches.SPIPatches
     using System;
     using Admin.Helpers;
     using MyData.Components.Patch;
-    using Cysalix.Core;
     using Data;
 
     /// <summary>

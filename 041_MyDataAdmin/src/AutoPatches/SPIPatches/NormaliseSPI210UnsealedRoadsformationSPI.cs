@@ -28,7 +28,7 @@ namespace MyData.Admin.AutoPatches.SPIPatches
 
             PatchHelperOneShot.MigrateSPItoDoubleBothTables(SqlQueryCommand, "UnsealedRoads", "formationSPI", "formationPattern", "formationCondition");
             // The archive's formation unit is copied from carriagewayArea.
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("UnsealedRoads_archived", "carriagewayArea", "formationUnit", isString: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("UnsealedRoads_archived", "carriagewayArea", "formationUnit"));
         }
 
         #endregion

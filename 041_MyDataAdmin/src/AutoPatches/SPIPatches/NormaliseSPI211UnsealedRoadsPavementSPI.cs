@@ -28,7 +28,7 @@ namespace MyData.Admin.AutoPatches.SPIPatches
 
             PatchHelperOneShot.MigrateSPItoDoubleBothTables(SqlQueryCommand, "UnsealedRoads", "pavementSPI", "pavementPattern", "pavementCondition");
             // The archive's pavement unit is copied from trArea.
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("UnsealedRoads_archived", "trArea", "pavementUnit", isString: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("UnsealedRoads_archived", "trArea", "pavementUnit"));
         }
 
         #endregion

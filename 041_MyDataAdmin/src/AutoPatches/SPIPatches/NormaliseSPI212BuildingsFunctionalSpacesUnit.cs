@@ -27,21 +27,21 @@ namespace MyData.Admin.AutoPatches.SPIPatches
             IgnoreError = false;
 
             // Each archive unit column takes the text of its matching area column.
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "floorArea", "floorUnit", isString: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "ceilingArea", "ceilingUnit", isString: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "wallArea", "intWallUnit", isString: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "floorArea", "floorUnit"));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "ceilingArea", "ceilingUnit"));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "wallArea", "intWallUnit"));
 
             // The kitchen quantity is set to the literal 1 in both tables, and the archive's
             // kitchen unit is also set to 1.
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces", "1", "kitchenQuantity", isString: true, isNumeric: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "1", "kitchenQuantity", isString: true, isNumeric: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "1", "kitchenUnit", isString: true, isNumeric: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces", "1", "kitchenQuantity", sourceIsConstant: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "1", "kitchenQuantity", sourceIsConstant: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "1", "kitchenUnit", sourceIsConstant: true));
 
             // Wet areas follow the same rule as kitchens: the quantity is 1 in both tables and the
             // archive unit is 1.
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces", "1", "wetAreaQuantity", isString: true, isNumeric: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "1", "wetAreaQuantity", isString: true, isNumeric: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "1", "wetAreaUnit", isString: true, isNumeric: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces", "1", "wetAreaQuantity", sourceIsConstant: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "1", "wetAreaQuantity", sourceIsConstant: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsFunctionalSpaces_archived", "1", "wetAreaUnit", sourceIsConstant: true));
         }
 
         #endregion

@@ -26,22 +26,22 @@ namespace MyData.Admin.AutoPatches.SPIPatches
         {
             IgnoreError = false;
 
-            // The quantity is set to the literal 1 on both tables, because isNumeric marks this
+            // The quantity is set to the literal 1 on both tables, because sourceIsConstant marks this
             // value as a number rather than a column name.
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land", "1", "dimensionsQuantity", isString: true, isNumeric: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "1", "dimensionsQuantity", isString: true, isNumeric: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land", "1", "dimensionsQuantity", sourceIsConstant: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "1", "dimensionsQuantity", sourceIsConstant: true));
             // Only the archive table has its unit copied, taken from the dimensionsQuantity
             // column.
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "dimensionsQuantity", "landUnit", isString: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "dimensionsQuantity", "landUnit"));
 
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land", "landValue", "landURR", isString: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "landValue", "landURR", isString: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land", "landValue", "landURR"));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "landValue", "landURR"));
             // The archive table also copies the same landValue into its RV and WDV columns.
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "landValue", "landRV", isString: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "landValue", "landWDV", isString: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "landValue", "landRV"));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "landValue", "landWDV"));
 
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land", "valuationDate", "landValDate", isString: true));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "valuationDate", "landValDate", isString: true));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land", "valuationDate", "landValDate"));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Land_archived", "valuationDate", "landValDate"));
         }
 
         #endregion

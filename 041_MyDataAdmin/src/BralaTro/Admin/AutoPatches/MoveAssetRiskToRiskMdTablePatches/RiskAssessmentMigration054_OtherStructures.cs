@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using log4net;
-using BralaTro.Components.Patch;
+using MyData.Components.Patch;
 
-namespace BralaTro.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
+namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
 {
     /// <summary>
     /// Migration for the OtherStructures category: it queues the risk value copy, then the drops of

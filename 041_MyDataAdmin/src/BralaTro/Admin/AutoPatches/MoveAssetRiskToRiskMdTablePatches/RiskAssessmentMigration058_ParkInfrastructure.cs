@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BralaTro.Components.Patch;
+using MyData.Components.Patch;
 
-namespace BralaTro.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
+namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
 {
     /// <summary>
     /// Upgrade step for the ParkInfrastructure table, named in the singular. The constructor only

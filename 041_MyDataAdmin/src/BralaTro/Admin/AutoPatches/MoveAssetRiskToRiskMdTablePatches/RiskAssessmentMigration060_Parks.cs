@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BralaTro.Components.Patch;
+using MyData.Components.Patch;
 
-namespace BralaTro.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
+namespace MyData.Admin.AutoPatches.MoveAssetRiskToRiskMdTablePatches
 {
     /// <summary>
     /// Upgrade step for Parks. The constructor only queues SQL commands into SqlQueryCommand, in

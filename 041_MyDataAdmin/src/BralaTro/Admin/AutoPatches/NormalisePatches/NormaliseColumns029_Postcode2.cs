@@ -1,7 +1,7 @@
 using System;
-using BralaTro.Components.Patch;
+using MyData.Components.Patch;
 
-namespace BralaTro.Admin.AutoPatches.NormalisePatches
+namespace MyData.Admin.AutoPatches.NormalisePatches
 {
     /// <summary>
     /// Upgrade step that trims the postcode column in every asset table and adds any postcode

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using BralaTro.Components.Patch;
+using MyData.Components.Patch;
 
-namespace BralaTro.Admin.AutoPatches.NormalisePatches
+namespace MyData.Admin.AutoPatches.NormalisePatches
 {
     /// <summary>
     /// This is an upgrade patch made up entirely of SQL commands. It normalises the roadName column

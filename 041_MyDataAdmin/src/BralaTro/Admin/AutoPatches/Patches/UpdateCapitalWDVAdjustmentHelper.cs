@@ -5,11 +5,11 @@ using System.Data.Common;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Cysalix.Common.Util;
-using BralaTro.Components.AssetRegister;
-using BralaTro.Components.AssetRegister.Data.Metadata;
-using BralaTro.Components.ValuationPeriod;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.ValuationPeriod;
 
-namespace BralaTro.Admin.AutoPatches.Patches
+namespace MyData.Admin.AutoPatches.Patches
 {
     /// <summary>
     /// Works out how far a treatment's capital WDV should move by comparing two archived valuation

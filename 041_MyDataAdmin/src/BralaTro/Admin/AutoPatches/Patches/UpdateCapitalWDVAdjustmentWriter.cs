@@ -4,7 +4,7 @@ using System.IO;
 using System.Text;
 using MyData.Util;
 
-namespace BralaTro.Admin.AutoPatches.Patches
+namespace MyData.Admin.AutoPatches.Patches
 {
     /// <summary>
     /// Writes one comma-separated log file per run into the shared PatchLog folder.

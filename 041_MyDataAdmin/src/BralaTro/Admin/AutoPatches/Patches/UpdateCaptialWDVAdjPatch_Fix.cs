@@ -1,9 +1,9 @@
 using System;
 using System.Data.Common;
 using DevExpress.Xpo;
-using BralaTro.Components.Patch;
+using MyData.Components.Patch;
 
-namespace BralaTro.Admin.AutoPatches.Patches
+namespace MyData.Admin.AutoPatches.Patches
 {
     /// <summary>
     /// Reruns UpdateCapitalWDVAdjustment under its own patch ID, so a database that already applied

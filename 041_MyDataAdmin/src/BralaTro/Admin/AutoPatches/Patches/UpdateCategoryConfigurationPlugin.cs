@@ -1,8 +1,8 @@
 using System;
-using BralaTro.Components.CategoryConfig;
-using BralaTro.Components.Patch;
+using MyData.Components.CategoryConfig;
+using MyData.Components.Patch;
 
-namespace BralaTro.Admin.AutoPatches.Patches
+namespace MyData.Admin.AutoPatches.Patches
 {
     /// <summary>
     /// Resets every category to the user-defined plug-in, then sets categories with an active asset
@@ -24,8 +24,8 @@ namespace BralaTro.Admin.AutoPatches.Patches
         {
             // This must stay first: the second statement only overrides the categories with a
             // pattern, and reversing the order would leave every category user-defined.
-            SqlQueryCommand.Add("UPDATE CategoryMasterPlugin SET PluginIdentifier ='" + typeof(CreateNewPluginManager.BralaTroCreateNewUserDefined).ToString() + "'");
-            SqlQueryCommand.Add(string.Format("UPDATE masterPlugin SET masterPlugin.PluginIdentifier = '{0}' FROM CategoryMasterPlugin masterPlugin INNER JOIN CategoryPattern pattern on pattern.CategoryIdentifier = masterPlugin.CategoryIdentifier and pattern.IsOnFlag = 1", typeof(CreateNewPluginManager.BralaTroCreateNew).ToString()));
+            SqlQueryCommand.Add("UPDATE CategoryMasterPlugin SET PluginIdentifier ='" + typeof(CreateNewPluginManager.MyDataCreateNewUserDefined).ToString() + "'");
+            SqlQueryCommand.Add(string.Format("UPDATE masterPlugin SET masterPlugin.PluginIdentifier = '{0}' FROM CategoryMasterPlugin masterPlugin INNER JOIN CategoryPattern pattern on pattern.CategoryIdentifier = masterPlugin.CategoryIdentifier and pattern.IsOnFlag = 1", typeof(CreateNewPluginManager.MyDataCreateNew).ToString()));
         }
     }
 }

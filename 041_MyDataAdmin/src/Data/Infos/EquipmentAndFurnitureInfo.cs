@@ -1,0 +1,21 @@
+namespace MyData.Data.Infos
+{
+    /// <summary>
+    /// The table of the EquipmentAndFurniture category, its archive, and the columns the admin patches name.
+    /// </summary>
+    public static class EquipmentAndFurnitureInfo
+    {
+        public const string ClassName = "EquipmentAndFurniture";
+        public const string ArchivedClassName = ClassName + "_archived";
+        public const string FIELD_ACIFactor = "ACIFactor";
+        public const string FIELD_ACIRange = "ACIRange";
+        public const string FIELD_APIFactor = "APIFactor";
+        public const string FIELD_APIRange = "APIRange";
+        public const string FIELD_OCIHealthFactor = "OCIHealthFactor";
+        public const string FIELD_OCIHealthRange = "OCIHealthRange";
+        public const string FIELD_ORIFactor = "ORIFactor";
+        public const string FIELD_ORIRange = "ORIRange";
+        public const string FIELD_mainHealthFactor = "mainHealthFactor";
+        public const string FIELD_mainHealthRange = "mainHealthRange";
+    }
+}

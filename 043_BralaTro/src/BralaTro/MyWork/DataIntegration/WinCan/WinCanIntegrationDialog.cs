@@ -7,7 +7,7 @@ using MyData.Components.Control;
 using Cysalix.Controls.ProgressControl;
 using DevExpress.XtraEditors.Controls;
 using log4net;
-using DevExpress.XtraPrinting.Native;
+using Cysalix.Common.Util;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -76,7 +76,7 @@ namespace MyData.MyWork.DataIntegration.WinCan
       }
       // The presenter reports problems through ErrorMessages rather than by throwing. The file is
       // only offered for opening when that list is empty.
-      if (Helper.IsEmpty(WinCanIntegrationPresenter.ErrorMessages))
+      if (EnumerableHelper.IsEmpty(WinCanIntegrationPresenter.ErrorMessages))
       {
         try  
         {

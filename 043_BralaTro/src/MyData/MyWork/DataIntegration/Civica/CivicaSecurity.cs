@@ -12,7 +12,7 @@ namespace MyData.MyWork.DataIntegration.Civica
 		/// </summary>
 		public static readonly AccessControlDescriptor AccessControlDescriptor = new AccessControlDescriptor("CivicaIntSecurity", "Civica Integration", AccessControlComponentType, AccessControlSupportedRights);
 
-		public const ComponentType AccessControlComponentType = ComponentType.AccessControl;
+		public const ComponentType AccessControlComponentType = ComponentType.Integration;
 		/// <summary>
 		/// Only Create is supported; no other right is offered here.
 		/// </summary>

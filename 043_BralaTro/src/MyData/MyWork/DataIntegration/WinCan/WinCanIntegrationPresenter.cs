@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Cysalix.ExcelToolkit;
 using MyData.Components.Services;
-using DevExpress.XtraPrinting.Native;
+using Cysalix.Common.Util;
 
 namespace MyData.MyWork.DataIntegration.WinCan
 {

@@ -40,7 +40,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance
             var loader = new CysalixDataTableHelper(dataTable, DataMetadata.IsPersistantColumn, IDatabaseService);
             loader.FillDataTable();
             // Keyed by the "uniqueID" column. A duplicate uniqueID makes ToDictionary throw.
-            return dataTable.AsEnumerable().ToDictionary(r => DataSetHelper.GetPropertyValue<int>(r, "uniqueID"), r => Asset.Create(metadata.Identifier, r));
+            return dataTable.AsEnumerable().ToDictionary(r => DataSetHelper.GetPropertyValue<int>(r, "uniqueID"), r => MyData.Components.Asset.Create(metadata.Identifier, r));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using Cysalix.Data.Entity.Validation;
 using DevExpress.XtraEditors.DXErrorProvider;
 using Microsoft.Practices.EnterpriseLibrary.Validation;

@@ -201,7 +201,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePre
 
             //get the object from the db to make sure this is the latest value
             var updatedPmItem = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.
-                GetObjectByID<IPreventativeMaintenanceItem>(persistenceManager, pmItemWrapper.PmItem.UniqueId);
+                GetObjectByID<IPreventativeMaintenanceItem>(persistenceManager, ((Cysalix.Data.Entity.IPersistenceObject)pmItemWrapper.PmItem).UniqueId);
 
             foreach (var metadata in _assetCategoryMetadatas)
             {

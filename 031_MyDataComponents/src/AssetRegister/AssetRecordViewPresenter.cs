@@ -66,6 +66,7 @@ using ComboBox = System.Windows.Forms.ComboBox;
 using System.Data.Common;
 using MyData.Components.ValuationPeriod;
 using Diff = Cysalix.Common.Util.DataSetHelper.Diff;
+using ValidationResults = Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResults;
 
 namespace MyData.Components.AssetRegister
 {
@@ -1121,7 +1122,7 @@ namespace MyData.Components.AssetRegister
                 bool success;
                 // For audited changes the user must fill in the audit dialog. Cancelling it rolls
                 // the row back to its last accepted values, not just the current field.
-                if (dataManager.RequireAuditTrail())
+                if (dataManager.RequireAuditTrail(null))
                 {
                     ICysalixAuditPopupViewPresenter auditPopupViewPresenter = new CysalixAuditPopupViewPresenter(_metadata, dataManager.CurrentRecord.Row, _accessControlManager);
                 
@@ -1526,7 +1527,7 @@ namespace MyData.Components.AssetRegister
                     foreach (AssociatedAsset item in associatedAssets)
                     {
                         // Only direct parent associations are stored with the template.
-                        if (item.Type == AssociationType.Parent)
+                        if (item.Type == AssociationType.ParentChild)
                         {
                             ImmediateParent parent = new ImmediateParent();
                             parent.CategoryIdentifier = item.TableName;
@@ -2143,7 +2144,7 @@ namespace MyData.Components.AssetRegister
             if (AssetRecordView != null)
             {
                 if (AssetRecordView.WindowState != FormWindowState.Maximized)
-                    AssetRecordView.ActivateForm();
+                    MDUtilities.ActivateForm(AssetRecordView);
             }
         }
 

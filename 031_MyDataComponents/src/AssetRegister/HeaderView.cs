@@ -13,8 +13,6 @@ namespace MyData.Components.AssetRegister
     /// </summary>
     public class HeaderView : XtraUserControl, IHeaderView
     {
-        private const string CurrentRecordText = "Current";
-
         private IHeaderViewPresenter presenter;
         private readonly PictureEdit logoPictureEdit = new PictureEdit { Width = 80, Dock = DockStyle.Left };
         private readonly LabelControl categoryLabel = new LabelControl { AutoSize = true };
@@ -115,21 +113,43 @@ namespace MyData.Components.AssetRegister
         {
             loadingArchives = true;
             archiveComboBoxEdit.Properties.Items.Clear();
-            archiveComboBoxEdit.Properties.Items.Add(CurrentRecordText);
-            archiveComboBoxEdit.Properties.Items.AddRange(presenter.ArchiveTimestamps.Cast<object>().ToArray());
-            archiveComboBoxEdit.SelectedItem = presenter.IsViewingArchive ? (object)presenter.CurrentArchiveTimestamp : CurrentRecordText;
+            // The presenter's list starts with the live record's marker (Current or Disposed) and a separator.
+            archiveComboBoxEdit.Properties.Items.AddRange(presenter.ArchiveTimestamps.Select(entry => (object)new ArchiveEntry(entry)).ToArray());
+            archiveComboBoxEdit.SelectedItem = new ArchiveEntry(presenter.CurrentArchiveTimestamp);
             loadingArchives = false;
             updateReadOnly();
         }
 
         private void archiveComboBoxEdit_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (loadingArchives || presenter == null)
+            if (loadingArchives || presenter == null || !(archiveComboBoxEdit.SelectedItem is ArchiveEntry))
                 return;
-            if (archiveComboBoxEdit.SelectedItem is DateTime)
-                presenter.LoadArchive((DateTime)archiveComboBoxEdit.SelectedItem);
-            else
-                presenter.LoadCurrent();
+            var entry = ((ArchiveEntry)archiveComboBoxEdit.SelectedItem).Timestamp;
+            if (entry == ArchiveControlViewModel.Separator)
+            {
+                loadingArchives = true;
+                archiveComboBoxEdit.SelectedItem = new ArchiveEntry(presenter.CurrentArchiveTimestamp);
+                loadingArchives = false;
+                return;
+            }
+            // The presenter returns to the live record for a marker and loads the archive otherwise.
+            presenter.CurrentArchiveTimestamp = entry;
+        }
+
+        /// <summary>An entry of the archive list, shown as ArchiveControlViewModel words it.</summary>
+        private struct ArchiveEntry
+        {
+            public ArchiveEntry(DateTime timestamp) : this()
+            {
+                Timestamp = timestamp;
+            }
+
+            public DateTime Timestamp { get; private set; }
+
+            public override string ToString()
+            {
+                return ArchiveControlViewModel.DisplayText(Timestamp);
+            }
         }
     }
 }

@@ -691,13 +691,19 @@ namespace DevExpress.XtraEditors
                 view.Columns.Add(string.IsNullOrEmpty(column.Caption) ? column.FieldName : column.Caption, Math.Max(column.Width, 60), ToHorizontal(column.Alignment));
             var rows = Properties.GetRows();
             var current = ItemIndex;
+            var items = new List<ListViewItem>();
             for (int i = 0; i < rows.Count; i++)
             {
                 var cells = columns.Select(column => column.GetDisplayText(Properties.GetRowValue(rows[i], column.FieldName))).ToArray();
                 var item = new ListViewItem(cells) { Tag = i };
-                view.Items.Add(item);
+                items.Add(item);
                 if (i == current) item.Selected = true;
             }
+            // The rows keep their index in Tag, so a sorted list still picks the right row.
+            int sortColumn = Properties.SortColumnIndex;
+            if (sortColumn >= 0 && sortColumn < columns.Count)
+                items = items.OrderBy(item => item.SubItems[sortColumn].Text, StringComparer.CurrentCulture).ToList();
+            view.Items.AddRange(items.ToArray());
             if (columns.Count == 1) view.Columns[0].Width = Math.Max(Width - 8, Properties.PopupWidth - 8);
             int visibleRows = Math.Max(1, Math.Min(rows.Count, Properties.DropDownRows > 0 ? Properties.DropDownRows : 7));
             view.Size = new Size(Math.Max(Width, Properties.PopupWidth), visibleRows * (view.Font.Height + 5) + (Properties.ShowHeader ? 24 : 6));

@@ -16,6 +16,8 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public string ToolTip { get; set; }
         public string FieldName { get; set; }
         public RepositoryItem RowEdit { get; set; }
+        /// <summary>Bound: the row shows its FieldName's value (the stand-in has no unbound rows).</summary>
+        public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
         /// <summary>Whether the value may not be edited; no value means as the grid says.</summary>
         public bool? ReadOnly { get; set; }
     }

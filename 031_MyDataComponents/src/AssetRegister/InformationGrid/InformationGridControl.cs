@@ -467,7 +467,7 @@ namespace MyData.Components.AssetRegister.InformationGrid
             var rowToMove = childRows[currentFocusedRow.Index]; //Current Focused Row
             var rowToMoveindex = rowToMove.Index; //Index of current focused row in ChildRows
             // Sorting is turned off so the manual child order is kept rather than re-sorted.
-            OptionsBehavior.PropertySort = PropertySort.NoSort; //Remove Categories grouping
+            OptionsBehavior.PropertySort = DevExpress.XtraVerticalGrid.PropertySort.NoSort; //Remove Categories grouping
             if (moveup)
             {
                 Rows[parentRowIndex].ChildRows.Remove(rowToMove); //Removce currentFocusedRow

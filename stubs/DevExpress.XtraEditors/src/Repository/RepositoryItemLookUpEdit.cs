@@ -226,6 +226,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public int AutoSearchColumnIndex { get; set; }
 
+        /// <summary>The index of the visible column the drop-down's rows are sorted by; -1 keeps the data source's order.</summary>
+        public int SortColumnIndex { get; set; } = -1;
+
         /// <summary>Fills Columns with one column for each field of the data source.</summary>
         public virtual void PopulateColumns()
         {
@@ -262,6 +265,7 @@ namespace DevExpress.XtraEditors.Repository
                 ShowHeader = source.ShowHeader;
                 ShowFooter = source.ShowFooter;
                 ShowLines = source.ShowLines;
+                SortColumnIndex = source.SortColumnIndex;
             }
             finally { EndUpdate(); }
         }

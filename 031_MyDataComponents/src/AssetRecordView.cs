@@ -23,6 +23,7 @@ using MyData.Components.AssetRegister.InformationGrid;
 using MyData.Components.AssociatedAssets;
 using MyData.Components.Attachments;
 using MyData.Components.Component;
+using MyData.Components.Component.GuiComponents;
 using MyData.Components.GIS;
 using MyData.Components.Layout;
 using MyData.Components.MDList;

@@ -100,6 +100,18 @@ namespace MyData.Components.MDComboBoxNS
                 AfterEditorClose(this, e);
         }
 
+        /// <summary>
+        /// Gives the box the collection the form's own list of this field would have: named after
+        /// the control, under the given category (form), kept in the database. The field's own
+        /// collection, when the metadata names one, replaces it.
+        /// </summary>
+        public void SetDefaultCollectionIdentifier(string formIdentifier)
+        {
+            if (string.IsNullOrEmpty(Name))
+                return;
+            Properties.CollectionIdentifier = new ComboBoxCollectionIdentifier(formIdentifier, Name, true);
+        }
+
         private void updateIsEditable()
         { if (!Properties.WriteAccessEnabled)
                Properties.IsEditable = false; }

@@ -17,7 +17,7 @@ namespace MyData.Components.Search
     /// The advanced asset search: picking an asset opens it (or, when the search picks assets for
     /// another screen, hands them on), and the assets found can filter the navigation tree.
     /// </summary>
-    public class SearchAdvancedAssetForm : SearchBaseForm
+    public class SearchAdvancedAssetForm : SearchBaseForm, IReportPlotManager
     {
         private readonly BarButtonItem showInTreeBarButtonItem;
 
@@ -41,9 +41,67 @@ namespace MyData.Components.Search
         /// <summary>Raised with the unique ids of the assets found, by category, to filter the tree.</summary>
         public event SearchResultReturnedEventHandler SearchResultReturned;
 
+        /// <summary>Raised with the grid of the assets a profile found, for the report page to plot.</summary>
+        public event System.EventHandler<PivotReportResultEventArgs> ResultReturned;
+
+        /// <summary>The report type of the search profiles (SearchProfile.ReportType).</summary>
+        public string Type
+        {
+            get { return "AssetRegister"; }
+        }
+
+        public string ManagerName
+        {
+            get { return "Asset Register"; }
+        }
+
+        /// <summary>The advanced search profiles saved for every category.</summary>
         public IEnumerable<IReportProfile> GetProfiles()
         {
-            return profileComboBoxEdit.Properties.Items.OfType<SearchProfile>().Cast<IReportProfile>().ToList();
+            return SearchProfileHelper.GetAllSearchProfiles(SearchType.AdvancedSearch, AssetRegisterService.GetAllAssetCategories())
+                                      .Values.SelectMany(profiles => profiles).Cast<IReportProfile>().ToList();
+        }
+
+        /// <summary>
+        /// Runs a profile's search and hands the grid of the assets found to the report page; a
+        /// prefilter, when given, narrows the rows shown (a grid filter string).
+        /// </summary>
+        public void LoadProfile(IReportProfile reportProfile, string prefilter)
+        {
+            var profile = reportProfile as SearchProfile;
+            if (profile == null)
+                return;
+            LoadProfile(profile);
+            if (!string.IsNullOrEmpty(prefilter))
+                filterResultDataGridView.ActiveFilterString = prefilter;
+            if (ResultReturned != null && filterResultDataGridControl.DataSource != null)
+            {
+                var result = new PivotChartReportProfile
+                {
+                    GridView = filterResultDataGridView,
+                    LayoutPrefixPath = string.IsNullOrEmpty(profile.ProfilePath) ? null : SearchProfileHelper.GetPivotReportLayoutPathName(profile),
+                };
+                ResultReturned(this, new PivotReportResultEventArgs(result));
+            }
+        }
+
+        /// <summary>Marks the profile as plotted on the report page, in its file.</summary>
+        public void SelectPlotProfile(IReportProfile reportProfile)
+        {
+            setPlotted(reportProfile as SearchProfile, true);
+        }
+
+        public void RemovePlotProfile(IReportProfile reportProfile)
+        {
+            setPlotted(reportProfile as SearchProfile, false);
+        }
+
+        private static void setPlotted(SearchProfile profile, bool plotted)
+        {
+            if (profile == null)
+                return;
+            profile.IsPlotManagerSelected = plotted;
+            SearchProfileHelper.UpdateSearchProfile(profile);
         }
 
         public void SetSelectedProfileToComboBox(string profileName)

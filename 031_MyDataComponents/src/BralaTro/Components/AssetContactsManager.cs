@@ -31,7 +31,7 @@ namespace MyData.Components
             this.contactSource = contactSource;
             this.contactID = contactID;
 
-            contactRecord = Contact.BralaTroContactLocator.Instance.FindRecordById(contactID);
+            contactRecord = Contact.MyDataContactLocator.Instance.FindRecordById(contactID);
         }
         
         public string Name

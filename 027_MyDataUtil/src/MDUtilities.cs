@@ -1088,7 +1088,7 @@ namespace MyData.Util
             return ConvertToString(o, string.Empty);
         }
 
-        public static double ConvertToDouble(object o, double defaultValue)
+        public static double ConvertToDouble(this object o, double defaultValue)
         {
             if (o == null || o.Equals(DBNull.Value))
             {

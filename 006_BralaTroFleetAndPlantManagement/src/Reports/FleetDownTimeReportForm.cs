@@ -17,7 +17,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPivotGrid;
 using MyData.Util;
-using MyData.FleetAndPlantManagement.ExportTool;
 
 #endregion
 

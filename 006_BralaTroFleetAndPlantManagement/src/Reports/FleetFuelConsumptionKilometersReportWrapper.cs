@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using MyData.Data;
-using MyData.Data.Wrappers;
 using MyData.Util;
 
 namespace MyData.FleetAndPlantManagement.Reports

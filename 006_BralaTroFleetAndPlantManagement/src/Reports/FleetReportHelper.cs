@@ -5,7 +5,6 @@ using System.Text;
 using Cysalix.Common.Xml;
 using Cysalix.Data.Database;
 using MyData.Data;
-using MyData.FleetAndPlantManagement.Forecast;
 using MyData.FleetAndPlantManagement.Modules;
 using MyData.Metadata;
 using MyData.Util;

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using Cysalix.Data;
 using MyData.Data;
-using MyData.FleetAndPlantManagement.Calculations.Old;
 using MyData.Util;
 #endregion
 

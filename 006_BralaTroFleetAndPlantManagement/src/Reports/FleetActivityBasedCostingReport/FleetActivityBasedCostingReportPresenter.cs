@@ -6,7 +6,6 @@ using Cysalix.Data.Database;
 using Cysalix.Integration.Authority;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.FleetAndPlantManagement.Modules;
-using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
 using MyData.Util;
 
 namespace MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport

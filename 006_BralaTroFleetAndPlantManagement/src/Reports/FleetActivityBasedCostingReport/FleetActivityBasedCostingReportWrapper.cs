@@ -1,6 +1,5 @@
 using System.Data;
 using MyData.FleetAndPlantManagement.Modules;
-using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
 using MyData.Util;
 
 namespace MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport

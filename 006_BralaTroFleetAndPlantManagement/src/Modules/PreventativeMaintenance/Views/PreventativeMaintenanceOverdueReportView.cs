@@ -11,7 +11,6 @@ using log4net;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.FleetAndPlantManagement.PreventativeMaintenance;
 using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport;
-using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport.DataSet;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using DevExpress.XtraGrid;
 

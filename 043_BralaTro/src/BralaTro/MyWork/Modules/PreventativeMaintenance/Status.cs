@@ -74,7 +74,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance
         /// value. When the same extreme appears on several dates, the latest date is taken for the
         /// maximum and the earliest for the minimum.
         /// </summary>
-        internal static Status GetStatus(IDatabaseService IDatabaseService, int uniqueID, string assetCategory)
+        public static Status GetStatus(IDatabaseService IDatabaseService, int uniqueID, string assetCategory)
         {
             const string maxMeterAlias = "MaxMeter";
             const string maxMeterDateAlias = "MaxMeterDate";

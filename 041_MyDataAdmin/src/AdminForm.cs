@@ -941,6 +941,12 @@ namespace MyData.Admin
             // the Close item back. With false it returns the current menu, and the last item is
             // then removed. So the same call both restores and removes the close command,
             // depending on isEnable.
+            // Where there is no user32 (Mono on Linux) the window menu is the window manager's:
+            // the close command stays as it is.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return;
+            }
             IntPtr hMenu = GetSystemMenu(Handle, isEnable);
             int count = GetMenuItemCount(hMenu);
             // MfByposition makes RemoveMenu read count - 1 as a position rather than a command id.

@@ -1,0 +1,190 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Cysalix.Controls.ProgressControl.Multiple;
+using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
+using Cysalix.Controls.ProgressControl.Multiple.Views;
+using Crownwood.Magic.Controls;
+using DevExpress.XtraEditors;
+using MyData.Admin;
+using MyData.Admin.AutoPatches;
+using MyData.Admin.InstallProgress;
+using MyData.Core;
+using MyData.Core.Preferences.View;
+using Xunit;
+
+namespace MyData.Tests
+{
+    public class AdminTests
+    {
+        static string Folder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        }
+
+        static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Runs an action that opens a modal form of type T, and does to that form what a user
+        /// would (on the form's own thread) once it shows.
+        /// </summary>
+        static void WhenShown<T>(Action action, Action<T> user) where T : Form
+        {
+            var done = false;
+            var watcher = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.IsHandleCreated && f.Visible);
+                        if (form == null) continue;
+                        form.Invoke((Action)(() => user(form)));
+                        return;
+                    }
+                    catch (InvalidOperationException) { }
+                }
+            }) { IsBackground = true };
+            watcher.Start();
+            try { action(); }
+            finally { Volatile.Write(ref done, true); watcher.Join(); }
+        }
+
+        /// <summary>The wizard with its config page's path set to a new file of a new folder.</summary>
+        static AdminForm OpenWizard(out string configPath)
+        {
+            var form = new AdminForm();
+            form.Show();
+            configPath = Path.Combine(Folder(), "site.config");
+            Get<WizardControl>(form, "wizardControl").SelectedIndex = 1;
+            Get<TextBox>(form, "textBoxGlobalConfigPath").Text = configPath;
+            return form;
+        }
+
+        /// <summary>"Open Configuration Page": the user enters the settings and presses OK.</summary>
+        static void EnterSiteSettings(AdminForm form, string sharedDirectory)
+        {
+            WhenShown<PreferenceDialog>(Get<Button>(form, "buttonGlobalConfigDialog").PerformClick, dialog =>
+            {
+                Type(dialog, "MyData_ServerName", "127.0.0.1,1");
+                Type(dialog, "MyData_Catalog", "myData");
+                Type(dialog, "CouncilName", "Test Council");
+                Type(dialog, "DefaultSharedDirectoryPath", sharedDirectory);
+                ((SimpleButton)dialog.Controls.Find("okButton", true)[0]).PerformClick();
+            });
+        }
+
+        /// <summary>Opens the tab of a field of the settings dialog and enters the value.</summary>
+        static void Type(Form dialog, string field, string value)
+        {
+            var edit = (TextEdit)dialog.Controls.Find(field, true)[0];
+            Control page = edit;
+            while (!(page is TabPage)) page = page.Parent;
+            ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+            edit.Focus();
+            edit.EditValue = value;
+        }
+
+        [Fact]
+        public void ANewGlobalConfigFileGetsItsFiveSectionsAndTheSettingsAreReadBack()
+        {
+            string configPath;
+            using (var form = OpenWizard(out configPath))
+            {
+                string shared = Folder();
+                EnterSiteSettings(form, shared);
+
+                var config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = configPath }, ConfigurationUserLevel.None);
+                foreach (string section in new[] { "Database", "OLAPDSDatabase", "OLAPCubeConfiguration", "Council", "Admin" })
+                {
+                    Assert.NotNull(config.Sections[section]);
+                }
+                Assert.Equal("Test Council", ((CouncilConfigSection)config.Sections["Council"]).Name);
+                Assert.Equal(shared, ((AdminConfigSection)config.Sections["Admin"]).DefaultSharedDirectoryPath);
+                Assert.Contains("Initial Catalog=myData", ((DatabaseConfigSection)config.Sections["Database"]).ConnectionString);
+            }
+        }
+
+        [Fact]
+        public void OnlyAPathEndingInConfigUnlocksTheSettingsAndNext()
+        {
+            string configPath;
+            using (var form = OpenWizard(out configPath))
+            {
+                var path = Get<TextBox>(form, "textBoxGlobalConfigPath");
+                var settings = Get<Button>(form, "buttonGlobalConfigDialog");
+                var next = Get<WizardControl>(form, "wizardControl").NextButton;
+                Assert.True(settings.Enabled && next.Enabled);
+
+                path.Text = Path.ChangeExtension(configPath, ".xml");
+                Assert.False(settings.Enabled || next.Enabled);
+
+                path.Text = Path.ChangeExtension(configPath, ".CONFIG");
+                Assert.True(settings.Enabled && next.Enabled);
+            }
+        }
+
+        [Fact]
+        public void TestingTheConfigurationVerifiesTheSharedDirectoryAndReportsTheFailedDatabaseConnection()
+        {
+            string configPath;
+            using (var form = OpenWizard(out configPath))
+            {
+                EnterSiteSettings(form, Folder());
+                Get<WizardControl>(form, "wizardControl").SelectedIndex = 2;
+
+                var boxes = MessageBoxes.Capture(() =>
+                {
+                    Get<SimpleButton>(form, "btnTest").PerformClick();
+                    var presenter = Get<MultipleProgressBarPresenter>(form, "_progressBarPresenter");
+                    for (int i = 0; i < 600 && !presenter.Completed; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                });
+
+                var items = Get<MultipleProgressBarPresenter>(form, "_progressBarPresenter").Model.Items.ToList();
+                Assert.Equal(ItemStatus.Success, items[0].Status);
+                Assert.Equal("Shared Directory verified.", items[0].Message);
+                Assert.Equal(ItemStatus.Failed, items[1].Status);
+                Assert.NotEmpty(boxes);
+            }
+        }
+
+        [Fact]
+        public void TheSharedDirectoryTestFailsForAFolderThatCannotBeWrittenOrDoesNotExist()
+        {
+            var missing = new TestAndCreateSharedDirectoryProgressItem(Path.Combine(Folder(), "missing"));
+            missing.Action();
+            Assert.Equal(ItemStatus.Failed, missing.DomainModel.Status);
+            Assert.Equal("Shared Directory does not exist.", missing.DomainModel.Message);
+
+            // /proc takes no new files, whoever runs the test
+            var unwritable = new TestAndCreateSharedDirectoryProgressItem("/proc");
+            unwritable.Action();
+            Assert.Equal(ItemStatus.Failed, unwritable.DomainModel.Status);
+        }
+
+        [Fact]
+        public void RequiredPatchesHaveNoDuplicateIdsAndKeepTheirOrder()
+        {
+            var patches = new RequiredPatches(null, null).Patches.ToList();
+
+            Assert.Equal(patches.Count, patches.Select(patch => patch.ID).Distinct().Count());
+            Assert.Equal("ExecuteTreeRendering_ParentChild_StProc_Patch", patches.First().GetType().Name);
+            Assert.Equal("AddInspectionDateFunction", patches.Last().GetType().Name);
+            Func<string, int> position = name => patches.FindIndex(patch => patch.GetType().Name == name);
+            Assert.True(position("NormaliseColumns015_intersections") < position("MigrateBridgeServicePotentialIndex"));
+            Assert.True(position("MigrateBridgeServicePotentialIndex") < position("NormaliseColumns017_roadsSPI"));
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Linq;
+using DevExpress.Xpo;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Reports.ESC;
+using Xunit;
+
+namespace MyData.MyWork.Tests
+{
+    /// <summary>
+    /// The ESC monthly water figures of a posting year: work items counted in the month they were
+    /// completed, by the defect types mapped to water supply interruptions.
+    /// </summary>
+    public class EscMonthlyReportTests
+    {
+        private static void CompletedItem(UnitOfWork unitOfWork, string defectName, DateTime completed)
+        {
+            var item = new WorkItem(unitOfWork) { FieldComments = defectName };
+            item.DefectItem = new InspectionDefectItem(unitOfWork) { DefectName = defectName };
+            item.ServiceInterruptionStart = completed.AddHours(-3);
+            item.CompleteDate = completed;
+            item.Save();
+        }
+
+        [Fact]
+        public void WaterSupplyInterruptionsAreCountedInTheMonthTheirWorkWasCompleted()
+        {
+            using (WorkManagement.Start())
+            {
+                var unitOfWork = new UnitOfWork();
+                CompletedItem(unitOfWork, "Main break", new DateTime(2025, 8, 10));
+                CompletedItem(unitOfWork, "Main break", new DateTime(2025, 8, 20));
+                CompletedItem(unitOfWork, "Main break", new DateTime(2025, 9, 2));
+                CompletedItem(unitOfWork, "Graffiti", new DateTime(2025, 8, 15));
+                unitOfWork.CommitChanges();
+
+                var mappings = new ReportMappingCollection();
+                mappings.AddMapping(WaterSupplyDefectTypeMappingInfo.MAPPING_GROUP, new ReportMapping("Unplanned", "Main break"));
+
+                // Posting year 2026 runs from July 2025 (period 1) to June 2026 (period 12).
+                var values = new WaterSupplyInterruptionNoIndicator(mappings).Calculate(2026, 1, 3)
+                    .Where(v => v.Split == "Unplanned").ToList();
+                Assert.Equal(new[] { "Jul 2025:0", "Aug 2025:2", "Sep 2025:1" },
+                    values.Select(v => v.MonthInfo.NameShort + " " + v.MonthInfo.Year + ":" + v.Value));
+                Assert.All(values[1].Details.Cast<WorkItem>(), w => Assert.Equal("Main break", w.DefectItem.DefectName));
+
+                // Without a mapping nothing is counted.
+                Assert.All(new WaterSupplyInterruptionNoIndicator(new ReportMappingCollection()).Calculate(2026, 1, 3), v => Assert.Equal(0, v.Value));
+            }
+        }
+    }
+}

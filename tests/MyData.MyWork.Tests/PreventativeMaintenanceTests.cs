@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.Xpo;
+using MyData.MyWork.Modules.PreventativeMaintenance;
+using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.MyWork.Modules.PreventativeMaintenance.Views;
+using Xunit;
+
+namespace MyData.MyWork.Tests
+{
+    /// <summary>
+    /// A preventive maintenance program on bridge 7: when its item falls due by days and by meter,
+    /// when the overdue report lists it, and skipping it on to a later date.
+    /// </summary>
+    public class PreventativeMaintenanceTests
+    {
+        private static IPreventativeMaintenanceItem NewItem(PMProgramMananger manager, int? days, int? meter)
+        {
+            var program = manager.CreatePreventativeMaintenanceProgram("Bridges");
+            program.Name = "Deck inspection";
+            program.DaysInterval = days;
+            program.MeterInterval = meter;
+            var item = manager.AddNewPmItem(program, "Bridges", 7);
+            item.DateLastDone = new DateTime(2026, 1, 1);
+            item.MeterLastDone = 5000;
+            manager.Save();
+            return item;
+        }
+
+        private static PreventativeMaintenanceItemWrapper Wrap(IPreventativeMaintenanceItem item, int meterCurrent)
+        {
+            return new PreventativeMaintenanceItemWrapper(item, MyData.Components.Asset.Create("Bridges", (System.Data.DataRow)null), null, meterCurrent);
+        }
+
+        [Fact]
+        public void AnItemFallsDueItsIntervalAfterItWasLastDone()
+        {
+            using (WorkManagement.Start())
+            {
+                var wrapper = Wrap(NewItem(new PMProgramMananger(), 30, 1000), 5800);
+                Assert.Equal(new DateTime(2026, 1, 31), wrapper.DateNextDue);
+                Assert.Equal(6000, wrapper.MeterNextDue);
+                Assert.Equal(5800, wrapper.MeterCurrent);
+
+                var daysOnly = Wrap(NewItem(new PMProgramMananger(), 30, null), 5800);
+                Assert.Null(daysOnly.MeterNextDue);
+            }
+        }
+
+        [Fact]
+        public void TheOverdueReportListsADayItemFromTheDayAfterItFallsDue()
+        {
+            using (WorkManagement.Start())
+            {
+                var wrapper = Wrap(NewItem(new PMProgramMananger(), 30, null), 0);
+                var onTheDay = new List<PMItemSplitViewWrapper>();
+                PreventativeMaintenanceHelper.AddPreventativeMaintenanceOverdueItemWrapperItem(onTheDay, wrapper, new DateTime(2026, 1, 31));
+                Assert.Empty(onTheDay);
+
+                var dayAfter = new List<PMItemSplitViewWrapper>();
+                PreventativeMaintenanceHelper.AddPreventativeMaintenanceOverdueItemWrapperItem(dayAfter, wrapper, new DateTime(2026, 2, 1));
+                Assert.Equal("Day", dayAfter.Single().Type);
+                Assert.Equal(new DateTime(2026, 1, 31), dayAfter.Single().DayDueValue);
+            }
+        }
+
+        [Fact]
+        public void SkippingAnItemMovesItsNextDueDateToTheDateGiven()
+        {
+            using (WorkManagement.Start())
+            {
+                var item = NewItem(new PMProgramMananger(), 30, null);
+                var row = new List<PMItemSplitViewWrapper>();
+                PreventativeMaintenanceHelper.AddPreventativeMaintenanceOverdueItemWrapperItem(row, Wrap(item, 0), new DateTime(2026, 2, 10));
+
+                using (var form = new SkipPMForm(row.Single()))
+                {
+                    form.Show();
+                    var update = (DevExpress.XtraEditors.DateEdit)form.Controls.Find("updateDoneDueDateEdit", true).Single();
+                    var ok = (Control)form.Controls.Find("simpleButton2", true).Single(); // OK
+
+                    // Not later than the due date: refused, nothing changes.
+                    update.EditValue = new DateTime(2026, 1, 31);
+                    var refused = AnswerOk(() => ((IButtonControl)ok).PerformClick());
+                    Assert.Equal(new[] { "Update date must be later than due date" }, refused);
+
+                    update.EditValue = new DateTime(2026, 3, 1);
+                    var confirmed = AnswerOk(() => ((IButtonControl)ok).PerformClick());
+                    Assert.Single(confirmed);
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+
+                var stored = new PMProgramMananger().GetPreventativeMaintenanceProgramItems("Bridges", 7).Single();
+                Assert.Equal(new DateTime(2026, 3, 1), Wrap(stored, 0).DateNextDue);
+            }
+        }
+
+        /// <summary>Runs code that asks for confirmation, answering each message box with OK; their texts.</summary>
+        private static List<string> AnswerOk(Action action)
+        {
+            var texts = new List<string>();
+            var done = false;
+            var watcher = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        foreach (Form form in Application.OpenForms)
+                        {
+                            if (form.GetType().FullName != "System.Windows.Forms.MessageBox+MessageBoxForm" || !form.IsHandleCreated) continue;
+                            form.Invoke((Action)(() =>
+                            {
+                                var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                                lock (texts) texts.Add((string)text?.GetValue(form));
+                                form.DialogResult = DialogResult.OK;
+                            }));
+                            break;
+                        }
+                    }
+                    catch (InvalidOperationException) { }
+                }
+            }) { IsBackground = true };
+            watcher.Start();
+            try { action(); }
+            finally { Volatile.Write(ref done, true); watcher.Join(); }
+            return texts;
+        }
+    }
+}

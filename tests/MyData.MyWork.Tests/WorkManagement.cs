@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Cysalix.Data.ComboBox.Data;
+using Cysalix.Data.Database;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
+using DevExpress.XtraTab;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Component;
+using MyData.Components.Security;
+using MyData.Components.Services;
+using MyData.Util;
+
+namespace MyData.MyWork.Tests
+{
+    /// <summary>
+    /// Work management started as the program starts it: the variable manager and the access
+    /// control over the database (SQLite here), an administrator signed in, the asset register,
+    /// MyWorkManager with its modules registered on the main window; the work-management entities
+    /// in a fresh in-memory XPO store.
+    /// </summary>
+    internal sealed class WorkManagement : IDisposable
+    {
+        private class NoCategories : IAssetIndexParser
+        {
+            public IDictionary<string, IAssetCategoryMetadata> GenerateAssetDictionary()
+            {
+                return new Dictionary<string, IAssetCategoryMetadata>();
+            }
+        }
+
+        /// <summary>The product's own hash of a password, as the user administration stores it.</summary>
+        private class Hasher : AccessControlManager
+        {
+            public Hasher() : base(null) { }
+            public string Hash(string username, string password) { return GenerateHash(username, password); }
+        }
+
+        public DatabaseService Database { get; private set; }
+        public VariableManagerService Variables { get; private set; }
+        public AccessControlManager AccessControl { get; private set; }
+        public AssetRegisterService AssetRegister { get; private set; }
+        public Form MainWindow { get; private set; }
+        public MyWorkManager Manager { get; private set; }
+
+        public static WorkManagement Start()
+        {
+            XpoDefault.Session = null;
+            XpoDefault.DataLayer = XpoDefault.GetDataLayer("XpoProvider=InMemoryDataStore;Data Source=" + Guid.NewGuid().ToString("N"),
+                AutoCreateOption.DatabaseAndSchema);
+
+            var work = new WorkManagement();
+            work.Database = TestDatabase.Create(
+                "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)",
+                "CREATE TABLE Users (username TEXT PRIMARY KEY, password TEXT, description TEXT, contactID TEXT)",
+                "CREATE TABLE Roles (role TEXT PRIMARY KEY, description TEXT, roleType INTEGER)",
+                "CREATE TABLE UserRole (username TEXT, role TEXT, PRIMARY KEY (username, role))",
+                "CREATE TABLE Permission (role TEXT, accessType TEXT, identifier TEXT, accessRight INTEGER, PRIMARY KEY (role, accessType, identifier))",
+                "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
+                string.Format("INSERT INTO Users VALUES ('admin', '{0}', 'Administrator', NULL)", new Hasher().Hash("admin", "secret")),
+                "INSERT INTO UserRole VALUES ('admin', 'admin')",
+                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)");
+            // The editable lists (causes, priority factors and the like) are read from the database.
+            ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(work.Database);
+            work.Variables = new VariableManagerService(work.Database);
+            work.Variables.RefreshCache();
+            work.AccessControl = new AccessControlManager(work.Database);
+            work.AccessControl.Refresh();
+            if (!work.AccessControl.AuthenticateUser("admin", "secret")) throw new InvalidOperationException("admin not signed in");
+            // A test that failed part way may have left its components registered.
+            AppToolKit.GetInstance().UnregisterComponent("MyData.Component.AccessControl");
+            AppToolKit.GetInstance().UnregisterComponent("MyData.MyWork.MyWorkManager");
+            AppToolKit.GetInstance().RegisterComponent("MyData.Component.AccessControl", work.AccessControl);
+            work.AssetRegister = new AssetRegisterService(new NoCategories());
+
+            work.MainWindow = new Form { IsMdiContainer = true, Width = 1200, Height = 900 };
+            work.MainWindow.Show();
+            work.Manager = new MyWorkManager(null, work.AssetRegister, null, null, null, work.MainWindow, work.Database, work.Variables);
+            MyWorkManager.Instance = work.Manager;
+            AppToolKit.GetInstance().RegisterComponent("MyData.MyWork.MyWorkManager", work.Manager);
+            // The lists read their quick filters from the program's folder, where the build puts
+            // the template beside the module; the test runner is the program here.
+            var template = Path.Combine(Application.StartupPath, "LayoutTemplate", "WorkManagement_GridView_Template.xml");
+            if (!File.Exists(template))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(template));
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(WorkManagement).Assembly.Location), "LayoutTemplate", "WorkManagement_GridView_Template.xml"), template);
+            }
+            work.Manager.RegisterAllModules();
+            return work;
+        }
+
+        /// <summary>The first control of a type under a form or control.</summary>
+        public static T Find<T>(Control root) where T : Control
+        {
+            foreach (Control child in root.Controls)
+            {
+                var found = child as T ?? Find<T>(child);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>Clicks the button of a screen as a user would, by its caption.</summary>
+        public static void Click(Control root, string caption)
+        {
+            var button = All(root).OfType<Button>().FirstOrDefault(b => b.Text == caption);
+            if (button == null) throw new InvalidOperationException("no button " + caption + " on " + root.Name);
+            // A button on another tab is reached by choosing its tab first.
+            for (Control parent = button.Parent; parent != null; parent = parent.Parent)
+            {
+                var page = parent as XtraTabPage;
+                var tabs = page == null ? null : page.Parent as XtraTabControl;
+                if (tabs != null) tabs.SelectedTabPage = page;
+            }
+            button.PerformClick();
+        }
+
+        private static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control child in root.Controls)
+            {
+                yield return child;
+                foreach (var below in All(child)) yield return below;
+            }
+        }
+
+        public void Dispose()
+        {
+            foreach (Form child in MainWindow.MdiChildren) child.Dispose();
+            MainWindow.Dispose();
+            AppToolKit.GetInstance().UnregisterComponent("MyData.MyWork.MyWorkManager");
+            AppToolKit.GetInstance().UnregisterComponent("MyData.Component.AccessControl");
+            MyWorkManager.Instance = null;
+            XpoDefault.DataLayer = null;
+        }
+    }
+}

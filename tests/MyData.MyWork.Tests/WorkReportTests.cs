@@ -1,0 +1,41 @@
+using System;
+using System.Linq;
+using DevExpress.Xpo;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Reports;
+using MyData.MyWork.Reports.WorkReport;
+using Xunit;
+
+namespace MyData.MyWork.Tests
+{
+    /// <summary>
+    /// The standard work reports' selections: outstanding work (scheduled, not completed) and the
+    /// overdue backlog (not completed, due before today).
+    /// </summary>
+    public class WorkReportTests
+    {
+        private static string[] Listed(WorkReportHandlerBase handler)
+        {
+            return new XPCollection<WorkItem>(new UnitOfWork(), handler.DefaultCriteriaOperator)
+                .Select(w => w.FieldComments).OrderBy(c => c).ToArray();
+        }
+
+        [Fact]
+        public void TheOutstandingAndOverdueReportsListTheOpenWorkOnly()
+        {
+            using (WorkManagement.Start())
+            {
+                var unitOfWork = new UnitOfWork();
+                var today = DateTime.Today;
+                new WorkItem(unitOfWork) { FieldComments = "done late", ScheduledDate = today.AddDays(-9), DueDate = today.AddDays(-5), CompleteDate = today.AddDays(-1) }.Save();
+                new WorkItem(unitOfWork) { FieldComments = "late", ScheduledDate = today.AddDays(-9), DueDate = today.AddDays(-2) }.Save();
+                new WorkItem(unitOfWork) { FieldComments = "on time", ScheduledDate = today.AddDays(1), DueDate = today.AddDays(3) }.Save();
+                new WorkItem(unitOfWork) { FieldComments = "unplanned", DueDate = today.AddDays(-1) }.Save();
+                unitOfWork.CommitChanges();
+
+                Assert.Equal(new[] { "late", "on time" }, Listed(new OutStandingWorkReportHandler()));
+                Assert.Equal(new[] { "late", "unplanned" }, Listed(new OverdueBacklogReportHandler()));
+            }
+        }
+    }
+}

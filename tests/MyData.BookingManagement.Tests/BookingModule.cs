@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Cysalix.Data.Database;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
+using DevExpress.XtraScheduler;
+using MyData.BookingManagement;
+using MyData.BookingManagement.Entity.XPO;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Component;
+using MyData.Components.Services;
+using MyData.Util;
+
+namespace MyData.BookingManagement.Tests
+{
+    /// <summary>
+    /// The booking module as the program starts it: a BookingManager on an MDI window, the asset
+    /// register of one category (Bridges) and its assets in a SQLite database (Mono's provider)
+    /// where SQL Server would be, the bookings (XPO) in memory.
+    /// </summary>
+    internal sealed class BookingModule : IDisposable
+    {
+        public readonly Form Window = new Form { IsMdiContainer = true, Width = 1000, Height = 700 };
+        public readonly IAssetRegisterService Register = new AssetRegisterService(new Index());
+        public readonly IDatabaseService Database;
+        public readonly BookingManager Manager;
+        public readonly DevExpress.XtraNavBar.NavBarControl NavBar = new DevExpress.XtraNavBar.NavBarControl { Dock = DockStyle.Left, PaintStyleKind = DevExpress.XtraNavBar.NavBarViewKind.NavigationPane };
+
+        private class Index : IAssetIndexParser
+        {
+            public IDictionary<string, IAssetCategoryMetadata> GenerateAssetDictionary()
+            {
+                return new Dictionary<string, IAssetCategoryMetadata> { { "Bridges", Category.Bridges() } };
+            }
+        }
+
+        public BookingModule()
+        {
+            XpoDefault.DataLayer = new SimpleDataLayer(new InMemoryDataStore());
+            Database = CreateDatabase(
+                "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, assetID TEXT, assetName TEXT, segmentID TEXT, assetClass TEXT, zone TEXT)",
+                "INSERT INTO Bridges VALUES (1, 'BR1', 'Old Bridge', 'S1', 'Road Bridge', 'North')",
+                "INSERT INTO Bridges VALUES (2, 'BR2', 'New Bridge', 'S2', 'Foot Bridge', 'South')",
+                "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
+                "INSERT INTO Booking VALUES ('Bridges', 1)",
+                "INSERT INTO Booking VALUES ('Bridges', 2)",
+                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)",
+                "INSERT INTO ComboBoxItems VALUES ('BookingForm', 'outDetailConditionMDCB', 'SERVICEABLE')",
+                "CREATE TABLE Photos (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME)");
+            Cysalix.Data.ComboBox.Data.ComboBoxItemCollectionManager.CollectionManager = new Cysalix.Data.ComboBox.Data.ComboBoxItemCollectionManager(Database);
+            Manager = new BookingManager(Window, null, Register, null, Database);
+            AppToolKit.GetInstance().UnregisterComponent("MyData.BookingManagement.BookingManager");
+            AppToolKit.GetInstance().RegisterComponent("MyData.BookingManagement.BookingManager", Manager);
+            Window.Controls.Add(NavBar);
+            Manager.RegisterMainNavPane(NavBar);
+            Window.Show();
+        }
+
+        internal static IDatabaseService CreateDatabase(params string[] sql)
+        {
+            var database = new DatabaseService("Data Source=" + Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db")) { ProviderType = "Mono.Data.Sqlite" };
+            using (DbConnection connection = database.CreateConnection())
+            {
+                connection.Open();
+                foreach (var statement in sql)
+                {
+                    using (var command = connection.CreateCommand())
+                    {
+                        command.CommandText = statement;
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            return database;
+        }
+
+        /// <summary>A stored booking of a bridge (none for 0).</summary>
+        public Booking Save(string subject, DateTime start, DateTime end, int bridge, DateTime? bookedOut = null, DateTime? returned = null)
+        {
+            var unitOfWork = new UnitOfWork();
+            var booking = new Booking(unitOfWork) { Subject = subject, Start = start, End = end, OutDetailDate = bookedOut, InDetailDate = returned };
+            if (bridge > 0)
+                booking.AssignAsset("Bridges", bridge);
+            unitOfWork.CommitChanges();
+            return booking;
+        }
+
+        /// <summary>The module's screen of the given kind, opened from its nav pane entry.</summary>
+        public T Open<T>(string navItem) where T : Form
+        {
+            var link = Descendants(NavBar).OfType<LinkLabel>().Single(label => label.Text == navItem);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            Application.DoEvents();
+            return Window.MdiChildren.OfType<T>().Single();
+        }
+
+        public void Dispose()
+        {
+            Window.Dispose();
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static void Click(Control parent, string name)
+        {
+            Find<Button>(parent, name).PerformClick();
+        }
+
+        /// <summary>The scheduler's appointments and occurrences over the year around today.</summary>
+        public static List<Appointment> Appointments(Form form)
+        {
+            return Find<SchedulerControl>(form, "schedulerControl").Storage.GetAppointments(DateTime.Today.AddYears(-1), DateTime.Today.AddYears(1)).ToList();
+        }
+
+        /// <summary>
+        /// Runs code that shows forms modally and hands each such form (message boxes aside), in
+        /// the order they open, to the next answer, run on the form's own thread as a user would
+        /// act on it.
+        /// </summary>
+        public static void Answer(Action action, params Action<Form>[] answers)
+        {
+            var answered = new HashSet<Form>();
+            var next = 0;
+            var done = false;
+            var watcher = new Thread(() =>
+            {
+                while (!Volatile.Read(ref done))
+                {
+                    Thread.Sleep(100);
+                    try
+                    {
+                        foreach (Form form in Application.OpenForms)
+                        {
+                            if (!form.Modal || !form.IsHandleCreated || answered.Contains(form) || form.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox")) continue;
+                            answered.Add(form);
+                            if (next < answers.Length)
+                            {
+                                var answer = answers[next++];
+                                form.BeginInvoke((Action)(() => answer(form)));
+                            }
+                            break;
+                        }
+                    }
+                    catch (InvalidOperationException) { } // the list changed while it was read
+                }
+            }) { IsBackground = true };
+            watcher.Start();
+            try { action(); }
+            finally { Volatile.Write(ref done, true); watcher.Join(); }
+        }
+    }
+}
+
+namespace MyData.BookingManagement.Tests
+{
+    /// <summary>An asset category of the register as its metadata gives it: a table and the name shown.</summary>
+    internal class Category : MyData.Components.Metadata, IAssetCategoryMetadata
+    {
+        public static Category Bridges() { var c = new Category(); c.DataMetadata.TableName = "Bridges"; c.UIMetadata.DisplayName = "Bridges"; return c; }
+        public IEnumerable<MyData.Components.AssetRegister.ValuationComponentDescriptor> ValuationOutputs { get { return null; } }
+        public bool IsEmptyValuationComponent(System.Data.DataRow original, MyData.Components.AssetRegister.ValuationComponentDescriptor d) { return false; }
+        public IEnumerable<ReportField> ReportFields { get { return null; } }
+        public bool IsPmMetreSupported { get { return false; } }
+    }
+}

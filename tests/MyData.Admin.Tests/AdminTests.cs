@@ -2,6 +2,8 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -9,11 +11,14 @@ using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Controls.ProgressControl.Multiple.Views;
 using Crownwood.Magic.Controls;
+using Cysalix.Licence;
+using Cysalix.Licence.UI.Controls;
 using DevExpress.XtraEditors;
 using MyData.Admin;
 using MyData.Admin.AutoPatches;
 using MyData.Admin.InstallProgress;
 using MyData.Core;
+using MyData.Core.IssueReporter;
 using MyData.Core.Preferences.View;
 using Xunit;
 
@@ -157,6 +162,57 @@ namespace MyData.Tests
                 Assert.Equal("Shared Directory verified.", items[0].Message);
                 Assert.Equal(ItemStatus.Failed, items[1].Status);
                 Assert.NotEmpty(boxes);
+            }
+        }
+
+        [Fact]
+        public void TheLicencePageWithoutADatabaseShowsNoLicenceAndTheLicenceServerRefusesTheKey()
+        {
+            string configPath;
+            using (var form = OpenWizard(out configPath))
+            using (var server = new HttpListener())
+            {
+                EnterSiteSettings(form, Folder());
+                var wizard = Get<WizardControl>(form, "wizardControl");
+                wizard.SelectedIndex = 2;
+                wizard.SelectedIndex = 3;
+
+                var licence = Get<LoadLicenceControl>(form, "loadLicenceControl");
+                Assert.Equal("Unable to connect to the database", licence.Controls.Find("statusLabel", true)[0].Text);
+
+                licence.Controls.Find("licenceKeyTextBox", true)[0].Text = "K-1";
+                // the licence server stand-in at the address App.config gives: it refuses every request
+                server.Prefixes.Add("http://127.0.0.1:47041/");
+                server.Start();
+                var request = Task.Run(() =>
+                {
+                    var context = server.GetContext();
+                    context.Response.StatusCode = 403;
+                    context.Response.StatusDescription = "Licence key refused";
+                    context.Response.Close();
+                    return context.Request.Url.AbsolutePath;
+                });
+                var boxes = MessageBoxes.Capture(((Button)licence.Controls.Find("activateButton", true)[0]).PerformClick);
+
+                Assert.True(request.Wait(TimeSpan.FromSeconds(30)), "no request reached the licence server");
+                Assert.EndsWith(ConstantsLicense.ErrorDueTo + " Licence key refused", Assert.Single(boxes).Value);
+            }
+        }
+
+        [Fact]
+        public void ReportIssueOpensTheIssueReportOfTheAdminUtility()
+        {
+            string configPath;
+            using (var form = OpenWizard(out configPath))
+            {
+                Get<WizardControl>(form, "wizardControl").SelectedIndex = 2;
+                string title = null;
+                WhenShown<SendIssueView>(Get<Button>(form, "reportIssueButton1").PerformClick, view =>
+                {
+                    title = view.Text;
+                    view.Close();
+                });
+                Assert.Equal("Report Issue", title);
             }
         }
 

@@ -1,4 +1,4 @@
-namespace MyData
+namespace MyData.Properties
 {
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.

@@ -1,7 +1,5 @@
 using MyData.Components.ApplicationCustomization;
-using MyData.Data.Authentication;
 using MyData.Properties;
-using MyDataUtil;
 using System.Drawing;
 using Cysalix.Common.ApplicationCustomization;
 

@@ -1,5 +1,4 @@
 using log4net;
-using MyData.Data.DB.Upgrades.Data;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;

@@ -9,7 +9,7 @@ using Cysalix.Data.Database;
 using Cysalix.Data.Database.XPO;
 using DevExpress.Xpo;
 using log4net;
-using MyData.Admin.AutoPatches;
+//TMP using MyData.Admin.AutoPatches;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
 using MyData.Components.Patch;

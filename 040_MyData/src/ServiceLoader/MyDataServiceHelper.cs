@@ -58,17 +58,17 @@ using MyData.Core.Version;
 using MyData.Data;
 using MyData.DatabaseCheckers;
 using MyData.DatabaseCheckers.Exceptions;
-using MyData.FleetAndPlantManagement.GuiComponents;
-using MyData.FleetAndPlantManagement.OperationsAndFuelConsumption.Xtraforms;
+//TMP using MyData.FleetAndPlantManagement.GuiComponents;
+//TMP using MyData.FleetAndPlantManagement.OperationsAndFuelConsumption.Xtraforms;
 using MyData.GIS;
 using MyData.MyWork;
 using MyData.MyWork.Controls;
 using MyData.MyWork.DataIntegration.Focus;
 using MyData.MyWork.DataIntegration;
-using MyData.MyWork.GuiComponents;
+//TMP using MyData.MyWork.GuiComponents;
 using MyData.MyWork.Modules.CustomerRequests;
 using MyData.MyWork.Terminology;
-using MyData.MyWork.Validation;
+//TMP using MyData.MyWork.Validation;
 using MyData.Resource;
 using MyData.Util;
 
@@ -531,7 +531,7 @@ namespace MyData.ServiceLoader
             // using any of these lookups receive the same instance.
             _serviceUnityContainer.RegisterInstance(_applicationDescriptor);
             AppToolKit.GetInstance().RegisterComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor", _applicationDescriptor);
-            _serviceUnityContainer.RegisterInstance<IApplicationResourceDescriptor>(_applicationDescriptor);
+            _serviceUnityContainer.RegisterInstance<IApplicationResourceDescriptor>((IApplicationResourceDescriptor)_applicationDescriptor);
             AppToolKit.GetInstance().RegisterComponent("Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor", ((IApplicationResourceDescriptor)_applicationDescriptor));
         }
     }

@@ -85,7 +85,7 @@ namespace MyData.DatabaseCheckers
 
                         try
                         {
-                            AssetDatabaseParser.ParseXML(parseData, item, AssetDBParseMode.UIManager);
+                            AssetDatabaseParser.ParseXML(parseData, item, AssetDBParseMode.ASSET_DB_PARSE_MODE_NORMAL);
                         }
                         catch (Exception e)
                         {

@@ -9,7 +9,7 @@ using Cysalix.Data.Database;
 using Cysalix.Data.Database.XPO;
 using DevExpress.Xpo;
 using log4net;
-//TMP using MyData.Admin.AutoPatches;
+using MyData.Admin.AutoPatches;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
 using MyData.Components.Patch;

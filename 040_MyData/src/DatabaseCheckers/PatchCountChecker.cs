@@ -3,7 +3,7 @@ using System.Text;
 using Cysalix.Data.Database;
 using DevExpress.Xpo;
 using log4net;
-//TMP using MyData.Admin.AutoPatches;
+using MyData.Admin.AutoPatches;
 using MyData.Components.Patch;
 using System.Data.Common;
 using System.Linq;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Xml;
 using Cysalix.Data.Database;
-//TMP using MyData.Admin.AutoPatches;
+using MyData.Admin.AutoPatches;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
 using MyData.Components.Patch;

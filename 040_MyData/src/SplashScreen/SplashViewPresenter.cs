@@ -141,7 +141,12 @@ namespace MyData.SplashScreen
             }
 
             _view.StatusText = "Connecting to the database";
-            _serviceHelper.InitDatabaseService(new DatabaseServiceFactory(preference.ConnectionString).DatabaseService);
+            return LoadServices(preference, new DatabaseServiceFactory(preference.ConnectionString).DatabaseService);
+        }
+
+        internal bool LoadServices(Preference preference, IDatabaseService databaseService)
+        {
+            _serviceHelper.InitDatabaseService(databaseService);
             _serviceHelper.InitReportDatabaseSevice(preference);
 
             _view.StatusText = "Checking the database";

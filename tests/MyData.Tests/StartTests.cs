@@ -1,0 +1,72 @@
+using System;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using Cysalix.Data.Database;
+using Cysalix.Licence;
+using MyData.Components.Security;
+using MyData.Core;
+using MyData.Core.Preferences;
+using MyData.Core.Version;
+using MyData.ServiceLoader;
+using MyData.SplashScreen;
+using Unity;
+using Xunit;
+
+namespace MyData.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void ALinkWithoutAnActionIsRefusedBeforeTheSplashView()
+        {
+            var shown = MessageBoxes.Capture(() => MessageBoxes.RunMain(typeof(Program).Assembly, "mydata:assetCategory=Roads&assetID=7"));
+
+            var box = Assert.Single(shown);
+            Assert.StartsWith("The link mydata:assetCategory=Roads&assetID=7 cannot be opened", box.Value);
+            Assert.DoesNotContain(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(), form => form is SplashViewDialog);
+        }
+
+        /// <summary>
+        /// A database at this build's schema (SQLite, Mono's provider, where SQL Server would be)
+        /// passes the database check; no licence verifies here, so the start stops at the licence:
+        /// no service is registered, no sign-in is offered and the main window is never made.
+        /// </summary>
+        [Fact]
+        public void TheStartStopsWhenTheLicenceIsRefused()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+            var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
+            using (DbConnection connection = database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "CREATE TABLE ComboBoxItems (uniqueID INTEGER PRIMARY KEY, parentFormName, collectionName, itemValue); " +
+                                      "CREATE TABLE Weightings (uniqueID INTEGER PRIMARY KEY, FormName, ResultRef); " +
+                                      "CREATE TABLE ParameterWeights (uniqueID INTEGER PRIMARY KEY, WeightingID, ParameterRef, Weight); " +
+                                      "CREATE TABLE FieldTracker (uniqueID INTEGER PRIMARY KEY, parentName, parentUniqueID, fieldName, changedValue, comments, changeDate); " +
+                                      "CREATE TABLE ScalingRules (uniqueID INTEGER PRIMARY KEY, ruleID, indexValue, parentFormName, collectionName); " +
+                                      "CREATE TABLE ScalingRanges (uniqueID INTEGER PRIMARY KEY, ruleID, min, max); " +
+                                      "CREATE TABLE ScalingRaws (uniqueID INTEGER PRIMARY KEY, ruleID, rawValue); " +
+                                      "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT); " +
+                                      "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyVersion.FullVersion + "')";
+                command.ExecuteNonQuery();
+            }
+            var helper = new MyDataServiceHelper();
+            using (var view = new SplashViewDialog(null, false))
+            {
+                var presenter = new SplashViewPresenter(view, helper, new MyDataConfigSection(), Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml"));
+                bool completed = false;
+                presenter.LoadServiceCompleted += (sender, e) => completed = true;
+
+                Assert.False(presenter.LoadServices(new PreferenceUser("none.config"), database));
+
+                Assert.False(LicenseStatus.IsLicenseValid);
+                Assert.EndsWith(LicenseStatus.StatusMessage + Environment.NewLine, view.StatusText);
+                Assert.False(helper.ServiceUnityContainer.IsRegistered<IAccessControlManager>());
+                Assert.False(view.IsLoadCompletedSuccess);
+                Assert.False(completed);
+            }
+        }
+    }
+}

@@ -2,8 +2,20 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.IO;
 using System.Windows.Forms;
+using Cysalix.Common.ApplicationCustomization;
+using Cysalix.Controls.ProgressControl.Multiple;
 using DevExpress.XtraBars;
+using log4net;
+using MyData.BookingManagement;
+using MyData.Components.AggregateManagement.AggregateForm;
+using MyData.Components.ApplicationCustomization;
+using MyData.Components.Search;
+using MyData.Components.Services.LoggingAppenders;
+using MyData.Components.Template;
+using MyData.Core.WebProtocol;
+using MyData.SustainabilityModule;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
 using MyData.Components;
@@ -63,6 +75,152 @@ namespace MyData
     /// <seealso cref="DevExpress.XtraEditors.XtraForm" />
     public partial class MainWindow : XtraForm
     {
+        private const string STAGE1_IN_PROGRESS = "Revaluation Adjustment Phase In Progress";
+        private const string ACTIVE_FYEAR_STRING = "Active Financial Year: {0}";
+        private const string GLOBAL_CONFIG_LABEL_STRING = "Global Configuration: {0}";
+
+        private static readonly ILog _log = LogManager.GetLogger(typeof(MainWindow));
+
+        private readonly IUnityContainer unityContainer;
+        private readonly ProtocolHandler _protocolHandler;
+        private readonly IMyDataPackageDescriptor _packageDescriptor;
+        private readonly IApplicationResourceDescriptor _applicationResourceDescriptor;
+        private readonly Preference preferenceSystem;
+        private readonly IVariableManagerService _variableManagerService;
+        private IAccessControlManager accessControlManager;
+        private IEnumerable<IAssetCategoryMetadata> assetCategories;
+        private MyWorkManager myWorkManager;
+        private IDictionary<AggregateManagementType, IAggregateManagementForm> aggregateManagementForms;
+        private readonly List<ToolStripButton> gisIntegrationButtons = new List<ToolStripButton>();
+        private SearchableTreeView stvSearchableTreeView;
+        private bool _isFormShown;
+
+        // close of the financial year
+        private DateTime close1Start;
+        private bool ValidationFlag;
+        private Exception backgroundThreadException;
+        private List<IAssetCategoryMetadata> missingAssetCategorys;
+        private MultipleProgressBarPresenter _progressPresenter;
+        private ProgressForm missingClose1ProgressForm;
+        private BackgroundWorker missingClose1CategoriesBGWroker;
+        private string[] missingClose1Categories;
+
+        /// <summary>
+        /// The main window of a completed start: the services of the splash view's presenter, and
+        /// the link the program was started with (navigated to once the window is loaded).
+        /// </summary>
+        public MainWindow(ISplashViewPresenter splashViewPresenter, ProtocolHandler protocolHandler)
+        {
+            unityContainer = splashViewPresenter.ServiceUnityContainer;
+            _protocolHandler = protocolHandler;
+            _packageDescriptor = splashViewPresenter.PackageDescriptors;
+            _applicationResourceDescriptor = unityContainer.Resolve<IApplicationResourceDescriptor>();
+            preferenceSystem = (Preference)AppToolKit.GetInstance().GetComponent("MyData.Core.Preference");
+            _variableManagerService = unityContainer.Resolve<IVariableManagerService>();
+            accessControlManager = unityContainer.Resolve<IAccessControlManager>();
+
+            InitializeComponent();
+            Text = _applicationResourceDescriptor.ApplicationName;
+            Icon = _applicationResourceDescriptor.SystemIcon;
+            Load += MainWindow_Load;
+        }
+
+        private void MainWindow_Load(object sender, EventArgs e)
+        {
+            RegisterGUIControls();
+            assetCategories = assetRegisterService.GetAllAssetCategories();
+
+            var gisProductLocator = new GisProductLocator(new GisAssemblyManager(), _packageDescriptor);
+            unityContainer.RegisterInstance<IGisProductLocator>(gisProductLocator);
+            AppToolKit.GetInstance().RegisterComponent("MyData.Component.Template.TemplateManager",
+                new TemplateManager(Path.Combine(MDUtilities.ApplicationDataPath, "Templates")));
+
+            stvSearchableTreeView = new SearchableTreeView
+            {
+                Dock = DockStyle.Fill,
+                Presenter = unityContainer.Resolve<TreePresenter>(),
+                CategorySearchFormPresenter = unityContainer.Resolve<AssetCategorySearchFormPresenter>(),
+                AssetSearchService = unityContainer.Resolve<IAssetSearchService>(),
+                AssetRegisterService = assetRegisterService
+            };
+            stvSearchableTreeView.AdvancedSearchTypeSelected += stvSearchableTreeView_AdvancedSearchTypeSelected;
+            MainWindowNavBarGroupControl.Controls.Add(stvSearchableTreeView);
+
+            var databaseService = unityContainer.Resolve<IDatabaseService>();
+            var assetSearchService = unityContainer.Resolve<IAssetSearchService>();
+            myWorkManager = new MyWorkManager(gisProductLocator, assetRegisterService, unityContainer.Resolve<IAssetRegisterGisFacade>(),
+                                              assetSearchService, unityContainer.Resolve<IAssetNavigationService>(), this,
+                                              databaseService, _variableManagerService);
+            MyWorkManager.Instance = myWorkManager;
+            AppToolKit.GetInstance().RegisterComponent("MyData.MyWork.MyWorkManager", myWorkManager);
+            if (_packageDescriptor.IsWorkManagementOn)
+            {
+                myWorkManager.RegisterAllModules();
+            }
+            workManagementNavBarGroup.Visible = _packageDescriptor.IsWorkManagementOn;
+            workManagementToolStripMenuItem.Visible = _packageDescriptor.IsWorkManagementOn;
+
+            if (_packageDescriptor.IsBookingManagementOn)
+            {
+                var bookingManager = new BookingManager(this, gisProductLocator, assetRegisterService, assetSearchService, databaseService);
+                // the booking form's "Create Work Ticket" finds it by this key
+                AppToolKit.GetInstance().RegisterComponent("MyData.BookingManagement.BookingManager", bookingManager);
+                bookingManager.RegisterMainNavPane(mainWindowNavBarControl);
+                bookingManager.CreateWorkTicket += myWorkManager.OpenCreateNewWorkTicketForm;
+            }
+
+            if (_packageDescriptor.IsSustainabilityOn)
+            {
+                var sustainabilityManager = new SustainabilityManager(this, assetRegisterService, assetSearchService, gisProductLocator, databaseService);
+                sustainabilityManager.RegisterDataStore();
+                sustainabilityManager.RegisterMainNavPane(mainWindowNavBarControl);
+                // the asset record's Sustainability tab, registered before any record of the category is made
+                foreach (var category in assetCategories)
+                {
+                    category.RegisterPrivateInjectionControlPresenter(
+                        new MyData.SustainabilityModule.Controls.EnergyActivityRawData.AssetRegisterUserControlPresenter(assetRegisterService, assetSearchService, gisProductLocator));
+                }
+            }
+
+            // a form key without a form opens nothing
+            aggregateManagementForms = Enum.GetValues(typeof(AggregateManagementType)).Cast<AggregateManagementType>()
+                                           .ToDictionary(type => type, type => (IAggregateManagementForm)null);
+
+            foreach (var appender in LogManager.GetRepository().GetAppenders().OfType<ToolStripStatusLabelAppender>())
+            {
+                appender.ToolStripStatusLabel = tssStatusLabelInfo;
+            }
+            foreach (MdiClient mdiClient in Controls.OfType<MdiClient>())
+            {
+                mdiClient.Paint += PaintClientBackground;
+                mdiClient.Resize += SizeClientBackground;
+            }
+            RefreshStatusBarDetails();
+            IntitializeGisIntegrationButtons();
+            SetTimer();
+
+            ProtocolArgs link = _protocolHandler.ProtocolArguments;
+            if (link != null && link.Action == "goto")
+            {
+                unityContainer.Resolve<IAssetNavigationService>().GoToAsset(link["assetCategory"], link["assetID"]);
+            }
+        }
+
+        private void searchForm_SearchProfilesUpdated(object sender, EventArgs e)
+        {
+            stvSearchableTreeView.RefreshProfileList();
+        }
+
+        private void MainWindow_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel = !IsNotCancelledConfirmSaveChanges();
+        }
+
+        private void MainWindow_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Refreshtimer.Enabled = false;
+        }
+
         /// <summary>
         /// Intitializes the gis integration buttons.
         /// </summary>
@@ -699,7 +857,7 @@ namespace MyData
         {
             // The indexer must have an entry for each form key, or the lookup fails before the
             // null check; a null entry just means nothing opens.
-            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.ManualAndCatalogue];
+            IAggregateManagementForm form = aggregateManagementForms[AggregateManagementType.ManualsAndCatalogues];
             if (form != null)
             {
                 // The form is reused rather than rebuilt: it is made visible and maximised, so the
@@ -716,7 +874,7 @@ namespace MyData
         /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
         private void valuationUnitRateCalculatorNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
-            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.UnitRateCalculator];
+            IAggregateManagementForm form = aggregateManagementForms[AggregateManagementType.UnitRateCalculator];
             if (form != null)
             {
                 form.Visible = true;
@@ -731,7 +889,7 @@ namespace MyData
         /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
         private void starRatingCalcsNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
-            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.StarRatingCalculator];
+            IAggregateManagementForm form = aggregateManagementForms[AggregateManagementType.StarRatingCalculator];
             if (form != null)
             {
                 form.Visible = true;
@@ -746,7 +904,7 @@ namespace MyData
         /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
         private void sustainabilityCalcsNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
-            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.SustainabilityCalculator];
+            IAggregateManagementForm form = aggregateManagementForms[AggregateManagementType.SustainabilityCalculator];
             if (form != null)
             {
                 form.Visible = true;
@@ -761,7 +919,7 @@ namespace MyData
         /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
         private void equipmentServicingFormsNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
-            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.EquipmentServiceForm];
+            IAggregateManagementForm form = aggregateManagementForms[AggregateManagementType.EquipmentServicingFormsCalculator];
             if (form != null)
             {
                 form.Visible = true;
@@ -776,7 +934,7 @@ namespace MyData
         /// <param name="e">The <see cref="NavBarLinkEventArgs"/> instance containing the event data.</param>
         private void dataFormNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
         {
-            IAggregateManagementForm form = aggregateManagementForms[AggregateForms.DataForm];
+            IAggregateManagementForm form = aggregateManagementForms[AggregateManagementType.DataForm];
             if (form != null)
             {
                 form.Visible = true;
@@ -815,7 +973,7 @@ namespace MyData
             else if (e.Group.Equals(manualAndCatalogueNavBarGroup))
             {
                 // Choosing the Manual and Catalogue group opens the same form as its nav link.
-                IAggregateManagementForm form = aggregateManagementForms[AggregateForms.ManualAndCatalogue];
+                IAggregateManagementForm form = aggregateManagementForms[AggregateManagementType.ManualsAndCatalogues];
                 if (form != null)
                 {
                     form.Visible = true;

@@ -7,6 +7,7 @@ using log4net;
 using Unity;
 using MyData.Admin;
 using MyData.Components;
+using MyData.Properties;
 using MyData.Components.Services;
 using MyData.Components.TreeView;
 using MyData.Core.IRIS;

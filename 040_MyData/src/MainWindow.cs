@@ -15,6 +15,27 @@ using MyData.Components.Search;
 using MyData.Components.Services.LoggingAppenders;
 using MyData.Components.Template;
 using MyData.Core.WebProtocol;
+using MyData.Core.CoreReporting.DataValidation;
+using MyData.Core.CoreReporting.InventoryReport.Generators;
+using MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.Generators;
+using MyData.Core.CoreReporting.OLD_Implementation.DetailsReport.Generators;
+using MyData.Core.CoreReporting.ReportHandlers;
+using MyData.Core.IRIS;
+using MyData.Core.IssueReporter;
+using MyData.Core.SimpleExchange;
+using MyData.Components.CategoryConfig;
+using MyData.Components.CategoryConfig.UI;
+using MyData.Components.Contact.Contractor;
+using MyData.Components.CustomReport;
+using MyData.Components.ExportDataDictionary;
+using MyData.Components.Graffiti;
+using MyData.Components.OpenAllCategories;
+using MyData.Components.ValuationPeriod.DataExchange.Wizard;
+using MyData.MyWork.Controls;
+using MyData.MyWork.Reports.DRALADEX;
+using MyData.MyWork.Reports.ESC;
+using MyData.MyWork.Reports.FinancialIntegration;
+using MyData.MyWork.WorkActivityContactConfig;
 using MyData.SustainabilityModule;
 using DevExpress.XtraEditors;
 using DevExpress.XtraNavBar;
@@ -157,7 +178,7 @@ namespace MyData
             {
                 myWorkManager.RegisterAllModules();
             }
-            workManagementNavBarGroup.Visible = _packageDescriptor.IsWorkManagementOn;
+            if (!_packageDescriptor.IsWorkManagementOn) mainWindowNavBarControl.Groups.Remove(workManagementNavBarGroup);
             workManagementToolStripMenuItem.Visible = _packageDescriptor.IsWorkManagementOn;
 
             if (_packageDescriptor.IsBookingManagementOn)
@@ -1021,5 +1042,411 @@ namespace MyData
         {
             myWorkManager.OpenAdvancedReport(WorkManagementComponent.CustomerRequest);
         }
+            #region Reports
+
+        private void OpenGenericReport(IGenericReportHandler handler)
+        {
+            loadGenericReport(handler, unityContainer.Resolve<IXmlResourceService>(), unityContainer.Resolve<IDatabaseService>(),
+                              unityContainer.Resolve<IMessageService>(), _variableManagerService);
+        }
+
+        private void InventoryReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new InventoryReportHandler());
+        }
+
+        private void financialReconcilationDetailsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new ReconciledDetailsReportHandler());
+        }
+
+        private void externalValuationDetailsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new ExternalValuationDetailsReportHandler());
+        }
+
+        private void closingDifferenceReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new ClosingDifferenceReportHandler());
+        }
+
+        private void assetMovementToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new AssetMovementReportHandler());
+        }
+
+        private void assetAdditionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new AssetAdditionReportHandler());
+        }
+
+        private void dataIntegrityReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new DataValidationReportHandler(unityContainer.Resolve<IAssetNavigationService>()));
+        }
+
+        private void assetMissingOpenBalanceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new AssetMissingOpeningBalanceReportHandler());
+        }
+
+        private void capitalWorksToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new CapitalWorksReportHandler());
+        }
+
+        private void impairmentReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new ImpairmentReportHandler());
+        }
+
+        private void inYearReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new InYearDepreciationReportHandler());
+        }
+
+        private void nAMFRatioToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new NamfRatioReportHandler());
+        }
+
+        private void taxationReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new TaxationReportHandler());
+        }
+
+        private void taxationProfitLossReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new TaxationProfitLossReportHandler());
+        }
+
+        private void customReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            CreateCustomReportGeneratePresenter().ShowReportTemplateSelectionDialogue(this);
+        }
+
+        private void customReportExportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            CreateCustomReportGeneratePresenter().ShowReportExportDialogue(this);
+        }
+
+        private CustomReportGeneratePresenter CreateCustomReportGeneratePresenter()
+        {
+            var recordView = ActiveMdiChild as AssetRecordView;
+            return new CustomReportGeneratePresenter(assetCategories, unityContainer.Resolve<IMessageService>(), unityContainer.Resolve<IDatabaseService>(),
+                                                     assetRegisterService, unityContainer.Resolve<IGisProductLocator>(), unityContainer.Resolve<IAssetSearchService>(),
+                                                     recordView == null ? null : recordView.AssetRecordViewPresenter);
+        }
+
+        private void customReportDesignerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new CustomReportCreatePresenter(assetCategories).ShowReportCreationDialogue(this);
+        }
+
+        #endregion
+
+        #region Asset register
+
+        private void startRevaluationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            StartRevaluationAdjustmentPhase();
+        }
+
+        private void finaliseRevaluationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FinaliseRevaluationPhase();
+        }
+
+        private void importClosingFinancialYearBalanceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var form = new WizardForm(assetRegisterService, unityContainer.Resolve<IDatabaseService>()))
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        private void importPoliceReferenceNumberToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new GraffitiRefNumberImportPresenter(unityContainer.Resolve<IDatabaseService>()).Import();
+        }
+
+        #endregion
+
+        #region Tools and services
+
+        private void configureCategoryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var presenter = new CategoryConfigPresenter(unityContainer.Resolve<ICategoryConfigurationManager>(), unityContainer.Resolve<ICreateNewPluginManager>(),
+                                                        assetRegisterService, unityContainer.Resolve<IAssetIDPatternService>(), accessControlManager,
+                                                        unityContainer.Resolve<IMessageService>());
+            presenter.ShowView(this);
+        }
+
+        private void exportDataDictionaryToExcelToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            using (var view = new ExportDataDictionaryView(new ExportDataDictionaryPresenter(assetRegisterService, unityContainer.Resolve<IMessageService>()), this))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        private void openAllCategoriesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var presenter = new OpenAllCategoriesPresenter(assetRegisterService, unityContainer.Resolve<IMessageService>(), unityContainer.Resolve<IAssetNavigationService>());
+            using (var view = new OpenAllCategoriesView(presenter))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        private void reportIssueToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var view = new SendIssueView(new SendIssuePresenter(false, false)))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        private void sendFeedbackToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var view = new SendIssueView(new SendIssuePresenter(true, false)))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        #endregion
+
+        #region IRIS
+
+        private void RunIrisExport(ISimpleExchangeHandler handler)
+        {
+            using (var form = new SimpleExchangeForm(handler))
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        private void roadInventoryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RunIrisExport(new RoadInventoryHandler(unityContainer.Resolve<IDatabaseService>(), assetRegisterService, _variableManagerService));
+        }
+
+        private void exportRoadElementToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RunIrisExport(new RoadElementHandler(unityContainer.Resolve<IDatabaseService>(), assetRegisterService, _variableManagerService));
+        }
+
+        private void exportRoadGroupToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RunIrisExport(new RoadGroupHandler(unityContainer.Resolve<IDatabaseService>(), assetRegisterService, _variableManagerService));
+        }
+
+        private void pathInventoryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RunIrisExport(new PathInventoryHandler(unityContainer.Resolve<IDatabaseService>(), assetRegisterService, _variableManagerService));
+        }
+
+        private void intersectionNodeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RunIrisExport(new IntersectionNodeHandler(unityContainer.Resolve<IDatabaseService>(), assetRegisterService, _variableManagerService));
+        }
+
+        private void importRoadInventoryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // the roads category the IRIS export reads (IRIS_ROADS_TABLE)
+            string roads = _variableManagerService.GetValue("IRIS_ROADS_TABLE").Equals("SealedRoads", StringComparison.InvariantCultureIgnoreCase) ? "SealedRoads" : "SealedRoadsIRIS";
+            IrisImport(roads, (databaseService, repository, provider) => new RoadInventoryImporter(databaseService, repository, provider));
+        }
+
+        private void importRoadElementToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            IrisImport("SealedElementsIRIS", (databaseService, repository, provider) => new RoadElementImporter(databaseService, repository, provider));
+        }
+
+        private void importIntersectionNodeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            IrisImport("IntersectionRoads", (databaseService, repository, provider) => new IntersectionNodeImporter(databaseService, repository, provider));
+        }
+
+        #endregion
+
+        #region Work management
+
+        private void startPageSummaryNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenModuleForm(WorkManagementComponent.HomeSummary);
+        }
+
+        private void viewCustomerRequestNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenModuleForm(WorkManagementComponent.CustomerRequest);
+        }
+
+        private void viewInspectionNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenModuleForm(WorkManagementComponent.Inspection);
+        }
+
+        private void viewWorkOrderNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenModuleForm(WorkManagementComponent.WorkOrder);
+        }
+
+        private void customerRequestAdvancedReportNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.CustomerRequest);
+        }
+
+        private void inspectionAdvancedReportNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.InspectionAsset);
+        }
+
+        private void workOrderAdvancedReportNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.WorkOrder);
+        }
+
+        private void workItemAdvancedReportNavBarItem_LinkClicked(object sender, NavBarLinkEventArgs e)
+        {
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.WorkItem);
+        }
+
+        private void customWorkOrderReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.WorkOrder);
+        }
+
+        private void customerInspectionReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenAdvancedReport(WorkManagementComponent.InspectionAsset);
+        }
+
+        private void ShowWorkManagementReport(WorkManagementReportForm form)
+        {
+            form.ShowDialog(this);
+            form.Close();
+        }
+
+        private void billOfQuantityGeneralToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWorkManagementReport(new WorkManagementReportForm(assetRegisterService, WorkManagementReportExtraType.BillOfQuantityGeneral));
+        }
+
+        private void billOfQuantityDetailReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWorkManagementReport(new WorkManagementReportForm(assetRegisterService, WorkManagementReportExtraType.BillOfQuantityASN, new ASNBillOfQuantityReportHandler()));
+        }
+
+        private void billOfQuantityWorkActivityReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWorkManagementReport(new WorkManagementReportForm(assetRegisterService, WorkManagementReportExtraType.BillOfQuantityWA, new WABillOfQuantityReportHandler()));
+        }
+
+        private void monthlyReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var handler = new MonthlyReportHandler(assetRegisterService, unityContainer.Resolve<IAssetSearchService>(),
+                                                   (GisProductLocator)unityContainer.Resolve<IGisProductLocator>(),
+                                                   unityContainer.Resolve<IDatabaseService>(), _variableManagerService);
+            ShowWorkManagementReport(new WorkManagementReportForm(assetRegisterService, WorkManagementComponent.WorkItem, handler));
+        }
+
+        private void activityBasedCostingToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            using (var form = new MyData.MyWork.Reports.ActivityBasedCosting.ReportForm(_variableManagerService))
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        private void activityBasedCostingReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenWorkActivityForm();
+        }
+
+        private void g2RMAPRoutineServicesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenDRALADEXReport(DRALADEXReportType.G2RMAPROUTINESERVICES, this);
+        }
+
+        private void m2G6SimpleAccomplishmentReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenDRALADEXReport(DRALADEXReportType.G6SIMPLEACCOMPLISHMENTREPORT, this);
+        }
+
+        private void m2G7DetailedAccomplishmentReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenDRALADEXReport(DRALADEXReportType.G7DETAILEDACCOMPLISHMENTREPORT, this);
+        }
+
+        private void m2G8RoutineServicesCostReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenDRALADEXReport(DRALADEXReportType.G8ROUTINESERVICESCOSTREPORT, this);
+        }
+
+        private void m2G9MaintenanceDefectsRegisterReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenDRALADEXReport(DRALADEXReportType.G9MAINTENANCEDEFECTSREGISTERREPORT, this);
+        }
+
+        private void billOfQuantityConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenBillOfQuantityForm();
+        }
+
+        private void bulkCreateNewWorkOrdersToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenWorkManagementDataExchangeFrom();
+        }
+
+        private void bulkUpdateInspectionAssetsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenInspectionAssetsDataExchangeFrom(this);
+        }
+
+        private void programmedMaintenanceConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenProgrammedMaintenanceConfigForm();
+        }
+
+        private void PMToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenPMPrograms(this);
+        }
+
+        private void customerRequestConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenCustomerRequestConfiguration(this);
+        }
+
+        private void updateWorkTicketsStatusToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.BulkUpdateWorkTicketsStatus(this);
+        }
+
+        private void outstandingInspectionAssetsReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenOutstandingInspectionAssets(unityContainer.Resolve<IAssetNavigationService>().CurrentAssetCategoryName);
+        }
+
+        private void serviceLevelResponseTimeConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var form = new ServiceLevelConfigurationForm(assetRegisterService))
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        private void WorkActivityContactConfigurationtoolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var presenter = new WorkActivityContactConfigPresenter(assetRegisterService, new WorkActivityContactConfigService(), new ContractorService());
+            using (var form = new WorkActivityContactConfigViewForm(presenter))
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        #endregion
     }
 }

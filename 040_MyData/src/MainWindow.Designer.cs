@@ -544,7 +544,6 @@ namespace MyData
             this.iconCURAssessmentToolStripMenuItem.Name = "iconCURAssessmentToolStripMenuItem";
             this.iconCURAssessmentToolStripMenuItem.Size = new System.Drawing.Size(265, 22);
             this.iconCURAssessmentToolStripMenuItem.Text = "iconCUR Assessment";
-            this.iconCURAssessmentToolStripMenuItem.Click += new System.EventHandler(this.iconCURAssessmentToolStripMenuItem_Click);
             // 
             // toolStripSeparator9
             // 
@@ -830,7 +829,6 @@ namespace MyData
             this.exceptionReportToolStripMenuItem.Name = "exceptionReportToolStripMenuItem";
             this.exceptionReportToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.exceptionReportToolStripMenuItem.Text = "Exception";
-            this.exceptionReportToolStripMenuItem.Click += new System.EventHandler(this.exceptionReportToolStripMenuItem_Click);
             // 
             // toolStripSeparator12
             // 
@@ -972,7 +970,6 @@ namespace MyData
             this.tsmMenuToolsItemRepairReports.Name = "tsmMenuToolsItemRepairReports";
             this.tsmMenuToolsItemRepairReports.Size = new System.Drawing.Size(225, 22);
             this.tsmMenuToolsItemRepairReports.Text = "Compact and Repair Reports";
-            this.tsmMenuToolsItemRepairReports.Click += new System.EventHandler(this.tsmMenuToolsItemRepairReports_Click);
             // 
             // fieldSchemaGeneratorToolStripMenuItem
             // 
@@ -1075,7 +1072,6 @@ namespace MyData
             this.valuationOutputExportToolStripMenuItem.Name = "valuationOutputExportToolStripMenuItem";
             this.valuationOutputExportToolStripMenuItem.Size = new System.Drawing.Size(236, 22);
             this.valuationOutputExportToolStripMenuItem.Text = "Valuation Output Export";
-            this.valuationOutputExportToolStripMenuItem.Click += new System.EventHandler(this.valuationOutputExportToolStripMenuItem_Click);
             // 
             // exportSMPConfigurationsToolStripMenuItem
             // 
@@ -1144,7 +1140,6 @@ namespace MyData
             this.exportDatabaseToolStripMenuItem.Name = "exportDatabaseToolStripMenuItem";
             this.exportDatabaseToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
             this.exportDatabaseToolStripMenuItem.Text = "Export Database";
-            this.exportDatabaseToolStripMenuItem.Click += new System.EventHandler(this.exportDatabaseToolStripMenuItem_Click);
             // 
             // intersectionNodeToolStripMenuItem
             // 
@@ -1325,7 +1320,6 @@ namespace MyData
             this.bulkAssociateAssetRecordsToolStripMenuItem.Name = "bulkAssociateAssetRecordsToolStripMenuItem";
             this.bulkAssociateAssetRecordsToolStripMenuItem.Size = new System.Drawing.Size(293, 22);
             this.bulkAssociateAssetRecordsToolStripMenuItem.Text = "Bulk Associate Asset Records";
-            this.bulkAssociateAssetRecordsToolStripMenuItem.Click += new System.EventHandler(this.bulkAssociateAssetRecordsToolStripMenuItem_Click);
             // 
             // tsmMenuToolsItemBulkAssetIdChangeRecords
             // 
@@ -1564,7 +1558,6 @@ namespace MyData
             this.tsmMenuHelpItemHelpContents.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F1)));
             this.tsmMenuHelpItemHelpContents.Size = new System.Drawing.Size(196, 22);
             this.tsmMenuHelpItemHelpContents.Text = "&Help Contents";
-            this.tsmMenuHelpItemHelpContents.Click += new System.EventHandler(this.tsmMenuHelpItemHelpContents_Click);
             //
             // trainingToolStripMenuItem
             //
@@ -1581,21 +1574,18 @@ namespace MyData
             this.samTalksToolStripMenuItem.Name = "samTalksToolStripMenuItem";
             this.samTalksToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
             this.samTalksToolStripMenuItem.Text = "SAM Talks";
-            this.samTalksToolStripMenuItem.Click += new System.EventHandler(this.samTalksToolStripMenuItem_Click);
             //
             // fundamentalsToolStripMenuItem
             //
             this.fundamentalsToolStripMenuItem.Name = "fundamentalsToolStripMenuItem";
             this.fundamentalsToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
             this.fundamentalsToolStripMenuItem.Text = "Fundamentals";
-            this.fundamentalsToolStripMenuItem.Click += new System.EventHandler(this.fundamentalsToolStripMenuItem_Click);
             //
             // cysalixMasterclassesToolStripMenuItem
             //
             this.cysalixMasterclassesToolStripMenuItem.Name = "cysalixMasterclassesToolStripMenuItem";
             this.cysalixMasterclassesToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
             this.cysalixMasterclassesToolStripMenuItem.Text = "Cysalix Masterclasses";
-            this.cysalixMasterclassesToolStripMenuItem.Click += new System.EventHandler(this.cysalixMasterclassesToolStripMenuItem_Click);
             // 
             // twitterFeedToolStripMenuItem
             // 
@@ -1603,7 +1593,6 @@ namespace MyData
             this.twitterFeedToolStripMenuItem.Name = "twitterFeedToolStripMenuItem";
             this.twitterFeedToolStripMenuItem.Size = new System.Drawing.Size(196, 22);
             this.twitterFeedToolStripMenuItem.Text = "Twitter Feed";
-            this.twitterFeedToolStripMenuItem.Click += new System.EventHandler(this.twitterFeedToolStripMenuItem_Click);
             // 
             // tssSeparator05
             // 
@@ -1615,21 +1604,18 @@ namespace MyData
             this.checkForUpdateToolStripMenuItem.Name = "checkForUpdateToolStripMenuItem";
             this.checkForUpdateToolStripMenuItem.Size = new System.Drawing.Size(196, 22);
             this.checkForUpdateToolStripMenuItem.Text = "Check for Update";
-            this.checkForUpdateToolStripMenuItem.Click += new System.EventHandler(this.checkForUpdateToolStripMenuItem_Click);
             // 
             // releaseNotestoolStripMenuItem
             // 
             this.releaseNotestoolStripMenuItem.Name = "releaseNotestoolStripMenuItem";
             this.releaseNotestoolStripMenuItem.Size = new System.Drawing.Size(196, 22);
             this.releaseNotestoolStripMenuItem.Text = "Release Notes";
-            this.releaseNotestoolStripMenuItem.Click += new System.EventHandler(this.releaseNotestoolStripMenuItem_Click);
             // 
             // upcomingToolStripMenuItem
             // 
             this.upcomingToolStripMenuItem.Name = "upcomingToolStripMenuItem";
             this.upcomingToolStripMenuItem.Size = new System.Drawing.Size(196, 22);
             this.upcomingToolStripMenuItem.Text = "Upcoming Releases";
-            this.upcomingToolStripMenuItem.Click += new System.EventHandler(this.upcomingToolStripMenuItem_Click);
             // 
             // toolStripSeparator17
             // 

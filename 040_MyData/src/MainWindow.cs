@@ -15,6 +15,11 @@ using MyData.Components.Search;
 using MyData.Components.Services.LoggingAppenders;
 using MyData.Components.Template;
 using MyData.Core.WebProtocol;
+using MyData.Components.CategorySpatial.ProjectionConfiguration;
+using MyData.RetrieveSQLPatch;
+using MyData.ServiceTool.GenerateExtensionXml;
+using MyData.ServiceTool.GenerateFieldSchema;
+using MyData.ServiceTool.VerifyPhoto;
 using MyData.Core.CoreReporting.DataValidation;
 using MyData.Core.CoreReporting.InventoryReport.Generators;
 using MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.Generators;
@@ -1445,6 +1450,96 @@ namespace MyData
             {
                 form.ShowDialog(this);
             }
+        }
+
+        #endregion
+            #region Service tools
+
+        private void fieldSchemaGeneratorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var view = new GenerateFieldSchemaView(new GenerateFieldSchemaPresenter(assetRegisterService)))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        private void extensionXMLGeneratorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var view = new GenerateExtensionXmlView(new GenerateExtensionXmlPresenter(assetRegisterService)))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        private void photoVerifierToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var presenter = new VerifyPhotoPresenter(assetRegisterService, unityContainer.Resolve<IAssetNavigationService>(), unityContainer.Resolve<IDatabaseService>());
+            using (var view = new VerifyPhotoView(presenter))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        private void getPatchSQLToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var form = new RetrievePatchSql(unityContainer.Resolve<IDatabaseService>()))
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        private void projectionConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var form = new ProjectionConfigForm(new ProjectionConfigPresenter(assetRegisterService, new SpatialProjectionXmlReader())))
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        #endregion
+
+        #region Edit
+
+        private void tsmMenuEdit_Click(object sender, EventArgs e)
+        {
+            var textBox = FocusedTextBox();
+            bool hasSelection = textBox != null && textBox.SelectionLength > 0;
+            tsmMenuEditItemCut.Enabled = hasSelection && !textBox.ReadOnly;
+            tsmMenuEditItemCopy.Enabled = hasSelection;
+            tsmMenuEditItemPaste.Enabled = textBox != null && !textBox.ReadOnly && Clipboard.ContainsText();
+        }
+
+        private void tsmMenuEditItemCut_Click(object sender, EventArgs e)
+        {
+            var textBox = FocusedTextBox();
+            if (textBox != null) textBox.Cut();
+        }
+
+        private void tsmMenuEditItemCopy_Click(object sender, EventArgs e)
+        {
+            var textBox = FocusedTextBox();
+            if (textBox != null) textBox.Copy();
+        }
+
+        private void tsmMenuEditItemPaste_Click(object sender, EventArgs e)
+        {
+            var textBox = FocusedTextBox();
+            if (textBox != null) textBox.Paste();
+        }
+
+        /// <summary>
+        /// The text box that has the focus, in the active record or dialog.
+        /// </summary>
+        private TextBoxBase FocusedTextBox()
+        {
+            Control control = ActiveMdiChild ?? (Control)this;
+            var container = control as ContainerControl;
+            while (container != null && container.ActiveControl != null)
+            {
+                control = container.ActiveControl;
+                container = control as ContainerControl;
+            }
+            return control as TextBoxBase;
         }
 
         #endregion

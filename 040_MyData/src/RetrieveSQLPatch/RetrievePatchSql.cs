@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Cysalix.Data.Database;
-using Cysalix.Data.Database.Core;
 using Unity;
 using MyData.Admin.AutoPatches;
 using MyData.Components;

@@ -8,10 +8,11 @@ using Cysalix.Integration.OpenSpatial;
 using Cysalix.Data;
 
 using MyData.Data;
+using MyData.ServiceTool.GenerateFieldSchema;
 
 namespace MyData.ServiceTool.GenerateExtensionXml
 {
-    class OsaAttributeMapLoader : IExtensionXmlLoader
+    class OsaAttributeMapLoader : IExtensionXmlLoader, IFieldSchemaLoader
     {
         public string FileFilter
         {
@@ -20,6 +21,25 @@ namespace MyData.ServiceTool.GenerateExtensionXml
 
         public string Preload(string filename, string categoryName)
         {
+            return null;
+        }
+
+        /// <summary>
+        /// For the field schema: an attribute the GIS masters is read-only for the web service.
+        /// </summary>
+        public string Load(string filename, string categoryName, FieldSchemaViewModel viewModel)
+        {
+            foreach (var item in new GisAssetAttributeFileLoader().Load(filename))
+            {
+                if (!item.MasterApplication.Equals("GIS", StringComparison.InvariantCultureIgnoreCase)) continue;
+                foreach (var row in viewModel.Field)
+                {
+                    if (row.AssetCategoryName == item.AssetCategory && row.FieldName == item.AssetAttribute)
+                    {
+                        row.ReadOnlyForWebService = true;
+                    }
+                }
+            }
             return null;
         }
 

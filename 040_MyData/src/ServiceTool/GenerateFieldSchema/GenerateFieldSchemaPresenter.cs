@@ -5,6 +5,7 @@ using Cysalix.Common.WebService;
 using Cysalix.Common.Xml;
 using MyData.Components.Component;
 using MyData.Components.Services;
+using MyData.ServiceTool.GenerateExtensionXml;
 
 namespace MyData.ServiceTool.GenerateFieldSchema
 {

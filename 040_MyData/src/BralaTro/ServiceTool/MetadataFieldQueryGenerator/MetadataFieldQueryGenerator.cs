@@ -1,10 +1,10 @@
-using BralaTro.Components.Component;
+using MyData.Components.Component;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace BralaTro.ServiceTool.MetadataFieldQueryGenerator
+namespace MyData.ServiceTool.MetadataFieldQueryGenerator
 {
     /// <summary>
     /// Generates select queries to populate metadata fields for the given list of fields and metadata.

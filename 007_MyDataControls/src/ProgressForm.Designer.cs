@@ -21,52 +21,19 @@ namespace MyData.Controls
             InitializeComponent();
         }
 
-        /// <summary>
-        /// How the progress shows: on the bar (Progress, Determined, ShowProgress), or on the bar
-        /// and as "done of total" in the caption (ShowProgressInCaption).
-        /// </summary>
-        public enum ProgressStyle
-        {
-            Progress,
-            Determined,
-            ShowProgress,
-            ShowProgressInCaption
-        }
-
-        public ProgressStyle ShowProgress { get; set; }
-
-        private string status;
-
-        /// <summary>
-        /// The number of tasks Progress counts up to.
-        /// </summary>
-        public int TotalTask
-        {
-            get { return progressBar.Properties.Maximum; }
-            set { progressBar.Properties.Maximum = value; }
-        }
-
         public int Progress
         {
             get { return progressBar.Position; }
-            set
-            {
-                progressBar.Position = value;
-                if (ShowProgress == ProgressStyle.ShowProgressInCaption)
-                {
-                    Text = string.Format("{0} ({1} of {2})", Status, value, TotalTask);
-                }
-            }
+            set {progressBar.Position = value; }
         }
 
         public string Status
         {
-            get { return status ?? Text; }
+            get { return Text; }
             set
             {
                 if (!string.IsNullOrEmpty(value))
                 {
-                    status = value;
                     // Replace text to avoid normalizing "&" into underlining format -
                     // Can't disable this behaviour without explicitly handling it as method calls.
                     Text = value.Replace("&", "&&");

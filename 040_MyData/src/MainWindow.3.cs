@@ -14,6 +14,7 @@ using System.Windows.Forms;
 
 using Cysalix.Controls;
 using Cysalix.Controls.ProgressControl;
+using ProgressForm = Cysalix.Controls.ProgressControl.ProgressForm;
 using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Controls.ProgressControl.Multiple.Interfaces;
 using Cysalix.Controls.ProgressControl.Multiple.Views;

@@ -89,6 +89,7 @@ using Cysalix.Controls;
 using Cysalix.Controls.Utilities;
 using Cysalix.Licence;
 using Cysalix.Controls.ProgressControl;
+using ProgressForm = Cysalix.Controls.ProgressControl.ProgressForm;
 
 
 namespace MyData

@@ -1,4 +1,4 @@
-using MyData.Controls;
+using Cysalix.Controls.ProgressControl;
 
 namespace MyData
 {

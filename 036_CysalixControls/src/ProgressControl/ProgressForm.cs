@@ -8,7 +8,7 @@ namespace Cysalix.Controls.ProgressControl
     /// </summary>
     public class ProgressForm : Form
     {
-        public enum ProgressStyle { Progress, Determined, ShowProgressInCaption }
+        public enum ProgressStyle { Progress, Determined, ShowProgress, ShowProgressInCaption }
 
         private readonly Label statusLabel = new Label { Dock = DockStyle.Top, Height = 20 };
         private readonly ProgressBar progressBar = new ProgressBar { Dock = DockStyle.Top };

@@ -17,7 +17,9 @@ using MyData.Components.Template;
 using MyData.Core.WebProtocol;
 using MyData.Components.CategorySpatial.ProjectionConfiguration;
 using MyData.RetrieveSQLPatch;
+using MyData.ServiceTool.ExportAssociation;
 using MyData.ServiceTool.GenerateExtensionXml;
+using MyData.ServiceTool.MetadataFieldQueryGenerator;
 using MyData.ServiceTool.GenerateFieldSchema;
 using MyData.ServiceTool.VerifyPhoto;
 using MyData.Core.CoreReporting.DataValidation;
@@ -1487,6 +1489,28 @@ namespace MyData
             {
                 form.ShowDialog(this);
             }
+        }
+
+        private void fieldQueryGeneratorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var view = new MetadataFieldQueryGeneratorView(assetRegisterService))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        private void exportAssociationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var presenter = new ExportAssociationPresenter(assetRegisterService, unityContainer.Resolve<IDatabaseService>(), unityContainer.Resolve<IAssetNavigationService>());
+            using (var view = new ExportAssociationView(presenter))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
+        private void AsstoolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            exportAssociationToolStripMenuItem_Click(sender, e);
         }
 
         private void projectionConfigurationToolStripMenuItem_Click(object sender, EventArgs e)

@@ -217,6 +217,29 @@ namespace MyData.Tests
         }
 
         [Fact]
+        public void RunningAsAnotherWindowsUserIsReportedAsAFailedImpersonationHere()
+        {
+            string configPath;
+            using (var form = OpenWizard(out configPath))
+            {
+                EnterSiteSettings(form, Folder());
+                Get<WizardControl>(form, "wizardControl").SelectedIndex = 2;
+                Get<RadioGroup>(form, "radioGroupRunAs").SelectedIndex = 1;
+                Get<TextEdit>(form, "txtDomain").EditValue = "COUNCIL";
+                Get<TextEdit>(form, "txtUserName").EditValue = "dbadmin";
+                Get<TextEdit>(form, "txtPassword").EditValue = "secret";
+
+                var boxes = MessageBoxes.Capture(Get<SimpleButton>(form, "btnTest").PerformClick);
+
+                Assert.Equal("Impersonation Failed.", Assert.Single(boxes).Key);
+                Assert.StartsWith("Impersonation for specified User COUNCIL/dbadmin Failed. Please check Username and Password", Assert.Single(boxes).Value);
+                // answered No: back to the current user, nothing run
+                Assert.Equal(0, Get<RadioGroup>(form, "radioGroupRunAs").SelectedIndex);
+                Assert.Null(Get<MultipleProgressBarPresenter>(form, "_progressBarPresenter"));
+            }
+        }
+
+        [Fact]
         public void TheSharedDirectoryTestFailsForAFolderThatCannotBeWrittenOrDoesNotExist()
         {
             var missing = new TestAndCreateSharedDirectoryProgressItem(Path.Combine(Folder(), "missing"));

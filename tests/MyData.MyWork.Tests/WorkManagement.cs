@@ -62,7 +62,7 @@ namespace MyData.MyWork.Tests
                 "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                 string.Format("INSERT INTO Users VALUES ('admin', '{0}', 'Administrator', NULL)", new Hasher().Hash("admin", "secret")),
                 "INSERT INTO UserRole VALUES ('admin', 'admin')",
-                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)");
+                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT, PRIMARY KEY (parentFormName, collectionName, itemValue))");
             // The editable lists (causes, priority factors and the like) are read from the database.
             ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(work.Database);
             work.Variables = new VariableManagerService(work.Database);
@@ -78,7 +78,10 @@ namespace MyData.MyWork.Tests
 
             work.MainWindow = new Form { IsMdiContainer = true, Width = 1200, Height = 900 };
             work.MainWindow.Show();
-            work.Manager = new MyWorkManager(null, work.AssetRegister, null, null, null, work.MainWindow, work.Database, work.Variables);
+            // The asset register's navigation as the main window makes it, with no asset record open.
+            var navigation = new AssetNavigationService(null, null, work.AssetRegister, null, null, null, null, null, work.AccessControl, null, null,
+                work.Database, null, null, null, null, null);
+            work.Manager = new MyWorkManager(null, work.AssetRegister, null, null, navigation, work.MainWindow, work.Database, work.Variables);
             MyWorkManager.Instance = work.Manager;
             AppToolKit.GetInstance().RegisterComponent("MyData.MyWork.MyWorkManager", work.Manager);
             // The lists read their quick filters from the program's folder, where the build puts

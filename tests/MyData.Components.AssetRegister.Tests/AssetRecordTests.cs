@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Cysalix.Common.ApplicationCustomization;
+using Cysalix.Data.ComboBox.Data;
+using Cysalix.Data.Database;
+using MyData.Components;
+using MyData.Components.ApplicationCustomization;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.CategoryConfig;
+using MyData.Components.Component;
+using MyData.Components.Component.GuiComponents;
+using MyData.Components.GIS;
+using MyData.Components.Security;
+using MyData.Components.Services;
+using MyData.Components.Template;
+using MyData.Components.ValuationPatterns;
+using MyData.Components.ValuationPeriod;
+using MyData.GIS;
+using MyData.Util;
+using Xunit;
+
+namespace MyData.Tests
+{
+    public class AssetRecordTests
+    {
+        /// <summary>The shipped asset index (XML\ beside the programs) parsed as the program's start does.</summary>
+        internal static IAssetRegisterService ShippedRegister(IControlBuilderService builders)
+        {
+            var xml = new XmlResourceService(AppDomain.CurrentDomain.BaseDirectory);
+            return new AssetRegisterService(new AssetIndexXmlCacheParser(new AssetIndexXmlPhase2Parser(new AssetIndexXmlPhase1Parser(xml), xml, builders)));
+        }
+
+        /// <summary>The builders of the shipped form's controls, as the program's start registers them.</summary>
+        internal static IControlBuilderService Builders()
+        {
+            var builders = new ControlBuilderService();
+            foreach (var builder in new IGuiControl[] { new AutoIdTextEditGuiControl(), new DatePickerGuiControl(), new GuiFormComponent(),
+                new LabelGuiControl(), new MDComboBoxGuiControl(), new NumericTextboxGuiControl(), new MDTabControlGuiControl(),
+                new TabPageGuiControl(), new TextEditGuiControl() })
+                builders.Register(builder);
+            return builders;
+        }
+
+        [Fact]
+        public void ShippedCategoryFormRequiresTheAssetId()
+        {
+            var bridges = ShippedRegister(Builders()).GetAssetCategoryByIdentifier("Bridges");
+            DataRow row = bridges.DataMetadata.ToDataTable().NewRow();
+            row["assetName"] = "Mill Creek Bridge";
+
+            bridges.DataMetadata.ApplyAllValidations(row);
+            Assert.Equal(new[] { "assetID" }, row.GetColumnsInError().Select(column => column.ColumnName));
+            Assert.Equal("Can not be empty", row.GetColumnError("assetID"));
+
+            row["assetID"] = "BR-7";
+            row.ClearErrors();
+            bridges.DataMetadata.ApplyAllValidations(row);
+            Assert.False(row.HasErrors);
+        }
+
+        [Fact]
+        public void NavigationServiceOpensTheShippedCategorysRecord()
+        {
+            var builders = Builders();
+            var register = ShippedRegister(builders);
+            var database = Database(ShippedTables().Concat(new[] {
+                "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
+                "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE, PRIMARY KEY (parentName, parentUniqueID, childName, childUniqueID, type))",
+                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
+                "CREATE TABLE Documents (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME, restrictaccess BOOLEAN)",
+                "CREATE TABLE Photos (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME, restrictaccess BOOLEAN, keyPhoto BOOLEAN)",
+                "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)",
+                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)",
+                "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BIT, ClientAllowUpdate BIT, ClientAllowDeleteOrDispose BIT, ClientAllowDataExchangeImport BIT, ClientAllowDataExchangeExport BIT, ClientWebserviceMode INT)",
+                "INSERT INTO CategoryConfig VALUES ('Bridges', 1, 1, 1, 1, 1, 0)",
+                "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)",
+                "INSERT INTO CategoryMasterPlugin VALUES ('Bridges', '" + typeof(CreateNewPluginManager.MyDataCreateNewUserDefined) + "')",
+                "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea) VALUES (7, 'BR-7', 'Mill Creek Bridge', 'North', 120.5)" }).ToArray());
+            var variables = new VariableManagerService(database, false);
+            ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
+            ValuationPatternManager.Manager = new ValuationPatternManager(database, variables);
+            ValuationPeriodManager.Instance = new ValuationPeriodManager(database);
+            ValuationPeriodManager.Instance.Initialise(register);
+            FinancialYearHelper.Instance = new FinancialYearHelper(database);
+            var xml = new XmlResourceService(AppDomain.CurrentDomain.BaseDirectory);
+            var package = Defaults<IMyDataPackageDescriptor>.Create(true); // every feature on, as the program's own descriptor
+            // an empty folder: no plug-ins, no templates
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            AppToolKit.GetInstance().RegisterComponent("MyData.Component.Template.TemplateManager", new TemplateManager(folder));
+            var categories = new CategoryService(database);
+            categories.LoadConfigurations();
+            var plugins = new PluginManager(folder, variables);
+            var idPatterns = new AssetIDPatternService(xml, database);
+            idPatterns.Load();
+            var navigation = new AssetNavigationService(new GisProductLocator(null, package), Defaults<IAssetRegisterGisFacade>.Create(), register, package, Defaults<IApplicationResourceDescriptor>.Create(), xml, builders, null, Defaults<IAccessControlManager>.Create(), new ScriptedMessageService(), plugins, database,
+                new CreateNewPluginManager(plugins, register, categories, idPatterns), new CategoryConfigurationManager(register, categories), null, null, null);
+
+            AssetRecordView view = null;
+            navigation.AssetCategorySwitched += (sender, e) => view = e.AssetRecordView;
+
+            NavigationResponse response = NavigationResponse.None;
+            var shown = MessageBoxes.Capture(() => response = navigation.GoToAsset("Bridges", 7));
+            Assert.Empty(shown);
+            Assert.Equal(NavigationResponse.Successed, response);
+            view.Show();
+            Application.DoEvents();
+            // the form built from the category's XML shows the record's fields
+            var assetName = all(view).Where(c => c.DataBindings.Cast<Binding>().Any(b => b.BindingMemberInfo.BindingField == "assetName"));
+            Assert.Equal("Mill Creek Bridge", Assert.Single(assetName).Text);
+            view.Close();
+            Assert.Equal("Mill Creek Bridge", navigation.CurrentFormPresenter.DataManager.CurrentRecord.Row["assetName"]);
+        }
+
+        private static IEnumerable<Control> all(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(all(c)));
+        }
+
+        /// <summary>The tables of the shipped DB XML (the category's and the system tables), as SQLite sees them.</summary>
+        internal static string[] ShippedTables()
+        {
+            return Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "DB"), "*.xml").SelectMany(file =>
+            {
+                var table = XDocument.Load(file).Root;
+                var columns = table.Elements("column").Select(c => (string)c.Attribute("name")).ToList();
+                var create = string.Format("CREATE TABLE {0} ({1} INTEGER PRIMARY KEY, {2})", (string)table.Attribute("name"), columns[0], string.Join(", ", columns.Skip(1)));
+                // a category's table has its archive beside it: the same columns and the archive's timestamp
+                return Path.GetFileName(file).StartsWith("System.") ? new[] { create }
+                    : new[] { create, string.Format("CREATE TABLE {0}_archived ({1}, _Timestamp DATETIME)", (string)table.Attribute("name"), string.Join(", ", columns)) };
+            }).ToArray();
+        }
+
+        internal static DatabaseService Database(params string[] sql)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+            var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
+            DatabaseService.TEMPHACK = database;
+            using (DbConnection connection = database.CreateConnection())
+            {
+                connection.Open();
+                foreach (string statement in sql)
+                    using (DbCommand command = connection.CreateCommand())
+                    {
+                        command.CommandText = statement;
+                        command.ExecuteNonQuery();
+                    }
+            }
+            return database;
+        }
+    }
+}

@@ -19,6 +19,11 @@ rc=0
 # one Mono process a test assembly: Windows Forms under Mono is not steady with many in one process
 for t in tests/*/bin/Debug/net48/*.Tests.dll; do
   n=$(basename "$t" .dll)
-  timeout 1200 mono "$runner" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || { rc=1; echo "$n: failed or did not end"; }
+  # Mono at times hangs unloading the tests' AppDomain (a timer thread aborted): a run that does not end is tried once more
+  for try in 1 2; do
+    r=0; timeout 300 mono "$runner" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || r=$?
+    [ $r = 124 ] || break; echo "$n: did not end (try $try)"
+  done
+  [ $r = 0 ] || { rc=1; echo "$n: failed or did not end"; }
 done
 exit $rc

@@ -46,7 +46,7 @@ namespace MyData.Components.Contact
         /// </summary>
         /// <param name="keywords">Keyword used to search for the contacts</param>
         /// <returns>A list of contacts matching the search criteria</returns>
-        List<IContactRecord> Retrieve(string keywords);
+        List<IContactRecord> Retrieve(string keywords = null);
 
         /// <summary>
         /// Unlike Retrieve, this takes no keywords and returns only records that are not deleted.

@@ -211,7 +211,7 @@ namespace myDataWebService.Engine
 
 
         [Archive]
-        public static DateTime CreateArchive(DataTable dataTable, IAssetCategoryMetadata assetCategoryDataMetadata, 
+        public static DateTime CreateArchive(this DataTable dataTable, IAssetCategoryMetadata assetCategoryDataMetadata, 
                                              IDatabaseService databaseService, System.Data.Common.DbConnection connection = null)
         {
             var archiveHelper = new ArchiveHelper(assetCategoryDataMetadata, databaseService);

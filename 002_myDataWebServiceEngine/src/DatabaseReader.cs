@@ -444,26 +444,26 @@ namespace myDataWebService.Engine
                 // A null value with EqualTo or NotEqualTo adds no parameter, because the condition
                 // below becomes IS NULL or IS NOT NULL instead. The parameter pass and the
                 // condition pass must therefore agree for each operator.
-                if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.Like)
+                if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearhLike)
                 {
                     searchPackage.Add(key, "%" + criteria[criteriaIndex].FieldValue + "%");
                 }
-                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.EqualTo)
+                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearhEquals)
                 {
                     if (criteria[criteriaIndex].FieldValue != null)
                     {
                         searchPackage.Add(key, criteria[criteriaIndex].FieldValue);
                     }
                 }
-                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.GreaterThan)
+                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearchGreaterThan)
                 {
                     searchPackage.Add(key, criteria[criteriaIndex].FieldValue);
                 }
-                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.LessThan)
+                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearchLessThan)
                 {
                     searchPackage.Add(key, criteria[criteriaIndex].FieldValue);
                 }
-                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.NotEqualTo)
+                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearhNotEquals)
                 {
                     if (criteria[criteriaIndex].FieldValue != null)
                     {
@@ -485,11 +485,11 @@ namespace myDataWebService.Engine
                 var q = string.Empty;
                 // An operator outside the five handled values leaves q empty, but an " AND "
                 // joiner may already have been appended for it.
-                if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.Like)
+                if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearhLike)
                 {
                     q = string.Format("[{0}] LIKE {1}", fieldName, key);
                 }
-                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.EqualTo)
+                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearhEquals)
                 {
                     if (criteria[criteriaIndex].FieldValue == null)
                     {
@@ -500,16 +500,16 @@ namespace myDataWebService.Engine
                         q = string.Format("[{0}] = {1}", fieldName, key);
                     }
                 }
-                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.GreaterThan)
+                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearchGreaterThan)
                 {
                     // GreaterThan and LessThan are inclusive here, producing >= and <=.
                     q = string.Format("[{0}] >= {1}", fieldName, key);
                 }
-                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.LessThan)
+                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearchLessThan)
                 {
                     q = string.Format("[{0}] <= {1}", fieldName, key);
                 }
-                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.NotEqualTo)
+                else if (criteria[criteriaIndex].SearchOperatorContract == SearchOperatorsContract.SearhNotEquals)
                 {
                     if (criteria[criteriaIndex].FieldValue == null)
                     {

@@ -1,20 +1,16 @@
 using System.Collections.Generic;
 using System.Data;
 using Cysalix.Common;
-using Cysalix.Common.Configuration;
 using Cysalix.Common.Util;
 using Cysalix.Data.ComboBox;
 using Cysalix.Data.ComboBox.Data;
 using Cysalix.Data.Database;
-using Cysalix.MyData.Metadata.ResourceData;
 using log4net;
 using MyData.Components.AssetRegister.Data;
 using MyData.Components.Component;
 using MyData.Data;
-using myDataWebService.Common;
 using myDataWebService.Data;
 using myDataWebService.Engine.SelviLia;
-using ResourceUtility = MyData.Util.ResourceUtility;
 
 namespace myDataWebService.Engine
 {

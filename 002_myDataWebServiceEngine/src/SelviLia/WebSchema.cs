@@ -11,7 +11,6 @@ using System.IO;
 using Cysalix.Common.Util;
 using MyData.Metadata;
 using Cysalix.Common;
-using MyData.SystemMetaData;
 
 namespace myDataWebService.Engine.SelviLia
 {
@@ -203,17 +202,17 @@ namespace myDataWebService.Engine.SelviLia
                     assetCategoriesMode.TryGetValue(assetCategoryInformation.Identifier, out webserviceCategoryMode);               
                 switch (webserviceCategoryMode)
                 {
-                    case WebserviceCategoryMode.Custom:
+                    case WebserviceCategoryMode.CUSTOM:
                         {
                             webSchema = CreateCustomWebSchema(assetCategoryInformation, webserviceXmlFiles, basePath);
                             break;
                         }
-                    case WebserviceCategoryMode.ReadAndWrite:
+                    case WebserviceCategoryMode.FULL:
                         {
                             webSchema = CreateFullWebSchema(assetCategoryInformation, false);
                             break;
                         }
-                    case WebserviceCategoryMode.ReadOnly:
+                    case WebserviceCategoryMode.FULL_READ_ONLY:
                         {
                             webSchema = CreateFullWebSchema(assetCategoryInformation, true);
                             break;

@@ -204,7 +204,7 @@ namespace Cysalix.Common.Util
 
         private static readonly log4net.ILog logger = log4net.LogManager.GetLogger(typeof(DataSetHelper));
 
-        public static object GetPropertyValue(DataRow row, string property)
+        public static object GetPropertyValue(this DataRow row, string property)
         {
             if (!validProperty(row, property))
             {

@@ -7,7 +7,7 @@ namespace MyData.Components.Component
     /// <summary>
     /// Collects the non-calculated fields a field ultimately depends on.
     /// </summary>
-    public class FieldItemHelper
+    public static class FieldItemHelper
     {
         #region Methods
         
@@ -16,7 +16,7 @@ namespace MyData.Components.Component
         /// parameters, recursively, with duplicates removed and in first-seen order. A null field
         /// gives an empty result. Cycles are not detected.
         /// </summary>
-        public static IEnumerable<IFieldItem> GetAllDependentFields(IMetadata metadata, IFieldItem fieldItem)
+        public static IEnumerable<IFieldItem> GetAllDependentFields(this IMetadata metadata, IFieldItem fieldItem)
         {
             if (fieldItem == null)
                 return new IFieldItem[]{};

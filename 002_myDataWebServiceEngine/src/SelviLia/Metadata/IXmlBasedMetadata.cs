@@ -9,7 +9,6 @@ using MyData.Metadata;
 using MyData.Util;
 using myDataWebService.Data;
 using myDataWebService.Engine;
-using myDataWebService.Common;
 using myDataWebService.Engine.TerminologySource;
 
 namespace myDataWebService.Engine.SelviLia.Metadata

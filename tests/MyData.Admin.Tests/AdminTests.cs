@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -162,6 +163,57 @@ namespace MyData.Tests
                 Assert.Equal("Shared Directory verified.", items[0].Message);
                 Assert.Equal(ItemStatus.Failed, items[1].Status);
                 Assert.NotEmpty(boxes);
+            }
+        }
+
+        [Fact]
+        public void ANewConfigFileMayNotBeTheApplicationsOwnConfigFile()
+        {
+            string configPath;
+            using (var form = OpenWizard(out configPath))
+            {
+                var path = Get<TextBox>(form, "textBoxGlobalConfigPath");
+                path.Text = string.Empty;
+                string folder = Path.GetDirectoryName(configPath);
+                var names = new Queue<string>(new[] { Path.Combine(folder, "MyData.exe.config"), configPath });
+                var done = false;
+                // the user types each name in turn into the New dialog and saves
+                var user = new Thread(() =>
+                {
+                    while (!Volatile.Read(ref done) && names.Count > 0)
+                    {
+                        Thread.Sleep(200);
+                        try
+                        {
+                            var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "New" && f.Visible);
+                            if (dialog == null) continue;
+                            dialog.Invoke((Action)(() =>
+                            {
+                                var controls = All(dialog).ToList();
+                                controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = names.Dequeue();
+                                controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                            }));
+                            Thread.Sleep(500);
+                        }
+                        catch (InvalidOperationException) { }
+                    }
+                }) { IsBackground = true };
+                user.Start();
+                List<KeyValuePair<string, string>> boxes;
+                try { boxes = MessageBoxes.Capture(Get<Button>(form, "buttonGlobalConfigNew").PerformClick); }
+                finally { Volatile.Write(ref done, true); user.Join(); }
+
+                Assert.StartsWith("It is forbidden to over-write Cysalix myData application Configuration file.", Assert.Single(boxes).Value);
+                Assert.Equal(configPath, path.Text);
+            }
+        }
+
+        static IEnumerable<Control> All(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandchild in All(child)) yield return grandchild;
             }
         }
 

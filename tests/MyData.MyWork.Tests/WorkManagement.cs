@@ -10,6 +10,8 @@ using DevExpress.Xpo.DB;
 using DevExpress.XtraTab;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
+using MyData.Components.Contact;
+using MyData.Components.Contact.Contractor;
 using MyData.Components.Security;
 using MyData.Components.Services;
 using MyData.Util;
@@ -75,6 +77,8 @@ namespace MyData.MyWork.Tests
             AppToolKit.GetInstance().UnregisterComponent("MyData.MyWork.MyWorkManager");
             AppToolKit.GetInstance().RegisterComponent("MyData.Component.AccessControl", work.AccessControl);
             work.AssetRegister = new AssetRegisterService(new NoCategories());
+            // The contacts (officers, contractors) as the program's services set them up.
+            MyDataContactLocator.Instance = new MyDataContactManager(new MydataContactXpoManager(new ContractorService()));
 
             work.MainWindow = new Form { IsMdiContainer = true, Width = 1200, Height = 900 };
             work.MainWindow.Show();

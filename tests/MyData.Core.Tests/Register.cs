@@ -24,6 +24,12 @@ namespace MyData.Core.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
             var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
+            Execute(database, sql);
+            return database;
+        }
+
+        public static void Execute(DatabaseService database, params string[] sql)
+        {
             using (DbConnection connection = database.CreateConnection())
             {
                 connection.Open();
@@ -36,7 +42,18 @@ namespace MyData.Core.Tests
                     }
                 }
             }
-            return database;
+        }
+
+        /// <summary>The first value of a query, as text.</summary>
+        public static string Query(DatabaseService database, string sql)
+        {
+            using (DbConnection connection = database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = sql;
+                return Convert.ToString(command.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture);
+            }
         }
 
         public static IAssetRegisterService Service(params IAssetCategoryMetadata[] categories)

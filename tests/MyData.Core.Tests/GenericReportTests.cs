@@ -1,0 +1,102 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
+using Cysalix.Data.ComboBox.Data;
+using Cysalix.Data.Database;
+using DevExpress.XtraEditors;
+using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.ValuationPeriod;
+using MyData.Core.CoreReporting;
+using MyData.Core.CoreReporting.Generators;
+using MyData.Core.XtraReporting;
+using Xunit;
+
+namespace MyData.Core.Tests
+{
+    /// <summary>
+    /// A report run as the main window's report menu runs it: its handler's generic report dialog,
+    /// the user checking a category, setting the statement date and pressing Generate.
+    /// </summary>
+    public class GenericReportTests
+    {
+        private static readonly ValuationComponentDescriptor Structure = Register.Component("Structure", "s");
+
+        [Fact]
+        public void MissingOpeningBalanceReportRunsFromItsHandlersDialog()
+        {
+            var bridges = new Register.Category("Bridge", "Bridges", Structure);
+            DatabaseService database = Register.FinancialYears(bridges);
+            DatabaseService.TEMPHACK = database;
+            string dates = "[" + Structure.AcqusitionDate + "], [" + Structure.ValuationDate + "]";
+            string columns = string.Join(", ", bridges.DataMetadata.ToDataTable().Columns.Cast<DataColumn>()
+                .Select(column => "[" + column.ColumnName + "] " + SqlType(column.DataType)));
+            Register.Execute(database,
+                "CREATE TABLE Bridge (" + columns + ")",
+                "CREATE TABLE Bridge_archived (" + columns + ", _Timestamp DATETIME)",
+                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT, PRIMARY KEY (parentFormName, collectionName, itemValue))",
+                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
+                // BR1 and BR2 were held before the year; only BR2's opening balance (the last year's
+                // archive after its revaluation, stamped at the year's end) was kept. BR3 was acquired in the year.
+                "INSERT INTO Bridge (uniqueID, assetID, assetName, invisible, " + dates + ") VALUES (1, 'BR1', 'Creek bridge', 0, '2010-07-01 00:00:00', '2020-06-30 00:00:00')",
+                "INSERT INTO Bridge (uniqueID, assetID, assetName, invisible, " + dates + ") VALUES (2, 'BR2', 'Mill bridge', 0, '2010-07-01 00:00:00', '2020-06-30 00:00:00')",
+                "INSERT INTO Bridge (uniqueID, assetID, assetName, invisible, " + dates + ") VALUES (3, 'BR3', 'New bridge', 0, '2023-09-01 00:00:00', '2023-09-01 00:00:00')",
+                "INSERT INTO Bridge_archived (uniqueID, assetID, assetName, invisible, " + dates + ", _Timestamp) VALUES (2, 'BR2', 'Mill bridge', 0, '2010-07-01 00:00:00', '2020-06-30 00:00:00', '2023-06-30 23:59:59.003')");
+
+            // The program's start gives the drop-down lists (the report filter's financial classes) their store.
+            ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
+
+            DataTable shown = null;
+            using (var dialog = new GenericReportDialog(new AssetMissingOpeningBalanceReportHandler(), new IAssetCategoryMetadata[] { bridges },
+                null, database, null, null, FinancialYearHelper.Instance))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                bool generated = false;
+                var waited = Stopwatch.StartNew();
+                timer.Tick += delegate
+                {
+                    if (!generated && dialog.Visible)
+                    {
+                        generated = true;
+                        var categories = Find<CheckedListBoxControl>(dialog, "checkedListBoxAsset");
+                        categories.SetItemChecked(0, true);
+                        Find<DateEdit>(dialog, "statementDateEdit").DateTime = new DateTime(2024, 3, 31);
+                        dialog.BeginInvoke((Action)(() => Find<SimpleButton>(dialog, "buttonGenerate").PerformClick()));
+                        return;
+                    }
+                    var report = Application.OpenForms.OfType<AssetMissingBalanceDialog>().FirstOrDefault(form => form.Visible);
+                    if (report != null)
+                    {
+                        shown = ((DataSet)report.GridControl.DataSource).Tables[report.GridControl.DataMember];
+                        report.Close();
+                    }
+                    else if (shown != null || waited.Elapsed > TimeSpan.FromSeconds(60))
+                    {
+                        timer.Stop();
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                dialog.ShowDialog();
+            }
+
+            Assert.NotNull(shown);
+            DataRow row = shown.Rows.Cast<DataRow>().Single();
+            Assert.Contains("BR1", row.ItemArray.Select(value => value.ToString()));
+            Assert.Contains("Bridges", row.ItemArray.Select(value => value.ToString()));
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static string SqlType(Type type)
+        {
+            return type == typeof(int) ? "INT" : type == typeof(double) ? "REAL" : type == typeof(DateTime) ? "DATETIME" : type == typeof(bool) ? "BIT" : "TEXT";
+        }
+    }
+}

@@ -100,6 +100,17 @@ namespace MyData.Tests
         }
 
         [Fact]
+        public void TheWelcomePageShowsTheUtilitysReadmeAndVersion()
+        {
+            using (var form = new AdminForm())
+            {
+                form.Show();
+                Assert.StartsWith("myData Admin Utility", Get<RichTextBox>(form, "richTextBoxReadme").Text);
+                Assert.Contains(MyData.Core.Version.MyVersion.FullVersion, Get<WizardPage>(form, "wizardPageWelcome").SubTitle);
+            }
+        }
+
+        [Fact]
         public void ANewGlobalConfigFileGetsItsFiveSectionsAndTheSettingsAreReadBack()
         {
             string configPath;

@@ -7,7 +7,6 @@ using System.ServiceModel;
 using myDataWebService.Data;
 using System.Diagnostics;
 using myDataWebService.Data.Parameter_ReturnValueContracts;
-using myDataWebService.Data.SMPSegregationContracts;
 using myDataWebService.Data.SMPContracts;
 
 #region Database
@@ -25,7 +24,6 @@ using myDataWebService.Services.GeoSpatialService;
 using myDataWebService.Services.ImageService;
 using myDataWebService.Services.LicenseService;
 using myDataWebService.Services.ReaderService;
-using myDataWebService.Services.ResponseTimeService;
 using myDataWebService.Services.WriterService;
 using log4net;
 using MyData.Components.Security;
@@ -35,8 +33,6 @@ using myDataWebService.Data.AssetRegisterContracts;
 using myDataWebService.Data.FaultContracts;
 using System.Security.Policy;
 using System.Transactions;
-using Cysalix.Data.Audit;
-using Labourforce = Cysalix.Data.Labour;
 
 namespace myDataWebService
 {
@@ -966,11 +962,10 @@ namespace myDataWebService
         private void CheckLicense()
         {
             var licenseService = ServiceLocator.Get<ILicenseService>();
-            if (licenseService != null)
+            if (licenseService == null || !licenseService.IsLicenseValid)
             {
-                if (!licenseService.IsLicenseValid)
                 {
-                    var msg = licenseService.GetLicenseStatusMessage();
+                    var msg = licenseService == null ? "myData software licence could not be checked. Please contact Cysalix Pty Ltd." : licenseService.GetLicenseStatusMessage();
                     var invalidLicenseFault = new InvalidLicenseFault() { Message = msg };
                     throw new FaultException<InvalidLicenseFault>(invalidLicenseFault, new FaultReason(msg));
                 }

@@ -9,33 +9,20 @@ using System.ServiceModel.Channels;
 using System.Transactions;
 using log4net;
 using MyData.Components;
-using MyData.Components.AccessControl.Interfaces;
-using MyData.Components.AccessControl.Stores;
-using MyData.Components.AccessControl.Validate;
 using MyData.Components.AssociatedAssets.Helper;
-using MyData.Components.Config.Reader;
 using MyData.Components.Helpers;
-using MyData.Components.Impl;
-using MyData.Components.Interfaces;
 using MyData.Components.Security;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
-using MyData.Core.Actor;
 using MyData.Util;
 using myDataWebService.Audit;
-using myDataWebService.Audit.Logging;
 using myDataWebService.Data;
 using myDataWebService.Data.AssetRegisterContracts;
-using myDataWebService.Data.Database;
 using myDataWebService.Data.FaultContracts;
 using myDataWebService.Data.Parameter_ReturnValueContracts;
-using myDataWebService.Data.Parameters;
 using myDataWebService.Engine;
 using myDataWebService.Engine.SelviLia;
-using myDataWebService.Engine.Components.FinancialTables;
 using myDataWebService.Engine.Helpers;
-using myDataWebService.Engine.Interfaces;
-using myDataWebService.Engine.Operations;
 using myDataWebService.Services;
 using myDataWebService.Services.AssetAssociationService;
 using myDataWebService.Services.DocumentService;
@@ -43,10 +30,8 @@ using myDataWebService.Services.GeoSpatialService;
 using myDataWebService.Services.ImageService;
 using myDataWebService.Services.LicenseService;
 using myDataWebService.Services.ReaderService;
-using myDataWebService.Services.SchemaService;
 using myDataWebService.Services.WriterService;
 using myDataWebService.ServiceHost;
-using ComboItemContract = myDataWebService.Data.Parameter_ReturnValueContracts.ComboItemContract;
 using IDatabaseService = Cysalix.Data.Database.IDatabaseService;
 using DatabaseServiceFactory = Cysalix.Data.Database.DatabaseServiceFactory;
 
@@ -81,6 +66,7 @@ namespace myDataWebService
         public MyDataService()
         {
             //Check for License
+            _licenseService = ServiceLocator.Get<ILicenseService>();
             CheckLicense();
 
             var databaseServiceFactory =
@@ -119,8 +105,6 @@ namespace myDataWebService
 
             _geoSpatialReaderService = new GeoSpatialReaderService(MetadataService);
             _geoSpatialWriterService = new GeoSpatialWriterService(databaseWriter, _geoSpatialReaderService);
-
-            _licenseService = ServiceLocator.Get<ILicenseService>();
 
         }
 
@@ -702,9 +686,9 @@ namespace myDataWebService
 
         private void CheckLicense()
         {
-            if (_licenseService != null && !_licenseService.IsLicenseValid)
+            if (_licenseService == null || !_licenseService.IsLicenseValid)
             {
-                string licenseMessage = _licenseService.GetLicenseStatusMessage();
+                string licenseMessage = _licenseService == null ? "myData software licence could not be checked. Please contact Cysalix Pty Ltd." : _licenseService.GetLicenseStatusMessage();
 
                 InvalidLicenseFault invalidLicenseFault = new InvalidLicenseFault { Message = licenseMessage };
 

@@ -142,9 +142,9 @@ namespace myDataWebService.OldWebService
         private void CheckLicense()
         {
             var licenseService = ServiceHost.ServiceLocator.Get<ILicenseService>();
-            if (licenseService != null && !licenseService.IsLicenseValid)
+            if (licenseService == null || !licenseService.IsLicenseValid)
             {
-                var licenseMsg = licenseService.GetLicenseStatusMessage();
+                var licenseMsg = licenseService == null ? "myData software licence could not be checked. Please contact Cysalix Pty Ltd." : licenseService.GetLicenseStatusMessage();
                 throw new FaultException<InvalidLicenseFault>(new InvalidLicenseFault() { Message = licenseMsg },
                                                               new FaultReason(licenseMsg));    
             }

@@ -5,7 +5,6 @@ using System.ServiceModel;
 using log4net;
 using MyData.Components.Attachments;
 using myDataWebService.Data.FaultContracts;
-using myDataWebService.Utilities;
 
 namespace myDataWebService.Services.DocumentService
 {

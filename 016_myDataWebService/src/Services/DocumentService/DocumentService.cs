@@ -8,8 +8,6 @@ using System.Transactions;
 using Cysalix.Data.Database;
 using Cysalix.Data.Database.DataManager;
 using log4net;
-using myDataWebService.Services.Utilities;
-using myDataWebService.Utilities;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using MyData.Components.Attachments.Data;

@@ -11,7 +11,6 @@ using myDataWebService.Data.FaultContracts;
 using myDataWebService.Engine;
 using myDataWebService.Engine.SelviLia;
 using myDataWebService.Engine.SelviLia.Metadata;
-using myDataWebService.Engine.Data.Sql.DataAccessHelper;
 
 namespace myDataWebService.Services.ReaderService
 {
@@ -184,7 +183,7 @@ namespace myDataWebService.Services.ReaderService
                 {
                     if (!string.IsNullOrEmpty(criteriaItem.FieldName))
                     {
-                        SearchTermsContract searchTermsContract = new SearchTermsContract(criteriaItem.FieldName, SearchOperatorsContract.Equal, criteriaItem.FieldValue);
+                        SearchTermsContract searchTermsContract = new SearchTermsContract(criteriaItem.FieldName, SearchOperatorsContract.SearhEquals, criteriaItem.FieldValue);
                         searchTerms.Add(searchTermsContract);
                     }
                 }

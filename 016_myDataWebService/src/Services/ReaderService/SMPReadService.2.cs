@@ -7,7 +7,6 @@ using log4net;
 using MyData.MyWork.Entity.XPO;
 using myDataWebService.Engine.SelviLia;
 using myDataWebService.Engine.SelviLia.Metadata;
-using myDataWebService.Engine.DbServices;
 using CustomerRequestItemContract = myDataWebService.Data.CustomerRequestItemContract;
 using EntityType = myDataWebService.Data.EntityType;
 using myDataWebService.Data.FaultContracts;
@@ -16,7 +15,6 @@ using myDataWebService.Engine;
 using CommentContract = myDataWebService.Data.CommentContract;
 using DefectGroupContract = myDataWebService.Data.DefectGroupContract;
 using WorkActivityContract = myDataWebService.Data.WorkActivityContract;
-using myDataWebService.Engine.Jobs;
 using MyData.Util;
 
 namespace myDataWebService.Services.ReaderService

@@ -8,8 +8,6 @@ using myDataWebService.Audit;
 using myDataWebService.Data;
 using myDataWebService.Data.FaultContracts;
 using myDataWebService.Data.Parameter_ReturnValueContracts;
-using myDataWebService.Data.ReturnValueContracts;
-using myDataWebService.Data.Validation;
 using myDataWebService.Engine;
 using myDataWebService.Engine.SelviLia;
 using MyData.Core;

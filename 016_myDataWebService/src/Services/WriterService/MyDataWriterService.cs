@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using Cysalix.Common.Contracts;
 using myDataWebService.Data;
 using myDataWebService.Data.Exceptions;
 using myDataWebService.Data.FaultContracts;
 using myDataWebService.Data.Parameter_ReturnValueContracts;
 using myDataWebService.Engine;
 using myDataWebService.Engine.SelviLia;
-using myDataWebService.Services.Login;
 
 namespace myDataWebService.Services.WriterService
 {

@@ -7,30 +7,19 @@ using System.Text;
 using Cysalix.Data.Database.XPO.Entity;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using MyData.Components.Column;
 using MyData.Components.Contact;
-using MyData.Components.DataLibrary;
-using MyData.Components.Post;
-using MyData.Components.QuantityField;
-using MyData.Components.WorkItemDetails;
-using MyData.Core.EnterpriseLibrary.Caching;
 using MyData.MyWork.Entity;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Terminology;
 using MyData.MyWork.Toolkit;
 using MyData.Util;
-using myDataWebService.Audit.Client.ModelWriter;
 using myDataWebService.Data;
-using myDataWebService.Data.Audit;
 using myDataWebService.Data.Exceptions;
 using myDataWebService.Data.FaultContracts;
 using myDataWebService.Data.SMPContracts;
-using myDataWebService.Data.Settings;
 using myDataWebService.Engine;
 using myDataWebService.Engine.SelviLia;
 using myDataWebService.Engine.SelviLia.Metadata;
-using myDataWebService.Engine.Scheduler;
-using myDataWebService.Services.Others;
 using log4net;
 using ChecklistDefectItem = MyData.MyWork.Entity.XPO.ChecklistDefectItem;
 using InspectionsAssets = MyData.MyWork.Entity.XPO.InspectionsAssets;
@@ -134,7 +123,7 @@ namespace myDataWebService.Services.WriterService
                 // unset by this call.
                 var boq = new BillOfQuantity(unitOfWork)
                 {
-                    BoqType = BillOfQuantityType.Actualised,
+                    BoqType = BillOfQuantityType.Actual,
                     GenerateDateTime = boqRecord.Date.HasValue ? boqRecord.Date.Value : DateTime.Now,
                     Description = boqRecord.Description
                 };
@@ -1603,7 +1592,7 @@ namespace myDataWebService.Services.WriterService
                 var boq = dbWorkItem.ActualBOQ ?? new BillOfQuantity(dbWorkItem.UnitOfWork);
                 dbWorkItem.ActualBOQ = boq;
                 boq.WorkItem = dbWorkItem;
-                boq.BoqType = BillOfQuantityType.Actualised;
+                boq.BoqType = BillOfQuantityType.Actual;
                 boq.GenerateDateTime = workItemRecord.ActualBillOfQuantityRecord.Date != null ? workItemRecord.ActualBillOfQuantityRecord.Date.Value : DateTime.Now;
                 boq.Description = workItemRecord.ActualBillOfQuantityRecord.Description;
 
@@ -1700,7 +1689,7 @@ namespace myDataWebService.Services.WriterService
                 var boq = workItem.PlannedBOQ ?? new BillOfQuantity(workItem.UnitOfWork);
                 workItem.PlannedBOQ = boq;
                 boq.WorkItem = workItem;
-                boq.BoqType = BillOfQuantityType.Plan;
+                boq.BoqType = BillOfQuantityType.Planned;
                 boq.GenerateDateTime = workItemContract.PlannedBillOfQuantityRecord.Date != null ? workItemContract.PlannedBillOfQuantityRecord.Date.Value : DateTime.Now;
                 boq.Description = workItemContract.PlannedBillOfQuantityRecord.Description;
 

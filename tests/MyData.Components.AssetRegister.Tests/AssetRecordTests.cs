@@ -19,6 +19,7 @@ using MyData.Components.GIS;
 using MyData.Components.Security;
 using MyData.Components.Services;
 using MyData.Components.Template;
+using MyData.Components.TreeView;
 using MyData.Components.ValuationPatterns;
 using MyData.Components.ValuationPeriod;
 using MyData.GIS;
@@ -64,11 +65,14 @@ namespace MyData.Tests
             Assert.False(row.HasErrors);
         }
 
-        [Fact]
-        public void NavigationServiceOpensTheShippedCategorysRecord()
+        /// <summary>
+        /// The asset register's navigation as the program's start makes it, over a SQLite database
+        /// holding the shipped tables and one bridge.
+        /// </summary>
+        internal static AssetNavigationService Navigation(out IAssetRegisterService register)
         {
             var builders = Builders();
-            var register = ShippedRegister(builders);
+            register = ShippedRegister(builders);
             var database = Database(ShippedTables().Concat(new[] {
                 "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
                 "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
@@ -79,9 +83,7 @@ namespace MyData.Tests
                 "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)",
                 "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)",
                 "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BIT, ClientAllowUpdate BIT, ClientAllowDeleteOrDispose BIT, ClientAllowDataExchangeImport BIT, ClientAllowDataExchangeExport BIT, ClientWebserviceMode INT)",
-                "INSERT INTO CategoryConfig VALUES ('Bridges', 1, 1, 1, 1, 1, 0)",
                 "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)",
-                "INSERT INTO CategoryMasterPlugin VALUES ('Bridges', '" + typeof(CreateNewPluginManager.MyDataCreateNewUserDefined) + "')",
                 "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea) VALUES (7, 'BR-7', 'Mill Creek Bridge', 'North', 120.5)" }).ToArray());
             var variables = new VariableManagerService(database, false);
             ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
@@ -93,29 +95,52 @@ namespace MyData.Tests
             var package = Defaults<IMyDataPackageDescriptor>.Create(true); // every feature on, as the program's own descriptor
             // an empty folder: no plug-ins, no templates
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            AppToolKit.GetInstance().UnregisterComponent("MyData.Component.Template.TemplateManager");
             AppToolKit.GetInstance().RegisterComponent("MyData.Component.Template.TemplateManager", new TemplateManager(folder));
             var categories = new CategoryService(database);
             categories.LoadConfigurations();
             var plugins = new PluginManager(folder, variables);
             var idPatterns = new AssetIDPatternService(xml, database);
             idPatterns.Load();
-            var navigation = new AssetNavigationService(new GisProductLocator(null, package), Defaults<IAssetRegisterGisFacade>.Create(), register, package, Defaults<IApplicationResourceDescriptor>.Create(), xml, builders, null, Defaults<IAccessControlManager>.Create(), new ScriptedMessageService(), plugins, database,
+            return new AssetNavigationService(new GisProductLocator(null, package), Defaults<IAssetRegisterGisFacade>.Create(), register, package, Defaults<IApplicationResourceDescriptor>.Create(), xml, builders, null, Defaults<IAccessControlManager>.Create(), new ScriptedMessageService(), plugins, database,
                 new CreateNewPluginManager(plugins, register, categories, idPatterns), new CategoryConfigurationManager(register, categories), null, null, null);
+        }
 
+        [Fact]
+        public void TreeOpensTheShippedCategorysRecordThroughTheNavigationService()
+        {
+            IAssetRegisterService register;
+            var navigation = Navigation(out register);
             AssetRecordView view = null;
             navigation.AssetCategorySwitched += (sender, e) => view = e.AssetRecordView;
+            var presenter = new TreePresenter(navigation);
+            using (var form = new Form())
+            {
+                form.Controls.Add(new SearchableTreeView { Dock = DockStyle.Fill, Presenter = presenter, AssetRegisterService = register });
+                form.Show();
+                Application.DoEvents();
 
-            NavigationResponse response = NavigationResponse.None;
-            var shown = MessageBoxes.Capture(() => response = navigation.GoToAsset("Bridges", 7));
-            Assert.Empty(shown);
-            Assert.Equal(NavigationResponse.Successed, response);
-            view.Show();
-            Application.DoEvents();
-            // the form built from the category's XML shows the record's fields
-            var assetName = all(view).Where(c => c.DataBindings.Cast<Binding>().Any(b => b.BindingMemberInfo.BindingField == "assetName"));
-            Assert.Equal("Mill Creek Bridge", Assert.Single(assetName).Text);
-            view.Close();
-            Assert.Equal("Mill Creek Bridge", navigation.CurrentFormPresenter.DataManager.CurrentRecord.Row["assetName"]);
+                // the tree lists the category with its count of assets
+                var category = Assert.Single(presenter.AssetCategories.Cast<AssetCategoryTreePresenter.BindingObject>());
+                Assert.Equal("Bridges  (1)", category.DisplayNameWithCount);
+                // picking it opens the category's record view and lists its assets; picking the asset shows it
+                var shown = MessageBoxes.Capture(() =>
+                {
+                    presenter.AssetCategorySourceIndex = 0;
+                    presenter.AssetRecordSourceIndex = 0;
+                });
+                Assert.Empty(shown);
+                Assert.Equal("BR-7", Assert.Single(presenter.AssetRecords.Cast<DataRowView>())["assetID"]);
+                view.Show();
+                Application.DoEvents();
+                // the form built from the category's XML shows the record's fields
+                var assetName = all(view).Where(c => c.DataBindings.Cast<Binding>().Any(b => b.BindingMemberInfo.BindingField == "assetName"));
+                Assert.Equal("Mill Creek Bridge", Assert.Single(assetName).Text);
+
+                // no category: the record view is closed and disposed with its presenter
+                navigation.GoToAsset(null, 0);
+                Assert.True(view.IsDisposed);
+            }
         }
 
         private static IEnumerable<Control> all(Control parent)

@@ -149,7 +149,8 @@ namespace MyData.Components.Services
             // The sort on CategoryIdentifier gives the view its sort key, which DataView.Find
             // needs to look rows up by category.
             var rows = _configMasterPluginTable.AsEnumerable().OrderBy(row => row.Field<String>("CategoryIdentifier"));
-            var categoryIdentifiers = rows.AsDataView();
+            // The rows' view sorted as they are (LINQ's AsDataView is not there under Mono).
+            var categoryIdentifiers = new DataView(_configMasterPluginTable, null, "CategoryIdentifier", DataViewRowState.CurrentRows);
 
             // Disposing the view leaves the underlying rows and the table untouched.
             using (categoryIdentifiers)
@@ -327,7 +328,8 @@ namespace MyData.Components.Services
                     var rows =
                         _categoryConfigTable.AsEnumerable().
                         OrderBy(row => row.Field<String>("CategoryIdentifier"));
-                    var categoryIdentifiers = rows.AsDataView();
+                    // The rows' view sorted as they are (LINQ's AsDataView is not there under Mono).
+                    var categoryIdentifiers = new DataView(_categoryConfigTable, null, "CategoryIdentifier", DataViewRowState.CurrentRows);
 
                     using (categoryIdentifiers)
                     {

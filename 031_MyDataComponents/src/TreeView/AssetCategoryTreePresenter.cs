@@ -165,7 +165,8 @@ namespace MyData.Components.TreeView
                 this.listPresenter = listPresenter;
                 listPresenter.DataRefreshed += listPresenter_DataRefreshed;
                 SelectedUniqueId = -1;
-                assetData = listPresenter.Data.AsDataView();
+                // A plain view of the table: LINQ's AsDataView is not there under Mono.
+                assetData = new DataView(listPresenter.Data);
                 assetData.Sort = "uniqueID";
             }
 

@@ -20,6 +20,7 @@ using MyData.Core.CoreReporting.Calculator_Helpers.DepreciationExpense;
 using MyData.Core.CoreReporting.Calculator_Helpers.Translators.AFR;
 using MyData.Core.CoreReporting.Calculator_Helpers.Translators.AssetMovement;
 using MyData.Core.CoreReporting.Calculator_Helpers.Translators.InYearDepreciation;
+using MyData.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath;
 using MyData.Core.CoreReporting;
 using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.Generators;
@@ -147,6 +148,23 @@ namespace MyData.Core.Tests
             Assert.Contains(cells, cell => cell.Text == "Bridges");
             // The pivot sums the data fields (as decimals): the post-closing WDV shows.
             Assert.Contains(cells, cell => cell.Value is decimal && (decimal)cell.Value == 460m);
+        }
+
+        [Fact]
+        public void ValuationPathRunsFromTheOpeningThroughBothClosings()
+        {
+            var path = new MyData.Components.ValuationPath.ValuationPathDataSet();
+            new ValuationPathTranslatorFactory(path, Structure, null, new ValuationBalanceFactory()).Create(calculator).Translate();
+
+            var steps = path.ValuationPath.Rows.Cast<DataRow>().OrderBy(row => (int)row["SortedIndex"])
+                .Select(row => (string)row["ValueType"]).ToList();
+            Func<string, DataRow> step = type => path.ValuationPath.Rows.Cast<DataRow>().Single(row => (string)row["ValueType"] == type);
+            Assert.Equal(new[] { "Opening Balance", "Adjustments", "Depreciation Expense", "Closing Balance", "Post Closing Balance" }, steps);
+            Assert.Equal(600, (double)step("Opening Balance")["WrittenDownValue"]);
+            Assert.Equal(182.5, (double)step("Depreciation Expense")["AccummulatedDepreciation"], 4);
+            Assert.Equal(420, (double)step("Closing Balance")["WrittenDownValue"]);
+            Assert.Equal(1100, (double)step("Post Closing Balance")["ReplacementValue"]);
+            Assert.Equal(460, (double)step("Post Closing Balance")["WrittenDownValue"]);
         }
 
         [Fact]

@@ -1,8 +1,8 @@
 using System;
 using System.Data;
-using System.Data.Common;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Cysalix.Data.ComboBox.Data;
 using Cysalix.Data.Database;
@@ -18,18 +18,21 @@ using Xunit;
 namespace MyData.Core.Tests
 {
     /// <summary>
-    /// A report run as the main window's report menu runs it: its handler's generic report dialog,
-    /// the user checking a category, setting the statement date and pressing Generate.
+    /// A report run as the main window's report menu runs it: the handler's generic report
+    /// dialog, the user checking the bridges, setting the statement date (31 March 2024, in the
+    /// year from 1 July 2023) and pressing Generate. BR1 and BR2 were held before the year, but
+    /// only BR2's opening balance (the last year's archive after its revaluation, stamped at the
+    /// year's end) was kept; BR3 was acquired in the year.
     /// </summary>
     public class GenericReportTests
     {
         private static readonly ValuationComponentDescriptor Structure = Register.Component("Structure", "s");
+        private readonly Register.Category bridges = new Register.Category("Bridge", "Bridges", Structure);
+        private readonly DatabaseService database;
 
-        [Fact]
-        public void MissingOpeningBalanceReportRunsFromItsHandlersDialog()
+        public GenericReportTests()
         {
-            var bridges = new Register.Category("Bridge", "Bridges", Structure);
-            DatabaseService database = Register.FinancialYears(bridges);
+            database = Register.FinancialYears(bridges);
             DatabaseService.TEMPHACK = database;
             string dates = "[" + Structure.AcqusitionDate + "], [" + Structure.ValuationDate + "]";
             string columns = string.Join(", ", bridges.DataMetadata.ToDataTable().Columns.Cast<DataColumn>()
@@ -38,19 +41,31 @@ namespace MyData.Core.Tests
                 "CREATE TABLE Bridge (" + columns + ")",
                 "CREATE TABLE Bridge_archived (" + columns + ", _Timestamp DATETIME)",
                 "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT, PRIMARY KEY (parentFormName, collectionName, itemValue))",
-                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
-                // BR1 and BR2 were held before the year; only BR2's opening balance (the last year's
-                // archive after its revaluation, stamped at the year's end) was kept. BR3 was acquired in the year.
+                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT, PRIMARY KEY (parentName, parentID))",
                 "INSERT INTO Bridge (uniqueID, assetID, assetName, invisible, " + dates + ") VALUES (1, 'BR1', 'Creek bridge', 0, '2010-07-01 00:00:00', '2020-06-30 00:00:00')",
                 "INSERT INTO Bridge (uniqueID, assetID, assetName, invisible, " + dates + ") VALUES (2, 'BR2', 'Mill bridge', 0, '2010-07-01 00:00:00', '2020-06-30 00:00:00')",
                 "INSERT INTO Bridge (uniqueID, assetID, assetName, invisible, " + dates + ") VALUES (3, 'BR3', 'New bridge', 0, '2023-09-01 00:00:00', '2023-09-01 00:00:00')",
                 "INSERT INTO Bridge_archived (uniqueID, assetID, assetName, invisible, " + dates + ", _Timestamp) VALUES (2, 'BR2', 'Mill bridge', 0, '2010-07-01 00:00:00', '2020-06-30 00:00:00', '2023-06-30 23:59:59.003')");
-
             // The program's start gives the drop-down lists (the report filter's financial classes) their store.
             ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
+        }
 
-            DataTable shown = null;
-            using (var dialog = new GenericReportDialog(new AssetMissingOpeningBalanceReportHandler(), new IAssetCategoryMetadata[] { bridges },
+        [Fact]
+        public void MissingOpeningBalanceReportRunsFromItsHandlersDialog()
+        {
+            var report = (AssetMissingBalanceDialog)Run(new AssetMissingOpeningBalanceReportHandler(), form => form is AssetMissingBalanceDialog);
+
+            DataTable shown = ((DataSet)report.GridControl.DataSource).Tables[report.GridControl.DataMember];
+            DataRow row = shown.Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "Bridges", "BR1", "Structure" }, row.ItemArray);
+        }
+
+        /// <summary>The report window the handler's dialog opened, closed once seen.</summary>
+        private Form Run(IGenericReportHandler handler, Func<Form, bool> isReport)
+        {
+            Form shown = null;
+            string error = null;
+            using (var dialog = new GenericReportDialog(handler, new IAssetCategoryMetadata[] { bridges },
                 null, database, null, null, FinancialYearHelper.Instance))
             using (var timer = new Timer { Interval = 100 })
             {
@@ -61,16 +76,23 @@ namespace MyData.Core.Tests
                     if (!generated && dialog.Visible)
                     {
                         generated = true;
-                        var categories = Find<CheckedListBoxControl>(dialog, "checkedListBoxAsset");
-                        categories.SetItemChecked(0, true);
+                        Find<CheckedListBoxControl>(dialog, "checkedListBoxAsset").SetItemChecked(0, true);
                         Find<DateEdit>(dialog, "statementDateEdit").DateTime = new DateTime(2024, 3, 31);
                         dialog.BeginInvoke((Action)(() => Find<SimpleButton>(dialog, "buttonGenerate").PerformClick()));
                         return;
                     }
-                    var report = Application.OpenForms.OfType<AssetMissingBalanceDialog>().FirstOrDefault(form => form.Visible);
+                    // An error box is read and closed, so that the test ends and says why.
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && form.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        error = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                        box.Close();
+                        return;
+                    }
+                    var report = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Visible && isReport(form));
                     if (report != null)
                     {
-                        shown = ((DataSet)report.GridControl.DataSource).Tables[report.GridControl.DataMember];
+                        shown = report;
                         report.Close();
                     }
                     else if (shown != null || waited.Elapsed > TimeSpan.FromSeconds(60))
@@ -82,11 +104,8 @@ namespace MyData.Core.Tests
                 timer.Start();
                 dialog.ShowDialog();
             }
-
-            Assert.NotNull(shown);
-            DataRow row = shown.Rows.Cast<DataRow>().Single();
-            Assert.Contains("BR1", row.ItemArray.Select(value => value.ToString()));
-            Assert.Contains("Bridges", row.ItemArray.Select(value => value.ToString()));
+            Assert.True(shown != null, handler.Title + " was not shown: " + error);
+            return shown;
         }
 
         private static T Find<T>(Control parent, string name) where T : Control

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using MyData.Core.CoreReporting;
 using MyData.Core.CoreReporting.Data;
+using MyData.Core.Terminology;
 using Xunit;
 
 namespace MyData.Core.Tests
@@ -68,6 +69,16 @@ namespace MyData.Core.Tests
         public void ComponentWrittenOffBeforeTheYearIsNotReported()
         {
             Assert.False(TaxationCalculator.Create(Start, End, Component(new DateTime(2010, 7, 1), new DateTime(2019, 1, 1), 0)).IsValid);
+        }
+
+        [Fact]
+        public void TheCanadianReportCultureRenamesTheDepreciationReportsTerms()
+        {
+            CultureReport terms = ReportCultureHelper.GetReportCultures("Depreciation Report", "ca");
+
+            Assert.Equal("Capital Cost Allowance Report", terms.Title);
+            Assert.Equal("Undepreciated Capital Cost", terms.WDV_TYPE);
+            Assert.Throws<Exception>(() => ReportCultureHelper.GetReportCultures("Depreciation Report", "xx"));
         }
     }
 }

@@ -155,9 +155,12 @@ namespace MyData.SplashScreen
             // Only the first failure of a load is reported; what follows from it adds nothing.
             if (firstException != null) return;
             firstException = exceptionObj;
+            string previous = null;
             for (Exception exception = exceptionObj; exception != null; exception = exception.InnerException)
             {
-                StatusText = exception.Message;
+                // an inner exception often repeats its outer one's message
+                if (exception.Message != previous) StatusText = exception.Message;
+                previous = exception.Message;
             }
         }
 

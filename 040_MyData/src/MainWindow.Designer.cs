@@ -459,7 +459,6 @@ namespace MyData
             this.closingDifferenceSSASReportToolStripMenuItem.Name = "closingDifferenceSSASReportToolStripMenuItem";
             this.closingDifferenceSSASReportToolStripMenuItem.Size = new System.Drawing.Size(265, 22);
             this.closingDifferenceSSASReportToolStripMenuItem.Text = "Closing Difference (SSAS)";
-            this.closingDifferenceSSASReportToolStripMenuItem.Click += new System.EventHandler(this.closingDifferenceSSASReportToolStripMenuItem_Click);
             // 
             // assetMovementToolStripMenuItem
             // 
@@ -481,7 +480,6 @@ namespace MyData
             this.assetDisposalToolStripMenuItem.Name = "assetDisposalToolStripMenuItem";
             this.assetDisposalToolStripMenuItem.Size = new System.Drawing.Size(265, 22);
             this.assetDisposalToolStripMenuItem.Text = "Asset Disposal";
-            this.assetDisposalToolStripMenuItem.Click += new System.EventHandler(this.assetDisposalToolStripMenuItem_Click);
             // 
             // dataIntegrityReportToolStripMenuItem
             // 
@@ -792,7 +790,6 @@ namespace MyData
             this.fieldTimeRangeReportToolStripMenuItem.Name = "fieldTimeRangeReportToolStripMenuItem";
             this.fieldTimeRangeReportToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
             this.fieldTimeRangeReportToolStripMenuItem.Text = "Field Time Range";
-            this.fieldTimeRangeReportToolStripMenuItem.Click += new System.EventHandler(this.fieldTimeRangeReportToolStripMenuItem_Click);
             // 
             // essencialServiceCommissionReportToolStripMenuItem
             // 
@@ -810,7 +807,6 @@ namespace MyData
             this.eSCReportingMappingToolStripMenuItem.Name = "eSCReportingMappingToolStripMenuItem";
             this.eSCReportingMappingToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.eSCReportingMappingToolStripMenuItem.Text = "Mapping Configuration";
-            this.eSCReportingMappingToolStripMenuItem.Click += new System.EventHandler(this.eSCReportingMappingToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
@@ -857,14 +853,12 @@ namespace MyData
             this.pMDueReportToolStripMenuItem.Name = "pMDueReportToolStripMenuItem";
             this.pMDueReportToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.pMDueReportToolStripMenuItem.Text = "Due";
-            this.pMDueReportToolStripMenuItem.Click += new System.EventHandler(this.pMDueReportToolStripMenuItem_Click);
             // 
             // duePredictionToolStripMenuItem
             // 
             this.duePredictionToolStripMenuItem.Name = "duePredictionToolStripMenuItem";
             this.duePredictionToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.duePredictionToolStripMenuItem.Text = "Due Prediction";
-            this.duePredictionToolStripMenuItem.Click += new System.EventHandler(this.duePredictionToolStripMenuItem_Click);
             // 
             // customReportingToolStripMenuItem
             // 
@@ -949,7 +943,6 @@ namespace MyData
             this.configureGisProductsToolStripMenuItem.Name = "configureGisProductsToolStripMenuItem";
             this.configureGisProductsToolStripMenuItem.Size = new System.Drawing.Size(225, 22);
             this.configureGisProductsToolStripMenuItem.Text = "Integration && GIS";
-            this.configureGisProductsToolStripMenuItem.Click += new System.EventHandler(this.configureGisProductsToolStripMenuItem_Click);
             // 
             // configureCategoryToolStripMenuItem
             // 
@@ -963,7 +956,6 @@ namespace MyData
             this.variableManagerToolStripMenuItem.Name = "variableManagerToolStripMenuItem";
             this.variableManagerToolStripMenuItem.Size = new System.Drawing.Size(225, 22);
             this.variableManagerToolStripMenuItem.Text = "System Variables";
-            this.variableManagerToolStripMenuItem.Click += new System.EventHandler(this.variableManagerToolStripMenuItem_Click);
             // 
             // tsmMenuToolsItemRepairReports
             // 
@@ -1037,7 +1029,6 @@ namespace MyData
             this.deleteAssetCategoryDataToolStripMenuItem.Name = "deleteAssetCategoryDataToolStripMenuItem";
             this.deleteAssetCategoryDataToolStripMenuItem.Size = new System.Drawing.Size(236, 22);
             this.deleteAssetCategoryDataToolStripMenuItem.Text = "Delete Asset Category Data";
-            this.deleteAssetCategoryDataToolStripMenuItem.Click += new System.EventHandler(this.deleteAssetCategoryDataToolStripMenuItem_Click);
             // 
             // extensionXMLGeneratorToolStripMenuItem
             // 
@@ -1078,14 +1069,12 @@ namespace MyData
             this.exportSMPConfigurationsToolStripMenuItem.Name = "exportSMPConfigurationsToolStripMenuItem";
             this.exportSMPConfigurationsToolStripMenuItem.Size = new System.Drawing.Size(236, 22);
             this.exportSMPConfigurationsToolStripMenuItem.Text = "Export SMP Configurations";
-            this.exportSMPConfigurationsToolStripMenuItem.Click += new System.EventHandler(this.exportSMPConfigurationsToolStripMenuItem_Click);
             // 
             // importSMPConfigurationsToolStripMenuItem
             // 
             this.importSMPConfigurationsToolStripMenuItem.Name = "importSMPConfigurationsToolStripMenuItem";
             this.importSMPConfigurationsToolStripMenuItem.Size = new System.Drawing.Size(236, 22);
             this.importSMPConfigurationsToolStripMenuItem.Text = "Import SMP Configurations";
-            this.importSMPConfigurationsToolStripMenuItem.Click += new System.EventHandler(this.importSMPConfigurationsToolStripMenuItem_Click);
             // 
             // fieldQueryGeneratorToolStripMenuItem
             // 
@@ -1228,7 +1217,6 @@ namespace MyData
             this.authorityDataViewerToolStripMenuItem.Name = "authorityDataViewerToolStripMenuItem";
             this.authorityDataViewerToolStripMenuItem.Size = new System.Drawing.Size(252, 22);
             this.authorityDataViewerToolStripMenuItem.Text = "Report Data Viewer";
-            this.authorityDataViewerToolStripMenuItem.Click += new System.EventHandler(this.authorityDataViewerToolStripMenuItem_Click);
             // 
             // goodbyeGraffitiIntegrationToolStripMenuItem
             // 
@@ -1245,7 +1233,6 @@ namespace MyData
             this.graffitiIncidentReportToolStripMenuItem.Name = "graffitiIncidentReportToolStripMenuItem";
             this.graffitiIncidentReportToolStripMenuItem.Size = new System.Drawing.Size(233, 22);
             this.graffitiIncidentReportToolStripMenuItem.Text = "Export XML";
-            this.graffitiIncidentReportToolStripMenuItem.Click += new System.EventHandler(this.graffitiIncidentReportToolStripMenuItem_Click);
             // 
             // importPoliceReferenceNumberToolStripMenuItem
             // 
@@ -1259,7 +1246,6 @@ namespace MyData
             this.graffitiAdvancedReportToolStripMenuItem.Name = "graffitiAdvancedReportToolStripMenuItem";
             this.graffitiAdvancedReportToolStripMenuItem.Size = new System.Drawing.Size(233, 22);
             this.graffitiAdvancedReportToolStripMenuItem.Text = "Advanced Search && Reporting";
-            this.graffitiAdvancedReportToolStripMenuItem.Click += new System.EventHandler(this.graffitiAdvancedReportToolStripMenuItem_Click);
             // 
             // winCanIntegrationToolStripMenuItem
             // 
@@ -1433,7 +1419,6 @@ namespace MyData
             this.contactTimeAvailabilityConfigurationToolStripMenuItem.Name = "contactTimeAvailabilityConfigurationToolStripMenuItem";
             this.contactTimeAvailabilityConfigurationToolStripMenuItem.Size = new System.Drawing.Size(300, 22);
             this.contactTimeAvailabilityConfigurationToolStripMenuItem.Text = "Contact Time Availability Configuration";
-            this.contactTimeAvailabilityConfigurationToolStripMenuItem.Click += new System.EventHandler(this.contactTimeAvailabilityConfigurationToolStripMenuItem_Click);
             // 
             // WorkActivityContactConfigurationtoolStripMenuItem
             // 
@@ -1452,14 +1437,12 @@ namespace MyData
             this.contractorConfigurationToolStripMenuItem.Name = "contractorConfigurationToolStripMenuItem";
             this.contractorConfigurationToolStripMenuItem.Size = new System.Drawing.Size(300, 22);
             this.contractorConfigurationToolStripMenuItem.Text = "Contractor Configuration";
-            this.contractorConfigurationToolStripMenuItem.Click += new System.EventHandler(this.contractorConfigurationToolStripMenuItem_Click_1);
             // 
             // templateConfigurationToolStripMenuItem1
             // 
             this.templateConfigurationToolStripMenuItem1.Name = "templateConfigurationToolStripMenuItem1";
             this.templateConfigurationToolStripMenuItem1.Size = new System.Drawing.Size(300, 22);
             this.templateConfigurationToolStripMenuItem1.Text = "Template Configuration";
-            this.templateConfigurationToolStripMenuItem1.Click += new System.EventHandler(this.templateConfigurationToolStripMenuItem1_Click);
             // 
             // PMToolStripMenuItem
             // 
@@ -1647,7 +1630,6 @@ namespace MyData
             this.toolStripMenuItemLicence.Name = "toolStripMenuItemLicence";
             this.toolStripMenuItemLicence.Size = new System.Drawing.Size(196, 22);
             this.toolStripMenuItemLicence.Text = "View Licence";
-            this.toolStripMenuItemLicence.Click += new System.EventHandler(this.toolStripMenuItemLicence_Click);
             // 
             // tsmMenuHelpItemAboutMyDataPremium
             // 

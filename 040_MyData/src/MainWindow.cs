@@ -39,6 +39,7 @@ using MyData.Components.Graffiti;
 using MyData.Components.OpenAllCategories;
 using MyData.Components.ValuationPeriod.DataExchange.Wizard;
 using MyData.MyWork.Controls;
+using MyData.MyWork.DataIntegration.Civica;
 using MyData.MyWork.Reports.DRALADEX;
 using MyData.MyWork.Reports.ESC;
 using MyData.MyWork.Reports.FinancialIntegration;
@@ -1511,6 +1512,14 @@ namespace MyData
         private void AsstoolStripMenuItem_Click(object sender, EventArgs e)
         {
             exportAssociationToolStripMenuItem_Click(sender, e);
+        }
+
+        private void authorityIntegrationConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var form = new AuthorityIntegrationConfigurationForm())
+            {
+                form.ShowDialog(this);
+            }
         }
 
         private void projectionConfigurationToolStripMenuItem_Click(object sender, EventArgs e)

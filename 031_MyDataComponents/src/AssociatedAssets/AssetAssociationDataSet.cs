@@ -22,11 +22,11 @@ namespace MyData.Components.AssociatedAssets.Helper
 
         public SubAssetsDataTable SubAssets { get; private set; }
 
-        public class SubAssetsDataTable : DataTable
+        public class SubAssetsDataTable : TypedTableBase<SubAssetsRow>
         {
             public SubAssetsDataTable()
-                : base("SubAssets")
             {
+                TableName = "SubAssets";
                 var parentName = Columns.Add("parentName", typeof(string));
                 var parentUniqueID = Columns.Add("parentUniqueID", typeof(int));
                 var childName = Columns.Add("childName", typeof(string));

@@ -28,6 +28,7 @@ using MyData.Components.FieldTracker;
 using MyData.Components.GIS;
 using MyData.Components.License;
 using MyData.Components.PivotTableChartIntegration;
+using MyData.Components.SummaryFieldConfig.SummaryFieldControl.View;
 using MyData.Components.Scaling.Data;
 using MyData.Components.Search;
 using MyData.Components.Security;

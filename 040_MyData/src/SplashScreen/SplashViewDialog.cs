@@ -159,8 +159,9 @@ namespace MyData.SplashScreen
             for (Exception exception = exceptionObj; exception != null; exception = exception.InnerException)
             {
                 // an inner exception often repeats its outer one's message
-                if (exception.Message != previous) StatusText = exception.Message;
-                previous = exception.Message;
+                string message = exception.Message.Trim();
+                if (message != previous) StatusText = message;
+                previous = message;
             }
         }
 

@@ -1,0 +1,98 @@
+using System;
+using System.Linq;
+using MyData.FleetAndPlantManagement.Reports;
+using Xunit;
+
+namespace MyData.FleetAndPlantManagement.Tests
+{
+    public class FleetReportTests
+    {
+        [Fact]
+        public void FuelConsumptionIsPer100KmAndPerChargedHour()
+        {
+            var fleet = Fleet.Row("uniqueID", 1, "assetID", "TRK-1", "fuelConsumExpectedEconomyMeter", 8.0, "targetPaMeter", 36500.0);
+
+            var perKm = new FleetFuelConsumptionKilometersReportWrapper(fleet, Fleet.Row("TotalKilometers", 600.0, "FuelTotalConsumption", 45.0));
+            Assert.Equal(7.5, perKm.ActualEconomyLtPer100Km.Value, 6);
+            Assert.Equal(0.0625, perKm.Deviation.Value, 6);
+
+            var perHour = new FleetFuelConsumptionChargedHoursReportWrapper(fleet, Fleet.Row("TotalChargedHours", 20.0, "FuelTotalConsumption", 250.0));
+            Assert.Equal(12.5, perHour.ActualEconomyLtPerHr.Value, 6);
+
+            // no distance or no hours: no economy rather than a division by zero
+            Assert.Null(new FleetFuelConsumptionKilometersReportWrapper(fleet, Fleet.Row("TotalKilometers", 0.0, "FuelTotalConsumption", 45.0)).ActualEconomyLtPer100Km);
+            Assert.Null(new FleetFuelConsumptionChargedHoursReportWrapper(fleet, Fleet.Row("TotalChargedHours", 0.0, "FuelTotalConsumption", 45.0)).Deviation);
+        }
+
+        [Fact]
+        public void UtilisationComparesTheMeterWithTheTargetOverTheReportDays()
+        {
+            var fleet = Fleet.Row("uniqueID", 1, "assetID", "TRK-1", "targetPaMeter", 36500.0);
+            var start = new DateTime(2021, 1, 1);
+
+            var km = new FleetUtilisationKilometersReportWrapper(fleet, Fleet.Row("CurrentKm", 2500.0), start, new DateTime(2021, 1, 30));
+            Assert.Equal("TRK-1", km.AssetID);
+            Assert.Equal(30, km.TotalReportDays);
+            Assert.Equal(3000, km.TargetCurrentKm.Value, 6);
+            Assert.Equal(2500, km.CurrentKm);
+
+            var hours = new FleetUtilisationChargedHoursReportWrapper(Fleet.Row("assetID", "LDR-2", "targetPaMeter", 1000.0),
+                Fleet.Row("CurrentHrs", 150.0), start, start.AddDays(72));
+            Assert.Equal(200, hours.TargetCurrentHours.Value, 6);
+            Assert.Equal(150, hours.CurrentChargedHours);
+
+            // an open period has no target to compare with
+            Assert.Null(new FleetUtilisationKilometersReportWrapper(fleet, Fleet.Row("CurrentKm", 2500.0), start, null).TargetCurrentKm);
+        }
+
+        [Fact]
+        public void ReplacementProgramFindsWhenEachUnitIsDueByAgeOrByKilometres()
+        {
+            var readingsStart = new DateTime(2021, 1, 1);
+            var database = Fleet.Database(Fleet.FleetTable, Fleet.FleetStatusTable,
+                "INSERT INTO Fleet (uniqueID, assetID, assetName, invisible, actualDateSold, yearPurchased, replacementDriver, replacementCycleTime, replacementCycleUse, targetPaMeter) VALUES (1, 'CAR-1', 'Sedan', 0, NULL, '2015-01-01 00:00:00', 'Time', 5, NULL, NULL)",
+                "INSERT INTO Fleet (uniqueID, assetID, assetName, invisible, actualDateSold, yearPurchased, replacementDriver, replacementCycleTime, replacementCycleUse, targetPaMeter) VALUES (2, 'TRK-2', 'Truck', 0, NULL, '2019-01-01 00:00:00', 'Use', 20, 100000, NULL)",
+                "INSERT INTO Fleet (uniqueID, assetID, assetName, invisible, actualDateSold, yearPurchased, replacementDriver, replacementCycleTime, replacementCycleUse, targetPaMeter) VALUES (3, 'VAN-3', 'Van', 0, '2020-05-01 00:00:00', '2010-01-01 00:00:00', 'Time', 5, NULL, NULL)",
+                string.Format("INSERT INTO FleetStatus (parentName, parentID, meter, date) VALUES ('Fleet', 2, 10000, '{0}')", Fleet.Date(readingsStart)),
+                string.Format("INSERT INTO FleetStatus (parentName, parentID, meter, date) VALUES ('Fleet', 2, 20000, '{0}')", Fleet.Date(readingsStart.AddDays(100))));
+            var register = Fleet.Query(database, "SELECT * FROM Fleet").Rows.Cast<System.Data.DataRow>().ToDictionary(r => Convert.ToInt32(r["uniqueID"]));
+
+            var report = FleetReplacementProgramReportHelper.GetReportData(database).Rows.Cast<System.Data.DataRow>()
+                .Select(row => new FleetReplacementProgramReportItemWrapper(register[Convert.ToInt32(row["uniqueID"])], row, true))
+                .ToDictionary(item => item.assetID);
+
+            Assert.Equal(new[] { "CAR-1", "TRK-2" }, report.Keys.OrderBy(k => k)); // the sold van is not in the program
+            Assert.Equal(new DateTime(2020, 1, 1), report["CAR-1"].replacementDate);
+            Assert.True(report["CAR-1"].IsDueBy(new DateTime(2020, 6, 30)));
+
+            // 100 km a day from 20000 km: the remaining 80000 km take 800 days
+            Assert.Equal(100, report["TRK-2"].MeterPerDay.Value, 6);
+            Assert.Equal(readingsStart.AddDays(100 + 800), report["TRK-2"].replacementDate.Value.Date);
+            Assert.False(report["TRK-2"].IsDueBy(new DateTime(2022, 12, 31)));
+
+            var single = FleetReplacementProgramReportHelper.GetReportDataByFleetUniqueID(1, database);
+            Assert.Equal("CAR-1", single["assetID"]);
+            Assert.Null(FleetReplacementProgramReportHelper.GetReportDataByFleetUniqueID(3, database));
+        }
+
+        [Fact]
+        public void WholeOfLifeCostAddsTheAnnualCostsOverTheUsefulLife()
+        {
+            Fleet.OpenFinancialYear(DateTime.Today.AddDays(-10));
+            var item = new FleetWholeOfLifeCostReportItemWrapper(Fleet.Row("uniqueID", 1, "assetID", "TRK-1",
+                "replacementBud", 20000.0, "UL", 10.0, "DailyDep", 5.0, "annualEscalationCost", 100.0));
+            item.Parameters = new ReportParameters
+            {
+                AnnualInvestmentReturn = 0.04, TotalFleetValue = 100000, TotalCoporateOverhead = 5000, CorporateLoan = 10000
+            };
+
+            Assert.Equal(1825, item.AnnualDep, 6);
+            Assert.Equal(800, item.AnnualReturnOfInvestment, 6);
+            Assert.Equal(1000, item.CorporateOverhead, 6);
+            Assert.Equal(2000, item.DebtRedemption, 6);
+            Assert.Equal(1000, item.AdminOverhead, 6);
+            Assert.Equal(1825 + 100 + 800 + 2000 + 1000 + 1000, item.WholeOfLifeCostAnnual, 6);
+            Assert.Equal(67250, item.WholeOfLifeCost, 6);
+        }
+    }
+}

@@ -18,13 +18,13 @@ namespace MyData.FleetAndPlantManagement.Tests
     /// </summary>
     internal static class Fleet
     {
-        /// <summary>The register's table: the common fleet columns and those of the replacement program.</summary>
+        /// <summary>The register's table: the common fleet columns and those the reports read.</summary>
         public static readonly string FleetTable = "CREATE TABLE Fleet (" + string.Join(", ",
             FleetRecordConstants.FLEET_COMMON_COLUMN_LIST.Select(column => column == "uniqueID" ? "uniqueID INTEGER PRIMARY KEY"
                 : column == "yearPurchased" || column == "manufactureYear" ? column + " DATETIME" : column + " TEXT")) +
-            ", invisible BOOLEAN, actualDateSold DATETIME, replacementCycleTime REAL, replacementCycleUse REAL, targetPaMeter REAL)";
+            ", invisible BOOLEAN, actualDateSold DATETIME, replacementCycleTime REAL, replacementCycleUse REAL, targetPaMeter REAL, fuelConsumExpectedEconomyMeter REAL)";
         public const string FleetStatusTable =
-            "CREATE TABLE FleetStatus (uniqueID INTEGER PRIMARY KEY, parentName TEXT, parentID INTEGER, meter INTEGER, date DATETIME)";
+            "CREATE TABLE FleetStatus (uniqueID INTEGER PRIMARY KEY, parentName TEXT, parentID INTEGER, meter INTEGER, date DATETIME, fuelConsumption REAL)";
 
         public static DatabaseService Database(params string[] sql)
         {

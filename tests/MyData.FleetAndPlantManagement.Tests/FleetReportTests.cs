@@ -8,20 +8,38 @@ namespace MyData.FleetAndPlantManagement.Tests
     public class FleetReportTests
     {
         [Fact]
-        public void FuelConsumptionIsPer100KmAndPerChargedHour()
+        public void FuelConsumptionIsPer100KmAndPerChargedHourOverThePeriodsReadings()
         {
-            var fleet = Fleet.Row("uniqueID", 1, "assetID", "TRK-1", "fuelConsumExpectedEconomyMeter", 8.0, "targetPaMeter", 36500.0);
+            var database = Fleet.Database(Fleet.FleetTable, Fleet.FleetStatusTable,
+                "INSERT INTO Fleet (uniqueID, assetID, fuelConsumExpectedEconomyMeter) VALUES (1, 'TRK-1', 8)",
+                "INSERT INTO Fleet (uniqueID, assetID, fuelConsumExpectedEconomyMeter) VALUES (2, 'LDR-2', 10)",
+                Reading(1, 1000, 0, new DateTime(2021, 1, 1)), Reading(1, 1300, 20, new DateTime(2021, 1, 10)),
+                Reading(1, 1600, 25, new DateTime(2021, 1, 31, 17, 0, 0)), Reading(1, 5000, 90, new DateTime(2021, 3, 1)),
+                Reading(2, 100, 0, new DateTime(2021, 1, 5)), Reading(2, 120, 250, new DateTime(2021, 1, 25)));
+            DateTime start = new DateTime(2021, 1, 1), end = new DateTime(2021, 1, 31);
 
-            var perKm = new FleetFuelConsumptionKilometersReportWrapper(fleet, Fleet.Row("TotalKilometers", 600.0, "FuelTotalConsumption", 45.0));
+            var perKm = FleetStatusReportHelper.GetReportItems(database, start, end, true, FleetMeterMeasurementType.Kilometer)
+                .Cast<FleetFuelConsumptionKilometersReportWrapper>().Single(item => item.Fleet.assetID == "TRK-1");
+            Assert.Equal(600, perKm.TotalKilometers); // the March reading is after the period
+            Assert.Equal(45, perKm.TotalFuelConsumption);
             Assert.Equal(7.5, perKm.ActualEconomyLtPer100Km.Value, 6);
             Assert.Equal(0.0625, perKm.Deviation.Value, 6);
 
-            var perHour = new FleetFuelConsumptionChargedHoursReportWrapper(fleet, Fleet.Row("TotalChargedHours", 20.0, "FuelTotalConsumption", 250.0));
+            var perHour = FleetStatusReportHelper.GetReportItems(database, start, end, true, FleetMeterMeasurementType.ChargedHour)
+                .Cast<FleetFuelConsumptionChargedHoursReportWrapper>().Single(item => item.Fleet.assetID == "LDR-2");
             Assert.Equal(12.5, perHour.ActualEconomyLtPerHr.Value, 6);
+            Assert.Equal(0.25, perHour.Deviation.Value, 6);
 
             // no distance or no hours: no economy rather than a division by zero
+            var fleet = Fleet.Row("uniqueID", 1, "assetID", "TRK-1", "fuelConsumExpectedEconomyMeter", 8.0);
             Assert.Null(new FleetFuelConsumptionKilometersReportWrapper(fleet, Fleet.Row("TotalKilometers", 0.0, "FuelTotalConsumption", 45.0)).ActualEconomyLtPer100Km);
             Assert.Null(new FleetFuelConsumptionChargedHoursReportWrapper(fleet, Fleet.Row("TotalChargedHours", 0.0, "FuelTotalConsumption", 45.0)).Deviation);
+        }
+
+        private static string Reading(int unit, int meter, double fuel, DateTime date)
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture,
+                "INSERT INTO FleetStatus (parentName, parentID, meter, fuelConsumption, date) VALUES ('Fleet', {0}, {1}, {2}, '{3}')", unit, meter, fuel, Fleet.Date(date));
         }
 
         [Fact]
@@ -53,8 +71,7 @@ namespace MyData.FleetAndPlantManagement.Tests
                 "INSERT INTO Fleet (uniqueID, assetID, assetName, invisible, actualDateSold, yearPurchased, replacementDriver, replacementCycleTime, replacementCycleUse, targetPaMeter) VALUES (1, 'CAR-1', 'Sedan', 0, NULL, '2015-01-01 00:00:00', 'Time', 5, NULL, NULL)",
                 "INSERT INTO Fleet (uniqueID, assetID, assetName, invisible, actualDateSold, yearPurchased, replacementDriver, replacementCycleTime, replacementCycleUse, targetPaMeter) VALUES (2, 'TRK-2', 'Truck', 0, NULL, '2019-01-01 00:00:00', 'Use', 20, 100000, NULL)",
                 "INSERT INTO Fleet (uniqueID, assetID, assetName, invisible, actualDateSold, yearPurchased, replacementDriver, replacementCycleTime, replacementCycleUse, targetPaMeter) VALUES (3, 'VAN-3', 'Van', 0, '2020-05-01 00:00:00', '2010-01-01 00:00:00', 'Time', 5, NULL, NULL)",
-                string.Format("INSERT INTO FleetStatus (parentName, parentID, meter, date) VALUES ('Fleet', 2, 10000, '{0}')", Fleet.Date(readingsStart)),
-                string.Format("INSERT INTO FleetStatus (parentName, parentID, meter, date) VALUES ('Fleet', 2, 20000, '{0}')", Fleet.Date(readingsStart.AddDays(100))));
+                Reading(2, 10000, 0, readingsStart), Reading(2, 20000, 0, readingsStart.AddDays(100)));
             var register = Fleet.Query(database, "SELECT * FROM Fleet").Rows.Cast<System.Data.DataRow>().ToDictionary(r => Convert.ToInt32(r["uniqueID"]));
 
             var report = FleetReplacementProgramReportHelper.GetReportData(database).Rows.Cast<System.Data.DataRow>()

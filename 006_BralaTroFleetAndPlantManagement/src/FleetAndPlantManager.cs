@@ -201,6 +201,15 @@ namespace MyData.FleetAndPlantManagement
                 { "Down Time", () => new FleetDownTimeReportForm(metaData, DateTime.Today.AddMonths(-1), DateTime.Today,
                     DateTime.Today.AddHours(8), DateTime.Today.AddHours(17), databaseService) },
                 { "Replacement Approved", () => new FleetReplacementApprovedController(assetNavigationService, metaData, databaseService).GetReportForm() },
+                { "Replacement Program", () => new FleetReplacementProgramReportForm(metaData, databaseService, DateTime.Today.AddYears(1)) },
+                { "Fuel Consumption (Kilometres)", () => new FleetStatusReportForm(metaData, databaseService, true, FleetMeterMeasurementType.Kilometer,
+                    DateTime.Today.AddMonths(-1), DateTime.Today) },
+                { "Fuel Consumption (Charged Hours)", () => new FleetStatusReportForm(metaData, databaseService, true, FleetMeterMeasurementType.ChargedHour,
+                    DateTime.Today.AddMonths(-1), DateTime.Today) },
+                { "Utilisation (Kilometres)", () => new FleetStatusReportForm(metaData, databaseService, false, FleetMeterMeasurementType.Kilometer,
+                    DateTime.Today.AddMonths(-1), DateTime.Today) },
+                { "Utilisation (Charged Hours)", () => new FleetStatusReportForm(metaData, databaseService, false, FleetMeterMeasurementType.ChargedHour,
+                    DateTime.Today.AddMonths(-1), DateTime.Today) },
                 { "PM Overdue", () => new SelectPMItemOverdueReportForm(assetNavigationService, metaData, databaseService) },
             };
         }

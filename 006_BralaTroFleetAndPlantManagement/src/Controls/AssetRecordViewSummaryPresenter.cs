@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Cysalix.Data.Database;
 using MyData.Components.Component;
-using MyData.Components.Component.Prefab;
 using MyData.Components.GIS;
 using MyData.Components.Search;
 using MyData.Components.Services;

@@ -11,7 +11,7 @@ namespace MyData.FleetAndPlantManagement.Controls
     using Components.Layout;
     using Components.Search;
     using Components.Services;
-    using Data.MDDataTableHelper;
+    using static Data.MDDataTableHelper;
     using log4net;
     using Util;
     using DevExpress.XtraEditors;

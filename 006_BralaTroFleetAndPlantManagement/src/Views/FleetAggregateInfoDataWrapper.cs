@@ -39,7 +39,7 @@ namespace MyData.FleetAndPlantManagement.Views
         /// Unit used only by SetPM to fetch PM items. It is created with the object and is never
         /// disposed here.
         /// </summary>
-        private readonly IDisposable _unit = PreventativeMaintenanceManager.PreventativeMaintenanceEntityManager.EntityFactory.CreatePersistenceManager();
+        private readonly IDisposable _unit = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.EntityFactory.CreatePersistenceManager();
 
         private Status _fleetStatus;
 
@@ -286,7 +286,7 @@ namespace MyData.FleetAndPlantManagement.Views
         private void SetPM()
         {
             CriteriaOperator pmCriteria = CriteriaOperator.Parse("AssetCategory = ? AND UniqueID = ?", _assetCategory, _uniqueId);
-            IEnumerable<IPreventativeMaintenanceItem> pmItems = PreventativeMaintenanceManager.PreventativeMaintenanceEntityManager.GetObjects<IPreventativeMaintenanceItem>(_unit, pmCriteria);
+            IEnumerable<IPreventativeMaintenanceItem> pmItems = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.GetObjects<IPreventativeMaintenanceItem>(_unit, pmCriteria);
 
             _outStandingPmSplitItems = new List<PMItemSplitViewFleetWrapper>();
 

@@ -1,8 +1,7 @@
 using Cysalix.Data.Database;
 using MyData.Components.AssetDisposal;
-using MyData.Components.PreventativeMaintenance;
+using MyData.MyWork.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
-using MyData.Util.Extensions.DevEx;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +22,7 @@ namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
         /// The persistence unit is created once per presenter and shared by every query, so all
         /// loaded items come from the same unit.
         /// </summary>
-        private readonly IDisposable _unit = PreventativeMaintenanceManager.PreventativeMaintenanceEntityManager.EntityFactory.CreatePersistenceManager();
+        private readonly IDisposable _unit = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.EntityFactory.CreatePersistenceManager();
         #endregion
 
         #region Constructors
@@ -62,7 +61,7 @@ namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
         /// <returns>A collection of <see cref="IPreventativeMaintenanceItem"/> objects.</returns>
         private IEnumerable<IPreventativeMaintenanceItem> GetPMItems()
         {
-            var list = PreventativeMaintenanceManager.PreventativeMaintenanceEntityManager.GetObjects<IPreventativeMaintenanceItem>(_unit);
+            var list = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.GetObjects<IPreventativeMaintenanceItem>(_unit);
             return GetValidPMItems(list);
         }
 
@@ -77,7 +76,7 @@ namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
             // text, so its content cannot change the expression.
             var criteria = CriteriaOperator.Parse("AssetCategory = ?", assetCategory);
 
-            var list = PreventativeMaintenanceManager.PreventativeMaintenanceEntityManager.GetObjects<IPreventativeMaintenanceItem>(_unit, criteria);
+            var list = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.GetObjects<IPreventativeMaintenanceItem>(_unit, criteria);
 
             return GetValidPMItems(list);
         }
@@ -88,7 +87,7 @@ namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
             // too, so an ID only counts within that category.
             var criteria = CriteriaOperator.Parse("AssetCategory = ? AND UniqueID = ?", assetCategory, internalID);
 
-            var list = PreventativeMaintenanceManager.PreventativeMaintenanceEntityManager.GetObjects<IPreventativeMaintenanceItem>(_unit, criteria);
+            var list = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.GetObjects<IPreventativeMaintenanceItem>(_unit, criteria);
 
             return GetValidPMItems(list);
         }

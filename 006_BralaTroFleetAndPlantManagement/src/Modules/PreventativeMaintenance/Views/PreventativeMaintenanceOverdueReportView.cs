@@ -11,6 +11,7 @@ using log4net;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.FleetAndPlantManagement.PreventativeMaintenance;
 using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport;
+using MyData.MyWork.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 using DevExpress.XtraGrid;
 
@@ -257,10 +258,10 @@ namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
         /// </summary>
         public void Refresh(PMItemSplitViewFleetWrapper pmItemWrapper)
         {
-            var pm = PreventativeMaintenanceManager.PreventativeMaintenanceEntityManager.EntityFactory.CreatePersistenceManager();
+            var pm = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.EntityFactory.CreatePersistenceManager();
             // Reads a fresh copy of the item through a new persistence manager, so changes saved
             // elsewhere show up in the rebuilt row.
-            var pmItem = PreventativeMaintenanceManager.PreventativeMaintenanceEntityManager.GetObjectByID<IPreventativeMaintenanceItem>(pm, pmItemWrapper.PmItemWrapper.PmItem.UniqueId);
+            var pmItem = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.GetObjectByID<IPreventativeMaintenanceItem>(pm, pmItemWrapper.PmItemWrapper.PmItem.UniqueId);
             var maxMeter = FleetStatusHelper.GetMaxMeterByFleetID(_databaseService, pmItem.UniqueID);
             var pmItemFleet = new PreventativeMaintenanceFleetItemWrapper(pmItem, pmItemWrapper.FleetAsset, _databaseService, maxMeter);
             

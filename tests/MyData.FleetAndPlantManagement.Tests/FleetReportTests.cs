@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using MyData.Components.AssetRegister;
 using MyData.FleetAndPlantManagement.Reports;
 using Xunit;
 
@@ -18,8 +20,12 @@ namespace MyData.FleetAndPlantManagement.Tests
                 Reading(2, 100, 0, new DateTime(2021, 1, 5)), Reading(2, 120, 250, new DateTime(2021, 1, 25)));
             DateTime start = new DateTime(2021, 1, 1), end = new DateTime(2021, 1, 31);
 
-            var perKm = FleetStatusReportHelper.GetReportItems(database, start, end, true, FleetMeterMeasurementType.Kilometer)
-                .Cast<FleetFuelConsumptionKilometersReportWrapper>().Single(item => item.Fleet.assetID == "TRK-1");
+            // the report as the module opens it
+            var fleetCategory = new AssetCategoryMetadata("Fleet", "Fleet", "Fleet.xml", "GUIFleet.xml");
+            List<FleetFuelConsumptionKilometersReportWrapper> rows;
+            using (var report = new FleetStatusReportForm(fleetCategory, database, true, FleetMeterMeasurementType.Kilometer, start, end))
+                rows = (List<FleetFuelConsumptionKilometersReportWrapper>)report.DataSource;
+            var perKm = rows.Single(item => item.Fleet.assetID == "TRK-1");
             Assert.Equal(600, perKm.TotalKilometers); // the March reading is after the period
             Assert.Equal(45, perKm.TotalFuelConsumption);
             Assert.Equal(7.5, perKm.ActualEconomyLtPer100Km.Value, 6);

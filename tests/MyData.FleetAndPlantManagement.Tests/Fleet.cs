@@ -22,7 +22,8 @@ namespace MyData.FleetAndPlantManagement.Tests
         public static readonly string FleetTable = "CREATE TABLE Fleet (" + string.Join(", ",
             FleetRecordConstants.FLEET_COMMON_COLUMN_LIST.Select(column => column == "uniqueID" ? "uniqueID INTEGER PRIMARY KEY"
                 : column == "yearPurchased" || column == "manufactureYear" ? column + " DATETIME" : column + " TEXT")) +
-            ", invisible BOOLEAN, actualDateSold DATETIME, replacementCycleTime REAL, replacementCycleUse REAL, targetPaMeter REAL, fuelConsumExpectedEconomyMeter REAL)";
+            ", invisible BOOLEAN, actualDateSold DATETIME, replacementCycleTime REAL, replacementCycleUse REAL, targetPaMeter REAL, fuelConsumExpectedEconomyMeter REAL, " +
+            "replacementApproved BOOLEAN, replacementBud REAL, estTradein REAL, proposeddateSold DATETIME, replacementComments TEXT)";
         public const string FleetStatusTable =
             "CREATE TABLE FleetStatus (uniqueID INTEGER PRIMARY KEY, parentName TEXT, parentID INTEGER, meter INTEGER, date DATETIME, fuelConsumption REAL)";
 

@@ -42,6 +42,15 @@ namespace MyData.FleetAndPlantManagement.Tests
             Assert.Null(new FleetFuelConsumptionChargedHoursReportWrapper(fleet, Fleet.Row("TotalChargedHours", 0.0, "FuelTotalConsumption", 45.0)).Deviation);
         }
 
+        private static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent)
+        {
+            foreach (System.Windows.Forms.Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (var descendant in Controls(child)) yield return descendant;
+            }
+        }
+
         private static string Reading(int unit, int meter, double fuel, DateTime date)
         {
             return string.Format(System.Globalization.CultureInfo.InvariantCulture,
@@ -96,6 +105,32 @@ namespace MyData.FleetAndPlantManagement.Tests
             var single = FleetReplacementProgramReportHelper.GetReportDataByFleetUniqueID(1, database);
             Assert.Equal("CAR-1", single["assetID"]);
             Assert.Null(FleetReplacementProgramReportHelper.GetReportDataByFleetUniqueID(3, database));
+        }
+
+        [Fact]
+        public void ReplacementApprovedListsTheUnitsWhoseReplacementIsApproved()
+        {
+            var database = Fleet.Database(Fleet.FleetTable,
+                "INSERT INTO Fleet (uniqueID, assetID, replacementApproved, replacementBud, estTradein, proposeddateSold) VALUES (1, 'CAR-1', 1, 30000, 5000, '2022-03-01 00:00:00')",
+                "INSERT INTO Fleet (uniqueID, assetID, replacementApproved) VALUES (2, 'TRK-2', 0)",
+                "INSERT INTO Fleet (uniqueID, assetID, replacementApproved) VALUES (3, 'VAN-3', NULL)",
+                "INSERT INTO Fleet (uniqueID, assetID, replacementApproved, invisible) VALUES (4, 'UTE-4', 1, 1)");
+            var controller = new FleetReplacementApprovedController(null, new AssetCategoryMetadata("Fleet", "Fleet", "Fleet.xml", "GUIFleet.xml"), database);
+
+            var approved = controller.GetReplacementApprovedData().ToList();
+            Assert.Equal(new[] { "CAR-1" }, approved.Select(unit => unit.assetID));
+            Assert.Equal(30000, approved[0].replacementBud);
+            Assert.Equal(5000, approved[0].estTradein);
+            Assert.Equal(new DateTime(2022, 3, 1), approved[0].proposeddateSold);
+
+            using (var form = controller.GetReportForm())
+            {
+                form.Show();
+                var grid = Controls(form).OfType<DevExpress.XtraGrid.GridControl>().Single();
+                Assert.Equal(new[] { "CAR-1" }, ((IEnumerable<FleetReplacementApprovedReportWrapper>)grid.DataSource).Select(unit => unit.assetID));
+                // the common fleet columns join the report's own when it opens
+                Assert.NotNull(((DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView).Columns.ColumnByFieldName("make"));
+            }
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using DevExpress.Xpo;
 using MyData.MyWork.Controls;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Modules;
+using MyData.MyWork.Modules.CustomerRequests;
 using MyData.MyWork.Modules.StartPage;
 using MyData.MyWork.Toolkit;
 using Xunit;
@@ -80,6 +81,26 @@ namespace MyData.MyWork.Tests
                 Assert.True(request.IsClosed);
                 Assert.Equal(WorkManagementProcessStatus.CustomerRequestClosed, request.Status);
                 Assert.Empty(StartPageSummary(work).OutstandingItems);
+            }
+        }
+
+        [Fact]
+        public void ARequestIsAssignedToTheContactConfiguredForItsType()
+        {
+            using (WorkManagement.Start())
+            {
+                string shared = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(shared);
+                MyData.Util.MDUtilities.MDPSharedDirPath = shared;
+                var configuration = new RequestContactListPresenter();
+                configuration.AddRequestContact("Burst water main", "42");
+                configuration.SaveContactList();
+
+                var unitOfWork = new UnitOfWork();
+                var burst = new CustomerRequest(unitOfWork) { RequestType = "Burst water main" };
+                var graffiti = new CustomerRequest(unitOfWork) { RequestType = "Graffiti" };
+                Assert.Equal(42, burst.AssignedTo);
+                Assert.Null(graffiti.AssignedTo);
             }
         }
 

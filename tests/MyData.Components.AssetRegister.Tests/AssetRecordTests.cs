@@ -16,6 +16,7 @@ using MyData.Components.CategoryConfig;
 using MyData.Components.Component;
 using MyData.Components.Component.GuiComponents;
 using MyData.Components.GIS;
+using MyData.Components.Search;
 using MyData.Components.Security;
 using MyData.Components.Services;
 using MyData.Components.Template;
@@ -69,11 +70,17 @@ namespace MyData.Tests
         /// The asset register's navigation as the program's start makes it, over a SQLite database
         /// holding the shipped tables and one bridge.
         /// </summary>
-        internal static AssetNavigationService Navigation(out IAssetRegisterService register)
+        internal static AssetNavigationService Navigation(out IAssetRegisterService register, params string[] bridges)
+        {
+            DatabaseService database;
+            return Navigation(out register, out database, bridges);
+        }
+
+        internal static AssetNavigationService Navigation(out IAssetRegisterService register, out DatabaseService database, params string[] bridges)
         {
             var builders = Builders();
             register = ShippedRegister(builders);
-            var database = Database(ShippedTables().Concat(new[] {
+            database = Database(ShippedTables().Concat(new[] {
                 "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
                 "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
                 "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE, PRIMARY KEY (parentName, parentUniqueID, childName, childUniqueID, type))",
@@ -84,7 +91,7 @@ namespace MyData.Tests
                 "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)",
                 "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BIT, ClientAllowUpdate BIT, ClientAllowDeleteOrDispose BIT, ClientAllowDataExchangeImport BIT, ClientAllowDataExchangeExport BIT, ClientWebserviceMode INT)",
                 "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)",
-                "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea) VALUES (7, 'BR-7', 'Mill Creek Bridge', 'North', 120.5)" }).ToArray());
+                "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea) VALUES (7, 'BR-7', 'Mill Creek Bridge', 'North', 120.5)" }).Concat(bridges).ToArray());
             var variables = new VariableManagerService(database, false);
             ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
             ValuationPatternManager.Manager = new ValuationPatternManager(database, variables);
@@ -141,6 +148,34 @@ namespace MyData.Tests
                 navigation.GoToAsset(null, 0);
                 Assert.True(view.IsDisposed);
             }
+        }
+
+        [Fact]
+        public void SearchProfileFindsTheAssetsItsFilterNames()
+        {
+            IAssetRegisterService register;
+            DatabaseService database;
+            Navigation(out register, out database,
+                "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea, invisible) VALUES (8, 'BR-8', 'Old Ford Bridge', 'North', 300, 1)",
+                "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea, invisible) VALUES (9, 'BR-9', 'Weir Footbridge', 'South', 15, 0)");
+            var profile = new SearchProfile
+            {
+                ProfileName = "Large northern bridges",
+                SelectedAssetCategoryName = "Bridges",
+                FilterString = "[zone] = 'North' And [deckArea] > 100.0",
+                TabSelectedFieldsMappingList = new SerializableDictionary<string, string[]> { { "Standard", new[] { "assetName", "zone", "deckArea" } } },
+                PostingDate = new DateTime(2024, 6, 30),
+            };
+
+            DataView found = new AssetSearchService(register, database).LoadSearchProfile(profile);
+
+            // the profile's filter, and the disposed assets left out
+            Assert.Equal("((([zone] = 'North') And ([deckArea] > 100)) And (([invisible] = False) Or ([invisible] Is Null)))", found.RowFilter);
+            Assert.Equal(new[] { "BR-7" }, found.Cast<DataRowView>().Select(row => (string)row["assetID"]));
+
+            profile.IsInvisibleAssetIncluded = true;
+            found = new AssetSearchService(register, database).LoadSearchProfile(profile);
+            Assert.Equal(new[] { "BR-7", "BR-8" }, found.Cast<DataRowView>().Select(row => (string)row["assetID"]).OrderBy(id => id));
         }
 
         private static IEnumerable<Control> all(Control parent)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
@@ -12,6 +13,12 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.ValuationPeriod;
 using MyData.Core.CoreReporting;
 using MyData.Core.CoreReporting.Generators;
+using MyData.Core.CoreReporting.DataValidation;
+using MyData.Core.CoreReporting.InventoryReport.Generators;
+using MyData.Core.CoreReporting.OLD_Implementation.AFR.Generators;
+using MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.Generators;
+using MyData.Core.CoreReporting.OLD_Implementation.DetailsReport.Generators;
+using MyData.Core.CoreReporting.ReportHandlers;
 using MyData.Core.XtraReporting;
 using Xunit;
 
@@ -58,6 +65,34 @@ namespace MyData.Core.Tests
             DataTable shown = ((DataSet)report.GridControl.DataSource).Tables[report.GridControl.DataMember];
             DataRow row = shown.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "Bridges", "BR1", "Structure" }, row.ItemArray);
+        }
+
+        public static IEnumerable<object[]> Handlers()
+        {
+            IGenericReportHandler[] handlers =
+            {
+                new ReconciledReportHandler(), new ReconciledDetailsReportHandler(), new ExternalValuationDetailsReportHandler(),
+                new ClosingDifferenceReportHandler(), new AssetMovementReportHandler(), new AssetAdditionReportHandler(),
+                new AssetMissingOpeningBalanceReportHandler(), new InYearDepreciationReportHandler(), new TaxationReportHandler(),
+                new TaxationProfitLossReportHandler(), new NamfRatioReportHandler(), new CapitalWorksReportHandler(),
+                new ImpairmentReportHandler(), new InventoryReportHandler(), new DataValidationReportHandler(null),
+                new TreatmentReportHandler(), new RiskReportHandler()
+            };
+            return handlers.Select(handler => new object[] { handler.GetType().Name, handler });
+        }
+
+        [Theory]
+        [MemberData(nameof(Handlers))]
+        public void EachReportsDialogOpensFromItsHandler(string name, IGenericReportHandler handler)
+        {
+            using (var dialog = new GenericReportDialog(handler, new IAssetCategoryMetadata[] { bridges },
+                null, database, null, null, FinancialYearHelper.Instance))
+            {
+                dialog.Show();
+                Assert.Equal(handler.Title, dialog.Text);
+                Assert.Equal(1, Find<CheckedListBoxControl>(dialog, "checkedListBoxAsset").ItemCount);
+                dialog.Close();
+            }
         }
 
         /// <summary>The report window the handler's dialog opened, closed once seen.</summary>

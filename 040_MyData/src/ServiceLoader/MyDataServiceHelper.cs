@@ -29,6 +29,10 @@ using MyData.Components.GIS;
 using MyData.Components.License;
 using MyData.Components.PivotTableChartIntegration;
 using MyData.Components.SummaryFieldConfig.SummaryFieldControl.View;
+using MyData.Components.VariableManager;
+using MyData.Components.Attachments;
+using MyData.Components.CustomReport;
+using MyData.Components.Graffiti;
 using MyData.Components.Scaling.Data;
 using MyData.Components.Search;
 using MyData.Components.Security;
@@ -242,6 +246,22 @@ namespace MyData.ServiceLoader
                 _accessControlManager = new AccessControlManager(_databaseService);
                 _accessControlManager.Refresh();
                 _accessControlManager.RegisterDescriptor(AccessControlManager.UserManagementDescriptor);
+                // the other parts' descriptors, so that a role can be granted them
+                foreach (var descriptor in new[]
+                {
+                    VariableManagerSecurity.AccessControlDescriptor, CategoryConfigSecurity.AccessControlDescriptor, GraffitiSecurity.AccessControlDescriptor,
+                    ManualManagementSecurity.ManualManagementDescriptor, ManualManagementSecurity.SmpManualManagementDescriptor, CustomReportDesignerSecurity.AccessControlDescriptor,
+                    AssetCategoryAccessControlDescriptors.PlanningDescriptor, AssetCategoryAccessControlDescriptors.ManagementDescriptor, AssetCategoryAccessControlDescriptors.BulkArchiveDescriptor,
+                    WeightingManager.AccessControlDescriptor, MDCombinationManager.AccessControlDescriptor, ValuationPatternManager.AccessControlDescriptor,
+                    ScalingRulesManager.ScalingsDescriptor, MyData.Components.MDComboBoxNS.Data.MDComboBoxItemCollection.MDComboBoxItemCollectionDescriptor, ContactManager.ContactDescriptor,
+                    ApplicationIdentities.CustomerRequestDescriptor, ApplicationIdentities.InspectionDescriptor, ApplicationIdentities.WorkTicketDescriptor,
+                    ApplicationIdentities.CallCenterDescriptor, ApplicationIdentities.ProgrammedMaintenanceDescriptor, ApplicationIdentities.SMPLayoutControlCustomizationDescriptor,
+                    IRISSecurity.AccessControlDescriptor, BulkDeleteSecurity.AccessControlDescriptor, BulkAssetIdChangeSecurity.AccessControlDescriptor,
+                    MyData.MyWork.DataIntegration.Civica.CivicaSecurity.AccessControlDescriptor
+                })
+                {
+                    _accessControlManager.RegisterDescriptor(descriptor);
+                }
 
                 // Create config file parser that will determine visibility of ac.
                 IAssetIndexParser xmlParser = _serviceUnityContainer.Resolve<IAssetIndexParser>();

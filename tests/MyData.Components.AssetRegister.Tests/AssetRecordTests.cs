@@ -16,7 +16,10 @@ using MyData.Components.CategoryConfig;
 using MyData.Components.Component;
 using MyData.Components.Component.GuiComponents;
 using MyData.Components.GIS;
+using MyData.Components.AssetRegister.DataExchange.Wizard;
 using MyData.Components.Search;
+using Cysalix.DataExchange.Core;
+using Cysalix.DataExchange.Core.Util;
 using MyData.Components.Security;
 using MyData.Components.Services;
 using MyData.Components.Template;
@@ -176,6 +179,35 @@ namespace MyData.Tests
             profile.IsInvisibleAssetIncluded = true;
             found = new AssetSearchService(register, database).LoadSearchProfile(profile);
             Assert.Equal(new[] { "BR-7", "BR-8" }, found.Cast<DataRowView>().Select(row => (string)row["assetID"]).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void ExportWritesTheCategorysAssetsToAWorkbook()
+        {
+            IAssetRegisterService register;
+            DatabaseService database;
+            Navigation(out register, out database,
+                "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea, invisible) VALUES (8, 'BR-8', 'Old Ford Bridge', 'North', 300, 1)");
+            var bridges = register.GetAssetCategoryByIdentifier("Bridges");
+            string path = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName, "bridges.xlsx");
+
+            // the export wizard's exchange: the category's data container into an Excel workbook
+            using (var component = new AssetComponent(bridges, ExchangeAction.Export, database, true, false))
+            {
+                component.BeforeExchange();
+                var export = new TransformationDetails(new MyData.Components.AssetRegister.DataExchange.ExportStrategy(component.DataContainer), new Cysalix.ExcelToolkit.DataExchange.ImportStrategy { FilePath = path });
+                new AutoMapper(export.MappingDetails.Map("Bridges", "Bridges")).MapSource();
+                export.Transform();
+                component.AfterExchange();
+            }
+
+            var sheet = SpreadsheetGear.Factory.GetWorkbook(path).Worksheets[0];
+            var header = Enumerable.Range(0, 40).Select(column => sheet.Cells[0, column].Value as string).ToList();
+            // the live asset, not the disposed one
+            Assert.Equal("BR-7", sheet.Cells[1, header.IndexOf("Asset ID")].Value);
+            Assert.Equal("Mill Creek Bridge", sheet.Cells[1, header.IndexOf("Asset Name")].Value);
+            Assert.Equal(120.5, sheet.Cells[1, header.IndexOf("Deck Area (m2)")].Value);
+            Assert.Null(sheet.Cells[2, 0].Value);
         }
 
         private static IEnumerable<Control> all(Control parent)

@@ -64,7 +64,8 @@ namespace myDataWebService.ServiceHost
 
         private string ApplicationVirtualPath
         {
-            get { return System.Web.Hosting.HostingEnvironment.ApplicationVirtualPath; }
+            // Self-hosted (no ASP.NET), the instance's virtual path comes from the host's settings.
+            get { return System.Web.Hosting.HostingEnvironment.ApplicationVirtualPath ?? System.Configuration.ConfigurationManager.AppSettings["ApplicationVirtualPath"]; }
         }
 
 

@@ -261,7 +261,7 @@ namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
             var pm = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.EntityFactory.CreatePersistenceManager();
             // Reads a fresh copy of the item through a new persistence manager, so changes saved
             // elsewhere show up in the rebuilt row.
-            var pmItem = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.GetObjectByID<IPreventativeMaintenanceItem>(pm, pmItemWrapper.PmItemWrapper.PmItem.UniqueId);
+            var pmItem = PreventativeMaintenanceMainPresenter.PreventativeMaintenanceEntityManager.GetObjectByID<IPreventativeMaintenanceItem>(pm, ((Cysalix.Data.Entity.IPersistenceObject)pmItemWrapper.PmItemWrapper.PmItem).UniqueId);
             var maxMeter = FleetStatusHelper.GetMaxMeterByFleetID(_databaseService, pmItem.UniqueID);
             var pmItemFleet = new PreventativeMaintenanceFleetItemWrapper(pmItem, pmItemWrapper.FleetAsset, _databaseService, maxMeter);
             

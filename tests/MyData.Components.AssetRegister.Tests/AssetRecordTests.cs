@@ -11,12 +11,15 @@ using Cysalix.Data.ComboBox.Data;
 using Cysalix.Data.Database;
 using MyData.Components;
 using MyData.Components.ApplicationCustomization;
+using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.CategoryConfig;
 using MyData.Components.Component;
 using MyData.Components.Component.GuiComponents;
 using MyData.Components.GIS;
+using MyData.Components.AssetDisposal.View;
 using MyData.Components.AssetRegister.DataExchange.Wizard;
+using DevExpress.XtraEditors;
 using MyData.Components.Search;
 using Cysalix.DataExchange.Core;
 using Cysalix.DataExchange.Core.Util;
@@ -90,11 +93,24 @@ namespace MyData.Tests
                 "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
                 "CREATE TABLE Documents (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME, restrictaccess BOOLEAN)",
                 "CREATE TABLE Photos (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME, restrictaccess BOOLEAN, keyPhoto BOOLEAN)",
+                "CREATE TABLE Users (username TEXT PRIMARY KEY, password TEXT, description TEXT, contactID TEXT)",
+                "CREATE TABLE Roles (role TEXT PRIMARY KEY, description TEXT, roleType INTEGER)",
+                "CREATE TABLE UserRole (username TEXT, role TEXT, PRIMARY KEY (username, role))",
+                "CREATE TABLE Permission (role TEXT, accessType TEXT, identifier TEXT, accessRight INTEGER, PRIMARY KEY (role, accessType, identifier))",
+                "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
+                string.Format("INSERT INTO Users VALUES ('admin', '{0}', 'Administrator', NULL)", new Hasher().Hash("admin", "secret")),
+                "INSERT INTO UserRole VALUES ('admin', 'admin')",
                 "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)",
                 "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)",
                 "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BIT, ClientAllowUpdate BIT, ClientAllowDeleteOrDispose BIT, ClientAllowDataExchangeImport BIT, ClientAllowDataExchangeExport BIT, ClientWebserviceMode INT)",
                 "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)",
                 "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea) VALUES (7, 'BR-7', 'Mill Creek Bridge', 'North', 120.5)" }).Concat(bridges).ToArray());
+            // the administrator logged in, as after the start's login
+            var accessControl = new AccessControlManager(database);
+            accessControl.Refresh();
+            accessControl.AuthenticateUser("admin", "secret");
+            AppToolKit.GetInstance().UnregisterComponent("MyData.Component.AccessControl");
+            AppToolKit.GetInstance().RegisterComponent("MyData.Component.AccessControl", accessControl);
             var variables = new VariableManagerService(database, false);
             ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
             ValuationPatternManager.Manager = new ValuationPatternManager(database, variables);
@@ -112,7 +128,7 @@ namespace MyData.Tests
             var plugins = new PluginManager(folder, variables);
             var idPatterns = new AssetIDPatternService(xml, database);
             idPatterns.Load();
-            return new AssetNavigationService(new GisProductLocator(null, package), Defaults<IAssetRegisterGisFacade>.Create(), register, package, Defaults<IApplicationResourceDescriptor>.Create(), xml, builders, null, Defaults<IAccessControlManager>.Create(), new ScriptedMessageService(), plugins, database,
+            return new AssetNavigationService(new GisProductLocator(null, package), Defaults<IAssetRegisterGisFacade>.Create(), register, package, Defaults<IApplicationResourceDescriptor>.Create(), xml, builders, null, accessControl, new ScriptedMessageService(), plugins, database,
                 new CreateNewPluginManager(plugins, register, categories, idPatterns), new CategoryConfigurationManager(register, categories), null, null, null);
         }
 
@@ -208,6 +224,49 @@ namespace MyData.Tests
             Assert.Equal("Mill Creek Bridge", sheet.Cells[1, header.IndexOf("Asset Name")].Value);
             Assert.Equal(120.5, sheet.Cells[1, header.IndexOf("Deck Area (m2)")].Value);
             Assert.Null(sheet.Cells[2, 0].Value);
+        }
+
+        [Fact]
+        public void DisposeDialogOfTheRecordRefusesAMissingCommentAndCancelsToNothing()
+        {
+            IAssetRegisterService register;
+            var navigation = Navigation(out register);
+            navigation.GoToAsset("Bridges", 7);
+            var presenter = navigation.CurrentFormPresenter;
+            string title = null, error = null;
+            var watcher = new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 100 && title == null; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    var dialog = Application.OpenForms.OfType<DisposeAssetForm>().FirstOrDefault(form => form.IsHandleCreated && form.Visible);
+                    if (dialog == null) continue;
+                    dialog.Invoke((Action)(() =>
+                    {
+                        // Dispose without the required comment: the dialog stays and says why; then Cancel
+                        ((SimpleButton)all(dialog).First(c => c.Name == "disposeButton")).PerformClick();
+                        error = string.Join(" ", all(dialog).OfType<LabelControl>().Select(label => label.Text));
+                        title = dialog.Text;
+                        ((SimpleButton)all(dialog).First(c => c.Name == "cancelButton")).PerformClick();
+                    }));
+                }
+            }) { IsBackground = true };
+            watcher.Start();
+
+            presenter.DisposeCurrent();
+            watcher.Join();
+
+            Assert.Equal("Dispose BR-7 (Bridges)", title);
+            Assert.Contains("comment", error, StringComparison.OrdinalIgnoreCase);
+            Assert.False(presenter.DataManager.CurrentRecord.Row.IsInvisible());
+            navigation.GoToAsset(null, 0);
+        }
+
+        /// <summary>The product's own hash of a password, as the user administration stores it.</summary>
+        private class Hasher : AccessControlManager
+        {
+            public Hasher() : base(null) { }
+            public string Hash(string username, string password) { return GenerateHash(username, password); }
         }
 
         private static IEnumerable<Control> all(Control parent)

@@ -16,7 +16,7 @@ namespace MyData.Components.Tests
     public class ExportDataDictionaryTests
     {
         /// <summary>A category built field by field, as the index parsers build one from its XML.</summary>
-        private class Category : Metadata, IAssetCategoryMetadata
+        internal class Category : Metadata, IAssetCategoryMetadata
         {
             public Category(string table, string label)
             {
@@ -34,7 +34,7 @@ namespace MyData.Components.Tests
             public bool IsPmMetreSupported { get { return false; } }
         }
 
-        private class Index : IAssetIndexParser
+        internal class Index : IAssetIndexParser
         {
             public IDictionary<string, IAssetCategoryMetadata> GenerateAssetDictionary()
             {

@@ -1,0 +1,36 @@
+using System.Linq;
+using MyData.Components.AssetRegister;
+using MyData.Components.CategoryConfig;
+using MyData.Components.Services;
+using Xunit;
+
+namespace MyData.Components.Tests
+{
+    public class CategoryConfigurationTests
+    {
+        [Fact]
+        public void ACategoryWithoutSettingsAllowsEverythingUntilItsChangedSettingsAreSaved()
+        {
+            var database = AccessControlTests.Database(
+                "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BOOLEAN, ClientAllowUpdate BOOLEAN, ClientAllowDeleteOrDispose BOOLEAN, " +
+                "ClientAllowDataExchangeImport BOOLEAN, ClientAllowDataExchangeExport BOOLEAN, ClientWebserviceMode INTEGER)",
+                "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)");
+            var register = new AssetRegisterService(new ExportDataDictionaryTests.Index());
+            var service = new CategoryService(database);
+            service.LoadConfigurations();
+            var manager = new CategoryConfigurationManager(register, service);
+
+            CategoryConfigurationDetails bridges = manager.GetCategoryConfiguration("Bridges");
+            Assert.True(bridges.AllowCreate && bridges.AllowUpdate && bridges.AllowDeleteOrDispose);
+            bridges.AllowDeleteOrDispose = false;
+            Assert.True(manager.SaveConfiguration(bridges));
+
+            var reread = new CategoryService(database);
+            reread.LoadConfigurations();
+            CategoryConfigurationDetails saved = new CategoryConfigurationManager(register, reread).GetAllCategoriesConfigurations().Single();
+            Assert.Equal("Bridges", saved.CategoryIdentifier);
+            Assert.True(saved.AllowCreate);
+            Assert.False(saved.AllowDeleteOrDispose);
+        }
+    }
+}

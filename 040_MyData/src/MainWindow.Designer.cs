@@ -956,6 +956,7 @@ namespace MyData
             this.variableManagerToolStripMenuItem.Name = "variableManagerToolStripMenuItem";
             this.variableManagerToolStripMenuItem.Size = new System.Drawing.Size(225, 22);
             this.variableManagerToolStripMenuItem.Text = "System Variables";
+            this.variableManagerToolStripMenuItem.Click += new System.EventHandler(this.variableManagerToolStripMenuItem_Click);
             // 
             // tsmMenuToolsItemRepairReports
             // 

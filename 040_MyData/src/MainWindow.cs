@@ -15,6 +15,8 @@ using MyData.Components.Search;
 using MyData.Components.Services.LoggingAppenders;
 using MyData.Components.Template;
 using MyData.Core.WebProtocol;
+using MyData.Components.VariableManager;
+using MyData.VariableManager;
 using MyData.Components.CategorySpatial.ProjectionConfiguration;
 using MyData.RetrieveSQLPatch;
 using MyData.ServiceTool.ExportAssociation;
@@ -1519,6 +1521,21 @@ namespace MyData
             using (var form = new AuthorityIntegrationConfigurationForm())
             {
                 form.ShowDialog(this);
+            }
+        }
+
+        private void variableManagerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var descriptor = VariableManagerSecurity.AccessControlDescriptor;
+            if (!accessControlManager.CurrentUser.CheckPermission(descriptor.Type.ToString(), descriptor.Identifier, AccessRight.Execute))
+            {
+                unityContainer.Resolve<IMessageService>().ShowMessage(this, "Access Denied", "You have no right to change the system variables.",
+                                                                     MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
+                return;
+            }
+            using (var view = new VariableManagerView(_variableManagerService))
+            {
+                view.ShowDialog(this);
             }
         }
 

@@ -20,6 +20,7 @@ using MyData.Components.GIS;
 using MyData.Components.AssetDisposal.View;
 using MyData.Components.AssetRegister.DataExchange.Wizard;
 using DevExpress.XtraEditors;
+using MyData.Components.OpenAllCategories;
 using MyData.Components.Search;
 using Cysalix.DataExchange.Core;
 using Cysalix.DataExchange.Core.Util;
@@ -260,6 +261,30 @@ namespace MyData.Tests
             Assert.Contains("comment", error, StringComparison.OrdinalIgnoreCase);
             Assert.False(presenter.DataManager.CurrentRecord.Row.IsInvisible());
             navigation.GoToAsset(null, 0);
+        }
+
+        [Fact]
+        public void OpenAllCategoriesOpensEachCategorysRecordView()
+        {
+            IAssetRegisterService register;
+            var navigation = Navigation(out register);
+            var messages = new ScriptedMessageService();
+            new OpenAllCategoriesPresenter(register, messages, navigation).showForm(null);
+            var view = Application.OpenForms.OfType<OpenAllCategoriesView>().Single();
+            try
+            {
+                all(view).OfType<SimpleButton>().Single(button => button.Text == "Open All").PerformClick();
+
+                var results = (DataTable)all(view).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource;
+                Assert.Equal(new object[] { "Bridges", "Successed" }, results.Rows[0].ItemArray.Take(2));
+                Assert.Equal("1 categories opened.", messages.Shown.Last());
+                Assert.Equal("Bridges", navigation.CurrentAssetCategoryName);
+            }
+            finally
+            {
+                navigation.GoToAsset(null, 0);
+                view.Close();
+            }
         }
 
         /// <summary>The product's own hash of a password, as the user administration stores it.</summary>

@@ -103,6 +103,7 @@ namespace myDataWebService.Host
             var services = new Dictionary<Type, Type>
             {
                 { typeof(MyDataService), typeof(myDataWebService.IMyDataService) },
+                { typeof(MyDataSMPService), typeof(IMyDataSMPService) },
                 { typeof(MyData15Service), typeof(OldWebService.IMyDataService) }
             };
             var hosts = new List<System.ServiceModel.ServiceHost>();

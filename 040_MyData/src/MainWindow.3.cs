@@ -680,6 +680,8 @@ namespace MyData
                 //Create navigation service
                 IAssetNavigationService navigationService = unityContainer.Resolve<IAssetNavigationService>();
                 navigationService.AssetCategorySwitched += navigationService_AssetCategorySwitched;
+                // the summary field control finds it by this key
+                AppToolKit.GetInstance().RegisterComponent("MyData.Components.Services.AssetNavigationService", navigationService);
 
                 //Create and Initialise Tree Presenter
                 unityContainer.RegisterType<TreePresenter, TreePresenter>();

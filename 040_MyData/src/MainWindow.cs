@@ -62,6 +62,8 @@ using MyData.Components.GIS;
 using MyData.Components.Security;
 using MyData.Components.Security.UserManagement;
 using MyData.Components.Services;
+using MyData.FleetAndPlantManagement;
+using MyData.FleetAndPlantManagement.GuiComponents;
 using MyData.Components.Services.SSASReporting.Interfaces;
 using MyData.Components.TreeView;
 using MyData.Components.ValuationPeriod;
@@ -159,11 +161,11 @@ namespace MyData
 
         private void MainWindow_Load(object sender, EventArgs e)
         {
-            RegisterGUIControls();
-            assetCategories = assetRegisterService.GetAllAssetCategories();
-
+            // the navigation service that RegisterGUIControls resolves takes the GIS product locator
             var gisProductLocator = new GisProductLocator(new GisAssemblyManager(), _packageDescriptor);
             unityContainer.RegisterInstance<IGisProductLocator>(gisProductLocator);
+            RegisterGUIControls();
+            assetCategories = assetRegisterService.GetAllAssetCategories();
             AppToolKit.GetInstance().RegisterComponent("MyData.Component.Template.TemplateManager",
                 new TemplateManager(Path.Combine(MDUtilities.ApplicationDataPath, "Templates")));
 
@@ -188,6 +190,12 @@ namespace MyData
             if (_packageDescriptor.IsWorkManagementOn)
             {
                 myWorkManager.RegisterAllModules();
+                // the asset record's work-management tab, registered before any record of the category is made
+                foreach (var category in assetCategories)
+                {
+                    category.RegisterPrivateInjectionControlPresenter(new MyData.MyWork.Modules.AggregateView.AssetRecordViewAggregateViewPresenter(
+                        assetRegisterService, assetSearchService, gisProductLocator, databaseService, _variableManagerService));
+                }
             }
             if (!_packageDescriptor.IsWorkManagementOn) mainWindowNavBarControl.Groups.Remove(workManagementNavBarGroup);
             workManagementToolStripMenuItem.Visible = _packageDescriptor.IsWorkManagementOn;
@@ -212,6 +220,22 @@ namespace MyData
                     category.RegisterPrivateInjectionControlPresenter(
                         new MyData.SustainabilityModule.Controls.EnergyActivityRawData.AssetRegisterUserControlPresenter(assetRegisterService, assetSearchService, gisProductLocator));
                 }
+            }
+
+            // the fleet figures of the asset form take the navigation and database services
+            var navigationService = unityContainer.Resolve<IAssetNavigationService>();
+            unityContainer.Resolve<IControlBuilderService>().Register(new FleetAggregateInfoContainerGuiControl(navigationService, databaseService));
+            if (_packageDescriptor.IsFleetAndPlantManagementOn)
+            {
+                var fleetAndPlantManager = new FleetAndPlantManager(this, assetRegisterService, assetSearchService, gisProductLocator,
+                    navigationService, unityContainer.Resolve<IMessageService>(), unityContainer.Resolve<IControlBuilderService>(),
+                    _variableManagerService, databaseService);
+                // the fleet panels find it by this key
+                AppToolKit.GetInstance().RegisterComponent("MyData.FleetAndPlantManagement.FleetAndPlantManager", fleetAndPlantManager);
+                myWorkManager.RegisterAssetIndividualManager(fleetAndPlantManager.MetaData.Identifier, fleetAndPlantManager);
+                fleetAndPlantManager.RegisterDataStore();
+                fleetAndPlantManager.RegisterMainNavPane(mainWindowNavBarControl);
+                fleetAndPlantManager.RegisterReports(tsmMenuReport);
             }
 
             // a form key without a form opens nothing

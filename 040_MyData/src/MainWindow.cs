@@ -64,6 +64,7 @@ using MyData.Components.Security.UserManagement;
 using MyData.Components.Services;
 using MyData.FleetAndPlantManagement;
 using MyData.FleetAndPlantManagement.GuiComponents;
+using MyData.FleetAndPlantManagement.Modules;
 using MyData.Components.Services.SSASReporting.Interfaces;
 using MyData.Components.TreeView;
 using MyData.Components.ValuationPeriod;
@@ -225,7 +226,8 @@ namespace MyData
             // the fleet figures of the asset form take the navigation and database services
             var navigationService = unityContainer.Resolve<IAssetNavigationService>();
             unityContainer.Resolve<IControlBuilderService>().Register(new FleetAggregateInfoContainerGuiControl(navigationService, databaseService));
-            if (_packageDescriptor.IsFleetAndPlantManagementOn)
+            // the module stands on the register's Fleet category: without it the module is not made
+            if (_packageDescriptor.IsFleetAndPlantManagementOn && assetRegisterService.ContainsAsset(FleetStatusHelper.FleetCategory))
             {
                 var fleetAndPlantManager = new FleetAndPlantManager(this, assetRegisterService, assetSearchService, gisProductLocator,
                     navigationService, unityContainer.Resolve<IMessageService>(), unityContainer.Resolve<IControlBuilderService>(),

@@ -1,0 +1,186 @@
+using System;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Cysalix.Common.ApplicationCustomization;
+using Cysalix.Data.Database;
+using DevExpress.XtraNavBar;
+using MyData.ApplicationCustomization;
+using MyData.Components.ApplicationCustomization;
+using MyData.Components.Component;
+using MyData.Components.Security;
+using MyData.Components.Services;
+using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Core;
+using MyData.Core.Preferences;
+using MyData.Core.Version;
+using MyData.Core.WebProtocol;
+using MyData.ServiceLoader;
+using MyData.SplashScreen;
+using MyData.Util;
+using Unity;
+using Xunit;
+
+namespace MyData.Tests
+{
+    public class MainWindowTests
+    {
+        /// <summary>
+        /// The main window as the start makes it once the database check, the licence and the
+        /// sign-in have passed: the licence refuses on this machine, so the test begins behind it,
+        /// registering the program's own package descriptor as the licence step does. Each module
+        /// the descriptor turns on adds its nav pane group, and an entry opens its screen.
+        /// </summary>
+        [Fact]
+        public void TheMainWindowShowsEachModulesNavigationPane()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+            var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
+            // the shipped tables (a category's table with its archive), and the start's own
+            var tables = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "DB"), "*.xml").SelectMany(xml =>
+            {
+                var table = XDocument.Load(xml).Root;
+                var columns = table.Elements("column").Select(c => (string)c.Attribute("name")).ToList();
+                var create = string.Format("CREATE TABLE {0} ({1} INTEGER PRIMARY KEY, {2})", (string)table.Attribute("name"), columns[0], string.Join(", ", columns.Skip(1)));
+                return Path.GetFileName(xml).StartsWith("System.") ? new[] { create }
+                    : new[] { create, string.Format("CREATE TABLE {0}_archived ({1}, _Timestamp DATETIME)", (string)table.Attribute("name"), string.Join(", ", columns)) };
+            });
+            using (DbConnection connection = database.CreateConnection())
+            {
+                connection.Open();
+                foreach (string sql in tables.Concat(new[] {
+                    "CREATE TABLE ComboBoxItems (uniqueID INTEGER PRIMARY KEY, parentFormName, collectionName, itemValue)",
+                    "CREATE TABLE Weightings (uniqueID INTEGER PRIMARY KEY, FormName, ResultRef)",
+                    "CREATE TABLE ParameterWeights (uniqueID INTEGER PRIMARY KEY, WeightingID, ParameterRef, Weight)",
+                    "CREATE TABLE FieldTracker (uniqueID INTEGER PRIMARY KEY, parentName, parentUniqueID, fieldName, changedValue, comments, changeDate)",
+                    "CREATE TABLE ScalingRules (uniqueID INTEGER PRIMARY KEY, ruleID, indexValue, parentFormName, collectionName)",
+                    "CREATE TABLE ScalingRanges (uniqueID INTEGER PRIMARY KEY, ruleID, min, max)",
+                    "CREATE TABLE ScalingRaws (uniqueID INTEGER PRIMARY KEY, ruleID, rawValue)",
+                    "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)",
+                    "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BIT, ClientAllowUpdate BIT, ClientAllowDeleteOrDispose BIT, ClientAllowDataExchangeImport BIT, ClientAllowDataExchangeExport BIT, ClientWebserviceMode INT)",
+                    "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)",
+                    "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                    "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
+                    "CREATE TABLE Users (username TEXT PRIMARY KEY, password TEXT, description TEXT, contactID TEXT)",
+                    "CREATE TABLE Roles (role TEXT PRIMARY KEY, description TEXT, roleType INTEGER)",
+                    "CREATE TABLE UserRole (username TEXT, role TEXT, PRIMARY KEY (username, role))",
+                    "CREATE TABLE Permission (role TEXT, accessType TEXT, identifier TEXT, accessRight INTEGER, PRIMARY KEY (role, accessType, identifier))",
+                    "CREATE TABLE ValuationPatterns (uniqueID INTEGER PRIMARY KEY, patternCode, description, rulCysalixCombinationID, wdvCysalixCombinationID)",
+                    "CREATE TABLE ValuationPatternStates (uniqueID INTEGER PRIMARY KEY, valuationPatternID, conditionScore, rulCysalixCombStateID, wdvCysalixCombStateID)",
+                    "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
+                    "CREATE TABLE EnergyActivityDataRaw (AssetCategory TEXT, AssetUniqueID INTEGER)",
+                    "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
+                    "INSERT INTO Users VALUES ('admin', '" + new Hasher().Hash("admin", "secret") + "', 'Administrator', NULL)",
+                    "INSERT INTO UserRole VALUES ('admin', 'admin')",
+                    "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyVersion.FullVersion + "')" }))
+                {
+                    using (DbCommand command = connection.CreateCommand())
+                    {
+                        command.CommandText = sql;
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            // the start reads its metadata beside the program (here the test runner)
+            string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML");
+            foreach (string xml in Directory.GetFiles(built, "*.xml", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(Application.StartupPath, "XML", xml.Substring(built.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(xml, copy, true);
+            }
+            ClearToolKit();
+            try
+            {
+                Start(database);
+            }
+            finally
+            {
+                ClearToolKit();
+            }
+        }
+
+        private static void Start(DatabaseService database)
+        {
+            var helper = new MyDataServiceHelper();
+            using (var view = new SplashViewDialog(null, false))
+            {
+                var presenter = new SplashViewPresenter(view, helper, new MyDataConfigSection(), Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml"));
+                // the example global configuration, as the splash view's choice sets it
+                string config = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".config");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Council.config"), config);
+                MDUtilities.MDPConfigFilePath = config;
+                var preference = new PreferenceUser(config);
+                AppToolKit.GetInstance().RegisterComponent("MyData.Core.Preference", preference);
+                helper.InitDatabaseService(database);
+                helper.InitReportDatabaseSevice(preference);
+                Assert.True(helper.ValidateDatabase());
+                // behind the licence: the program's own descriptor, registered as the licence step registers it
+                var descriptor = new MyDataApplicationDescriptor();
+                helper.ServiceUnityContainer.RegisterInstance<IMyDataPackageDescriptor>(descriptor);
+                helper.ServiceUnityContainer.RegisterInstance<IApplicationResourceDescriptor>(descriptor);
+                AppToolKit.GetInstance().RegisterComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor", descriptor);
+                AppToolKit.GetInstance().RegisterComponent("Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor", descriptor);
+                helper.RegisterBasicServices();
+                helper.InitAccessControlManager();
+                // the work-management asset lookup's SQL is SQL Server's (varchar(max)), which SQLite
+                // can not read: the window is shown over a register without categories
+                helper.ServiceUnityContainer.RegisterInstance<IAssetRegisterService>(new AssetRegisterService(new NoCategories()));
+                Assert.True(helper.ServiceUnityContainer.Resolve<IAccessControlManager>().AuthenticateUser("admin", "secret"));
+
+                using (var window = new MainWindow(presenter, new ProtocolHandler(new string[0])))
+                {
+                    window.Show();
+                    Application.DoEvents();
+
+                    var navBar = All(window).OfType<NavBarControl>().First();
+                    var groups = navBar.Groups.Cast<NavBarGroup>().Select(group => group.Caption).ToList();
+                    Assert.Contains("Booking Management", groups);
+                    Assert.Contains("Sustainability", groups);
+                    Assert.Contains("Strategic Maintenance Planning", groups);
+                    // the shipped register has no Fleet category: the fleet module is not made
+                    Assert.DoesNotContain("Fleet And Plant", groups);
+
+                    // a module's nav pane entry opens its screen in the main window
+                    navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Booking Management");
+                    Application.DoEvents();
+                    Assert.NotEqual("Booking List Reports", window.ActiveMdiChild.Text);
+                    var bookings = All(navBar).OfType<LinkLabel>().Single(label => label.Text == "List Reports");
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(bookings, new object[] { new LinkLabelLinkClickedEventArgs(bookings.Links[0]) });
+                    Application.DoEvents();
+                    Assert.Equal("Booking List Reports", window.ActiveMdiChild.Text);
+                }
+            }
+        }
+
+        /// <summary>The components a start registers, taken away as a new process starts without them.</summary>
+        private static void ClearToolKit()
+        {
+            var components = (System.Collections.IDictionary)typeof(AppToolKit).GetField("components", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(AppToolKit.GetInstance());
+            lock (components) components.Clear();
+        }
+
+        private class NoCategories : IAssetIndexParser
+        {
+            public System.Collections.Generic.IDictionary<string, IAssetCategoryMetadata> GenerateAssetDictionary()
+            {
+                return new System.Collections.Generic.Dictionary<string, IAssetCategoryMetadata>();
+            }
+        }
+
+        /// <summary>The product's own hash of a password, as the user administration stores it.</summary>
+        private class Hasher : AccessControlManager
+        {
+            public Hasher() : base(null) { }
+            public string Hash(string username, string password) { return GenerateHash(username, password); }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(control => new[] { control }.Concat(All(control)));
+        }
+    }
+}

@@ -60,6 +60,9 @@ namespace MyData.Tests
                 presenter.LoadServiceCompleted += (sender, e) => completed = true;
 
                 Assert.False(presenter.LoadServices(new PreferenceUser("none.config"), database));
+                // a second try (the splash view's back button) runs the same start again
+                helper.ResetServiceHelper();
+                Assert.False(presenter.LoadServices(new PreferenceUser("none.config"), database));
 
                 Assert.False(LicenseStatus.IsLicenseValid);
                 Assert.EndsWith(LicenseStatus.StatusMessage + Environment.NewLine, view.StatusText);

@@ -105,6 +105,13 @@ namespace MyData.ServiceLoader
             // Unity 5 has no RemoveAllExtensions: the container is dropped and a new one made below.
             _serviceUnityContainer = null;
             _haveCollectionsLoaded = false;
+            // the components an earlier start registered: AppToolKit refuses a key that is taken
+            foreach (string key in new[] { "MyData.Component.AccessControl", "MyData.Components.Services.VariableManagerService",
+                "MyData.Components.Services.SSASReporting.SSASService", "MyData.ApplicationCustomization.IMyDataPackageDescriptor",
+                "Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor" })
+            {
+                AppToolKit.GetInstance().UnregisterComponent(key);
+            }
 
             if (_serviceUnityContainer == null)
             {

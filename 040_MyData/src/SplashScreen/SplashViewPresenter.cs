@@ -134,6 +134,7 @@ namespace MyData.SplashScreen
             _view.StatusText = "Reading the configuration " + globalConfigPath;
             var preference = new PreferenceUser(globalConfigPath);
             PreferenceSystem = preference;
+            AppToolKit.GetInstance().UnregisterComponent("MyData.Core.Preference");
             AppToolKit.GetInstance().RegisterComponent("MyData.Core.Preference", preference);
             if (Directory.Exists(preference.SharedDirectoryPath))
             {

@@ -1030,6 +1030,7 @@ namespace MyData
             this.deleteAssetCategoryDataToolStripMenuItem.Name = "deleteAssetCategoryDataToolStripMenuItem";
             this.deleteAssetCategoryDataToolStripMenuItem.Size = new System.Drawing.Size(236, 22);
             this.deleteAssetCategoryDataToolStripMenuItem.Text = "Delete Asset Category Data";
+            this.deleteAssetCategoryDataToolStripMenuItem.Click += new System.EventHandler(this.deleteAssetCategoryDataToolStripMenuItem_Click);
             // 
             // extensionXMLGeneratorToolStripMenuItem
             // 

@@ -19,6 +19,7 @@ using MyData.Components.VariableManager;
 using MyData.VariableManager;
 using MyData.Components.CategorySpatial.ProjectionConfiguration;
 using MyData.RetrieveSQLPatch;
+using MyData.DeleteAssetCategoryData;
 using MyData.ServiceTool.ExportAssociation;
 using MyData.ServiceTool.GenerateExtensionXml;
 using MyData.ServiceTool.MetadataFieldQueryGenerator;
@@ -1535,6 +1536,11 @@ namespace MyData
             {
                 view.ShowDialog(this);
             }
+        }
+
+        private void deleteAssetCategoryDataToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new DeleteAssetCategoryDataPresenter(assetRegisterService, unityContainer.Resolve<IMessageService>(), unityContainer.Resolve<IDatabaseService>(), unityContainer.Resolve<IAssetNavigationService>()).LoadUIDialog(this);
         }
 
         private void AsstoolStripMenuItem_Click(object sender, EventArgs e)

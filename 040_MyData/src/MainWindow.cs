@@ -241,9 +241,19 @@ namespace MyData
                 fleetAndPlantManager.RegisterReports(tsmMenuReport);
             }
 
-            // a form key without a form opens nothing
-            aggregateManagementForms = Enum.GetValues(typeof(AggregateManagementType)).Cast<AggregateManagementType>()
-                                           .ToDictionary(type => type, type => (IAggregateManagementForm)null);
+            // one documents form a key, titled by its nav item: a child of this window, made once and
+            // shown again by its nav link; its documents are kept under the key's name and number
+            var aggregateFormTitles = new Dictionary<AggregateManagementType, NavBarItem>
+            {
+                { AggregateManagementType.ManualsAndCatalogues, manualAndCatalogueNavBarItem },
+                { AggregateManagementType.DataForm, dataFormNavBarItem },
+                { AggregateManagementType.UnitRateCalculator, valuationUnitRateCalculatorNavBarItem },
+                { AggregateManagementType.StarRatingCalculator, starRatingCalcsNavBarItem },
+                { AggregateManagementType.SustainabilityCalculator, sustainabilityCalcsNavBarItem },
+                { AggregateManagementType.EquipmentServicingFormsCalculator, equipmentServicingFormsNavBarItem }
+            };
+            aggregateManagementForms = aggregateFormTitles.ToDictionary(pair => pair.Key, pair => (IAggregateManagementForm)new AggregateManagementMyDataBaseForm(
+                new AggregateManagementDescriptor(pair.Value.Caption, "AggregateManagement", pair.Key.ToString(), (int)pair.Key), databaseService) { MdiParent = this });
 
             foreach (var appender in LogManager.GetRepository().GetAppenders().OfType<ToolStripStatusLabelAppender>())
             {

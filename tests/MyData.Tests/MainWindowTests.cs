@@ -71,6 +71,7 @@ namespace MyData.Tests
                     "CREATE TABLE ValuationPatternStates (uniqueID INTEGER PRIMARY KEY, valuationPatternID, conditionScore, rulCysalixCombStateID, wdvCysalixCombStateID)",
                     "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
                     "CREATE TABLE EnergyActivityDataRaw (AssetCategory TEXT, AssetUniqueID INTEGER)",
+                    "CREATE TABLE Documents (uniqueID INTEGER PRIMARY KEY, parentName, parentID, filename, description, category, sub_category, _Timestamp DATETIME, restrictaccess BIT)",
                     "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                     "INSERT INTO Users VALUES ('admin', '" + new Hasher().Hash("admin", "secret") + "', 'Administrator', NULL)",
                     "INSERT INTO UserRole VALUES ('admin', 'admin')",
@@ -147,13 +148,29 @@ namespace MyData.Tests
                     navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Booking Management");
                     Application.DoEvents();
                     Assert.NotEqual("Booking List Reports", window.ActiveMdiChild.Text);
-                    var bookings = All(navBar).OfType<LinkLabel>().Single(label => label.Text == "List Reports");
-                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(bookings, new object[] { new LinkLabelLinkClickedEventArgs(bookings.Links[0]) });
-                    Application.DoEvents();
+                    Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "List Reports"));
                     Assert.Equal("Booking List Reports", window.ActiveMdiChild.Text);
+
+                    // choosing the Manual Management group shows its manuals' documents form, maximised; each
+                    // link shows its own form, and the manuals' link the same form again
+                    navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Manual Management");
+                    Application.DoEvents();
+                    var manuals = window.ActiveMdiChild;
+                    Assert.Equal("Manuals and Catalogues", manuals.Text);
+                    Assert.Equal(FormWindowState.Maximized, manuals.WindowState);
+                    Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Data Forms"));
+                    Assert.Equal("Data Forms", window.ActiveMdiChild.Text);
+                    Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Manuals and Catalogues"));
+                    Assert.Same(manuals, window.ActiveMdiChild);
                 }
             }
+        }
+
+        private static void Click(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            Application.DoEvents();
         }
 
         /// <summary>The components a start registers, taken away as a new process starts without them.</summary>

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.Xpo;
 using MyData.MyWork.Modules.PreventativeMaintenance;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
+using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.MyWork.Modules.PreventativeMaintenance.Views;
 using Xunit;
 
@@ -18,13 +19,13 @@ namespace MyData.MyWork.Tests
     /// </summary>
     public class PreventativeMaintenanceTests
     {
-        private static IPreventativeMaintenanceItem NewItem(PMProgramMananger manager, int? days, int? meter)
+        private static IPreventativeMaintenanceItem NewItem(PMProgramMananger manager, int? days, int? meter, int uniqueId = 7)
         {
             var program = manager.CreatePreventativeMaintenanceProgram("Bridges");
             program.Name = "Deck inspection";
             program.DaysInterval = days;
             program.MeterInterval = meter;
-            var item = manager.AddNewPmItem(program, "Bridges", 7);
+            var item = manager.AddNewPmItem(program, "Bridges", uniqueId);
             item.DateLastDone = new DateTime(2026, 1, 1);
             item.MeterLastDone = 5000;
             manager.Save();
@@ -96,6 +97,79 @@ namespace MyData.MyWork.Tests
 
                 var stored = new PMProgramMananger().GetPreventativeMaintenanceProgramItems("Bridges", 7).Single();
                 Assert.Equal(new DateTime(2026, 3, 1), Wrap(stored, 0).DateNextDue);
+            }
+        }
+
+        /// <summary>The Bridges category: its table in the database with bridges 7 and 8 (8 disposed).</summary>
+        private class Bridges : MyData.Components.Metadata, IAssetCategoryMetadata
+        {
+            public Bridges(WorkManagement work)
+            {
+                var data = (MyData.Metadata.DataMetadata)DataMetadata;
+                data.TableName = "Bridges";
+                ((MyData.Components.Component.UIMetadata)UIMetadata).DisplayName = "Bridges";
+                data.AddField(new MyData.Metadata.FieldItem("uniqueID", typeof(int), isPrimary: true));
+                data.AddField(new MyData.Metadata.FieldItem("assetID", typeof(string), fieldSize: 50));
+                data.AddField(new MyData.Metadata.FieldItem("assetName", typeof(string), fieldSize: 100));
+                TestDatabase.Execute(work.Database,
+                    "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, assetID TEXT, assetName TEXT)",
+                    "INSERT INTO Bridges VALUES (7, 'BR-7', 'Creek bridge'), (8, 'BR-8', 'Old bridge')",
+                    "CREATE TABLE Status (uniqueID INTEGER PRIMARY KEY, parentName TEXT, parentID INTEGER, meter INTEGER, date DATETIME)",
+                    "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE)",
+                    "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
+                    "INSERT INTO AssetDisposal (parentName, parentID, username, disposalDate) VALUES ('Bridges', 8, 'admin', '2026-02-01')");
+            }
+            public IEnumerable<MyData.Components.AssetRegister.ValuationComponentDescriptor> ValuationOutputs { get { return new MyData.Components.AssetRegister.ValuationComponentDescriptor[0]; } }
+            public bool IsEmptyValuationComponent(System.Data.DataRow original, MyData.Components.AssetRegister.ValuationComponentDescriptor descriptor) { return true; }
+            public IEnumerable<MyData.Components.Component.ReportField> ReportFields { get { return new MyData.Components.Component.ReportField[0]; } }
+            public bool IsPmMetreSupported { get { return true; } }
+        }
+
+        /// <summary>Clicks Refresh on a PM report and waits for the rows its background load gives.</summary>
+        private static List<T> RefreshedRows<T>(Form report)
+        {
+            report.Show();
+            WorkManagement.Click(report, "Refresh");
+            var grid = WorkManagement.Find<DevExpress.XtraGrid.GridControl>(report);
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            var deadline = DateTime.Now.AddSeconds(20);
+            while (view.RowCount == 0 && DateTime.Now < deadline) { Application.DoEvents(); Thread.Sleep(20); }
+            return Enumerable.Range(0, view.RowCount).Select(i => (T)view.GetRow(i)).ToList();
+        }
+
+        [Fact]
+        public void TheDueReportListsTheItemsOverdueToday()
+        {
+            using (var work = WorkManagement.Start())
+            {
+                var bridges = new Bridges(work);
+                NewItem(new PMProgramMananger(), 30, null);
+                using (var report = new MyData.MyWork.Reports.SelectPMItemOverdueReportForm(null, new[] { bridges }, work.Database))
+                {
+                    var row = RefreshedRows<PMItemSplitViewWrapper>(report).Single();
+                    Assert.Equal("BR-7", row.Asset.AssetID);
+                    Assert.Equal(new DateTime(2026, 1, 31), row.DayDueValue);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheDuePredictionGivesTheDateEachItemFallsDueButNotForDisposedAssets()
+        {
+            using (var work = WorkManagement.Start())
+            {
+                var bridges = new Bridges(work);
+                // Bridge 7's meter went from 1000 to 4000 over 30 days: 6000 at 100 a day falls due 20 days on.
+                TestDatabase.Execute(work.Database, "INSERT INTO Status (parentName, parentID, meter, date) VALUES " +
+                    "('Bridges', 7, 1000, '2026-11-01 00:00:00'), ('Bridges', 7, 4000, '2026-12-01 00:00:00')");
+                NewItem(new PMProgramMananger(), 400, 1000);
+                NewItem(new PMProgramMananger(), 30, null, 8);
+                using (var report = new MyData.MyWork.Reports.SelectPMItemDuePredictionReportForm(null, new[] { bridges }, work.Database))
+                {
+                    var row = RefreshedRows<PMItemDuePredictionWrapper>(report).Single();
+                    Assert.Equal("BR-7 Meter", row.Asset.AssetID + " " + row.Type);
+                    Assert.Equal(new DateTime(2026, 12, 21), row.DueDate);
+                }
             }
         }
 

@@ -14,6 +14,12 @@ namespace MyData.MyWork.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
             var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
+            Execute(database, sql);
+            return database;
+        }
+
+        internal static void Execute(DatabaseService database, params string[] sql)
+        {
             using (DbConnection connection = database.CreateConnection())
             {
                 connection.Open();
@@ -26,7 +32,6 @@ namespace MyData.MyWork.Tests
                     }
                 }
             }
-            return database;
         }
     }
 }

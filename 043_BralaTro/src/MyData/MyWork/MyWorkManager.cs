@@ -590,6 +590,22 @@ namespace MyData.MyWork
             PreventativeMaintenanceMainPresenter.ShowPreventativeMaintenanceProgram(_assetRegisterService, _assetSearchService, _gisProductLocator, _databaseService);
         }
 
+        /// <summary>
+        /// Opens the report of the PM items due (overdue at a date) of every asset category.
+        /// </summary>
+        public void OpenPMDueReport()
+        {
+            new SelectPMItemOverdueReportForm(_assetNavigationService, _assetRegisterService.GetAllAssetCategories(), _databaseService).Show(_parentForm);
+        }
+
+        /// <summary>
+        /// Opens the report of the dates the PM items of every asset category are predicted to fall due.
+        /// </summary>
+        public void OpenPMDuePredictionReport()
+        {
+            new SelectPMItemDuePredictionReportForm(_assetNavigationService, _assetRegisterService.GetAllAssetCategories(), _databaseService).Show(_parentForm);
+        }
+
         /// <param name="assetCategory"> The asset category. </param>
         /// <param name="uniqueId"> The unique id. </param>
         internal static ILookupAsset GetAsset(string assetCategory, int uniqueId)

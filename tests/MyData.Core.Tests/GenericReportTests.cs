@@ -8,10 +8,17 @@ using System.Windows.Forms;
 using Cysalix.Data.ComboBox.Data;
 using Cysalix.Data.Database;
 using DevExpress.XtraEditors;
+using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.AssociatedAssets.Helper;
+using MyData.Components.Financials;
+using MyData.Components.Reporting.SSAS.AFR;
+using MyData.Components.Services.SSASReporting.Interfaces;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.ValuationPeriod;
 using MyData.Core.CoreReporting;
+using MyData.Core.CoreReporting.Calculator_Helpers;
 using MyData.Core.CoreReporting.Generators;
 using MyData.Core.CoreReporting.DataValidation;
 using MyData.Core.CoreReporting.InventoryReport.Generators;
@@ -19,6 +26,7 @@ using MyData.Core.CoreReporting.OLD_Implementation.AFR.Generators;
 using MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.Generators;
 using MyData.Core.CoreReporting.OLD_Implementation.DetailsReport.Generators;
 using MyData.Core.CoreReporting.ReportHandlers;
+using MyData.Core.CoreReporting.SSAS_implementation.ClosingDifferenceReport;
 using MyData.Core.XtraReporting;
 using Xunit;
 
@@ -65,6 +73,37 @@ namespace MyData.Core.Tests
             DataTable shown = ((DataSet)report.GridControl.DataSource).Tables[report.GridControl.DataMember];
             DataRow row = shown.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { "Bridges", "BR1", "Structure" }, row.ItemArray);
+        }
+
+        /// <summary>
+        /// The Closing Difference (SSAS) report's data, made by its generator for the cube: Mill
+        /// bridge, now at RV 1100 / WDV 660 with the year's structures indexed by 10%, owes 100 of
+        /// its replacement value and 60 of its written down value to the indexation.
+        /// </summary>
+        [Fact]
+        public void ClosingDifferenceSSASGeneratorSplitsTheYearsChangeIntoIndexationAndRevaluation()
+        {
+            int year = FinancialYearHelper.Instance.GetFinancialYear(new DateTime(2023, 7, 1));
+            Register.Execute(database,
+                "CREATE TABLE Indexation (uniqueID INTEGER PRIMARY KEY, categoryIdentifier TEXT, componentIdentifier TEXT, indexationValue REAL, financialYear INT)",
+                "INSERT INTO Indexation VALUES (1, 'Bridge', 'Structure', 10, " + year + ")",
+                "UPDATE Bridge SET [" + Structure.RV + "] = 1100, [" + Structure.WDV + "] = 660 WHERE uniqueID = 2");
+            database.ProviderType = "MyData.Core.Tests.Dbo";
+            using (var disposals = new AssetDisposalManager(database))
+            {
+                var generator = new ClosingDifference_SSASReportGenerator(new ArchiveHelperFactory(), new ClosingDifferenceCalculatorFactory(),
+                    new ValuationBalanceFactory(), disposals, database, FinancialYearHelper.Instance, new SplitMergeAssociationManager(database));
+                var data = (ClosingDifferenceDataSet)generator.GenerateReportData(bridges, new ReportFilterControl(), new DateTime(2024, 3, 31));
+
+                Func<string, string, double> value = (measure, movement) => data._ClosingDifferenceDataSet.Rows.Cast<DataRow>()
+                    .Where(r => (string)r["AssetId"] == "BR2" && (string)r["ValueType"] == measure && (string)r["ValueSubType"] == movement)
+                    .Sum(r => (double)r["Value"]);
+                Assert.Equal(ReportType.ClosingDiff, generator.ReportType);
+                Assert.Equal(100, value("Replacement Value", "Indexation"), 6);
+                Assert.Equal(-100, value("Replacement Value", "Revaluation"), 6);
+                Assert.Equal(60, value("Written Down Value", "Indexation"), 6);
+                Assert.Equal(new[] { "BR1", "BR2", "BR3" }, data._ClosingDifferenceDataSet.Rows.Cast<DataRow>().Select(r => (string)r["AssetId"]).Distinct());
+            }
         }
 
         public static IEnumerable<object[]> Handlers()

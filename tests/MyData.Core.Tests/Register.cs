@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Cysalix.Data.Database;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
@@ -84,6 +85,40 @@ namespace MyData.Core.Tests
             return new ValuationComponentDescriptor.Builder { ComponentName = name, Description = name, Prefix = prefix }.ToValuationOutput();
         }
 
+        /// <summary>
+        /// Mono's SQLite, each connection of which also knows its file as the schema "dbo" once
+        /// open, as SQL Server's given SQL names it ([dbo].[Indexation]).
+        /// </summary>
+        public class DboSqliteFactory : DbProviderFactory
+        {
+            public static readonly DboSqliteFactory Instance = new DboSqliteFactory();
+            private static readonly DbProviderFactory Sqlite = DbProviderFactories.GetFactory("Mono.Data.Sqlite");
+
+            public override DbConnection CreateConnection()
+            {
+                DbConnection connection = Sqlite.CreateConnection();
+                connection.StateChange += (sender, e) =>
+                {
+                    if (e.CurrentState != ConnectionState.Open) return;
+                    // Mono's connection counts its openings only after this event; a command run
+                    // before that is refused, so the count is moved on first.
+                    var opened = connection.GetType().GetField("_version", BindingFlags.NonPublic | BindingFlags.Instance);
+                    opened.SetValue(connection, Convert.ChangeType(Convert.ToInt64(opened.GetValue(connection)) + 1, opened.FieldType));
+                    using (DbCommand command = connection.CreateCommand())
+                    {
+                        command.CommandText = "ATTACH DATABASE '" + new DbConnectionStringBuilder { ConnectionString = connection.ConnectionString }["Data Source"] + "' AS dbo";
+                        command.ExecuteNonQuery();
+                    }
+                };
+                return connection;
+            }
+
+            public override DbCommand CreateCommand() { return Sqlite.CreateCommand(); }
+            public override DbParameter CreateParameter() { return Sqlite.CreateParameter(); }
+            public override DbDataAdapter CreateDataAdapter() { return Sqlite.CreateDataAdapter(); }
+            public override DbCommandBuilder CreateCommandBuilder() { return Sqlite.CreateCommandBuilder(); }
+        }
+
         private class Index : IAssetIndexParser
         {
             private readonly IAssetCategoryMetadata[] categories;
@@ -113,6 +148,8 @@ namespace MyData.Core.Tests
                 data.AddField(new FieldItem("assetName", typeof(string), fieldSize: 100));
                 data.AddField(new FieldItem("zone", typeof(string), fieldSize: 50));
                 data.AddField(new FieldItem("invisible", typeof(bool)));
+                data.AddField(new FieldItem("valuationPeriodEndDate", typeof(DateTime)));
+                data.AddField(new FieldItem("financialPeriodStartDate", typeof(DateTime)));
                 foreach (var component in components)
                 {
                     foreach (string field in new[] { component.AcqusitionDate, component.ValuationDate, component.ConstructionDate })

@@ -52,10 +52,10 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
 
                 List<FinancialReportsAsset> assets = FinancialReportHelper.GetAssets(assetCategory, filter, databaseService);
                 // The view must be sorted on uniqueid, because FindRows in GetCalculators searches
-                // on the sort key. Ordering the rows with OrderBy before AsDataView gives the view
-                // that sort. Without it, FindRows throws.
+                // on the sort key (LINQ's AsDataView is not supported on every runtime). Without
+                // it, FindRows throws.
                 using (var archivedTable = FinancialReportHelper.GetArchivedTable(assetCategory, statementDate, archiveHelperFactory, databaseService))
-                using (var archiveView = archivedTable.AsEnumerable().OrderBy(archiveRow => archiveRow.Field<int>("uniqueid")).AsDataView())
+                using (var archiveView = new DataView(archivedTable, null, "uniqueid", DataViewRowState.CurrentRows))
                 {
                     // Assets are processed one at a time. Each gets its own calculators, built
                     // from the shared archive view.

@@ -14,6 +14,7 @@ using MyData.Core.IRIS;
 using MyData.FleetAndPlantManagement.Views;
 using MyData.Components.ValuationPeriod;
 using MyData.Core;
+using MyData.Core.Version;
 using MyData.Data;
 using MyData.MyWork.DataIntegration.WinCan;
 using MyData.Resource;
@@ -25,6 +26,7 @@ using Cysalix.Licence.UI;
 using MyData.Components.AssetRegister.DataExchange;
 using MyData.Components.AssetRegister.DataExchange.AssetParentForm;
 using System.Data;
+using System.Data.Common;
 using Cysalix.Data.Database;
 
 namespace MyData
@@ -49,6 +51,24 @@ namespace MyData
             using (var dialog = new WinCanIntegrationDialog(presenter))
             {
                 dialog.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// The licence in force and the rights it grants, on the admin utility's licence page: a
+        /// licence installed there is checked by the loader the start made.
+        /// </summary>
+        private void toolStripMenuItemLicence_Click(object sender, EventArgs e)
+        {
+            using (DbConnection connection = unityContainer.Resolve<IDatabaseService>().CreateConnection())
+            using (var licenceForm = new XtraForm { Text = toolStripMenuItemLicence.Text, Icon = Icon, ClientSize = new Size(560, 420), StartPosition = FormStartPosition.CenterParent })
+            {
+                var installer = new LicenseInstaller(connection, preferenceSystem.ConnectionMethod, _variableManagerService);
+                var installerManager = new Cysalix.Licence.Installer.LicenceInstallerManager(installer, unityContainer.Resolve<ILicenseLoader>(), new Cysalix.Licence.Installer.WebClientHelper());
+                var licenceControl = new Cysalix.Licence.UI.Controls.LoadLicenceControl { Dock = DockStyle.Fill, Name = "loadLicenceControl" };
+                licenceForm.Controls.Add(licenceControl);
+                licenceControl.LoadLicence(installerManager, RightGuiRecordHandler.GetRightGuiRecordList(new MyData.Licence.RightList()), "myData", MyVersion.FullVersion, null);
+                licenceForm.ShowDialog(this);
             }
         }
 

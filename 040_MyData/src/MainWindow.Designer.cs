@@ -1632,6 +1632,7 @@ namespace MyData
             this.toolStripMenuItemLicence.Name = "toolStripMenuItemLicence";
             this.toolStripMenuItemLicence.Size = new System.Drawing.Size(196, 22);
             this.toolStripMenuItemLicence.Text = "View Licence";
+            this.toolStripMenuItemLicence.Click += new System.EventHandler(this.toolStripMenuItemLicence_Click);
             // 
             // tsmMenuHelpItemAboutMyDataPremium
             // 

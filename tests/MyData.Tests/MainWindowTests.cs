@@ -118,12 +118,9 @@ namespace MyData.Tests
                 helper.InitDatabaseService(database);
                 helper.InitReportDatabaseSevice(preference);
                 Assert.True(helper.ValidateDatabase());
-                // behind the licence: the program's own descriptor, registered as the licence step registers it
-                var descriptor = new MyDataApplicationDescriptor();
-                helper.ServiceUnityContainer.RegisterInstance<IMyDataPackageDescriptor>(descriptor);
-                helper.ServiceUnityContainer.RegisterInstance<IApplicationResourceDescriptor>(descriptor);
-                AppToolKit.GetInstance().RegisterComponent("MyData.ApplicationCustomization.IMyDataPackageDescriptor", descriptor);
-                AppToolKit.GetInstance().RegisterComponent("Cysalix.Common.ApplicationCustomization.IApplicationResourceDescriptor", descriptor);
+                // the licence refuses here, so the start stops; the test goes on behind it, with the
+                // program's own descriptor that the refused check registers
+                Assert.False(helper.ValidateLicense());
                 helper.RegisterBasicServices();
                 helper.InitAccessControlManager();
                 // the work-management asset lookup's SQL is SQL Server's (varchar(max)), which SQLite
@@ -162,8 +159,30 @@ namespace MyData.Tests
                     Assert.Equal("Data Forms", window.ActiveMdiChild.Text);
                     Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Manuals and Catalogues"));
                     Assert.Same(manuals, window.ActiveMdiChild);
+
+                    // the Help menu's View Licence shows the licence in force: none, as the start found
+                    string status = null;
+                    using (var timer = new Timer { Interval = 100 })
+                    {
+                        timer.Tick += delegate
+                        {
+                            var licence = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == "View Licence");
+                            if (licence == null) return;
+                            timer.Stop();
+                            status = All(licence).OfType<Label>().Single(label => label.Name == "statusLabel").Text;
+                            licence.Close();
+                        };
+                        timer.Start();
+                        MenuItem(window, "toolStripMenuItemLicence").PerformClick();
+                    }
+                    Assert.StartsWith("Not found", status);
                 }
             }
+        }
+
+        private static ToolStripMenuItem MenuItem(MainWindow window, string name)
+        {
+            return (ToolStripMenuItem)typeof(MainWindow).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window);
         }
 
         private static void Click(LinkLabel link)

@@ -509,6 +509,8 @@ namespace MyData.ServiceLoader
             _licenseLoader = new LicenseLoader(new List<Cysalix.Licence.ILicenseHandler>() {new DummyLicenseHandler()},
                                                 new List<ILicenseContent>() { new AssetIndexLicenseContent() },
                                                 _databaseService, variableManagerService);
+            // the main window's licence view installs through it
+            _serviceUnityContainer.RegisterInstance<ILicenseLoader>(_licenseLoader);
 
 
             // LicenseStatus is static state. InitApplicationDescriptor reads it, so it has to be

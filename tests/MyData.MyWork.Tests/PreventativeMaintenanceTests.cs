@@ -100,31 +100,6 @@ namespace MyData.MyWork.Tests
             }
         }
 
-        /// <summary>The Bridges category: its table in the database with bridges 7 and 8 (8 disposed).</summary>
-        private class Bridges : MyData.Components.Metadata, IAssetCategoryMetadata
-        {
-            public Bridges(WorkManagement work)
-            {
-                var data = (MyData.Metadata.DataMetadata)DataMetadata;
-                data.TableName = "Bridges";
-                ((MyData.Components.Component.UIMetadata)UIMetadata).DisplayName = "Bridges";
-                data.AddField(new MyData.Metadata.FieldItem("uniqueID", typeof(int), isPrimary: true));
-                data.AddField(new MyData.Metadata.FieldItem("assetID", typeof(string), fieldSize: 50));
-                data.AddField(new MyData.Metadata.FieldItem("assetName", typeof(string), fieldSize: 100));
-                TestDatabase.Execute(work.Database,
-                    "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, assetID TEXT, assetName TEXT)",
-                    "INSERT INTO Bridges VALUES (7, 'BR-7', 'Creek bridge'), (8, 'BR-8', 'Old bridge')",
-                    "CREATE TABLE Status (uniqueID INTEGER PRIMARY KEY, parentName TEXT, parentID INTEGER, meter INTEGER, date DATETIME)",
-                    "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE)",
-                    "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
-                    "INSERT INTO AssetDisposal (parentName, parentID, username, disposalDate) VALUES ('Bridges', 8, 'admin', '2026-02-01')");
-            }
-            public IEnumerable<MyData.Components.AssetRegister.ValuationComponentDescriptor> ValuationOutputs { get { return new MyData.Components.AssetRegister.ValuationComponentDescriptor[0]; } }
-            public bool IsEmptyValuationComponent(System.Data.DataRow original, MyData.Components.AssetRegister.ValuationComponentDescriptor descriptor) { return true; }
-            public IEnumerable<MyData.Components.Component.ReportField> ReportFields { get { return new MyData.Components.Component.ReportField[0]; } }
-            public bool IsPmMetreSupported { get { return true; } }
-        }
-
         /// <summary>Clicks Refresh on a PM report and waits for the rows its background load gives.</summary>
         private static List<T> RefreshedRows<T>(Form report)
         {

@@ -1,5 +1,8 @@
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.Xpo;
+using DevExpress.XtraEditors;
+using MyData.MyWork.Controls;
 using MyData.MyWork.Entity;
 using MyData.MyWork.Modules.PreventativeMaintenance;
 using MyData.MyWork.Template;
@@ -42,6 +45,38 @@ namespace MyData.MyWork.Tests
                 Assert.Equal("Inspect and clean the deck", ticket.WorkDetails);
                 Assert.Equal("Bridges:7", ticket.Asset.AssetCategory + ":" + ticket.Asset.UniqueID);
                 Assert.Same(ticket, item.CurrentWorkTicket);
+            }
+        }
+    
+        [Fact]
+        public void TheTemplateConfigurationAddsAndEditsTemplates()
+        {
+            using (var work = WorkManagement.Start())
+            {
+                var service = new TemplateService();
+                var bridges = new Bridges(work);
+                using (var form = new TemplateConfigurationForm(service, WorkManagement.Register(bridges)))
+                {
+                    form.Show();
+                    WorkManagement.OnDialog<WorkOrderTemplateForm>(editor =>
+                    {
+                        editor.Controls.Find("nameTextEdit", true).Single().Text = "Deck check";
+                        ((ComboBoxEdit)editor.Controls.Find("assetCategoryComboBoxEdit", true).Single()).SelectedItem = bridges;
+                        ((CheckedListBoxControl)editor.Controls.Find("typeCheckedListBoxControl", true).Single()).SetItemChecked((int)TemplateType.Standard, true);
+                        WorkManagement.Click(editor, "Save");
+                    });
+                    WorkManagement.Click(form, "Add...");
+                    var added = service.GetTemplatesByWorkOrderType(TemplateType.Standard, "Bridges").Single();
+                    Assert.Equal("Deck check", added.TemplateName);
+
+                    WorkManagement.OnDialog<WorkOrderTemplateForm>(editor =>
+                    {
+                        editor.Controls.Find("nameTextEdit", true).Single().Text = "Deck and rail check";
+                        WorkManagement.Click(editor, "Save");
+                    });
+                    WorkManagement.Click(form, "Edit...");
+                    Assert.Equal("Deck and rail check", service.GetTemplateList().Single().TemplateName);
+                }
             }
         }
     }

@@ -26,12 +26,20 @@ namespace MyData.MyWork.Tests
     /// </summary>
     internal sealed class WorkManagement : IDisposable
     {
-        private class NoCategories : IAssetIndexParser
+        private class Categories : IAssetIndexParser
         {
+            private readonly IAssetCategoryMetadata[] categories;
+            public Categories(IAssetCategoryMetadata[] categories) { this.categories = categories; }
             public IDictionary<string, IAssetCategoryMetadata> GenerateAssetDictionary()
             {
-                return new Dictionary<string, IAssetCategoryMetadata>();
+                return categories.ToDictionary(category => category.Identifier);
             }
+        }
+
+        /// <summary>An asset register of the given categories.</summary>
+        public static AssetRegisterService Register(params IAssetCategoryMetadata[] categories)
+        {
+            return new AssetRegisterService(new Categories(categories));
         }
 
         /// <summary>The product's own hash of a password, as the user administration stores it.</summary>
@@ -76,7 +84,7 @@ namespace MyData.MyWork.Tests
             AppToolKit.GetInstance().UnregisterComponent("MyData.Component.AccessControl");
             AppToolKit.GetInstance().UnregisterComponent("MyData.MyWork.MyWorkManager");
             AppToolKit.GetInstance().RegisterComponent("MyData.Component.AccessControl", work.AccessControl);
-            work.AssetRegister = new AssetRegisterService(new NoCategories());
+            work.AssetRegister = Register();
             // The contacts (officers, contractors) as the program's services set them up.
             MyDataContactLocator.Instance = new MyDataContactManager(new MydataContactXpoManager(new ContractorService()));
 
@@ -135,6 +143,21 @@ namespace MyData.MyWork.Tests
             }
         }
 
+        /// <summary>Acts on the first visible dialog of a type once it shows (a modal dialog holds its caller until it closes).</summary>
+        public static void OnDialog<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            var deadline = DateTime.Now.AddSeconds(30);
+            timer.Tick += delegate
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
+                if (dialog == null && DateTime.Now < deadline) return;
+                timer.Dispose();
+                if (dialog != null) act(dialog);
+            };
+            timer.Start();
+        }
+
         public void Dispose()
         {
             foreach (Form child in MainWindow.MdiChildren) child.Dispose();
@@ -144,5 +167,30 @@ namespace MyData.MyWork.Tests
             MyWorkManager.Instance = null;
             XpoDefault.DataLayer = null;
         }
+    }
+
+    /// <summary>The Bridges category: its table in the database with bridges 7 and 8 (8 disposed).</summary>
+    internal class Bridges : MyData.Components.Metadata, IAssetCategoryMetadata
+    {
+        public Bridges(WorkManagement work)
+        {
+            var data = (MyData.Metadata.DataMetadata)DataMetadata;
+            data.TableName = "Bridges";
+            ((MyData.Components.Component.UIMetadata)UIMetadata).DisplayName = "Bridges";
+            data.AddField(new MyData.Metadata.FieldItem("uniqueID", typeof(int), isPrimary: true));
+            data.AddField(new MyData.Metadata.FieldItem("assetID", typeof(string), fieldSize: 50));
+            data.AddField(new MyData.Metadata.FieldItem("assetName", typeof(string), fieldSize: 100));
+            TestDatabase.Execute(work.Database,
+                "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, assetID TEXT, assetName TEXT)",
+                "INSERT INTO Bridges VALUES (7, 'BR-7', 'Creek bridge'), (8, 'BR-8', 'Old bridge')",
+                "CREATE TABLE Status (uniqueID INTEGER PRIMARY KEY, parentName TEXT, parentID INTEGER, meter INTEGER, date DATETIME)",
+                "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE)",
+                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
+                "INSERT INTO AssetDisposal (parentName, parentID, username, disposalDate) VALUES ('Bridges', 8, 'admin', '2026-02-01')");
+        }
+        public IEnumerable<MyData.Components.AssetRegister.ValuationComponentDescriptor> ValuationOutputs { get { return new MyData.Components.AssetRegister.ValuationComponentDescriptor[0]; } }
+        public bool IsEmptyValuationComponent(System.Data.DataRow original, MyData.Components.AssetRegister.ValuationComponentDescriptor descriptor) { return true; }
+        public IEnumerable<MyData.Components.Component.ReportField> ReportFields { get { return new MyData.Components.Component.ReportField[0]; } }
+        public bool IsPmMetreSupported { get { return true; } }
     }
 }

@@ -312,6 +312,17 @@ namespace MyData.MyWork
         }
 
         /// <summary>
+        ///   Opens the work ticket template configuration.
+        /// </summary>
+        public void OpenTemplateConfigurationForm()
+        {
+            using (var form = new TemplateConfigurationForm(new MyData.MyWork.Template.TemplateService(), _assetRegisterService))
+            {
+                form.ShowDialog(_parentForm);
+            }
+        }
+
+        /// <summary>
         ///   Opens the bill of quantity form.
         /// </summary>
         public void OpenBillOfQuantityForm()

@@ -48,5 +48,33 @@ namespace MyData.MyWork.Tests
                 Assert.All(new WaterSupplyInterruptionNoIndicator(new ReportMappingCollection()).Calculate(2026, 1, 3), v => Assert.Equal(0, v.Value));
             }
         }
+    
+        [Fact]
+        public void TheMappingConfigurationSavesTheValuesMappedToAReportSplit()
+        {
+            string shared = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(shared);
+            MyData.Util.MDUtilities.MDPSharedDirPath = shared;
+            Func<string[]> saved = () =>
+            {
+                var presenter = new MappingConfigurationPresenter();
+                presenter.SelectedMappingInfo = presenter.MappingInfos.OfType<WaterSupplyDefectTypeMappingInfo>().Single();
+                presenter.SelectedSplit = "Unplanned";
+                return presenter.ExistingMappingValues.Select(m => m.MappingTarget).ToArray();
+            };
+            using (var form = new MappingConfigurationForm())
+            {
+                form.Show();
+                var infos = (DevExpress.XtraEditors.ListBoxControl)form.Controls.Find("mappingInfoListBoxControl", true).Single();
+                infos.SelectedItem = infos.Items.OfType<WaterSupplyDefectTypeMappingInfo>().Single();
+                ((DevExpress.XtraEditors.ListBoxControl)form.Controls.Find("splitListBoxControl", true).Single()).SelectedIndex = 1; // Unplanned
+                form.Controls.Find("targetValueTextEdit", true).Single().Text = "Main break";
+                WorkManagement.Click(form, "Add");
+                Assert.Equal(new[] { "Main break" }, saved());
+
+                WorkManagement.Click(form, "Remove");
+                Assert.Empty(saved());
+            }
+        }
     }
 }

@@ -123,7 +123,8 @@ namespace MyData.Components.Contact
         private void getFristDate()
         {
             var weekDate = variableManagerService.GetValue("Core.TimeAvailability.FirstWeekDate");
-            FirstWeekDate = MDUtilities.ConvertToDateTime(weekDate);
+            // no date stored (or none readable) leaves the roster without a first week
+            FirstWeekDate = MDUtilities.ConvertToDateTime(weekDate, (DateTime?)null);
         }
 
         private static readonly ILog logger = LogManager.GetLogger(typeof (ContactTimeRecordListPresenter));
@@ -266,13 +267,13 @@ namespace MyData.Components.Contact
                     logger.WarnFormat("Record {0} has been removed from the list", record.UniqueID);
                     return;
                 }
-                foreach (var row in rowCollection)
+                // Every week's record of the contact leaves the list with its rows: a record whose
+                // row is deleted can no longer be read.
+                contactRecords.RemoveAll(c => c.UniqueID == record.UniqueID);
+                foreach (var row in rowCollection.ToArray())
                 {
                     row.Delete();
                 }
-                // Only the record object passed in is taken out of the list. The other weeks'
-                // records for this contact stay in contactRecords.
-                contactRecords.Remove(record);
             }
             else
             {

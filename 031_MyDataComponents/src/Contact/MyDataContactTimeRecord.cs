@@ -171,7 +171,7 @@ namespace MyData.Components.Contact
 
         /// <summary>
         /// No message template and no tag are passed, and the validator is not negated. So the
-        /// failure message comes from DefaultNegatedMessageTemplate.
+        /// failure message comes from DefaultNonNegatedMessageTemplate.
         /// </summary>
         public HourAvailabilityValidator()
             : base(null, null, false)
@@ -181,12 +181,12 @@ namespace MyData.Components.Contact
 
         protected override string DefaultNegatedMessageTemplate
         {
-            get { return "Valuate should between 0 to 24 or RDO"; }
+            get { return "Negated can not be ture"; }
         }
 
         protected override string DefaultNonNegatedMessageTemplate
         {
-            get { return "Negated can not be ture"; }
+            get { return "Valuate should between 0 to 24 or RDO"; }
         }
 
         protected override void DoValidate(double objectToValidate, object currentTarget, string key, ValidationResults validationResults)

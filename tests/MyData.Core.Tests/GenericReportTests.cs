@@ -75,6 +75,20 @@ namespace MyData.Core.Tests
             Assert.Equal(new object[] { "Bridges", "BR1", "Structure" }, row.ItemArray);
         }
 
+        [Fact]
+        public void AssetDisposalReportListsTheYearsDisposalsFromItsHandlersDialog()
+        {
+            Register.Execute(database,
+                "INSERT INTO AssetDisposal VALUES ('Bridge', 1, 'ann', '2023-10-05 00:00:00', 'Demolished', 2500, 'Salvage Co', 0)",
+                "INSERT INTO AssetDisposal VALUES ('Bridge', 2, 'ann', '2023-03-01 00:00:00', 'Sold last year', 100, 'Council', 0)");
+
+            var report = (AssetDisposalDialog)Run(new AssetDisposalReportHandler(), form => form is AssetDisposalDialog);
+
+            DataTable shown = ((DataSet)report.GridControl.DataSource).Tables[report.GridControl.DataMember];
+            DataRow row = shown.Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "Bridges", "BR1", "Creek bridge", new DateTime(2023, 10, 5), "Salvage Co", 2500.0, "Demolished" }, row.ItemArray);
+        }
+
         /// <summary>
         /// The Closing Difference (SSAS) report's data, made by its generator for the cube: Mill
         /// bridge, now at RV 1100 / WDV 660 with the year's structures indexed by 10%, owes 100 of

@@ -352,6 +352,17 @@ namespace MyData.MyWork
             generalImportWizard.Close();
         }
 
+        /// <summary>
+        ///   Opens the export of an asset category's work-management configuration to a file.
+        /// </summary>
+        public void OpenSmpConfigExportForm()
+        {
+            using (var form = new MyData.MyWork.DataExchange.SmpConfig.SmpConfigExportForm(_assetRegisterService))
+            {
+                form.ShowDialog(_parentForm);
+            }
+        }
+
         public void OpenInspectionAssetsDataExchangeFrom(Form parentForm)
         {
             var importWizard = new ImportWizard(_assetRegisterService, _databaseService);

@@ -152,6 +152,7 @@ namespace MyData.Components.Graffiti
             graffitiIncidentReportGridView.GridControl = graffitiIncidentReportGridControl;
             graffitiIncidentReportGridView.Name = "graffitiIncidentReportGridView";
             graffitiIncidentReportGridView.OptionsBehavior.Editable = false;
+            graffitiIncidentReportGridView.OptionsView.ColumnAutoWidth = false;
 
             lblRecords.Location = new Point(12, 14);
             lblRecords.Name = "lblRecords";

@@ -28,10 +28,10 @@ namespace MyData.Components.Contact.TimeAvailability
             Name = "gridHours", Dock = DockStyle.Fill, AutoGenerateColumns = false, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
             SelectionMode = DataGridViewSelectionMode.CellSelect, MultiSelect = false
         };
-        private readonly SimpleButton buttonAddContact = new SimpleButton { Name = "buttonAddContact", Text = "Add Contact" };
-        private readonly SimpleButton buttonRemoveContact = new SimpleButton { Name = "buttonRemoveContact", Text = "Remove Contact" };
+        private readonly SimpleButton buttonAddContact = new SimpleButton { Name = "buttonAddContact", Text = "Add Contact", Width = 110 };
+        private readonly SimpleButton buttonRemoveContact = new SimpleButton { Name = "buttonRemoveContact", Text = "Remove Contact", Width = 110 };
         private readonly SimpleButton buttonAddWeek = new SimpleButton { Name = "buttonAddWeek", Text = "Add Week" };
-        private readonly SimpleButton buttonRemoveWeek = new SimpleButton { Name = "buttonRemoveWeek", Text = "Remove Last Week" };
+        private readonly SimpleButton buttonRemoveWeek = new SimpleButton { Name = "buttonRemoveWeek", Text = "Remove Last Week", Width = 120 };
         private readonly SimpleButton buttonSave = new SimpleButton { Name = "buttonSave", Text = "Save" };
         private readonly SimpleButton buttonClose = new SimpleButton { Name = "buttonClose", Text = "Close" };
 

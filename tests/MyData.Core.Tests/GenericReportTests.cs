@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Cysalix.Data.ComboBox.Data;
 using Cysalix.Data.Database;
+using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister;
@@ -16,6 +17,7 @@ using MyData.Components.Financials;
 using MyData.Components.Reporting.SSAS.AFR;
 using MyData.Components.Services.SSASReporting.Interfaces;
 using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.FieldTracker.Report;
 using MyData.Components.ValuationPeriod;
 using MyData.Core.CoreReporting;
 using MyData.Core.CoreReporting.Calculator_Helpers;
@@ -28,6 +30,7 @@ using MyData.Core.CoreReporting.OLD_Implementation.DetailsReport.Generators;
 using MyData.Core.CoreReporting.ReportHandlers;
 using MyData.Core.CoreReporting.SSAS_implementation.ClosingDifferenceReport;
 using MyData.Core.XtraReporting;
+using MyData.Metadata;
 using Xunit;
 
 namespace MyData.Core.Tests
@@ -118,6 +121,52 @@ namespace MyData.Core.Tests
                 Assert.Equal(60, value("Written Down Value", "Indexation"), 6);
                 Assert.Equal(new[] { "BR1", "BR2", "BR3" }, data._ClosingDifferenceDataSet.Rows.Cast<DataRow>().Select(r => (string)r["AssetId"]).Distinct());
             }
+        }
+
+        /// <summary>
+        /// The Field Time Range report over 4 to 7 March 2024 (working hours 9 to 5): BR1's zone,
+        /// North since February, became South on Tuesday at 1 pm; BR2's stayed East.
+        /// </summary>
+        [Fact]
+        public void FieldTimeRangeReportShowsTheWorkingHoursEachValueWasHeld()
+        {
+            ((FieldItem)bridges.DataMetadata.GetFieldItem("zone")).SetDescription("Zone");
+            Register.Execute(database,
+                "CREATE TABLE FieldTracker (uniqueID INTEGER PRIMARY KEY, parentName TEXT, parentUniqueID INT, fieldName TEXT, changedValue TEXT, comments TEXT, changeDate DATETIME)",
+                "INSERT INTO FieldTracker VALUES (1, 'Bridge', 1, 'zone', 'North', NULL, '2024-02-01 10:00:00')",
+                "INSERT INTO FieldTracker VALUES (2, 'Bridge', 1, 'zone', 'South', NULL, '2024-03-05 13:00:00')",
+                "INSERT INTO FieldTracker VALUES (3, 'Bridge', 2, 'zone', 'East', NULL, '2024-02-01 10:00:00')");
+
+            FieldValueTimeRangeWrapper[] shown = null;
+            using (var form = new FieldTimeRangeReportForm(new IAssetCategoryMetadata[] { bridges }, database))
+            using (var timer = new Timer { Interval = 100 })
+            {
+                var waited = Stopwatch.StartNew();
+                timer.Tick += delegate
+                {
+                    var report = Application.OpenForms.OfType<TimelineReport>().FirstOrDefault(f => f.Visible);
+                    if (report != null)
+                        shown = (FieldValueTimeRangeWrapper[])Find<ChartControl>(report, "chartControl1").DataSource;
+                    if (report != null || waited.Elapsed > TimeSpan.FromSeconds(60))
+                    {
+                        timer.Stop();
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) open.Close();
+                        form.Close();
+                    }
+                };
+                form.Shown += delegate
+                {
+                    Find<ComboBoxEdit>(form, "categoryComboBoxEdit").SelectedIndex = 0;
+                    Find<DateEdit>(form, "startDateEdit").DateTime = new DateTime(2024, 3, 4);
+                    Find<DateEdit>(form, "endDateEdit").DateTime = new DateTime(2024, 3, 7);
+                    timer.Start();
+                    form.BeginInvoke((Action)(() => Find<SimpleButton>(form, "generateButton").PerformClick()));
+                };
+                form.ShowDialog();
+            }
+
+            Assert.Equal(new[] { "BR1 North 12", "BR1 South 12", "BR2 East 24" },
+                shown.Select(span => span.AssetID + " " + span.FieldValue + " " + span.TotalHours));
         }
 
         public static IEnumerable<object[]> Handlers()

@@ -459,6 +459,7 @@ namespace MyData
             this.closingDifferenceSSASReportToolStripMenuItem.Name = "closingDifferenceSSASReportToolStripMenuItem";
             this.closingDifferenceSSASReportToolStripMenuItem.Size = new System.Drawing.Size(265, 22);
             this.closingDifferenceSSASReportToolStripMenuItem.Text = "Closing Difference (SSAS)";
+            this.closingDifferenceSSASReportToolStripMenuItem.Click += new System.EventHandler(this.closingDifferenceSSASReportToolStripMenuItem_Click);
             // 
             // assetMovementToolStripMenuItem
             // 
@@ -480,6 +481,7 @@ namespace MyData
             this.assetDisposalToolStripMenuItem.Name = "assetDisposalToolStripMenuItem";
             this.assetDisposalToolStripMenuItem.Size = new System.Drawing.Size(265, 22);
             this.assetDisposalToolStripMenuItem.Text = "Asset Disposal";
+            this.assetDisposalToolStripMenuItem.Click += new System.EventHandler(this.assetDisposalToolStripMenuItem_Click);
             // 
             // dataIntegrityReportToolStripMenuItem
             // 
@@ -790,6 +792,7 @@ namespace MyData
             this.fieldTimeRangeReportToolStripMenuItem.Name = "fieldTimeRangeReportToolStripMenuItem";
             this.fieldTimeRangeReportToolStripMenuItem.Size = new System.Drawing.Size(164, 22);
             this.fieldTimeRangeReportToolStripMenuItem.Text = "Field Time Range";
+            this.fieldTimeRangeReportToolStripMenuItem.Click += new System.EventHandler(this.fieldTimeRangeReportToolStripMenuItem_Click);
             // 
             // essencialServiceCommissionReportToolStripMenuItem
             // 
@@ -807,6 +810,7 @@ namespace MyData
             this.eSCReportingMappingToolStripMenuItem.Name = "eSCReportingMappingToolStripMenuItem";
             this.eSCReportingMappingToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.eSCReportingMappingToolStripMenuItem.Text = "Mapping Configuration";
+            this.eSCReportingMappingToolStripMenuItem.Click += new System.EventHandler(this.eSCReportingMappingToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
@@ -853,12 +857,14 @@ namespace MyData
             this.pMDueReportToolStripMenuItem.Name = "pMDueReportToolStripMenuItem";
             this.pMDueReportToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.pMDueReportToolStripMenuItem.Text = "Due";
+            this.pMDueReportToolStripMenuItem.Click += new System.EventHandler(this.pMDueReportToolStripMenuItem_Click);
             // 
             // duePredictionToolStripMenuItem
             // 
             this.duePredictionToolStripMenuItem.Name = "duePredictionToolStripMenuItem";
             this.duePredictionToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.duePredictionToolStripMenuItem.Text = "Due Prediction";
+            this.duePredictionToolStripMenuItem.Click += new System.EventHandler(this.duePredictionToolStripMenuItem_Click);
             // 
             // customReportingToolStripMenuItem
             // 
@@ -943,6 +949,7 @@ namespace MyData
             this.configureGisProductsToolStripMenuItem.Name = "configureGisProductsToolStripMenuItem";
             this.configureGisProductsToolStripMenuItem.Size = new System.Drawing.Size(225, 22);
             this.configureGisProductsToolStripMenuItem.Text = "Integration && GIS";
+            this.configureGisProductsToolStripMenuItem.Click += new System.EventHandler(this.configureGisProductsToolStripMenuItem_Click);
             // 
             // configureCategoryToolStripMenuItem
             // 
@@ -1071,6 +1078,7 @@ namespace MyData
             this.exportSMPConfigurationsToolStripMenuItem.Name = "exportSMPConfigurationsToolStripMenuItem";
             this.exportSMPConfigurationsToolStripMenuItem.Size = new System.Drawing.Size(236, 22);
             this.exportSMPConfigurationsToolStripMenuItem.Text = "Export SMP Configurations";
+            this.exportSMPConfigurationsToolStripMenuItem.Click += new System.EventHandler(this.exportSMPConfigurationsToolStripMenuItem_Click);
             // 
             // importSMPConfigurationsToolStripMenuItem
             // 
@@ -1235,6 +1243,7 @@ namespace MyData
             this.graffitiIncidentReportToolStripMenuItem.Name = "graffitiIncidentReportToolStripMenuItem";
             this.graffitiIncidentReportToolStripMenuItem.Size = new System.Drawing.Size(233, 22);
             this.graffitiIncidentReportToolStripMenuItem.Text = "Export XML";
+            this.graffitiIncidentReportToolStripMenuItem.Click += new System.EventHandler(this.graffitiIncidentReportToolStripMenuItem_Click);
             // 
             // importPoliceReferenceNumberToolStripMenuItem
             // 
@@ -1248,6 +1257,7 @@ namespace MyData
             this.graffitiAdvancedReportToolStripMenuItem.Name = "graffitiAdvancedReportToolStripMenuItem";
             this.graffitiAdvancedReportToolStripMenuItem.Size = new System.Drawing.Size(233, 22);
             this.graffitiAdvancedReportToolStripMenuItem.Text = "Advanced Search && Reporting";
+            this.graffitiAdvancedReportToolStripMenuItem.Click += new System.EventHandler(this.graffitiAdvancedReportToolStripMenuItem_Click);
             // 
             // winCanIntegrationToolStripMenuItem
             // 
@@ -1421,6 +1431,7 @@ namespace MyData
             this.contactTimeAvailabilityConfigurationToolStripMenuItem.Name = "contactTimeAvailabilityConfigurationToolStripMenuItem";
             this.contactTimeAvailabilityConfigurationToolStripMenuItem.Size = new System.Drawing.Size(300, 22);
             this.contactTimeAvailabilityConfigurationToolStripMenuItem.Text = "Contact Time Availability Configuration";
+            this.contactTimeAvailabilityConfigurationToolStripMenuItem.Click += new System.EventHandler(this.contactTimeAvailabilityConfigurationToolStripMenuItem_Click);
             // 
             // WorkActivityContactConfigurationtoolStripMenuItem
             // 
@@ -1439,12 +1450,14 @@ namespace MyData
             this.contractorConfigurationToolStripMenuItem.Name = "contractorConfigurationToolStripMenuItem";
             this.contractorConfigurationToolStripMenuItem.Size = new System.Drawing.Size(300, 22);
             this.contractorConfigurationToolStripMenuItem.Text = "Contractor Configuration";
+            this.contractorConfigurationToolStripMenuItem.Click += new System.EventHandler(this.contractorConfigurationToolStripMenuItem_Click_1);
             // 
             // templateConfigurationToolStripMenuItem1
             // 
             this.templateConfigurationToolStripMenuItem1.Name = "templateConfigurationToolStripMenuItem1";
             this.templateConfigurationToolStripMenuItem1.Size = new System.Drawing.Size(300, 22);
             this.templateConfigurationToolStripMenuItem1.Text = "Template Configuration";
+            this.templateConfigurationToolStripMenuItem1.Click += new System.EventHandler(this.templateConfigurationToolStripMenuItem1_Click);
             // 
             // PMToolStripMenuItem
             // 

@@ -36,6 +36,10 @@ using MyData.Core.SimpleExchange;
 using MyData.Components.CategoryConfig;
 using MyData.Components.CategoryConfig.UI;
 using MyData.Components.Contact.Contractor;
+using MyData.Components.Contact.Contractor.View;
+using MyData.Components.Contact.Contractor.View.Presenter;
+using MyData.Components.Contact.TimeAvailability;
+using MyData.Components.FieldTracker.Report;
 using MyData.Components.CustomReport;
 using MyData.Components.ExportDataDictionary;
 using MyData.Components.Graffiti;
@@ -78,6 +82,7 @@ using MyData.Core.CoreReporting.Generators;
 using MyData.Core.CoreReporting.OLD_Implementation.AFR.Generators;
 using MyData.Core.CoreReporting.SSAS_implementation;
 using MyData.Core.CoreReporting.SSAS_implementation.AFR;
+using MyData.Core.CoreReporting.SSAS_implementation.ClosingDifferenceReport;
 using MyData.Core.CoreReporting.SSAS_implementation.SSASNewAndUpdateReport;
 using MyData.Core.Preferences;
 using MyData.Core.Preferences.Presenter;
@@ -595,6 +600,41 @@ namespace MyData
         }
 
         /// <summary>
+        /// The closing difference (SSAS) report, as the reconciled one: the reporting connection is
+        /// checked first, then the report view is shown modeless.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
+        private void closingDifferenceSSASReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var databaseService = unityContainer.Resolve<IDatabaseService>();
+            var messageService = unityContainer.Resolve<IMessageService>();
+            var reportingService = unityContainer.Resolve<IReportingService>();
+            var connectionResult = reportingService.ValidateConnection();
+            if (!string.IsNullOrEmpty(connectionResult))
+            {
+                var errors = string.Format("Unable to connect to the reporting services.{0}Please verify the settings in the '{2}' section via the Admin Utility.{0}{0}Error: {1}", Environment.NewLine, connectionResult, "Reporting Database");
+                messageService.ShowMessage(this, "Error", errors, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
+            AssetDisposalManager assetDisposalManager = new AssetDisposalManager(databaseService);
+            SplitMergeAssociationManager associationManager = new SplitMergeAssociationManager(databaseService);
+            associationManager.RefreshData();
+            var reportGenerator = new ClosingDifference_SSASReportGenerator(new ArchiveHelperFactory(), new ClosingDifferenceCalculatorFactory(),
+                new ValuationBalanceFactory(), assetDisposalManager, databaseService, FinancialYearHelper.Instance, associationManager);
+            var reportInitialiser = new ReportInitialiser<ClosingDifference_SSASDialog>(reportingService, messageService);
+            var reportsViewPresenter = new NewLoadSSASReportViewPresenter(reportingService, reportInitialiser, new ClosingDifferenceReportHandler(), reportGenerator,
+                assetCategories, databaseService, messageService);
+            var form = new NewLoadSSASReportView(reportsViewPresenter);
+            form.FormClosed += (o, args) =>
+            {
+                assetDisposalManager.Dispose();
+                form.Dispose();
+            };
+            UIHelper.ShowForm(form, this, false, FormStartPosition.CenterParent);
+        }
+
+        /// <summary>
         /// Loads the generic report.
         /// </summary>
         /// <param name="handler">The handler.</param>
@@ -1072,6 +1112,16 @@ namespace MyData
         }
 
         /// <summary>
+        /// Handles the Click event of the templateConfigurationToolStripMenuItem1 control.
+        /// </summary>
+        /// <param name="sender">The source of the event.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void templateConfigurationToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenTemplateConfigurationForm();
+        }
+
+        /// <summary>
         /// Handles the Click event of the workItemCustomReportToolStripMenuItem control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
@@ -1116,6 +1166,19 @@ namespace MyData
         private void closingDifferenceReportToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenGenericReport(new ClosingDifferenceReportHandler());
+        }
+
+        private void assetDisposalToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenGenericReport(new AssetDisposalReportHandler());
+        }
+
+        private void fieldTimeRangeReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var form = new FieldTimeRangeReportForm(assetCategories, unityContainer.Resolve<IDatabaseService>()))
+            {
+                form.ShowDialog(this);
+            }
         }
 
         private void assetMovementToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1218,6 +1281,33 @@ namespace MyData
             new GraffitiRefNumberImportPresenter(unityContainer.Resolve<IDatabaseService>()).Import();
         }
 
+        private void graffitiIncidentReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Export XML: the incidents without a police reference
+            ShowGraffitiIncidents(false);
+        }
+
+        private void graffitiAdvancedReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Advanced Search & Reporting: every incident
+            ShowGraffitiIncidents(true);
+        }
+
+        private void ShowGraffitiIncidents(bool allIncidents)
+        {
+            var descriptor = GraffitiSecurity.AccessControlDescriptor;
+            if (!accessControlManager.CurrentUser.CheckPermission(descriptor.Type.ToString(), descriptor.Identifier, AccessRight.Execute))
+            {
+                unityContainer.Resolve<IMessageService>().ShowMessage(this, "Access Denied", "You have no right to use the Goodbye Graffiti integration.",
+                                                                     MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
+                return;
+            }
+            using (var view = new GraffitiIncidentReportView(new GraffitiIncidentReportPresenter(unityContainer.Resolve<IDatabaseService>()), allIncidents))
+            {
+                view.ShowDialog(this);
+            }
+        }
+
         #endregion
 
         #region Tools and services
@@ -1228,6 +1318,17 @@ namespace MyData
                                                         assetRegisterService, unityContainer.Resolve<IAssetIDPatternService>(), accessControlManager,
                                                         unityContainer.Resolve<IMessageService>());
             presenter.ShowView(this);
+        }
+
+        private void configureGisProductsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            IGisProductLocator productLocator = unityContainer.Resolve<IGisProductLocator>();
+            unityContainer.Resolve<IGISConfigurationService>().ShowWindow(productLocator, (s, args) =>
+            {
+                // open asset records rebuild their GIS tab; the toolbar's integration buttons follow the instances
+                productLocator.ConfigurationChanged();
+                IntitializeGisIntegrationButtons();
+            });
         }
 
         private void exportDataDictionaryToExcelToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -1400,6 +1501,14 @@ namespace MyData
             ShowWorkManagementReport(new WorkManagementReportForm(assetRegisterService, WorkManagementComponent.WorkItem, handler));
         }
 
+        private void eSCReportingMappingToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var form = new MappingConfigurationForm())
+            {
+                form.ShowDialog(this);
+            }
+        }
+
         private void activityBasedCostingToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             using (var form = new MyData.MyWork.Reports.ActivityBasedCosting.ReportForm(_variableManagerService))
@@ -1448,6 +1557,11 @@ namespace MyData
             myWorkManager.OpenWorkManagementDataExchangeFrom();
         }
 
+        private void exportSMPConfigurationsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenSmpConfigExportForm();
+        }
+
         private void bulkUpdateInspectionAssetsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             myWorkManager.OpenInspectionAssetsDataExchangeFrom(this);
@@ -1461,6 +1575,16 @@ namespace MyData
         private void PMToolStripMenuItem_Click(object sender, EventArgs e)
         {
             myWorkManager.OpenPMPrograms(this);
+        }
+
+        private void pMDueReportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenPMDueReport();
+        }
+
+        private void duePredictionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenPMDuePredictionReport();
         }
 
         private void customerRequestConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1490,6 +1614,23 @@ namespace MyData
         {
             var presenter = new WorkActivityContactConfigPresenter(assetRegisterService, new WorkActivityContactConfigService(), new ContractorService());
             using (var form = new WorkActivityContactConfigViewForm(presenter))
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        private void contactTimeAvailabilityConfigurationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var presenter = new ContactTimeRecordListPresenter(MyDataContactLocator.Instance, unityContainer.Resolve<IDatabaseService>(), _variableManagerService);
+            using (var form = new ContactTimeRecordListForm(presenter))
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        private void contractorConfigurationToolStripMenuItem_Click_1(object sender, EventArgs e)
+        {
+            using (var form = new ContractorListForm(new ContractorListPresenter(assetRegisterService, new ContractorService())))
             {
                 form.ShowDialog(this);
             }

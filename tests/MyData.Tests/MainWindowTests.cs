@@ -161,21 +161,12 @@ namespace MyData.Tests
                     Assert.Same(manuals, window.ActiveMdiChild);
 
                     // the Help menu's View Licence shows the licence in force: none, as the start found
-                    string status = null;
-                    using (var timer = new Timer { Interval = 100 })
-                    {
-                        timer.Tick += delegate
-                        {
-                            var licence = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == "View Licence");
-                            if (licence == null) return;
-                            timer.Stop();
-                            status = All(licence).OfType<Label>().Single(label => label.Name == "statusLabel").Text;
-                            licence.Close();
-                        };
-                        timer.Start();
-                        MenuItem(window, "toolStripMenuItemLicence").PerformClick();
-                    }
-                    Assert.StartsWith("Not found", status);
+                    Assert.StartsWith("Not found", Dialog(MenuItem(window, "toolStripMenuItemLicence"), "View Licence",
+                                                          licence => All(licence).OfType<Label>().Single(label => label.Name == "statusLabel").Text));
+                    // a report's menu item shows its screen: Field Time Range (modal), PM Due (owned by the window)
+                    Assert.NotNull(Dialog(MenuItem(window, "fieldTimeRangeReportToolStripMenuItem"), "Field Time Range Report", report => report.Text));
+                    MenuItem(window, "pMDueReportToolStripMenuItem").PerformClick();
+                    Assert.Contains(window.OwnedForms, form => form.GetType().Name == "SelectPMItemOverdueReportForm");
                 }
             }
         }
@@ -183,6 +174,26 @@ namespace MyData.Tests
         private static ToolStripMenuItem MenuItem(MainWindow window, string name)
         {
             return (ToolStripMenuItem)typeof(MainWindow).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window);
+        }
+
+        /// <summary>Clicks a menu item that shows a modal dialog; reads the dialog so titled, then closes it.</summary>
+        private static string Dialog(ToolStripMenuItem item, string title, Func<Form, string> read)
+        {
+            string result = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == title);
+                    if (dialog == null) return;
+                    timer.Stop();
+                    result = read(dialog);
+                    dialog.Close();
+                };
+                timer.Start();
+                item.PerformClick();
+            }
+            return result;
         }
 
         private static void Click(LinkLabel link)

@@ -363,6 +363,17 @@ namespace MyData.MyWork
             }
         }
 
+        /// <summary>
+        ///   Opens the import of work-management configurations from a file written by the export.
+        /// </summary>
+        public void OpenSmpConfigImportForm()
+        {
+            using (var form = new MyData.MyWork.DataExchange.SmpConfig.SmpConfigImportForm())
+            {
+                form.ShowDialog(_parentForm);
+            }
+        }
+
         public void OpenInspectionAssetsDataExchangeFrom(Form parentForm)
         {
             var importWizard = new ImportWizard(_assetRegisterService, _databaseService);

@@ -1227,6 +1227,7 @@ namespace MyData
             this.authorityDataViewerToolStripMenuItem.Name = "authorityDataViewerToolStripMenuItem";
             this.authorityDataViewerToolStripMenuItem.Size = new System.Drawing.Size(252, 22);
             this.authorityDataViewerToolStripMenuItem.Text = "Report Data Viewer";
+            this.authorityDataViewerToolStripMenuItem.Click += new System.EventHandler(this.authorityDataViewerToolStripMenuItem_Click);
             // 
             // goodbyeGraffitiIntegrationToolStripMenuItem
             // 

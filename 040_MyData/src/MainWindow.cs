@@ -1707,6 +1707,14 @@ namespace MyData
             }
         }
 
+        private void authorityDataViewerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var form = new AuthorityDataViewerForm())
+            {
+                form.ShowDialog(this);
+            }
+        }
+
         private void variableManagerToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var descriptor = VariableManagerSecurity.AccessControlDescriptor;

@@ -970,6 +970,7 @@ namespace MyData
             this.tsmMenuToolsItemRepairReports.Name = "tsmMenuToolsItemRepairReports";
             this.tsmMenuToolsItemRepairReports.Size = new System.Drawing.Size(225, 22);
             this.tsmMenuToolsItemRepairReports.Text = "Compact and Repair Reports";
+            this.tsmMenuToolsItemRepairReports.Click += new System.EventHandler(this.tsmMenuToolsItemRepairReports_Click);
             // 
             // fieldSchemaGeneratorToolStripMenuItem
             // 
@@ -1085,6 +1086,7 @@ namespace MyData
             this.importSMPConfigurationsToolStripMenuItem.Name = "importSMPConfigurationsToolStripMenuItem";
             this.importSMPConfigurationsToolStripMenuItem.Size = new System.Drawing.Size(236, 22);
             this.importSMPConfigurationsToolStripMenuItem.Text = "Import SMP Configurations";
+            this.importSMPConfigurationsToolStripMenuItem.Click += new System.EventHandler(this.importSMPConfigurationsToolStripMenuItem_Click);
             // 
             // fieldQueryGeneratorToolStripMenuItem
             // 
@@ -1139,6 +1141,7 @@ namespace MyData
             this.exportDatabaseToolStripMenuItem.Name = "exportDatabaseToolStripMenuItem";
             this.exportDatabaseToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
             this.exportDatabaseToolStripMenuItem.Text = "Export Database";
+            this.exportDatabaseToolStripMenuItem.Click += new System.EventHandler(this.exportDatabaseToolStripMenuItem_Click);
             // 
             // intersectionNodeToolStripMenuItem
             // 
@@ -1319,6 +1322,7 @@ namespace MyData
             this.bulkAssociateAssetRecordsToolStripMenuItem.Name = "bulkAssociateAssetRecordsToolStripMenuItem";
             this.bulkAssociateAssetRecordsToolStripMenuItem.Size = new System.Drawing.Size(293, 22);
             this.bulkAssociateAssetRecordsToolStripMenuItem.Text = "Bulk Associate Asset Records";
+            this.bulkAssociateAssetRecordsToolStripMenuItem.Click += new System.EventHandler(this.bulkAssociateAssetRecordsToolStripMenuItem_Click);
             // 
             // tsmMenuToolsItemBulkAssetIdChangeRecords
             // 

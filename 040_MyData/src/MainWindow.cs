@@ -60,6 +60,7 @@ using MyData.Components.AssetDisposal;
 using MyData.Components.AssetImpair.Service;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.AssociatedAssets.DataExchange;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Contact;
 using MyData.Components.Financials;
@@ -71,6 +72,7 @@ using MyData.FleetAndPlantManagement;
 using MyData.FleetAndPlantManagement.GuiComponents;
 using MyData.FleetAndPlantManagement.Modules;
 using MyData.Components.Services.SSASReporting.Interfaces;
+using MyData.Components.Services.SSASReporting.Implementation;
 using MyData.Components.TreeView;
 using MyData.Components.ValuationPeriod;
 using MyData.Controls;
@@ -1276,6 +1278,14 @@ namespace MyData
             }
         }
 
+        private void bulkAssociateAssetRecordsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var wizard = new ImportWizard(assetRegisterService, unityContainer.Resolve<IDatabaseService>()))
+            {
+                wizard.Run(this);
+            }
+        }
+
         private void importPoliceReferenceNumberToolStripMenuItem_Click(object sender, EventArgs e)
         {
             new GraffitiRefNumberImportPresenter(unityContainer.Resolve<IDatabaseService>()).Import();
@@ -1348,6 +1358,12 @@ namespace MyData
             }
         }
 
+        private void tsmMenuToolsItemRepairReports_Click(object sender, EventArgs e)
+        {
+            // removes the reports marked as deleted, with their data, from the report database
+            new SSASReportsCleanup(unityContainer.Resolve<IReportingService>()).CleanDeletedReportsWithUi(this);
+        }
+
         private void reportIssueToolStripMenuItem_Click(object sender, EventArgs e)
         {
             using (var view = new SendIssueView(new SendIssuePresenter(false, false)))
@@ -1399,6 +1415,11 @@ namespace MyData
         private void intersectionNodeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             RunIrisExport(new IntersectionNodeHandler(unityContainer.Resolve<IDatabaseService>(), assetRegisterService, _variableManagerService));
+        }
+
+        private void exportDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RunIrisExport(new DatabaseHandler(_variableManagerService));
         }
 
         private void importRoadInventoryToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1560,6 +1581,11 @@ namespace MyData
         private void exportSMPConfigurationsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             myWorkManager.OpenSmpConfigExportForm();
+        }
+
+        private void importSMPConfigurationsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            myWorkManager.OpenSmpConfigImportForm();
         }
 
         private void bulkUpdateInspectionAssetsToolStripMenuItem_Click(object sender, EventArgs e)

@@ -21,6 +21,7 @@ using MyData.Resource;
 using MyData.Util;
 using DevExpress.XtraEditors;
 using Cysalix.Controls.ProgressControl;
+using Cysalix.Common.SoftwareUpdate;
 using Cysalix.Licence;
 using Cysalix.Licence.UI;
 using MyData.Components.AssetRegister.DataExchange;
@@ -69,6 +70,38 @@ namespace MyData
                 licenceForm.Controls.Add(licenceControl);
                 licenceControl.LoadLicence(installerManager, RightGuiRecordHandler.GetRightGuiRecordList(new MyData.Licence.RightList()), "myData", MyVersion.FullVersion, null);
                 licenceForm.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// Reads the version definition that the program's config names: says this version is up to
+        /// date, or offers the newer version's download page. A definition that can not be read is
+        /// reported (ManualCheck leaves no document after a WebException and fails on it).
+        /// </summary>
+        private void checkForUpdateToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var messageService = unityContainer.Resolve<IMessageService>();
+            UpdateModel update;
+            try
+            {
+                update = new MyDataUpdateChecker().ManualCheck();
+            }
+            catch (Exception ex)
+            {
+                _log.Error("The update check failed.", ex);
+                messageService.ShowMessage(this, "Check for Update", "Unable to check for updates. The details are in the log file.",
+                                           MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
+            if (update.IsUpToDate)
+            {
+                messageService.ShowMessage(this, "Check for Update", string.Format("myData {0} is up to date.", MyVersion.FullVersion),
+                                           MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+            }
+            else if (messageService.ShowMessage(this, "Check for Update", string.Format("{0} (version {1}) is available.{2}Open its download page?", update.VersionName, update.VersionId, Environment.NewLine),
+                                                MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+            {
+                System.Diagnostics.Process.Start(update.ProductLink);
             }
         }
 

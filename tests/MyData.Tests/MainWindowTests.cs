@@ -167,6 +167,22 @@ namespace MyData.Tests
                     Assert.NotNull(Dialog(MenuItem(window, "fieldTimeRangeReportToolStripMenuItem"), "Field Time Range Report", report => report.Text));
                     MenuItem(window, "pMDueReportToolStripMenuItem").PerformClick();
                     Assert.Contains(window.OwnedForms, form => form.GetType().Name == "SelectPMItemOverdueReportForm");
+
+                    // Check for Update reads the definition the config's UpdateDefinitionUrl names (the test's
+                    // config: a file of the current folder) and offers its newer version by name
+                    string folder = Environment.CurrentDirectory;
+                    Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+                    try
+                    {
+                        new XElement("Root", new XElement("VersionId", "99.1.0.0"), new XElement("VersionName", "myData 99.1"),
+                                     new XElement("ProductLink", "http://127.0.0.1/"), new XElement("CommentLink", "")).Save("UpdateDefinition.xml");
+                        var shown = MessageBoxes.Capture(() => MenuItem(window, "checkForUpdateToolStripMenuItem").PerformClick());
+                        Assert.StartsWith("myData 99.1 (version 99.1.0.0) is available.", shown.Single().Value);
+                    }
+                    finally
+                    {
+                        Environment.CurrentDirectory = folder;
+                    }
                 }
             }
         }

@@ -100,6 +100,37 @@ namespace MyData.MyWork.Tests
             }
         }
 
+        [Fact]
+        public void AssetsAssignedToAProgramGetTheLastDoneValuesEnteredForThem()
+        {
+            using (var work = WorkManagement.Start())
+            {
+                var bridges = new Bridges(work);
+                var manager = new PMProgramMananger();
+                using (var form = new MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMProgram.SelectPreventativeMaintenanceProgramForm(
+                           WorkManagement.Register(bridges), null, null, work.Database, manager))
+                {
+                    form.Show();
+                    var program = form.AddProgram();
+                    program.DaysInterval = 30;
+                    WorkManagement.OnDialog<SelectNewPreventativeMaintenanceItemForm>(dialog =>
+                    {
+                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)WorkManagement.Find<DevExpress.XtraGrid.GridControl>(dialog).MainView;
+                        var row = (PreventativeMaintenanceItemWrapper)view.GetRow(0);
+                        row.DateLastDone = new DateTime(2026, 3, 1);
+                        WorkManagement.Click(dialog, "Save");
+                    });
+                    var picked = new[] { new MyData.Components.Search.AssignedSearchAsset("Bridges", 7, "BR-7", null) };
+                    Assert.Equal(DialogResult.OK, form.AssignAssets(program, picked));
+                    // Bridge 7 holds the program already: nothing new to enter.
+                    Assert.Equal(DialogResult.None, form.AssignAssets(program, picked));
+                }
+
+                var stored = new PMProgramMananger().GetPreventativeMaintenanceProgramItems("Bridges", 7).Single();
+                Assert.Equal(new DateTime(2026, 3, 31), Wrap(stored, 0).DateNextDue);
+            }
+        }
+
         /// <summary>Clicks Refresh on a PM report and waits for the rows its background load gives.</summary>
         private static List<T> RefreshedRows<T>(Form report)
         {

@@ -9,6 +9,7 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.GIS;
 using MyData.Components.Search;
 using MyData.Components.Services;
+using MyData.Data;
 using MyData.MyWork.Controls;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
@@ -17,7 +18,8 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMProgram
     /// <summary>
     /// The preventive maintenance programs of an asset category: the category is chosen above,
     /// its programs are listed with the assets (PM items) of the focused one below; programs are
-    /// added, edited, removed and saved through the dialog's PMProgramMananger.
+    /// added, edited, removed and saved through the dialog's PMProgramMananger; assets found in the
+    /// asset search are assigned to the focused one.
     /// </summary>
     public class SelectPreventativeMaintenanceProgramForm : XtraForm, ISelectPreventativeMaintenanceProgramView
     {
@@ -57,6 +59,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMProgram
                 ListGridHelper.Button("Close", delegate { Close(); }),
                 ListGridHelper.Button("Save", delegate { _pmProgramMananger.Save(); }),
                 ListGridHelper.Button("Remove", delegate { RemoveFocusedProgram(); }),
+                ListGridHelper.Button("Assign Assets...", delegate { AssignAssetsToFocusedProgram(); }),
                 ListGridHelper.Button("Edit...", delegate { EditFocusedProgram(); }),
                 ListGridHelper.Button("Add", delegate { AddProgram(); }));
             Controls.Add(_categoryComboBoxEdit);
@@ -169,6 +172,55 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMProgram
                 {
                     _pmProgramMananger.Cancel();
                 }
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// The assets of the program's category picked in the asset search become its PM items.
+        /// </summary>
+        private void AssignAssetsToFocusedProgram()
+        {
+            var program = FocusedProgram;
+            if (program == null) return;
+            List<AssignedSearchAsset> picked = null;
+            using (SearchBaseForm searchForm = new AdvancedSearchFormPresenter(_assetRegisterService, _gisProductLocator, _assetSearchService, null, null)
+                       .CreateSearchForm(program.AssetCategory, true, true))
+            {
+                searchForm.AssetsAssigned += (assets, isArchiveDate) => picked = assets.ToList();
+                searchForm.ShowDialog(this);
+            }
+            if (picked != null) AssignAssets(program, picked);
+        }
+
+        /// <summary>
+        /// A new PM item of the program for each asset it does not hold yet; their last done meter
+        /// and date are entered in SelectNewPreventativeMaintenanceItemForm, whose Save stores them.
+        /// Leaving it otherwise undoes the new items.
+        /// </summary>
+        internal DialogResult AssignAssets(IPreventativeMaintenanceProgram program, IEnumerable<AssignedSearchAsset> assets)
+        {
+            var category = SelectedAssetCategory;
+            var assetLookup = PreventativeMaintenanceHelper.GetAssetLookupTable(category, _databaseService, null);
+            var pmItems = new Dictionary<IAsset, IPreventativeMaintenanceItem>();
+            foreach (var asset in assets)
+            {
+                // The new item's values are found again by asset, so an asset has one item a program.
+                IAsset found;
+                if (program.GetPMItem(program.AssetCategory, asset.AssetUniqueID) != null ||
+                    !assetLookup.TryGetValue(asset.AssetUniqueID, out found)) continue;
+                pmItems[found] = program.AddNewPMItem(program.AssetCategory, asset.AssetUniqueID);
+            }
+            if (pmItems.Count == 0) return DialogResult.None;
+            using (var form = new SelectNewPreventativeMaintenanceItemForm(category, pmItems, _databaseService,
+                       _pmProgramMananger, ((Cysalix.Data.Database.XPO.Entity.ObjectBase)program).Oid))
+            {
+                var result = form.ShowDialog(this);
+                if (result != DialogResult.OK)
+                {
+                    _pmProgramMananger.Cancel();
+                }
+                ShowItems();
                 return result;
             }
         }

@@ -16,10 +16,12 @@ using MyData.Components.Modularization;
 using MyData.Components.Search;
 using MyData.Components.Security;
 using MyData.Components.Services;
+using MyData.Components.ValuationPeriod;
 using MyData.Core.CoreReporting;
 using MyData.FleetAndPlantManagement.Controls;
 using MyData.FleetAndPlantManagement.Modules;
 using MyData.FleetAndPlantManagement.Reports;
+using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport;
 using MyData.FleetAndPlantManagement.Views;
 using MyData.Util;
 
@@ -211,6 +213,8 @@ namespace MyData.FleetAndPlantManagement
                 { "Utilisation (Charged Hours)", () => new FleetStatusReportForm(metaData, databaseService, false, FleetMeterMeasurementType.ChargedHour,
                     DateTime.Today.AddMonths(-1), DateTime.Today) },
                 { "PM Overdue", () => new SelectPMItemOverdueReportForm(assetNavigationService, metaData, databaseService) },
+                { "Activity Based Costing", () => new FleetActivityBasedCostingReportForm(new FleetActivityBasedCostingReportPresenter(databaseService, metaData),
+                    FinancialYearHelper.Instance.CurrentFinancialYear) },
             };
         }
 

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using MyData.Components.AssetRegister;
 using MyData.FleetAndPlantManagement.Reports;
+using MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport;
 using Xunit;
 
 namespace MyData.FleetAndPlantManagement.Tests
@@ -151,6 +153,30 @@ namespace MyData.FleetAndPlantManagement.Tests
             Assert.Equal(1000, item.AdminOverhead, 6);
             Assert.Equal(1825 + 100 + 800 + 2000 + 1000 + 1000, item.WholeOfLifeCostAnnual, 6);
             Assert.Equal(67250, item.WholeOfLifeCost, 6);
+        }
+
+        [Fact]
+        public void ActivityBasedCostingPairsEachUnitWithItsLedgerExpensesByAssetId()
+        {
+            var fleet = new DataTable("Fleet");
+            fleet.Columns.Add("uniqueID", typeof(int));
+            fleet.Columns.Add("assetID", typeof(string));
+            fleet.Rows.Add(1, "TRK-1");
+            fleet.Rows.Add(2, "TRK-2");
+            var expenses = new DataTable("Activity Based Costing");
+            expenses.Columns.Add("assetid", typeof(string));
+            expenses.Columns.Add("accountid", typeof(int));
+            expenses.Columns.Add("description", typeof(string));
+            expenses.Columns.Add("expense", typeof(double));
+            expenses.Rows.Add("TRK-1", 10, "Tyres", 450.0);
+            expenses.Rows.Add("TRK-3", 10, "Tyres", 90.0);
+            expenses.Rows.Add("TRK-1", 35, "Engine", 1200.0);
+            expenses.Rows.Add(null, 40, "Unallocated", 75.0);
+
+            var rows = FleetActivityBasedCostingReportPresenter.GetReportData(fleet, expenses);
+            Assert.Equal(new[] { "TRK-1|10|Tyres|450", "TRK-1|35|Engine|1200" },
+                rows.Select(row => string.Join("|", row.AssetID, row.AccountId, row.CostDescription, row.Expense)));
+            Assert.Empty(FleetActivityBasedCostingReportPresenter.GetReportData(fleet, null));
         }
     }
 }

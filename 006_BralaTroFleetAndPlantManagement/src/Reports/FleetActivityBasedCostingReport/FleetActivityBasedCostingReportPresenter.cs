@@ -59,6 +59,14 @@ namespace MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
             // The financial year is narrowed to Int16, so a year must fit in a short to convert
             // without overflow.
             var expenseTable = _integrationManager.RetrieveActivityBasedCostingDataTable(System.Convert.ToInt16(fyp.FinancialYear));
+            return GetReportData(fleetTable, expenseTable);
+        }
+
+        /// <summary>
+        /// One row per fleet row and each of its expense rows.
+        /// </summary>
+        internal static List<FleetActivityBasedCostingReportWrapper> GetReportData(DataTable fleetTable, DataTable expenseTable)
+        {
             // Expense rows are grouped by asset ID so each fleet row is matched by key lookup
             // rather than by scanning the whole expense table.
             var rowLookup = FleetReportHelper.GenerateFleetDataRowLookup(expenseTable, "assetid");

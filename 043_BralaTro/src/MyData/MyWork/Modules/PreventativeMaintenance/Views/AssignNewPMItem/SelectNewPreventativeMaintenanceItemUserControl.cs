@@ -3,10 +3,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Data.Database;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Data;
+using MyData.MyWork.Controls;
 using MyData.MyWork.Modules.PreventativeMaintenance.Interface;
 
 namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.AssignNewPMItem
@@ -17,17 +17,14 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.AssignNewPMItem
     /// </summary>
     public class SelectNewPreventativeMaintenanceItemUserControl : XtraUserControl, INewPreventativeMaintenanceItemView
     {
-        private readonly GridControl gridControl = new GridControl { Dock = DockStyle.Fill };
-        private readonly GridView gridView = new GridView();
+        private readonly GridView gridView;
         private readonly SimpleButton saveButton = new SimpleButton { Text = "Save", Dock = DockStyle.Bottom };
         private SelectNewPreventativeMaintenanceItemPresenter _presenter;
         private IDictionary<IAsset, IPreventativeMaintenanceItem> _pmItemList;
 
         public SelectNewPreventativeMaintenanceItemUserControl()
         {
-            gridControl.MainView = gridView;
-            gridView.GridControl = gridControl;
-            Controls.Add(gridControl);
+            gridView = ListGridHelper.AddGrid(this, "pmItems", true, 3, "Asset.AssetID", "Asset.AssetName", "MeterCurrent", "MeterLastDone", "DateLastDone");
             Controls.Add(saveButton);
             saveButton.Click += (s, e) =>
             {
@@ -50,7 +47,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.AssignNewPMItem
 
         public void SetData(IEnumerable<PreventativeMaintenanceItemWrapper> pmItems)
         {
-            gridControl.DataSource = pmItems.ToList();
+            gridView.GridControl.DataSource = pmItems.ToList();
         }
     }
 }

@@ -215,6 +215,11 @@ namespace MyData.FleetAndPlantManagement
                 { "PM Overdue", () => new SelectPMItemOverdueReportForm(assetNavigationService, metaData, databaseService) },
                 { "Activity Based Costing", () => new FleetActivityBasedCostingReportForm(new FleetActivityBasedCostingReportPresenter(databaseService, metaData),
                     FinancialYearHelper.Instance.CurrentFinancialYear) },
+                { "Expenses and Income Summary", () =>
+                    {
+                        var fyp = FinancialYearPresenter.Choose(parentForm, "Expenses and Income Summary", FinancialYearHelper.Instance.CurrentFinancialYear);
+                        return fyp == null ? null : new FleetExpensesAndIncomeReportSummaryForm(new FleetExpensesAndIncomeReportPresenter(databaseService, metaData).GetReportData(fyp));
+                    } },
             };
         }
 
@@ -223,7 +228,8 @@ namespace MyData.FleetAndPlantManagement
             try
             {
                 var form = open();
-                form.Show(parentForm);
+                if (form != null)
+                    form.Show(parentForm);
             }
             catch (Exception ex)
             {

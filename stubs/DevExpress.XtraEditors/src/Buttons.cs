@@ -231,8 +231,11 @@ namespace DevExpress.XtraEditors
 
         protected override void OnTextChanged(EventArgs e)
         {
+            int right = Right;
             base.OnTextChanged(e);
             FitHeight();
+            // grown to its text while anchored right but not left, the label keeps its right edge, as Windows Forms lays it out
+            if (AutoSize && (Anchor & (AnchorStyles.Left | AnchorStyles.Right)) == AnchorStyles.Right) Left = right - Width;
         }
 
         protected override void OnSizeChanged(EventArgs e)

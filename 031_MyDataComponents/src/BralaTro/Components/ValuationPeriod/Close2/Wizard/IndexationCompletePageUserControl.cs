@@ -1,27 +1,26 @@
-using System.Windows.Forms;
-using DevExpress.XtraEditors;
-
 namespace MyData.Components.ValuationPeriod.Close2.Wizard
 {
     /// <summary>
-    /// The last page of the close 2 (finalise revaluation) wizard: what the indexation and the
-    /// archiving came to.
+    /// The last page of the close 2 (finalise revaluation) wizard: the indexation summary's
+    /// description tells what the indexation and the archiving came to.
     /// </summary>
-    public class IndexationCompletePageUserControl : XtraUserControl
+    public class IndexationCompletePageUserControl : IndexationSummaryUserControl
     {
-        private readonly MemoEdit summaryTB;
+        private string summary;
 
         public IndexationCompletePageUserControl()
+            : base(string.Empty)
         {
-            summaryTB = new MemoEdit { Dock = DockStyle.Fill, Name = "summaryTB" };
-            summaryTB.Properties.ReadOnly = true;
-            Controls.Add(summaryTB);
         }
 
         public string Summary
         {
-            get { return summaryTB.Text; }
-            set { summaryTB.Text = value; }
+            get { return summary; }
+            set
+            {
+                summary = value;
+                SetDescription(value);
+            }
         }
     }
 }

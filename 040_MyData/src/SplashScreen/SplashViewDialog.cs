@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Cysalix.Common.ApplicationCustomization;
 using MyData.Components.Security.ConfigControl;
 using MyData.Components.Security.LoginControl;
+using MyData.Components.Security.StatusControl;
 
 namespace MyData.SplashScreen
 {
@@ -24,7 +25,7 @@ namespace MyData.SplashScreen
         private readonly Panel statusPanel = new Panel();
         private readonly PictureBox configFilePictureBox = new PictureBox();
         private readonly Label configFileLabel = new Label();
-        private readonly RichTextBox statusRichTextBox = new RichTextBox();
+        private readonly StatusTextControl statusTextControl = new StatusTextControl();
         private readonly Button backButton = new Button();
         private readonly Button closeButton = new Button();
         private Exception firstException;
@@ -58,12 +59,12 @@ namespace MyData.SplashScreen
             configFilePictureBox.SetBounds(0, 0, 32, 32);
             configFilePictureBox.SizeMode = PictureBoxSizeMode.Zoom;
             configFileLabel.SetBounds(40, 8, 500, 20);
-            statusRichTextBox.SetBounds(0, 40, 616, 180);
-            statusRichTextBox.ReadOnly = true;
+            statusTextControl.SetBounds(0, 40, 616, 180);
+            statusTextControl.TogglebackVisiblityOfBackButton(false); // no error summary; the back button is the dialog's own, below
             backButton.SetBounds(0, 228, 90, 28);
             backButton.Text = "Back";
             backButton.Click += (sender, e) => ShowConfigSelectionScreen();
-            statusPanel.Controls.AddRange(new Control[] { configFilePictureBox, configFileLabel, statusRichTextBox, backButton });
+            statusPanel.Controls.AddRange(new Control[] { configFilePictureBox, configFileLabel, statusTextControl, backButton });
 
             closeButton.SetBounds(538, 380, 90, 28);
             closeButton.Text = isAboutBox ? "OK" : "Close";
@@ -92,11 +93,11 @@ namespace MyData.SplashScreen
 
         public string StatusText
         {
-            get { return statusRichTextBox.Text; }
+            get { return statusTextControl.StatusText; }
             set
             {
-                statusRichTextBox.AppendText(value + Environment.NewLine);
-                statusRichTextBox.Refresh();
+                statusTextControl.StatusText = value;
+                statusTextControl.Refresh();
             }
         }
 
@@ -168,7 +169,7 @@ namespace MyData.SplashScreen
         public void ResetStatusBoxContent()
         {
             firstException = null;
-            statusRichTextBox.Clear();
+            statusTextControl.ResetStatusContent();
         }
 
         public void RestoreConfigImageStatus()

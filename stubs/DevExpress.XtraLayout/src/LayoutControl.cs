@@ -57,7 +57,8 @@ namespace DevExpress.XtraLayout
         private int updateCount;
         private bool arranging;
         private readonly Dictionary<LayoutControlItem, Label> captions = new Dictionary<LayoutControlItem, Label>();
-        private readonly HashSet<Control> hiddenByLayout = new HashSet<Control>(), disabledByLayout = new HashSet<Control>();
+        // placed: the controls laid out once; from then on the layout decides whether they show
+        private readonly HashSet<Control> hiddenByLayout = new HashSet<Control>(), disabledByLayout = new HashSet<Control>(), placed = new HashSet<Control>();
         private readonly List<LayoutGroup> frames = new List<LayoutGroup>();
         private readonly List<KeyValuePair<Rectangle, LayoutGroup>> headers = new List<KeyValuePair<Rectangle, LayoutGroup>>();
 
@@ -357,7 +358,7 @@ namespace DevExpress.XtraLayout
                 if (item.ControlAlignment != ContentAlignment.TopLeft)
                     r = Align(new Size(Math.Min(control.Width, r.Width), Math.Min(control.Height, r.Height)), r, item.ControlAlignment);
                 if (r.Width > 0 && r.Height > 0) control.Bounds = r;
-                if (hiddenByLayout.Remove(control)) control.Visible = true;
+                if (hiddenByLayout.Remove(control) | placed.Add(control)) control.Visible = true;
             }
             else if (hiddenByLayout.Add(control) || control.Visible)
                 control.Visible = false;

@@ -17,6 +17,7 @@ using MyData.Components.CategoryConfig;
 using MyData.Components.Component;
 using MyData.Components.Component.GuiComponents;
 using MyData.Components.GIS;
+using MyData.Components.AssetDisposal;
 using MyData.Components.AssetDisposal.View;
 using MyData.Components.AssetRegister.DataExchange.Wizard;
 using DevExpress.XtraEditors;
@@ -131,6 +132,29 @@ namespace MyData.Tests
             idPatterns.Load();
             return new AssetNavigationService(new GisProductLocator(null, package), Defaults<IAssetRegisterGisFacade>.Create(), register, package, Defaults<IApplicationResourceDescriptor>.Create(), xml, builders, null, accessControl, new ScriptedMessageService(), plugins, database,
                 new CreateNewPluginManager(plugins, register, categories, idPatterns), new CategoryConfigurationManager(register, categories), null, null, null);
+        }
+
+        [Fact]
+        public void ShippedCategorysValuationComponentIsReadFromItsExtensionAndFoundWithoutOpeningBalance()
+        {
+            IAssetRegisterService register;
+            DatabaseService database;
+            Navigation(out register, out database,
+                "INSERT INTO Bridges (uniqueID, assetID, acquisitionDate, valuationDate) VALUES (8, 'BR-8', '2020-07-01 00:00:00', '2024-06-30 00:00:00')");
+            var bridges = register.GetAssetCategoryByIdentifier("Bridges");
+
+            // the GUI XML's valuationComponent names the fields of the category's table
+            var structure = Assert.Single(bridges.ValuationOutputs);
+            Assert.Equal(new[] { "Structure", "Bridge Structure", "rv", "wdv", "openWDV", "acquisitionDate", "valuationDate", "urr", "dateBuilt" },
+                new[] { structure.ComponentName, structure.Description, structure.RV, structure.WDV, structure.OpenWDV, structure.AcqusitionDate, structure.ValuationDate, structure.URR, structure.ConstructionDate });
+            // the year from 1 July 2024 has no valuation period yet: the valued bridge (BR-8) needs its
+            // opening balance, the never valued one (BR-7) none
+            using (var disposals = new AssetDisposalManager(database))
+            {
+                disposals.LoadData(new[] { "Bridges" });
+                var missing = Assert.Single(MissingOpeningBalance.Find(bridges, new DateTime(2025, 6, 30), disposals, database));
+                Assert.Equal(new object[] { "BR-8", "Structure" }, new object[] { missing.AssetID, missing.Component });
+            }
         }
 
         [Fact]

@@ -34,6 +34,7 @@ namespace myDataWebService.Tests
                 command.CommandText =
                     "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, assetID, assetName, zone, segmentID, locality, suburb, roadName, roadNumber, hierarchy, assetType, assetSubType, assetClass, assetSubClass, financialClass, financialSubClass, costCentre, deckArea, dateBuilt, financialPeriodStartDate, valuationPeriodEndDate, invisible); " +
                     "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (7, 'BR-7', 'Mill Creek Bridge'); " +
+                    "CREATE TABLE Bridges_archived (uniqueID, assetID, _Timestamp); " + // the opening values' archive, empty
                     "CREATE TABLE Documents (uniqueID INTEGER PRIMARY KEY, parentName, parentID INTEGER, filename, description, category, sub_category, _Timestamp, restrictaccess BOOLEAN); " +
                     "INSERT INTO Documents VALUES (1, 'Bridges', 7, 'plan.pdf', 'Plan', 'Drawings', NULL, NULL, 0); " +
                     "INSERT INTO Documents VALUES (2, 'Bridges', 7, 'audit.pdf', 'Audit', 'Reports', NULL, NULL, 1); " +

@@ -38,7 +38,14 @@ namespace MyData.Components.Component
                 // The data XML decoration runs before the GUI parse, which reads the decorated
                 // metadata.
                 new MetadataXmlDecorator(metadata, dbXml, guiXml).Decorate();
-                new GuiXmlParser(guiXml, metadata, _xmlResourceService, _builderService).Parse();
+                // The extension tags take the names of what they parse (none is written elsewhere):
+                // a valuation component, whose field references are checked against the category's
+                // fields, and a report field.
+                var guiParser = new GuiXmlParser(guiXml, metadata, _xmlResourceService, _builderService);
+                guiParser.RegisterExtensionParser("valuationComponent",
+                    new ValuationComponentDescriptorParser(metadata.UIMetadata.DisplayName, metadata.DataMetadata.ContainsField));
+                guiParser.RegisterExtensionParser("reportField", new ReportFieldsParser(metadata.DataMetadata));
+                guiParser.Parse();
                 metadata.ApplyCustomisation(_xmlResourceService, _builderService);
             }
 

@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Cysalix.Controls.GridControlExport;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
-using MyData.Components.Control;
 
 namespace MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
 {
@@ -13,40 +9,21 @@ namespace MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
     /// The activity based costing report of a financial year: each fleet unit beside the expenses
     /// the authority's ledger holds for it by cost code (FleetActivityBasedCostingReportPresenter's rows).
     /// </summary>
-    public class FleetActivityBasedCostingReportForm : MyDataBaseForm
+    public class FleetActivityBasedCostingReportForm : FleetGridReportForm
     {
         private readonly FleetActivityBasedCostingReportPresenter _presenter;
         private readonly SpinEdit financialYearSpinEdit;
-        private readonly GridControl reportGridControl;
-        private readonly GridView reportGridView;
 
         public FleetActivityBasedCostingReportForm(FleetActivityBasedCostingReportPresenter presenter, int financialYear)
         {
             _presenter = presenter;
-            Text = "Fleet Activity Based Costing";
-            Size = new System.Drawing.Size(900, 600);
-
             financialYearSpinEdit = new SpinEdit { EditValue = (decimal)financialYear, Name = "financialYearSpinEdit" };
-            var loadButton = new SimpleButton { Text = "Load", Name = "loadButton" };
-            loadButton.Click += (sender, e) => LoadReportData();
-            var exportButton = new ExportToDropDownButton { Text = "Export To", Name = "exportToDropDownButton" };
-            var closeButton = new SimpleButton { Text = "Close", Name = "closeButton" };
-            closeButton.Click += (sender, e) => Close();
-            var top = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
-            top.Controls.AddRange(new Control[] { new Label { Text = "Financial year", AutoSize = true }, financialYearSpinEdit, loadButton, exportButton, closeButton });
-
-            reportGridView = new GridView { Name = "reportGridView" };
-            reportGridControl = new GridControl { Dock = DockStyle.Fill, Name = "reportGridControl", MainView = reportGridView };
-            reportGridView.OptionsBehavior.Editable = false;
-            Controls.Add(reportGridControl);
-            Controls.Add(top);
+            LayOut("Fleet Activity Based Costing", new Label { Text = "Financial year", AutoSize = true }, financialYearSpinEdit);
 
             FleetReportColumnHelper.LoadGridColumns(reportGridView, presenter.MetaData.DataMetadata, FleetRecordConstants.FLEET_COMMON_COLUMN_LIST, null);
             AddColumn("AccountId", "Cost Code");
             AddColumn("CostDescription", "Description");
             AddColumn("Expense", "Expense ($)");
-            exportButton.ReportExportHeader = Text;
-            exportButton.GridControl = reportGridControl;
             LoadReportData();
         }
 
@@ -57,7 +34,7 @@ namespace MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
             column.Visible = true;
         }
 
-        private void LoadReportData()
+        protected override void LoadReportData()
         {
             reportGridControl.DataSource = _presenter.GetReportData(new FinancialYearPresenter(Convert.ToInt32(financialYearSpinEdit.EditValue)));
         }

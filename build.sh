@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build MyData.sln -nologo -v quiet -clp:ErrorsOnly
 [ "${1:-}" = test ] || exit 0
-runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48"
 export MONO_IOMAP=all
 rm -f TestResults*.xml
 # one X server for the run, on a display number it picks itself (no race with other runs)
@@ -19,9 +19,12 @@ rc=0
 # one Mono process a test assembly: Windows Forms under Mono is not steady with many in one process
 for t in tests/*/bin/Debug/net48/*.Tests.dll; do
   n=$(basename "$t" .dll)
+  # the runner sits in the test's own output folder, beside the XML/, LayoutTemplate/ and configs the build
+  # puts there, so that Application.StartupPath is the program's folder, as for the real program
+  cp -n "$runner"/xunit.* "$(dirname "$t")/"
   # Mono at times hangs unloading the tests' AppDomain (a timer thread aborted): a run that does not end is tried once more
   for try in 1 2; do
-    r=0; timeout 300 mono "$runner" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || r=$?
+    r=0; timeout 300 mono "$(dirname "$t")/xunit.console.exe" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || r=$?
     [ $r = 124 ] || break; echo "$n: did not end (try $try)"
   done
   [ $r = 0 ] || { rc=1; echo "$n: failed or did not end"; }

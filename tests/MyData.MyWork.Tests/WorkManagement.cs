@@ -96,14 +96,6 @@ namespace MyData.MyWork.Tests
             work.Manager = new MyWorkManager(null, work.AssetRegister, null, null, navigation, work.MainWindow, work.Database, work.Variables);
             MyWorkManager.Instance = work.Manager;
             AppToolKit.GetInstance().RegisterComponent("MyData.MyWork.MyWorkManager", work.Manager);
-            // The lists read their quick filters from the program's folder, where the build puts
-            // the template beside the module; the test runner is the program here.
-            var template = Path.Combine(Application.StartupPath, "LayoutTemplate", "WorkManagement_GridView_Template.xml");
-            if (!File.Exists(template))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(template));
-                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(WorkManagement).Assembly.Location), "LayoutTemplate", "WorkManagement_GridView_Template.xml"), template);
-            }
             work.Manager.RegisterAllModules();
             return work;
         }

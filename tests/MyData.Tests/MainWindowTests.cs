@@ -84,14 +84,6 @@ namespace MyData.Tests
                     }
                 }
             }
-            // the start reads its metadata beside the program (here the test runner)
-            string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML");
-            foreach (string xml in Directory.GetFiles(built, "*.xml", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(Application.StartupPath, "XML", xml.Substring(built.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(xml, copy, true);
-            }
             ClearToolKit();
             try
             {

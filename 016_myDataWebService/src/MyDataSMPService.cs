@@ -192,7 +192,7 @@ namespace myDataWebService
         public InspectionItemContract[] RetrieveInspectionItemsByInspectionID(int inspectionId)
         {
             Log.DebugFormat("Executing method to retrive Inspections Item by ID for User: {0}", CurrentUser);
-            throw new NotImplementedException();
+            return _smpReadService.RetrieveInspectionItemsByInspectionId(inspectionId);
         }
         
         /// <summary>
@@ -204,7 +204,7 @@ namespace myDataWebService
         public InspectionItemContract RetrieveInspectionItem(int inspectionId, string assetId)
         {
             Log.DebugFormat("Executing method to retrive Inspections Item by ID and Asset ID for User: {0}", CurrentUser);
-            throw new NotImplementedException();
+            return _smpReadService.RetrieveInspectionItem(inspectionId, assetId);
         }
 
         /// <summary>

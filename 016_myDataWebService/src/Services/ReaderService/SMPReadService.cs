@@ -210,6 +210,45 @@ namespace myDataWebService.Services.ReaderService
 
         }
 
+        /// <summary>
+        /// The items of one inspection (InspectionItemContract.InspectionID is the inspection's ID),
+        /// each built with its asset's category metadata, as the category lookups build them.
+        /// </summary>
+        internal InspectionItemContract[] RetrieveInspectionItemsByInspectionId(int inspectionId)
+        {
+            using (var unitOfWork = new UnitOfWork())
+            {
+                var inspectionAssets = new XPCollection<InspectionsAssets>(unitOfWork, CriteriaOperator.Parse("Inspections.ID = ?", inspectionId));
+                return inspectionAssets.Select(item => SMPHelper.GenerateInspectionItem(GetInspectionItemMetadata(item), _databaseReader, item)).ToArray();
+            }
+        }
+
+        /// <summary>
+        /// The item of an inspection for one asset (its asset ID, matched as the asset lookups match
+        /// it), or null when the inspection holds no such asset.
+        /// </summary>
+        internal InspectionItemContract RetrieveInspectionItem(int inspectionId, string assetId)
+        {
+            using (var unitOfWork = new UnitOfWork())
+            {
+                var inspectionAssets = new XPCollection<InspectionsAssets>(unitOfWork, CriteriaOperator.Parse("Inspections.ID = ?", inspectionId));
+                var item = inspectionAssets.FirstOrDefault(i => !string.IsNullOrEmpty(i.Assets.AssetID) && i.Assets.AssetID.Equals(assetId, StringComparison.CurrentCultureIgnoreCase));
+                return item == null ? null : SMPHelper.GenerateInspectionItem(GetInspectionItemMetadata(item), _databaseReader, item);
+            }
+        }
+
+        private IXmlBasedMetadata GetInspectionItemMetadata(InspectionsAssets inspectionAsset)
+        {
+            IXmlBasedMetadata metadata = _metadataService.GetWrapper(inspectionAsset.Assets.AssetCategory);
+            if (metadata == null)
+            {
+                var cnfMessageLog = String.Format("Category with name '{0}' is not enabled for web service.", inspectionAsset.Assets.AssetCategory);
+                log.Warn(cnfMessageLog);
+                throw new FaultException<CategoryNotFoundFault>(new CategoryNotFoundFault(), new FaultReason(cnfMessageLog));
+            }
+            return metadata;
+        }
+
 
     }
 }

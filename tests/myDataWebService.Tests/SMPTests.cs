@@ -1,0 +1,56 @@
+using System;
+using System.Data.Common;
+using System.Linq;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
+using MyData.Components.Services;
+using MyData.MyWork;
+using MyData.MyWork.Entity.XPO;
+using MyData.Util;
+using myDataWebService.Engine;
+using myDataWebService.Services.ReaderService;
+using Xunit;
+
+namespace myDataWebService.Tests
+{
+    public class SMPTests
+    {
+        /// <summary>
+        /// The SMP service's inspection reads as it makes its read service, over the instance's
+        /// database (bridges BR-7 and BR-8) and work-management objects: an inspection of both
+        /// bridges and another of BR-7.
+        /// </summary>
+        [Fact]
+        public void AnInspectionsItemsAreReadByItsIDAndOneByItsAssetID()
+        {
+            var service = new ServiceInstance(
+                "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Bridge'); " +
+                "CREATE TABLE WorkManagementAsset (AssetCategory, UniqueId)");
+            XpoDefault.Session = null;
+            XpoDefault.DataLayer = XpoDefault.GetDataLayer("XpoProvider=InMemoryDataStore;Data Source=" + Guid.NewGuid().ToString("N"), AutoCreateOption.DatabaseAndSchema);
+            // as the service host factory registers the SMP service; SQLite refuses the SQL Server cast
+            // (varchar(max)) of its asset cache's query after the category's entry is made, so each
+            // asset is read from its table when it is first looked up
+            try { new MyWorkManager((IAssetRegisterService)AppToolKit.GetInstance().GetComponent("AssetRegisterService"), service.Database); }
+            catch (DbException) { }
+            var unitOfWork = new UnitOfWork();
+            var inspection = new Inspection(unitOfWork) { AssetCategory = "Bridges", InspectionName = "Annual" };
+            var other = new Inspection(unitOfWork) { AssetCategory = "Bridges", InspectionName = "Flood" };
+            new InspectionsAssets(unitOfWork, inspection, new WorkManagementAsset(unitOfWork, "Bridges", 7)) { Comments = "deck cracked" };
+            new InspectionsAssets(unitOfWork, inspection, new WorkManagementAsset(unitOfWork, "Bridges", 8));
+            new InspectionsAssets(unitOfWork, other, new WorkManagementAsset(unitOfWork, "Bridges", 7));
+            unitOfWork.CommitChanges();
+            var read = new SMPReadService(service.Metadata, new DatabaseReader(service.Metadata, service.Database));
+
+            var items = read.RetrieveInspectionItemsByInspectionId(inspection.ID);
+            var item = read.RetrieveInspectionItem(inspection.ID, "br-7");
+
+            Assert.Equal(new[] { "BR-7 Mill Creek Bridge Annual", "BR-8 Old Bridge Annual" },
+                items.Select(i => i.AssetID + " " + i.AssetName + " " + i.InspectionName).OrderBy(n => n));
+            Assert.All(items, i => Assert.Equal(inspection.ID, i.InspectionID));
+            Assert.Equal("deck cracked", item.FieldComments);
+            Assert.Null(read.RetrieveInspectionItem(other.ID, "BR-8"));
+            XpoDefault.DataLayer = null;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using Cysalix.Data.Database;
+using MyData.Components.Services;
+using MyData.Components.ValuationPeriod;
+using MyData.Util;
+using myDataWebService.Engine;
+using myDataWebService.Engine.SelviLia;
+
+namespace myDataWebService.Tests
+{
+    /// <summary>
+    /// The service host factory's start, past its licence check: the shipped metadata (Bridges in full
+    /// web mode) over a SQLite database (Mono's provider) where SQL Server would be, holding bridge
+    /// BR-7 (uniqueID 7) and the tables a test adds.
+    /// </summary>
+    internal sealed class ServiceInstance
+    {
+        public readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        public readonly DatabaseService Database;
+        public readonly IMetadataService Metadata;
+
+        public ServiceInstance(string sql)
+        {
+            Database = new DatabaseService("Data Source=" + Path.Combine(Folder, "myData.db")) { ProviderType = "Mono.Data.Sqlite" };
+            using (DbConnection connection = Database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText =
+                    "CREATE TABLE Bridges_archived (uniqueID, assetID, _Timestamp); " + // the opening values' archive, empty
+                    "CREATE TABLE CategoryConfig (CategoryIdentifier PRIMARY KEY, ClientAllowCreate, ClientAllowUpdate, ClientAllowDeleteOrDispose, ClientAllowDataExchangeImport, ClientAllowDataExchangeExport, ClientWebserviceMode INT); " +
+                    "INSERT INTO CategoryConfig (CategoryIdentifier, ClientWebserviceMode) VALUES ('Bridges', 1); " +
+                    "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier PRIMARY KEY, PluginIdentifier); " +
+                    "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BOOLEAN, close1Timestamp DATETIME, close2Timestamp DATETIME); " +
+                    "INSERT INTO ValuationPeriods (startDate, closed) VALUES ('2023-07-01 00:00:00', 0)";
+                command.ExecuteNonQuery();
+            }
+            // the instance: the shipped metadata (XML beside the programs), no custom web fields
+            string instance = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(Path.Combine(instance, "Descriptors", "Fields"));
+            // one start a process, as the host makes it: the components of an earlier test's start go
+            AppToolKit.GetInstance().UnregisterComponent("AssetRegisterService");
+            AppToolKit.GetInstance().UnregisterComponent("MetadataService");
+            ValuationPeriodManager.Instance = new ValuationPeriodManager(Database);
+            Metadata = new MetadataServiceInstanceHelper(instance, Database).MetaDataServiceInstance;
+            ValuationPeriodManager.Instance.Initialise((IAssetRegisterService)AppToolKit.GetInstance().GetComponent("AssetRegisterService"));
+            FinancialYearHelper.Instance = new FinancialYearHelper(Database);
+            // the category's table, with the columns of its metadata
+            var bridges = ((IAssetRegisterService)AppToolKit.GetInstance().GetComponent("AssetRegisterService")).GetAssetCategoryByIdentifier("Bridges");
+            using (DbConnection connection = Database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, " +
+                    string.Join(", ", bridges.DataMetadata.Fields.Where(f => f.IsPersistent && f.RefName != "uniqueID").Select(f => f.RefName)) + "); " +
+                    "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (7, 'BR-7', 'Mill Creek Bridge'); " + sql;
+                command.ExecuteNonQuery();
+            }
+        }
+    }
+}

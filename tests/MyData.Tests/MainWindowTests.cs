@@ -6,7 +6,10 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Cysalix.Common.ApplicationCustomization;
 using Cysalix.Data.Database;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraNavBar;
+using MyData.Admin.AutoPatches;
 using MyData.ApplicationCustomization;
 using MyData.Components.ApplicationCustomization;
 using MyData.Components.Component;
@@ -28,13 +31,86 @@ namespace MyData.Tests
     public class MainWindowTests
     {
         /// <summary>
-        /// The main window as the start makes it once the database check, the licence and the
-        /// sign-in have passed: the licence refuses on this machine, so the test begins behind it,
-        /// registering the program's own package descriptor as the licence step does. Each module
+        /// The main window behind the start (see WithMainWindow). Each module
         /// the descriptor turns on adds its nav pane group, and an entry opens its screen.
         /// </summary>
         [Fact]
         public void TheMainWindowShowsEachModulesNavigationPane()
+        {
+            WithMainWindow(window =>
+            {
+                var navBar = All(window).OfType<NavBarControl>().First();
+                var groups = navBar.Groups.Cast<NavBarGroup>().Select(group => group.Caption).ToList();
+                Assert.Contains("Booking Management", groups);
+                Assert.Contains("Sustainability", groups);
+                Assert.Contains("Strategic Maintenance Planning", groups);
+                // the shipped register has no Fleet category: the fleet module is not made
+                Assert.DoesNotContain("Fleet And Plant", groups);
+
+                // a module's nav pane entry opens its screen in the main window
+                navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Booking Management");
+                Application.DoEvents();
+                Assert.NotEqual("Booking List Reports", window.ActiveMdiChild.Text);
+                Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "List Reports"));
+                Assert.Equal("Booking List Reports", window.ActiveMdiChild.Text);
+
+                // choosing the Manual Management group shows its manuals' documents form, maximised; each
+                // link shows its own form, and the manuals' link the same form again
+                navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Manual Management");
+                Application.DoEvents();
+                var manuals = window.ActiveMdiChild;
+                Assert.Equal("Manuals and Catalogues", manuals.Text);
+                Assert.Equal(FormWindowState.Maximized, manuals.WindowState);
+                Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Data Forms"));
+                Assert.Equal("Data Forms", window.ActiveMdiChild.Text);
+                Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Manuals and Catalogues"));
+                Assert.Same(manuals, window.ActiveMdiChild);
+
+                // the Help menu's View Licence shows the licence in force: none, as the start found
+                Assert.StartsWith("Not found", Dialog(MenuItem(window, "toolStripMenuItemLicence"), "View Licence",
+                                                      licence => All(licence).OfType<Label>().Single(label => label.Name == "statusLabel").Text));
+                // a report's menu item shows its screen: Field Time Range (modal), PM Due (owned by the window)
+                Assert.NotNull(Dialog(MenuItem(window, "fieldTimeRangeReportToolStripMenuItem"), "Field Time Range Report", report => report.Text));
+                MenuItem(window, "pMDueReportToolStripMenuItem").PerformClick();
+                Assert.Contains(window.OwnedForms, form => form.GetType().Name == "SelectPMItemOverdueReportForm");
+
+                // Check for Update reads the definition the config's UpdateDefinitionUrl names (the test's
+                // config: a file of the current folder) and offers its newer version by name
+                string folder = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+                try
+                {
+                    new XElement("Root", new XElement("VersionId", "99.1.0.0"), new XElement("VersionName", "myData 99.1"),
+                                 new XElement("ProductLink", "http://127.0.0.1/"), new XElement("CommentLink", "")).Save("UpdateDefinition.xml");
+                    var shown = MessageBoxes.Capture(() => MenuItem(window, "checkForUpdateToolStripMenuItem").PerformClick());
+                    Assert.StartsWith("myData 99.1 (version 99.1.0.0) is available.", shown.Single().Value);
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = folder;
+                }
+            });
+        }
+
+        /// <summary>
+        /// Service Tools > Get Patch SQL lists every patch the program knows and shows the SQL of the
+        /// one focused (the first).
+        /// </summary>
+        [Fact]
+        public void GetPatchSqlListsThePatches()
+        {
+            WithMainWindow(window => Assert.Equal(new RequiredPatches(null, null).Patches.Count() + " patches, SQL shown",
+                Dialog(MenuItem(window, "getPatchSQLToolStripMenuItem"), "Retrieve Patch SQL", form =>
+                    ((ColumnView)All(form).OfType<GridControl>().Single().MainView).RowCount + " patches, " +
+                    (All(form).OfType<RichTextBox>().Single().Text.Length > 0 ? "SQL shown" : "no SQL"))));
+        }
+
+        /// <summary>
+        /// Runs a job in the main window as the start makes it once the database check, the licence and the
+        /// sign-in have passed: the licence refuses on this machine, so the test begins behind it,
+        /// registering the program's own package descriptor as the licence step does.
+        /// </summary>
+        private static void WithMainWindow(Action<MainWindow> job, IAssetIndexParser register = null)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
             var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
@@ -87,7 +163,7 @@ namespace MyData.Tests
             ClearToolKit();
             try
             {
-                Start(database);
+                Start(database, job, register ?? new NoCategories());
             }
             finally
             {
@@ -95,7 +171,7 @@ namespace MyData.Tests
             }
         }
 
-        private static void Start(DatabaseService database)
+        private static void Start(DatabaseService database, Action<MainWindow> job, IAssetIndexParser register)
         {
             var helper = new MyDataServiceHelper();
             using (var view = new SplashViewDialog(null, false))
@@ -117,64 +193,14 @@ namespace MyData.Tests
                 helper.InitAccessControlManager();
                 // the work-management asset lookup's SQL is SQL Server's (varchar(max)), which SQLite
                 // can not read: the window is shown over a register without categories
-                helper.ServiceUnityContainer.RegisterInstance<IAssetRegisterService>(new AssetRegisterService(new NoCategories()));
+                helper.ServiceUnityContainer.RegisterInstance<IAssetRegisterService>(new AssetRegisterService(register));
                 Assert.True(helper.ServiceUnityContainer.Resolve<IAccessControlManager>().AuthenticateUser("admin", "secret"));
 
                 using (var window = new MainWindow(presenter, new ProtocolHandler(new string[0])))
                 {
                     window.Show();
                     Application.DoEvents();
-
-                    var navBar = All(window).OfType<NavBarControl>().First();
-                    var groups = navBar.Groups.Cast<NavBarGroup>().Select(group => group.Caption).ToList();
-                    Assert.Contains("Booking Management", groups);
-                    Assert.Contains("Sustainability", groups);
-                    Assert.Contains("Strategic Maintenance Planning", groups);
-                    // the shipped register has no Fleet category: the fleet module is not made
-                    Assert.DoesNotContain("Fleet And Plant", groups);
-
-                    // a module's nav pane entry opens its screen in the main window
-                    navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Booking Management");
-                    Application.DoEvents();
-                    Assert.NotEqual("Booking List Reports", window.ActiveMdiChild.Text);
-                    Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "List Reports"));
-                    Assert.Equal("Booking List Reports", window.ActiveMdiChild.Text);
-
-                    // choosing the Manual Management group shows its manuals' documents form, maximised; each
-                    // link shows its own form, and the manuals' link the same form again
-                    navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Manual Management");
-                    Application.DoEvents();
-                    var manuals = window.ActiveMdiChild;
-                    Assert.Equal("Manuals and Catalogues", manuals.Text);
-                    Assert.Equal(FormWindowState.Maximized, manuals.WindowState);
-                    Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Data Forms"));
-                    Assert.Equal("Data Forms", window.ActiveMdiChild.Text);
-                    Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Manuals and Catalogues"));
-                    Assert.Same(manuals, window.ActiveMdiChild);
-
-                    // the Help menu's View Licence shows the licence in force: none, as the start found
-                    Assert.StartsWith("Not found", Dialog(MenuItem(window, "toolStripMenuItemLicence"), "View Licence",
-                                                          licence => All(licence).OfType<Label>().Single(label => label.Name == "statusLabel").Text));
-                    // a report's menu item shows its screen: Field Time Range (modal), PM Due (owned by the window)
-                    Assert.NotNull(Dialog(MenuItem(window, "fieldTimeRangeReportToolStripMenuItem"), "Field Time Range Report", report => report.Text));
-                    MenuItem(window, "pMDueReportToolStripMenuItem").PerformClick();
-                    Assert.Contains(window.OwnedForms, form => form.GetType().Name == "SelectPMItemOverdueReportForm");
-
-                    // Check for Update reads the definition the config's UpdateDefinitionUrl names (the test's
-                    // config: a file of the current folder) and offers its newer version by name
-                    string folder = Environment.CurrentDirectory;
-                    Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
-                    try
-                    {
-                        new XElement("Root", new XElement("VersionId", "99.1.0.0"), new XElement("VersionName", "myData 99.1"),
-                                     new XElement("ProductLink", "http://127.0.0.1/"), new XElement("CommentLink", "")).Save("UpdateDefinition.xml");
-                        var shown = MessageBoxes.Capture(() => MenuItem(window, "checkForUpdateToolStripMenuItem").PerformClick());
-                        Assert.StartsWith("myData 99.1 (version 99.1.0.0) is available.", shown.Single().Value);
-                    }
-                    finally
-                    {
-                        Environment.CurrentDirectory = folder;
-                    }
+                    job(window);
                 }
             }
         }

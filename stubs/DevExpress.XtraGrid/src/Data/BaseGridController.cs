@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Data.BaseGridController (the grid's data controller): the list a view
-// shows, read from its data source (DataTable, DataView, DataSet member, BindingSource, IList,
+// shows, read from its data source (DataTable, DataView, DataSet member or first table, BindingSource, IList,
 // IListSource, XPO collections, other enumerables), the fields of its rows, their values, the
 // rows' error texts, and the events of the list (ListChanged) and of the view's refresh
 // (Refreshed). It lives with the grid because only the grid views use it.
@@ -23,6 +23,7 @@ namespace DevExpress.Data
         private readonly ColumnView view;
         private IList list = new ArrayList();
         private IBindingList bindingList;
+        private IBindingList firstTable;
         private PropertyDescriptorCollection properties = PropertyDescriptorCollection.Empty;
 
         internal BaseGridController(ColumnView view)
@@ -68,7 +69,19 @@ namespace DevExpress.Data
             list = ResolveList(dataSource, dataMember ?? string.Empty);
             bindingList = list as IBindingList;
             if (bindingList != null) bindingList.ListChanged += OnListChanged;
+            ShowFirstTable();
             ReadProperties();
+        }
+
+        /// <summary>A DataSet without a member, bound directly or through a BindingSource (whose list is set later), shows its first table.</summary>
+        private void ShowFirstTable()
+        {
+            if (firstTable != null) firstTable.ListChanged -= OnListChanged;
+            var source = list as BindingSource;
+            var manager = (source != null ? source.List : list) as DataViewManager;
+            firstTable = manager != null && manager.DataSet.Tables.Count > 0 ? manager.DataSet.Tables[0].DefaultView : null;
+            if (manager != null) list = (IList)firstTable ?? new ArrayList();
+            if (firstTable != null) firstTable.ListChanged += OnListChanged;
         }
 
         private static IList ResolveList(object dataSource, string dataMember)
@@ -107,6 +120,12 @@ namespace DevExpress.Data
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
+            if (sender == bindingList && e.ListChangedType == ListChangedType.Reset)
+            {
+                list = (IList)bindingList;
+                ShowFirstTable();
+                ReadProperties();
+            }
             if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded
                 || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted
                 || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)

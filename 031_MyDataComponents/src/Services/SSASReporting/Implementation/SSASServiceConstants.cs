@@ -2,7 +2,8 @@ namespace MyData.Components.Services.SSASReporting.Implementation
 {
     /// <summary>
     /// The names the reporting cube is installed and read under: the cube, the version its
-    /// database's description must carry, and the report database table its data is loaded into.
+    /// database's description must carry, and the report database table its data is loaded into
+    /// (AFRData, the table the admin utility looks for and patches).
     /// </summary>
     public static class SSASServiceConstants
     {
@@ -10,6 +11,6 @@ namespace MyData.Components.Services.SSASReporting.Implementation
 
         public const string EXPECTED_SSAS_DB_VERSION = "1.0";
 
-        public const string REPORT_DATA_TABLE = "ReportData";
+        public const string REPORT_DATA_TABLE = "AFRData";
     }
 }

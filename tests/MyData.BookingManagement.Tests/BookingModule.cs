@@ -13,15 +13,18 @@ using MyData.BookingManagement;
 using MyData.BookingManagement.Entity.XPO;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
+using MyData.Components.Search;
 using MyData.Components.Services;
+using MyData.Components.ValuationPeriod;
 using MyData.Util;
 
 namespace MyData.BookingManagement.Tests
 {
     /// <summary>
     /// The booking module as the program starts it: a BookingManager on an MDI window, the asset
-    /// register of one category (Bridges) and its assets in a SQLite database (Mono's provider)
-    /// where SQL Server would be, the bookings (XPO) in memory.
+    /// register of two categories (Bridges, Halls), their assets in a SQLite database (Mono's
+    /// provider) where SQL Server would be, searched by the program's asset search service, the
+    /// bookings (XPO) in memory.
     /// </summary>
     internal sealed class BookingModule : IDisposable
     {
@@ -35,7 +38,7 @@ namespace MyData.BookingManagement.Tests
         {
             public IDictionary<string, IAssetCategoryMetadata> GenerateAssetDictionary()
             {
-                return new Dictionary<string, IAssetCategoryMetadata> { { "Bridges", Category.Bridges() } };
+                return new Dictionary<string, IAssetCategoryMetadata> { { "Bridges", Category.Bridges() }, { "Halls", Category.Halls() } };
             }
         }
 
@@ -46,6 +49,12 @@ namespace MyData.BookingManagement.Tests
                 "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, assetID TEXT, assetName TEXT, segmentID TEXT, assetClass TEXT, zone TEXT)",
                 "INSERT INTO Bridges VALUES (1, 'BR1', 'Old Bridge', 'S1', 'Road Bridge', 'North')",
                 "INSERT INTO Bridges VALUES (2, 'BR2', 'New Bridge', 'S2', 'Foot Bridge', 'South')",
+                "CREATE TABLE Halls (uniqueID INTEGER PRIMARY KEY, assetID TEXT, assetName TEXT, segmentID TEXT, assetClass TEXT, invisible BIT)",
+                "INSERT INTO Halls VALUES (1, 'H1', 'Town Hall', 'CBD', 'Hall', 0)",
+                "INSERT INTO Halls VALUES (2, 'H2', 'Scout Hall', 'Riverside', 'Hall', 0)",
+                "CREATE TABLE Halls_archived (uniqueID INTEGER, assetID TEXT, assetName TEXT, segmentID TEXT, assetClass TEXT, invisible BIT, _Timestamp DATETIME)",
+                "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
                 "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
                 "INSERT INTO Booking VALUES ('Bridges', 1)",
                 "INSERT INTO Booking VALUES ('Bridges', 2)",
@@ -53,7 +62,10 @@ namespace MyData.BookingManagement.Tests
                 "INSERT INTO ComboBoxItems VALUES ('BookingForm', 'outDetailConditionMDCB', 'SERVICEABLE')",
                 "CREATE TABLE Photos (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME)");
             Cysalix.Data.ComboBox.Data.ComboBoxItemCollectionManager.CollectionManager = new Cysalix.Data.ComboBox.Data.ComboBoxItemCollectionManager(Database);
-            Manager = new BookingManager(Window, null, Register, null, Database);
+            ValuationPeriodManager.Instance = new ValuationPeriodManager(Database);
+            ValuationPeriodManager.Instance.Initialise(Register);
+            FinancialYearHelper.Instance = new FinancialYearHelper(Database);
+            Manager = new BookingManager(Window, null, Register, new AssetSearchService(Register, Database), Database);
             AppToolKit.GetInstance().UnregisterComponent("MyData.BookingManagement.BookingManager");
             AppToolKit.GetInstance().RegisterComponent("MyData.BookingManagement.BookingManager", Manager);
             Window.Controls.Add(NavBar);
@@ -105,7 +117,7 @@ namespace MyData.BookingManagement.Tests
             Window.Dispose();
         }
 
-        private static IEnumerable<Control> Descendants(Control parent)
+        public static IEnumerable<Control> Descendants(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
         }
@@ -171,6 +183,24 @@ namespace MyData.BookingManagement.Tests
     internal class Category : MyData.Components.Metadata, IAssetCategoryMetadata
     {
         public static Category Bridges() { var c = new Category(); c.DataMetadata.TableName = "Bridges"; c.UIMetadata.DisplayName = "Bridges"; return c; }
+
+        /// <summary>
+        /// A category with the register's fields that the asset search and the booking form read, its
+        /// key auto-numbered as the DB XML parser gives every category's uniqueID (the booking form's
+        /// fill of segmentID alone leaves the key to the auto-number).
+        /// </summary>
+        public static Category Halls()
+        {
+            var c = new Category();
+            var data = (MyData.Metadata.DataMetadata)c.DataMetadata;
+            data.TableName = "Halls";
+            c.UIMetadata.DisplayName = "Community Halls";
+            data.AddField(new MyData.Metadata.FieldItem("uniqueID", typeof(int), isPrimary: true, isAuto: true));
+            foreach (var field in new[] { "assetID", "assetName", "segmentID", "assetClass" })
+                data.AddField(new MyData.Metadata.FieldItem(field, typeof(string), fieldSize: 50));
+            data.AddField(new MyData.Metadata.FieldItem("invisible", typeof(bool)));
+            return c;
+        }
         public IEnumerable<MyData.Components.AssetRegister.ValuationComponentDescriptor> ValuationOutputs { get { return null; } }
         public bool IsEmptyValuationComponent(System.Data.DataRow original, MyData.Components.AssetRegister.ValuationComponentDescriptor d) { return false; }
         public IEnumerable<ReportField> ReportFields { get { return null; } }

@@ -124,6 +124,44 @@ namespace MyData.BookingManagement.Tests
         }
 
         [Fact]
+        public void TheBookingFormsAssetButtonPicksAHallFromTheAssetSearch()
+        {
+            using (var module = new BookingModule())
+            {
+                var scheduler = module.Open<BookingManagementMainForm>("Bookings");
+                string asset = null, category = null, segment = null;
+                BookingModule.Answer(() => scheduler.Controls.OfType<ToolStrip>().Single().Items["newBookingButton"].PerformClick(),
+                    form =>
+                    {
+                        BookingModule.Find<TextEdit>(form, "subjectTextEdit").Text = "Hall hire";
+                        BookingModule.Find<DateEdit>(form, "startDateEdit").DateTime = Day(0);
+                        var assetEdit = BookingModule.Find<ButtonEdit>(form, "assetIDTextEdit");
+                        assetEdit.PerformClick(assetEdit.Properties.Buttons[0]);
+                        asset = assetEdit.Text;
+                        category = BookingModule.Find<TextEdit>(form, "assignedAssetCategoryTextEdit").Text;
+                        segment = BookingModule.Find<TextEdit>(form, "segmentAmenityTextEdit").Text;
+                        BookingModule.Click(form, "okButton");
+                    },
+                    search =>
+                    {
+                        try
+                        {
+                            BookingModule.Descendants(search).OfType<LookUpEdit>().Single().EditValue = "Halls";
+                            BookingModule.Descendants(search).OfType<SimpleButton>().Single(b => b.Text == "Search").PerformClick();
+                            var found = (GridView)BookingModule.Descendants(search).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
+                            found.FocusedRowHandle = Enumerable.Range(0, found.DataRowCount).Single(row => (string)found.GetRowCellValue(row, "assetID") == "H2");
+                            BookingModule.Descendants(search).OfType<SimpleButton>().Single(b => b.Text == "Select").PerformClick();
+                        }
+                        finally { search.Close(); } // closed by the pick; left open by a failure
+                    });
+
+                Assert.Equal(new[] { "H2", "Community Halls", "Riverside" }, new[] { asset, category, segment });
+                var saved = new XPCollection<Booking>(new UnitOfWork()).Single();
+                Assert.Equal(new object[] { "Halls", 2, "H2" }, new object[] { saved.AssetCategory, saved.AssetUniqueId, saved.AssetID });
+            }
+        }
+
+        [Fact]
         public void TheListReportsPickTheLateReturnsAndTheBookingsStartingWithin24Hours()
         {
             using (var module = new BookingModule())

@@ -897,7 +897,7 @@ namespace MyData.BookingManagement.Controls
             this.assetIDTextEdit.Location = new System.Drawing.Point(132, 76);
             this.assetIDTextEdit.Name = "assetIDTextEdit";
             this.assetIDTextEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton(),
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Plus),
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)});
             this.assetIDTextEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
             this.assetIDTextEdit.Properties.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.assetIDTextEdit_Properties_ButtonClick);

@@ -1,6 +1,7 @@
 // The self-hosted start of the myData web service, in place of IIS: has the service host factory create
 // the services at BaseAddress + "<Service>.svc" with the bindings and behaviours of the service's
-// web configuration (basic HTTP with large quotas, metadata, ExceptionHandler), opens them and waits.
+// web configuration (basic HTTP with large quotas, metadata, ExceptionHandler), opens them, serves the
+// web application's pages under the same address (PageHost) and waits.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -138,6 +139,8 @@ namespace myDataWebService.Host
                 hosts.Add(host);
                 Console.WriteLine("{0} open at {1}", service.Key.Name, address);
             }
+            PageHost.Serve(baseAddress);
+            Console.WriteLine("{0}Configuration/Editor.aspx open", baseAddress);
             Console.WriteLine("myData web service started; press Enter to stop.");
             Console.ReadLine();
             foreach (var host in hosts) host.Close();

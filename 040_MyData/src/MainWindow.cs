@@ -172,6 +172,8 @@ namespace MyData
         {
             // the navigation service that RegisterGUIControls resolves takes the GIS product locator
             var gisProductLocator = new GisProductLocator(new GisAssemblyManager(), _packageDescriptor);
+            // the licensed GIS plug-ins beside the program: the toolbar's integrations, the records' maps, the GIS wizard's products
+            gisProductLocator.InitializeGisPlugins();
             unityContainer.RegisterInstance<IGisProductLocator>(gisProductLocator);
             RegisterGUIControls();
             assetCategories = assetRegisterService.GetAllAssetCategories();

@@ -12,6 +12,7 @@ using DevExpress.XtraNavBar;
 using MyData.Admin.AutoPatches;
 using MyData.ApplicationCustomization;
 using MyData.Components.ApplicationCustomization;
+using MyData.Components.GIS;
 using MyData.Components.Component;
 using MyData.Components.Security;
 using MyData.Components.Services;
@@ -20,6 +21,7 @@ using MyData.Core;
 using MyData.Core.Preferences;
 using MyData.Core.Version;
 using MyData.Core.WebProtocol;
+using MyData.GIS;
 using MyData.ServiceLoader;
 using MyData.SplashScreen;
 using MyData.Util;
@@ -103,6 +105,39 @@ namespace MyData.Tests
                 Dialog(MenuItem(window, "getPatchSQLToolStripMenuItem"), "Retrieve Patch SQL", form =>
                     ((ColumnView)All(form).OfType<GridControl>().Single().MainView).RowCount + " patches, " +
                     (All(form).OfType<RichTextBox>().Single().Text.Length > 0 ? "SQL shown" : "no SQL"))));
+        }
+
+        /// <summary>
+        /// The start loads the licensed GIS plug-ins beside the program (here the Generic one): Integration
+        /// &amp; GIS lists its product, and an instance marked there as an integration gets its toolbar button.
+        /// </summary>
+        [Fact]
+        public void TheLicensedGisPluginsAreOfferedAndAnIntegrationGetsItsToolbarButton()
+        {
+            // the plug-ins' settings live under the configuration's shared directory
+            string shared = GisUnitOfWorkHelper.SharedDirectoryPath;
+            GisUnitOfWorkHelper.SharedDirectoryPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            try
+            {
+                WithMainWindow(window =>
+                {
+                    Assert.Equal("bralaTro Connect", Dialog(MenuItem(window, "configureGisProductsToolStripMenuItem"), "GIS Configuration", wizard =>
+                    {
+                        var products = All(wizard).OfType<ListBox>().Single(list => list.Name == "lstProducts");
+                        var configuration = (GISConfigurationWizard)wizard;
+                        configuration.AddInstance();
+                        All(wizard).OfType<CheckBox>().Single(check => check.Name == "chkIntegration").Checked = true;
+                        configuration.ApplyInstance();
+                        return string.Join(", ", products.Items.Cast<object>());
+                    }));
+                    Assert.Contains(All(window).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()),
+                                    item => item.Name == "New bralaTro Connect" && (string)item.Tag == "bralaTro Connect");
+                });
+            }
+            finally
+            {
+                GisUnitOfWorkHelper.SharedDirectoryPath = shared;
+            }
         }
 
         /// <summary>

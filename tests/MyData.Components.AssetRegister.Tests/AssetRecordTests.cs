@@ -46,21 +46,21 @@ namespace MyData.Tests
             return new AssetRegisterService(new AssetIndexXmlCacheParser(new AssetIndexXmlPhase2Parser(new AssetIndexXmlPhase1Parser(xml), xml, builders)));
         }
 
-        /// <summary>The builders of the shipped form's controls, as the program's start registers them.</summary>
-        internal static IControlBuilderService Builders()
+        /// <summary>The builders of the forms' controls, as the program's start registers them (MyDataServiceHelper, past its database check).</summary>
+        internal static IControlBuilderService Builders(DatabaseService database)
         {
-            var builders = new ControlBuilderService();
-            foreach (var builder in new IGuiControl[] { new AutoIdTextEditGuiControl(), new DatePickerGuiControl(), new GuiFormComponent(),
-                new LabelGuiControl(), new MDComboBoxGuiControl(), new NumericTextboxGuiControl(), new MDTabControlGuiControl(),
-                new TabPageGuiControl(), new TextEditGuiControl() })
-                builders.Register(builder);
-            return builders;
+            var start = new MyData.ServiceLoader.MyDataServiceHelper();
+            start.InitDatabaseService(database);
+            Assert.True(start.ValidateDatabase());
+            return (IControlBuilderService)start.ServiceUnityContainer.Resolve(typeof(IControlBuilderService), null);
         }
 
         [Fact]
         public void ShippedCategoryFormRequiresTheAssetId()
         {
-            var bridges = ShippedRegister(Builders()).GetAssetCategoryByIdentifier("Bridges");
+            IAssetRegisterService register;
+            Navigation(out register);
+            var bridges = register.GetAssetCategoryByIdentifier("Bridges");
             DataRow row = bridges.DataMetadata.ToDataTable().NewRow();
             row["assetName"] = "Mill Creek Bridge";
 
@@ -72,6 +72,16 @@ namespace MyData.Tests
             row.ClearErrors();
             bridges.DataMetadata.ApplyAllValidations(row);
             Assert.False(row.HasErrors);
+
+            // a bridge acquired in a closed year and never valued (no financial period dates): its
+            // recognition type is refused, not thrown on
+            row["acquisitionDate"] = new DateTime(2010, 7, 1);
+            row["acquisitionType"] = "Constructed";
+            row.Table.Rows.Add(row);
+            row.AcceptChanges();
+            row["acquisitionType"] = "Donated";
+            bridges.DataMetadata.ApplyAllValidations(row);
+            Assert.StartsWith("The '", row.GetColumnError("acquisitionType"));
         }
 
         /// <summary>
@@ -86,8 +96,6 @@ namespace MyData.Tests
 
         internal static AssetNavigationService Navigation(out IAssetRegisterService register, out DatabaseService database, params string[] bridges)
         {
-            var builders = Builders();
-            register = ShippedRegister(builders);
             database = Database(ShippedTables().Concat(new[] {
                 "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
                 "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
@@ -106,7 +114,16 @@ namespace MyData.Tests
                 "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)",
                 "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BIT, ClientAllowUpdate BIT, ClientAllowDeleteOrDispose BIT, ClientAllowDataExchangeImport BIT, ClientAllowDataExchangeExport BIT, ClientWebserviceMode INT)",
                 "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)",
+                "CREATE TABLE Weightings (uniqueID INTEGER PRIMARY KEY, FormName, ResultRef)",
+                "CREATE TABLE ParameterWeights (uniqueID INTEGER PRIMARY KEY, WeightingID, ParameterRef, Weight)",
+                "CREATE TABLE FieldTracker (uniqueID INTEGER PRIMARY KEY, parentName, parentUniqueID, fieldName, changedValue, comments, changeDate)",
+                "CREATE TABLE ScalingRules (uniqueID INTEGER PRIMARY KEY, ruleID, indexValue, parentFormName, collectionName)",
+                "CREATE TABLE ScalingRanges (uniqueID INTEGER PRIMARY KEY, ruleID, min, max)",
+                "CREATE TABLE ScalingRaws (uniqueID INTEGER PRIMARY KEY, ruleID, rawValue)",
+                "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyData.Core.Version.MyVersion.FullVersion + "')",
                 "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea) VALUES (7, 'BR-7', 'Mill Creek Bridge', 'North', 120.5)" }).Concat(bridges).ToArray());
+            var builders = Builders(database);
+            register = ShippedRegister(builders);
             // the administrator logged in, as after the start's login
             var accessControl = new AccessControlManager(database);
             accessControl.Refresh();
@@ -185,8 +202,23 @@ namespace MyData.Tests
                 view.Show();
                 Application.DoEvents();
                 // the form built from the category's XML shows the record's fields
-                var assetName = all(view).Where(c => c.DataBindings.Cast<Binding>().Any(b => b.BindingMemberInfo.BindingField == "assetName"));
-                Assert.Equal("Mill Creek Bridge", Assert.Single(assetName).Text);
+                // the category's tabs are pages of the record view's tab control, each field shown
+                // beside its label (one ref pairs them)
+                var tabs = (MyData.Controls.MDTabControl)view.MainControl;
+                Func<string, Control> field = name => Assert.Single(all(tabs).Where(c => c.DataBindings.Cast<Binding>().Any(b => b.BindingMemberInfo.BindingField == name)));
+                foreach (var name in new[] { "assetName", "zone", "deckArea", "acquisitionDate", "urr" })
+                {
+                    var control = field(name);
+                    var page = all(tabs).OfType<MyData.Controls.MDTabPage>().Single(p => all(p).Contains(control));
+                    Assert.Contains(page, tabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>());
+                    tabs.SelectedTabPage = page;
+                    Application.DoEvents();
+                    Assert.True(control.Visible && control.Width > 1 && control.Height > 1, name);
+                    Assert.Same(control, view.GetControlReference(name).Control);
+                    Assert.NotNull(view.GetControlReference(name).LabelControl);
+                }
+                Assert.Equal(new object[] { "Mill Creek Bridge", "North" }, new[] { field("assetName").Text, ((BaseEdit)field("zone")).EditValue });
+                Assert.Equal(new[] { "Standard", "Valuation" }, tabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Select(p => p.Text).Take(2));
 
                 // no category: the record view is closed and disposed with its presenter
                 navigation.GoToAsset(null, 0);

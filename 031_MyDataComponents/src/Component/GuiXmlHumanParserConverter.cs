@@ -9,7 +9,7 @@ namespace MyData.Components.Component
     /// Turns a GUI document written in the human form, where each field is a
     /// <c>&lt;component ref="…" control="…" label="…"/&gt;</c> element, into the form the GUI parser
     /// reads, where each element is named by the control that shows it. The fields of one parent are
-    /// laid out in a two-column table panel, each field's label (a label element) beside its control.
+    /// laid out in a two-column table panel, each field's label (a label element of the same ref) beside its control.
     /// A document with no component elements is left as it is.
     /// </summary>
     public static class GuiXmlHumanParserConverter
@@ -41,6 +41,9 @@ namespace MyData.Components.Component
 
                     var labelElement = document.CreateElement(LabelGuiControl.XmlTag);
                     labelElement.SetAttribute("text", label);
+                    // the tracking builder pairs a label and its control by their one ref
+                    if (component.HasAttribute("ref"))
+                        labelElement.SetAttribute("ref", component.GetAttribute("ref"));
                     if (visible.Length > 0)
                         labelElement.SetAttribute("visible", visible);
                     panel.AppendChild(labelElement);

@@ -269,6 +269,9 @@ namespace DevExpress.XtraEditors
         {
             base.OnCreateControl();
             OnPropertiesChanged();
+            // bound before it had a parent (a form built from XML): Mono's Windows Forms binds it only
+            // when its binding context changes, as .NET's does once the parent chain gives it one
+            if (DataBindings.Count > 0) OnBindingContextChanged(EventArgs.Empty);
         }
 
         public override void EndInit()

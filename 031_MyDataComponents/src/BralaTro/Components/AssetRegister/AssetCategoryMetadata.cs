@@ -717,8 +717,9 @@ namespace MyData.Components.AssetRegister
                 "The '{0}' financial year has already been close. Can not change this value.",
                 FinancialYearHelper.Instance.GetFinancialYear(dateTime));
             // Only original dates on or after the row's own financialPeriodStartDate may change.
-            // Earlier dates belong to a closed year.
-            return dateTime >= (DateTime)row["financialPeriodStartDate"];
+            // Earlier dates belong to a closed year. A row without one is in the current year, as
+            // the defaults of a new row (AssetDataRowHelper.SetDefaults) put it.
+            return dateTime >= MDUtilities.ConvertToDateTime(row["financialPeriodStartDate"], FinancialYearHelper.Instance.CurrentStartDate);
         }
 
         private static bool currDateInFinancialYear(PredicateValidator validator, DataRow row)

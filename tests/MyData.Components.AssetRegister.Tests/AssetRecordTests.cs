@@ -320,6 +320,55 @@ namespace MyData.Tests
         }
 
         [Fact]
+        public void AddChildAssetPicksFromTheCategorysAssetsByIdAndName()
+        {
+            IAssetRegisterService register;
+            var navigation = Navigation(out register,
+                "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Ford Bridge')");
+            AssetRecordView view = null;
+            navigation.AssetCategorySwitched += (sender, e) => view = e.AssetRecordView;
+            navigation.GoToAsset("Bridges", 7);
+            string[] categories = null, assets = null;
+            var watcher = new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 100 && assets == null; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    var dialog = Application.OpenForms.OfType<MyData.Components.AssociatedAssets.AssociatedAssetsDialog>().FirstOrDefault(form => form.IsHandleCreated && form.Visible);
+                    if (dialog == null) continue;
+                    dialog.Invoke((Action)(() =>
+                    {
+                        var combo = all(dialog).OfType<ComboBox>().Single(c => c.Name == "categoryCombo");
+                        categories = combo.Items.Cast<object>().Select(combo.GetItemText).ToArray();
+                        // every asset ID starting with BR, the record's own left out
+                        all(dialog).OfType<TextEdit>().Single(c => c.Name == "assetIdTB").Text = "BR";
+                        ((SimpleButton)all(dialog).Single(c => c.Name == "searchButton")).PerformClick();
+                        var list = all(dialog).OfType<ListBox>().Single(c => c.Name == "assetsList");
+                        assets = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
+                        ((SimpleButton)all(dialog).Single(c => c.Name == "cancelButton")).PerformClick();
+                    }));
+                }
+            }) { IsBackground = true };
+            watcher.Start();
+            try
+            {
+                view.Show();
+                var add = (SimpleButton)all(view).Single(c => c.Name == "addButton" && c.Parent.Parent.Parent is AssociatedAssetsUserControl);
+                var tabs = (MyData.Controls.MDTabControl)view.MainControl;
+                tabs.SelectedTabPage = tabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(page => all(page).Contains(add));
+                Application.DoEvents();
+                add.PerformClick();
+                watcher.Join();
+                Assert.Equal(new[] { "Bridges" }, categories);
+                Assert.Equal(new[] { "BR-8 - Old Ford Bridge" }, assets);
+            }
+            finally
+            {
+                navigation.GoToAsset(null, 0);
+            }
+        }
+
+        [Fact]
         public void OpenAllCategoriesOpensEachCategorysRecordView()
         {
             IAssetRegisterService register;

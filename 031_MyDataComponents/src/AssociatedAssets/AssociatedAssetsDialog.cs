@@ -35,13 +35,13 @@ namespace MyData.Components.AssociatedAssets
             _excludedCategory = assetCategory;
             _excludedUniqueId = assetUniqueId;
 
-            categoryCombo = new System.Windows.Forms.ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList, Name = "categoryCombo" };
+            categoryCombo = new System.Windows.Forms.ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true, Name = "categoryCombo" };
             categoryCombo.Format += (sender, e) => e.Value = ((IAssetCategoryMetadata)e.ListItem).UIMetadata.DisplayName;
             categoryCombo.DataSource = assetRegisterService.GetAllAssetCategories().ToList();
             assetIdTB = new TextEdit { Dock = DockStyle.Top, Name = "assetIdTB" };
             var searchButton = new SimpleButton { Text = "Search", Dock = DockStyle.Top, Name = "searchButton" };
             searchButton.Click += delegate { search(); };
-            assetsList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, SelectionMode = SelectionMode.MultiExtended, Name = "assetsList" };
+            assetsList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, SelectionMode = SelectionMode.MultiExtended, FormattingEnabled = true, Name = "assetsList" };
             assetsList.Format += (sender, e) =>
             {
                 var asset = (AssociatedAsset)e.ListItem;

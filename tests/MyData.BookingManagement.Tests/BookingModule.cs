@@ -16,6 +16,7 @@ using MyData.Components.Component;
 using MyData.Components.Search;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
+using MyData.Tests.Shared;
 using MyData.Util;
 
 namespace MyData.BookingManagement.Tests
@@ -58,9 +59,9 @@ namespace MyData.BookingManagement.Tests
                 "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
                 "INSERT INTO Booking VALUES ('Bridges', 1)",
                 "INSERT INTO Booking VALUES ('Bridges', 2)",
-                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)",
+                ShippedSchema.Table("ComboBoxItems"),
                 "INSERT INTO ComboBoxItems VALUES ('BookingForm', 'outDetailConditionMDCB', 'SERVICEABLE')",
-                "CREATE TABLE Photos (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME)");
+                ShippedSchema.Table("Photos"));
             Cysalix.Data.ComboBox.Data.ComboBoxItemCollectionManager.CollectionManager = new Cysalix.Data.ComboBox.Data.ComboBoxItemCollectionManager(Database);
             ValuationPeriodManager.Instance = new ValuationPeriodManager(Database);
             ValuationPeriodManager.Instance.Initialise(Register);

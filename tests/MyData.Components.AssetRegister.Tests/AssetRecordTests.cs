@@ -32,6 +32,7 @@ using MyData.Components.TreeView;
 using MyData.Components.ValuationPatterns;
 using MyData.Components.ValuationPeriod;
 using MyData.GIS;
+using MyData.Tests.Shared;
 using MyData.Util;
 using Xunit;
 
@@ -97,29 +98,29 @@ namespace MyData.Tests
         internal static AssetNavigationService Navigation(out IAssetRegisterService register, out DatabaseService database, params string[] bridges)
         {
             database = Database(ShippedTables().Concat(new[] {
-                "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                ShippedSchema.Table("ValuationPeriods"),
                 "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
-                "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE, PRIMARY KEY (parentName, parentUniqueID, childName, childUniqueID, type))",
-                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
-                "CREATE TABLE Documents (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME, restrictaccess BOOLEAN)",
-                "CREATE TABLE Photos (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME, restrictaccess BOOLEAN, keyPhoto BOOLEAN)",
-                "CREATE TABLE Users (username TEXT PRIMARY KEY, password TEXT, description TEXT, contactID TEXT)",
-                "CREATE TABLE Roles (role TEXT PRIMARY KEY, description TEXT, roleType INTEGER)",
-                "CREATE TABLE UserRole (username TEXT, role TEXT, PRIMARY KEY (username, role))",
-                "CREATE TABLE Permission (role TEXT, accessType TEXT, identifier TEXT, accessRight INTEGER, PRIMARY KEY (role, accessType, identifier))",
+                ShippedSchema.Table("SubAssets"),
+                ShippedSchema.Table("AssetDisposal"),
+                ShippedSchema.Table("Documents"),
+                ShippedSchema.Table("Photos"),
+                ShippedSchema.Table("Users"),
+                ShippedSchema.Table("Roles"),
+                ShippedSchema.Table("UserRole"),
+                ShippedSchema.Table("Permission"),
                 "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                 string.Format("INSERT INTO Users VALUES ('admin', '{0}', 'Administrator', NULL)", new Hasher().Hash("admin", "secret")),
                 "INSERT INTO UserRole VALUES ('admin', 'admin')",
-                "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)",
-                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT)",
-                "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BIT, ClientAllowUpdate BIT, ClientAllowDeleteOrDispose BIT, ClientAllowDataExchangeImport BIT, ClientAllowDataExchangeExport BIT, ClientWebserviceMode INT)",
-                "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)",
-                "CREATE TABLE Weightings (uniqueID INTEGER PRIMARY KEY, FormName, ResultRef)",
-                "CREATE TABLE ParameterWeights (uniqueID INTEGER PRIMARY KEY, WeightingID, ParameterRef, Weight)",
-                "CREATE TABLE FieldTracker (uniqueID INTEGER PRIMARY KEY, parentName, parentUniqueID, fieldName, changedValue, comments, changeDate)",
-                "CREATE TABLE ScalingRules (uniqueID INTEGER PRIMARY KEY, ruleID, indexValue, parentFormName, collectionName)",
-                "CREATE TABLE ScalingRanges (uniqueID INTEGER PRIMARY KEY, ruleID, min, max)",
-                "CREATE TABLE ScalingRaws (uniqueID INTEGER PRIMARY KEY, ruleID, rawValue)",
+                ShippedSchema.Table("VariableManager"),
+                ShippedSchema.Table("ComboBoxItems"),
+                ShippedSchema.Table("CategoryConfig"),
+                ShippedSchema.Table("CategoryMasterPlugin"),
+                ShippedSchema.Table("Weightings"),
+                ShippedSchema.Table("ParameterWeights"),
+                ShippedSchema.Table("FieldTracker"),
+                ShippedSchema.Table("ScalingRules"),
+                ShippedSchema.Table("ScalingRanges"),
+                ShippedSchema.Table("ScalingRaws"),
                 "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyData.Core.Version.MyVersion.FullVersion + "')",
                 "INSERT INTO Bridges (uniqueID, assetID, assetName, zone, deckArea) VALUES (7, 'BR-7', 'Mill Creek Bridge', 'North', 120.5)" }).Concat(bridges).ToArray());
             var builders = Builders(database);

@@ -3,6 +3,7 @@ using System.Data.Common;
 using System.IO;
 using Cysalix.Data.Database;
 using MyData.Components.Security;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Tests
@@ -42,10 +43,10 @@ namespace MyData.Components.Tests
         {
             var hasher = new Hasher();
             return Database(
-                "CREATE TABLE Users (username TEXT PRIMARY KEY, password TEXT, description TEXT, contactID TEXT)",
-                "CREATE TABLE Roles (role TEXT PRIMARY KEY, description TEXT, roleType INTEGER)",
-                "CREATE TABLE UserRole (username TEXT, role TEXT, PRIMARY KEY (username, role))",
-                "CREATE TABLE Permission (role TEXT, accessType TEXT, identifier TEXT, accessRight INTEGER, PRIMARY KEY (role, accessType, identifier))",
+                ShippedSchema.Table("Users"),
+                ShippedSchema.Table("Roles"),
+                ShippedSchema.Table("UserRole"),
+                ShippedSchema.Table("Permission"),
                 "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                 string.Format("INSERT INTO Users VALUES ('admin', '{0}', 'Administrator', NULL)", hasher.Hash("admin", "secret")),
                 "INSERT INTO UserRole VALUES ('admin', 'admin')",

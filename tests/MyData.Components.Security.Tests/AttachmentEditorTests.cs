@@ -8,6 +8,7 @@ using Cysalix.Data.Database;
 using Cysalix.Data.Database.DataManager;
 using MyData.Components.Attachments;
 using MyData.Components.Attachments.Data;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Tests
@@ -27,8 +28,8 @@ namespace MyData.Components.Tests
         public void ADocumentAddedThroughItsEditorIsCopiedIntoTheRecordsFolderAndStoredWithItsDetails()
         {
             DatabaseService database = AccessControlTests.Database(
-                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT, PRIMARY KEY (parentFormName, collectionName, itemValue))",
-                "CREATE TABLE Documents (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentID INTEGER, filename TEXT, description TEXT, category TEXT, sub_category TEXT, _Timestamp DATETIME, restrictaccess BOOLEAN)");
+                ShippedSchema.Table("ComboBoxItems"),
+                ShippedSchema.Table("Documents"));
             ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
             string attachments = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             string source = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "-inspection.pdf");

@@ -2,6 +2,7 @@ using System.Linq;
 using MyData.Components.AssetRegister;
 using MyData.Components.CategoryConfig;
 using MyData.Components.Services;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Tests
@@ -12,9 +13,8 @@ namespace MyData.Components.Tests
         public void ACategoryWithoutSettingsAllowsEverythingUntilItsChangedSettingsAreSaved()
         {
             var database = AccessControlTests.Database(
-                "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BOOLEAN, ClientAllowUpdate BOOLEAN, ClientAllowDeleteOrDispose BOOLEAN, " +
-                "ClientAllowDataExchangeImport BOOLEAN, ClientAllowDataExchangeExport BOOLEAN, ClientWebserviceMode INTEGER)",
-                "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)");
+                ShippedSchema.Table("CategoryConfig"),
+                ShippedSchema.Table("CategoryMasterPlugin"));
             var register = new AssetRegisterService(new ExportDataDictionaryTests.Index());
             var service = new CategoryService(database);
             service.LoadConfigurations();

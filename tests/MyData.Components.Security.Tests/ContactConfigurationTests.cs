@@ -9,6 +9,7 @@ using MyData.Components.Contact.Contractor.View.Presenter;
 using MyData.Components.Contact.TimeAvailability;
 using MyData.Components.Services;
 using MyData.Tests;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Tests
@@ -39,7 +40,7 @@ namespace MyData.Components.Tests
         {
             IContactRecord carol = Contact("Carol", "Roster");
             string days = string.Join(", ", new[] { "sunday", "monday", "tuesday", "wednesday", "thursday", "friday", "saturday" }.Select(d => d + "Availability REAL"));
-            var database = AccessControlTests.Database("CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)",
+            var database = AccessControlTests.Database(ShippedSchema.Table("VariableManager"),
                 "CREATE TABLE ContactTimeAvailabilty (uniqueID INTEGER, weekNo INTEGER, " + days + ", PRIMARY KEY (uniqueID, weekNo))");
             var variables = new VariableManagerService(database);
             variables.RefreshCache();

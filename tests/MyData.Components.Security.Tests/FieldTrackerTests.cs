@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using MyData.Components.FieldTracker;
+using MyData.Tests.Shared;
 using Xunit;
 using Tracker = MyData.Components.FieldTracker.Data.FieldTracker;
 
@@ -17,7 +18,7 @@ namespace MyData.Components.Tests
         public void AChangeIsTrackedOnlyWhenLaterThanTheLastAndOfAnotherValue()
         {
             var database = AccessControlTests.Database(
-                "CREATE TABLE FieldTracker (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, parentName TEXT, parentUniqueID INTEGER, fieldName TEXT, changedValue TEXT, comments TEXT, changeDate DATETIME)");
+                ShippedSchema.Table("FieldTracker"));
             var manager = new FieldTrackerManager(database);
 
             Assert.True(manager.TrackField(change(new DateTime(2026, 3, 1), "Good")));

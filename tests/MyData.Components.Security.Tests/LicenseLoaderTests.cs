@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Cysalix.Licence;
 using MyData.Components.License;
 using MyData.Components.Services;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Tests
@@ -11,7 +12,7 @@ namespace MyData.Components.Tests
         [Fact]
         public void WithoutALicenceKeyTheLicenceIsInvalid()
         {
-            var database = AccessControlTests.Database("CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)");
+            var database = AccessControlTests.Database(ShippedSchema.Table("VariableManager"));
             var variables = new VariableManagerService(database);
             variables.RefreshCache();
             variables.RegisterKeyFromType(typeof(LicenseLoader));

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using MyData.Components.Services;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Tests
@@ -9,7 +10,7 @@ namespace MyData.Components.Tests
         [Fact]
         public void ARegisteredVariableIsSavedAndReadBackAndAnUnknownOneIsNotSaved()
         {
-            var database = AccessControlTests.Database("CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)");
+            var database = AccessControlTests.Database(ShippedSchema.Table("VariableManager"));
             var variables = new VariableManagerService(database);
             variables.RefreshCache();
             variables.RegisterKeys(new Dictionary<string, string> { { "GIS.MapAddress", "The address of the map" } }, "GIS");

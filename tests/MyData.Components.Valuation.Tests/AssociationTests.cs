@@ -3,6 +3,7 @@ using System.Linq;
 using MyData.Components.AssociatedAssets;
 using MyData.Components.AssociatedAssets.Helper;
 using MyData.Components.Helper;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Valuation.Tests
@@ -12,7 +13,7 @@ namespace MyData.Components.Valuation.Tests
         private static AssetAssociationManager manager()
         {
             return new AssetAssociationManager(Valuation.Database(
-                "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE, PRIMARY KEY (parentName, parentUniqueID, childName, childUniqueID, type))"));
+                ShippedSchema.Table("SubAssets")));
         }
 
         private static AssociationPair link(string parentCategory, int parent, string childCategory, int child)

@@ -1,5 +1,6 @@
 using System;
 using MyData.Components.ValuationPeriod;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Valuation.Tests
@@ -26,7 +27,7 @@ namespace MyData.Components.Valuation.Tests
         [Fact]
         public void WithoutAValuationPeriodTheManagerRefusesToStart()
         {
-            var database = Valuation.Database("CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BOOLEAN, close1Timestamp DATETIME, close2Timestamp DATETIME)");
+            var database = Valuation.Database(ShippedSchema.Table("ValuationPeriods"));
             ValuationPeriodManager.Instance = new ValuationPeriodManager(database);
 
             var error = Assert.Throws<Exception>(() => ValuationPeriodManager.Instance.Initialise(new Services.AssetRegisterService(new EmptyIndex())));

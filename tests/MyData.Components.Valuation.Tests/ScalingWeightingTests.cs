@@ -3,6 +3,7 @@ using Cysalix.Data.ComboBox.Data;
 using MyData.Components.Scaling.Data;
 using MyData.Components.Weighting;
 using MyData.Components.XmlCalculations.Calculators;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Valuation.Tests
@@ -13,10 +14,10 @@ namespace MyData.Components.Valuation.Tests
         public void ARawValueScalesToTheFirstIndexWhoseRulesAcceptIt()
         {
             var database = Valuation.Database(
-                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT, PRIMARY KEY (parentFormName, collectionName, itemValue))",
-                "CREATE TABLE ScalingRules (ruleID INTEGER PRIMARY KEY AUTOINCREMENT, indexValue TEXT, parentFormName TEXT, collectionName TEXT)",
-                "CREATE TABLE ScalingRanges (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, ruleID INTEGER, min DOUBLE, max DOUBLE)",
-                "CREATE TABLE ScalingRaws (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, ruleID INTEGER, rawValue TEXT)");
+                ShippedSchema.Table("ComboBoxItems"),
+                ShippedSchema.Table("ScalingRules"),
+                ShippedSchema.Table("ScalingRanges"),
+                ShippedSchema.Table("ScalingRaws"));
             ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
             ScalingRulesManager.Manager = new ScalingRulesManager(database);
 
@@ -42,8 +43,8 @@ namespace MyData.Components.Valuation.Tests
         public void AWeightedAverageWeighsEachParameterByItsStoredWeight()
         {
             var database = Valuation.Database(
-                "CREATE TABLE Weightings (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, FormName TEXT, ResultRef TEXT)",
-                "CREATE TABLE ParameterWeights (uniqueID INTEGER PRIMARY KEY AUTOINCREMENT, WeightingID INTEGER, ParameterRef TEXT, Weight DOUBLE)",
+                ShippedSchema.Table("Weightings"),
+                ShippedSchema.Table("ParameterWeights"),
                 "INSERT INTO Weightings (FormName, ResultRef) VALUES ('Bridges', 'overallCondition')",
                 "INSERT INTO ParameterWeights (WeightingID, ParameterRef, Weight) VALUES (1, 'deckCondition', 3)",
                 "INSERT INTO ParameterWeights (WeightingID, ParameterRef, Weight) VALUES (1, 'pierCondition', 1)",

@@ -8,6 +8,7 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
+using MyData.Tests.Shared;
 
 namespace MyData.Components.Valuation.Tests
 {
@@ -44,7 +45,7 @@ namespace MyData.Components.Valuation.Tests
         public static DatabaseService OpenFinancialYear(DateTime startDate)
         {
             var database = Database(
-                "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BOOLEAN, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                ShippedSchema.Table("ValuationPeriods"),
                 string.Format("INSERT INTO ValuationPeriods (startDate, closed) VALUES ('{0}', 0)", startDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)));
             ValuationPeriodManager.Instance = new ValuationPeriodManager(database);
             ValuationPeriodManager.Instance.Initialise(new AssetRegisterService(new NoCategories()));

@@ -7,6 +7,7 @@ using MyData.Components.Services;
 using MyData.Core.BulkAssetIDChange;
 using MyData.Core.BulkDelete;
 using MyData.Tests;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Core.Tests
@@ -30,10 +31,10 @@ namespace MyData.Core.Tests
         {
             var hasher = new Users(null);
             DatabaseService database = Register.Database(
-                "CREATE TABLE Users (username TEXT PRIMARY KEY, password TEXT, description TEXT, contactID TEXT)",
-                "CREATE TABLE Roles (role TEXT PRIMARY KEY, description TEXT, roleType INTEGER)",
-                "CREATE TABLE UserRole (username TEXT, role TEXT, PRIMARY KEY (username, role))",
-                "CREATE TABLE Permission (role TEXT, accessType TEXT, identifier TEXT, accessRight INTEGER, PRIMARY KEY (role, accessType, identifier))",
+                ShippedSchema.Table("Users"),
+                ShippedSchema.Table("Roles"),
+                ShippedSchema.Table("UserRole"),
+                ShippedSchema.Table("Permission"),
                 "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                 "INSERT INTO Users VALUES ('admin', '" + hasher.Hash("admin", "secret") + "', 'Administrator', NULL)",
                 "INSERT INTO UserRole VALUES ('admin', 'admin')",

@@ -3,6 +3,7 @@ using System.Linq;
 using Cysalix.Data.Database;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using MyData.Core.BulkAssetIDChange.DataExchange;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Core.Tests
@@ -21,7 +22,7 @@ namespace MyData.Core.Tests
                 "INSERT INTO Bridge VALUES (1, 'BR1')",
                 "INSERT INTO Bridge VALUES (2, 'BR2')",
                 "INSERT INTO Bridge VALUES (3, 'BR3')",
-                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
+                ShippedSchema.Table("AssetDisposal"),
                 "INSERT INTO AssetDisposal (parentName, parentID, username, disposalDate) VALUES ('Bridge', 3, 'admin', '2024-01-10')");
             // Whether an asset is disposed is read through the program's one database service.
             DatabaseService.TEMPHACK = database;

@@ -7,6 +7,7 @@ using Cysalix.Data.Database;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using MyData.Components.Services;
 using MyData.Core.BulkDelete.DataExchange;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Core.Tests
@@ -28,7 +29,7 @@ namespace MyData.Core.Tests
                 "CREATE TABLE Bridge (uniqueID INT PRIMARY KEY, assetID TEXT, invisible BIT)",
                 "INSERT INTO Bridge VALUES (1, 'BR1', 0)",
                 "INSERT INTO Bridge VALUES (2, 'BR2', 0)",
-                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT, PRIMARY KEY (parentName, parentID))");
+                ShippedSchema.Table("AssetDisposal"));
             // The disposals are read and written through the program's one database service.
             DatabaseService.TEMPHACK = database;
             data = new BulkDeleteDataSet(Register.Service(bridges), database);

@@ -31,6 +31,7 @@ using MyData.Core.CoreReporting.ReportHandlers;
 using MyData.Core.CoreReporting.SSAS_implementation.ClosingDifferenceReport;
 using MyData.Core.XtraReporting;
 using MyData.Metadata;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Core.Tests
@@ -58,8 +59,8 @@ namespace MyData.Core.Tests
             Register.Execute(database,
                 "CREATE TABLE Bridge (" + columns + ")",
                 "CREATE TABLE Bridge_archived (" + columns + ", _Timestamp DATETIME)",
-                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT, PRIMARY KEY (parentFormName, collectionName, itemValue))",
-                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT, PRIMARY KEY (parentName, parentID))",
+                ShippedSchema.Table("ComboBoxItems"),
+                ShippedSchema.Table("AssetDisposal"),
                 "INSERT INTO Bridge (uniqueID, assetID, assetName, invisible, " + dates + ") VALUES (1, 'BR1', 'Creek bridge', 0, '2010-07-01 00:00:00', '2020-06-30 00:00:00')",
                 "INSERT INTO Bridge (uniqueID, assetID, assetName, invisible, " + dates + ") VALUES (2, 'BR2', 'Mill bridge', 0, '2010-07-01 00:00:00', '2020-06-30 00:00:00')",
                 "INSERT INTO Bridge (uniqueID, assetID, assetName, invisible, " + dates + ") VALUES (3, 'BR3', 'New bridge', 0, '2023-09-01 00:00:00', '2023-09-01 00:00:00')",
@@ -102,7 +103,7 @@ namespace MyData.Core.Tests
         {
             int year = FinancialYearHelper.Instance.GetFinancialYear(new DateTime(2023, 7, 1));
             Register.Execute(database,
-                "CREATE TABLE Indexation (uniqueID INTEGER PRIMARY KEY, categoryIdentifier TEXT, componentIdentifier TEXT, indexationValue REAL, financialYear INT)",
+                ShippedSchema.Table("Indexation"),
                 "INSERT INTO Indexation VALUES (1, 'Bridge', 'Structure', 10, " + year + ")",
                 "UPDATE Bridge SET [" + Structure.RV + "] = 1100, [" + Structure.WDV + "] = 660 WHERE uniqueID = 2");
             database.ProviderType = "MyData.Core.Tests.Dbo";
@@ -132,7 +133,7 @@ namespace MyData.Core.Tests
         {
             ((FieldItem)bridges.DataMetadata.GetFieldItem("zone")).SetDescription("Zone");
             Register.Execute(database,
-                "CREATE TABLE FieldTracker (uniqueID INTEGER PRIMARY KEY, parentName TEXT, parentUniqueID INT, fieldName TEXT, changedValue TEXT, comments TEXT, changeDate DATETIME)",
+                ShippedSchema.Table("FieldTracker"),
                 "INSERT INTO FieldTracker VALUES (1, 'Bridge', 1, 'zone', 'North', NULL, '2024-02-01 10:00:00')",
                 "INSERT INTO FieldTracker VALUES (2, 'Bridge', 1, 'zone', 'South', NULL, '2024-03-05 13:00:00')",
                 "INSERT INTO FieldTracker VALUES (3, 'Bridge', 2, 'zone', 'East', NULL, '2024-02-01 10:00:00')");

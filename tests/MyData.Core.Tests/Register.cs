@@ -12,6 +12,7 @@ using MyData.Components.Component;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
 using MyData.Metadata;
+using MyData.Tests.Shared;
 
 namespace MyData.Core.Tests
 {
@@ -70,7 +71,7 @@ namespace MyData.Core.Tests
         public static DatabaseService FinancialYears(params IAssetCategoryMetadata[] categories)
         {
             var database = Database(
-                "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                ShippedSchema.Table("ValuationPeriods"),
                 "INSERT INTO ValuationPeriods VALUES (1, '2022-07-01 00:00:00', 1, '2023-06-30 23:59:59', '2023-07-15 10:00:00')",
                 "INSERT INTO ValuationPeriods VALUES (2, '2023-07-01 00:00:00', 0, NULL, NULL)");
             ValuationPeriodManager.Instance = new ValuationPeriodManager(database);

@@ -10,6 +10,7 @@ using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
+using MyData.Tests.Shared;
 
 namespace MyData.FleetAndPlantManagement.Tests
 {
@@ -92,7 +93,7 @@ namespace MyData.FleetAndPlantManagement.Tests
         public static void OpenFinancialYear(DateTime startDate)
         {
             var database = Database(
-                "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BOOLEAN, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                ShippedSchema.Table("ValuationPeriods"),
                 string.Format("INSERT INTO ValuationPeriods (startDate, closed) VALUES ('{0}', 0)", Date(startDate)));
             ValuationPeriodManager.Instance = new ValuationPeriodManager(database);
             ValuationPeriodManager.Instance.Initialise(new AssetRegisterService(new NoCategories()));

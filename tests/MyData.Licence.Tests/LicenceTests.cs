@@ -13,6 +13,7 @@ using Cysalix.Licence.UI.Controls;
 using MyData.Components.License;
 using MyData.Components.Services;
 using MyData.Licence;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Tests
@@ -51,7 +52,7 @@ namespace MyData.Tests
             using (DbCommand command = connection.CreateCommand())
             {
                 connection.Open();
-                command.CommandText = "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)";
+                command.CommandText = ShippedSchema.Table("VariableManager");
                 command.ExecuteNonQuery();
             }
             var variables = new VariableManagerService(database);

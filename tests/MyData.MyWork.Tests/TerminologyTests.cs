@@ -1,5 +1,6 @@
 using MyData.Components.Services;
 using MyData.MyWork.Terminology;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.MyWork.Tests
@@ -12,7 +13,7 @@ namespace MyData.MyWork.Tests
     {
         private static VariableManagerService VariableManager()
         {
-            var database = TestDatabase.Create("CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)");
+            var database = TestDatabase.Create(ShippedSchema.Table("VariableManager"));
             var variableManager = new VariableManagerService(database);
             // The cache is shared between instances: read this database's (empty) table.
             variableManager.RefreshCache();

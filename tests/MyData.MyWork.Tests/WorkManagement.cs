@@ -14,6 +14,7 @@ using MyData.Components.Contact;
 using MyData.Components.Contact.Contractor;
 using MyData.Components.Security;
 using MyData.Components.Services;
+using MyData.Tests.Shared;
 using MyData.Util;
 
 namespace MyData.MyWork.Tests
@@ -64,15 +65,15 @@ namespace MyData.MyWork.Tests
 
             var work = new WorkManagement();
             work.Database = TestDatabase.Create(
-                "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)",
-                "CREATE TABLE Users (username TEXT PRIMARY KEY, password TEXT, description TEXT, contactID TEXT)",
-                "CREATE TABLE Roles (role TEXT PRIMARY KEY, description TEXT, roleType INTEGER)",
-                "CREATE TABLE UserRole (username TEXT, role TEXT, PRIMARY KEY (username, role))",
-                "CREATE TABLE Permission (role TEXT, accessType TEXT, identifier TEXT, accessRight INTEGER, PRIMARY KEY (role, accessType, identifier))",
+                ShippedSchema.Table("VariableManager"),
+                ShippedSchema.Table("Users"),
+                ShippedSchema.Table("Roles"),
+                ShippedSchema.Table("UserRole"),
+                ShippedSchema.Table("Permission"),
                 "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                 string.Format("INSERT INTO Users VALUES ('admin', '{0}', 'Administrator', NULL)", new Hasher().Hash("admin", "secret")),
                 "INSERT INTO UserRole VALUES ('admin', 'admin')",
-                "CREATE TABLE ComboBoxItems (parentFormName TEXT, collectionName TEXT, itemValue TEXT, PRIMARY KEY (parentFormName, collectionName, itemValue))");
+                ShippedSchema.Table("ComboBoxItems"));
             // The editable lists (causes, priority factors and the like) are read from the database.
             ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(work.Database);
             work.Variables = new VariableManagerService(work.Database);
@@ -176,8 +177,8 @@ namespace MyData.MyWork.Tests
                 "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, assetID TEXT, assetName TEXT)",
                 "INSERT INTO Bridges VALUES (7, 'BR-7', 'Creek bridge'), (8, 'BR-8', 'Old bridge')",
                 "CREATE TABLE Status (uniqueID INTEGER PRIMARY KEY, parentName TEXT, parentID INTEGER, meter INTEGER, date DATETIME)",
-                "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE)",
-                "CREATE TABLE AssetDisposal (parentName TEXT, parentID INT, username TEXT, disposalDate DATETIME, comments TEXT, sellValue REAL, buyer TEXT, disposedBetweenC1andC2 BIT)",
+                ShippedSchema.Table("SubAssets"),
+                ShippedSchema.Table("AssetDisposal"),
                 "INSERT INTO AssetDisposal (parentName, parentID, username, disposalDate) VALUES ('Bridges', 8, 'admin', '2026-02-01')");
         }
         public IEnumerable<MyData.Components.AssetRegister.ValuationComponentDescriptor> ValuationOutputs { get { return new MyData.Components.AssetRegister.ValuationComponentDescriptor[0]; } }

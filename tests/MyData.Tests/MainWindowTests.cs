@@ -24,6 +24,7 @@ using MyData.Core.WebProtocol;
 using MyData.GIS;
 using MyData.ServiceLoader;
 using MyData.SplashScreen;
+using MyData.Tests.Shared;
 using MyData.Util;
 using Unity;
 using Xunit;
@@ -162,27 +163,27 @@ namespace MyData.Tests
             {
                 connection.Open();
                 foreach (string sql in tables.Concat(new[] {
-                    "CREATE TABLE ComboBoxItems (uniqueID INTEGER PRIMARY KEY, parentFormName, collectionName, itemValue)",
-                    "CREATE TABLE Weightings (uniqueID INTEGER PRIMARY KEY, FormName, ResultRef)",
-                    "CREATE TABLE ParameterWeights (uniqueID INTEGER PRIMARY KEY, WeightingID, ParameterRef, Weight)",
-                    "CREATE TABLE FieldTracker (uniqueID INTEGER PRIMARY KEY, parentName, parentUniqueID, fieldName, changedValue, comments, changeDate)",
-                    "CREATE TABLE ScalingRules (uniqueID INTEGER PRIMARY KEY, ruleID, indexValue, parentFormName, collectionName)",
-                    "CREATE TABLE ScalingRanges (uniqueID INTEGER PRIMARY KEY, ruleID, min, max)",
-                    "CREATE TABLE ScalingRaws (uniqueID INTEGER PRIMARY KEY, ruleID, rawValue)",
-                    "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT)",
-                    "CREATE TABLE CategoryConfig (CategoryIdentifier TEXT PRIMARY KEY, ClientAllowCreate BIT, ClientAllowUpdate BIT, ClientAllowDeleteOrDispose BIT, ClientAllowDataExchangeImport BIT, ClientAllowDataExchangeExport BIT, ClientWebserviceMode INT)",
-                    "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier TEXT PRIMARY KEY, PluginIdentifier TEXT)",
-                    "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                    ShippedSchema.Table("ComboBoxItems"),
+                    ShippedSchema.Table("Weightings"),
+                    ShippedSchema.Table("ParameterWeights"),
+                    ShippedSchema.Table("FieldTracker"),
+                    ShippedSchema.Table("ScalingRules"),
+                    ShippedSchema.Table("ScalingRanges"),
+                    ShippedSchema.Table("ScalingRaws"),
+                    ShippedSchema.Table("VariableManager"),
+                    ShippedSchema.Table("CategoryConfig"),
+                    ShippedSchema.Table("CategoryMasterPlugin"),
+                    ShippedSchema.Table("ValuationPeriods"),
                     "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
-                    "CREATE TABLE Users (username TEXT PRIMARY KEY, password TEXT, description TEXT, contactID TEXT)",
-                    "CREATE TABLE Roles (role TEXT PRIMARY KEY, description TEXT, roleType INTEGER)",
-                    "CREATE TABLE UserRole (username TEXT, role TEXT, PRIMARY KEY (username, role))",
-                    "CREATE TABLE Permission (role TEXT, accessType TEXT, identifier TEXT, accessRight INTEGER, PRIMARY KEY (role, accessType, identifier))",
-                    "CREATE TABLE ValuationPatterns (uniqueID INTEGER PRIMARY KEY, patternCode, description, rulCysalixCombinationID, wdvCysalixCombinationID)",
-                    "CREATE TABLE ValuationPatternStates (uniqueID INTEGER PRIMARY KEY, valuationPatternID, conditionScore, rulCysalixCombStateID, wdvCysalixCombStateID)",
+                    ShippedSchema.Table("Users"),
+                    ShippedSchema.Table("Roles"),
+                    ShippedSchema.Table("UserRole"),
+                    ShippedSchema.Table("Permission"),
+                    ShippedSchema.Table("ValuationPatterns"),
+                    ShippedSchema.Table("ValuationPatternStates"),
                     "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
                     "CREATE TABLE EnergyActivityDataRaw (AssetCategory TEXT, AssetUniqueID INTEGER)",
-                    "CREATE TABLE Documents (uniqueID INTEGER PRIMARY KEY, parentName, parentID, filename, description, category, sub_category, _Timestamp DATETIME, restrictaccess BIT)",
+                    ShippedSchema.Table("Documents"),
                     "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                     "INSERT INTO Users VALUES ('admin', '" + new Hasher().Hash("admin", "secret") + "', 'Administrator', NULL)",
                     "INSERT INTO UserRole VALUES ('admin', 'admin')",

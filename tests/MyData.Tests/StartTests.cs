@@ -10,6 +10,7 @@ using MyData.Core.Preferences;
 using MyData.Core.Version;
 using MyData.ServiceLoader;
 using MyData.SplashScreen;
+using MyData.Tests.Shared;
 using Unity;
 using Xunit;
 
@@ -41,14 +42,14 @@ namespace MyData.Tests
             using (DbCommand command = connection.CreateCommand())
             {
                 connection.Open();
-                command.CommandText = "CREATE TABLE ComboBoxItems (uniqueID INTEGER PRIMARY KEY, parentFormName, collectionName, itemValue); " +
-                                      "CREATE TABLE Weightings (uniqueID INTEGER PRIMARY KEY, FormName, ResultRef); " +
-                                      "CREATE TABLE ParameterWeights (uniqueID INTEGER PRIMARY KEY, WeightingID, ParameterRef, Weight); " +
-                                      "CREATE TABLE FieldTracker (uniqueID INTEGER PRIMARY KEY, parentName, parentUniqueID, fieldName, changedValue, comments, changeDate); " +
-                                      "CREATE TABLE ScalingRules (uniqueID INTEGER PRIMARY KEY, ruleID, indexValue, parentFormName, collectionName); " +
-                                      "CREATE TABLE ScalingRanges (uniqueID INTEGER PRIMARY KEY, ruleID, min, max); " +
-                                      "CREATE TABLE ScalingRaws (uniqueID INTEGER PRIMARY KEY, ruleID, rawValue); " +
-                                      "CREATE TABLE VariableManager ([Key] TEXT PRIMARY KEY, [Value] TEXT); " +
+                command.CommandText = ShippedSchema.Table("ComboBoxItems") + "; " +
+                                      ShippedSchema.Table("Weightings") + "; " +
+                                      ShippedSchema.Table("ParameterWeights") + "; " +
+                                      ShippedSchema.Table("FieldTracker") + "; " +
+                                      ShippedSchema.Table("ScalingRules") + "; " +
+                                      ShippedSchema.Table("ScalingRanges") + "; " +
+                                      ShippedSchema.Table("ScalingRaws") + "; " +
+                                      ShippedSchema.Table("VariableManager") + "; " +
                                       "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyVersion.FullVersion + "')";
                 command.ExecuteNonQuery();
             }

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using MyData.Tests.Shared;
 using myDataWebService.Data.FaultContracts;
 using myDataWebService.Engine;
 using myDataWebService.Services.DocumentService;
@@ -18,7 +19,7 @@ namespace myDataWebService.Tests
         public void ARestrictedDocumentIsNotListedAndIsRefused()
         {
             var service = new ServiceInstance(
-                "CREATE TABLE Documents (uniqueID INTEGER PRIMARY KEY, parentName, parentID INTEGER, filename, description, category, sub_category, _Timestamp, restrictaccess BOOLEAN); " +
+                ShippedSchema.Table("Documents") + "; " +
                 "INSERT INTO Documents VALUES (1, 'Bridges', 7, 'plan.pdf', 'Plan', 'Drawings', NULL, NULL, 0); " +
                 "INSERT INTO Documents VALUES (2, 'Bridges', 7, 'audit.pdf', 'Audit', 'Reports', NULL, NULL, 1)");
             string folder = service.Folder;

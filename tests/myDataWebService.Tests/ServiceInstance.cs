@@ -5,6 +5,7 @@ using System.Linq;
 using Cysalix.Data.Database;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
+using MyData.Tests.Shared;
 using MyData.Util;
 using myDataWebService.Engine;
 using myDataWebService.Engine.SelviLia;
@@ -31,10 +32,10 @@ namespace myDataWebService.Tests
                 connection.Open();
                 command.CommandText =
                     "CREATE TABLE Bridges_archived (uniqueID, assetID, _Timestamp); " + // the opening values' archive, empty
-                    "CREATE TABLE CategoryConfig (CategoryIdentifier PRIMARY KEY, ClientAllowCreate, ClientAllowUpdate, ClientAllowDeleteOrDispose, ClientAllowDataExchangeImport, ClientAllowDataExchangeExport, ClientWebserviceMode INT); " +
+                    ShippedSchema.Table("CategoryConfig") + "; " +
                     "INSERT INTO CategoryConfig (CategoryIdentifier, ClientWebserviceMode) VALUES ('Bridges', 1); " +
-                    "CREATE TABLE CategoryMasterPlugin (CategoryIdentifier PRIMARY KEY, PluginIdentifier); " +
-                    "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BOOLEAN, close1Timestamp DATETIME, close2Timestamp DATETIME); " +
+                    ShippedSchema.Table("CategoryMasterPlugin") + "; " +
+                    ShippedSchema.Table("ValuationPeriods") + "; " +
                     "INSERT INTO ValuationPeriods (startDate, closed) VALUES ('2023-07-01 00:00:00', 0)";
                 command.ExecuteNonQuery();
             }

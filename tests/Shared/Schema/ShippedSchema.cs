@@ -23,26 +23,21 @@ namespace MyData.Tests.Shared
             return identity.Replace(script, "INTEGER PRIMARY KEY AUTOINCREMENT");
         }
 
+        private static Dictionary<string, string> statements;
+
         /// <summary>
-        /// The CREATE TABLE statements of the named tables of the main database (ReportTables: of
-        /// the report database), in SQLite's words.
+        /// The CREATE TABLE statement of the named table of the main database, in SQLite's words.
         /// </summary>
-        internal static string[] Tables(params string[] names)
+        internal static string Table(string name)
         {
-            return tables(new MyDataDBScriptService(AppDomain.CurrentDomain.BaseDirectory), names);
-        }
-
-        internal static string[] ReportTables(params string[] names)
-        {
-            return tables(new ReportDBScriptService(AppDomain.CurrentDomain.BaseDirectory), names);
-        }
-
-        private static string[] tables(IDBScriptServices scripts, string[] names)
-        {
-            Dictionary<string, string> statements = scripts.GetDBScripts().SelectMany(script => go.Split(script))
-                .Where(batch => createTable.IsMatch(batch))
-                .ToDictionary(batch => createTable.Match(batch).Groups[1].Value, ForSqlite);
-            return names.Select(name => statements[name]).ToArray();
+            if (statements == null)
+            {
+                statements = new MyDataDBScriptService(AppDomain.CurrentDomain.BaseDirectory).GetDBScripts()
+                    .SelectMany(script => go.Split(script))
+                    .Where(batch => createTable.IsMatch(batch))
+                    .ToDictionary(batch => createTable.Match(batch).Groups[1].Value, ForSqlite);
+            }
+            return statements[name];
         }
     }
 }

@@ -54,7 +54,7 @@ namespace MyData.BookingManagement.Tests
                 "INSERT INTO Halls VALUES (1, 'H1', 'Town Hall', 'CBD', 'Hall', 0)",
                 "INSERT INTO Halls VALUES (2, 'H2', 'Scout Hall', 'Riverside', 'Hall', 0)",
                 "CREATE TABLE Halls_archived (uniqueID INTEGER, assetID TEXT, assetName TEXT, segmentID TEXT, assetClass TEXT, invisible BIT, _Timestamp DATETIME)",
-                "CREATE TABLE ValuationPeriods (uniqueID INTEGER PRIMARY KEY, startDate DATETIME, closed BIT, close1Timestamp DATETIME, close2Timestamp DATETIME)",
+                ShippedSchema.Table("ValuationPeriods"),
                 "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
                 "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
                 "INSERT INTO Booking VALUES ('Bridges', 1)",

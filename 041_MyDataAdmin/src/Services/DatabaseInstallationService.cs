@@ -343,6 +343,29 @@ namespace MyData.Admin.Services
             actionItems.Add(new InstallSmpGisTableProgressItem(DbConnection, "Customer request GIS Table",
                 SMPGISTYPE.CustomerRequest));
 
+            // The patch index starts at 1 and the script index at 0. Their final values are stored
+            // so the report database steps continue numbering where these stop.
+            int countPatchIndex = 1;
+            int scriptIndex = 0;
+            // A blank database gets the full script set before the steps below, which read and write
+            // the tables the scripts make (valuation periods, variable manager, weightings, scaling).
+            if (isDatabaseCreated && IsBlankMyDataDatabase())
+            {
+                List<String> dbScriptList = dbScriptServices.GetDBScripts().ToList();
+                var scriptFileNames = dbScriptServices.ScriptNames;
+
+                actionItems.Add(new NotificationProgressItem(String.Format("Installing Database scripts...."), false));
+                // Scripts and names are paired by position, so ScriptNames must have at least
+                // as many entries as GetDBScripts returns.
+                for (int i = 0; i < dbScriptList.Count; i++)
+                {
+                    string sqlQuery = dbScriptList[i];
+                    string fileName = scriptFileNames[i];
+                    actionItems.Add(new InstallDBScriptsProgressItem(scriptIndex, fileName, sqlQuery, DbConnection, DatabaseService));
+                    scriptIndex++;
+                }
+            }
+
             actionItems.Add(new InsertSpatialReferenceProgressItem(DbConnection, assetRegisterService,
              "Insert spatial reference data"));
 
@@ -364,35 +387,17 @@ namespace MyData.Admin.Services
                 ScalingRulesManager.Manager, assetRegisterService));
 
 
-            // The patch index starts at 1 and the script index at 0. Their final values are stored
-            // so the report database steps continue numbering where these stop.
-            int countPatchIndex = 1;
-            int scriptIndex = 0;
             //Install Database scripts and Install patches
             if (isDatabaseCreated)
             {
                 RequiredPatches requiredPatches = new RequiredPatches(assetRegisterService,
                     DatabaseService);
 
-                // A blank database gets the full script set, the admin password and every required
-                // patch marked as installed (true). An existing database gets the patches run with
-                // the flag false instead.
+                // A blank database (its scripts queued above) gets the admin password and every
+                // required patch marked as installed (true). An existing database gets the patches
+                // run with the flag false instead.
                 if (IsBlankMyDataDatabase())
                 {
-                    List<String> dbScriptList = dbScriptServices.GetDBScripts().ToList();
-                    var scriptFileNames = dbScriptServices.ScriptNames;
-
-                    actionItems.Add(new NotificationProgressItem(String.Format("Installing Database scripts...."), false));
-                    // Scripts and names are paired by position, so ScriptNames must have at least
-                    // as many entries as GetDBScripts returns.
-                    for (int i = 0; i < dbScriptList.Count; i++)
-                    {
-                        string sqlQuery = dbScriptList[i];
-                        string fileName = scriptFileNames[i];
-                        actionItems.Add(new InstallDBScriptsProgressItem(scriptIndex, fileName, sqlQuery, DbConnection, DatabaseService));
-                        scriptIndex++;
-                    }
-
                     //Set Default Admin Password
                     //we need to get encrypted password using DatabaseService
                     actionItems.Add(new SetAdminUserProgressItem(DatabaseService, adminPassword));

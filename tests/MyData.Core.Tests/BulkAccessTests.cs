@@ -27,7 +27,7 @@ namespace MyData.Core.Tests
             public string Hash(string username, string password) { return GenerateHash(username, password); }
         }
 
-        private static AccessControlManager SignedIn(string username, string password)
+        internal static AccessControlManager SignedIn(string username, string password)
         {
             var hasher = new Users(null);
             DatabaseService database = Register.Database(

@@ -2,11 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using Cysalix.Controls.DataExchange.DataContainer.Entity;
 using Cysalix.Data.Database;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using MyData.Components.Services;
+using MyData.Core.BulkDelete;
 using MyData.Core.BulkDelete.DataExchange;
+using MyData.Tests;
 using MyData.Tests.Shared;
 using Xunit;
 
@@ -72,6 +77,77 @@ namespace MyData.Core.Tests
             Assert.Contains(errors, error => error.StartsWith("DisposalDate:Disposal date must be between"));
             Assert.Contains("AssetId:Asset already in list.", errors);
             Assert.Contains("AssetId:No matching asset.", errors);
+        }
+
+        /// <summary>
+        /// The wizard as the Tools menu opens it, over a workbook of two disposals and one unknown
+        /// asset: the chosen sheet is mapped to the disposals once its read has ended, and the
+        /// preview shows its rows, the unknown asset in error.
+        /// </summary>
+        [Fact]
+        public void TheWizardMapsTheChosenSheetAndPreviewsItsRowsTheUnknownAssetInError()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            SpreadsheetGear.IWorkbook workbook = SpreadsheetGear.Factory.GetWorkbook();
+            object[][] cells =
+            {
+                new object[] { "AssetCategoryLabel", "AssetId", "DisposalDate", "Comments" },
+                new object[] { "Bridges", "BR1", new DateTime(2024, 1, 10), "Washed away" },
+                new object[] { "Bridges", "BR2", new DateTime(2024, 2, 1), "Demolished" },
+                new object[] { "Bridges", "BR9", new DateTime(2024, 2, 1), "Unknown" },
+            };
+            for (int row = 0; row < cells.Length; row++)
+                for (int column = 0; column < cells[row].Length; column++)
+                    workbook.Worksheets[0].Cells[row, column].Value = cells[row][column];
+            workbook.Worksheets[0].Cells["C2:C4"].NumberFormat = "dd/mm/yyyy";
+            workbook.SaveAs(path, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
+            var service = new BulkDeleteService(Register.Service(new Register.Category("Bridge", "Bridges")), BulkAccessTests.SignedIn("admin", "secret"),
+                new MessageService(null, null), database, new AssetDeleteValidationService(null));
+
+            string mapping = null;
+            List<string> preview = null;
+            List<KeyValuePair<string, string>> refused = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    var wizard = Application.OpenForms.OfType<BulkDeleteWizardForm>().FirstOrDefault(form => form.Visible);
+                    if (wizard == null) return;
+                    timer.Stop();
+                    Action next = () => all(wizard).OfType<Button>().First(button => button.Text == "&Next >").PerformClick();
+                    next();
+                    // what the file dialog sets, then the sheet chosen
+                    wizard.SelectSourceDataContext.FilePath = path;
+                    all(wizard).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(box => box.Name == "worksheetCB").SelectedIndex = 0;
+                    next();
+                    var tables = wizard.dataContext.TransformationDetails.MappingDetails.Mappings.Single();
+                    mapping = tables.Source.TableName + " - " + tables.Target.TableName;
+                    next(); // no profile
+                    all(wizard).OfType<Button>().First(button => button.Text == "Auto map").PerformClick();
+                    next();
+                    var grid = all(wizard).OfType<DevExpress.XtraGrid.GridControl>().Single();
+                    preview = ((System.Collections.IList)grid.DataSource).Cast<RowObjectWrapper>()
+                        .Select(row => System.ComponentModel.TypeDescriptor.GetProperties(row)["AssetId"].GetValue(row) + ":" + row["AssetId"]).ToList();
+                    refused = MessageBoxes.Capture(next);
+                    wizard.DialogResult = DialogResult.Cancel;
+                };
+                timer.Start();
+                Assert.False(service.BulkDelete());
+            }
+
+            Assert.Equal("Sheet1 - BulkDeleteAsset", mapping);
+            Assert.Equal(new[] { "BR1:", "BR2:", "BR9:No matching asset." }, preview);
+            Assert.Equal("Please fix the errors before proceeding.", Assert.Single(refused).Value);
+            Assert.Equal("0", Register.Query(database, "SELECT COUNT(*) FROM AssetDisposal"));
+        }
+
+        private static IEnumerable<Control> all(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (var nested in all(child)) yield return nested;
+            }
         }
     }
 }

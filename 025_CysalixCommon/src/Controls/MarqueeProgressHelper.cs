@@ -13,15 +13,53 @@ namespace Cysalix.Controls.ProgressControl
     public static class MarqueeProgressHelper
     {
         private static readonly Dictionary<object, MarqueeProgressForm> progressForms = new Dictionary<object, MarqueeProgressForm>();
+        // Owners whose work ended (CloseProgressForm off a UI thread) before their window was open.
+        private static readonly HashSet<object> endedBeforeShown = new HashSet<object>();
 
+        /// <summary>
+        /// Shows the window modally over the owner's form and returns once CloseProgressForm (a
+        /// worker's completion, which the window's message loop delivers) has closed it, or at once
+        /// when the work has already ended.
+        /// </summary>
         public static void ShowProgressForm(object owner, string status)
         {
-            CloseProgressForm(owner);
+            MarqueeProgressForm progressForm = Show(owner, status, true);
+            if (progressForm == null)
+            {
+                return;
+            }
+            try
+            {
+                progressForm.ShowDialog(progressForm.Owner);
+            }
+            finally
+            {
+                progressForm.Waiting = false;
+                // Hidden (not closed) it stays the owner's, to be shown again or closed.
+                if (GetProgressForm(owner) != progressForm)
+                {
+                    progressForm.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the owner's window; a modeless one is shown at once, for work done on the UI thread.
+        /// </summary>
+        internal static MarqueeProgressForm Show(object owner, string status, bool modal)
+        {
+            close(owner, false);
 
             MarqueeProgressForm progressForm = new MarqueeProgressForm();
             progressForm.Status = status;
+            progressForm.Waiting = modal;
             lock (progressForms)
             {
+                if (modal && endedBeforeShown.Remove(owner))
+                {
+                    progressForm.Dispose();
+                    return null;
+                }
                 progressForms[owner] = progressForm;
             }
 
@@ -33,13 +71,14 @@ namespace Cysalix.Controls.ProgressControl
                 progressForm.Location = new Point(
                     ownerForm.Left + (ownerForm.Width - progressForm.Width) / 2,
                     ownerForm.Top + (ownerForm.Height - progressForm.Height) / 2);
-                progressForm.Show(ownerForm);
+                progressForm.Owner = ownerForm;
             }
-            else
+            if (!modal)
             {
                 progressForm.Show();
+                progressForm.Refresh();
             }
-            progressForm.Refresh();
+            return progressForm;
         }
 
         public static void UpdateStatus(object owner, string status)
@@ -67,22 +106,48 @@ namespace Cysalix.Controls.ProgressControl
 
         public static void CloseProgressForm(object owner)
         {
+            close(owner, true);
+        }
+
+        private static void close(object owner, bool workEnded)
+        {
             MarqueeProgressForm progressForm;
             lock (progressForms)
             {
                 if (!progressForms.TryGetValue(owner, out progressForm))
                 {
+                    if (workEnded && !Application.MessageLoop)
+                    {
+                        endedBeforeShown.Add(owner);
+                    }
                     return;
                 }
                 progressForms.Remove(owner);
+                progressForm.Ended = true;
             }
-            progressForm.Close();
-            progressForm.Dispose();
+            if (progressForm.InvokeRequired)
+            {
+                progressForm.BeginInvoke(new MethodInvoker(progressForm.Close));
+            }
+            else if (progressForm.IsHandleCreated)
+            {
+                progressForm.Close();
+            }
+            if (!progressForm.Waiting)
+            {
+                progressForm.Dispose();
+            }
         }
 
-        private class MarqueeProgressForm : Form
+        internal class MarqueeProgressForm : Form
         {
             private readonly Label statusLabel = new Label();
+
+            /// <summary>Closed before its modal window came up (its work ended first).</summary>
+            public volatile bool Ended;
+
+            /// <summary>Its ShowProgressForm is waiting on it, and disposes it once closed.</summary>
+            public volatile bool Waiting;
 
             public MarqueeProgressForm()
             {
@@ -101,6 +166,15 @@ namespace Cysalix.Controls.ProgressControl
                 ShowInTaskbar = false;
                 StartPosition = FormStartPosition.CenterScreen;
                 Text = "Please wait";
+            }
+
+            protected override void OnShown(EventArgs e)
+            {
+                base.OnShown(e);
+                if (Ended)
+                {
+                    Close();
+                }
             }
 
             public string Status

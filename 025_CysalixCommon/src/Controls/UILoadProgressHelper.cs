@@ -8,7 +8,7 @@ namespace Cysalix.Controls.ProgressControl
     {
         public static void Show(object owner, string message)
         {
-            MarqueeProgressHelper.ShowProgressForm(owner, message);
+            MarqueeProgressHelper.Show(owner, message, false);
         }
 
         public static void Close(object owner)

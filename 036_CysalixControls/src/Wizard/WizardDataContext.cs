@@ -104,12 +104,15 @@ namespace Cysalix.Controls.Wizard
             {
                 return;
             }
-            form.StartProgress(status);
             if (progressRunning)
             {
+                form.StartProgress(status);
                 return;
             }
             progressRunning = true;
+            // The progress window is modal until FinishProgress; hidden (a preview shown over it),
+            // it no longer holds the caller, which waits here instead.
+            form.StartProgress(status);
             while (progressRunning)
             {
                 Application.DoEvents();

@@ -210,8 +210,7 @@ namespace MyData.Core.BulkAssetIDChange
                 return;
 
             transformData_inBackground();
-            // The worker has only started here; the preview binds to the table that the transform
-            // fills.
+            // The transform has filled the table the preview binds to.
             _view.ViewDataDataContext.Table = DataContainer.MainTable;
         }
 

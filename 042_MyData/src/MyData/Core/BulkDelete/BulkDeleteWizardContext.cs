@@ -217,11 +217,10 @@ namespace MyData.Core.BulkDelete
         {
             if (!ValidateSelectSourcePage())
                 return;
-            // Starts asynchronously, so the path and worksheet below are stored before the worker
-            // ends; the worker compares against them to decide on a rebuild and a remap.
+            // Returns once the read has ended (its progress window is modal), so the worker and its
+            // completion compare against the previous path and worksheet to decide on a rebuild
+            // and a remap; they are stored only after.
             createTransformationDetails_inBackgroundThread();
-            // Updated only after the background read starts so requireNewTransformationDetails
-            // still sees the old path.
             _currFilePath = _view.SelectSourceDataContext.FilePath;
             _currWorksheet = _view.SelectSourceDataContext.Worksheet;
 
@@ -250,8 +249,8 @@ namespace MyData.Core.BulkDelete
         {
             if (!this.ValidateColumnMappingPage())
                 return;
-            // The worker runs asynchronously, so the table handed to the preview is the
-            // container's main table object, filled in place as the transform proceeds.
+            // Returns once the transform has filled the container's main table, which the preview
+            // shows.
             transformData_inBackground();
             _view.ViewDataDataContext.Table = this.dataContainer.MainTable;
         }
@@ -314,8 +313,7 @@ namespace MyData.Core.BulkDelete
         void createTransformationDetails()
         {
 
-            // Checked again on the worker because _currFilePath is assigned on the UI thread right
-            // after the worker starts.
+            // Checked again on the worker; _currFilePath is assigned on the UI thread once it ends.
             if (!requireNewTransformationDetails())
                 return;
 

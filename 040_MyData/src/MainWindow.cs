@@ -247,8 +247,10 @@ namespace MyData
                 myWorkManager.RegisterAssetIndividualManager(fleetAndPlantManager.MetaData.Identifier, fleetAndPlantManager);
                 fleetAndPlantManager.RegisterDataStore();
                 fleetAndPlantManager.RegisterMainNavPane(mainWindowNavBarControl);
-                fleetAndPlantManager.RegisterReports(tsmMenuReport);
+                if (_packageDescriptor.IsAssetSpecificReportOn) fleetAndPlantManager.RegisterReports(assetSpecificReportToolStripMenuItem);
             }
+            // the asset-specific reports of the individual managers, shown when the licence allows them
+            assetSpecificReportToolStripMenuItem.Visible = assetSpecificReportToolStripMenuItem.HasDropDownItems;
 
             // one documents form a key, titled by its nav item: a child of this window, made once and
             // shown again by its nav link; its documents are kept under the key's name and number

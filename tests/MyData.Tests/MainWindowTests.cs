@@ -47,8 +47,10 @@ namespace MyData.Tests
                 Assert.Contains("Booking Management", groups);
                 Assert.Contains("Sustainability", groups);
                 Assert.Contains("Strategic Maintenance Planning", groups);
-                // the shipped register has no Fleet category: the fleet module is not made
+                // the shipped register has no Fleet category: the fleet module is not made, and no
+                // asset-specific report is offered
                 Assert.DoesNotContain("Fleet And Plant", groups);
+                Assert.False(MenuItem(window, "assetSpecificReportToolStripMenuItem").Available);
 
                 // a module's nav pane entry opens its screen in the main window
                 navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Booking Management");
@@ -139,6 +141,23 @@ namespace MyData.Tests
             {
                 GisUnitOfWorkHelper.SharedDirectoryPath = shared;
             }
+        }
+
+        /// <summary>
+        /// On a site without SSAS (the example configuration), both SSAS report items answer that SSAS is
+        /// not configured.
+        /// </summary>
+        [Fact]
+        public void TheSsasReportsReportThatSsasIsNotConfigured()
+        {
+            WithMainWindow(window =>
+            {
+                foreach (string item in new[] { "reconciledSSASReportToolStripMenuItem", "closingDifferenceSSASReportToolStripMenuItem" })
+                {
+                    var shown = MessageBoxes.Capture(() => MenuItem(window, item).PerformClick());
+                    Assert.EndsWith("Error: SSAS hass not configured.", Assert.Single(shown).Value);
+                }
+            });
         }
 
         /// <summary>
@@ -274,7 +293,7 @@ namespace MyData.Tests
         }
 
         /// <summary>The components a start registers, taken away as a new process starts without them.</summary>
-        private static void ClearToolKit()
+        internal static void ClearToolKit()
         {
             var components = (System.Collections.IDictionary)typeof(AppToolKit).GetField("components", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(AppToolKit.GetInstance());
             lock (components) components.Clear();
@@ -295,7 +314,7 @@ namespace MyData.Tests
             public string Hash(string username, string password) { return GenerateHash(username, password); }
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        internal static System.Collections.Generic.IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(control => new[] { control }.Concat(All(control)));
         }

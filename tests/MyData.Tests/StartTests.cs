@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Cysalix.Data.Database;
 using Cysalix.Licence;
+using DevExpress.XtraEditors;
 using MyData.Components.Security;
 using MyData.Core;
 using MyData.Core.Preferences;
@@ -11,6 +12,7 @@ using MyData.Core.Version;
 using MyData.ServiceLoader;
 using MyData.SplashScreen;
 using MyData.Tests.Shared;
+using System.Windows.Forms;
 using Unity;
 using Xunit;
 
@@ -26,6 +28,50 @@ namespace MyData.Tests
             var box = Assert.Single(shown);
             Assert.StartsWith("The link mydata:assetCategory=Roads&assetID=7 cannot be opened", box.Value);
             Assert.DoesNotContain(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(), form => form is SplashViewDialog);
+        }
+
+        /// <summary>
+        /// Back on the start screen, once the chosen configuration has stopped the start (the example's
+        /// SQL Server does not run here), offers every configuration slot and the + again, and the
+        /// configuration is chosen again.
+        /// </summary>
+        [Fact]
+        public void BackOnTheStartScreenOffersEveryConfigurationSlotAndTheAddAgain()
+        {
+            string config = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".config");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Council.config"), config);
+            try
+            {
+                using (var view = new SplashViewDialog(null, false))
+                {
+                    new SplashViewPresenter(view, new MyDataServiceHelper(), new MyDataConfigSection { GlobalConfigPath = config },
+                                            Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml")).ShowSplashView();
+                    var chosen = new System.Collections.Generic.List<string>();
+                    view.ConfigurationFileSelected += chosen.Add;
+                    // the four slots and the + (addNew..., configure1... to configure4...)
+                    var slots = MainWindowTests.All(view).OfType<PictureEdit>().OrderBy(edit => edit.Name).ToList();
+                    Assert.Equal(5, slots.Count);
+                    Click(slots[1]);
+                    Assert.False(slots[2].Visible);
+
+                    MainWindowTests.All(view).OfType<Button>().Single(button => button.Text == "Back").PerformClick();
+                    Assert.All(slots, slot => Assert.True(slot.Visible, slot.Name));
+                    Click(slots[1]);
+                    Assert.Equal(new[] { config, config }, chosen);
+                }
+            }
+            finally
+            {
+                // the components the start registered, as a new process starts without them
+                MainWindowTests.ClearToolKit();
+            }
+        }
+
+        private static void Click(PictureEdit slot)
+        {
+            typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(slot, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            Application.DoEvents();
         }
 
         /// <summary>

@@ -331,7 +331,7 @@ namespace MyData.ServiceLoader
 
             // The reporting service uses the report database, not the main database service.
             _serviceUnityContainer.RegisterInstance<IReportingService>(new ReportingService(_reportDatabaseService,
-                                                                                            ssasService));
+                                                                                            ssasService) { UseSSAS = preferenceSystem.IsSSASEnabled });
         }
 
         /// <summary>
@@ -347,7 +347,10 @@ namespace MyData.ServiceLoader
 
                 // This registration replaces any earlier IVariableManagerService, and the managers
                 // below are given this instance.
-                VariableManagerService variableManagerService = new VariableManagerService(_databaseService, false);
+                // The start reads the variables of its own database: the cache is shared by every instance,
+                // and what an earlier start (another configuration, chosen before Back) left is dropped.
+                VariableManagerService variableManagerService = new VariableManagerService(_databaseService, true);
+                variableManagerService.RefreshCache();
                 _serviceUnityContainer.RegisterInstance<IVariableManagerService>(variableManagerService);
 
                 // Collections etc

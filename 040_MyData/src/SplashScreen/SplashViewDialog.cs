@@ -180,6 +180,8 @@ namespace MyData.SplashScreen
 
         public void ShowConfigSelectionScreen()
         {
+            // every slot and the + again, as they were before a configuration was chosen
+            configurationControl.ResetLayout();
             ShowContent(configurationControl);
         }
 

@@ -60,12 +60,12 @@ namespace MyData.Components.Services.SSASReporting.Implementation
 
         /// <summary>
         /// Returns the first problem as a message, or an empty string when everything passes.
-        /// Configuration is checked before either live connection is tried, and SSAS is checked
-        /// before the database.
+        /// Configuration (SSAS in use, its connection, the database's) is checked before either
+        /// live connection is tried, and SSAS is checked before the database.
         /// </summary>
         public string ValidateConnection()
         {
-            if (string.IsNullOrEmpty(SSASConnectionString)) return "SSAS hass not configured.";
+            if (!UseSSAS || string.IsNullOrEmpty(SSASConnectionString)) return "SSAS hass not configured.";
             if (string.IsNullOrEmpty(ReportDBConnectionString)) return "Reporting database has not been configured.";
 
             string ssasConnectionStatus = this.SSASService.ValidateConnection();

@@ -261,7 +261,8 @@ namespace DevExpress.Utils
             if (!string.IsNullOrEmpty(args.Title) && (args.SuperTip == null || args.SuperTip.IsEmpty)) text = args.Title + Environment.NewLine + text;
             if (string.IsNullOrEmpty(text)) return false;
             LastShownText = text;
-            if (control.IsHandleCreated && control.Visible) toolTip.Show(text, control, location, AutoPopDelay);
+            // shown on a form only (Windows Forms' tool tip fails for a control taken off its form, as a hover can come after that)
+            if (control.IsHandleCreated && control.Visible && control.FindForm() != null) toolTip.Show(text, control, location, AutoPopDelay);
             return true;
         }
 

@@ -189,9 +189,8 @@ namespace MyData.Tests
                 form.Show();
                 Application.DoEvents();
 
-                // the tree lists the category with its count of assets
-                var category = Assert.Single(presenter.AssetCategories.Cast<AssetCategoryTreePresenter.BindingObject>());
-                Assert.Equal("Bridges  (1)", category.DisplayNameWithCount);
+                // the tree lists the categories with their counts of assets
+                Assert.Equal(new[] { "Bridges  (1)", "Fleet  (0)" }, presenter.AssetCategories.Cast<AssetCategoryTreePresenter.BindingObject>().Select(category => category.DisplayNameWithCount));
                 // picking it opens the category's record view and lists its assets; picking the asset shows it
                 var shown = MessageBoxes.Capture(() =>
                 {
@@ -360,7 +359,7 @@ namespace MyData.Tests
                 Application.DoEvents();
                 add.PerformClick();
                 watcher.Join();
-                Assert.Equal(new[] { "Bridges" }, categories);
+                Assert.Equal(new[] { "Bridges", "Fleet" }, categories);
                 Assert.Equal(new[] { "BR-8 - Old Ford Bridge" }, assets);
             }
             finally
@@ -382,9 +381,9 @@ namespace MyData.Tests
                 all(view).OfType<SimpleButton>().Single(button => button.Text == "Open All").PerformClick();
 
                 var results = (DataTable)all(view).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource;
-                Assert.Equal(new object[] { "Bridges", "Successed" }, results.Rows[0].ItemArray.Take(2));
-                Assert.Equal("1 categories opened.", messages.Shown.Last());
-                Assert.Equal("Bridges", navigation.CurrentAssetCategoryName);
+                Assert.Equal(new object[] { "Bridges", "Successed", "Fleet", "Successed" }, results.Rows.Cast<DataRow>().Where(row => row["Result"] != DBNull.Value).SelectMany(row => row.ItemArray.Take(2)));
+                Assert.Equal("2 categories opened.", messages.Shown.Last());
+                Assert.Equal("Fleet", navigation.CurrentAssetCategoryName);
             }
             finally
             {

@@ -47,10 +47,11 @@ namespace MyData.Tests
                 Assert.Contains("Booking Management", groups);
                 Assert.Contains("Sustainability", groups);
                 Assert.Contains("Strategic Maintenance Planning", groups);
-                // the shipped register has no Fleet category: the fleet module is not made, and no
-                // asset-specific report is offered
-                Assert.DoesNotContain("Fleet And Plant", groups);
-                Assert.False(MenuItem(window, "assetSpecificReportToolStripMenuItem").Available);
+                // the shipped register's Fleet category: the fleet module is made, its reports offered
+                // under Reports > Asset Specific
+                Assert.Contains("Fleet And Plant", groups);
+                Assert.True(MenuItem(window, "assetSpecificReportToolStripMenuItem").Available);
+                Assert.Contains(MenuItem(window, "assetSpecificReportToolStripMenuItem").DropDownItems.Cast<ToolStripItem>(), item => item.Text == "Fleet And Plant");
 
                 // a module's nav pane entry opens its screen in the main window
                 navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Booking Management");
@@ -165,10 +166,11 @@ namespace MyData.Tests
         /// sign-in have passed: the licence refuses on this machine, so the test begins behind it,
         /// registering the program's own package descriptor as the licence step does.
         /// </summary>
-        private static void WithMainWindow(Action<MainWindow> job, IAssetIndexParser register = null)
+        private static void WithMainWindow(Action<MainWindow> job)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
-            var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
+            // SQLite where SQL Server would be, with its varchar(max) cast (the work-management asset lookup's)
+            var database = new DatabaseService("Data Source=" + file) { ProviderType = "MyData.Tests.SqlServerOnSqlite" };
             // the shipped tables (a category's table with its archive), and the start's own
             var tables = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "DB"), "*.xml").SelectMany(xml =>
             {
@@ -200,6 +202,7 @@ namespace MyData.Tests
                     ShippedSchema.Table("Permission"),
                     ShippedSchema.Table("ValuationPatterns"),
                     ShippedSchema.Table("ValuationPatternStates"),
+                    "CREATE TABLE WorkManagementAsset (AssetCategory TEXT, UniqueId INTEGER)",
                     "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
                     "CREATE TABLE EnergyActivityDataRaw (AssetCategory TEXT, AssetUniqueID INTEGER)",
                     ShippedSchema.Table("Documents"),
@@ -218,7 +221,7 @@ namespace MyData.Tests
             ClearToolKit();
             try
             {
-                Start(database, job, register ?? new NoCategories());
+                Start(database, job);
             }
             finally
             {
@@ -226,7 +229,7 @@ namespace MyData.Tests
             }
         }
 
-        private static void Start(DatabaseService database, Action<MainWindow> job, IAssetIndexParser register)
+        private static void Start(DatabaseService database, Action<MainWindow> job)
         {
             var helper = new MyDataServiceHelper();
             using (var view = new SplashViewDialog(null, false))
@@ -246,9 +249,6 @@ namespace MyData.Tests
                 Assert.False(helper.ValidateLicense());
                 helper.RegisterBasicServices();
                 helper.InitAccessControlManager();
-                // the work-management asset lookup's SQL is SQL Server's (varchar(max)), which SQLite
-                // can not read: the window is shown over a register without categories
-                helper.ServiceUnityContainer.RegisterInstance<IAssetRegisterService>(new AssetRegisterService(register));
                 Assert.True(helper.ServiceUnityContainer.Resolve<IAccessControlManager>().AuthenticateUser("admin", "secret"));
 
                 using (var window = new MainWindow(presenter, new ProtocolHandler(new string[0])))
@@ -297,14 +297,6 @@ namespace MyData.Tests
         {
             var components = (System.Collections.IDictionary)typeof(AppToolKit).GetField("components", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(AppToolKit.GetInstance());
             lock (components) components.Clear();
-        }
-
-        private class NoCategories : IAssetIndexParser
-        {
-            public System.Collections.Generic.IDictionary<string, IAssetCategoryMetadata> GenerateAssetDictionary()
-            {
-                return new System.Collections.Generic.Dictionary<string, IAssetCategoryMetadata>();
-            }
         }
 
         /// <summary>The product's own hash of a password, as the user administration stores it.</summary>

@@ -1,0 +1,86 @@
+using System.Data;
+using System.Data.Common;
+using System.Text.RegularExpressions;
+
+namespace MyData.Tests
+{
+    /// <summary>
+    /// Mono's SQLite provider (where SQL Server would be) reading the one piece of SQL Server's
+    /// dialect that the main window's start writes and SQLite lacks: a cast to varchar(max), read as
+    /// a cast to text. Registered in App.config under its type's full name.
+    /// </summary>
+    public sealed class SqlServerOnSqlite : DbProviderFactory
+    {
+        public static readonly SqlServerOnSqlite Instance = new SqlServerOnSqlite();
+        private static readonly DbProviderFactory sqlite = DbProviderFactories.GetFactory("Mono.Data.Sqlite");
+
+        public override DbConnection CreateConnection() { return new Connection(sqlite.CreateConnection()); }
+        public override DbCommand CreateCommand() { return new Command(sqlite.CreateCommand()); }
+        public override DbDataAdapter CreateDataAdapter() { return new Adapter(); }
+        public override DbParameter CreateParameter() { return sqlite.CreateParameter(); }
+        public override DbCommandBuilder CreateCommandBuilder() { return new CommandBuilder(); }
+
+        private sealed class Adapter : DbDataAdapter { }
+
+        /// <summary>The update commands of an adapter's select, as DbCommandBuilder makes them.</summary>
+        private sealed class CommandBuilder : DbCommandBuilder
+        {
+            protected override void ApplyParameterInfo(DbParameter parameter, DataRow row, StatementType statementType, bool whereClause) { }
+            protected override string GetParameterName(int parameterOrdinal) { return "@p" + parameterOrdinal; }
+            protected override string GetParameterName(string parameterName) { return "@" + parameterName; }
+            protected override string GetParameterPlaceholder(int parameterOrdinal) { return "@p" + parameterOrdinal; }
+            protected override void SetRowUpdatingHandler(DbDataAdapter adapter) { }
+        }
+
+        private sealed class Connection : DbConnection
+        {
+            internal readonly DbConnection Inner;
+            public Connection(DbConnection inner) { Inner = inner; }
+            public override string ConnectionString { get { return Inner.ConnectionString; } set { Inner.ConnectionString = value; } }
+            public override string Database { get { return Inner.Database; } }
+            public override string DataSource { get { return Inner.DataSource; } }
+            public override string ServerVersion { get { return Inner.ServerVersion; } }
+            public override ConnectionState State { get { return Inner.State; } }
+            public override void ChangeDatabase(string databaseName) { Inner.ChangeDatabase(databaseName); }
+            public override void Open() { Inner.Open(); }
+            public override void Close() { Inner.Close(); }
+            public override void EnlistTransaction(System.Transactions.Transaction transaction) { Inner.EnlistTransaction(transaction); }
+            public override DataTable GetSchema(string collectionName) { return Inner.GetSchema(collectionName); }
+            public override DataTable GetSchema(string collectionName, string[] restrictionValues) { return Inner.GetSchema(collectionName, restrictionValues); }
+            protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return Inner.BeginTransaction(isolationLevel); }
+            protected override DbCommand CreateDbCommand() { return new Command(Inner.CreateCommand()) { Connection = this }; }
+            protected override void Dispose(bool disposing) { if (disposing) Inner.Dispose(); base.Dispose(disposing); }
+        }
+
+        private sealed class Command : DbCommand, System.ICloneable
+        {
+            private readonly DbCommand inner;
+            private DbConnection connection;
+            public Command(DbCommand inner) { this.inner = inner; }
+            public override string CommandText
+            {
+                get { return inner.CommandText; }
+                set { inner.CommandText = value == null ? null : Regex.Replace(value, @"\bAS\s+varchar\s*\(\s*max\s*\)", "AS text", RegexOptions.IgnoreCase); }
+            }
+            public override int CommandTimeout { get { return inner.CommandTimeout; } set { inner.CommandTimeout = value; } }
+            public override CommandType CommandType { get { return inner.CommandType; } set { inner.CommandType = value; } }
+            public override UpdateRowSource UpdatedRowSource { get { return inner.UpdatedRowSource; } set { inner.UpdatedRowSource = value; } }
+            public override bool DesignTimeVisible { get; set; }
+            protected override DbConnection DbConnection
+            {
+                get { return connection; }
+                set { connection = value; inner.Connection = value is Connection ? ((Connection)value).Inner : value; }
+            }
+            protected override DbParameterCollection DbParameterCollection { get { return inner.Parameters; } }
+            protected override DbTransaction DbTransaction { get { return inner.Transaction; } set { inner.Transaction = value; } }
+            public override void Cancel() { inner.Cancel(); }
+            public override void Prepare() { inner.Prepare(); }
+            public override int ExecuteNonQuery() { return inner.ExecuteNonQuery(); }
+            public override object ExecuteScalar() { return inner.ExecuteScalar(); }
+            protected override DbParameter CreateDbParameter() { return inner.CreateParameter(); }
+            protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return inner.ExecuteReader(behavior); }
+            protected override void Dispose(bool disposing) { if (disposing) inner.Dispose(); base.Dispose(disposing); }
+            public object Clone() { return new Command((DbCommand)((System.ICloneable)inner).Clone()) { connection = connection }; }
+        }
+    }
+}

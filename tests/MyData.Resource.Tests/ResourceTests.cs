@@ -20,8 +20,8 @@ namespace MyData.Tests
         {
             var reader = new EmbeddedResourceReader("MyData.Resource", new EmbeddedXmlResourcePathMapper("MyData.Resource"));
 
-            // the category's table beside the system tables (System.*.xml) of the asset sub-lists
-            Assert.Equal(new[] { "Bridges.xml" }, reader.Enumerate(XmlType.Database, "*.xml").Except(reader.Enumerate(XmlType.Database, "System.*.xml")));
+            // the categories' tables beside the system tables (System.*.xml) of the asset sub-lists
+            Assert.Equal(new[] { "Bridges.xml", "Fleet.xml" }, reader.Enumerate(XmlType.Database, "*.xml").Except(reader.Enumerate(XmlType.Database, "System.*.xml")).OrderBy(name => name));
             var table = reader.Read(XmlType.Database, "Bridges.xml").DocumentElement;
             Assert.Equal("Bridges", table.GetAttribute("name"));
             Assert.Contains("assetID", table.ChildNodes.OfType<XmlElement>().Select(c => c.GetAttribute("name")));
@@ -34,16 +34,18 @@ namespace MyData.Tests
         [Fact]
         public void AssetIndexGivesTheCategoryWithItsFormOverItsFields()
         {
-            var category = Assert.Single(new AssetCategoryList(Shipped));
-
-            Assert.Equal("Bridges", category.CategoryIdentifier);
-            Assert.Equal("Bridges.xml", category.DB_File);
-            Assert.Equal("", category.ValuationType);
-            var columns = Shipped.GetDocument(XmlType.Database, category.DB_File).GetElementsByTagName("column").OfType<XmlElement>().Select(c => c.GetAttribute("name"));
-            var form = Shipped.GetDocument(XmlType.View, category.GUI_File);
-            Assert.Equal("Bridges", ((XmlElement)form.GetElementsByTagName("form")[0]).GetAttribute("name"));
-            // every field the form shows is a column of the category's table
-            Assert.Subset(new HashSet<string>(columns), new HashSet<string>(form.GetElementsByTagName("component").OfType<XmlElement>().Select(c => c.GetAttribute("ref"))));
+            var categories = new AssetCategoryList(Shipped);
+            Assert.Equal(new[] { "Bridges", "Fleet" }, categories.Select(category => category.CategoryIdentifier));
+            foreach (var category in categories)
+            {
+                Assert.Equal(category.CategoryIdentifier + ".xml", category.DB_File);
+                Assert.Equal("", category.ValuationType);
+                var columns = Shipped.GetDocument(XmlType.Database, category.DB_File).GetElementsByTagName("column").OfType<XmlElement>().Select(c => c.GetAttribute("name"));
+                var form = Shipped.GetDocument(XmlType.View, category.GUI_File);
+                Assert.Equal(category.CategoryIdentifier, ((XmlElement)form.GetElementsByTagName("form")[0]).GetAttribute("name"));
+                // every field the form shows is a column of the category's table
+                Assert.Subset(new HashSet<string>(columns), new HashSet<string>(form.GetElementsByTagName("component").OfType<XmlElement>().Select(c => c.GetAttribute("ref"))));
+            }
         }
 
         [Fact]

@@ -106,8 +106,10 @@ namespace MyData.Tests
                 bool completed = false;
                 presenter.LoadServiceCompleted += (sender, e) => completed = true;
 
-                Assert.False(presenter.LoadServices(new PreferenceUser("none.config"), database));
-                // a second try (the splash view's back button) runs the same start again
+                // a configuration whose database can not be opened stops the start; a second try (the
+                // splash view's back button, another configuration) runs the start again on its own database
+                var unreachable = new DatabaseService("Data Source=" + Path.Combine(file, "none.db")) { ProviderType = "Mono.Data.Sqlite" };
+                Assert.NotNull(Record.Exception(() => presenter.LoadServices(new PreferenceUser("none.config"), unreachable)));
                 helper.ResetServiceHelper();
                 Assert.False(presenter.LoadServices(new PreferenceUser("none.config"), database));
 

@@ -51,7 +51,8 @@ namespace MyData.Tests
                 // under Reports > Asset Specific
                 Assert.Contains("Fleet And Plant", groups);
                 Assert.True(MenuItem(window, "assetSpecificReportToolStripMenuItem").Available);
-                Assert.Contains(MenuItem(window, "assetSpecificReportToolStripMenuItem").DropDownItems.Cast<ToolStripItem>(), item => item.Text == "Fleet And Plant");
+                var fleetReports = (ToolStripMenuItem)Assert.Single(MenuItem(window, "assetSpecificReportToolStripMenuItem").DropDownItems.Cast<ToolStripItem>(), item => item.Text == "Fleet And Plant");
+                Assert.Contains(fleetReports.DropDownItems.Cast<ToolStripItem>(), item => item.Text == "Replacement Program");
 
                 // a module's nav pane entry opens its screen in the main window
                 navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Booking Management");

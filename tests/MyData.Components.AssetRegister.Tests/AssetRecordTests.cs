@@ -283,6 +283,71 @@ namespace MyData.Tests
             Assert.Null(sheet.Cells[2, 0].Value);
         }
 
+        /// <summary>
+        /// The record's Import Data of "Bridges Assets" from a CSV file and from an Excel sheet, mapped
+        /// as the wizard's mapping page auto-maps them: the preview before the write lists the two
+        /// new bridges and the changed one with its new deck area (the write is SQL Server's).
+        /// </summary>
+        [Fact]
+        public void ImportPreviewListsTheNewBridgesAndTheChangedValue()
+        {
+            IAssetRegisterService register;
+            DatabaseService database;
+            Navigation(out register, out database);
+            var bridges = register.GetAssetCategoryByIdentifier("Bridges");
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            string csv = Path.Combine(folder, "bridges.csv"), xlsx = Path.Combine(folder, "bridges.xlsx");
+            File.WriteAllText(csv, "assetID,assetName,deckArea\r\nBR-7,Mill Creek Bridge,130\r\nBR-20,Station Road Bridge,40\r\nBR-21,Weir Footbridge,12.5\r\n");
+            var book = SpreadsheetGear.Factory.GetWorkbook(csv);
+            book.SaveAs(xlsx, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
+
+            var expected = new[] { "BR-20 Station Road Bridge 40 new", "BR-21 Weir Footbridge 12.5 new", "BR-7 Mill Creek Bridge 130 updated" };
+            Assert.Equal(expected, ImportPreview(bridges, database, new Cysalix.DataExchange.Provider.Csv.ImportFromStrategy(new Dictionary<string, string> { { csv, "bridges" } })));
+            Assert.Equal(expected, ImportPreview(bridges, database, new Cysalix.ExcelToolkit.DataExchange.ExportStrategy(xlsx, true)));
+        }
+
+        /// <summary>The rows of the import's domain preview (then cancelled), as Import Data's wizard runs the exchange.</summary>
+        private static string[] ImportPreview(IAssetCategoryMetadata category, DatabaseService database, IDataContainerExchangeStrategy source)
+        {
+            var rows = new List<string>();
+            // the category's assets, as the record's Import Data offers them (the program's own asset IDs)
+            using (var component = new AssetComponent(category, ExchangeAction.Import, database, true, false))
+            using (var owner = new Form())
+            {
+                component.BeforeExchange();
+                var target = new MyData.Components.AssetRegister.DataExchange.ImportStrategy(component.DataContainer, component.GetDomainDescriptor(), component.GetDataProvider(), database);
+                target.PreviewProvider = new Cysalix.Controls.DataExchange.ImportPreviews.DefaultImportPreviewFormProvider(owner) { DomainPreviewFormFactory = new MyData.Components.AssetRegister.DataExchange.DomainPreviewFactory() };
+                using (var wizard = (Cysalix.Controls.DataExchange.Wizards.DataExchangeWizardBase)component.GetImportWizard(target, new MyData.Util.DataExchange.MDWizardOptions()))
+                {
+                    wizard.DataContext.TransformationDetails = new TransformationDetails(source, target);
+                    new AutoMapper(wizard.DataContext.TransformationDetails.MappingDetails.Map(source.DataContainer.Tables.First().TableName, category.Identifier)).MapSource();
+                    var watcher = new System.Threading.Thread(() =>
+                    {
+                        for (int i = 0; i < 100 && rows.Count == 0; i++)
+                        {
+                            System.Threading.Thread.Sleep(100);
+                            var preview = Application.OpenForms.OfType<MyData.Components.AssetRegister.DataExchange.DomainPreviewForm>().FirstOrDefault(form => form.IsHandleCreated && form.Visible);
+                            if (preview == null) continue;
+                            preview.Invoke((Action)(() =>
+                            {
+                                var view = (DevExpress.XtraGrid.Views.Grid.GridView)all(preview).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
+                                Func<int, string, string> cell = (row, field) => Convert.ToString(view.GetRowCellValue(row, field), System.Globalization.CultureInfo.InvariantCulture);
+                                for (int row = 0; row < view.DataRowCount; row++)
+                                    rows.Add(string.Join(" ", cell(row, "assetID"), cell(row, "assetName"), cell(row, "deckArea")) + ((bool)view.GetRowCellValue(row, "isNew") ? " new" : " updated"));
+                                ((SimpleButton)all(preview).Single(c => c.Name == "cancelButton")).PerformClick();
+                            }));
+                        }
+                    }) { IsBackground = true };
+                    watcher.Start();
+                    wizard.DataContext.TransformationDetails.Transform();
+                    watcher.Join();
+                }
+                component.AfterExchange();
+            }
+            rows.Sort(StringComparer.Ordinal);
+            return rows.ToArray();
+        }
+
         [Fact]
         public void DisposeDialogOfTheRecordRefusesAMissingCommentAndCancelsToNothing()
         {

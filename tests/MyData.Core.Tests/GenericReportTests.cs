@@ -94,6 +94,30 @@ namespace MyData.Core.Tests
         }
 
         /// <summary>
+        /// The Asset Addition report lists BR3, acquired on 1 September 2023 and archived then at
+        /// RV 800 / WDV 750, with its addition's balances; BR2, archived before the year, and BR1,
+        /// disposed of in it, are no additions.
+        /// </summary>
+        [Fact]
+        public void AssetAdditionReportListsTheYearsAcquisitionsFromItsHandlersDialog()
+        {
+            string columns = "uniqueID, assetID, assetName, invisible, [" + Structure.AcqusitionDate + "], [" + Structure.ValuationDate + "], ["
+                + Structure.AcqusitionType + "], [" + Structure.RV + "], [" + Structure.WDV + "], _Timestamp";
+            Register.Execute(database,
+                "CREATE TABLE SubAssets (parentName TEXT, parentUniqueID INTEGER, childName TEXT, childUniqueID INTEGER, type INTEGER, associationDate DATETIME, splitPercentage DOUBLE, PRIMARY KEY (parentName, parentUniqueID, childName, childUniqueID, type))",
+                "INSERT INTO AssetDisposal VALUES ('Bridge', 1, 'ann', '2023-10-05 00:00:00', 'Demolished', 2500, 'Salvage Co', 0)",
+                "INSERT INTO Bridge_archived (" + columns + ") VALUES (3, 'BR3', 'New bridge', 0, '2023-09-01 00:00:00', '2023-09-01 00:00:00', 'Constructed', 800, 750, '2023-09-02 10:00:00')");
+
+            var report = (AssetAdditionDialog)Run(new AssetAdditionReportHandler(), form => form is AssetAdditionDialog);
+
+            DataRow row = ((DataSet)report.PivotGridControl.DataSource).Tables[report.PivotGridControl.DataMember].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "Bridges", "BR3", "New bridge", "Structure", new DateTime(2023, 9, 1), "Constructed" },
+                new[] { row["AssetCategory"], row["AssetId"], row["AssetName"], row["ComponentName"], row["AcquisitionDate"], row["RecognitionType"] });
+            Assert.Equal(new[] { 800.0, 750.0, 50.0, 750.0, 50.0 },
+                new[] { "ReplacementValue", "WDV_Addition", "AccDep_Addition", "WDV_Closing", "AccDep_Closing" }.Select(column => (double)row[column]));
+        }
+
+        /// <summary>
         /// The Closing Difference (SSAS) report's data, made by its generator for the cube: Mill
         /// bridge, now at RV 1100 / WDV 660 with the year's structures indexed by 10%, owes 100 of
         /// its replacement value and 60 of its written down value to the indexation.

@@ -148,6 +148,7 @@ namespace MyData.Core.Tests
                 data.AddField(new FieldItem("assetID", typeof(string), fieldSize: 50));
                 data.AddField(new FieldItem("assetName", typeof(string), fieldSize: 100));
                 data.AddField(new FieldItem("zone", typeof(string), fieldSize: 50));
+                data.AddField(new FieldItem("segmentID", typeof(string), fieldSize: 50));
                 data.AddField(new FieldItem("invisible", typeof(bool)));
                 data.AddField(new FieldItem("valuationPeriodEndDate", typeof(DateTime)));
                 data.AddField(new FieldItem("financialPeriodStartDate", typeof(DateTime)));

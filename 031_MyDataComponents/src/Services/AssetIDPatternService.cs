@@ -69,9 +69,7 @@ namespace MyData.Components.Services
                 {
                     // The view is sorted by CategoryIdentifier so that Find can search on that
                     // key.
-                    using (var filter = _categoryPatternTable.AsEnumerable()
-                        .OrderBy(row => row.Field<string>("CategoryIdentifier"))
-                        .AsDataView())
+                    using (var filter = new DataView(_categoryPatternTable, null, "CategoryIdentifier", DataViewRowState.CurrentRows))
                     {
                         foreach (var pattern in patterns)
                         {

@@ -391,9 +391,8 @@ namespace MyData.Data
 
                 where.ApplyTo(cmd);
 
-                // COUNT(*) comes back as int on SQL Server. A provider that returns a different
-                // numeric type makes this cast throw.
-                count = (int)cmd.ExecuteScalar();
+                // COUNT(*) comes back as int on SQL Server, as a long on SQLite.
+                count = Convert.ToInt32(cmd.ExecuteScalar());
             }
 
             return count;

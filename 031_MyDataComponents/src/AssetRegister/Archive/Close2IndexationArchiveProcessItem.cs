@@ -93,15 +93,11 @@ namespace MyData.Components.AssetRegister.Archive
 
                 DataTable indexationTable = _indexationDataSet.Tables[0];
 
-                var enumerableResult = from r in indexationTable.AsEnumerable()
-                                       where r.Field<int>("financialYear") == _currentFinancialYear
-                                       orderby r.Field<string>("categoryIdentifier"), r.Field<string>("componentIdentifier")
-                                       select r;
-
-
-                // FindRows searches on the view's sort keys, so the orderby on categoryIdentifier
-                // then componentIdentifier must match the two lookup values in that order.
-                using (DataView indexationTableView = enumerableResult.AsDataView())
+                // FindRows searches on the view's sort keys, so the sort on categoryIdentifier
+                // then componentIdentifier must match the two lookup values in that order
+                // (a plain view of the table: LINQ's AsDataView is not there under Mono).
+                using (DataView indexationTableView = new DataView(indexationTable, "financialYear = " + _currentFinancialYear,
+                    "categoryIdentifier, componentIdentifier", DataViewRowState.CurrentRows))
                 {
                     foreach (var item in _metaDataList)
                     {

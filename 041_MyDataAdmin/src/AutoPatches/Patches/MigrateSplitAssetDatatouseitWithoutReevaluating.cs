@@ -372,7 +372,7 @@ namespace MyData.Admin.AutoPatches.Patches
                                      { "@p1", valDate }
                                  };
             subAssetsTableHelper.FillDataTable(new WherePackage(wherePart, parameters), connection);
-            var splitMergeView = splitAssociatedAssetsDataSet.SubAssets.AsEnumerable().OrderBy(r => r.Field<string>("parentName")).AsDataView();
+            var splitMergeView = new DataView(splitAssociatedAssetsDataSet.SubAssets, null, "parentName", DataViewRowState.CurrentRows);
             return splitMergeView.Table;
         }
         private DataTable GetCurrentAssetData(IAssetCategoryMetadata assetCategory, int uniqueId)

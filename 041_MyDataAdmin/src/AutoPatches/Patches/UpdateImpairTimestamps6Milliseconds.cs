@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Data.Common;
 using System.Linq;
 using Cysalix.Common.Util;
@@ -66,8 +67,7 @@ namespace MyData.Admin.AutoPatches.Patches
 
             // FindRows searches the sort key of the view, so the rows must be ordered by
             // categoryIdentifierName for the lookup by category identifier to match.
-            using (var asSorted = assetImpairmentDataSet.Impairments.AsEnumerable()
-                            .OrderBy(r => r.Field<string>("categoryIdentifierName")).AsDataView())
+            using (var asSorted = new DataView(assetImpairmentDataSet.Impairments, null, "categoryIdentifierName", DataViewRowState.CurrentRows))
             {
                 foreach (var c in categories)
                 {
@@ -136,11 +136,11 @@ namespace MyData.Admin.AutoPatches.Patches
                     // Candidates are archive rows within 9 ms either side, excluding an exact
                     // match. The earliest of these is taken as the archive written together with
                     // the impairment.
-                    using (var lastArchives = dataTable.AsEnumerable()
-                                .Where(r => r.Field<DateTime>("_Timestamp") >= operationalTimestamp.AddMilliseconds(-9) &&
-                                            r.Field<DateTime>("_Timestamp") <= operationalTimestamp.AddMilliseconds(9) &&
-                                            r.Field<DateTime>("_Timestamp") != operationalTimestamp
-                                ).OrderBy(r => r.Field<DateTime>("_Timestamp")).AsDataView())
+                    // (a plain view of the table: LINQ's AsDataView is not there under Mono)
+                    using (var lastArchives = new DataView(dataTable, string.Format(CultureInfo.InvariantCulture,
+                                "_Timestamp >= #{0:o}# AND _Timestamp <= #{1:o}# AND _Timestamp <> #{2:o}#",
+                                operationalTimestamp.AddMilliseconds(-9), operationalTimestamp.AddMilliseconds(9), operationalTimestamp),
+                                "_Timestamp", DataViewRowState.CurrentRows))
                     {
                         // This indexes the first candidate with no check for an empty view, so if
                         // no archive falls within the window the call throws and the patch stops.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Data.Common;
 using System.Data.SqlClient;
 using System.Linq;
@@ -78,7 +79,7 @@ namespace MyData.Admin.AutoPatches.Patches
 
             // FindRows searches on the view's sort key, so the view has to be sorted by parentName
             // to allow a lookup by category identifier.
-            using (var dataView = dataSet.SubAssets.AsEnumerable().OrderBy(r => r.Field<string>("parentName")).AsDataView())
+            using (var dataView = new DataView(dataSet.SubAssets, null, "parentName", DataViewRowState.CurrentRows))
             {
                 foreach (var category in categoryList)
                 { 
@@ -120,8 +121,9 @@ namespace MyData.Admin.AutoPatches.Patches
                         // time. For example, with an association at 12:00:00.010, rows from
                         // 12:00:00.001 up to but not including .010 qualify, and the earliest of
                         // them is moved.
-                        using (DataView dataView = archivedataTable.AsEnumerable().Where(r => r.Field<DateTime>("_Timestamp") >= associationTimestamp.AddMilliseconds(-9)
-                            && r.Field<DateTime>("_Timestamp") < associationTimestamp).OrderBy(r => r.Field<DateTime>("_Timestamp")).AsDataView())
+                        // (a plain view of the table: LINQ's AsDataView is not there under Mono)
+                        using (DataView dataView = new DataView(archivedataTable, string.Format(CultureInfo.InvariantCulture, "_Timestamp >= #{0:o}# AND _Timestamp < #{1:o}#",
+                            associationTimestamp.AddMilliseconds(-9), associationTimestamp), "_Timestamp", DataViewRowState.CurrentRows))
                         {
                             // An empty window makes this index throw, and the catch below passes
                             // that exception on.

@@ -92,13 +92,9 @@ namespace MyData.Components.ValuationPeriod.Close2.Indexation
             // Must run before the view is built, since the query reads the Indexation table from
             // this dataset.
             dataset.UpdateDataSet();
-            // Find the rows of indexataion for current CF
-            var indexationView = dataset.Indexation.AsEnumerable().OrderBy(
-                row => row.Field<string>("categoryIdentifier")).ThenBy(
-                row => row.Field<string>("componentIdentifier")).ThenBy(
-                row => row.Field<int>("FinancialYear")).Where(
-                row => row.Field<int>("FinancialYear") == FinancialYearHelper.Instance.CurrentFinancialYear)
-                .AsDataView();
+            // Find the rows of indexataion for current CF (a plain view of the table: LINQ's AsDataView is not there under Mono)
+            var indexationView = new DataView(dataset.Indexation, "FinancialYear = " + FinancialYearHelper.Instance.CurrentFinancialYear,
+                "categoryIdentifier, componentIdentifier, FinancialYear", DataViewRowState.CurrentRows);
             
             // Go through the indexation data and merge them into the dataset
             foreach (var row in DataSource)

@@ -101,11 +101,9 @@ namespace MyData.Components.AssetRegister.Archive.ArchiveStrategy.Implementation
             DataTable indexationValues = _indexationDataSet.Tables[0];
             // Sorting by category then component makes the data view indexable by those two keys
             // for FindRows.
-            var result = from r in indexationValues.AsEnumerable()
-                                          where r.Field<int>("financialYear") == _currentFinancialYear
-                                          orderby r.Field<string>("categoryIdentifier"), r.Field<string>("componentIdentifier")
-                                          select r;
-            using (var resultDataView = result.AsDataView())
+            // (a plain view of the table: LINQ's AsDataView is not there under Mono)
+            using (var resultDataView = new DataView(indexationValues, "financialYear = " + _currentFinancialYear,
+                "categoryIdentifier, componentIdentifier", DataViewRowState.CurrentRows))
             {
                 var indexationByComponentName = new Dictionary<string, decimal>();
                 // Each valuation component of the category must have exactly one indexation row

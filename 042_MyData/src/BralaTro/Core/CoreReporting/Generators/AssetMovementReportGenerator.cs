@@ -113,9 +113,9 @@ namespace MyData.Core.CoreReporting.Generators
             using (var assetDisposalManager = new AssetDisposalManager(_databaseService))
             using (DataTable archiveDataTable = FinancialReportHelper.GetArchivedTable(assetCategory, statementDate, archiveHelperFactory, _databaseService, false, -1))
             using (DataTable splitMergeArchiveDataTable = FinancialReportHelper.GetSplitMergeArchiveTable(assetCategory, statementDate, archiveHelperFactory, _databaseService, false))
-            using (DataView splitMergeArchiveRowsView = splitMergeArchiveDataTable.AsEnumerable().OrderBy(archiveRow => (int)archiveRow.Field<int>("uniqueID")).AsDataView())
-            using (DataView archiveRowsView = archiveDataTable.AsEnumerable().OrderBy(archiveRow => (int)archiveRow.Field<int>("uniqueid")).AsDataView())
-            using (DataView treatmentRowsView = treatmentsTable.AsEnumerable().OrderBy(treatmentRow => (int)treatmentRow.Field<int>("parentID")).AsDataView())
+            using (DataView splitMergeArchiveRowsView = new DataView(splitMergeArchiveDataTable, null, "uniqueID", DataViewRowState.CurrentRows))
+            using (DataView archiveRowsView = new DataView(archiveDataTable, null, "uniqueid", DataViewRowState.CurrentRows))
+            using (DataView treatmentRowsView = new DataView(treatmentsTable, null, "parentID", DataViewRowState.CurrentRows))
             {
                 // Disposals must be loaded before any calculator is built, because
                 // GetAFRCalculators reads from this manager.

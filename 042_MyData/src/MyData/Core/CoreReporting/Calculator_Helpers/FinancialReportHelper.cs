@@ -809,11 +809,11 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
 							{
 								// Views sorted on the lookup column are needed for FindRows by
 								// asset or parent id.
-								using (var splitMergeSortedArchiveView = splitMergerArchiveTable.AsEnumerable().OrderBy(archiveRow => archiveRow.Field<int>("uniqueID")).AsDataView())
+								using (var splitMergeSortedArchiveView = new DataView(splitMergerArchiveTable, null, "uniqueID", DataViewRowState.CurrentRows))
 								{
-									using (var valuationView = archiveTable.AsEnumerable().OrderBy(archiveRow => archiveRow.Field<int>("uniqueID")).AsDataView())
+									using (var valuationView = new DataView(archiveTable, null, "uniqueID", DataViewRowState.CurrentRows))
 									{
-										using (var treatmentView = treatmentTable.AsEnumerable().OrderBy(treatmentRow => treatmentRow.Field<int>("parentID")).AsDataView())
+										using (var treatmentView = new DataView(treatmentTable, null, "parentID", DataViewRowState.CurrentRows))
 										{
 											var impairments = impairmentService.GetAllImpairmentRecords(assetCategory, statementDate, false) ??
 																  new IImpairmentRecord[] { };

@@ -75,9 +75,9 @@ namespace MyData.Core.CoreReporting.Generators
                     try
                     {
                         // Archive rows are sorted by uniqueID so that FindRows can look up each
-                        // asset's rows by its UniqueID.
+                        // asset's rows by its UniqueID (LINQ's AsDataView is not there under Mono).
                         using (var archivedValuationRows = this.GetArchivedValuationRows(assetCategory, filter, statementDate))
-                        using (var archiveView = archivedValuationRows.AsEnumerable().OrderBy(archiveRow => archiveRow.Field<int>("uniqueID")).AsDataView())
+                        using (var archiveView = new DataView(archivedValuationRows, null, "uniqueID", DataViewRowState.CurrentRows))
                         {
                             // Disposal data has to be loaded before the loop, because both the
                             // after-close check and the closing balance date read it.

@@ -89,10 +89,10 @@ namespace MyData.Core.CoreReporting.Generators
             using (DataTable treatmentTable = FinancialReportHelper.GetTreatmentTable(assetCategory, _databaseService, startDate, financialYearEndDate))
             using (DataTable archiveTable = FinancialReportHelper.GetArchivedTable(assetCategory, statementDate, _archiveHelperFactory, _databaseService))
             using (var splitMergeArchiveTable = FinancialReportHelper.GetSplitMergeArchiveTable(assetCategory, statementDate, _archiveHelperFactory, _databaseService, false))
-            using (var dataViewForSplitMergeArchive = splitMergeArchiveTable.AsEnumerable().OrderBy(archiveRow => archiveRow.Field<int>("uniqueID")).AsDataView())
+            using (var dataViewForSplitMergeArchive = new DataView(splitMergeArchiveTable, null, "uniqueID", DataViewRowState.CurrentRows))
             using (var dataViewForArchive =
-                        archiveTable.AsEnumerable().OrderBy(archiveRow => archiveRow.Field<int>("uniqueid")).AsDataView())
-            using (var dataViewForTreatment = treatmentTable.AsEnumerable().OrderBy(treatmentRow => treatmentRow.Field<int>("parentID")).AsDataView())
+                        new DataView(archiveTable, null, "uniqueid", DataViewRowState.CurrentRows))
+            using (var dataViewForTreatment = new DataView(treatmentTable, null, "parentID", DataViewRowState.CurrentRows))
             {
                 // Disposal data has to be loaded before any calculator reads it for an asset in
                 // the loop.

@@ -24,13 +24,10 @@ namespace MyData.Core.CoreReporting.SSAS_implementation.AFR
         private const int DEFAULT_NUM_DECIMAL_PLACES = 2;
         protected readonly Dictionary<string, int> typesOrder = new Dictionary<string, int>
         {
-            { "Replacement Value", 1 }, { "Accumulated Depreciation", 2 }, { "Written Down Value", 3 }, { "Reference Value", 4 }
+            { "Replacement Value", 1 }, { "Accumulated Depreciation", 2 }, { "Written Down Value", 3 }, { "Other", 4 }
         };
-        protected readonly Dictionary<string, int> subTypesOrder = new Dictionary<string, int>
-        {
-            { "Opening Balance", 10 }, { "Addition", 20 }, { "Disposal", 30 }, { "Adjustments", 40 }, { "Impairments", 50 },
-            { "Depreciation Expense", 60 }, { "Closing Balance", 70 }, { "Post Closing Balance", 80 }, { "Other", 90 }
-        };
+        // the reports' own order of the movements (WIP, CapEx and Reference Value among them)
+        protected readonly Dictionary<string, int> subTypesOrder = global::MyData.Core.CoreReporting.Calculator_Helpers.FinancialReportHelper.SubTypesOrder;
         private int numDecimalPlaces;
 
         protected LayoutControl layoutControl1 = new LayoutControl { Dock = DockStyle.Fill, Name = "layoutControl1" };

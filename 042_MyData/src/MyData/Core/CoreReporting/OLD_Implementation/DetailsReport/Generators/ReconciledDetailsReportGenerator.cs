@@ -177,23 +177,17 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.DetailsReport.Generators
                             {
                                 // setup the views off the tables to filter on and find specific assets
                                 using (var archivedView =
-                                    splitMergeArchiveTable
-                                        .AsEnumerable()
-                                        .OrderBy(archiveRow => archiveRow.Field<int>("uniqueID"))
-                                        .AsDataView())
+                                    new DataView(splitMergeArchiveTable, null, "uniqueID", DataViewRowState.CurrentRows))
                                 {
                                     // Sorting each table by its key makes FindRows on the views
                                     // able to look up rows by asset ID. Split merge rows and
                                     // archive rows use uniqueID and uniqueid, and treatment rows
                                     // use parentID.
                                     using (var originalArchivedView =
-                                        archiveTable.AsEnumerable().OrderBy(
-                                            archiveRow =>
-                                            archiveRow.Field<int>("uniqueid")).AsDataView())
+                                        new DataView(archiveTable, null, "uniqueid", DataViewRowState.CurrentRows))
                                     {
                                         using (DataView treatmentView =
-                                            treatmentTable.AsEnumerable().OrderBy(
-                                                treatmentRow => treatmentRow.Field<int>("parentID")).AsDataView())
+                                            new DataView(treatmentTable, null, "parentID", DataViewRowState.CurrentRows))
                                         {
                                             // Load Disposed Assets
                                             disposalManager.LoadData(new string[]

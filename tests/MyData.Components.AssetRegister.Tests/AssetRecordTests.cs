@@ -475,7 +475,7 @@ namespace MyData.Tests
             return Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "DB"), "*.xml").SelectMany(file =>
             {
                 var table = XDocument.Load(file).Root;
-                var columns = table.Elements("column").Select(c => (string)c.Attribute("name")).ToList();
+                var columns = table.Elements("column").Select(c => (string)c.Attribute("name") + ((string)c.Attribute("type") == "System.Byte[]" ? " BLOB" : "")).ToList();
                 var create = string.Format("CREATE TABLE {0} ({1} INTEGER PRIMARY KEY, {2})", (string)table.Attribute("name"), columns[0], string.Join(", ", columns.Skip(1)));
                 // a category's table has its archive beside it: the same columns and the archive's timestamp
                 return Path.GetFileName(file).StartsWith("System.") ? new[] { create }

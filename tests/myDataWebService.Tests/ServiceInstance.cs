@@ -56,7 +56,7 @@ namespace myDataWebService.Tests
             {
                 connection.Open();
                 command.CommandText = "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, " +
-                    string.Join(", ", bridges.DataMetadata.Fields.Where(f => f.IsPersistent && f.RefName != "uniqueID").Select(f => f.RefName)) + "); " +
+                    string.Join(", ", bridges.DataMetadata.Fields.Where(f => f.IsPersistent && f.RefName != "uniqueID").Select(f => f.RefName + (f.FieldType == typeof(byte[]) ? " BLOB" : ""))) + "); " +
                     "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (7, 'BR-7', 'Mill Creek Bridge'); " + sql;
                 command.ExecuteNonQuery();
             }

@@ -7,12 +7,18 @@ using System.Xml.Linq;
 using Cysalix.Common.ApplicationCustomization;
 using Cysalix.Data.Database;
 using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
+using log4net;
+using log4net.Appender;
+using log4net.Repository.Hierarchy;
 using MyData.Admin.AutoPatches;
 using MyData.ApplicationCustomization;
 using MyData.Components.ApplicationCustomization;
 using MyData.Components.GIS;
+using MyData.Components.Layout;
 using MyData.Components.Component;
 using MyData.Components.Security;
 using MyData.Components.Services;
@@ -160,6 +166,58 @@ namespace MyData.Tests
                     Assert.EndsWith("Error: SSAS hass not configured.", Assert.Single(shown).Value);
                 }
             });
+        }
+
+        /// <summary>
+        /// Strategic Maintenance Planning > Overview > Customer Request: a column the user hides in the list
+        /// is hidden again when the program starts next time and the list opens (the list saves its layout
+        /// on each change, in the user's own folder, and loads it as it opens).
+        /// </summary>
+        [Fact]
+        public void AColumnHiddenInAWorkListStaysHiddenWhenTheListOpensAgain()
+        {
+            string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            // a new user's own folder, where the layouts are kept
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+            try
+            {
+                Func<MainWindow, GridView> customerRequests = window =>
+                {
+                    var navBar = All(window).OfType<NavBarControl>().First();
+                    navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Strategic Maintenance Planning");
+                    Application.DoEvents();
+                    Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Customer Request"));
+                    return All(window.ActiveMdiChild).OfType<GridControl>().Select(grid => grid.MainView).OfType<GridView>()
+                        .Single(view => view.ViewCaption == "Customer Request Grid View");
+                };
+                string hidden = null;
+                WithMainWindow(window =>
+                {
+                    var column = customerRequests(window).Columns.Cast<GridColumn>().First(c => c.Visible);
+                    hidden = column.FieldName;
+                    column.Visible = false;
+                });
+                // the list's layout is loaded with nothing logged of a failure
+                var log = new MemoryAppender();
+                var logger = (Logger)LogManager.GetLogger(typeof(ViewLayoutManager)).Logger;
+                logger.AddAppender(log);
+                logger.Repository.Configured = true;
+                try
+                {
+                    WithMainWindow(window => Assert.False(customerRequests(window).Columns[hidden].Visible, hidden + " shown"));
+                    Assert.Empty(log.GetEvents().Select(e => e.RenderedMessage));
+                }
+                finally
+                {
+                    logger.RemoveAppender(log);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                Directory.Delete(folder, true);
+            }
         }
 
         /// <summary>

@@ -487,7 +487,8 @@ namespace DevExpress.XtraLayout
 
         public void RestoreLayoutFromXml(string xmlFile)
         {
-            using (var stream = File.OpenRead(xmlFile)) RestoreLayoutFromStream(stream);
+            // read whole and let go before the items change, as handlers of the change may save to the file
+            RestoreLayoutFromStream(new MemoryStream(File.ReadAllBytes(xmlFile)));
         }
 
         /// <summary>Gives each item named in the saved layout its saved visibility, place and state.</summary>

@@ -150,10 +150,13 @@ namespace DevExpress.XtraGrid.Views.Base
                 SaveLayoutToStream(stream);
         }
 
+        /// <summary>
+        /// The file is read whole and let go before the view changes: the view's Layout handlers may
+        /// save the restored layout to the same file.
+        /// </summary>
         public virtual void RestoreLayoutFromXml(string xmlFile)
         {
-            using (var stream = new FileStream(xmlFile, FileMode.Open, FileAccess.Read))
-                RestoreLayoutFromStream(stream);
+            RestoreLayoutFromStream(new MemoryStream(File.ReadAllBytes(xmlFile)));
         }
 
         public virtual void SaveLayoutToStream(Stream stream)

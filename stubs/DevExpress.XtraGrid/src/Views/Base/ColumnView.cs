@@ -52,6 +52,9 @@ namespace DevExpress.XtraGrid.Views.Base
         private string activeFilterString;
         private bool activeFilterEnabled = true;
         private bool dataDirty, sourceDirty, layoutDirty;
+        // what a saved layout holds (columns, sorting, grouping, filters, options) has changed: only
+        // such a change raises Layout, not new data, rows, focus, selection or values
+        private bool settingsChanged;
         private bool hasSource;
 
         public ColumnView()
@@ -229,13 +232,17 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void NotifyDisplay()
         {
-            RaiseLayout();
+            if (settingsChanged)
+            {
+                settingsChanged = false;
+                RaiseLayout();
+            }
             if (GridControl != null) GridControl.OnViewChanged(this);
         }
 
         internal override void LayoutChanged()
         {
-            layoutDirty = true;
+            layoutDirty = settingsChanged = true;
             if (!IsLockUpdate) ApplyChanges();
         }
 
@@ -535,6 +542,13 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void OnFilterChanged()
         {
+            RefreshSettings();
+        }
+
+        /// <summary>Reads the rows again after a change of the view's settings.</summary>
+        private void RefreshSettings()
+        {
+            settingsChanged = true;
             RefreshData();
         }
 
@@ -1005,7 +1019,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 shownColumns.Insert(index < 0 ? shownColumns.Count : Math.Min(index, shownColumns.Count), column);
             }
             if (column.PendingSortOrder != ColumnSortOrder.None) SortInfo.SetSortOrder(column, column.PendingSortOrder);
-            if (column.GroupIndex >= 0 || column.UnboundType != UnboundColumnType.Bound) RefreshData();
+            if (column.GroupIndex >= 0 || column.UnboundType != UnboundColumnType.Bound) RefreshSettings();
             else LayoutChanged();
         }
 
@@ -1020,13 +1034,13 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void OnColumnRemoved(GridColumn column)
         {
             OnColumnRemoving(column);
-            RefreshData();
+            RefreshSettings();
         }
 
         internal void OnColumnsCleared()
         {
             shownColumns.Clear();
-            RefreshData();
+            RefreshSettings();
         }
 
         internal void OnColumnChanged(GridColumn column)
@@ -1036,7 +1050,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal void OnColumnDataChanged(GridColumn column)
         {
-            RefreshData();
+            RefreshSettings();
         }
 
         internal void OnColumnGroupingChanged(GridColumn column)
@@ -1044,12 +1058,12 @@ namespace DevExpress.XtraGrid.Views.Base
             if (column.GroupIndex >= 0 && SortInfo.GetSortOrder(column) == ColumnSortOrder.None)
                 SortInfo.SetSortOrder(column, ColumnSortOrder.Ascending);
             else
-                RefreshData();
+                RefreshSettings();
         }
 
         internal void OnSortChanged()
         {
-            RefreshData();
+            RefreshSettings();
         }
 
         // ---- group rows ----
@@ -1173,7 +1187,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (filter != null) ActiveFilterString = filter.InnerText;
             var handler = ColumnPositionChanged;
             if (handler != null && saved.Count > 0) handler(saved[0].Item1, EventArgs.Empty);
-            RefreshData();
+            RefreshSettings();
         }
     }
 

@@ -221,6 +221,40 @@ namespace MyData.Tests
         }
 
         /// <summary>
+        /// The log as the shipped MyData.exe.config configures it: an event logged on a worker thread (as an
+        /// import's) reaches the main window's status bar, the appender handing it to the window's thread. A
+        /// window thread deadlocked on the appender's lock is interrupted after 30 s, so the test fails, not hangs.
+        /// </summary>
+        [Fact]
+        public void ALogEventOfAWorkerThreadReachesTheStatusBar()
+        {
+            log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MyData.exe.config")));
+            try
+            {
+                WithMainWindow(window =>
+                {
+                    var worker = new System.Threading.Thread(() => LogManager.GetLogger(typeof(MainWindowTests)).Info("UpdateBatchSize is not supported."));
+                    var windowThread = System.Threading.Thread.CurrentThread;
+                    using (var done = new System.Threading.ManualResetEvent(false))
+                    {
+                        var watchdog = new System.Threading.Thread(() => { if (!done.WaitOne(30000)) windowThread.Interrupt(); }) { IsBackground = true };
+                        watchdog.Start();
+                        worker.Start();
+                        while (!worker.Join(10)) Application.DoEvents();
+                        done.Set();
+                        watchdog.Join();
+                    }
+                    Assert.Equal("UpdateBatchSize is not supported.", All(window).OfType<StatusStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>())
+                                                                                   .Single(item => item.Name == "tssStatusLabelInfo").Text);
+                });
+            }
+            finally
+            {
+                LogManager.ResetConfiguration();
+            }
+        }
+
+        /// <summary>
         /// Runs a job in the main window as the start makes it once the database check, the licence and the
         /// sign-in have passed: the licence refuses on this machine, so the test begins behind it,
         /// registering the program's own package descriptor as the licence step does.

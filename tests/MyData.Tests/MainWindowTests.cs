@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Cysalix.Common.ApplicationCustomization;
 using Cysalix.Data.Database;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -23,10 +24,13 @@ using MyData.Components.Component;
 using MyData.Components.Security;
 using MyData.Components.Services;
 using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.Search;
+using MyData.Components.TreeView;
 using MyData.Core;
 using MyData.Core.Preferences;
 using MyData.Core.Version;
 using MyData.Core.WebProtocol;
+using MyData.DeleteAssetCategoryData;
 using MyData.GIS;
 using MyData.ServiceLoader;
 using MyData.SplashScreen;
@@ -255,11 +259,94 @@ namespace MyData.Tests
         }
 
         /// <summary>
+        /// Tools > Delete Asset Category Data for Bridges, the optional items ticked, over rows of both example
+        /// categories in each place the dialog names (the work-management items' XPO tables as the program has
+        /// them on SQL Server): Bridges' rows and search profiles go, Fleet's stay, and the dialog reports success.
+        /// </summary>
+        [Fact]
+        public void DeleteAssetCategoryDataDeletesTheCategorysDataOnly()
+        {
+            MDUtilities.MDPSharedDirPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            var places = new[] { "AssetManager.tableName", "Assessments.parentName", "Risks.parentName", "Treatments.parentName", "Taxation.parentName",
+                                 "Documents.parentName", "Photos.parentName", "Indexation.categoryIdentifier", "ScalingRules.parentFormName",
+                                 "WorkManagementAsset.AssetCategory", "PreventativeMaintenanceItem.AssetCategory", "Checklist.AssetCategory", "WorkActivity.AssetCategory",
+                                 "WorkActivityAction.AssetCategory", "WorkActivityResourceItem.AssetCategory" }.Select(place => place.Split('.')).ToList();
+            // the tables the program's AssetManager and the work-management XPO classes (Oid key) write into
+            var xpo = new[] { "PreventativeMaintenanceItem", "Checklist", "WorkActivity", "WorkActivityAction", "WorkActivityResourceItem" };
+            var sql = new[] { "CREATE TABLE AssetManager (tableName varchar(254) NOT NULL PRIMARY KEY, lastUpdate datetime NULL)",
+                              ShippedSchema.Table("Photos"), ShippedSchema.Table("SubAssets"), ShippedSchema.Table("Indexation") }
+                .Concat(xpo.Select(table => "CREATE TABLE " + table + " (Oid uniqueidentifier NOT NULL PRIMARY KEY, AssetCategory nvarchar(100) NULL)"))
+                .Concat(new[] { "Bridges", "Fleet" }.SelectMany((category, rule) => places.Select(place => xpo.Contains(place[0])
+                        ? string.Format("INSERT INTO {0} (Oid, {1}) VALUES ('{2}', '{3}')", place[0], place[1], Guid.NewGuid(), category)
+                        : string.Format("INSERT INTO {0} ({1}) VALUES ('{2}')", place[0], place[1], category))
+                    .Concat(new[] {
+                        string.Format("INSERT INTO {0} (uniqueID) VALUES (1)", category),
+                        string.Format("INSERT INTO {0}_archived (uniqueID, _Timestamp) VALUES (1, '2024-06-30')", category),
+                        string.Format("INSERT INTO ComboBoxItems VALUES ('{0}', 'zoneMDCB', 'North')", category),
+                        string.Format("INSERT INTO AssetContacts (parentName, parentID, ContactType, contactID) VALUES ('{0}', 1, 'Owner', 'C1')", category),
+                        string.Format("INSERT INTO SubAssets (parentName, parentUniqueID, childName, childUniqueID, type) VALUES ('{0}', 1, '{0}', 2, 0)", category),
+                        string.Format("INSERT INTO ScalingRanges (ruleID, [min], [max]) VALUES ({0}, 0, 1)", rule + 1),
+                        string.Format("INSERT INTO ScalingRaws (ruleID, rawValue) VALUES ({0}, 'North')", rule + 1) })))
+                .Concat(new[] { "INSERT INTO SubAssets (parentName, parentUniqueID, childName, childUniqueID, type) VALUES ('Fleet', 1, 'Bridges', 1, 0)" })
+                .ToArray();
+            WithMainWindow((window, database) =>
+            {
+                foreach (var category in new[] { "Bridges", "Fleet" })
+                {
+                    var profile = new SearchProfile { SelectedAssetCategoryName = category };
+                    Assert.True(SearchProfileHelper.CanSaveSearchProfile(profile, "Mine", SearchType.AdvancedSearch));
+                    SearchProfileHelper.SaveSearchProfile(profile, "Mine", SearchType.AdvancedSearch);
+                }
+
+                var shown = Dialog(MenuItem(window, "deleteAssetCategoryDataToolStripMenuItem"), "Delete Asset Category data", view =>
+                {
+                    var combo = All(view).OfType<ComboBoxEdit>().Single();
+                    combo.SelectedItem = combo.Properties.Items.OfType<IAssetCategoryMetadata>().Single(category => category.Identifier == "Bridges");
+                    foreach (var optional in All(view).OfType<CheckedListBoxControl>().Where(list => list.Name.StartsWith("clbOptional")))
+                        for (int i = 0; i < optional.ItemCount; i++)
+                        {
+                            optional.SelectedIndex = i;
+                            optional.SetItemChecked(i, true);
+                            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(optional, new object[] { EventArgs.Empty });
+                        }
+                    // the Delete button's work, which it runs on a worker thread under a progress window
+                    return MessageBoxes.Capture(() => typeof(DeleteAssetCategoryDataView).GetMethod("DeleteSelectedAssetCategoryData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(view, new object[0])).First().Key;
+                });
+                Assert.Equal("Deletion Success", shown);
+
+                Func<string, long> count = query =>
+                {
+                    using (DbConnection connection = database.CreateConnection())
+                    using (DbCommand command = connection.CreateCommand())
+                    {
+                        connection.Open();
+                        command.CommandText = "SELECT COUNT(*) FROM " + query;
+                        return Convert.ToInt64(command.ExecuteScalar());
+                    }
+                };
+                foreach (var place in places.Concat(new[] { new[] { "ComboBoxItems", "parentFormName" }, new[] { "AssetContacts", "parentName" }, new[] { "SubAssets", "parentName" } }))
+                {
+                    Assert.Equal(place[0] + ": 0, 1", string.Format("{0}: {1}, {2}", place[0], count(place[0] + " WHERE " + place[1] + " = 'Bridges'"), count(place[0] + " WHERE " + place[1] + " = 'Fleet'")));
+                }
+                Assert.Equal("0 0 0 0 0, 1 1 1 1 1", string.Join(" ", new[] { "Bridges", "Bridges_archived", "SubAssets WHERE childName = 'Bridges'", "ScalingRanges WHERE ruleID = 1", "ScalingRaws WHERE ruleID = 1" }.Select(count)) + ", " +
+                                                     string.Join(" ", new[] { "Fleet", "Fleet_archived", "SubAssets WHERE childName = 'Fleet'", "ScalingRanges WHERE ruleID = 2", "ScalingRaws WHERE ruleID = 2" }.Select(count)));
+                Assert.Equal(new[] { "Fleet" }, Directory.GetDirectories(Path.Combine(MDUtilities.MDPSharedDirPath, "SearchProfiles", "AdvancedSearch")).Select(Path.GetFileName));
+            }, sql);
+        }
+
+        /// <summary>
         /// Runs a job in the main window as the start makes it once the database check, the licence and the
         /// sign-in have passed: the licence refuses on this machine, so the test begins behind it,
         /// registering the program's own package descriptor as the licence step does.
         /// </summary>
         private static void WithMainWindow(Action<MainWindow> job)
+        {
+            WithMainWindow((window, database) => job(window));
+        }
+
+        /// <summary>The same, with more statements run on the database made, which the job is handed.</summary>
+        private static void WithMainWindow(Action<MainWindow, DatabaseService> job, params string[] more)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
             // SQLite where SQL Server would be, with its varchar(max) cast (the work-management asset lookup's)
@@ -302,7 +389,7 @@ namespace MyData.Tests
                     "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                     "INSERT INTO Users VALUES ('admin', '" + new Hasher().Hash("admin", "secret") + "', 'Administrator', NULL)",
                     "INSERT INTO UserRole VALUES ('admin', 'admin')",
-                    "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyVersion.FullVersion + "')" }))
+                    "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyVersion.FullVersion + "')" }).Concat(more))
                 {
                     using (DbCommand command = connection.CreateCommand())
                     {
@@ -322,7 +409,7 @@ namespace MyData.Tests
             }
         }
 
-        private static void Start(DatabaseService database, Action<MainWindow> job)
+        private static void Start(DatabaseService database, Action<MainWindow, DatabaseService> job)
         {
             var helper = new MyDataServiceHelper();
             using (var view = new SplashViewDialog(null, false))
@@ -348,7 +435,7 @@ namespace MyData.Tests
                 {
                     window.Show();
                     Application.DoEvents();
-                    job(window);
+                    job(window, database);
                 }
             }
         }

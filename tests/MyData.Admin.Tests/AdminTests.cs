@@ -21,6 +21,9 @@ using MyData.Admin.InstallProgress;
 using MyData.Core;
 using MyData.Core.IssueReporter;
 using MyData.Core.Preferences.View;
+using Cysalix.Data.Database;
+using MyData.Admin.Services;
+using MyData.Components.Security;
 using Xunit;
 
 namespace MyData.Tests
@@ -76,11 +79,11 @@ namespace MyData.Tests
         }
 
         /// <summary>"Open Configuration Page": the user enters the settings and presses OK.</summary>
-        static void EnterSiteSettings(AdminForm form, string sharedDirectory)
+        static void EnterSiteSettings(AdminForm form, string sharedDirectory, string server = "127.0.0.1,1")
         {
             WhenShown<PreferenceDialog>(Get<Button>(form, "buttonGlobalConfigDialog").PerformClick, dialog =>
             {
-                Type(dialog, "MyData_ServerName", "127.0.0.1,1");
+                Type(dialog, "MyData_ServerName", server);
                 Type(dialog, "MyData_Catalog", "myData");
                 Type(dialog, "CouncilName", "Test Council");
                 Type(dialog, "DefaultSharedDirectoryPath", sharedDirectory);
@@ -174,6 +177,90 @@ namespace MyData.Tests
                 Assert.Equal("Shared Directory verified.", items[0].Message);
                 Assert.Equal(ItemStatus.Failed, items[1].Status);
                 Assert.NotEmpty(boxes);
+            }
+        }
+
+        /// <summary>
+        /// Install/Upgrade on a blank database, as a new site runs it. The click binds the install's
+        /// managers to the site's database before the install has made their tables; SQL Server does
+        /// not run here, so its install then reports the failed connection. The click's database
+        /// service, which the managers hold, is then pointed at a blank database (SQLite where SQL
+        /// Server would be) and the click's install goes on: the user gives the new admin's password
+        /// and the valuation start date, the shipped scripts make their tables before the weighting
+        /// and scaling rule steps that use them, and the admin so set up logs in.
+        /// </summary>
+        [Fact]
+        public void InstallUpgradeOnABlankDatabaseMakesTheTablesBeforeTheRuleStepsAndItsAdminLogsIn()
+        {
+            string configPath;
+            using (var form = OpenWizard(out configPath))
+            {
+                EnterSiteSettings(form, Folder());
+                Get<WizardControl>(form, "wizardControl").SelectedIndex = 2;
+                string report = null;
+                WhenShown<SendIssueView>(Get<SimpleButton>(form, "btnInstallUpgrade").PerformClick, view =>
+                {
+                    report = view.Controls.Find("messageEdit", true)[0].Text;
+                    view.Close();
+                });
+                Assert.StartsWith("Error occurred while checking pre-requisite of Installation/Testing", report);
+
+                var database = (DatabaseService)Get<DatabaseInstallationService>(form, "_dbInstallationService").DatabaseService;
+                string file = Path.Combine(Folder(), "myData.db");
+                database.ProviderType = "MyData.Tests.SqlServerOnSqlite";
+                database.ConnectionString = "Data Source=" + file + ";Initial Catalog=myData";
+                List<KeyValuePair<string, string>> boxes = null;
+                string failures = null;
+                WhenShown<PasswordDialog>(() => WhenShown<SetValuationStartDateDialog>(() => WhenShown<SendIssueView>(() =>
+                    boxes = MessageBoxes.Capture(() =>
+                    {
+                        typeof(AdminForm).GetMethod("PerformImpersonationAndStartOperation", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
+                        var presenter = Get<MultipleProgressBarPresenter>(form, "_progressBarPresenter");
+                        for (int i = 0; i < 1200 && !presenter.Completed; i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(100);
+                        }
+                    }), view => { failures = view.Controls.Find("messageEdit", true)[0].Text; view.Close(); }),
+                    dates =>
+                    {
+                        ((NumericUpDown)dates.Controls.Find("yearEdit", true)[0]).Value = DateTime.Now.Year;
+                        ((Button)dates.Controls.Find("okButton", true)[0]).PerformClick();
+                    }),
+                    password =>
+                    {
+                        ((TextEdit)password.Controls.Find("textBoxNewPassword", true)[0]).EditValue = "secret";
+                        ((TextEdit)password.Controls.Find("textBoxConfirmPassword", true)[0]).EditValue = "secret";
+                        ((SimpleButton)password.Controls.Find("buttonOK", true)[0]).PerformClick();
+                    });
+
+                var items = Get<MultipleProgressBarPresenter>(form, "_progressBarPresenter").Model.Items.ToList();
+                Func<string, int> step = name => items.FindIndex(item => item.Name == name);
+                var scripts = items.Where(item => item.Name.StartsWith("Script :")).ToList();
+                Assert.NotEmpty(scripts);
+                Assert.All(scripts, script => Assert.Equal(ItemStatus.Success, script.Status));
+                Assert.True(items.IndexOf(scripts.Last()) < step("Updating Weighting Rules"));
+                foreach (string rules in new[] { "Updating Weighting Rules", "Updating Scaling Rules", "Deleting redundant Weighting Rules", "Deleting redundant Scaling Rules" })
+                {
+                    Assert.Equal(ItemStatus.Success, items[step(rules)].Status);
+                }
+                // the steps before the scripts make the system, category and GIS tables in SQL Server's own terms
+                Assert.StartsWith("Operation Completed successfully; however one or more items failed.", failures);
+                Assert.Empty(boxes);
+
+                BlankInstallTests.AssertTablesExist(database, "CategoryConfig", "ComboBoxItems",
+                    "Weightings", "ParameterWeights", "ScalingRules", "ScalingRanges", "ScalingRaws", "Indexation", "FieldTracker", "AssetDisposal");
+                using (var connection = database.CreateConnection())
+                using (var command = connection.CreateCommand())
+                {
+                    connection.Open();
+                    command.CommandText = "SELECT startDate FROM ValuationPeriods";
+                    Assert.Equal(new DateTime(DateTime.Now.Year - 1, 7, 1), Convert.ToDateTime(command.ExecuteScalar()));
+                }
+                var manager = new AccessControlManager(database);
+                manager.Refresh();
+                Assert.True(manager.AuthenticateUser("admin", "secret"));
+                Assert.False(manager.AuthenticateUser("admin", "wrong"));
             }
         }
 

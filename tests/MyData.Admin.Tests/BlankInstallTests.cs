@@ -5,7 +5,6 @@ using System.Linq;
 using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Data.Database;
 using MyData.Admin.InstallProgress;
-using MyData.Components.Security;
 using MyData.Components.Services.ScriptServices;
 using MyData.Tests.Shared;
 using Xunit;
@@ -13,8 +12,9 @@ using Xunit;
 namespace MyData.Tests
 {
     /// <summary>
-    /// The admin utility's install of a blank database: the scripts MyData.exe ships, run as the utility
-    /// queues them, over SQLite (Mono's provider) where SQL Server would be.
+    /// The admin utility's install of a blank report database: the report scripts MyData.exe ships, run
+    /// as the utility queues them, over SQLite (Mono's provider) where SQL Server would be. The main
+    /// database's install runs from the utility's Install/Upgrade (AdminTests).
     /// </summary>
     public class BlankInstallTests
     {
@@ -37,7 +37,8 @@ namespace MyData.Tests
             return database;
         }
 
-        private static void AssertTablesExist(IDatabaseService database, params string[] tables)
+        /// <summary>The tables are there, and empty.</summary>
+        internal static void AssertTablesExist(IDatabaseService database, params string[] tables)
         {
             using (DbConnection connection = database.CreateConnection())
             {
@@ -51,25 +52,6 @@ namespace MyData.Tests
                     }
                 }
             }
-        }
-
-        [Fact]
-        public void TheShippedScriptsMakeTheTablesEverySiteReadsAndTheAdminCanLogIn()
-        {
-            var database = Install(new MyDataDBScriptService(AppDomain.CurrentDomain.BaseDirectory));
-            AssertTablesExist(database, "Users", "Roles", "UserRole", "Permission", "VariableManager", "ValuationPeriods",
-                "CategoryConfig", "CategoryMasterPlugin", "SummaryFieldConfig", "GlobalIDSquence", "ComboBoxItems",
-                "Weightings", "ParameterWeights", "ScalingRules", "ScalingRanges", "ScalingRaws", "ValuationPatterns",
-                "ValuationPatternStates", "Indexation", "FieldTracker", "Documents", "Photos", "SubAssets", "AssetDisposal");
-
-            // the blank install's next step, then the login the product starts with
-            var admin = new SetAdminUserProgressItem(database, "secret");
-            admin.Action();
-            Assert.NotEqual(ItemStatus.Failed, admin.DomainModel.Status);
-            var manager = new AccessControlManager(database);
-            manager.Refresh();
-            Assert.True(manager.AuthenticateUser("admin", "secret"));
-            Assert.False(manager.AuthenticateUser("admin", "wrong"));
         }
 
         [Fact]

@@ -14,17 +14,35 @@ namespace Cysalix.Data.ComboBox.Data
         private const string comboBoxItemsTableName = "ComboBoxItems";
         private readonly ICysalixDataTableHelperCreator dataTableHelperCreator;
         private IDatabaseService databaseService;
+        private readonly ComboBoxItemTable editableComboBoxItems;
+        private bool filled = true;
 
         public ComboBoxItemDataSet(ICysalixDataTableHelperCreator dataTableHelperCreator)
         {
             this.dataTableHelperCreator = dataTableHelperCreator;
-            EditableComboBoxItems = new ComboBoxItemTable(comboBoxItemsTableName, this);
+            editableComboBoxItems = new ComboBoxItemTable(comboBoxItemsTableName, this);
             NonEditableComboBoxItems = new ComboBoxItemTable("NonEditable" + comboBoxItemsTableName, null);
-            Tables.Add(EditableComboBoxItems);
+            Tables.Add(editableComboBoxItems);
             Tables.Add(NonEditableComboBoxItems);
         }
 
-        public ComboBoxItemTable EditableComboBoxItems { get; private set; }
+        /// <summary>
+        /// The database's items, read at the table's first use after InitDataSet.
+        /// </summary>
+        public ComboBoxItemTable EditableComboBoxItems
+        {
+            get
+            {
+                lock (Tables)
+                {
+                    if (!filled)
+                    {
+                        FillDataSet();
+                    }
+                }
+                return editableComboBoxItems;
+            }
+        }
 
         public ComboBoxItemTable NonEditableComboBoxItems { get; private set; }
 
@@ -56,10 +74,14 @@ namespace Cysalix.Data.ComboBox.Data
             }
         }
 
+        /// <summary>
+        /// The items are read at the table's first use, not here: the admin utility builds the
+        /// manager before a blank database's install has made the table.
+        /// </summary>
         public void InitDataSet(IDatabaseService objectFactory)
         {
             databaseService = objectFactory;
-            FillDataSet();
+            filled = false;
         }
 
         /// <summary>
@@ -75,6 +97,7 @@ namespace Cysalix.Data.ComboBox.Data
         public void FillDataSet()
         {
             fill(null);
+            filled = true;
         }
 
         public void FillDataSet(ComboBoxCollectionIdentifier collectionIdentifier)
@@ -89,7 +112,7 @@ namespace Cysalix.Data.ComboBox.Data
 
         public void ReloadDataSet()
         {
-            EditableComboBoxItems.Clear();
+            editableComboBoxItems.Clear();
             FillDataSet();
         }
 
@@ -126,7 +149,7 @@ namespace Cysalix.Data.ComboBox.Data
             using (DbConnection connection = databaseService.CreateConnection())
             {
                 connection.Open();
-                using (var helper = dataTableHelperCreator.CreateDataTableHelper(EditableComboBoxItems, databaseService))
+                using (var helper = dataTableHelperCreator.CreateDataTableHelper(editableComboBoxItems, databaseService))
                 {
                     helper.FillDataTable(where, connection);
                 }

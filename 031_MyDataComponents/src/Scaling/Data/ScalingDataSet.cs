@@ -20,33 +20,64 @@ namespace MyData.Components.Scaling.Data
 
         private readonly ICysalixDataTableHelperCreator dataTableHelperCreator;
         private readonly IDatabaseService databaseService;
+        private readonly ScalingRulesDataTable scalingRules = new ScalingRulesDataTable();
+        private readonly ScalingRangesDataTable scalingRanges = new ScalingRangesDataTable();
+        private readonly ScalingRawsDataTable scalingRaws = new ScalingRawsDataTable();
+        private bool filled = true;
 
         public ScalingDataSet(ICysalixDataTableHelperCreator dataTableHelperCreator, IDatabaseService databaseService)
         {
             this.dataTableHelperCreator = dataTableHelperCreator;
             this.databaseService = databaseService;
-            ScalingRules = new ScalingRulesDataTable();
-            ScalingRanges = new ScalingRangesDataTable();
-            ScalingRaws = new ScalingRawsDataTable();
-            Tables.Add(ScalingRules);
-            Tables.Add(ScalingRanges);
-            Tables.Add(ScalingRaws);
-            Relations.Add(rangesRelation, ScalingRules.Columns["ruleID"], ScalingRanges.Columns["ruleID"]);
-            Relations.Add(rawsRelation, ScalingRules.Columns["ruleID"], ScalingRaws.Columns["ruleID"]);
+            Tables.Add(scalingRules);
+            Tables.Add(scalingRanges);
+            Tables.Add(scalingRaws);
+            Relations.Add(rangesRelation, scalingRules.Columns["ruleID"], scalingRanges.Columns["ruleID"]);
+            Relations.Add(rawsRelation, scalingRules.Columns["ruleID"], scalingRaws.Columns["ruleID"]);
         }
 
-        public ScalingRulesDataTable ScalingRules { get; private set; }
+        public ScalingRulesDataTable ScalingRules
+        {
+            get { return filledTable(scalingRules); }
+        }
 
-        public ScalingRangesDataTable ScalingRanges { get; private set; }
+        public ScalingRangesDataTable ScalingRanges
+        {
+            get { return filledTable(scalingRanges); }
+        }
 
-        public ScalingRawsDataTable ScalingRaws { get; private set; }
+        public ScalingRawsDataTable ScalingRaws
+        {
+            get { return filledTable(scalingRaws); }
+        }
 
         /// <summary>
-        /// Loads every rule from the database.
+        /// The rules are read at the first use of a table, not here: the admin utility builds the
+        /// manager before a blank database's install has made the tables.
         /// </summary>
         public void InitDataSet()
         {
-            foreach (DataTable table in new DataTable[] { ScalingRules, ScalingRanges, ScalingRaws })
+            filled = false;
+        }
+
+        /// <summary>
+        /// The table, once every rule has been read from the database.
+        /// </summary>
+        private T filledTable<T>(T table)
+        {
+            lock (Tables)
+            {
+                if (!filled)
+                {
+                    fill();
+                }
+            }
+            return table;
+        }
+
+        private void fill()
+        {
+            foreach (DataTable table in new DataTable[] { scalingRules, scalingRanges, scalingRaws })
             {
                 withConnection(null, connection =>
                 {
@@ -57,12 +88,13 @@ namespace MyData.Components.Scaling.Data
                 });
             }
             AcceptChanges();
+            filled = true;
         }
 
         public void ReloadDataSet()
         {
             Clear();
-            InitDataSet();
+            fill();
         }
 
         /// <summary>

@@ -19,23 +19,55 @@ namespace MyData.Components.Weighting.Data
         private readonly IDatabaseService databaseService;
         private readonly ICysalixDataTableHelperCreator dataTableHelperCreator = CysalixDataTableHelper.DefaultCreator.Instance;
 
+        private readonly WeightingsDataTable weightings = new WeightingsDataTable();
+        private readonly ParameterWeightsDataTable parameterWeights = new ParameterWeightsDataTable();
+        private bool filled = true;
+
         public WeightingDataSet(IDatabaseService databaseService)
         {
             this.databaseService = databaseService;
-            Weightings = new WeightingsDataTable();
-            ParameterWeights = new ParameterWeightsDataTable();
-            Tables.Add(Weightings);
-            Tables.Add(ParameterWeights);
-            Relations.Add(relation, Weightings.Columns["uniqueID"], ParameterWeights.Columns["WeightingID"]);
+            Tables.Add(weightings);
+            Tables.Add(parameterWeights);
+            Relations.Add(relation, weightings.Columns["uniqueID"], parameterWeights.Columns["WeightingID"]);
         }
 
-        public WeightingsDataTable Weightings { get; private set; }
-
-        public ParameterWeightsDataTable ParameterWeights { get; private set; }
-
-        public void InitDataSet(DbConnection connection = null)
+        public WeightingsDataTable Weightings
         {
-            foreach (DataTable table in new DataTable[] { Weightings, ParameterWeights })
+            get { return filledTable(weightings); }
+        }
+
+        public ParameterWeightsDataTable ParameterWeights
+        {
+            get { return filledTable(parameterWeights); }
+        }
+
+        /// <summary>
+        /// The rules are read at the first use of a table, not here: the admin utility builds the
+        /// manager before a blank database's install has made the tables.
+        /// </summary>
+        public void InitDataSet()
+        {
+            filled = false;
+        }
+
+        /// <summary>
+        /// The table, once every rule has been read from the database.
+        /// </summary>
+        private T filledTable<T>(T table)
+        {
+            lock (Tables)
+            {
+                if (!filled)
+                {
+                    fill(null);
+                }
+            }
+            return table;
+        }
+
+        private void fill(DbConnection connection)
+        {
+            foreach (DataTable table in new DataTable[] { weightings, parameterWeights })
             {
                 withConnection(connection, open =>
                 {
@@ -46,12 +78,13 @@ namespace MyData.Components.Weighting.Data
                 });
             }
             AcceptChanges();
+            filled = true;
         }
 
         public void ReloadDataSet(DbConnection connection = null)
         {
             Clear();
-            InitDataSet(connection);
+            fill(connection);
         }
 
         /// <summary>

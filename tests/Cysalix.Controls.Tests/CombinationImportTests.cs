@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,6 +9,7 @@ using Cysalix.Controls.DataExchange.ImportPreviews;
 using Cysalix.Controls.DataExchange.Providers;
 using Cysalix.Controls.DataExchange.Wizards;
 using Cysalix.Controls.Wizard;
+using Cysalix.Data.Database;
 using Cysalix.Data.Database.XPO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
@@ -26,7 +26,8 @@ namespace MyData.Tests
         {
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "Combination.csv"), "Description\r\nRoad condition\r\nBridge condition\r\n");
-            var connection = new SqlConnection("Data Source=combination-import-" + Guid.NewGuid() + ";Initial Catalog=myData");
+            // SQLite (Mono's provider) where SQL Server would be
+            var connection = new DatabaseService("Data Source=" + Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db")) { ProviderType = "Mono.Data.Sqlite" }.CreateConnection();
             CombinationManager.ConfigDataStore(connection, true);
             XpoUtilities.SetDefaultConfig(connection);
         }

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Controls.Combinations;
 using Cysalix.Controls.Combinations.Interfaces;
 using Cysalix.Controls.Combinations.Views.EditCombination;
 using Cysalix.Controls.Combinations.Views.SelectCombination;
+using Cysalix.Data.Database;
 using Cysalix.Data.Database.XPO;
 using DevExpress.XtraEditors;
 using Xunit;
@@ -17,7 +17,8 @@ namespace MyData.Tests
     {
         public CombinationTests()
         {
-            var connection = new SqlConnection("Data Source=combinations-" + Guid.NewGuid() + ";Initial Catalog=myData");
+            // SQLite (Mono's provider) where SQL Server would be
+            var connection = new DatabaseService("Data Source=" + System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".db")) { ProviderType = "Mono.Data.Sqlite" }.CreateConnection();
             CombinationManager.ConfigDataStore(connection, true);
             XpoUtilities.SetDefaultConfig(connection);
         }

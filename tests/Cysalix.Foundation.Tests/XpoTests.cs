@@ -1,5 +1,5 @@
 using System;
-using System.Data.SqlClient;
+using Cysalix.Data.Database;
 using Cysalix.Data.Database.XPO;
 using Cysalix.Data.Database.XPO.Entity;
 using DevExpress.Xpo;
@@ -29,7 +29,8 @@ namespace Cysalix.Foundation.Tests
         [Fact]
         public void XpoUtilities_CreatesTheSchemaThatTheCheckThenAccepts()
         {
-            var connection = new SqlConnection("Data Source=xpo-" + Guid.NewGuid() + ";Initial Catalog=myData");
+            // SQLite (Mono's provider) where SQL Server would be
+            var connection = new DatabaseService("Data Source=" + System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".db")) { ProviderType = "Mono.Data.Sqlite" }.CreateConnection();
 
             Assert.Throws<SchemaCorrectionNeededException>(() => XpoUtilities.CheckDatabaseSchema(connection, typeof(Meter).Assembly));
             XpoUtilities.UpdateDatabaseSchema(connection, typeof(Meter));

@@ -6,8 +6,8 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Cysalix.Data.Database;
+using Cysalix.Data.Database.XPO;
 using DevExpress.Xpo;
-using DevExpress.Xpo.DB;
 using DevExpress.XtraScheduler;
 using MyData.BookingManagement;
 using MyData.BookingManagement.Entity.XPO;
@@ -25,7 +25,7 @@ namespace MyData.BookingManagement.Tests
     /// The booking module as the program starts it: a BookingManager on an MDI window, the asset
     /// register of two categories (Bridges, Halls), their assets in a SQLite database (Mono's
     /// provider) where SQL Server would be, searched by the program's asset search service, the
-    /// bookings (XPO) in memory.
+    /// bookings (XPO) in the same database, in the table the install's XPO step makes.
     /// </summary>
     internal sealed class BookingModule : IDisposable
     {
@@ -45,7 +45,6 @@ namespace MyData.BookingManagement.Tests
 
         public BookingModule()
         {
-            XpoDefault.DataLayer = new SimpleDataLayer(new InMemoryDataStore());
             Database = CreateDatabase(
                 "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, assetID TEXT, assetName TEXT, segmentID TEXT, assetClass TEXT, zone TEXT)",
                 "INSERT INTO Bridges VALUES (1, 'BR1', 'Old Bridge', 'S1', 'Road Bridge', 'North')",
@@ -56,12 +55,15 @@ namespace MyData.BookingManagement.Tests
                 "CREATE TABLE Halls_archived (uniqueID INTEGER, assetID TEXT, assetName TEXT, segmentID TEXT, assetClass TEXT, invisible BIT, _Timestamp DATETIME)",
                 ShippedSchema.Table("ValuationPeriods"),
                 "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
-                "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
-                "INSERT INTO Booking VALUES ('Bridges', 1)",
-                "INSERT INTO Booking VALUES ('Bridges', 2)",
                 ShippedSchema.Table("ComboBoxItems"),
                 "INSERT INTO ComboBoxItems VALUES ('BookingForm', 'outDetailConditionMDCB', 'SERVICEABLE')",
                 ShippedSchema.Table("Photos"));
+            using (DbConnection connection = Database.CreateConnection())
+            {
+                connection.Open();
+                XpoUtilities.UpdateDatabaseSchema(connection, typeof(BookingManager).Assembly);
+            }
+            XpoUtilities.SetDefaultConfig(Database.CreateConnection());
             Cysalix.Data.ComboBox.Data.ComboBoxItemCollectionManager.CollectionManager = new Cysalix.Data.ComboBox.Data.ComboBoxItemCollectionManager(Database);
             ValuationPeriodManager.Instance = new ValuationPeriodManager(Database);
             ValuationPeriodManager.Instance.Initialise(Register);
@@ -183,7 +185,7 @@ namespace MyData.BookingManagement.Tests
     /// <summary>An asset category of the register as its metadata gives it: a table and the name shown.</summary>
     internal class Category : MyData.Components.Metadata, IAssetCategoryMetadata
     {
-        public static Category Bridges() { var c = new Category(); c.DataMetadata.TableName = "Bridges"; c.UIMetadata.DisplayName = "Bridges"; return c; }
+        public static Category Bridges() { return Fields("Bridges", "Bridges", "zone"); }
 
         /// <summary>
         /// A category with the register's fields that the asset search and the booking form read, its
@@ -192,14 +194,20 @@ namespace MyData.BookingManagement.Tests
         /// </summary>
         public static Category Halls()
         {
+            var c = Fields("Halls", "Community Halls");
+            ((MyData.Metadata.DataMetadata)c.DataMetadata).AddField(new MyData.Metadata.FieldItem("invisible", typeof(bool)));
+            return c;
+        }
+
+        private static Category Fields(string table, string name, params string[] more)
+        {
             var c = new Category();
             var data = (MyData.Metadata.DataMetadata)c.DataMetadata;
-            data.TableName = "Halls";
-            c.UIMetadata.DisplayName = "Community Halls";
+            data.TableName = table;
+            c.UIMetadata.DisplayName = name;
             data.AddField(new MyData.Metadata.FieldItem("uniqueID", typeof(int), isPrimary: true, isAuto: true));
-            foreach (var field in new[] { "assetID", "assetName", "segmentID", "assetClass" })
+            foreach (var field in new[] { "assetID", "assetName", "segmentID", "assetClass" }.Concat(more))
                 data.AddField(new MyData.Metadata.FieldItem(field, typeof(string), fieldSize: 50));
-            data.AddField(new MyData.Metadata.FieldItem("invisible", typeof(bool)));
             return c;
         }
         public IEnumerable<MyData.Components.AssetRegister.ValuationComponentDescriptor> ValuationOutputs { get { return null; } }

@@ -26,7 +26,7 @@ namespace MyData.Components.Tests
             string configPath = Path.Combine(directory, "MyData.config");
             File.WriteAllText(configPath, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration />");
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = configPath }, ConfigurationUserLevel.None);
-            config.Sections.Add("Database", new MyData.Core.DatabaseConfigSection { ConnectionString = "Data Source=(local);Initial Catalog=" + Path.GetFileName(directory) });
+            config.Sections.Add("Database", new MyData.Core.DatabaseConfigSection { ConnectionString = DevExpress.Xpo.DB.SQLiteConnectionProvider.GetConnectionString(Path.Combine(directory, "myData.db")) });
             config.Save();
             MDUtilities.MDPConfigFilePath = configPath;
             GisUnitOfWorkHelper.SharedDirectoryPath = directory;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Xml;
 using Cysalix.Controls.Combinations;
@@ -50,7 +49,7 @@ namespace MyData.Components.Valuation.Tests
         [Fact]
         public void ACombinationGivesTheResultOfTheStateItsParametersMatch()
         {
-            CombinationManager.ConfigDataStore(new SqlConnection("Data Source=combinations-" + Guid.NewGuid() + ";Initial Catalog=myData"), true);
+            CombinationManager.ConfigDataStore(new Cysalix.Data.Database.DatabaseService("Data Source=" + System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".db")) { ProviderType = "Mono.Data.Sqlite" }.CreateConnection(), true);
             var deck = field("deckCondition", "Deck condition");
             var pier = field("pierCondition", "Pier condition");
             var calculator = new CombinationCalculator("Bridges", field("condition", "Condition"), new List<IFieldItem> { deck, pier });

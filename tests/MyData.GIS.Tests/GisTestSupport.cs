@@ -18,7 +18,7 @@ namespace MyData.Tests
     /// <summary>
     /// The GIS database of the test run: a shared directory and a global configuration whose
     /// Database section (MyData.Core's, as the program writes it) names the database the plug-in
-    /// settings live in. GisUnitOfWorkHelper reads the shared directory once, so every test opens
+    /// settings live in (SQLite, where SQL Server would be). GisUnitOfWorkHelper reads the shared directory once, so every test opens
     /// its units of work through here first.
     /// </summary>
     internal static class GisDatabase
@@ -33,7 +33,7 @@ namespace MyData.Tests
             string configPath = Path.Combine(directory, "MyData.config");
             File.WriteAllText(configPath, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration />");
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = configPath }, ConfigurationUserLevel.None);
-            config.Sections.Add("Database", new DatabaseConfigSection { ConnectionString = "Data Source=(local);Initial Catalog=" + Path.GetFileName(directory) });
+            config.Sections.Add("Database", new DatabaseConfigSection { ConnectionString = DevExpress.Xpo.DB.SQLiteConnectionProvider.GetConnectionString(Path.Combine(directory, "myData.db")) });
             config.Save();
             MDUtilities.MDPConfigFilePath = configPath;
         }

@@ -6,8 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Data.Database;
-using DevExpress.Xpo;
-using DevExpress.Xpo.DB;
+using Cysalix.Data.Database.XPO;
 using MyData.Components;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
@@ -20,36 +19,25 @@ namespace MyData.SustainabilityModule.Tests
     /// <summary>
     /// The module as the program's start makes it: an asset register of one category, Pipe (two
     /// pipes in a SQLite database, Mono's provider, where SQL Server would be), and XPO's objects
-    /// in a fresh in-memory store.
+    /// in the same database, in the tables the install's XPO step makes.
     /// </summary>
     internal static class Module
     {
+        private static DatabaseService database;
+
         public static IAssetRegisterService Register()
         {
-            XpoDefault.DataLayer = new SimpleDataLayer(new InMemoryDataStore());
-            return new AssetRegisterService(new PipeIndex());
-        }
-
-        /// <summary>
-        /// The database holds the pipes and, as the product's one database does, the table of the
-        /// raw records (the asset keys of those given).
-        /// </summary>
-        public static SustainabilityManager Manager(IAssetRegisterService register, params int[] pipesWithRecords)
-        {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
-            var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
-            var sql = new List<string>
-            {
-                "CREATE TABLE Pipe (uniqueID INTEGER PRIMARY KEY, assetID TEXT, zone TEXT)",
-                "INSERT INTO Pipe VALUES (1, 'P-1', 'North')",
-                "INSERT INTO Pipe VALUES (2, 'P-2', 'South')",
-                "CREATE TABLE EnergyActivityDataRaw (AssetCategory TEXT, AssetUniqueID INTEGER)",
-            };
-            sql.AddRange(pipesWithRecords.Select(id => "INSERT INTO EnergyActivityDataRaw VALUES ('Pipe', " + id + ")"));
+            database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
             using (DbConnection connection = database.CreateConnection())
             {
                 connection.Open();
-                foreach (string statement in sql)
+                foreach (string statement in new[]
+                {
+                    "CREATE TABLE Pipe (uniqueID INTEGER PRIMARY KEY, assetID TEXT, zone TEXT)",
+                    "INSERT INTO Pipe VALUES (1, 'P-1', 'North')",
+                    "INSERT INTO Pipe VALUES (2, 'P-2', 'South')"
+                })
                 {
                     using (DbCommand command = connection.CreateCommand())
                     {
@@ -57,7 +45,14 @@ namespace MyData.SustainabilityModule.Tests
                         command.ExecuteNonQuery();
                     }
                 }
+                XpoUtilities.UpdateDatabaseSchema(connection, typeof(SustainabilityManager).Assembly);
             }
+            XpoUtilities.SetDefaultConfig(database.CreateConnection());
+            return new AssetRegisterService(new PipeIndex());
+        }
+
+        public static SustainabilityManager Manager(IAssetRegisterService register)
+        {
             return new SustainabilityManager(null, register, null, null, database);
         }
 
@@ -88,8 +83,13 @@ namespace MyData.SustainabilityModule.Tests
         {
             public PipeCategory()
             {
-                ((DataMetadata)DataMetadata).TableName = "Pipe";
+                var data = (DataMetadata)DataMetadata;
+                data.TableName = "Pipe";
                 ((UIMetadata)UIMetadata).DisplayName = "Pipes";
+                // the register's fields of its table, which an asset not yet in the module's lookup is read by
+                data.AddField(new FieldItem("uniqueID", typeof(int), isPrimary: true, isAuto: true));
+                data.AddField(new FieldItem("assetID", typeof(string), fieldSize: 50));
+                data.AddField(new FieldItem("zone", typeof(string), fieldSize: 50));
             }
 
             public IEnumerable<ValuationComponentDescriptor> ValuationOutputs

@@ -48,7 +48,7 @@ namespace MyData.SustainabilityModule.Tests
         [Fact]
         public void RawEnergyRecordsEnteredForAnAssetAreListedOnItsEnergyTab()
         {
-            Manager(register, 1, 2);
+            Manager(register);
             var uow = new UnitOfWork();
             var record = new EnergyActivityDataRawXPO(uow) { AssetCategory = "Pipe", AssetUniqueID = 1 };
             var form = Form(record);
@@ -162,7 +162,7 @@ namespace MyData.SustainabilityModule.Tests
         [Fact]
         public void TheRawDataScreenListsRecordsOfKnownCategoriesAndThoseWithoutAnAsset()
         {
-            Manager(register, 1);
+            Manager(register);
             Record("Pipe", 1, DateTime.Today);
             Record(null, null, DateTime.Today);
             var gone = Record("Gone", 7, DateTime.Today);
@@ -179,7 +179,7 @@ namespace MyData.SustainabilityModule.Tests
         [Fact]
         public void TheNavPaneOpensTheRawDataScreenAndTheNgerReports()
         {
-            var manager = Manager(register, 1);
+            var manager = Manager(register);
             var navBar = new NavBarControl { Dock = DockStyle.Fill, PaintStyleKind = NavBarViewKind.NavigationPane };
             var window = new Form();
             window.Controls.Add(navBar);

@@ -1,11 +1,15 @@
 using System;
+using System.Configuration;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Cysalix.Common.ApplicationCustomization;
+using Cysalix.Controls.ProgressControl.Multiple;
 using Cysalix.Data.Database;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
@@ -16,7 +20,9 @@ using log4net;
 using log4net.Appender;
 using log4net.Repository.Hierarchy;
 using MyData.Admin.AutoPatches;
+using MyData.Admin.InstallProgress;
 using MyData.ApplicationCustomization;
+using MyData.BookingManagement.Entity.XPO;
 using MyData.Components.ApplicationCustomization;
 using MyData.Components.GIS;
 using MyData.Components.Layout;
@@ -32,6 +38,10 @@ using MyData.Core.Version;
 using MyData.Core.WebProtocol;
 using MyData.DeleteAssetCategoryData;
 using MyData.GIS;
+using MyData.MyWork;
+using MyData.MyWork.Controls;
+using MyData.MyWork.Entity.XPO;
+using MyData.MyWork.Toolkit;
 using MyData.ServiceLoader;
 using MyData.SplashScreen;
 using MyData.Tests.Shared;
@@ -260,8 +270,8 @@ namespace MyData.Tests
 
         /// <summary>
         /// Tools > Delete Asset Category Data for Bridges, the optional items ticked, over rows of both example
-        /// categories in each place the dialog names (the work-management items' XPO tables as the program has
-        /// them on SQL Server): Bridges' rows and search profiles go, Fleet's stay, and the dialog reports success.
+        /// categories in each place the dialog names (the work-management items' tables as the install's XPO steps
+        /// make them): Bridges' rows and search profiles go, Fleet's stay, and the dialog reports success.
         /// </summary>
         [Fact]
         public void DeleteAssetCategoryDataDeletesTheCategorysDataOnly()
@@ -271,11 +281,10 @@ namespace MyData.Tests
                                  "Documents.parentName", "Photos.parentName", "Indexation.categoryIdentifier", "ScalingRules.parentFormName",
                                  "WorkManagementAsset.AssetCategory", "PreventativeMaintenanceItem.AssetCategory", "Checklist.AssetCategory", "WorkActivity.AssetCategory",
                                  "WorkActivityAction.AssetCategory", "WorkActivityResourceItem.AssetCategory" }.Select(place => place.Split('.')).ToList();
-            // the tables the program's AssetManager and the work-management XPO classes (Oid key) write into
-            var xpo = new[] { "PreventativeMaintenanceItem", "Checklist", "WorkActivity", "WorkActivityAction", "WorkActivityResourceItem" };
+            // the table the program's AssetManager writes into; the work-management XPO classes' tables (Oid key) are the install's
+            var xpo = new[] { "WorkManagementAsset", "PreventativeMaintenanceItem", "Checklist", "WorkActivity", "WorkActivityAction", "WorkActivityResourceItem" };
             var sql = new[] { "CREATE TABLE AssetManager (tableName varchar(254) NOT NULL PRIMARY KEY, lastUpdate datetime NULL)",
                               ShippedSchema.Table("Photos"), ShippedSchema.Table("SubAssets"), ShippedSchema.Table("Indexation") }
-                .Concat(xpo.Select(table => "CREATE TABLE " + table + " (Oid uniqueidentifier NOT NULL PRIMARY KEY, AssetCategory nvarchar(100) NULL)"))
                 .Concat(new[] { "Bridges", "Fleet" }.SelectMany((category, rule) => places.Select(place => xpo.Contains(place[0])
                         ? string.Format("INSERT INTO {0} (Oid, {1}) VALUES ('{2}', '{3}')", place[0], place[1], Guid.NewGuid(), category)
                         : string.Format("INSERT INTO {0} ({1}) VALUES ('{2}')", place[0], place[1], category))
@@ -336,26 +345,97 @@ namespace MyData.Tests
         }
 
         /// <summary>
+        /// A booking made in the booking form and a customer request saved from its detail screen are read
+        /// back once the program's services start again on the same database; that start's main window load
+        /// finds a bridge stored as a work-management asset through its asset lookup, over the table the
+        /// install's XPO step made and XPO filled.
+        /// </summary>
+        [Fact]
+        public void ABookingAndACustomerRequestSavedInTheirScreensAreReadBackWhenTheProgramStartsAgain()
+        {
+            DatabaseService database = Install();
+            using (DbConnection connection = database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (7, 'BR-7', 'Mill Creek Bridge')";
+                command.ExecuteNonQuery();
+            }
+            WithMainWindow(database, (window, db) =>
+            {
+                var navBar = All(window).OfType<NavBarControl>().First();
+                navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Booking Management");
+                Application.DoEvents();
+                Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Bookings"));
+                var scheduler = window.ActiveMdiChild;
+                Modal(() => scheduler.Controls.OfType<ToolStrip>().Single().Items["newBookingButton"].PerformClick(), form =>
+                {
+                    All(form).OfType<TextEdit>().Single(edit => edit.Name == "subjectTextEdit").Text = "Hall hire";
+                    All(form).OfType<DateEdit>().Single(edit => edit.Name == "startDateEdit").DateTime = new DateTime(2030, 5, 6);
+                    All(form).OfType<Button>().Single(button => button.Name == "okButton").PerformClick();
+                });
+
+                // Strategic Maintenance Planning > Customer Request, New: the request's screen, saved with Apply
+                navBar.ActiveGroup = navBar.Groups.Cast<NavBarGroup>().Single(group => group.Caption == "Strategic Maintenance Planning");
+                Application.DoEvents();
+                Click(All(navBar).OfType<LinkLabel>().Single(label => label.Text == "Customer Request"));
+                All(window.ActiveMdiChild).OfType<Button>().First(button => button.Name == "addNewButton").PerformClick();
+                using (var form = Application.OpenForms.OfType<CustomerRequestDetailForm>().Single())
+                {
+                    All(form).OfType<BaseEdit>().Single(edit => edit.Name == "RequestTypeEdit").EditValue = "Pothole";
+                    All(form).OfType<BaseEdit>().Single(edit => edit.Name == "RequestDescriptionEdit").EditValue = "Loose deck boards";
+                    All(form).OfType<Button>().Single(button => button.Text == "Apply").PerformClick();
+                }
+                // the call centre's choice of a bridge stores it as a work-management asset
+                MyWorkUtility.GetWorkManagementAsset(new UnitOfWork(), "Bridges", 7);
+            });
+            using (DbConnection connection = database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "SELECT (SELECT Subject FROM Booking) || ', ' || (SELECT RequestType FROM CustomerRequest)";
+                Assert.Equal("Hall hire, Pothole", command.ExecuteScalar());
+            }
+
+            WithMainWindow(database, (window, db) =>
+            {
+                var booking = new XPCollection<Booking>(new UnitOfWork()).Single();
+                Assert.Equal("Hall hire " + new DateTime(2030, 5, 6), booking.Subject + " " + booking.Start);
+                var request = new XPCollection<CustomerRequest>(new UnitOfWork()).Single();
+                Assert.Equal("Pothole: Loose deck boards", request.RequestType + ": " + request.RequestDescription);
+                Assert.Equal("BR-7", MyWorkManager.AssetLookup["Bridges"][7].AssetID);
+            });
+        }
+
+        /// <summary>
         /// Runs a job in the main window as the start makes it once the database check, the licence and the
-        /// sign-in have passed: the licence refuses on this machine, so the test begins behind it,
-        /// registering the program's own package descriptor as the licence step does.
+        /// sign-in have passed, over a database installed as the admin utility installs it.
         /// </summary>
         private static void WithMainWindow(Action<MainWindow> job)
         {
             WithMainWindow((window, database) => job(window));
         }
 
-        /// <summary>The same, with more statements run on the database made, which the job is handed.</summary>
+        /// <summary>The same, with more statements run on the database installed, which the job is handed.</summary>
         private static void WithMainWindow(Action<MainWindow, DatabaseService> job, params string[] more)
         {
+            WithMainWindow(Install(more), job);
+        }
+
+        /// <summary>
+        /// A database as the admin utility installs a blank one, in SQLite where SQL Server would be
+        /// (with its varchar(max) cast, the work-management asset lookup's): the shipped categories' tables
+        /// (each with its archive; a picture's column holds bytes), the shipped scripts' tables the start reads, the tables of the modules'
+        /// persistent classes made by the install's XPO steps, and the administrator; then the statements given.
+        /// </summary>
+        internal static DatabaseService Install(params string[] more)
+        {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
-            // SQLite where SQL Server would be, with its varchar(max) cast (the work-management asset lookup's)
             var database = new DatabaseService("Data Source=" + file) { ProviderType = "MyData.Tests.SqlServerOnSqlite" };
-            // the shipped tables (a category's table with its archive), and the start's own
             var tables = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "DB"), "*.xml").SelectMany(xml =>
             {
                 var table = XDocument.Load(xml).Root;
-                var columns = table.Elements("column").Select(c => (string)c.Attribute("name")).ToList();
+                var columns = table.Elements("column").Select(c => (string)c.Attribute("name") + ((string)c.Attribute("type") == "System.Byte[]" ? " BLOB" : "")).ToList();
                 var create = string.Format("CREATE TABLE {0} ({1} INTEGER PRIMARY KEY, {2})", (string)table.Attribute("name"), columns[0], string.Join(", ", columns.Skip(1)));
                 return Path.GetFileName(xml).StartsWith("System.") ? new[] { create }
                     : new[] { create, string.Format("CREATE TABLE {0}_archived ({1}, _Timestamp DATETIME)", (string)table.Attribute("name"), string.Join(", ", columns)) };
@@ -382,14 +462,31 @@ namespace MyData.Tests
                     ShippedSchema.Table("Permission"),
                     ShippedSchema.Table("ValuationPatterns"),
                     ShippedSchema.Table("ValuationPatternStates"),
-                    "CREATE TABLE WorkManagementAsset (AssetCategory TEXT, UniqueId INTEGER)",
-                    "CREATE TABLE Booking (AssetCategory TEXT, AssetUniqueId INTEGER)",
-                    "CREATE TABLE EnergyActivityDataRaw (AssetCategory TEXT, AssetUniqueID INTEGER)",
                     ShippedSchema.Table("Documents"),
                     "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                     "INSERT INTO Users VALUES ('admin', '" + new Hasher().Hash("admin", "secret") + "', 'Administrator', NULL)",
                     "INSERT INTO UserRole VALUES ('admin', 'admin')",
-                    "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyVersion.FullVersion + "')" }).Concat(more))
+                    "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyVersion.FullVersion + "')" }))
+                {
+                    using (DbCommand command = connection.CreateCommand())
+                    {
+                        command.CommandText = sql;
+                        command.ExecuteNonQuery();
+                    }
+                }
+                // the XPO steps the install queues ("Checking Assembly Tables")
+                foreach (var step in new[] {
+                    new InstallXPOAssemblyTablesProgressItem(connection, "Controls", "Cysalix.Controls"),
+                    new InstallXPOAssemblyTablesProgressItem(connection, "Components", "MyData.Components"),
+                    new InstallXPOAssemblyTablesProgressItem(connection, "Strategic Management Planning", "MyData.MyWork"),
+                    new InstallXPOAssemblyTablesProgressItem(connection, "Fleet Management", "MyData.FleetAndPlantManagement"),
+                    new InstallXPOAssemblyTablesProgressItem(connection, "Booking Management", "MyData.BookingManagement"),
+                    new InstallXPOAssemblyTablesProgressItem(connection, "Sustainability", "MyData.SustainabilityModule") })
+                {
+                    step.Action();
+                    Assert.True(step.DomainModel.Status == ItemStatus.Success, step.DomainModel.Message);
+                }
+                foreach (string sql in more)
                 {
                     using (DbCommand command = connection.CreateCommand())
                     {
@@ -398,6 +495,16 @@ namespace MyData.Tests
                     }
                 }
             }
+            return database;
+        }
+
+        /// <summary>
+        /// Runs a job in the main window as the start makes it over the database: the licence refuses on
+        /// this machine, so the test begins behind it, registering the program's own package descriptor as
+        /// the licence step does. The job has the start's services.
+        /// </summary>
+        private static void WithMainWindow(DatabaseService database, Action<MainWindow, DatabaseService> job)
+        {
             ClearToolKit();
             try
             {
@@ -409,15 +516,23 @@ namespace MyData.Tests
             }
         }
 
+        /// <summary>The services of the running start.</summary>
+        private static IUnityContainer services;
+
         private static void Start(DatabaseService database, Action<MainWindow, DatabaseService> job)
         {
             var helper = new MyDataServiceHelper();
+            services = helper.ServiceUnityContainer;
             using (var view = new SplashViewDialog(null, false))
             {
                 var presenter = new SplashViewPresenter(view, helper, new MyDataConfigSection(), Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml"));
-                // the example global configuration, as the splash view's choice sets it
+                // the example global configuration, as the splash view's choice sets it, its database the test's
                 string config = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".config");
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Council.config"), config);
+                var file = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = config }, ConfigurationUserLevel.None);
+                ((DatabaseConfigSection)file.Sections["Database"]).ConnectionString =
+                    SQLiteConnectionProvider.GetConnectionString((string)new DbConnectionStringBuilder { ConnectionString = database.ConnectionString }["Data Source"]);
+                file.Save();
                 MDUtilities.MDPConfigFilePath = config;
                 var preference = new PreferenceUser(config);
                 AppToolKit.GetInstance().RegisterComponent("MyData.Core.Preference", preference);
@@ -463,6 +578,23 @@ namespace MyData.Tests
                 item.PerformClick();
             }
             return result;
+        }
+
+        /// <summary>Runs what shows a modal form and acts on the form once it shows.</summary>
+        private static void Modal(Action open, Action<Form> act)
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.Visible);
+                    if (dialog == null) return;
+                    timer.Stop();
+                    act(dialog);
+                };
+                timer.Start();
+                open();
+            }
         }
 
         private static void Click(LinkLabel link)

@@ -1,8 +1,8 @@
 using System;
 using System.Data.Common;
 using System.Linq;
+using Cysalix.Data.Database.XPO;
 using DevExpress.Xpo;
-using DevExpress.Xpo.DB;
 using MyData.Components.Services;
 using MyData.MyWork;
 using MyData.MyWork.Entity.XPO;
@@ -23,11 +23,15 @@ namespace myDataWebService.Tests
         [Fact]
         public void AnInspectionsItemsAreReadByItsIDAndOneByItsAssetID()
         {
-            var service = new ServiceInstance(
-                "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Bridge'); " +
-                "CREATE TABLE WorkManagementAsset (AssetCategory, UniqueId)");
-            XpoDefault.Session = null;
-            XpoDefault.DataLayer = XpoDefault.GetDataLayer("XpoProvider=InMemoryDataStore;Data Source=" + Guid.NewGuid().ToString("N"), AutoCreateOption.DatabaseAndSchema);
+            var service = new ServiceInstance("INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Bridge')");
+            // the work-management tables as the install's XPO step makes them; XPO over the instance's
+            // database, as the service host factory sets it
+            using (DbConnection connection = service.Database.CreateConnection())
+            {
+                connection.Open();
+                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
+            }
+            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
             // as the service host factory registers the SMP service; SQLite refuses the SQL Server cast
             // (varchar(max)) of its asset cache's query after the category's entry is made, so each
             // asset is read from its table when it is first looked up

@@ -291,13 +291,16 @@ namespace MyData.ServiceLoader
 
         /// <summary>
         /// The instance is registered under IDatabaseService. The logging appender also writes
-        /// through this same connection, so log output goes to the main database.
+        /// through this same connection, so log output goes to the main database, and XPO's default
+        /// data layer is a connection of it.
         /// </summary>
         public void InitDatabaseService(IDatabaseService databaseService)
         {
             _databaseService = databaseService;
             _serviceUnityContainer.RegisterInstance(databaseService);
             MssqlAppender.AppenderDatabaseService = _databaseService;
+            // the modules' persistent objects (work management, bookings, sustainability, fleet) live in the same database
+            Cysalix.Data.Database.XPO.XpoUtilities.SetDefaultConfig(databaseService.CreateConnection());
         }
 
         public void InitReportDatabaseSevice(Preference preferenceSystem)

@@ -1,6 +1,7 @@
 // Stand-in for the data layers and XpoDefault of DevExpress XPO (DevExpress.Xpo): a data layer
-// joins the class dictionary to the in-memory store of its connection string; XpoDefault holds
-// the defaults that sessions created without arguments use.
+// joins the class dictionary to the store of its connection: the database the connection opens
+// (SqlDataStore), or, for XPO's in-memory and Access providers, the in-memory store of its
+// connection string; XpoDefault holds the defaults that sessions created without arguments use.
 using System;
 using System.Data;
 using DevExpress.Xpo.DB;
@@ -22,7 +23,7 @@ namespace DevExpress.Xpo
         public SimpleDataLayer(XPDictionary dictionary, IDataStore provider)
             : this(dictionary, provider as InMemoryDataStore ?? new InMemoryDataStore(), provider.AutoCreateOption, null) { }
 
-        internal SimpleDataLayer(XPDictionary dictionary, InMemoryDataStore store, AutoCreateOption option, IDbConnection connection)
+        internal SimpleDataLayer(XPDictionary dictionary, IRecordStore store, AutoCreateOption option, IDbConnection connection)
         {
             Dictionary = dictionary;
             Store = store;
@@ -30,7 +31,7 @@ namespace DevExpress.Xpo
             Connection = connection;
         }
 
-        internal InMemoryDataStore Store { get; private set; }
+        internal IRecordStore Store { get; private set; }
         public XPDictionary Dictionary { get; private set; }
         public AutoCreateOption AutoCreateOption { get; private set; }
         public IDbConnection Connection { get; private set; }
@@ -69,12 +70,37 @@ namespace DevExpress.Xpo
 
         public static IDataLayer GetDataLayer(IDbConnection connection, AutoCreateOption autoCreateOption)
         {
-            return new SimpleDataLayer(Dictionary, InMemoryDataStore.ForConnectionString(connection.ConnectionString), autoCreateOption, connection);
+            IRecordStore store = connection is InMemoryConnection
+                ? InMemoryDataStore.ForConnectionString(connection.ConnectionString)
+                : (IRecordStore)new SqlDataStore(connection, autoCreateOption);
+            return new SimpleDataLayer(Dictionary, store, autoCreateOption, connection);
         }
 
+        /// <summary>
+        /// A data layer over the database the connection string names: its XpoProvider says which
+        /// (none or MSSqlServer: SQL Server, SQLite: the SQLite provider registered with ADO.NET);
+        /// InMemoryDataStore, and MSAccess, whose engine does not run here, keep the objects in memory.
+        /// </summary>
         public static IDataLayer GetDataLayer(string connectionString, AutoCreateOption autoCreateOption)
         {
-            return GetDataLayer(new InMemoryConnection(connectionString), autoCreateOption);
+            var builder = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = connectionString };
+            object provider;
+            builder.TryGetValue("XpoProvider", out provider);
+            builder.Remove("XpoProvider");
+            IDbConnection connection;
+            switch ((string)provider ?? "MSSqlServer")
+            {
+                case "MSSqlServer":
+                    connection = new System.Data.SqlClient.SqlConnection(builder.ConnectionString);
+                    break;
+                case SQLiteConnectionProvider.XpoProviderTypeString:
+                    connection = SQLiteConnectionProvider.CreateConnection(builder.ConnectionString);
+                    break;
+                default:
+                    connection = new InMemoryConnection(connectionString);
+                    break;
+            }
+            return GetDataLayer(connection, autoCreateOption);
         }
 
         public static Guid NewGuid()

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Xpo.Session and UnitOfWork (DevExpress XPO). A session reads objects from
-// the in-memory store of its data layer (one object per stored record: an identity map), keeps
+// the store of its data layer, a database or memory (one object per stored record: an identity map), keeps
 // the new, changed and deleted ones, and writes them back on commit: keys assigned, records and
 // many-to-many links written, versions checked (LockingException), deleted records removed. A
 // UnitOfWork tracks every change and saves on CommitChanges; a plain Session saves on Save/Delete
@@ -108,7 +108,7 @@ namespace DevExpress.Xpo
 
         public AutoCreateOption AutoCreateOption { get { return DataLayer.AutoCreateOption; } }
 
-        internal InMemoryDataStore Store
+        internal IRecordStore Store
         {
             get
             {
@@ -118,15 +118,22 @@ namespace DevExpress.Xpo
             }
         }
 
+        /// <summary>Opens the data layer's connection.</summary>
         public void Connect()
         {
-            if (DataLayer.Connection != null && DataLayer.Connection.State == ConnectionState.Closed && DataLayer.Connection is InMemoryConnection)
-                DataLayer.Connection.Open();
+            if (DataLayer.Connection != null && DataLayer.Connection.State != ConnectionState.Open) DataLayer.Connection.Open();
         }
 
         public void Disconnect()
         {
             if (dataLayer != null && dataLayer.Connection is InMemoryConnection) dataLayer.Connection.Close();
+        }
+
+        /// <summary>Closes the connection of the data layer the session made from its connection string.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && connectionString != null && dataLayer != null) dataLayer.Connection.Close();
+            base.Dispose(disposing);
         }
 
         void ISupportInitialize.BeginInit() { }
@@ -287,13 +294,10 @@ namespace DevExpress.Xpo
 
         private List<KeyValuePair<object, StoredRecord>> StoredRecords(XPClassInfo classInfo, Func<StoredRecord, bool> filter)
         {
-            InMemoryDataStore store = Store;
-            lock (store.SyncRoot)
-            {
-                StoredTable table;
-                if (!store.Tables.TryGetValue(classInfo.IdClass.ClassType, out table)) return new List<KeyValuePair<object, StoredRecord>>();
-                return table.Records.Where(r => classInfo.ClassType.IsAssignableFrom(r.Value.Type) && (filter == null || filter(r.Value))).ToList();
-            }
+            IRecordStore store = Store;
+            List<KeyValuePair<object, StoredRecord>> records;
+            lock (store.SyncRoot) records = store.Select(classInfo);
+            return filter == null ? records : records.Where(r => filter(r.Value)).ToList();
         }
 
         public object GetObjectByKey(XPClassInfo classInfo, object id)
@@ -303,13 +307,9 @@ namespace DevExpress.Xpo
             PersistentBase obj;
             if (MapOf(classInfo).TryGetValue(id, out obj))
                 return classInfo.ClassType.IsInstanceOfType(obj) ? obj : null;
-            InMemoryDataStore store = Store;
-            StoredRecord record = null;
-            lock (store.SyncRoot)
-            {
-                StoredTable table;
-                if (store.Tables.TryGetValue(classInfo.IdClass.ClassType, out table)) table.Records.TryGetValue(id, out record);
-            }
+            IRecordStore store = Store;
+            StoredRecord record;
+            lock (store.SyncRoot) record = store.SelectByKey(classInfo, id);
             if (record == null || !classInfo.ClassType.IsAssignableFrom(record.Type)) return null;
             return Materialize(classInfo.IdClass, id, record);
         }
@@ -426,15 +426,9 @@ namespace DevExpress.Xpo
             }
             if (stored)
             {
-                InMemoryDataStore store = Store;
+                IRecordStore store = Store;
                 List<object> keys;
-                lock (store.SyncRoot)
-                {
-                    bool left = member.IsLeftLinkEnd;
-                    keys = store.LinkTable(member.LinkTableName)
-                        .Where(t => Equals(left ? t.Item1 : t.Item2, ownerKey))
-                        .Select(t => left ? t.Item2 : t.Item1).ToList();
-                }
+                lock (store.SyncRoot) keys = store.SelectLinks(member, ownerKey);
                 foreach (object key in keys)
                 {
                     object item = GetObjectByKey(elementClass, key);
@@ -636,13 +630,9 @@ namespace DevExpress.Xpo
             if (!loadedRecords.ContainsKey(obj)) return;
             XPClassInfo classInfo = GetClassInfo(obj);
             object key = NormalizeKey(classInfo, KeyOf(obj));
-            StoredRecord record = null;
-            InMemoryDataStore store = Store;
-            lock (store.SyncRoot)
-            {
-                StoredTable table;
-                if (store.Tables.TryGetValue(classInfo.IdClass.ClassType, out table)) table.Records.TryGetValue(key, out record);
-            }
+            StoredRecord record;
+            IRecordStore store = Store;
+            lock (store.SyncRoot) record = store.SelectByKey(classInfo, key);
             markedToSave.Remove(obj);
             if (deletedObjects.Remove(obj)) obj.deleted = false;
             if (record == null) return;
@@ -689,18 +679,11 @@ namespace DevExpress.Xpo
             }
             saving.RemoveAll(o => o.deleted);
             List<PersistentBase> deleting = deletedObjects.Where(o => loadedRecords.ContainsKey(o)).ToList();
-            InMemoryDataStore store = Store;
+            IRecordStore store = Store;
             lock (store.SyncRoot)
             {
-                foreach (PersistentBase obj in saving.Where(o => loadedRecords.ContainsKey(o)).Concat(deleting))
-                {
-                    XPClassInfo classInfo = GetClassInfo(obj);
-                    if (!classInfo.OptimisticLocking) continue;
-                    StoredRecord current;
-                    store.Table(classInfo.IdClass.ClassType).Records.TryGetValue(NormalizeKey(classInfo, KeyOf(obj)), out current);
-                    if (current == null || current.Version != loadedRecords[obj].Version) throw new LockingException();
-                }
                 foreach (PersistentBase obj in saving.Where(o => !loadedRecords.ContainsKey(o))) AssignKey(obj, store);
+                var writes = new List<StoredWrite>();
                 foreach (PersistentBase obj in saving)
                 {
                     XPClassInfo classInfo = GetClassInfo(obj);
@@ -708,39 +691,37 @@ namespace DevExpress.Xpo
                     loadedRecords.TryGetValue(obj, out previous);
                     var values = new Dictionary<string, object>();
                     foreach (XPMemberInfo member in classInfo.PersistentProperties) values[member.Name] = ToStored(member, member.GetValue(obj));
-                    var record = new StoredRecord(obj.GetType(), values, previous == null ? 1 : previous.Version + 1);
-                    object key = NormalizeKey(classInfo, KeyOf(obj));
-                    store.Table(classInfo.IdClass.ClassType).Records[key] = record;
-                    store.Schema.Add(classInfo.TableName);
-                    loadedRecords[obj] = record;
-                    MapOf(classInfo)[key] = obj;
+                    writes.Add(new StoredWrite
+                    {
+                        Class = classInfo, Key = NormalizeKey(classInfo, KeyOf(obj)), ReadVersion = previous == null ? (int?)null : previous.Version,
+                        Record = new StoredRecord(obj.GetType(), values, previous == null ? 1 : previous.Version + 1)
+                    });
                 }
+                var links = new List<StoredLinks>();
                 foreach (XPBaseCollection collection in linkCollections.Where(c => c.LinksChanged && !((PersistentBase)c.Owner).deleted))
                 {
                     var owner = (PersistentBase)collection.Owner;
-                    if (!loadedRecords.ContainsKey(owner)) continue;
-                    XPMemberInfo member = collection.AssociationMember;
-                    bool left = member.IsLeftLinkEnd;
-                    object ownerKey = NormalizeKey(owner.ClassInfo, KeyOf(owner));
-                    HashSet<Tuple<object, object>> links = store.LinkTable(member.LinkTableName);
-                    links.RemoveWhere(t => Equals(left ? t.Item1 : t.Item2, ownerKey));
-                    foreach (PersistentBase item in collection.Cast<PersistentBase>().Where(i => !i.deleted && loadedRecords.ContainsKey(i)))
+                    if (!loadedRecords.ContainsKey(owner) && !saving.Contains(owner)) continue;
+                    links.Add(new StoredLinks
                     {
-                        object itemKey = NormalizeKey(item.ClassInfo, KeyOf(item));
-                        links.Add(left ? Tuple.Create(ownerKey, itemKey) : Tuple.Create(itemKey, ownerKey));
-                    }
+                        Member = collection.AssociationMember, OwnerKey = NormalizeKey(owner.ClassInfo, KeyOf(owner)),
+                        ItemKeys = collection.Cast<PersistentBase>().Where(i => !i.deleted && (loadedRecords.ContainsKey(i) || saving.Contains(i)))
+                            .Select(i => NormalizeKey(i.ClassInfo, KeyOf(i))).ToList()
+                    });
+                }
+                List<StoredWrite> deletes = deleting.Select(o => new StoredWrite
+                {
+                    Class = GetClassInfo(o), Key = NormalizeKey(GetClassInfo(o), KeyOf(o)), ReadVersion = loadedRecords[o].Version
+                }).ToList();
+                store.Commit(writes, links, deletes);
+                for (int i = 0; i < saving.Count; i++)
+                {
+                    loadedRecords[saving[i]] = writes[i].Record;
+                    MapOf(writes[i].Class)[writes[i].Key] = saving[i];
                 }
                 foreach (PersistentBase obj in deleting)
                 {
-                    XPClassInfo classInfo = GetClassInfo(obj);
-                    object key = NormalizeKey(classInfo, KeyOf(obj));
-                    store.Table(classInfo.IdClass.ClassType).Records.Remove(key);
-                    foreach (XPMemberInfo member in classInfo.CollectionProperties.Where(m => m.IsManyToMany))
-                    {
-                        bool left = member.IsLeftLinkEnd;
-                        store.LinkTable(member.LinkTableName).RemoveWhere(t => Equals(left ? t.Item1 : t.Item2, key));
-                    }
-                    MapOf(classInfo).Remove(key);
+                    MapOf(GetClassInfo(obj)).Remove(NormalizeKey(GetClassInfo(obj), KeyOf(obj)));
                     loadedRecords.Remove(obj);
                 }
             }
@@ -755,12 +736,11 @@ namespace DevExpress.Xpo
             foreach (PersistentBase obj in saving) obj.CallOnSaved();
         }
 
-        private void AssignKey(PersistentBase obj, InMemoryDataStore store)
+        private void AssignKey(PersistentBase obj, IRecordStore store)
         {
             XPClassInfo classInfo = GetClassInfo(obj);
             XPMemberInfo keyMember = classInfo.KeyProperty;
             if (keyMember == null) throw new InvalidOperationException("'" + classInfo.FullName + "' has no key member.");
-            StoredTable table = store.Table(classInfo.IdClass.ClassType);
             object key = keyMember.GetValue(obj);
             if (keyMember.IsAutoGenerate)
             {
@@ -768,11 +748,7 @@ namespace DevExpress.Xpo
                 object generated = null;
                 if (type == typeof(Guid) && (key == null || (Guid)key == Guid.Empty)) generated = Guid.NewGuid();
                 else if ((type == typeof(int) || type == typeof(long) || type == typeof(short)) && (key == null || Convert.ToInt64(key) <= 0))
-                {
-                    long max = table.Records.Keys.Select(k => Convert.ToInt64(k)).DefaultIfEmpty(0).Max();
-                    table.LastKey = Math.Max(table.LastKey, max) + 1;
-                    generated = Convert.ChangeType(table.LastKey, type);
-                }
+                    generated = Convert.ChangeType(store.NewKey(classInfo), type);
                 if (generated != null)
                 {
                     obj.loading = true;
@@ -782,8 +758,6 @@ namespace DevExpress.Xpo
                 }
             }
             if (key == null) throw new InvalidOperationException("The key of a new '" + classInfo.FullName + "' is not set.");
-            if (table.Records.ContainsKey(NormalizeKey(classInfo, key)))
-                throw new ConstraintViolationException("An object of '" + classInfo.FullName + "' with the key '" + key + "' is already stored.");
         }
 
         // ---- schema
@@ -801,24 +775,8 @@ namespace DevExpress.Xpo
 
         public void UpdateSchema(params XPClassInfo[] classes)
         {
-            InMemoryDataStore store = Store;
-            lock (store.SyncRoot)
-            {
-                List<string> tables = classes.Where(c => c.IsPersistent).Select(c => c.TableName).Distinct().ToList();
-                switch (AutoCreateOption)
-                {
-                    case AutoCreateOption.SchemaAlreadyExists:
-                        return;
-                    case AutoCreateOption.None:
-                        List<string> missing = tables.Where(t => !store.Schema.Contains(t)).ToList();
-                        if (missing.Count > 0)
-                            throw new SchemaCorrectionNeededException("The store lacks the tables: " + string.Join(", ", missing));
-                        return;
-                    default:
-                        store.Schema.UnionWith(tables);
-                        return;
-                }
-            }
+            IRecordStore store = Store;
+            lock (store.SyncRoot) store.UpdateSchema(classes.Where(c => c.IsPersistent).ToList(), AutoCreateOption);
         }
 
         /// <summary>Records the persistent classes of the assemblies as known object types of the store.</summary>
@@ -834,14 +792,15 @@ namespace DevExpress.Xpo
 
         public void CreateObjectTypeRecords(params XPClassInfo[] classes)
         {
-            InMemoryDataStore store = Store;
-            lock (store.SyncRoot) store.ObjectTypes.UnionWith(classes.Where(c => c.IsPersistent).Select(c => c.FullName));
+            IRecordStore store = Store;
+            lock (store.SyncRoot) store.CreateObjectTypeRecords(classes.Where(c => c.IsPersistent).ToList());
         }
 
         private IEnumerable<XPClassInfo> PersistentClasses(IEnumerable<Assembly> assemblies)
         {
-            return assemblies.SelectMany(a => a.GetTypes())
-                .Where(t => t.IsClass && typeof(PersistentBase).IsAssignableFrom(t) && !t.ContainsGenericParameters)
+            // a type whose members name an assembly this machine lacks (WPF's interop on Mono) is no persistent class
+            return assemblies.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+                .Where(t => { try { return t.IsClass && typeof(PersistentBase).IsAssignableFrom(t) && !t.ContainsGenericParameters; } catch (TypeLoadException) { return false; } })
                 .Select(t => Dictionary.GetClassInfo(t))
                 .Where(c => c.IsPersistent);
         }

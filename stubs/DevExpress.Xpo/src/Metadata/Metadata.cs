@@ -214,9 +214,14 @@ namespace DevExpress.Xpo.Metadata
             IsCollection = typeof(XPBaseCollection).IsAssignableFrom(MemberType)
                 || (Association != null && typeof(IEnumerable).IsAssignableFrom(MemberType) && MemberType != typeof(string));
             bool writable = property == null || property.CanWrite;
-            IsPersistent = !IsCollection && AliasExpression == null
+            // a value, text, bytes or a persistent object: what a column can hold
+            bool storable = MemberType.IsValueType || MemberType == typeof(string) || MemberType == typeof(byte[]) || MemberType == typeof(object)
+                || typeof(PersistentBase).IsAssignableFrom(MemberType);
+            IsPersistent = !IsCollection && AliasExpression == null && storable
                 && !Attribute.IsDefined(member, typeof(NonPersistentAttribute))
                 && (writable || persistent != null || IsKey);
+            var size = (SizeAttribute)Attribute.GetCustomAttribute(member, typeof(SizeAttribute));
+            Size = size != null ? size.Size : 100;
             var xpoName = (DisplayNameAttribute)Attribute.GetCustomAttribute(member, typeof(DisplayNameAttribute));
             var name = (System.ComponentModel.DisplayNameAttribute)Attribute.GetCustomAttribute(member, typeof(System.ComponentModel.DisplayNameAttribute));
             DisplayName = xpoName != null ? xpoName.DisplayName : name != null ? name.DisplayName : string.Empty;
@@ -241,6 +246,9 @@ namespace DevExpress.Xpo.Metadata
         public bool IsCollection { get; private set; }
         public bool IsAliased { get { return AliasExpression != null; } }
         public string DisplayName { get; private set; }
+
+        /// <summary>The column size of a text member (SizeAttribute's, 100 without one).</summary>
+        internal int Size { get; private set; }
         internal AssociationAttribute Association { get; private set; }
         internal string AliasExpression { get; private set; }
 

@@ -1,5 +1,6 @@
--- The categories' configuration (031's CategoryService, SummaryFieldConfigManager) and the global asset ID
--- sequence the asset tables' AssetID trigger draws on (041's AssetIDTriggerTemplate)
+-- The categories' configuration (031's CategoryService, SummaryFieldConfigManager), the global asset ID
+-- sequence the asset tables' AssetID trigger draws on (041's AssetIDTriggerTemplate) and the last change of
+-- each asset table (008's AssetManager, stamped wherever assets are written)
 CREATE TABLE CategoryConfig (
     CategoryIdentifier varchar(254) NOT NULL PRIMARY KEY,
     ClientAllowCreate bit NULL,
@@ -25,4 +26,9 @@ CREATE TABLE SummaryFieldConfig (
 GO
 CREATE TABLE GlobalIDSquence (
     uniqueID int IDENTITY(1,1) NOT NULL PRIMARY KEY
+)
+GO
+CREATE TABLE AssetManager (
+    tableName varchar(254) NOT NULL PRIMARY KEY,
+    lastUpdate datetime NULL
 )

@@ -281,11 +281,9 @@ namespace MyData.Tests
                                  "Documents.parentName", "Photos.parentName", "Indexation.categoryIdentifier", "ScalingRules.parentFormName",
                                  "WorkManagementAsset.AssetCategory", "PreventativeMaintenanceItem.AssetCategory", "Checklist.AssetCategory", "WorkActivity.AssetCategory",
                                  "WorkActivityAction.AssetCategory", "WorkActivityResourceItem.AssetCategory" }.Select(place => place.Split('.')).ToList();
-            // the table the program's AssetManager writes into; the work-management XPO classes' tables (Oid key) are the install's
+            // the work-management XPO classes' tables (Oid key) are the install's
             var xpo = new[] { "WorkManagementAsset", "PreventativeMaintenanceItem", "Checklist", "WorkActivity", "WorkActivityAction", "WorkActivityResourceItem" };
-            var sql = new[] { "CREATE TABLE AssetManager (tableName varchar(254) NOT NULL PRIMARY KEY, lastUpdate datetime NULL)",
-                              ShippedSchema.Table("Photos"), ShippedSchema.Table("SubAssets"), ShippedSchema.Table("Indexation") }
-                .Concat(new[] { "Bridges", "Fleet" }.SelectMany((category, rule) => places.Select(place => xpo.Contains(place[0])
+            var sql = new[] { "Bridges", "Fleet" }.SelectMany((category, rule) => places.Select(place => xpo.Contains(place[0])
                         ? string.Format("INSERT INTO {0} (Oid, {1}) VALUES ('{2}', '{3}')", place[0], place[1], Guid.NewGuid(), category)
                         : string.Format("INSERT INTO {0} ({1}) VALUES ('{2}')", place[0], place[1], category))
                     .Concat(new[] {
@@ -295,7 +293,7 @@ namespace MyData.Tests
                         string.Format("INSERT INTO AssetContacts (parentName, parentID, ContactType, contactID) VALUES ('{0}', 1, 'Owner', 'C1')", category),
                         string.Format("INSERT INTO SubAssets (parentName, parentUniqueID, childName, childUniqueID, type) VALUES ('{0}', 1, '{0}', 2, 0)", category),
                         string.Format("INSERT INTO ScalingRanges (ruleID, [min], [max]) VALUES ({0}, 0, 1)", rule + 1),
-                        string.Format("INSERT INTO ScalingRaws (ruleID, rawValue) VALUES ({0}, 'North')", rule + 1) })))
+                        string.Format("INSERT INTO ScalingRaws (ruleID, rawValue) VALUES ({0}, 'North')", rule + 1) }))
                 .Concat(new[] { "INSERT INTO SubAssets (parentName, parentUniqueID, childName, childUniqueID, type) VALUES ('Fleet', 1, 'Bridges', 1, 0)" })
                 .ToArray();
             WithMainWindow((window, database) =>
@@ -408,6 +406,156 @@ namespace MyData.Tests
         }
 
         /// <summary>
+        /// Tools > Bulk Dispose over the shipped Bridges: a workbook disposing BR1 and BR2 runs past its
+        /// preview to its end, both are disposed and hidden, and the change of their table is stamped in
+        /// AssetManager, the table every asset write stamps (the blank install had none).
+        /// </summary>
+        [Fact]
+        public void BulkDisposeOfTwoBridgesRunsToItsEndAndStampsTheirTablesChange()
+        {
+            WithMainWindow((window, database) =>
+            {
+                Assert.StartsWith("Finished", BulkDispose(window));
+                Assert.Equal("BR1 Washed away, BR2 Demolished", Query(database,
+                    "SELECT group_concat(assetID || ' ' || comments, ', ') FROM (SELECT assetID, comments FROM AssetDisposal JOIN Bridges ON parentID = uniqueID AND invisible = 1 ORDER BY assetID)"));
+                Assert.Equal("1", Query(database, "SELECT COUNT(*) FROM AssetManager WHERE tableName = 'Bridges' AND lastUpdate IS NOT NULL"));
+            }, TwoBridges);
+        }
+
+        /// <summary>
+        /// The same on a database without the AssetManager table (one made before it shipped): the
+        /// worker's failure is told on the wizard's last page, which then closes; nothing is disposed.
+        /// </summary>
+        [Fact]
+        public void BulkDisposeThatFailsInItsWorkerSaysWhyOnItsLastPage()
+        {
+            WithMainWindow((window, database) =>
+            {
+                string end = BulkDispose(window);
+                Assert.StartsWith("Bulk dispose failed", end);
+                Assert.Contains("AssetManager", end);
+                Assert.Equal("0", Query(database, "SELECT COUNT(*) FROM AssetDisposal"));
+            }, TwoBridges.Concat(new[] { "DROP TABLE AssetManager" }).ToArray());
+        }
+
+        private static readonly string[] TwoBridges =
+        {
+            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (1, 'BR1', 'Creek bridge', 0)",
+            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (2, 'BR2', 'Mill bridge', 0)"
+        };
+
+        /// <summary>
+        /// Tools > Bulk Dispose of BR1 and BR2 from a workbook, through the wizard's pages (auto-mapped,
+        /// no profile) to its last; the last page's title and text, read before Finish closes it.
+        /// </summary>
+        private static string BulkDispose(MainWindow window)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            SpreadsheetGear.IWorkbook workbook = SpreadsheetGear.Factory.GetWorkbook();
+            object[][] cells =
+            {
+                new object[] { "AssetCategoryLabel", "AssetId", "DisposalDate", "Comments" },
+                new object[] { "Bridges", "BR1", new DateTime(2024, 1, 10), "Washed away" },
+                new object[] { "Bridges", "BR2", new DateTime(2024, 2, 1), "Demolished" },
+            };
+            for (int row = 0; row < cells.Length; row++)
+                for (int column = 0; column < cells[row].Length; column++)
+                    workbook.Worksheets[0].Cells[row, column].Value = cells[row][column];
+            workbook.Worksheets[0].Cells["C2:C3"].NumberFormat = "dd/mm/yyyy";
+            workbook.SaveAs(path, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
+
+            string end = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    var wizard = Application.OpenForms.OfType<MyData.Core.BulkDelete.BulkDeleteWizardForm>().FirstOrDefault(form => form.Visible);
+                    if (wizard == null) return;
+                    timer.Stop();
+                    Action<string> click = text => All(wizard).OfType<Button>().First(button => button.Text == text).PerformClick();
+                    click("&Next >");
+                    // the file the file dialog chooses, then its sheet
+                    var file = All(wizard).OfType<DevExpress.XtraEditors.ButtonEdit>().Single(box => box.Name == "filepathTB");
+                    file.EditValue = path;
+                    file.DataBindings["EditValue"].WriteValue();
+                    All(wizard).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(box => box.Name == "worksheetCB").SelectedIndex = 0;
+                    click("&Next >");
+                    click("&Next >"); // no profile
+                    click("Auto map");
+                    click("&Next >"); // the preview
+                    click("&Next >"); // the disposal
+                    var completion = All(wizard).OfType<DevExpress.XtraWizard.CompletionWizardPage>().Single();
+                    end = completion.Text + " " + completion.FinishText;
+                    click("&Finish");
+                };
+                timer.Start();
+                MenuItem(window, "tsmMenuToolsItemBulkDeleteAssetRecords").PerformClick();
+            }
+            return end;
+        }
+
+        /// <summary>
+        /// Reports > Inventory over the shipped Bridges: each bridge's replacement value, archived at the
+        /// close, is listed as its RV (the category's total, worked out from its component's value).
+        /// </summary>
+        [Fact]
+        public void InventoryListsEachBridgesReplacementValueAsArchivedAtTheClose()
+        {
+            WithMainWindow((window, database) =>
+            {
+                var register = services.Resolve<IAssetRegisterService>();
+                var bridges = register.GetAssetCategoryByIdentifier("Bridges");
+                var years = MyData.Components.ValuationPeriod.FinancialYearHelper.Instance;
+                var period = MyData.Components.ValuationPeriod.ValuationPeriodManager.Instance.GetValuationPeriod(years.CurrentStartDate);
+                // the close's archive of the category, as the start of the revaluation runs it
+                using (MyData.Components.ValuationPeriod.ValuationPeriodManager.Instance.CreateTokenWithData(period, new[] { bridges }))
+                {
+                    Assert.True(new MyData.Components.AssetRegister.Archive.Close1BulkArchiveProcessItem(
+                        new MyData.Components.AssetRegister.Archive.ArchiveHelper(bridges, database), new MyData.Components.AssetDisposal.AssetDisposalManager(database),
+                        new System.Collections.Generic.List<IAssetCategoryMetadata>(), years.GetPreRevalAdjTimeStamp(years.CurrentFinancialYear),
+                        years.CurrentEndDate, database).Action());
+                }
+
+                // the report's generator, as its handler gives it to the report dialog
+                var report = new MyData.Core.CoreReporting.Data.InventoryReportDataSet();
+                var generator = (MyData.Core.CoreReporting.InventoryReport.Generators.InventoryReportGenerator)
+                    new MyData.Core.CoreReporting.InventoryReport.Generators.InventoryReportHandler().CreateGenerator(new[] { bridges }, null, database, null, null);
+                generator.GenerateReportDataset(bridges, report, new MyData.Core.CoreReporting.ReportFilterControl());
+
+                Assert.Equal(new[] { "BR1 1200", "BR2 850.5" }, report.Inventory.Rows.Cast<System.Data.DataRow>()
+                    .Select(row => row["AssetID"] + " " + Convert.ToString(row["RV"], System.Globalization.CultureInfo.InvariantCulture)).OrderBy(row => row));
+            },
+            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible, rv) VALUES (1, 'BR1', 'Creek bridge', 0, 1200)",
+            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible, rv) VALUES (2, 'BR2', 'Mill bridge', 0, 850.5)");
+        }
+
+        /// <summary>The SQLite type of a column of a table's XML (a .NET type name).</summary>
+        private static string SqliteType(string type)
+        {
+            switch (type)
+            {
+                case "System.Int16": return "INTEGER";
+                case "System.Int32": return "INT"; // read as an int, as SQL Server's
+                case "System.Double": return "REAL";
+                case "System.DateTime": return "DATETIME";
+                case "System.Boolean": return "BIT";
+                case "System.Byte[]": return "BLOB";
+                default: return "TEXT";
+            }
+        }
+
+        private static string Query(DatabaseService database, string sql)
+        {
+            using (DbConnection connection = database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = sql;
+                return Convert.ToString(command.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
+
+        /// <summary>
         /// Runs a job in the main window as the start makes it once the database check, the licence and the
         /// sign-in have passed, over a database installed as the admin utility installs it.
         /// </summary>
@@ -425,7 +573,7 @@ namespace MyData.Tests
         /// <summary>
         /// A database as the admin utility installs a blank one, in SQLite where SQL Server would be
         /// (with its varchar(max) cast, the work-management asset lookup's): the shipped categories' tables
-        /// (each with its archive; a picture's column holds bytes), the shipped scripts' tables the start reads, the tables of the modules'
+        /// (typed, each with its archive), the shipped scripts' tables, the tables of the modules'
         /// persistent classes made by the install's XPO steps, and the administrator; then the statements given.
         /// </summary>
         internal static DatabaseService Install(params string[] more)
@@ -435,34 +583,16 @@ namespace MyData.Tests
             var tables = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "DB"), "*.xml").SelectMany(xml =>
             {
                 var table = XDocument.Load(xml).Root;
-                var columns = table.Elements("column").Select(c => (string)c.Attribute("name") + ((string)c.Attribute("type") == "System.Byte[]" ? " BLOB" : "")).ToList();
-                var create = string.Format("CREATE TABLE {0} ({1} INTEGER PRIMARY KEY, {2})", (string)table.Attribute("name"), columns[0], string.Join(", ", columns.Skip(1)));
+                var columns = table.Elements("column").Select(c => (string)c.Attribute("name") + " " + SqliteType((string)c.Attribute("type"))).ToList();
+                var create = string.Format("CREATE TABLE {0} ({1} PRIMARY KEY, {2})", (string)table.Attribute("name"), columns[0], string.Join(", ", columns.Skip(1)));
                 return Path.GetFileName(xml).StartsWith("System.") ? new[] { create }
-                    : new[] { create, string.Format("CREATE TABLE {0}_archived ({1}, _Timestamp DATETIME)", (string)table.Attribute("name"), string.Join(", ", columns)) };
+                    : new[] { create, string.Format("CREATE TABLE {0}_archived ({1}, _Timestamp DATETIME, PRIMARY KEY (uniqueID, _Timestamp))", (string)table.Attribute("name"), string.Join(", ", columns)) };
             });
             using (DbConnection connection = database.CreateConnection())
             {
                 connection.Open();
-                foreach (string sql in tables.Concat(new[] {
-                    ShippedSchema.Table("ComboBoxItems"),
-                    ShippedSchema.Table("Weightings"),
-                    ShippedSchema.Table("ParameterWeights"),
-                    ShippedSchema.Table("FieldTracker"),
-                    ShippedSchema.Table("ScalingRules"),
-                    ShippedSchema.Table("ScalingRanges"),
-                    ShippedSchema.Table("ScalingRaws"),
-                    ShippedSchema.Table("VariableManager"),
-                    ShippedSchema.Table("CategoryConfig"),
-                    ShippedSchema.Table("CategoryMasterPlugin"),
-                    ShippedSchema.Table("ValuationPeriods"),
+                foreach (string sql in tables.Concat(ShippedSchema.Tables()).Concat(new[] {
                     "INSERT INTO ValuationPeriods VALUES (1, '2023-07-01 00:00:00', 0, NULL, NULL)",
-                    ShippedSchema.Table("Users"),
-                    ShippedSchema.Table("Roles"),
-                    ShippedSchema.Table("UserRole"),
-                    ShippedSchema.Table("Permission"),
-                    ShippedSchema.Table("ValuationPatterns"),
-                    ShippedSchema.Table("ValuationPatternStates"),
-                    ShippedSchema.Table("Documents"),
                     "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
                     "INSERT INTO Users VALUES ('admin', '" + new Hasher().Hash("admin", "secret") + "', 'Administrator', NULL)",
                     "INSERT INTO UserRole VALUES ('admin', 'admin')",
@@ -536,6 +666,8 @@ namespace MyData.Tests
                 MDUtilities.MDPConfigFilePath = config;
                 var preference = new PreferenceUser(config);
                 AppToolKit.GetInstance().RegisterComponent("MyData.Core.Preference", preference);
+                // the program's one database service, as the start's factory makes it
+                DatabaseService.TEMPHACK = database;
                 helper.InitDatabaseService(database);
                 helper.InitReportDatabaseSevice(preference);
                 Assert.True(helper.ValidateDatabase());

@@ -5,9 +5,11 @@ using System.Text.RegularExpressions;
 namespace MyData.Tests
 {
     /// <summary>
-    /// Mono's SQLite provider (where SQL Server would be) reading the one piece of SQL Server's
-    /// dialect that the main window's start writes and SQLite lacks: a cast to varchar(max), read as
-    /// a cast to text. Registered in App.config under its type's full name.
+    /// Mono's SQLite provider (where SQL Server would be) reading the pieces of SQL Server's dialect
+    /// that the main window's jobs write and SQLite lacks: a cast to varchar(max), read as a cast to
+    /// text, and GETDATE() (the asset tables' change stamps), read as the local time; a connection
+    /// closed inside a transaction scope is kept for its commit, as SQL Server's is. Registered in
+    /// App.config under its type's full name.
     /// </summary>
     public sealed class SqlServerOnSqlite : DbProviderFactory
     {
@@ -42,14 +44,29 @@ namespace MyData.Tests
             public override string ServerVersion { get { return Inner.ServerVersion; } }
             public override ConnectionState State { get { return Inner.State; } }
             public override void ChangeDatabase(string databaseName) { Inner.ChangeDatabase(databaseName); }
-            public override void Open() { Inner.Open(); }
-            public override void Close() { Inner.Close(); }
+            public override void Open() { Inner.Open(); enlisted = System.Transactions.Transaction.Current; }
+            public override void Close() { if (!held()) Inner.Close(); }
             public override void EnlistTransaction(System.Transactions.Transaction transaction) { Inner.EnlistTransaction(transaction); }
             public override DataTable GetSchema(string collectionName) { return Inner.GetSchema(collectionName); }
             public override DataTable GetSchema(string collectionName, string[] restrictionValues) { return Inner.GetSchema(collectionName, restrictionValues); }
             protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return Inner.BeginTransaction(isolationLevel); }
             protected override DbCommand CreateDbCommand() { return new Command(Inner.CreateCommand()) { Connection = this }; }
-            protected override void Dispose(bool disposing) { if (disposing) Inner.Dispose(); base.Dispose(disposing); }
+            protected override void Dispose(bool disposing) { if (disposing && !held()) Inner.Dispose(); base.Dispose(disposing); }
+
+            private System.Transactions.Transaction enlisted;
+
+            /// <summary>
+            /// As SQL Server's, a connection opened in a transaction scope and closed before the scope
+            /// ends stays with its transaction, which commits on it; then it is closed.
+            /// </summary>
+            private bool held()
+            {
+                var transaction = enlisted;
+                enlisted = null;
+                if (transaction == null || transaction.TransactionInformation.Status != System.Transactions.TransactionStatus.Active) return false;
+                transaction.TransactionCompleted += delegate { Inner.Dispose(); };
+                return true;
+            }
         }
 
         private sealed class Command : DbCommand, System.ICloneable
@@ -60,7 +77,11 @@ namespace MyData.Tests
             public override string CommandText
             {
                 get { return inner.CommandText; }
-                set { inner.CommandText = value == null ? null : Regex.Replace(value, @"\bAS\s+varchar\s*\(\s*max\s*\)", "AS text", RegexOptions.IgnoreCase); }
+                set
+                {
+                    inner.CommandText = value == null ? null : Regex.Replace(Regex.Replace(value, @"\bAS\s+varchar\s*\(\s*max\s*\)", "AS text", RegexOptions.IgnoreCase),
+                        @"\bGETDATE\(\)", "datetime('now', 'localtime')", RegexOptions.IgnoreCase);
+                }
             }
             public override int CommandTimeout { get { return inner.CommandTimeout; } set { inner.CommandTimeout = value; } }
             public override CommandType CommandType { get { return inner.CommandType; } set { inner.CommandType = value; } }

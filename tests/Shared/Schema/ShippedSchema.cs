@@ -30,6 +30,17 @@ namespace MyData.Tests.Shared
         /// </summary>
         internal static string Table(string name)
         {
+            return Statements()[name];
+        }
+
+        /// <summary>Every table of the main database that the blank install makes, in SQLite's words.</summary>
+        internal static IEnumerable<string> Tables()
+        {
+            return Statements().Values;
+        }
+
+        private static Dictionary<string, string> Statements()
+        {
             if (statements == null)
             {
                 statements = new MyDataDBScriptService(AppDomain.CurrentDomain.BaseDirectory).GetDBScripts()
@@ -37,7 +48,7 @@ namespace MyData.Tests.Shared
                     .Where(batch => createTable.IsMatch(batch))
                     .ToDictionary(batch => createTable.Match(batch).Groups[1].Value, ForSqlite);
             }
-            return statements[name];
+            return statements;
         }
     }
 }

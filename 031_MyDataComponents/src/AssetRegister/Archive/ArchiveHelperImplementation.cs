@@ -44,11 +44,13 @@ namespace MyData.Components.AssetRegister.Archive
         }
 
         /// <summary>
-        /// The columns an archive holds: those the asset table keeps in the database.
+        /// The columns an archive holds: those the asset table keeps in the database, and the
+        /// category's calculated fields (its totals), kept as they stood at the archive's time.
         /// </summary>
         public static bool archiveColumnChooser(DataColumn column)
         {
-            return DataMetadata.IsPersistantColumn(column);
+            IDataMetadata metadata = DataMetadata.GetMetadata(column.Table);
+            return DataMetadata.IsPersistantColumn(column) || (metadata != null && metadata.GetCalculation(column.ColumnName) != null);
         }
 
         public DataTable CreateArchiveTable()
@@ -141,7 +143,7 @@ namespace MyData.Components.AssetRegister.Archive
             DataTable current = Metadata.DataMetadata.ToDataTable();
             withConnection(null, connection =>
             {
-                using (var helper = new CysalixDataTableHelper(current, archiveColumnChooser, DatabaseService))
+                using (var helper = new CysalixDataTableHelper(current, DataMetadata.IsPersistantColumn, DatabaseService))
                 {
                     helper.FillDataTable(new WherePackage(string.Format("[{0}] = @uniqueID", KeyColumn),
                         new Dictionary<string, object> { { "@uniqueID", uniqueId } }), connection);
@@ -150,7 +152,7 @@ namespace MyData.Components.AssetRegister.Archive
                         foreach (DataColumn column in current.Columns)
                         {
                             if (column.ColumnName != KeyColumn && column.ColumnName != TimestampColumn
-                                && archiveColumnChooser(column) && archiveRow.Table.Columns.Contains(column.ColumnName))
+                                && DataMetadata.IsPersistantColumn(column) && archiveRow.Table.Columns.Contains(column.ColumnName))
                             {
                                 row[column] = archiveRow[column.ColumnName];
                             }
@@ -220,16 +222,20 @@ namespace MyData.Components.AssetRegister.Archive
             return ids.ToArray();
         }
 
+        /// <summary>
+        /// The assets as they stand: their stored columns, and their calculated fields worked out.
+        /// </summary>
         private DataTable readCurrent(WherePackage where, DbConnection connection)
         {
             DataTable current = Metadata.DataMetadata.ToDataTable();
             withConnection(connection, open =>
             {
-                using (var helper = new CysalixDataTableHelper(current, archiveColumnChooser, DatabaseService))
+                using (var helper = new CysalixDataTableHelper(current, DataMetadata.IsPersistantColumn, DatabaseService))
                 {
                     helper.FillDataTable(where, open);
                 }
             });
+            Metadata.DataMetadata.ApplyAllCalculationsTo(current);
             current.AcceptChanges();
             return current;
         }

@@ -499,10 +499,12 @@ namespace MyData.Core.BulkAssetIDChange
 
         void assetIdChangeWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Result holds an exception only when a step failed; a successful run leaves it null.
-            if (e.Result != null)
+            // Result holds an exception only when a step failed; a successful run leaves it null. A
+            // failure before its catch (reading the tables' timestamps) comes as the worker's error,
+            // whose Result can not be read.
+            var error = e.Error ?? (Exception) e.Result;
+            if (error != null)
             {
-                var error = (Exception) e.Result;
                 _view.ReportBulkFailed(error.Message);
             }
 

@@ -458,9 +458,11 @@ namespace MyData.Core.BulkDelete
 
         void removeAssetsBWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Result != null)
+            // A failure outside the worker's own catch (reading the tables' timestamps, the commit)
+            // comes as its error, whose Result can not be read.
+            Exception ex = e.Error ?? (Exception)e.Result;
+            if (ex != null)
             {
-                Exception ex = (Exception)e.Result;
                 // The failure is reported and the progress form closed, but the wizard is not told
                 // to stop.
                 _view.ReportBulkFailed(ex.Message);

@@ -529,6 +529,58 @@ namespace MyData.Tests
             "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible, rv) VALUES (2, 'BR2', 'Mill bridge', 0, 850.5)");
         }
 
+        /// <summary>
+        /// Finalise Revaluation Phase (close 2) with the bridges' structure indexed by 10% for the year, its
+        /// wizard made as the main window makes it: each bridge is archived at the year's post-revaluation
+        /// stamp with its values indexed, the category's totals and the indexation's audit trail.
+        /// </summary>
+        [Fact]
+        public void Close2ArchivesEachBridgeIndexedWithItsTotalsAndAuditTrail()
+        {
+            WithMainWindow((window, database) =>
+            {
+                var context = new MyData.Components.ValuationPeriod.Close2.Wizard.Close2WizardDataContext(
+                    services.Resolve<IAssetRegisterService>(), services.Resolve<IDatabaseService>());
+                // The indexation page (Next) reads the year's rates with a SqlDataAdapter and saves them through
+                // 008's table helper, whose insert reads SQL Server's SCOPE_IDENTITY into an output parameter, and
+                // the archives save the unchanged rates again: neither runs over SQLite (it refuses the output
+                // parameter even with nothing to save). So the context is handed what the page would have read
+                // once its save had stored the 10%, saved through 026's helper, which reads no identity back.
+                var rates = new MyData.Components.ValuationPeriod.Close2.Indexation.IndexationDataSet(CysalixDataTableHelper.DefaultCreator.Instance, database);
+                using (DbConnection connection = database.CreateConnection())
+                using (DbDataAdapter adapter = database.CreateDataAdapter())
+                {
+                    adapter.SelectCommand = connection.CreateCommand();
+                    adapter.SelectCommand.CommandText = "SELECT * FROM Indexation";
+                    adapter.Fill(rates, "Indexation");
+                }
+                context.IndexationDataSet = rates;
+                // the completion page, whose showing starts the archives (their progress window closed once done)
+                var completion = ((Cysalix.Controls.Wizard.WizardPageCollection)typeof(Cysalix.Controls.Wizard.WizardDataContext)
+                    .GetField("wizardPages", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(context)).Last();
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        var close = Application.OpenForms.Cast<Form>().Where(form => form.Text == "Post Revaluation Bulk Archive")
+                            .SelectMany(All).OfType<SimpleButton>().FirstOrDefault(button => button.Enabled);
+                        if (close != null) close.PerformClick();
+                    };
+                    timer.Start();
+                    // after the archives the year's close (CloseCurrentFinancialYear) saves the next period with the
+                    // same output parameter, which SQLite refuses: its exception is left
+                    Record.Exception(completion.BeforeShown);
+                    Assert.True(context.Success, ((MyData.Components.ValuationPeriod.Close2.Wizard.IndexationCompletePageUserControl)completion.WizardPage.MainControl).Summary);
+                }
+                Assert.Equal("1320.0 990.0 1320.0 990.0 330.0 Indexation 2024-06-30 Structure to 10%", Query(database,
+                    "SELECT rv || ' ' || wdv || ' ' || totalRV || ' ' || totalWDV || ' ' || totalAD || ' ' || changeType || ' ' || date(valuerValuationDate) || ' ' || auditComment " +
+                    "FROM Bridges_archived WHERE uniqueID = 1 ORDER BY _Timestamp DESC LIMIT 1"));
+            },
+            "UPDATE ValuationPeriods SET close1Timestamp = '2024-06-30 23:59:59'",
+            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible, valuationDate, rv, wdv, urr) VALUES (1, 'BR1', 'Creek bridge', 0, '2023-06-30', 1200, 900, 100)",
+            "INSERT INTO Indexation (categoryIdentifier, componentIdentifier, indexationValue, financialYear) VALUES ('Bridges', 'Structure', 10, 2024)");
+        }
+
         /// <summary>The SQLite type of a column of a table's XML (a .NET type name).</summary>
         private static string SqliteType(string type)
         {

@@ -5,11 +5,13 @@ using System.Text.RegularExpressions;
 namespace MyData.Tests
 {
     /// <summary>
-    /// Mono's SQLite provider where the admin utility's SQL Server would be (registered in App.config
-    /// under its type's full name): the database is the SQLite file of the Data Source, its name the
-    /// Initial Catalog. It reads the pieces of SQL Server's dialect that the utility's install writes
-    /// and SQLite lacks: the catalog's table list (information_schema.tables), an identity key, INSERT
-    /// without INTO, and an integer read as SQL Server's int.
+    /// Mono's SQLite provider where SQL Server would be (registered in each test project's App.config under
+    /// its type's full name): the database is the SQLite file of the Data Source, its name the Initial Catalog.
+    /// It reads the pieces of SQL Server's dialect that the programs' jobs write and SQLite lacks: a cast to
+    /// varchar(max), read as a cast to text, GETDATE() (the asset tables' change stamps), read as the local
+    /// time, the catalog's table list (information_schema.tables), an identity key, INSERT without INTO, and
+    /// an integer read as SQL Server's int; a connection closed inside a transaction scope is kept for its
+    /// commit, as SQL Server's is.
     /// </summary>
     public sealed class SqlServerOnSqlite : DbProviderFactory
     {
@@ -19,6 +21,8 @@ namespace MyData.Tests
         private static readonly Regex tableList = new Regex(@"information_schema\.tables\s+where\s+TABLE_CATALOG\s*=\s*@catalog\s+AND\s+TABLE_NAME", RegexOptions.IgnoreCase);
         private static readonly Regex identity = new Regex(@"\bint IDENTITY\(1,1\) NOT NULL PRIMARY KEY\b", RegexOptions.IgnoreCase);
         private static readonly Regex insertWithoutInto = new Regex(@"^INSERT \[", RegexOptions.IgnoreCase);
+        private static readonly Regex varcharMax = new Regex(@"\bAS\s+varchar\s*\(\s*max\s*\)", RegexOptions.IgnoreCase);
+        private static readonly Regex getDate = new Regex(@"\bGETDATE\(\)", RegexOptions.IgnoreCase);
 
         public override DbConnection CreateConnection() { return new Connection(sqlite.CreateConnection()); }
         public override DbCommand CreateCommand() { return new Command(sqlite.CreateCommand()); }
@@ -57,19 +61,43 @@ namespace MyData.Tests
                     Inner.ConnectionString = "Data Source=" + file;
                 }
             }
-            public override string Database { get { return catalog; } }
+            public override string Database { get { return catalog ?? Inner.Database; } }
             public override string DataSource { get { return Inner.DataSource; } }
             public override string ServerVersion { get { return Inner.ServerVersion; } }
             public override ConnectionState State { get { return Inner.State; } }
             public override void ChangeDatabase(string databaseName) { Inner.ChangeDatabase(databaseName); }
-            public override void Open() { Inner.Open(); }
-            public override void Close() { Inner.Close(); }
+            public override void Open() { Inner.Open(); enlisted = System.Transactions.Transaction.Current; }
+            public override void Close() { if (!held()) Inner.Close(); }
             public override void EnlistTransaction(System.Transactions.Transaction transaction) { Inner.EnlistTransaction(transaction); }
             public override DataTable GetSchema(string collectionName) { return Inner.GetSchema(collectionName); }
             public override DataTable GetSchema(string collectionName, string[] restrictionValues) { return Inner.GetSchema(collectionName, restrictionValues); }
             protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return Inner.BeginTransaction(isolationLevel); }
             protected override DbCommand CreateDbCommand() { return new Command(Inner.CreateCommand()) { Connection = this }; }
-            protected override void Dispose(bool disposing) { if (disposing) Inner.Dispose(); base.Dispose(disposing); }
+            protected override void Dispose(bool disposing) { if (disposing && !held()) Inner.Dispose(); base.Dispose(disposing); }
+
+            private System.Transactions.Transaction enlisted;
+
+            /// <summary>
+            /// As SQL Server's, a connection opened in a transaction scope and closed before the scope
+            /// ends stays with its transaction, which commits on it; then it is closed. A scope already
+            /// completed (its transaction no longer readable) but not yet disposed commits at its end.
+            /// </summary>
+            private bool held()
+            {
+                var transaction = enlisted;
+                enlisted = null;
+                if (transaction == null) return false;
+                try
+                {
+                    if (transaction.TransactionInformation.Status != System.Transactions.TransactionStatus.Active) return false;
+                }
+                catch (System.InvalidOperationException)
+                {
+                    // "The current TransactionScope is already complete": it commits when disposed
+                }
+                transaction.TransactionCompleted += delegate { Inner.Dispose(); };
+                return true;
+            }
         }
 
         private sealed class Command : DbCommand, System.ICloneable
@@ -84,6 +112,7 @@ namespace MyData.Tests
                 {
                     if (value != null)
                     {
+                        value = getDate.Replace(varcharMax.Replace(value, "AS text"), "datetime('now', 'localtime')");
                         value = tableList.Replace(value, "sqlite_master where type = 'table' AND @catalog = @catalog AND name");
                         value = insertWithoutInto.Replace(identity.Replace(value, "INTEGER PRIMARY KEY AUTOINCREMENT"), "INSERT INTO [");
                     }

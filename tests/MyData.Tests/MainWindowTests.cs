@@ -541,11 +541,8 @@ namespace MyData.Tests
             {
                 var context = new MyData.Components.ValuationPeriod.Close2.Wizard.Close2WizardDataContext(
                     services.Resolve<IAssetRegisterService>(), services.Resolve<IDatabaseService>());
-                // The indexation page (Next) reads the year's rates with a SqlDataAdapter and saves them through
-                // 008's table helper, whose insert reads SQL Server's SCOPE_IDENTITY into an output parameter, and
-                // the archives save the unchanged rates again: neither runs over SQLite (it refuses the output
-                // parameter even with nothing to save). So the context is handed what the page would have read
-                // once its save had stored the 10%, saved through 026's helper, which reads no identity back.
+                // The indexation page (Next) reads the year's rates with a SqlDataAdapter, which does not run over
+                // SQLite. So the context is handed what the page would have read once its save had stored the 10%.
                 var rates = new MyData.Components.ValuationPeriod.Close2.Indexation.IndexationDataSet(CysalixDataTableHelper.DefaultCreator.Instance, database);
                 using (DbConnection connection = database.CreateConnection())
                 using (DbDataAdapter adapter = database.CreateDataAdapter())
@@ -567,9 +564,7 @@ namespace MyData.Tests
                         if (close != null) close.PerformClick();
                     };
                     timer.Start();
-                    // after the archives the year's close (CloseCurrentFinancialYear) saves the next period with the
-                    // same output parameter, which SQLite refuses: its exception is left
-                    Record.Exception(completion.BeforeShown);
+                    completion.BeforeShown();
                     Assert.True(context.Success, ((MyData.Components.ValuationPeriod.Close2.Wizard.IndexationCompletePageUserControl)completion.WizardPage.MainControl).Summary);
                 }
                 Assert.Equal("1320.0 990.0 1320.0 990.0 330.0 Indexation 2024-06-30 Structure to 10%", Query(database,
@@ -579,6 +574,61 @@ namespace MyData.Tests
             "UPDATE ValuationPeriods SET close1Timestamp = '2024-06-30 23:59:59'",
             "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible, valuationDate, rv, wdv, urr) VALUES (1, 'BR1', 'Creek bridge', 0, '2023-06-30', 1200, 900, 100)",
             "INSERT INTO Indexation (categoryIdentifier, componentIdentifier, indexationValue, financialYear) VALUES ('Bridges', 'Structure', 10, 2024)");
+        }
+
+        /// <summary>
+        /// A bridge's unit replacement rate changed in its record and saved with the record's Save button: the
+        /// valuation change asks for its audit in the popup. OK without a comment is refused with the audit
+        /// model's error; OK with one saves the change and the audit values in the bridge's row; Cancel refuses
+        /// the save and rolls the row back.
+        /// </summary>
+        [Fact]
+        public void AValuationChangeIsSavedOnlyThroughTheAuditPopupsOk()
+        {
+            WithMainWindow((window, database) =>
+            {
+                var navigation = services.Resolve<IAssetNavigationService>();
+                Form view = null;
+                navigation.AssetCategorySwitched += (sender, e) => view = e.AssetRecordView;
+                navigation.GoToAsset("Bridges", 1);
+                var row = navigation.CurrentFormPresenter.DataManager.CurrentRecord.Row;
+                var save = All(view).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Name == "saveToolStripButton");
+                var status = All(window).OfType<StatusStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Name == "tssStatusLabelInfo");
+                Func<Form, string, bool> click = (popup, button) =>
+                {
+                    ((SimpleButton)All(popup).Single(c => c.Name == button)).PerformClick();
+                    return popup.Visible;
+                };
+
+                // the bridge built and valued in the open year at a unit rate of 1500
+                row["acquisitionDate"] = row["valuationDate"] = new DateTime(2024, 1, 15);
+                row["acquisitionType"] = "Constructed";
+                row["urr"] = 1500.0;
+                string title = null, saved = null;
+                bool refused = false;
+                var shown = MessageBoxes.Capture(() =>
+                {
+                    Modal(save.PerformClick, popup =>
+                    {
+                        title = popup.Text;
+                        refused = click(popup, "okButton");
+                        All(popup).OfType<MemoEdit>().Single().Text = "Revalued after inspection";
+                        All(popup).OfType<TextEdit>().Single(edit => edit.Name == "textValuer").Text = "J. Smith";
+                        click(popup, "okButton");
+                    });
+                    saved = status.Text;
+                    row["urr"] = 2000.0;
+                    Modal(save.PerformClick, popup => click(popup, "cancelButton"));
+                });
+                Assert.StartsWith("Specify Update Valuation Component Operation Audit Comments", title);
+                Assert.True(refused);
+                Assert.Contains("Audit comment is a mandatory field", Assert.Single(shown).Value);
+                Assert.Equal("Asset ID (BR1) Saved.", saved);
+                Assert.Equal("Operation cancelled. Asset ID (BR1) record not modified.", status.Text);
+                Assert.Equal(1500.0, row["urr"]);
+                Assert.Equal("1500.0 [admin]: Revalued after inspection J. Smith", Query(database, "SELECT urr || ' ' || auditComment || ' ' || valuer FROM Bridges WHERE uniqueID = 1"));
+            },
+            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (1, 'BR1', 'Creek bridge', 0)");
         }
 
         /// <summary>The SQLite type of a column of a table's XML (a .NET type name).</summary>

@@ -8,7 +8,8 @@ namespace MyData.Components.AuditControl
     /// <summary>
     /// The audit details of a change to an asset's valuation: the comment (required), the reason,
     /// type and impact of the change and the valuer; each edit is written to the asset's row
-    /// through the audit view model.
+    /// through the audit view model. OK closes the popup when the model is valid, Cancel closes
+    /// it as is.
     /// </summary>
     public class CysalixAuditControl : XtraUserControl
     {
@@ -35,7 +36,13 @@ namespace MyData.Components.AuditControl
             add(layout, "Valuation Date", dateValuerValuation);
             layout.RowStyles[0].SizeType = SizeType.Percent;
             layout.RowStyles[0].Height = 100;
+            var okButton = new SimpleButton { Text = "OK", Name = "okButton" };
+            okButton.Click += delegate { accept(); };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.Add(new SimpleButton { Text = "Cancel", Name = "cancelButton", DialogResult = DialogResult.Cancel });
+            buttons.Controls.Add(okButton);
             Controls.Add(layout);
+            Controls.Add(buttons);
         }
 
         private static void add(TableLayoutPanel layout, string caption, System.Windows.Forms.Control editor)
@@ -47,8 +54,7 @@ namespace MyData.Components.AuditControl
 
         /// <summary>
         /// Shows the presenter's audit details and writes the edits back to them. The comment is
-        /// taken when its editor is left (the model prefixes it with the user each time it is
-        /// set).
+        /// taken on OK (the model prefixes it with the user each time it is set).
         /// </summary>
         public void InitializeControl(ICysalixAuditControlPresenter presenter)
         {
@@ -60,13 +66,24 @@ namespace MyData.Components.AuditControl
             textValuerFirm.Text = viewModel.ValuerFirm;
             dateValuerValuation.EditValue = viewModel.ValuerValuationDate;
 
-            memoAuditComment.Validated += (s, e) => viewModel.AuditComment = string.IsNullOrEmpty(memoAuditComment.Text) ? null : memoAuditComment.Text;
             textChangeReason.EditValueChanged += (s, e) => viewModel.ChangeReason = textChangeReason.Text;
             textChangeType.EditValueChanged += (s, e) => viewModel.ChangeType = textChangeType.Text;
             textImpact.EditValueChanged += (s, e) => viewModel.Impact = textImpact.Text;
             textValuer.EditValueChanged += (s, e) => viewModel.Valuer = textValuer.Text;
             textValuerFirm.EditValueChanged += (s, e) => viewModel.ValuerFirm = textValuerFirm.Text;
             dateValuerValuation.EditValueChanged += (s, e) => viewModel.ValuerValuationDate = dateValuerValuation.EditValue as DateTime?;
+        }
+
+        private void accept()
+        {
+            viewModel.AuditComment = string.IsNullOrEmpty(memoAuditComment.Text) ? null : memoAuditComment.Text;
+            if (!viewModel.IsValid)
+            {
+                XtraMessageBox.Show(this, string.Join(Environment.NewLine, viewModel.ErrorMessages), "Please fix the errors",
+                                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            FindForm().DialogResult = DialogResult.OK;
         }
     }
 }

@@ -9,9 +9,9 @@ namespace MyData.Tests
     /// its type's full name): the database is the SQLite file of the Data Source, its name the Initial Catalog.
     /// It reads the pieces of SQL Server's dialect that the programs' jobs write and SQLite lacks: a cast to
     /// varchar(max), read as a cast to text, GETDATE() (the asset tables' change stamps), read as the local
-    /// time, the catalog's table list (information_schema.tables), an identity key, INSERT without INTO, and
-    /// an integer read as SQL Server's int; a connection closed inside a transaction scope is kept for its
-    /// commit, as SQL Server's is.
+    /// time, the catalog's table list (information_schema.tables), an identity key, INSERT without INTO, an
+    /// insert's new identity read into an output parameter (SET @p = SCOPE_IDENTITY()), and an integer read as
+    /// SQL Server's int; a connection closed inside a transaction scope is kept for its commit, as SQL Server's is.
     /// </summary>
     public sealed class SqlServerOnSqlite : DbProviderFactory
     {
@@ -23,11 +23,12 @@ namespace MyData.Tests
         private static readonly Regex insertWithoutInto = new Regex(@"^INSERT \[", RegexOptions.IgnoreCase);
         private static readonly Regex varcharMax = new Regex(@"\bAS\s+varchar\s*\(\s*max\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex getDate = new Regex(@"\bGETDATE\(\)", RegexOptions.IgnoreCase);
+        private static readonly Regex scopeIdentity = new Regex(@"\s*SET\s+(@\w+)\s*=\s*SCOPE_IDENTITY\(\)", RegexOptions.IgnoreCase);
 
         public override DbConnection CreateConnection() { return new Connection(sqlite.CreateConnection()); }
         public override DbCommand CreateCommand() { return new Command(sqlite.CreateCommand()); }
         public override DbDataAdapter CreateDataAdapter() { return new Adapter(); }
-        public override DbParameter CreateParameter() { return sqlite.CreateParameter(); }
+        public override DbParameter CreateParameter() { return new Parameter(sqlite.CreateParameter()); }
         public override DbCommandBuilder CreateCommandBuilder() { return new CommandBuilder(); }
 
         private sealed class Adapter : DbDataAdapter { }
@@ -104,6 +105,10 @@ namespace MyData.Tests
         {
             private readonly DbCommand inner;
             private DbConnection connection;
+            /// <summary>The parameters as the program sets them; those for input are bound to SQLite's command.</summary>
+            private readonly Parameters parameters = new Parameters();
+            /// <summary>The output parameter that takes the insert's new identity, if the command sets one.</summary>
+            private string identityParameter;
             public Command(DbCommand inner) { this.inner = inner; }
             public override string CommandText
             {
@@ -115,6 +120,9 @@ namespace MyData.Tests
                         value = getDate.Replace(varcharMax.Replace(value, "AS text"), "datetime('now', 'localtime')");
                         value = tableList.Replace(value, "sqlite_master where type = 'table' AND @catalog = @catalog AND name");
                         value = insertWithoutInto.Replace(identity.Replace(value, "INTEGER PRIMARY KEY AUTOINCREMENT"), "INSERT INTO [");
+                        var set = scopeIdentity.Match(value);
+                        identityParameter = set.Success ? set.Groups[1].Value : null;
+                        value = scopeIdentity.Replace(value, "");
                     }
                     inner.CommandText = value;
                 }
@@ -128,20 +136,88 @@ namespace MyData.Tests
                 get { return connection; }
                 set { connection = value; inner.Connection = value is Connection ? ((Connection)value).Inner : value; }
             }
-            protected override DbParameterCollection DbParameterCollection { get { return inner.Parameters; } }
+            protected override DbParameterCollection DbParameterCollection { get { return parameters; } }
             protected override DbTransaction DbTransaction { get { return inner.Transaction; } set { inner.Transaction = value; } }
             public override void Cancel() { inner.Cancel(); }
             public override void Prepare() { inner.Prepare(); }
-            public override int ExecuteNonQuery() { return inner.ExecuteNonQuery(); }
+            public override int ExecuteNonQuery()
+            {
+                int count = bind().ExecuteNonQuery();
+                if (identityParameter != null)
+                    using (DbCommand read = inner.Connection.CreateCommand())
+                    {
+                        read.CommandText = "SELECT last_insert_rowid()";
+                        read.Transaction = inner.Transaction;
+                        parameters[identityParameter].Value = (int)(long)read.ExecuteScalar();
+                    }
+                return count;
+            }
             public override object ExecuteScalar()
             {
-                object value = inner.ExecuteScalar();
+                object value = bind().ExecuteScalar();
                 return value is long && (long)value <= int.MaxValue && (long)value >= int.MinValue ? (object)(int)(long)value : value;
             }
-            protected override DbParameter CreateDbParameter() { return inner.CreateParameter(); }
-            protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return inner.ExecuteReader(behavior); }
+            protected override DbParameter CreateDbParameter() { return new Parameter(inner.CreateParameter()); }
+            protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return bind().ExecuteReader(behavior); }
             protected override void Dispose(bool disposing) { if (disposing) inner.Dispose(); base.Dispose(disposing); }
-            public object Clone() { return new Command((DbCommand)((System.ICloneable)inner).Clone()) { connection = connection }; }
+            public object Clone()
+            {
+                var clone = new Command((DbCommand)((System.ICloneable)inner).Clone()) { connection = connection, identityParameter = identityParameter };
+                foreach (Parameter parameter in parameters)
+                    clone.parameters.Add(new Parameter((DbParameter)((System.ICloneable)parameter.Inner).Clone()) { Direction = parameter.Direction });
+                return clone;
+            }
+
+            /// <summary>SQLite's command with the input parameters bound.</summary>
+            private DbCommand bind()
+            {
+                inner.Parameters.Clear();
+                foreach (Parameter parameter in parameters)
+                    if (parameter.Direction == ParameterDirection.Input) inner.Parameters.Add(parameter.Inner);
+                return inner;
+            }
+        }
+
+        /// <summary>A parameter of SQLite's, which takes input only, that may also be an output.</summary>
+        private sealed class Parameter : DbParameter
+        {
+            internal readonly DbParameter Inner;
+            public Parameter(DbParameter inner) { Inner = inner; }
+            public override ParameterDirection Direction { get; set; } = ParameterDirection.Input;
+            public override DbType DbType { get { return Inner.DbType; } set { Inner.DbType = value; } }
+            public override bool IsNullable { get { return Inner.IsNullable; } set { Inner.IsNullable = value; } }
+            public override string ParameterName { get { return Inner.ParameterName; } set { Inner.ParameterName = value; } }
+            public override int Size { get { return Inner.Size; } set { Inner.Size = value; } }
+            public override string SourceColumn { get { return Inner.SourceColumn; } set { Inner.SourceColumn = value; } }
+            public override bool SourceColumnNullMapping { get { return Inner.SourceColumnNullMapping; } set { Inner.SourceColumnNullMapping = value; } }
+            public override DataRowVersion SourceVersion { get { return Inner.SourceVersion; } set { Inner.SourceVersion = value; } }
+            public override object Value { get { return Inner.Value; } set { Inner.Value = value; } }
+            public override void ResetDbType() { Inner.ResetDbType(); }
+        }
+
+        /// <summary>A command's parameters, by position or by name.</summary>
+        private sealed class Parameters : DbParameterCollection
+        {
+            private readonly System.Collections.Generic.List<DbParameter> list = new System.Collections.Generic.List<DbParameter>();
+            public override int Count { get { return list.Count; } }
+            public override object SyncRoot { get { return list; } }
+            public override int Add(object value) { list.Add((DbParameter)value); return list.Count - 1; }
+            public override void AddRange(System.Array values) { foreach (object value in values) Add(value); }
+            public override void Clear() { list.Clear(); }
+            public override bool Contains(object value) { return list.Contains((DbParameter)value); }
+            public override bool Contains(string value) { return IndexOf(value) >= 0; }
+            public override void CopyTo(System.Array array, int index) { ((System.Collections.ICollection)list).CopyTo(array, index); }
+            public override System.Collections.IEnumerator GetEnumerator() { return list.GetEnumerator(); }
+            public override int IndexOf(object value) { return list.IndexOf((DbParameter)value); }
+            public override int IndexOf(string parameterName) { return list.FindIndex(p => string.Equals(p.ParameterName, parameterName, System.StringComparison.OrdinalIgnoreCase)); }
+            public override void Insert(int index, object value) { list.Insert(index, (DbParameter)value); }
+            public override void Remove(object value) { list.Remove((DbParameter)value); }
+            public override void RemoveAt(int index) { list.RemoveAt(index); }
+            public override void RemoveAt(string parameterName) { list.RemoveAt(IndexOf(parameterName)); }
+            protected override DbParameter GetParameter(int index) { return list[index]; }
+            protected override DbParameter GetParameter(string parameterName) { return list[IndexOf(parameterName)]; }
+            protected override void SetParameter(int index, DbParameter value) { list[index] = value; }
+            protected override void SetParameter(string parameterName, DbParameter value) { list[IndexOf(parameterName)] = value; }
         }
     }
 }

@@ -322,16 +322,7 @@ namespace MyData.Tests
                 });
                 Assert.Equal("Deletion Success", shown);
 
-                Func<string, long> count = query =>
-                {
-                    using (DbConnection connection = database.CreateConnection())
-                    using (DbCommand command = connection.CreateCommand())
-                    {
-                        connection.Open();
-                        command.CommandText = "SELECT COUNT(*) FROM " + query;
-                        return Convert.ToInt64(command.ExecuteScalar());
-                    }
-                };
+                Func<string, string> count = query => Query(database, "SELECT COUNT(*) FROM " + query);
                 foreach (var place in places.Concat(new[] { new[] { "ComboBoxItems", "parentFormName" }, new[] { "AssetContacts", "parentName" }, new[] { "SubAssets", "parentName" } }))
                 {
                     Assert.Equal(place[0] + ": 0, 1", string.Format("{0}: {1}, {2}", place[0], count(place[0] + " WHERE " + place[1] + " = 'Bridges'"), count(place[0] + " WHERE " + place[1] + " = 'Fleet'")));
@@ -351,14 +342,7 @@ namespace MyData.Tests
         [Fact]
         public void ABookingAndACustomerRequestSavedInTheirScreensAreReadBackWhenTheProgramStartsAgain()
         {
-            DatabaseService database = Install();
-            using (DbConnection connection = database.CreateConnection())
-            using (DbCommand command = connection.CreateCommand())
-            {
-                connection.Open();
-                command.CommandText = "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (7, 'BR-7', 'Mill Creek Bridge')";
-                command.ExecuteNonQuery();
-            }
+            DatabaseService database = Install("INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (7, 'BR-7', 'Mill Creek Bridge')");
             WithMainWindow(database, (window, db) =>
             {
                 var navBar = All(window).OfType<NavBarControl>().First();
@@ -387,13 +371,7 @@ namespace MyData.Tests
                 // the call centre's choice of a bridge stores it as a work-management asset
                 MyWorkUtility.GetWorkManagementAsset(new UnitOfWork(), "Bridges", 7);
             });
-            using (DbConnection connection = database.CreateConnection())
-            using (DbCommand command = connection.CreateCommand())
-            {
-                connection.Open();
-                command.CommandText = "SELECT (SELECT Subject FROM Booking) || ', ' || (SELECT RequestType FROM CustomerRequest)";
-                Assert.Equal("Hall hire, Pothole", command.ExecuteScalar());
-            }
+            Assert.Equal("Hall hire, Pothole", Query(database, "SELECT (SELECT Subject FROM Booking) || ', ' || (SELECT RequestType FROM CustomerRequest)"));
 
             WithMainWindow(database, (window, db) =>
             {
@@ -700,11 +678,7 @@ namespace MyData.Tests
                     "INSERT INTO UserRole VALUES ('admin', 'admin')",
                     "INSERT INTO VariableManager VALUES ('Core.Schema', '" + MyVersion.FullVersion + "')" }))
                 {
-                    using (DbCommand command = connection.CreateCommand())
-                    {
-                        command.CommandText = sql;
-                        command.ExecuteNonQuery();
-                    }
+                    Execute(connection, sql);
                 }
                 // the XPO steps the install queues ("Checking Assembly Tables")
                 foreach (var step in new[] {
@@ -720,14 +694,19 @@ namespace MyData.Tests
                 }
                 foreach (string sql in more)
                 {
-                    using (DbCommand command = connection.CreateCommand())
-                    {
-                        command.CommandText = sql;
-                        command.ExecuteNonQuery();
-                    }
+                    Execute(connection, sql);
                 }
             }
             return database;
+        }
+
+        private static void Execute(DbConnection connection, string sql)
+        {
+            using (DbCommand command = connection.CreateCommand())
+            {
+                command.CommandText = sql;
+                command.ExecuteNonQuery();
+            }
         }
 
         /// <summary>

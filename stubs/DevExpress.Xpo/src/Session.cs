@@ -796,10 +796,17 @@ namespace DevExpress.Xpo
             lock (store.SyncRoot) store.CreateObjectTypeRecords(classes.Where(c => c.IsPersistent).ToList());
         }
 
+        /// <summary>The assembly's types that load on this machine.</summary>
+        internal static Type[] LoadableTypes(Assembly assembly)
+        {
+            try { return assembly.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); }
+        }
+
         private IEnumerable<XPClassInfo> PersistentClasses(IEnumerable<Assembly> assemblies)
         {
             // a type whose members name an assembly this machine lacks (WPF's interop on Mono) is no persistent class
-            return assemblies.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+            return assemblies.SelectMany(LoadableTypes)
                 .Where(t => { try { return t.IsClass && typeof(PersistentBase).IsAssignableFrom(t) && !t.ContainsGenericParameters; } catch (TypeLoadException) { return false; } })
                 .Select(t => Dictionary.GetClassInfo(t))
                 .Where(c => c.IsPersistent);

@@ -33,7 +33,7 @@ namespace DevExpress.Xpo
         protected override IEnumerable GetJoinObjects(string typeName, Context context)
         {
             Type type = AppDomain.CurrentDomain.GetAssemblies()
-                .SelectMany(a => { try { return a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+                .SelectMany(Session.LoadableTypes)
                 .FirstOrDefault(t => typeof(PersistentBase).IsAssignableFrom(t) && (t.FullName == typeName || t.Name == typeName));
             if (type == null) throw new ArgumentException("No persistent class '" + typeName + "'.");
             return session.Query(session.GetClassInfo(type), null, false, null, 0);

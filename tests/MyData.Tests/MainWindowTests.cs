@@ -423,52 +423,75 @@ namespace MyData.Tests
         };
 
         /// <summary>
+        /// Tools > Bulk Asset Id Change of BR3 to BR103 from a workbook: the bridge gets its new ID and, in the
+        /// same committed transaction, its archive row under it, stamped at the change's time with the
+        /// category's totals; the other bridges are left as they were.
+        /// </summary>
+        [Fact]
+        public void BulkAssetIdChangeOfABridgeArchivesItUnderItsNewId()
+        {
+            WithMainWindow((window, database) =>
+            {
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                Assert.StartsWith("Finished", BulkWizard(window, "tsmMenuToolsItemBulkAssetIdChangeRecords",
+                    new object[] { "AssetCategoryLabel", "OldAssetId", "NewAssetId" },
+                    new object[] { "Bridges", "BR3", "BR103" }));
+                Assert.Equal("BR1 BR2 BR103", Query(database, "SELECT group_concat(assetID, ' ') FROM (SELECT assetID FROM Bridges ORDER BY uniqueID)"));
+                Assert.Equal("3 BR103 Weir bridge 640.0", Query(database, "SELECT group_concat(uniqueID || ' ' || assetID || ' ' || assetName || ' ' || totalRV) FROM Bridges_archived"));
+                Assert.InRange(DateTime.Parse(Query(database, "SELECT _Timestamp FROM Bridges_archived"), System.Globalization.CultureInfo.InvariantCulture), start, DateTime.Now);
+            }, TwoBridges.Concat(new[] { "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible, rv) VALUES (3, 'BR3', 'Weir bridge', 0, 640)",
+                // the bridges' table as the program's writes of them left it stamped
+                "INSERT INTO AssetManager VALUES ('Bridges', '2024-01-10 09:00:00')" }).ToArray());
+        }
+
+        /// <summary>
         /// Tools > Bulk Dispose of BR1 and BR2 from a workbook, through the wizard's pages (auto-mapped,
         /// no profile) to its last; the last page's title and text, read before Finish closes it.
         /// </summary>
         private static string BulkDispose(MainWindow window)
         {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
-            SpreadsheetGear.IWorkbook workbook = SpreadsheetGear.Factory.GetWorkbook();
-            object[][] cells =
-            {
+            return BulkWizard(window, "tsmMenuToolsItemBulkDeleteAssetRecords",
                 new object[] { "AssetCategoryLabel", "AssetId", "DisposalDate", "Comments" },
                 new object[] { "Bridges", "BR1", new DateTime(2024, 1, 10), "Washed away" },
-                new object[] { "Bridges", "BR2", new DateTime(2024, 2, 1), "Demolished" },
-            };
+                new object[] { "Bridges", "BR2", new DateTime(2024, 2, 1), "Demolished" });
+        }
+
+        /// <summary>
+        /// A Tools menu's bulk wizard over a workbook of the rows given (dates as dd/mm/yyyy), through its
+        /// pages (auto-mapped, no profile) to its last; the last page's title and text, read before Finish.
+        /// </summary>
+        private static string BulkWizard(MainWindow window, string item, params object[][] cells)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            SpreadsheetGear.IWorkbook workbook = SpreadsheetGear.Factory.GetWorkbook();
             for (int row = 0; row < cells.Length; row++)
                 for (int column = 0; column < cells[row].Length; column++)
+                {
                     workbook.Worksheets[0].Cells[row, column].Value = cells[row][column];
-            workbook.Worksheets[0].Cells["C2:C3"].NumberFormat = "dd/mm/yyyy";
+                    if (cells[row][column] is DateTime)
+                        workbook.Worksheets[0].Cells[row, column].NumberFormat = "dd/mm/yyyy";
+                }
             workbook.SaveAs(path, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
 
             string end = null;
-            using (var timer = new Timer { Interval = 100 })
+            Modal(() => MenuItem(window, item).PerformClick(), wizard =>
             {
-                timer.Tick += delegate
-                {
-                    var wizard = Application.OpenForms.OfType<MyData.Core.BulkDelete.BulkDeleteWizardForm>().FirstOrDefault(form => form.Visible);
-                    if (wizard == null) return;
-                    timer.Stop();
-                    Action<string> click = text => All(wizard).OfType<Button>().First(button => button.Text == text).PerformClick();
-                    click("&Next >");
-                    // the file the file dialog chooses, then its sheet
-                    var file = All(wizard).OfType<DevExpress.XtraEditors.ButtonEdit>().Single(box => box.Name == "filepathTB");
-                    file.EditValue = path;
-                    file.DataBindings["EditValue"].WriteValue();
-                    All(wizard).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(box => box.Name == "worksheetCB").SelectedIndex = 0;
-                    click("&Next >");
-                    click("&Next >"); // no profile
-                    click("Auto map");
-                    click("&Next >"); // the preview
-                    click("&Next >"); // the disposal
-                    var completion = All(wizard).OfType<DevExpress.XtraWizard.CompletionWizardPage>().Single();
-                    end = completion.Text + " " + completion.FinishText;
-                    click("&Finish");
-                };
-                timer.Start();
-                MenuItem(window, "tsmMenuToolsItemBulkDeleteAssetRecords").PerformClick();
-            }
+                Action<string> click = text => All(wizard).OfType<Button>().First(button => button.Text == text).PerformClick();
+                click("&Next >");
+                // the file the file dialog chooses, then its sheet
+                var file = All(wizard).OfType<DevExpress.XtraEditors.ButtonEdit>().Single(box => box.Name == "filepathTB");
+                file.EditValue = path;
+                file.DataBindings["EditValue"].WriteValue();
+                All(wizard).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(box => box.Name == "worksheetCB").SelectedIndex = 0;
+                click("&Next >");
+                click("&Next >"); // no profile
+                click("Auto map");
+                click("&Next >"); // the preview
+                click("&Next >"); // the job
+                var completion = All(wizard).OfType<DevExpress.XtraWizard.CompletionWizardPage>().Single();
+                end = completion.Text + " " + completion.FinishText;
+                click("&Finish");
+            });
             return end;
         }
 

@@ -398,7 +398,7 @@ namespace MyData.Core.BulkAssetIDChange
                             var archiveList = new System.Collections.Generic.List<int>() {uniqueId};
                             // The changed record is archived in the same transaction, stamped with
                             // local time.
-                            archiveHelper.Archive(archiveList, DateTime.Now, true, conn);
+                            archiveHelper.Archive(archiveList, DateTime.Now, true, conn).CreatePreview(null, conn).Commit(conn);
 
                             // system data table update
                             dataManager.UpdateTimestamp(category.DataMetadata.TableName, conn);

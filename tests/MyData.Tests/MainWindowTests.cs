@@ -632,6 +632,40 @@ namespace MyData.Tests
             "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (1, 'BR1', 'Creek bridge', 0)");
         }
 
+        /// <summary>
+        /// The asset tree as a user clicks it: the Bridges category, its collapsed group row once (it expands), then a
+        /// bridge once: the grid asks once to leave its row, and the bridge is the tree's current asset, its record open.
+        /// A grid that asked again for the same change would overflow the stack and end the process: the test fails instead.
+        /// </summary>
+        [Fact]
+        public void OneClickOnABridgeInTheAssetTreeMakesItCurrentAndOpensItsRecord()
+        {
+            WithMainWindow((window, database) =>
+            {
+                var tree = All(window).OfType<SearchableTreeView>().Single();
+                var grids = All(tree).OfType<GridControl>().ToList();
+                var records = (GridView)grids.Single(grid => grid.Name == "assetRecordGridControl").MainView;
+                int asks = 0;
+                var leave = typeof(ColumnView).GetField("BeforeLeaveRow", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                leave.SetValue(records, Delegate.Combine(new RowAllowEventHandler((sender, e) => Assert.True(++asks < 10, "BeforeLeaveRow asked again and again")), (Delegate)leave.GetValue(records)));
+
+                ClickRow(grids.Single(grid => grid.Name == "assetCategoryGridControl"), 0);
+                Assert.False(records.GetRowExpanded(-1));
+                ClickRow(records.GridControl, 0);
+                Assert.True(records.GetRowExpanded(-1));
+                int bridge = Enumerable.Range(0, records.DataRowCount).Single(row => (string)records.GetRowCellValue(row, "assetID") == "BR2");
+                ClickRow(records.GridControl, records.GetVisibleIndex(bridge));
+
+                Assert.Equal(1, asks);
+                Assert.Equal(bridge, records.FocusedRowHandle);
+                Assert.Equal(records.GetDataSourceRowIndex(bridge), tree.Presenter.AssetRecordSourceIndex);
+                Assert.Equal("BR2", services.Resolve<IAssetNavigationService>().CurrentFormPresenter.DataManager.CurrentRecord.Row["assetID"]);
+                Assert.Equal("Bridges", window.ActiveMdiChild.Text);
+            },
+            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (1, 'BR1', 'Creek bridge', 0)",
+            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (2, 'BR2', 'Mill bridge', 0)");
+        }
+
         /// <summary>The SQLite type of a column of a table's XML (a .NET type name).</summary>
         private static string SqliteType(string type)
         {
@@ -838,6 +872,21 @@ namespace MyData.Tests
             typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
             Application.DoEvents();
+        }
+
+        /// <summary>A left click on a grid's row as the user's: the pointer on the row, then its button down and up.</summary>
+        private static void ClickRow(GridControl grid, int visibleIndex)
+        {
+            var display = grid.Controls.OfType<DataGridView>().First();
+            var bounds = display.GetRowDisplayRectangle(visibleIndex, false);
+            var point = new System.Drawing.Point(bounds.X + 20, bounds.Y + bounds.Height / 2);
+            Cursor.Position = display.PointToScreen(point);
+            var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            foreach (int message in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
+            {
+                wndProc.Invoke(display, new object[] { Message.Create(display.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((point.Y << 16) | point.X)) });
+                Application.DoEvents();
+            }
         }
 
         /// <summary>The components a start registers, taken away as a new process starts without them.</summary>

@@ -125,8 +125,13 @@ namespace DevExpress.XtraGrid
                 : grid.OptionsView.ShowHorzLines ? DataGridViewCellBorderStyle.SingleHorizontal
                 : grid.OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None;
             ScrollBars = grid.HorzScrollVisibility == ScrollVisibility.Never ? ScrollBars.Vertical : ScrollBars.Both;
+            // the row appearances over the grid's own selection colours (an appearance set back to empty gives them
+            // back); a transparent one shows the row as if not selected
+            DefaultCellStyle.SelectionBackColor = SystemColors.Highlight;
+            DefaultCellStyle.SelectionForeColor = SystemColors.HighlightText;
             ApplyAppearance(DefaultCellStyle, grid.Appearance.SelectedRow, true);
             ApplyAppearance(DefaultCellStyle, grid.Appearance.FocusedRow, true);
+            if (DefaultCellStyle.SelectionBackColor.A == 0) DefaultCellStyle.SelectionForeColor = DefaultCellStyle.ForeColor;
         }
 
         private static void ApplyAppearance(DataGridViewCellStyle style, AppearanceObject appearance, bool selection)
@@ -361,11 +366,12 @@ namespace DevExpress.XtraGrid
                 case DataGridViewHitTestType.Cell:
                     info.RowHandle = HandleOf(hit.RowIndex);
                     info.Column = hit.ColumnIndex >= 0 && hit.ColumnIndex < shown.Count ? shown[hit.ColumnIndex] : null;
-                    info.HitTest = view.IsGroupRow(info.RowHandle) ? GridHitTest.RowGroup : GridHitTest.RowCell;
+                    // a group row's area (it has no cells) is Row, as a data row's area outside its cells
+                    info.HitTest = view.IsGroupRow(info.RowHandle) ? GridHitTest.Row : GridHitTest.RowCell;
                     break;
                 case DataGridViewHitTestType.RowHeader:
                     info.RowHandle = HandleOf(hit.RowIndex);
-                    info.HitTest = view.IsGroupRow(info.RowHandle) ? GridHitTest.RowGroup : GridHitTest.RowIndicator;
+                    info.HitTest = GridHitTest.RowIndicator;
                     break;
                 case DataGridViewHitTestType.ColumnHeader:
                     info.Column = hit.ColumnIndex >= 0 && hit.ColumnIndex < shown.Count ? shown[hit.ColumnIndex] : null;

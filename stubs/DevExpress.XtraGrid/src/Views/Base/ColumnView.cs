@@ -846,7 +846,13 @@ namespace DevExpress.XtraGrid.Views.Base
             set { SetFocusedRowHandle(value); }
         }
 
-        /// <summary>Moves the focus (after BeforeLeaveRow allows it), selects the row in multi-select mode, raises FocusedRowChanged; a negative handle of no row leaves no row focused.</summary>
+        // the row a focus change asks BeforeLeaveRow to go to, while it asks
+        private int? leavingTo;
+
+        /// <summary>
+        /// Moves the focus (after BeforeLeaveRow allows it), selects the row in multi-select mode, raises FocusedRowChanged; a negative handle of no row leaves no row focused.
+        /// A BeforeLeaveRow handler that focuses the row the change is going to is not asked again: the change under way moves the focus once it is allowed.
+        /// </summary>
         internal bool SetFocusedRowHandle(int rowHandle)
         {
             if (!IsValidRowHandle(rowHandle))
@@ -854,11 +860,14 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (rowHandle >= 0) return false;
                 rowHandle = GridControl.InvalidRowHandle;
             }
-            if (rowHandle == focusedRowHandle) return true;
+            if (rowHandle == focusedRowHandle || rowHandle == leavingTo) return true;
             if (IsValidRowHandle(focusedRowHandle) && BeforeLeaveRow != null)
             {
                 var args = new RowAllowEventArgs(focusedRowHandle, true);
-                BeforeLeaveRow(this, args);
+                int? outer = leavingTo;
+                leavingTo = rowHandle;
+                try { BeforeLeaveRow(this, args); }
+                finally { leavingTo = outer; }
                 if (!args.Allow)
                 {
                     NotifyDisplay();

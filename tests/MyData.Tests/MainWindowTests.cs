@@ -666,6 +666,23 @@ namespace MyData.Tests
             "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (2, 'BR2', 'Mill bridge', 0)");
         }
 
+        /// <summary>
+        /// The asset tree's two lists take its list area in turn, the other one's item collapsed: the categories, then, a
+        /// category clicked, its assets.
+        /// </summary>
+        [Fact]
+        public void TheAssetTreesCategoriesAndThenACategorysAssetsFillItsListArea()
+        {
+            WithMainWindow(window =>
+            {
+                var grids = All(All(window).OfType<SearchableTreeView>().Single()).OfType<GridControl>().ToList();
+                var categories = grids.Single(grid => grid.Name == "assetCategoryGridControl");
+                var area = categories.Bounds;
+                ClickRow(categories, 0);
+                Assert.Equal(area, grids.Single(grid => grid.Name == "assetRecordGridControl").Bounds);
+            });
+        }
+
         /// <summary>The SQLite type of a column of a table's XML (a .NET type name).</summary>
         private static string SqliteType(string type)
         {

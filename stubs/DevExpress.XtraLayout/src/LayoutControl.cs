@@ -2,7 +2,8 @@
 // Each LayoutControlItem's control is placed at its item's place (inside its groups' client areas),
 // with the item's caption in a label beside or above it; groups draw their border and caption,
 // tabbed groups draw a header per page and show the selected page only. Items hidden through
-// Visibility, a collapsed group, an unselected page or HiddenItems hide their controls. The layout
+// Visibility, a collapsed group, an unselected page or HiddenItems hide their controls; an item
+// collapsed through Visibility leaves its place to the item of its column above or below it. The layout
 // is saved to and restored from XML as each item's visibility, place and state.
 using System;
 using System.Collections.Generic;
@@ -281,6 +282,13 @@ namespace DevExpress.XtraLayout
                     }
                     if (height != child.Size.Height && child is LayoutGroup)
                         moves.Add(new[] { child.Location.X, child.Location.X + child.Size.Width, child.Location.Y + child.Size.Height, height - child.Size.Height });
+                    // a collapsed item (Visibility Never) leaves its place to the item of its column that takes it
+                    foreach (var gone in children)
+                        if (!LayoutVisibilityConvertor.ToBoolean(gone.Visibility) && Heir(children, gone) == child)
+                        {
+                            height += gone.Size.Height;
+                            if (gone.Location.Y < child.Location.Y) shift -= gone.Size.Height;
+                        }
                     var childBounds = new Rectangle(client.X + child.Location.X, client.Y + child.Location.Y + shift, width, height);
                     Place(child, childBounds, shown && group.Expanded, enabled);
                 }
@@ -301,6 +309,24 @@ namespace DevExpress.XtraLayout
                     Place(page, pageBounds, shown && page == selected, enabled);
                 }
             }
+        }
+
+        /// <summary>
+        /// The shown item of a collapsed item's column that meets it and can grow to take its place: the
+        /// one above it, else the one below it. Editors of one line, buttons, labels and items of a set
+        /// maximum height keep their height.
+        /// </summary>
+        private static BaseLayoutItem Heir(List<BaseLayoutItem> siblings, BaseLayoutItem gone)
+        {
+            Predicate<BaseLayoutItem> grows = item =>
+            {
+                var control = item is LayoutControlItem ? ((LayoutControlItem)item).Control : null;
+                return LayoutVisibilityConvertor.ToBoolean(item.Visibility) && item.Location.X == gone.Location.X && item.Size.Width == gone.Size.Width
+                    && (control is MemoEdit || control != null && !(control is BaseEdit || control is ButtonBase || control is Label))
+                    && !(item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Height > 0);
+            };
+            return siblings.Find(item => grows(item) && item.Location.Y + item.Size.Height == gone.Location.Y)
+                ?? siblings.Find(item => grows(item) && item.Location.Y == gone.Location.Y + gone.Size.Height);
         }
 
         private static int Stretch(BaseLayoutItem item, int width)

@@ -30,13 +30,13 @@ using MyData.Components.Component;
 using MyData.Components.Security;
 using MyData.Components.Services;
 using MyData.Components.AssetRegister.Data.Metadata;
+using MyData.Components.LoggingProgressControl;
 using MyData.Components.Search;
 using MyData.Components.TreeView;
 using MyData.Core;
 using MyData.Core.Preferences;
 using MyData.Core.Version;
 using MyData.Core.WebProtocol;
-using MyData.DeleteAssetCategoryData;
 using MyData.GIS;
 using MyData.MyWork;
 using MyData.MyWork.Controls;
@@ -235,43 +235,54 @@ namespace MyData.Tests
         }
 
         /// <summary>
-        /// The log as the shipped MyData.exe.config configures it: an event logged on a worker thread (as an
-        /// import's) reaches the main window's status bar, the appender handing it to the window's thread. A
-        /// window thread deadlocked on the appender's lock is interrupted after 30 s, so the test fails, not hangs.
+        /// The log as the shipped MyData.exe.config configures it (as in every main window test): an event logged
+        /// on a worker thread (as an import's) reaches the main window's status bar, the appender handing it to the
+        /// window's thread. A window thread deadlocked on the appender's lock fails the test (see Bounded).
         /// </summary>
         [Fact]
         public void ALogEventOfAWorkerThreadReachesTheStatusBar()
         {
-            log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MyData.exe.config")));
-            try
+            WithMainWindow(window =>
             {
-                WithMainWindow(window =>
+                var worker = new System.Threading.Thread(() => LogManager.GetLogger(typeof(MainWindowTests)).Info("UpdateBatchSize is not supported."));
+                Bounded(() =>
                 {
-                    var worker = new System.Threading.Thread(() => LogManager.GetLogger(typeof(MainWindowTests)).Info("UpdateBatchSize is not supported."));
-                    var windowThread = System.Threading.Thread.CurrentThread;
-                    using (var done = new System.Threading.ManualResetEvent(false))
-                    {
-                        var watchdog = new System.Threading.Thread(() => { if (!done.WaitOne(30000)) windowThread.Interrupt(); }) { IsBackground = true };
-                        watchdog.Start();
-                        worker.Start();
-                        while (!worker.Join(10)) Application.DoEvents();
-                        done.Set();
-                        watchdog.Join();
-                    }
-                    Assert.Equal("UpdateBatchSize is not supported.", All(window).OfType<StatusStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>())
-                                                                                   .Single(item => item.Name == "tssStatusLabelInfo").Text);
+                    worker.Start();
+                    while (!worker.Join(10)) Application.DoEvents();
+                    Application.DoEvents();
                 });
-            }
-            finally
+                Assert.Equal("UpdateBatchSize is not supported.", All(window).OfType<StatusStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>())
+                                                                               .Single(item => item.Name == "tssStatusLabelInfo").Text);
+            });
+        }
+
+        /// <summary>
+        /// Runs a job on the window thread, so that a deadlock fails the test, not hangs it: the thread is interrupted
+        /// after 30 s; one waiting where no interrupt reaches it (log4net takes its locks in finally blocks) ends the run.
+        /// </summary>
+        private static void Bounded(Action job)
+        {
+            var windowThread = System.Threading.Thread.CurrentThread;
+            using (var done = new System.Threading.ManualResetEvent(false))
             {
-                LogManager.ResetConfiguration();
+                var watchdog = new System.Threading.Thread(() =>
+                {
+                    if (done.WaitOne(30000)) return;
+                    windowThread.Interrupt();
+                    if (done.WaitOne(5000)) return;
+                    Environment.FailFast("Deadlocked: the window thread waits for good.");
+                }) { IsBackground = true };
+                watchdog.Start();
+                try { job(); }
+                finally { done.Set(); watchdog.Join(); }
             }
         }
 
         /// <summary>
         /// Tools > Delete Asset Category Data for Bridges, the optional items ticked, over rows of both example
         /// categories in each place the dialog names (the work-management items' tables as the install's XPO steps
-        /// make them): Bridges' rows and search profiles go, Fleet's stay, and the dialog reports success.
+        /// make them), run from its Delete button: the worker deletes under the progress window, whose appender
+        /// goes once it closes; Bridges' rows and search profiles go, Fleet's stay, and the dialog reports success.
         /// </summary>
         [Fact]
         public void DeleteAssetCategoryDataDeletesTheCategorysDataOnly()
@@ -305,6 +316,7 @@ namespace MyData.Tests
                     SearchProfileHelper.SaveSearchProfile(profile, "Mine", SearchType.AdvancedSearch);
                 }
 
+                var appenders = LogManager.GetRepository().GetAppenders();
                 var shown = Dialog(MenuItem(window, "deleteAssetCategoryDataToolStripMenuItem"), "Delete Asset Category data", view =>
                 {
                     var combo = All(view).OfType<ComboBoxEdit>().Single();
@@ -316,11 +328,26 @@ namespace MyData.Tests
                             optional.SetItemChecked(i, true);
                             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(optional, new object[] { EventArgs.Empty });
                         }
-                    // the Delete button's work, which it runs on a worker thread under a progress window
-                    return MessageBoxes.Capture(() => typeof(DeleteAssetCategoryDataView).GetMethod("DeleteSelectedAssetCategoryData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(view, new object[0])).First().Key;
+                    // Yes to Continue's confirmation enables Delete; the progress window is closed once the worker
+                    // has told its end and reset the view
+                    var delete = All(view).OfType<SimpleButton>().Single(button => button.Name == "btnDelete");
+                    var info = All(view).Single(control => control.Name == "lblInfo");
+                    delete.Enabled = true;
+                    using (var timer = new Timer { Interval = 100 })
+                    {
+                        timer.Tick += delegate
+                        {
+                            var progress = Application.OpenForms.OfType<RichProgressDialogueWithLogger>().FirstOrDefault(form => form.Visible);
+                            if (progress == null || info.Text != "Please select an Asset Category you want to delete the data.") return;
+                            timer.Stop();
+                            progress.Close();
+                        };
+                        timer.Start();
+                        return MessageBoxes.Capture(() => Bounded(delete.PerformClick)).First().Key;
+                    }
                 });
                 Assert.Equal("Deletion Success", shown);
+                Assert.Equal(appenders, LogManager.GetRepository().GetAppenders());
 
                 Func<string, string> count = query => Query(database, "SELECT COUNT(*) FROM " + query);
                 foreach (var place in places.Concat(new[] { new[] { "ComboBoxItems", "parentFormName" }, new[] { "AssetContacts", "parentName" }, new[] { "SubAssets", "parentName" } }))
@@ -607,7 +634,7 @@ namespace MyData.Tests
                 row["urr"] = 1500.0;
                 string title = null, saved = null;
                 bool refused = false;
-                var shown = MessageBoxes.Capture(() =>
+                var shown = MessageBoxes.Capture(() => Bounded(() =>
                 {
                     Modal(save.PerformClick, popup =>
                     {
@@ -620,7 +647,7 @@ namespace MyData.Tests
                     saved = status.Text;
                     row["urr"] = 2000.0;
                     Modal(save.PerformClick, popup => click(popup, "cancelButton"));
-                });
+                }));
                 Assert.StartsWith("Specify Update Valuation Component Operation Audit Comments", title);
                 Assert.True(refused);
                 Assert.Contains("Audit comment is a mandatory field", Assert.Single(shown).Value);
@@ -786,17 +813,20 @@ namespace MyData.Tests
         /// <summary>
         /// Runs a job in the main window as the start makes it over the database: the licence refuses on
         /// this machine, so the test begins behind it, registering the program's own package descriptor as
-        /// the licence step does. The job has the start's services.
+        /// the licence step does. The job has the start's services, and the log as the shipped MyData.exe.config
+        /// configures it.
         /// </summary>
         private static void WithMainWindow(DatabaseService database, Action<MainWindow, DatabaseService> job)
         {
             ClearToolKit();
+            log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MyData.exe.config")));
             try
             {
                 Start(database, job);
             }
             finally
             {
+                LogManager.ResetConfiguration();
                 ClearToolKit();
             }
         }

@@ -28,6 +28,7 @@ namespace MyData.Components.LoggingProgressControl
 
             appender = new DialogueAppender(this);
             ((Hierarchy)log4net.LogManager.GetRepository()).Root.AddAppender(appender);
+            FormClosed += (sender, e) => ((Hierarchy)log4net.LogManager.GetRepository()).Root.RemoveAppender(appender);
             Load += (sender, e) => logTextBox.Text = LogText;
         }
 

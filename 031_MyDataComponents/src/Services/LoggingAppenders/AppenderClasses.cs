@@ -57,7 +57,7 @@ namespace MyData.Components.Services.LoggingAppenders
         /// Shows each rendered event as the text of a status-bar label. It is detached
         /// automatically when the label's form closes.
         /// </summary>
-        private delegate void UpdateControlDelegate(LoggingEvent loggingEvent);
+        private delegate void UpdateControlDelegate(string text);
         /// <summary>
         /// Static, so the label is shared by every instance of this appender. Setting it on one
         /// instance changes where all of them write.
@@ -154,17 +154,18 @@ namespace MyData.Components.Services.LoggingAppenders
             // Events logged while no label is set are dropped.
             if (_ToolStripStatusLabel != null)
             {
-                // Events may come from any thread. Invoke runs the update on the UI thread and
-                // blocks the logging thread until the update is done.
+                // Events may come from any thread. The event is rendered here, and BeginInvoke hands
+                // its text to the UI thread without waiting: log4net holds its locks around Append,
+                // so waiting would deadlock whenever the UI thread logs or changes the appenders.
                 if (_ToolStripStatusLabel.GetCurrentParent().InvokeRequired)
                 {
-                    _ToolStripStatusLabel.GetCurrentParent().Invoke(
+                    _ToolStripStatusLabel.GetCurrentParent().BeginInvoke(
                         new UpdateControlDelegate(UpdateControl),
-                        new object[] { LoggingEvent });
+                        new object[] { RenderLoggingEvent(LoggingEvent) });
                 }
                 else
                 {
-                    UpdateControl(LoggingEvent);
+                    UpdateControl(RenderLoggingEvent(LoggingEvent));
                 }
             }
         }
@@ -172,11 +173,13 @@ namespace MyData.Components.Services.LoggingAppenders
         /// <summary>
         /// Function to capture logging events and set Text for the  _ToolStripStatusLabel
         /// </summary>
-        /// <param name="loggingEvent"></param>
-        private void UpdateControl(LoggingEvent loggingEvent)
+        /// <param name="text"></param>
+        private void UpdateControl(string text)
         {
-            // The label shows only the most recent event. Each event replaces the previous text.
-            _ToolStripStatusLabel.Text = RenderLoggingEvent(loggingEvent);
+            // The label shows only the most recent event. Each event replaces the previous text;
+            // one handed on after the label's form closed is dropped.
+            if (_ToolStripStatusLabel != null)
+                _ToolStripStatusLabel.Text = text;
         }
 
         /// <summary>

@@ -605,10 +605,12 @@ namespace MyData.Tests
         }
 
         /// <summary>
-        /// A bridge's unit replacement rate changed in its record and saved with the record's Save button: the
-        /// valuation change asks for its audit in the popup. OK without a comment is refused with the audit
-        /// model's error; OK with one saves the change and the audit values in the bridge's row; Cancel refuses
-        /// the save and rolls the row back.
+        /// A bridge valued before the open year gets a new unit replacement rate and a valuation date in the year,
+        /// typed on its record's Valuation page, and is saved with the record's Save button: the valuation date
+        /// rule accepts the later date and the valuation change asks for its audit in the popup. OK without a
+        /// comment is refused with the audit model's error; OK with one saves the change and the audit values in
+        /// the bridge's row; Cancel refuses the save and rolls the row back; a date in the year earlier than the
+        /// last valuation is refused with the rule's message beside the valuation date.
         /// </summary>
         [Fact]
         public void AValuationChangeIsSavedOnlyThroughTheAuditPopupsOk()
@@ -628,10 +630,22 @@ namespace MyData.Tests
                     return popup.Visible;
                 };
 
-                // the bridge built and valued in the open year at a unit rate of 1500
-                row["acquisitionDate"] = row["valuationDate"] = new DateTime(2024, 1, 15);
-                row["acquisitionType"] = "Constructed";
+                // the Valuation page shown, its valuation date typed (leaving the editor writes it to the row)
+                var page = All(view).OfType<DevExpress.XtraTab.XtraTabPage>().Single(tab => tab.Name == "Valuation");
+                ((DevExpress.XtraTab.XtraTabControl)page.Parent).SelectedTabPage = page;
+                Application.DoEvents();
+                var valuationDate = All(page).OfType<DateEdit>().Single(edit => edit.Name == "valuationDate");
+                Action<DateTime> type = date =>
+                {
+                    valuationDate.EditValue = date;
+                    valuationDate.DataBindings["EditValue"].WriteValue();
+                };
+                var errors = (DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider)typeof(MyData.Components.XmlBasedForm)
+                    .GetField("errorProvider", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+
+                // revalued in the open year at a unit rate of 1500
                 row["urr"] = 1500.0;
+                type(new DateTime(2024, 1, 15));
                 string title = null, saved = null;
                 bool refused = false;
                 var shown = MessageBoxes.Capture(() => Bounded(() =>
@@ -654,9 +668,17 @@ namespace MyData.Tests
                 Assert.Equal("Asset ID (BR1) Saved.", saved);
                 Assert.Equal("Operation cancelled. Asset ID (BR1) record not modified.", status.Text);
                 Assert.Equal(1500.0, row["urr"]);
-                Assert.Equal("1500.0 [admin]: Revalued after inspection J. Smith", Query(database, "SELECT urr || ' ' || auditComment || ' ' || valuer FROM Bridges WHERE uniqueID = 1"));
+                Assert.Equal("1500.0 2024-01-15 [admin]: Revalued after inspection J. Smith", Query(database, "SELECT urr || ' ' || date(valuationDate) || ' ' || auditComment || ' ' || valuer FROM Bridges WHERE uniqueID = 1"));
+
+                // a date in the year before the last valuation: refused before the audit is asked for
+                type(new DateTime(2023, 9, 1));
+                Modal(save.PerformClick, popup => click(popup, "cancelButton"));
+                Assert.Equal("Selected Valuation date must be greater than or equal to date: " + new DateTime(2024, 1, 15).ToShortDateString(), errors.GetError(valuationDate));
+                Assert.Equal("2024-01-15", Query(database, "SELECT date(valuationDate) FROM Bridges WHERE uniqueID = 1"));
             },
-            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (1, 'BR1', 'Creek bridge', 0)");
+            // valued in 2020, its opening balance archived at the last close
+            "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible, acquisitionDate, acquisitionType, valuationDate, urr) VALUES (1, 'BR1', 'Creek bridge', 0, '2000-07-01 00:00:00', 'Constructed', '2020-06-30 00:00:00', 1000)",
+            "INSERT INTO Bridges_archived (uniqueID, assetID, acquisitionDate, valuationDate, urr, rv, wdv, _Timestamp) VALUES (1, 'BR1', '2000-07-01 00:00:00', '2020-06-30 00:00:00', 1000, 1000, 800, '2023-06-30 23:59:59.003')");
         }
 
         /// <summary>

@@ -683,7 +683,8 @@ namespace MyData.Tests
 
         /// <summary>
         /// The asset tree as a user clicks it: the Bridges category, its collapsed group row once (it expands), then a
-        /// bridge once: the grid asks once to leave its row, and the bridge is the tree's current asset, its record open.
+        /// bridge once: the grid asks once to leave its row, and the bridge is the tree's current asset, its record open
+        /// and filling the main window's document area beside the navigation pane.
         /// A grid that asked again for the same change would overflow the stack and end the process: the test fails instead.
         /// </summary>
         [Fact]
@@ -710,6 +711,11 @@ namespace MyData.Tests
                 Assert.Equal(records.GetDataSourceRowIndex(bridge), tree.Presenter.AssetRecordSourceIndex);
                 Assert.Equal("BR2", services.Resolve<IAssetNavigationService>().CurrentFormPresenter.DataManager.CurrentRecord.Row["assetID"]);
                 Assert.Equal("Bridges", window.ActiveMdiChild.Text);
+                // the record fills the document area, which is the main window's beside the navigation pane
+                var splitter = window.Controls.Cast<Control>().Single(c => c.Name == "splitterControl1");
+                var area = window.Controls.OfType<MdiClient>().Single();
+                Assert.Equal(System.Drawing.Rectangle.FromLTRB(splitter.Right, splitter.Top, window.ClientSize.Width, splitter.Bottom), area.Bounds);
+                Assert.Equal(area.ClientSize, window.ActiveMdiChild.ClientSize);
             },
             "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (1, 'BR1', 'Creek bridge', 0)",
             "INSERT INTO Bridges (uniqueID, assetID, assetName, invisible) VALUES (2, 'BR2', 'Mill bridge', 0)");

@@ -151,6 +151,15 @@ namespace DevExpress.XtraEditors
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public AppearanceObject Appearance { get; private set; }
+
+        // Mono's Form.OnLayout lays out an auto-sized form's docked children only when the form's size changes, so a
+        // child docked later (an MDI client) kept its first size: they are laid out here after the base layout.
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            if (AutoSize)
+                LayoutEngine.Layout(this, levent);
+        }
     }
 
     public class XtraUserControl : UserControl

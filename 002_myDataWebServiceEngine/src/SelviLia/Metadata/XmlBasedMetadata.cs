@@ -19,8 +19,6 @@ namespace myDataWebService.Engine.SelviLia.Metadata
     {
         private readonly IAssetCategoryMetadata _assetCategoryMetaData;
 
-        private string[] _fieldsToRetrieve;
-
         public XmlBasedMetadata(IAssetCategoryMetadata dataMetaData)
         {
             _assetCategoryMetaData = dataMetaData;
@@ -76,16 +74,17 @@ namespace myDataWebService.Engine.SelviLia.Metadata
         public DataTable GetData(IDatabaseService databaseService, string[] columnsToRetrieve = null)
         {
             var applyCalculation = false;
+            string[] fieldsToRetrieve = null;
             // Calculations run only when some requested field depends on more than one field,
             // because a plain column needs no evaluation and skipping the pass saves a connection
             // and a loop over every row.
             if (columnsToRetrieve != null && columnsToRetrieve.Length > 0)
             {
-                // ColumnChooser reads this field while the table fills, so it must be set before
-                // FillDataTable and is shared by every call on this instance.
-                _fieldsToRetrieve = columnsToRetrieve;
+                // The column chooser below reads this list while the table fills, so it must be set
+                // before FillDataTable; it belongs to this call only.
+                fieldsToRetrieve = columnsToRetrieve;
                 //apply calculation if the select fields were calculations
-                if (_fieldsToRetrieve.Select(fieldName => _assetCategoryMetaData.GetAllDependentFields(_assetCategoryMetaData.DataMetadata.GetFieldItem(fieldName)))
+                if (fieldsToRetrieve.Select(fieldName => _assetCategoryMetaData.GetAllDependentFields(_assetCategoryMetaData.DataMetadata.GetFieldItem(fieldName)))
                     .Any(fields => fields.Count() > 1))
                 {
                     applyCalculation = true;
@@ -93,9 +92,8 @@ namespace myDataWebService.Engine.SelviLia.Metadata
             }
             else
             {
-                // Cleared so a field list from an earlier call does not restrict this one; with no
-                // list, every persistent column is loaded and all calculations apply.
-                _fieldsToRetrieve = null;
+                // With no list, every persistent column is loaded and all calculations apply.
+                fieldsToRetrieve = null;
                 applyCalculation = true;
             }
 
@@ -110,7 +108,7 @@ namespace myDataWebService.Engine.SelviLia.Metadata
 
             try
             {
-                var dataHelper = new CysalixDataTableHelper(_assetCategoryMetaData.DataMetadata.ToDataTable(), ColumnChooser, databaseService);
+                var dataHelper = new CysalixDataTableHelper(_assetCategoryMetaData.DataMetadata.ToDataTable(), column => ColumnChooser(column, fieldsToRetrieve), databaseService);
                 dataHelper.FillDataTable();
 
                 var dataTable = dataHelper.DataTable;
@@ -244,11 +242,11 @@ namespace myDataWebService.Engine.SelviLia.Metadata
         /// loaded; otherwise only persistent columns are loaded, so columns that are calculated
         /// only are left out.
         /// </summary>
-        private bool ColumnChooser(DataColumn column)
+        private static bool ColumnChooser(DataColumn column, string[] fieldsToRetrieve)
         {
-            if (_fieldsToRetrieve != null && _fieldsToRetrieve.Length > 0)
+            if (fieldsToRetrieve != null && fieldsToRetrieve.Length > 0)
             {
-                return _fieldsToRetrieve.Any(field => column.ColumnName.Equals(field));
+                return fieldsToRetrieve.Any(field => column.ColumnName.Equals(field));
             }
 
             return MyData.Metadata.DataMetadata.IsPersistantColumn(column); 

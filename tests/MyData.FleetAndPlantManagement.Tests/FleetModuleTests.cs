@@ -3,15 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Xpo;
+using DevExpress.XtraCharts;
 using DevExpress.XtraNavBar;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.Component;
 using MyData.Components.Services;
+using MyData.FleetAndPlantManagement.Charts;
 using MyData.FleetAndPlantManagement.Controls;
 using MyData.FleetAndPlantManagement.Modules;
 using MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance;
 using MyData.FleetAndPlantManagement.Reports;
+using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo;
 using Xunit;
 
@@ -77,6 +80,35 @@ namespace MyData.FleetAndPlantManagement.Tests
             overdue.Clear();
             PreventativeMaintenanceHelper.AddPreventativeMaintenanceOverdueFleetItemWrapperItem(overdue, item, new DateTime(2021, 3, 1));
             Assert.Empty(overdue);
+        }
+
+        [Fact]
+        public void OpenTicketsChartCountsEachTicketUnderTheBarOfItsAge()
+        {
+            XpoDefault.Session = null;
+            XpoDefault.DataLayer = XpoDefault.GetDataLayer("XpoProvider=InMemoryDataStore;Data Source=" + Guid.NewGuid().ToString("N"),
+                DevExpress.Xpo.DB.AutoCreateOption.DatabaseAndSchema);
+            try
+            {
+                // open tickets created 2 hours, 30 hours and 3 days ago
+                using (var unitOfWork = new UnitOfWork())
+                {
+                    foreach (double hours in new[] { 2.0, 30.0, 72.0 })
+                        new WorkOrder(unitOfWork).TimeOfCreate = DateTime.Now.AddHours(-hours);
+                    unitOfWork.CommitChanges();
+                }
+                using (var chart = new OpenTicketsTimeBasedChartUserControl())
+                {
+                    chart.LoadData();
+                    var series = chart.Controls.OfType<ChartControl>().Single().Series;
+                    Assert.Equal(new[] { "24 hrs", "48 hrs", "> 48hrs" }, series.Select(s => s.Name));
+                    Assert.Equal(new[] { 1.0, 1.0, 1.0 }, series.Select(s => s.Points.Single().Values[0]));
+                }
+            }
+            finally
+            {
+                XpoDefault.DataLayer = null;
+            }
         }
 
         private class FleetIndex : IAssetIndexParser

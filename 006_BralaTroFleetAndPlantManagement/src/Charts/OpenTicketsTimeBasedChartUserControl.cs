@@ -31,14 +31,13 @@ namespace MyData.FleetAndPlantManagement.Charts
             // no gap or overlap between them.
             System.DateTime now = System.DateTime.Now;
             CriteriaOperator baseCriteria = CriteriaOperator.Parse("IsCompleted = ?", new object[] { false });
-            // Tickets created 24 to 48 hours ago. The lower bound is inclusive and the upper bound
-            // exclusive, so a boundary ticket falls in only one bar. Open tickets younger than 24
-            // hours fall in no bar.
-            CriteriaOperator last24h = CriteriaOperator.Parse("TimeOfCreate >= ? AND TimeOfCreate < ?", new object[] { now.AddHours(-48.0), now.AddHours(-24.0) });
-            // Tickets created between 7 days and 48 hours ago. For example, one created 3 days ago
+            // Tickets created within the last 24 hours. Lower bounds are inclusive and upper bounds
+            // exclusive, so a boundary ticket falls in only one bar.
+            CriteriaOperator last24h = CriteriaOperator.Parse("TimeOfCreate >= ?", new object[] { now.AddHours(-24.0) });
+            // Tickets created between 48 and 24 hours ago. For example, one created 30 hours ago
             // lands here.
-            CriteriaOperator next24h = CriteriaOperator.Parse("TimeOfCreate >= ? AND TimeOfCreate < ?", new object[] { now.AddDays(-7.0), now.AddHours(-48.0) });
-            CriteriaOperator past = CriteriaOperator.Parse("TimeOfCreate < ?", new object[] { now.AddDays(-7.0) });
+            CriteriaOperator next24h = CriteriaOperator.Parse("TimeOfCreate >= ? AND TimeOfCreate < ?", new object[] { now.AddHours(-48.0), now.AddHours(-24.0) });
+            CriteriaOperator past = CriteriaOperator.Parse("TimeOfCreate < ?", new object[] { now.AddHours(-48.0) });
             XPCollection<WorkOrder> collection = new XPCollection<WorkOrder>(unitOfWork, baseCriteria, new SortProperty[0]);
             // The child collections filter the base collection, so each age window counts only
             // tickets that are not completed.

@@ -53,11 +53,22 @@ namespace MyData.FleetAndPlantManagement.Modules.Parts.Entity
 
         private string comments;
 
+        private PartItem partItem;
+
         /// <summary>
-        /// Public field rather than a property, so it does not go through SetPropertyValue and
-        /// raises no change notification when assigned.
+        /// Goes through SetPropertyValue, so assigning it raises the change notification XPO needs.
         /// </summary>
-        public PartItem PartItem;
+        public PartItem PartItem
+        {
+            get
+            {
+                return partItem;
+            }
+            set
+            {
+                SetPropertyValue<PartItem>("PartItem", ref partItem, value);
+            }
+        }
 
         /// <summary>
         /// Unlimited size lets XPO map Comments to a column with no fixed length instead of its

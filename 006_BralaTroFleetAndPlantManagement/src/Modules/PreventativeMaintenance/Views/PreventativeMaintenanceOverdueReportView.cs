@@ -35,6 +35,7 @@ namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
         private readonly IAssetCategoryMetadata _metadata;
         private readonly IDatabaseService _databaseService;
         private DateTime _reportDate;
+        private IEnumerable<IPreventativeMaintenanceItem> _pendingItems;
 
         #endregion
 
@@ -116,13 +117,13 @@ namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
             _progressForm.ShowProgress = ProgressForm.ProgressStyle.Determined;
 
             // While a run is busy, CancelAsync only raises a flag. IsBusy usually stays true just
-            // after it, so the new request is skipped and the earlier run fills the grid.
+            // after it, so the new request is kept and started once the earlier run completes.
             if (_backgroundWorker.IsBusy)
             {
                 _backgroundWorker.CancelAsync();
+                _pendingItems = pmItems;
             }
-
-            if (!_backgroundWorker.IsBusy)
+            else
             {
                 _backgroundWorker.RunWorkerAsync(pmItems);
             }
@@ -227,12 +228,28 @@ namespace MyData.FleetAndPlantManagement.Modules.PreventativeMaintenance.Views
 
         /// <summary>
         /// Also runs after a cancelled or failed run. In that case e.Result is not a usable list,
-        /// and the progress form is disposed either way so the next load creates a new one.
+        /// and unless a queued load is started, the progress form is disposed so the next load
+        /// creates a new one.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (_pendingItems != null)
+            {
+                var nextItems = _pendingItems;
+                _pendingItems = null;
+                _backgroundWorker.RunWorkerAsync(nextItems);
+                return;
+            }
+
             _gridControl.BeginUpdate();
-            _bindingSource.DataSource = e.Result;
+            if (e.Error != null)
+            {
+                Logger.Error("Loading preventative maintenance overdue items failed", e.Error);
+            }
+            else if (!e.Cancelled)
+            {
+                _bindingSource.DataSource = e.Result;
+            }
             _gridControl.EndUpdate();
 
             if (_progressForm != null)

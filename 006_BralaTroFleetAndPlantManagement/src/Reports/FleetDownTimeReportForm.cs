@@ -48,6 +48,8 @@ namespace MyData.FleetAndPlantManagement.Reports
 
             dateEdit1.DateTime = startTime;
             dateEdit2.DateTime = endTime;
+            timeEdit1.Time = startTime;
+            timeEdit2.Time = endTime;
             workingHrStartTimeEdit.Time = startWork;
             workingHrEndTimeEdit.Time = endWork;            
             

@@ -144,11 +144,12 @@ namespace MyData.FleetAndPlantManagement.Views
                 if (_fleetStatus != null &&
                     _fleetStatus.MaxMeterDate != null &&
                     AvgMeterPerDay != null &&
-                    NextDueMeter != null && CurrentMeterReading != null)
+                    NextDueMeter != null && CurrentMeterReading != null &&
+                    AvgMeterPerDay != 0)
                 {
                     // Days ahead = (next due - current) / rate. For example, (12000 - 11500) / 50
-                    // = 10 days after MaxMeterDate. A zero rate produces an infinite day count,
-                    // and AddDays then throws. A next-due value below the current reading gives a
+                    // = 10 days after MaxMeterDate. A zero rate gives no estimate and returns
+                    // null. A next-due value below the current reading gives a
                     // date before MaxMeterDate.
                     return _fleetStatus.MaxMeterDate.Value.AddDays(((double)NextDueMeter - (double)CurrentMeterReading) / (double)AvgMeterPerDay);
                 }

@@ -208,7 +208,7 @@ namespace MyData.Controls
         }
 
         /// <summary>
-        /// Pages registered twice under the same group are listed twice in that group. Under "All"
+        /// Pages registered twice under the same group are listed once in that group. Under "All"
         /// they are added only once. A page is shown right away only if its group, or "All", is
         /// currently displayed.
         /// </summary>
@@ -217,7 +217,8 @@ namespace MyData.Controls
             List<XtraTabPage> list;
             if (_tabGroups.TryGetValue(group, out list))
             {
-                list.Add(tp);
+                if (!list.Contains(tp))
+                    list.Add(tp);
             }
             else
             {

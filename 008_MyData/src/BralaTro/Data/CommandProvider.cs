@@ -296,7 +296,7 @@ namespace MyData.Data
             }
             if (paramType == typeof(System.Data.Odbc.OdbcParameter))
             {
-                retStr = ":";
+                retStr = "?";
             }
             // SQL Server keeps a named placeholder; square brackets are stripped, so "@[Road
             // Name]" becomes "@Road Name".

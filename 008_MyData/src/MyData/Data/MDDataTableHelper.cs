@@ -79,7 +79,7 @@ namespace MyData.Data
 
 
                 // update param value to reflect any changes to the row made in the RowUpdating event
-                DbParameter parameter = ((DbParameter)e.Command.Parameters["@_Timestamp"]);
+                DbParameter parameter = ((DbParameter)e.Command.Parameters["@" + timestampColumnName]);
                 parameter.Value = now;
             }
         }

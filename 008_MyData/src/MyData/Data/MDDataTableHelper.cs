@@ -128,6 +128,9 @@ namespace MyData.Data
                 var dataColumn = tableColumn.GetDataColumn();
                 if (tableColumn.PrimaryKey)
                 {
+                    // The table's primary key makes the key unique, so in a composite key only the
+                    // combination must be unique.
+                    dataColumn.Unique = false;
                     primaryKeyColumns.Add(dataColumn);
                 }
                 dataTable.Columns.Add(dataColumn);

@@ -172,7 +172,7 @@ namespace MyData.Metadata
             if (calculation == null) // found field
             {
                 var fieldItem = GetFieldItem(resultRef);
-                if (!fieldItem.IsInternal)
+                if (fieldItem != null && !fieldItem.IsInternal)
                     userInputParameters.Add(resultRef);
 
                 return;
@@ -804,9 +804,9 @@ namespace MyData.Metadata
 
           // assign field properties
           dataColumn.DefaultValue = field.DefaultValue ?? DBNull.Value;
-          // A primary field is also unique by itself, so in a composite key each part must be
-          // unique alone.
-          dataColumn.Unique = field.IsPrimary;
+          // Primary fields get their uniqueness from the table's primary key, so in a composite key
+          // only the combination must be unique.
+          dataColumn.Unique = false;
 
           // set auto increment
           if (field.IsAuto)

@@ -29,7 +29,7 @@ namespace MyData.GIS.Generic
 		    /// Other end of the AssetCategoryMappings association on the product instance; both
 		    /// sides must use the same association name.
 		    /// </summary>
-		    [Association("GenericGISProductInstance-AssetCategoryMapping", typeof(GenericGISAssetCategoryMapping)), Aggregated]
+		    [Association("GenericGISProductInstance-AssetCategoryMapping", typeof(GenericGISAssetCategoryMapping))]
 		    public GenericGISProductInstance productInstance;
 
 		    public GenericGISAssetCategoryMapping()

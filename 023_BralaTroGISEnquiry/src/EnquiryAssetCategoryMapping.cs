@@ -16,10 +16,9 @@ namespace MyData.GIS.Enquiry
         { }
 
         /// <summary>
-        /// Aggregated ties this mapping's lifetime to the owning product instance on the
-        /// association.
+        /// The owning product instance; deleting a mapping leaves it in place.
         /// </summary>
-        [Association("EnquiryProductInstance-EnquiryAssetCategoryMapping-AssetCategoryMapping", typeof(EnquiryAssetCategoryMapping)), Aggregated]
+        [Association("EnquiryProductInstance-EnquiryAssetCategoryMapping-AssetCategoryMapping", typeof(EnquiryAssetCategoryMapping))]
         public EnquiryProductInstance ProductInstance;
 
         private String assetCategoryLabel;

@@ -14,7 +14,6 @@ namespace MyData.GIS.Dekho
         /// XPO cannot pair the two ends.
         /// </summary>
         [Association("DekhoProductInstance-AssetCategoryMapping", typeof(DekhoAssetCategoryMapping))]
-        [Aggregated]
         public DekhoProductInstance productInstance;
 
         /// <summary>

@@ -72,6 +72,31 @@ namespace MyData.Tests
         }
 
         [Fact]
+        public void DeletingAGenericMappingKeepsItsInstanceAndItsSettings()
+        {
+            var plugin = new GenericGISPlugin();
+            var provider = GisDatabase.Provider<GenericGISProvider, GenericGISProductInstance>(plugin, (instance, uow) =>
+            {
+                instance.ServerURL = GisDatabase.ServerUrl + "/map?id={AssetID}";
+                instance.AssetCategoryMappings.Add(new GenericGISAssetCategoryMapping(uow) { AssetCategory = "Road", MappingItem1 = "Roads" });
+            });
+            using (var uow = GisDatabase.Open())
+            {
+                var instance = (GenericGISProductInstance)plugin.GetProductInstanceByName(provider.DisplayName, uow);
+                instance.AssetCategoryMappings[0].Delete();
+                uow.CommitChanges();
+            }
+
+            using (var uow = GisDatabase.Open())
+            {
+                var instance = (GenericGISProductInstance)plugin.GetProductInstanceByName(provider.DisplayName, uow);
+                Assert.NotNull(instance);
+                Assert.Equal(GisDatabase.ServerUrl + "/map?id={AssetID}", instance.ServerURL);
+                Assert.Empty(instance.AssetCategoryMappings);
+            }
+        }
+
+        [Fact]
         public void ExponareShowsTheFirstAssetThroughTheInvokerQueryAndSaysMultipleSelectionIsNotSupported()
         {
             var provider = GisDatabase.Provider<ExponareProvider, ExponareProductInstance>(new ExponarePlugin(), (instance, uow) =>

@@ -66,15 +66,18 @@ namespace MyData.GIS.Generic
         }
 
 		    /// <summary>
-		    /// A write-only alias onto the same association, so a whole array can be assigned at
-		    /// once.
+		    /// A write-only setter that replaces the mappings of the association with a whole
+		    /// array at once.
 		    /// </summary>
-		    [Association("GenericGISProductInstance-AssetCategoryMapping", typeof(GenericGISAssetCategoryMapping)), Aggregated]
+		    [NonPersistent]
 		    public GenericGISAssetCategoryMapping[] SetAssetCategoryMappings
 		    {
 			      set
 			      {
-				        SetMemberValue("AssetCategoryMappings", value);
+				        foreach (GenericGISAssetCategoryMapping mapping in AssetCategoryMappings.Except(value).ToList())
+					          AssetCategoryMappings.Remove(mapping);
+				        foreach (GenericGISAssetCategoryMapping mapping in value)
+					          AssetCategoryMappings.Add(mapping);
 			      }
 		    }
 

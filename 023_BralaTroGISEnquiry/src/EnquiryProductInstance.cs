@@ -1,6 +1,7 @@
 using log4net;
 using DevExpress.Xpo;
 using System;
+using System.Linq;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 
@@ -87,13 +88,15 @@ namespace MyData.GIS.Enquiry
 
         #region IGisProductPlugin Implementation
 
-        [Aggregated,
-          Association("EnquiryProductInstance-EnquiryAssetCategoryMapping-AssetCategoryMapping", typeof(EnquiryAssetCategoryMapping))]
+        [NonPersistent]
         public EnquiryAssetCategoryMapping[] SetAssetCategoryMappings
         {
             set
             {
-                SetMemberValue("AssetCategoryMappings", value);
+                foreach (EnquiryAssetCategoryMapping mapping in AssetCategoryMappings.Except(value).ToList())
+                    AssetCategoryMappings.Remove(mapping);
+                foreach (EnquiryAssetCategoryMapping mapping in value)
+                    AssetCategoryMappings.Add(mapping);
             }
         }
 

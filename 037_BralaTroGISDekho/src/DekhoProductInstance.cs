@@ -1,5 +1,6 @@
 using System.Drawing;
 using DevExpress.Xpo;
+using System.Linq;
 
 namespace MyData.GIS.Dekho
 {
@@ -28,12 +29,18 @@ namespace MyData.GIS.Dekho
         }
 
         /// <summary>
-        /// Write-only counterpart on the same association, replacing the mappings as a whole.
+        /// Write-only setter that replaces the mappings of the association as a whole.
         /// </summary>
-        [Aggregated, Association("DekhoProductInstance-AssetCategoryMapping", typeof(DekhoAssetCategoryMapping))]
+        [NonPersistent]
         public DekhoAssetCategoryMapping[] SetAssetCategoryMappings
         {
-            set { SetMemberValue("AssetCategoryMappings", value); }
+            set
+            {
+                foreach (DekhoAssetCategoryMapping mapping in AssetCategoryMappings.Except(value).ToList())
+                    AssetCategoryMappings.Remove(mapping);
+                foreach (DekhoAssetCategoryMapping mapping in value)
+                    AssetCategoryMappings.Add(mapping);
+            }
         }
 
         private bool isViewable;

@@ -356,7 +356,7 @@ namespace MyData.GIS.Exponare
                             InternetSetOption(IntPtr.Zero, INTERNET_OPTION_END_BROWSER_SESSION, IntPtr.Zero, 0);
                             _mapControl.WebBrowser.Url = query;
                         }
-                        else
+                        else if (query != null)
                         {
                             InternetSetOption(IntPtr.Zero, INTERNET_OPTION_END_BROWSER_SESSION, IntPtr.Zero, 0);
                             _mapControl.WebBrowser.Document.Window.Navigate(query);

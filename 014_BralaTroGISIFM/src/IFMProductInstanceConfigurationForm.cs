@@ -56,7 +56,8 @@ namespace MyData.GIS.IFM
                 textEditServerURL.Text = productInstance.ServerUrl;
                 
             }
-            SetMappings();
+            if (productInstance != null)
+                SetMappings();
         }
 
         /// <summary>
@@ -101,6 +102,11 @@ namespace MyData.GIS.IFM
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            if (productInstance == null)
+            {
+                this.Close();
+                return;
+            }
             // Set the persistent class values to the state of the user controls so that they can be saved to database
             productInstance.AppicationPage = textEditApplicationPage.Text;
             productInstance.ServerUrl = textEditServerURL.Text;

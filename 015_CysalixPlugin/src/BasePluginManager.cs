@@ -188,8 +188,8 @@ namespace Cysalix.Plugin
             Type[] types = assembly.GetTypes();
             foreach (Type type in types)
             {
-                // The first matching type wins, and any abstract type or interface assignable to
-                // IBootstrapper can match, which would make CreateInstance throw.
+                // The first matching type wins; abstract types and interfaces assignable to
+                // IBootstrapper are skipped.
                 if (isBootstraper(type)) return type;
             }
             return null;
@@ -239,7 +239,7 @@ namespace Cysalix.Plugin
         /// <returns>True if is a bootstrapper</returns>
         static bool isBootstraper(Type type)
         {
-            return typeof(IBootstrapper).IsAssignableFrom(type);
+            return typeof(IBootstrapper).IsAssignableFrom(type) && !type.IsAbstract;
         }
 
         /// <summary>

@@ -133,7 +133,7 @@ namespace myDataWebService.Configuration
         #region Modals and Redirects (Client-side stuff)
         private void redirect(Uri uri)
         {
-            var script = string.Format("window.location = '{0}';", uri.AbsoluteUri);
+            var script = string.Format("window.location = '{0}';", escapeInvalidChar(uri.AbsoluteUri));
             ClientScript.RegisterClientScriptBlock(GetType(), Guid.NewGuid().ToString(), script, addScriptTags: true);
         }
 

@@ -13,7 +13,7 @@ namespace myDataWebService.Configuration
         {
             try
             {
-                using (File.Open(filedirectoryName, FileMode.Open)) { return null; }
+                using (File.Open(filedirectoryName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) { return null; }
             }
             catch (UnauthorizedAccessException e)
             {

@@ -873,7 +873,7 @@ namespace myDataWebService
         public WorkItemRecordContract[] GetOutstandingWorkItems(string category, string assetId, int numberOfItems)
         {
             Log.DebugFormat("Executing method to get Outstanding work item(s) for User {0}", CurrentUser);
-            return _smpReadService.GetWorkItems(category, assetId, false, 0);
+            return _smpReadService.GetWorkItems(category, assetId, false, numberOfItems);
         }
 
         /// <summary>

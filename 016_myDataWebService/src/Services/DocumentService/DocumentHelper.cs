@@ -137,6 +137,15 @@ namespace myDataWebService.Services.DocumentService
             }
 
             string filename = documentName.Trim() + ".url";
+            if (filename != Path.GetFileName(filename))
+            {
+                throw new ArgumentException("Document name is invalid.", "documentName");
+            }
+
+            if (url.IndexOfAny(new[] { '\r', '\n' }) >= 0)
+            {
+                throw new ArgumentException("url is invalid.", "url");
+            }
 
             string filenameWithPath = Path.Combine(_documentDirPath, "CustomerRequest", customerRequestId.ToString(), filename);
             string path = Path.GetDirectoryName(filenameWithPath);

@@ -199,7 +199,7 @@ namespace myDataWebService.Services.DocumentService
 
             GuardAsset(documentDetails.CategoryIdentifier, documentDetails.AssetId);
 
-            if (string.IsNullOrEmpty(documentDetails.Filename))
+            if (string.IsNullOrEmpty(documentDetails.Filename) || documentDetails.Filename != Path.GetFileName(documentDetails.Filename))
             {
                 throw new FaultException<InvalidInputFault>(new InvalidInputFault {Message = "Please specify valid file name with which document to be associated. "}, new FaultReason("Please specify valid file name with which document to be associated. "));
             }

@@ -192,6 +192,12 @@ namespace myDataWebService.Services.ImageService
             if (imageType == ImageType.AssetImages)
             {
                 GuardAsset(parentName, parentId);
+                if (GetUniqueIdByAssetId(parentName, parentId) == -1)
+                {
+                    var message = string.Format("Asset with ID '{0}' was not found in category '{1}'.", parentId, parentName);
+                    Log.DebugFormat(message);
+                    throw new FaultException<AssetNotFoundFault>(new AssetNotFoundFault(parentName, parentId), new FaultReason(message));
+                }
             }
 
             if (imageType == ImageType.WorkItemImages)

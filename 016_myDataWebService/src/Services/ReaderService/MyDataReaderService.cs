@@ -718,7 +718,13 @@ namespace myDataWebService.Services.ReaderService
             if (isFieldSchemaCheckRequired)
             {
                 IWebSchema webSchema = metadataService.GetWebSchema(categoryName);
-                validateCategoryFieldNames(webSchema, fields);
+                Dictionary<string, bool> fieldItems = validateCategoryFieldNames(webSchema, fields);
+                var invalidColumnFault = new InvalidColumnFault();
+                foreach (KeyValuePair<string, bool> item in fieldItems.Where(fieldItem => !fieldItem.Value))
+                    invalidColumnFault.InvalidColumns.Add(string.Format("{0} is not found in {1} web schema", item.Key, webSchema.Identifier));
+
+                if (invalidColumnFault.InvalidColumns != null && invalidColumnFault.InvalidColumns.Count > 0)
+                    throw new FaultException<InvalidColumnFault>(invalidColumnFault, new FaultReason("One or more fields are Invalid."));
             }
         }
 

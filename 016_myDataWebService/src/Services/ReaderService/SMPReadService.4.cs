@@ -188,13 +188,13 @@ namespace myDataWebService.Services.ReaderService
                                  .Select(entityContract => new
                                  {
                                      entityContract,
-                                     customContracts = entityContract.CustomResponseContracts.Where(customContract => customContract.EntityID == contractItem.EntityID).ToList(),
-                                 }).Select(a => new SMPEntityResponseContract(a.entityContract.EntityType,
+                                     customContracts = entityContract.CustomResponseContracts.Where(customContract => customContract == contractItem).ToList(),
+                                 }).Where(a => a.customContracts.Any()).Select(a => new SMPEntityResponseContract(a.entityContract.EntityType,
                                  a.entityContract.EntityFilterType, a.customContracts.ToArray())));
 
             }
             #endregion
-            return smpEntityResponseContracts.ToArray();
+            return responseSortedAndFilteredResult.ToArray();
         }
 
         /// <summary>

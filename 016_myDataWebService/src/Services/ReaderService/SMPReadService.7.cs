@@ -130,8 +130,8 @@ namespace myDataWebService.Services.ReaderService
                 {
                     if (!isCompleted)
                     {
-                        allInspectionAssets = numberOfItems <= 0 ? inspectionAssets.OrderByDescending(item => item.Inspections.ScheduledDueDate).ThenBy(item => item.Inspections.ScheduledStartDate).ToList() :
-                            inspectionAssets.OrderByDescending(item => item.Inspections.ScheduledDueDate).ThenBy(item => item.Inspections.ScheduledStartDate).Take(numberOfItems).ToList();
+                        allInspectionAssets = numberOfItems <= 0 ? inspectionAssets.OrderBy(item => item.Inspections.ScheduledDueDate).ThenBy(item => item.Inspections.ScheduledStartDate).ToList() :
+                            inspectionAssets.OrderBy(item => item.Inspections.ScheduledDueDate).ThenBy(item => item.Inspections.ScheduledStartDate).Take(numberOfItems).ToList();
                     }
                     else
                     {

@@ -332,13 +332,14 @@ namespace myDataWebService.Services.ReaderService
                                      new {entityContract, 
                                          customContracts =
                                          entityContract.CustomResponseContracts.Where(customContract =>
-                                                                                      customContract.EntityID ==
-                                                                                      contractItem.EntityID).ToList()}))
+                                                                                      customContract == contractItem).ToList()}))
+                            .Where(a => a.customContracts.Any())
                             .Select(a => new SMPEntityResponseContract(a.entityContract.EntityType, a.entityContract.EntityFilterType,
                                                                        a.customContracts.ToArray())));
                 }
+                listOfSmpEntityResponseContracts = lstOrderedSmpEntityResponseContracts;
             }
-            // Contracts are in identifier order, then in category order within each identifier.
+            // Otherwise, contracts are in identifier order, then in category order within each identifier.
             return listOfSmpEntityResponseContracts.ToArray();
         }
 

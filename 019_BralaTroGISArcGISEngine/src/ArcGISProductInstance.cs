@@ -85,13 +85,13 @@ namespace MyData.GIS.ArcGISEngine
         public bool IsIntegration
         {
             get { return isIntegration; }
-            set { SetPropertyValue("IsIntegration", value); }
+            set { SetPropertyValue("IsIntegration", ref isIntegration, value); }
         }
 
         public bool IsViewable
         {
             get { return isViewable; }
-            set { SetPropertyValue("IsViewable", value); }
+            set { SetPropertyValue("IsViewable", ref isViewable, value); }
         }
         #endregion
 

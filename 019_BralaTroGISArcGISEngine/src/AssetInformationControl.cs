@@ -110,6 +110,9 @@ namespace MyData.GIS.ArcGISEngine
                 lblValueSuburb["AssetInfo"] = "N/A";
                 lblValueLocality["AssetInfo"] = "N/A";
                 lblValueZone["AssetInfo"] = "N/A";
+                reverseLinkAssetCategory = null;
+                reverseLinkAssetID = null;
+                reverseLinkAssetName = null;
                 ClearButtonText();
             }
             else
@@ -178,8 +181,8 @@ namespace MyData.GIS.ArcGISEngine
 
         void btnJumpToAsset_Click(object sender, EventArgs e)
         {
-            // Both link values stay null until SetButtonText first runs, so clicks before then
-            // raise nothing.
+            // Both link values are null until SetButtonText runs and again after an empty
+            // selection, so clicks then raise nothing.
             if (ReverseLinkeButtonClicked != null && reverseLinkAssetCategory != null && reverseLinkAssetID != null )
             {
                 ReverseLinkeButtonClicked(this, new ReverseLinkEventHandlerArgs(reverseLinkAssetCategory, reverseLinkAssetID));

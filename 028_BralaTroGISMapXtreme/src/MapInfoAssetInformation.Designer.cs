@@ -315,6 +315,9 @@ namespace MyData.GIS.MapXtreme
                 this.lblValueSuburb.Text = "N/A";
                 this.lblValueLocality.Text = "N/A";
                 this.lblValueZone.Text = "N/A";
+                this.reverseLinkAssetCategory = null;
+                this.reverseLinkAssetID = null;
+                this.reverseLinkAssetName = null;
                 ClearButtonText();
             }
             else

@@ -91,9 +91,8 @@ namespace MyData.GIS.ArcGISEngine
             if (!validTheme)
             {
                 DialogResult result = _dialogService.Show("You need to specify a name for each theme.\nChanges will not be saved.");
-                // Saving stops only when the dialog returns OK; any other result carries on with
-                // the save.
-                if (result == DialogResult.OK) return false;
+                // Saving stops whatever result the dialog returns.
+                return false;
             }
 
             using (var uow = GisUnitOfWorkHelper.GetGisUnitOfWork())

@@ -58,7 +58,7 @@ namespace MyData.GIS.ArcGISEngine
             // C:\Work\Maps gives C:\.
             this.openFileDialog.InitialDirectory = System.IO.Directory.GetDirectoryRoot(System.IO.Directory.GetCurrentDirectory());
 
-            this.openFileDialog.Filter = "DataSetFiles (*.shp, *.tif, *.jp2, *.ecw, *.bil, *.lyr)|*.shp; *.tif;*.jp2;*.ecw; *.bil; *.lyr";
+            this.openFileDialog.Filter = "Shapefiles (*.shp)|*.shp";
 
             this.openFileDialog.RestoreDirectory = true;
 
@@ -200,7 +200,7 @@ namespace MyData.GIS.ArcGISEngine
                 }
                 tmpInputDatasetName = enumInputDatasetName.Next();
             }
-            inputDatasetName = tmpInputDatasetName;
+            inputDatasetName.Name = tmpInputDatasetName.Name;
             inputDatasetName.WorkspaceName = inputWorkspaceName;
 
             //populate the outputFeatureClassName with info            
@@ -208,6 +208,7 @@ namespace MyData.GIS.ArcGISEngine
             IDatasetName outputDatasetName = (IDatasetName)outputFeatureClassName;
             // The output name has no underscore; for example, roads.shp gives "roadsProjection".
             outputDatasetName.Name = System.IO.Path.GetFileNameWithoutExtension(this.inputFile) + "Projection";
+            outputDatasetName.WorkspaceName = outputWorkspaceName;
             IFeatureDatasetName featureDSName = inputFeatureClassName.FeatureDatasetName;
 
             //Create geometry definition for field checking
@@ -232,6 +233,7 @@ namespace MyData.GIS.ArcGISEngine
             // A clone is passed so the converter gets its own definition and the input field's
             // GeometryDef is left as is.
             IGeometryDef geoDefNew = (IGeometryDef)outputGeometryDefClone.Clone();
+            ((IGeometryDefEdit)geoDefNew).SpatialReference_2 = outputSpatialReference;
 
             //Use the data-converter object to perform the conversion
             IFeatureDataConverter fdc = new FeatureDataConverterClass();

@@ -31,6 +31,11 @@ namespace ESRI.ArcGIS.Geodatabase
         esriGeometryType GeometryType { get; }
     }
 
+    public interface IGeometryDefEdit
+    {
+        ISpatialReference SpatialReference_2 { set; }
+    }
+
     public interface IField
     {
         string Name { get; }

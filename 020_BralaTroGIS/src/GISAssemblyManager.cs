@@ -134,7 +134,7 @@ namespace MyData.GIS
                         catch (Exception ex)
                         {
                             nullPluginList.Add(
-                                new GISNullPlugin(assemblyName.Name.Substring(prefixIndex), ex.Message)
+                                new GISNullPlugin((assemblyName.Name ?? fileName).Substring(prefixIndex), ex.Message)
                             );
                             logger.Warn("Error loading assembly", ex);
                             continue;

@@ -220,7 +220,7 @@ namespace MyData.SustainabilityModule.Entity.XPO
             }
             set
             {
-                this.EnergyActivityGuid = value.Oid;
+                this.EnergyActivityGuid = value == null ? (Guid?)null : value.Oid;
             }
         }
 

@@ -120,7 +120,7 @@ namespace MyData.SustainabilityModule.Entity.XPO
             {
                 rawData.Delete();
             }
-            OnRawDataCollectionChanged(rawData, ActionType.Read);
+            OnRawDataCollectionChanged(rawData, ActionType.ItemDeleted);
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace MyData
         /// <summary>
         /// Reads the version definition that the program's config names: says this version is up to
         /// date, or offers the newer version's download page. A definition that can not be read is
-        /// reported (ManualCheck leaves no document after a WebException and fails on it).
+        /// reported (ManualCheck rethrows the WebException of a server that can not be reached).
         /// </summary>
         private void checkForUpdateToolStripMenuItem_Click(object sender, EventArgs e)
         {

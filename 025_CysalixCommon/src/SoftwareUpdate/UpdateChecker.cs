@@ -48,10 +48,11 @@ namespace Cysalix.Common.SoftwareUpdate
             catch (WebException ex)
             {
                 LogError("Unable to connect the update server.", ex);
+                throw;
             }
             
-            // If the load failed with a WebException the document is still null and this line
-            // throws; AutoCheck catches it, ManualCheck callers must.
+            // A WebException from the load is logged and rethrown above;
+            // AutoCheck catches it, ManualCheck callers must.
             model.VersionName = versionDefDoc.Element(Root).Element(VersionName).Value;
             model.VersionId = versionDefDoc.Element(Root).Element(VersionId).Value;
             model.ProductLink = versionDefDoc.Element(Root).Element(ProductLink).Value;

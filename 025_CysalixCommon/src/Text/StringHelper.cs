@@ -208,7 +208,7 @@ namespace Cysalix.Common.Text
                         }
                         else if (a_int == b_int)
                         {
-                            int i = StringHelper.ComparisonAlphaNumeric(a.Substring(a_number.Length, a.Length - a_number.Length), b.Substring(b_number.Length, b.Length - b_number.Length));
+                            int i = StringHelper.ComparisonAlphaNumeric(a.Substring(x + a_number.Length, a.Length - x - a_number.Length), b.Substring(x + b_number.Length, b.Length - x - b_number.Length));
                             if (i == 0)
                             {
                                 if (a_number.Length > b_number.Length)

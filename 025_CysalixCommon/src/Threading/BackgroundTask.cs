@@ -100,7 +100,7 @@ namespace Cysalix.Common.Threading
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            this.fireWorkComplete(e.Result);
+            this.fireWorkComplete(e.Error == null && !e.Cancelled ? e.Result : null);
         }
 
         public override bool IsRunning

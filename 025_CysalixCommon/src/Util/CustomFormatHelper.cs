@@ -11,19 +11,18 @@ namespace Cysalix.Common.Util
         {
             string amDesignate = DateTimeFormatInfo.CurrentInfo.AMDesignator;
             // Uses the first letter of each designator as its short form, e.g. "AM" gives "A"; an
-            // empty designator adds an empty alternative.
+            // empty designator is left out.
             string shortAmDesignate = amDesignate.Length >= 1 ? amDesignate.Substring(0, 1) : String.Empty;
             string pmDesignate = DateTimeFormatInfo.CurrentInfo.PMDesignator;
             string shortPmDesignate = pmDesignate.Length >= 1 ? pmDesignate.Substring(0, 1) : String.Empty;
 
             // Matches three or four whitespace-separated parts not ending in an AM/PM designator,
             // so a trailing token is read as an offset.
-            return @"^\s*\S+\s+\S+\s+\S+(\s+\S+)?(?<!" +
-                amDesignate + "|" +
-                shortAmDesignate + "|" +
-                pmDesignate + "|" +
-                shortPmDesignate + 
-                         @")\s*$";
+            string designators = String.Join("|", Array.FindAll(
+                new[] { amDesignate, shortAmDesignate, pmDesignate, shortPmDesignate }, d => d.Length > 0));
+            return @"^\s*\S+\s+\S+\s+\S+(\s+\S+)?" +
+                (designators.Length > 0 ? "(?<!" + designators + ")" : String.Empty) +
+                         @"\s*$";
         }
 
         public static string FormatDateTimeString(CultureInfo applicationCulture, string pattern, string formatStringVal,

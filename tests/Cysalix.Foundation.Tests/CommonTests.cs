@@ -58,6 +58,16 @@ namespace Cysalix.Foundation.Tests
         }
 
         [Fact]
+        public void DataSetHelper_ReadsAFilledCellAsANullableValue()
+        {
+            var table = new DataTable("Assets");
+            table.Columns.Add("Count", typeof(int));
+            DataRow row = table.Rows.Add(4);
+
+            Assert.Equal(4, row.GetPropertyValue<int?>("Count"));
+        }
+
+        [Fact]
         public void DateTimeHelper_RangesHonourInclusiveEndsAndDayBounds()
         {
             var start = new DateTime(2024, 7, 1);

@@ -35,14 +35,17 @@ namespace Cysalix.Common.Util
             if(source.IsAssignableFrom(target)) return true;
 
             // Guid converts only to and from string or Guid.
-            if (target == typeof(Guid)) return canConvertGuiTo(target);
+            if (target == typeof(Guid)) return canConvertGuiTo(source);
 
             if (source == typeof(Guid)) return canConvertGuiFrom(target);
 
             bool returnValue = true;
             // Probes with the source type's default value; for reference types that is null, which
-            // ChangeType accepts for many targets.
+            // proves nothing unless the target holds the source as it is, so otherwise the target
+            // type's TypeConverter decides.
             object value = CysalixUtilities.GetDefaultValue(source);
+            if (value == null && !target.IsAssignableFrom(source))
+                return TypeDescriptor.GetConverter(target).CanConvertFrom(source);
 
             try
             {
@@ -105,7 +108,7 @@ namespace Cysalix.Common.Util
                     // This works for real numbers that fit within an int and also for non real numbers that fit within an int
                     return Convert.ToInt32(Convert.ToDouble(sourceData));
                 }
-                return Convert.ChangeType(sourceData, targetType);
+                return Convert.ChangeType(sourceData, Nullable.GetUnderlyingType(targetType) ?? targetType);
             }
             catch (OverflowException ex)
             {

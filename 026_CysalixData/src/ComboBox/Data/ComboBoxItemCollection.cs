@@ -223,9 +223,9 @@ namespace Cysalix.Data.ComboBox.Data
 
         bool IList.Contains(object value)
         {
-            // Passes the object straight to the DataView. A ComboBoxRowItem is a new object each
-            // time, so the result rests on how the DataView matches it.
-            return ((IList)DataView).Contains(value);
+            // A ComboBoxRowItem is a new object each time, so it is matched by value through
+            // IndexOf.
+            return ((IList)this).IndexOf(value) >= 0;
         }
 
         /// <summary>
@@ -239,7 +239,20 @@ namespace Cysalix.Data.ComboBox.Data
 
         int IList.IndexOf(object value)
         {
-            return ((IList)DataView).IndexOf(value);
+            var rowItem = value as ComboBoxRowItem;
+            if (rowItem == null)
+            {
+                return ((IList)DataView).IndexOf(value);
+            }
+
+            for (int i = 0; i < DataView.Count; i++)
+            {
+                if (this[i].IsEqual(rowItem.Value))
+                {
+                    return i;
+                }
+            }
+            return -1;
         }
 
         void IList.Insert(int index, object value)

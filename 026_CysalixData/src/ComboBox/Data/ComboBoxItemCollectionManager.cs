@@ -37,9 +37,9 @@ namespace Cysalix.Data.ComboBox.Data
         /// </summary>
         public ICysalixDataTableHelperCreator DataTableHelperCreator
         {
-            // Returns the static default, not the dtHelperCreator passed to the constructor, so
-            // the data set is always built with the default creator.
-            get { return defaultDataTableHelperCreator; }
+            // Returns the dtHelperCreator passed to the constructor, so the data set is built
+            // with that creator.
+            get { return dataTableHelperCreator; }
         }
 
         /// <summary>

@@ -196,12 +196,13 @@ namespace Cysalix.Data.ComboBox.Data
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // The identifier hash plus 29 times the value hash, with a null value adding 0. For
+            // The identifier hash plus 29 times the trimmed value's hash ignoring case, as IsEqual
+            // compares, with a null value adding 0. For
             // example, an identifier hash of 10 and a value hash of 3 give 10 + 87 = 97. The sum
             // wraps around on overflow instead of throwing. collectionIdentifier must not be null
             // here.
             int hash = collectionIdentifier.GetHashCode();
-            hash += 29 * ((value != null) ? value.GetHashCode() : 0);
+            hash += 29 * ((value != null) ? StringComparer.CurrentCultureIgnoreCase.GetHashCode(value.Trim()) : 0);
             return hash;
         }
         #endregion

@@ -60,9 +60,9 @@ namespace Cysalix.Data.Entity.Validation.VABValidators
                 throw new ArgumentNullException("objectToValidate", "Object is not enumerable");
             }
 
-            // The element validator is built with no rule set, so elements always use their
-            // default rule set. The stored targetRuleset is not passed on.
-            CysalixObjectValidator cysalixObjectValidator = new CysalixObjectValidator();
+            // The element validator is built with the stored targetRuleset, so elements are
+            // validated with that rule set.
+            CysalixObjectValidator cysalixObjectValidator = new CysalixObjectValidator(this.targetRuleset);
 
             foreach (object objectInCollection in collection)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 
@@ -51,6 +52,19 @@ namespace Cysalix.Data.Entity.Validation.VABValidators
                 // The results are added to the caller's list unchanged, so their keys are the
                 // nested object's property names.
                 validationResults.AddAllResults(ValidationUtility.Validate(objectToValidate));
+                return;
+            }
+
+            IEnumerable items = objectToValidate as IEnumerable;
+            if(items != null && !(objectToValidate is string))
+            {
+                foreach(object item in items)
+                {
+                    if(item != null)
+                    {
+                        validationResults.AddAllResults(ValidationUtility.Validate(item, TargetRuleset));
+                    }
+                }
                 return;
             }
 

@@ -74,8 +74,8 @@ namespace Cysalix.Data.Entity.Validation
 		static class RulesetsHelper
 		{
 			/// <summary>
-			/// Per-type cache of ruleset names. It is a plain Dictionary with no locking, so
-			/// concurrent first calls for one type can collide on Add.
+			/// Per-type cache of ruleset names. It is a plain Dictionary, so every access is made
+			/// while holding a lock on it.
 			/// </summary>
 			private static readonly Dictionary<Type, IEnumerable<string>> innerDictionary = new Dictionary<Type, IEnumerable<string>>();
 			/// <summary>
@@ -85,17 +85,20 @@ namespace Cysalix.Data.Entity.Validation
 			private static readonly Type[] validatorTypes = new Type[] { typeof(BaseValidationAttribute), typeof(SelfValidationAttribute) };
 			public static IEnumerable<string> GetRulesets(Type  objectType)
 			{
-				if (innerDictionary.ContainsKey(objectType))
+				lock (innerDictionary)
 				{
-					return innerDictionary[objectType];
-				}
-				else
-				{
-					IEnumerable<string> rulesets = createRulesets(objectType);
-					// Add throws if another thread cached the same type after the ContainsKey
-					// check.
-					innerDictionary.Add(objectType, rulesets);
-					return rulesets;
+					if (innerDictionary.ContainsKey(objectType))
+					{
+						return innerDictionary[objectType];
+					}
+					else
+					{
+						IEnumerable<string> rulesets = createRulesets(objectType);
+						// The lock keeps another thread from caching the same type between the
+						// ContainsKey check and Add.
+						innerDictionary.Add(objectType, rulesets);
+						return rulesets;
+					}
 				}
 			}
 

@@ -438,9 +438,9 @@ namespace MyData.Util
             {
                 // determine executable location
                 Uri execPath = new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase);
-                // AbsolutePath is URL-escaped, so any spaces appear as %20. Only the first
-                // character, the drive letter, is used.
-                string drivePath = System.IO.Path.GetPathRoot(execPath.AbsolutePath);
+                // LocalPath gives the local file system form of the path, starting with the drive.
+                // Only the first character, the drive letter, is used.
+                string drivePath = System.IO.Path.GetPathRoot(execPath.LocalPath);
 
                 return drivePath[0];
             }
@@ -1043,8 +1043,8 @@ namespace MyData.Util
         {
             if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.MsAccess) //JET OLEDB 4.0 Microtsoft ACCESS is used.
             {
-                // The time part is cut to midnight, so the upper end of a range built from these
-                // dates only includes stored values at exactly midnight of the end day.
+                // The time part is cut to midnight, so a range built from these dates uses the
+                // day after the end date as an exclusive upper bound.
                 return "#" + date.Date.ToString(CultureInfo.InvariantCulture) + "#";
             }
             else if (objectFactory.ConnectionMethod == Cysalix.Data.Database.ConnectionMethod.MsSqlServer) // For SQL Server 2000 and above.
@@ -1061,8 +1061,8 @@ namespace MyData.Util
             queryBuilder.Append("(").Append(dateField).Append(" >= ");
             queryBuilder.Append(GenerateDateQueryString(startDate, objectFactory));
             queryBuilder.Append(" AND ");
-            queryBuilder.Append(dateField).Append(" <= ");
-            queryBuilder.Append(GenerateDateQueryString(endDate, objectFactory)).Append(")");
+            queryBuilder.Append(dateField).Append(" < ");
+            queryBuilder.Append(GenerateDateQueryString(endDate.Date.AddDays(1), objectFactory)).Append(")");
 
             return queryBuilder.ToString();
         }

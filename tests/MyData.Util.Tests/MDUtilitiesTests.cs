@@ -126,7 +126,7 @@ namespace MyData.Tests
             var to = new DateTime(2025, 6, 30);
 
             service.ConnectionMethod = ConnectionMethod.MsSqlServer;
-            Assert.Equal("(valDate >= '07/01/2024 00:00:00' AND valDate <= '06/30/2025 00:00:00')", MDUtilities.GenerateDateRangeQueryString("valDate", from, to, service));
+            Assert.Equal("(valDate >= '07/01/2024 00:00:00' AND valDate < '07/01/2025 00:00:00')", MDUtilities.GenerateDateRangeQueryString("valDate", from, to, service));
             Assert.Equal("'07/01/2024 13:05:00'", MDUtilities.GenerateDateTimeQueryString(from, service));
 
             service.ConnectionMethod = ConnectionMethod.MsAccess;

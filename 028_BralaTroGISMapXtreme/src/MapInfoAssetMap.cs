@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -125,20 +126,9 @@ namespace MyData.GIS.MapXtreme
                     case MapInfoLayersLoadingType.MI_LAYERS_LOADING_TYPE_TAB:
                         try
                         {
-                            // All table names are joined into one comma-separated string passed as
-                            // a single entry, e.g. "a.tab" and "b.tab" become "a.tab,b.tab".
-                            // pathToFiles is not used here.
-                            StringBuilder sb = new StringBuilder();
-                            foreach (String file in filenames)
-                            {
-                                sb.Append(file);
-                                sb.Append(@",");
-                            }
-                            // Drops the trailing comma. With an empty list the length is 0, so
-                            // this throws ArgumentOutOfRangeException.
-                            sb.Remove(sb.Length - 1, 1);
-                            String files = sb.ToString();
-                            MapInfo.Mapping.MapLoader loader = new MapInfo.Mapping.MapTableLoader(new String[] { files });
+                            // Each table name is joined to pathToFiles with a backslash and
+                            // passed as its own entry.
+                            MapInfo.Mapping.MapLoader loader = new MapInfo.Mapping.MapTableLoader(filenames.Select(f => pathToFiles + @"\" + f).ToArray());
                             loader.EnableLayers = MapInfo.Mapping.EnableLayers.AllLayers;
                             map.Load(loader);
                         }
@@ -163,10 +153,18 @@ namespace MyData.GIS.MapXtreme
             MapInfo.Mapping.MapExport export = new MapInfo.Mapping.MapExport(map);
             export.ExportSize = new MapInfo.Mapping.ExportSize(this.mapControl.Size.Width, this.mapControl.Size.Height);
             export.Format = ExportFormat.Gif;
-            export.Export(@"c:\Temp\ExportImage.gif");
+            String imagePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ExportImage.gif");
+            export.Export(imagePath);
             
             PrintDialog dialog = new PrintDialog();
-            dialog.ShowDialog();
+            using (Image image = Image.FromFile(imagePath))
+            using (PrintDocument document = new PrintDocument())
+            {
+                document.PrintPage += (s, pe) => pe.Graphics.DrawImage(image, pe.MarginBounds.Location);
+                dialog.Document = document;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    document.Print();
+            }
         }
         internal void AddAsset(String assetCategory, int assetID)
         {
@@ -197,7 +195,9 @@ namespace MyData.GIS.MapXtreme
                 col.DataType = MIDbType.Object;
                 tabInfo.Columns.Add(col);
 
-                Table tempTable = Session.Current.Catalog.CreateTable(tabInfo);
+                Table tempTable = Session.Current.Catalog.GetTable("temp");
+                if (tempTable == null)
+                    tempTable = Session.Current.Catalog.CreateTable(tabInfo);
 
                 DPoint centroid = new DPoint();
                 centroid.x = 100.0;
@@ -223,7 +223,8 @@ namespace MyData.GIS.MapXtreme
                 miCmd.Dispose();
                 conn.Close();
 
-                map.Layers.Add(new FeatureLayer(tempTable));
+                if (!map.Layers.OfType<FeatureLayer>().Any(l => l.Table == tempTable))
+                    map.Layers.Add(new FeatureLayer(tempTable));
             }
             
         }

@@ -140,7 +140,7 @@ namespace MyData.GIS.Generic
 					          return;
 				        this.displayName = value;
 
-				        OnChanged("Name", oldDisplayName, this.displayName);
+				        OnChanged("DisplayName", oldDisplayName, this.displayName);
 			      }
 		    }
 

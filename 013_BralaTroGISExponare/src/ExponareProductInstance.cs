@@ -179,7 +179,7 @@ namespace MyData.GIS.Exponare
                 if (oldValue != value)
                 {
                     displayName = value;
-                    OnChanged("Name", oldValue, displayName);
+                    OnChanged("DisplayName", oldValue, displayName);
                 }
             }
         }

@@ -34,9 +34,9 @@ namespace MyData.GIS.MapXtreme
                 if (oldFileName == value)
                     return;
                 fileName = value;
-                // The change notification uses the name "MapInfoFile", not "FileName", so
-                // listeners filtering on the property name will not see "FileName".
-                OnChanged("MapInfoFile", oldFileName, fileName);
+                // The change notification uses the property name "FileName", so
+                // listeners filtering on the property name will see "FileName".
+                OnChanged("FileName", oldFileName, fileName);
             }
         }
 

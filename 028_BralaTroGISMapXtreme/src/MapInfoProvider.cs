@@ -403,10 +403,15 @@ namespace MyData.GIS.MapXtreme
 
                         // Select features
                         MapInfo.Engine.Session.Current.Selections.DefaultSelection.Add(rsFeatureCollection);
-                        // The selection is already replaced at this point, but this return skips
-                        // AddHandlers, so an empty result leaves the map events detached.
-                        if (rsFeatureCollection[0] == null)
+                        // The selection is already replaced at this point; an empty result resets
+                        // the view and info pane and re-adds the handlers before returning.
+                        if (rsFeatureCollection.Count == 0 || rsFeatureCollection[0] == null)
                         {
+                            SetViewState();
+                            MapInfo.Engine.Session.Current.Selections.DefaultSelection.Clear();
+                            _mapControl.AssetInformation.DisableReverseLinkButton();
+                            SetAssetInformationFields(assetCategory, assetID, false);
+                            AddHandlers();
                             return;
                         }
 
@@ -432,12 +437,14 @@ namespace MyData.GIS.MapXtreme
                                 hasFeatures = false;
                             }
 
+                            _mapControl.AssetInformation.DisableReverseLinkButton();
+                            SetAssetInformationFields(assetCategory, assetID, hasFeatures);
+
                             // Re-add handlers
                             AddHandlers();
 
-                            // This early return skips the info pane update below, so a point asset
-                            // that is found does not refresh the asset information fields or the
-                            // reverse link button.
+                            // The info pane is updated above, so this early return only skips the
+                            // shared update below.
                             return;
                         }
                         else
@@ -505,7 +512,7 @@ namespace MyData.GIS.MapXtreme
 
                         // Select features
                         MapInfo.Engine.Session.Current.Selections.DefaultSelection.Add(rsFeatureCollection);
-                        if (rsFeatureCollection[0] == null) return;
+                        if (rsFeatureCollection.Count == 0 || rsFeatureCollection[0] == null) return;
 
                         // Set the map's zoom (only if selections have been made)
                         if (rsFeatureCollection.Count == 1)
@@ -587,7 +594,7 @@ namespace MyData.GIS.MapXtreme
                 foreach (AssetCategoryMapInfoTable categoryMapInfoTable in instance.AssetCategory_MapInfoTableMappings)
                 {
                     // Ignore categories that do not use the current map info table
-                    if (categoryMapInfoTable == null || 
+                    if (categoryMapInfoTable == null || feature == null || e.Features.BaseTable == null ||
                         !categoryMapInfoTable.MapInfoTable.Equals(e.Features.BaseTable.Alias))
                     {
                         continue;
@@ -750,8 +757,7 @@ namespace MyData.GIS.MapXtreme
                 MapInfoProductInstance instance = uow.GetObjectByKey<MapInfoProductInstance>(InstanceID);
                 List<Layer> changedLayers = e.Layers;
                 // Only layers already in the saved view state are updated; new layer names are not
-                // added. The loaded instance is changed in memory but never committed, so whether
-                // the change is stored depends on how the unit of work is handled.
+                // added. The changes are committed in the unit of work.
                 if (changedLayers.Count > 0 && instance.ViewState != null)
                 {
                     // Save in persistence
@@ -765,6 +771,7 @@ namespace MyData.GIS.MapXtreme
                             }
                         }
                     }
+                    uow.CommitChanges();
                 }
 
                 // Save in display
@@ -812,9 +819,9 @@ namespace MyData.GIS.MapXtreme
                 case MapInfoLayersLoadingType.MI_LAYERS_LOADING_TYPE_GST:
                     try
                     {
-                        // Unlike the other two cases, the geoset path is used without the folder
-                        // and relies on fileName being absolute or on the working directory.
-                        MapGeosetLoader loader = new MapGeosetLoader(fileName);
+                        // The geoset path is combined with the folder; an absolute fileName is
+                        // used as it is.
+                        MapGeosetLoader loader = new MapGeosetLoader(System.IO.Path.Combine(path, fileName));
                         loader.EnableLayers = EnableLayers.All;
                         map.Load(loader);
                     }

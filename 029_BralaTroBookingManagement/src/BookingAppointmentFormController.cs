@@ -30,12 +30,12 @@ namespace MyData.BookingManagement {
             }
         }
         /// <summary>
-        /// Reads the source appointment's stored booking number directly, with no -1 default for an
-        /// unset value.
+        /// Reads the source appointment's stored booking number, with the same -1 default for an
+        /// unset value as the edited-copy getter.
         /// </summary>
         int SourceBookingID
         {
-            get { return (int)SourceAppointment.CustomFields["BookingID"]; }
+            get { return SourceAppointment.CustomFields["BookingID"] == null ? -1 : (int)SourceAppointment.CustomFields["BookingID"]; }
             set { SourceAppointment.CustomFields["BookingID"] = value; }
         }
 
@@ -169,11 +169,11 @@ namespace MyData.BookingManagement {
             }
         }
         /// <summary>
-        /// Reads the source flag with a plain bool cast, with no false default as the edited-copy
+        /// Reads the source flag with the same false default for an unset value as the edited-copy
         /// getter has.
         /// </summary>
         bool SourceOutDetailAppropriateQualificationsChecked {
-            get { return (bool)SourceAppointment.CustomFields["OutDetailAppropriateQualificationsChecked"]; }
+            get { return SourceAppointment.CustomFields["OutDetailAppropriateQualificationsChecked"] == null ? false : (bool)SourceAppointment.CustomFields["OutDetailAppropriateQualificationsChecked"]; }
             set { SourceAppointment.CustomFields["OutDetailAppropriateQualificationsChecked"] = value; }
         }
 

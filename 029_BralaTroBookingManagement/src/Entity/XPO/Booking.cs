@@ -542,7 +542,7 @@ namespace MyData.BookingManagement.Entity.XPO
             if (Asset == null)
                 return 0;
 
-            // The codes are 0 no status, 1 not out yet, 2 starts today, 3 overdue and 4 returned.
+            // The codes are 0 no status, 1 booked out, 2 starts today, 3 overdue and 4 returned.
             // This branch covers bookings that are booked out and not yet booked back in.
             if (outDetailDate != null && inDetailDate == null)
             {
@@ -551,10 +551,10 @@ namespace MyData.BookingManagement.Entity.XPO
                     //Today
                     return 2; //yellow
 
-                // A start on a later day is after any time today and gives 1. A start on an
-                // earlier day falls through to 3.
-                if (start.Date > DateTime.Now)
-                    //Not out yet
+                // A start on a later day is after any time today and gives 1, and so does an
+                // earlier start whose end is not yet past. An end before today falls through to 3.
+                if (start.Date > DateTime.Now || end >= DateTime.Now.Date)
+                    //Booked out, not yet due
                     return 1;//green
 
                 //Overdue

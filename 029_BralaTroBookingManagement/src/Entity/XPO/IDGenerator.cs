@@ -1,5 +1,6 @@
 using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
+using DevExpress.Xpo.DB.Exceptions;
 
 namespace MyData.BookingManagement.Entity.XPO
 {
@@ -53,6 +54,9 @@ namespace MyData.BookingManagement.Entity.XPO
         // Reference to the session used to return new ID's
         static Session generatorSession;
 
+        // Serialises ID generation within this process
+        private static readonly object generatorLock = new object();
+
         /// <summary>
         /// Generates the next ID for a table.
         /// </summary>
@@ -63,6 +67,12 @@ namespace MyData.BookingManagement.Entity.XPO
             // Each call uses a new Session, separate from the caller's UnitOfWork. The counter is
             // saved even if the caller's changes are never committed, so an ID can be used up with
             // no saved row.
+            lock (generatorLock)
+            {
+            while (true)
+            {
+            try
+            {
             generatorSession = new Session();
             
             // Locate a generator
@@ -85,6 +95,13 @@ namespace MyData.BookingManagement.Entity.XPO
 
             // Return the object
             return generator.LastGeneratedID;
+            }
+            catch (LockingException)
+            {
+                // Another instance changed the counter first; read it again and retry.
+            }
+            }
+            }
         }
 
        

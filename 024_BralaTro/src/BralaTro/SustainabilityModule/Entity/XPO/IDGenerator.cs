@@ -1,5 +1,6 @@
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
+using DevExpress.Xpo.DB.Exceptions;
 using DevExpress.Data.Filtering;
 
 namespace MyData.SustainabilityModule.Entity.XPO
@@ -28,12 +29,22 @@ namespace MyData.SustainabilityModule.Entity.XPO
         }
 
         private static Session generatorSession;
+
+        // Serialises ID generation within this process
+        private static readonly object generatorLock = new object();
+
         /// <summary>
         /// Each call uses its own Session and saves at once, so the counter is stored apart from
         /// the caller's unit of work.
         /// </summary>
         public static int GenerateID(string tableName)
         {
+            lock (generatorLock)
+            {
+            while (true)
+            {
+            try
+            {
             generatorSession = new Session();
             
             IDGenerator generator = generatorSession.FindObject(typeof(IDGenerator), new BinaryOperator("TableName", tableName)) as IDGenerator;
@@ -47,6 +58,13 @@ namespace MyData.SustainabilityModule.Entity.XPO
             generator.LastGeneratedID = (generator.LastGeneratedID) + 1;
             generator.Save();
             return generator.LastGeneratedID;
+            }
+            catch (LockingException)
+            {
+                // Another instance changed the counter first; read it again and retry.
+            }
+            }
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using DevExpress.Xpo;
+using DevExpress.Xpo.DB.Exceptions;
 
 namespace MyData.MyWork.Entity.XPO
 {
@@ -10,6 +11,9 @@ namespace MyData.MyWork.Entity.XPO
         private int lastGeneratedID;
         private string tableName;
         static Session generatorSession;
+
+        // Serialises ID generation within this process
+        private static readonly object generatorLock = new object();
 
         public IDGenerator() : this(Session.DefaultSession) { }
         public IDGenerator(Session session) : base(session) { }
@@ -46,6 +50,12 @@ namespace MyData.MyWork.Entity.XPO
         {
             // Each call uses a fresh session in place of the caller's unit of work, so the
             // increment is saved independently of any surrounding transaction.
+            lock (generatorLock)
+            {
+            while (true)
+            {
+            try
+            {
             generatorSession = new Session();
 
             var generator = (IDGenerator)generatorSession.FindObject(typeof(IDGenerator), new DevExpress.Data.Filtering.BinaryOperator("TableName", tableName));
@@ -56,12 +66,17 @@ namespace MyData.MyWork.Entity.XPO
                 generator = new IDGenerator(generatorSession);
                 generator.TableName = tableName;
             }
-            // The read-increment-save is not atomic, so two concurrent callers can read the same
-            // value and receive the same ID.
             generator.LastGeneratedID++;
             generator.Save();
 
             return generator.LastGeneratedID;
+            }
+            catch (LockingException)
+            {
+                // Another instance changed the counter first; read it again and retry.
+            }
+            }
+            }
         }
     }
 }

@@ -68,9 +68,14 @@ namespace Cysalix.DataExchange.Core
                     tables.Remove(table.TableName);
                     fireTableRemoved(oldTable);
                     break;
-                // Refresh is ignored, so the wrapper dictionary is not rebuilt on a collection
-                // reset.
+                // On a collection reset, wrappers whose tables are no longer in the DataSet are
+                // dropped.
                 case CollectionChangeAction.Refresh:
+                    foreach (var stale in tables.Where(p => !dataSet.Tables.Contains(p.Key)).ToList())
+                    {
+                        tables.Remove(stale.Key);
+                        fireTableRemoved(stale.Value);
+                    }
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();

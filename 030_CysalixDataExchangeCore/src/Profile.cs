@@ -407,8 +407,8 @@ namespace Cysalix.DataExchange.Core
         }
 
         /// <summary>
-        /// The file is written to the corrected name with the extension, but FilePath keeps the
-        /// path as passed. For "out/a" the file is "out/a.profile" and FilePath stays "out/a".
+        /// The file is written to the corrected name with the extension, and FilePath records that
+        /// name. For "out/a" the file is "out/a.profile" and FilePath becomes "out/a.profile".
         /// </summary>
         public void Save(string filePath)
         {
@@ -423,7 +423,7 @@ namespace Cysalix.DataExchange.Core
             }
 
             XmlHelper.Serialise(this, correctFileName);
-            FilePath = filePath;
+            FilePath = correctFileName;
         }
 
         /// <summary>

@@ -115,8 +115,8 @@ namespace Cysalix.DataExchange.Core
         {
             if (rowValueChanged == null) return;
             
-            // The row must already be cached. TableNewRow cached it when it was created.
-            Row row = rows[args.Row];            
+            // A row added without TableNewRow, or restored after a delete, is cached here on first use.
+            Row row = getRow(args.Row);            
             row.FirePropertyChanged(rowValueChanged.ColumnName, rowValueChanged.OldValue, rowValueChanged.NewValue);
             rowValueChanged = null;
         }
@@ -166,7 +166,8 @@ namespace Cysalix.DataExchange.Core
 
         void dataTable_RowDeleted(object sender, DataRowChangeEventArgs e)
         {
-            rows.Remove(e.Row);
+            // A row marked Deleted stays in the table and may be restored, so it stays cached.
+            if (e.Row.RowState == DataRowState.Detached) rows.Remove(e.Row);
         }
 
         /// <summary>
@@ -200,6 +201,17 @@ namespace Cysalix.DataExchange.Core
                     fireColumnRemoved(column);
                     break;
                 case CollectionChangeAction.Refresh:
+                    List<string> staleNames = new List<string>();
+                    foreach (string name in columns.Keys)
+                    {
+                        if (!dataTable.Columns.Contains(name)) staleNames.Add(name);
+                    }
+                    foreach (string name in staleNames)
+                    {
+                        IColumn staleColumn = columns[name];
+                        columns.Remove(name);
+                        fireColumnRemoved(staleColumn);
+                    }
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -415,7 +427,16 @@ namespace Cysalix.DataExchange.Core
         /// </summary>
         public IEnumerable<IRow> Rows
         {
-            get { return rows.Values; }
+            get
+            {
+                // Only rows attached to the table are listed; rows marked Deleted are skipped.
+                List<IRow> tableRows = new List<IRow>();
+                foreach (DataRow dataRow in dataTable.Rows)
+                {
+                    if (dataRow.RowState != DataRowState.Deleted) tableRows.Add(getRow(dataRow));
+                }
+                return tableRows;
+            }
         }
 
         /// <summary>
@@ -429,7 +450,7 @@ namespace Cysalix.DataExchange.Core
             {
                 // The index follows the DataTable's row order, not the cache's.
                 DataRow dataRow = dataTable.Rows[rowIndex];
-                return rows[dataRow];
+                return getRow(dataRow);
             }
         }
         
@@ -473,6 +494,17 @@ namespace Cysalix.DataExchange.Core
             if (dataTable.Columns.Contains(fieldName)) return false;
 
             return true;
+        }
+
+        private Row getRow(DataRow dataRow)
+        {
+            Row row;
+            if (!rows.TryGetValue(dataRow, out row))
+            {
+                row = new Row(this, dataRow);
+                rows.Add(dataRow, row);
+            }
+            return row;
         }
         #endregion methods
 

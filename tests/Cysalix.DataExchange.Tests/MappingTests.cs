@@ -182,6 +182,20 @@ namespace Cysalix.DataExchange.Tests
             Assert.Throws<ArgumentException>(() => transformation.Transform());
         }
 
+        [Fact]
+        public void ARowAddedByItsValuesIsTransformedToo()
+        {
+            var source = Source();
+            source.DataSet.Tables["Assets"].Rows.Add("BR3", "3", "new");
+            var target = Target();
+            var transformation = new TransformationDetails(source, target);
+            transformation.MappingDetails.Map("Assets", "Bridges").Map("AssetID", "ID");
+
+            transformation.Transform();
+
+            Assert.Equal(new object[] { "BR1", "BR2", "BR3" }, target.DataSet.Tables["Bridges"].Rows.Cast<DataRow>().Select(r => r["ID"]));
+        }
+
         /// <summary>The exchange strategy of a data container built by the test.</summary>
         class DataContainerStrategy : IDataContainerExchangeStrategy
         {

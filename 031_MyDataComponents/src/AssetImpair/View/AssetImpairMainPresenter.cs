@@ -323,6 +323,7 @@ namespace MyData.Components.AssetImpair.View
             foreach (var component in GetValidNonAgeBasedComponents(assetCategoryMetadata, currentRow))
             {
                 bool isInfoSupplied = false;
+                bool isComponentComplete = true;
 
                 //accept a component only if it has a replacment value and written down value > 0
                 double resolvedWrittenDownValue = DataSetHelper.GetPropertyValue<double>(currentRow, component.RV);
@@ -339,13 +340,14 @@ namespace MyData.Components.AssetImpair.View
                     if (componentCondition == null && compnentUsefulLife == 0 && componentResidualPercentage == 0)
                     {
                         //one component has a value that's missing.
+                        isComponentComplete = false;
                         isAllRequiredTrue = false;
                     }
                 }
 
                 if (isInfoSupplied == true)
                 {
-                    if (isAllRequiredTrue == true)
+                    if (isComponentComplete == true)
                     {
                         ValidNonAgeBasedComponentCount++;
                         validComponentList.Add(component);

@@ -25,7 +25,7 @@ namespace MyData.Components.AssetMerge.DataContext
         private readonly IAssetCategoryMetadata _categoryMetadata;
         private readonly BindingList<AssetSelectorDataContext.AssetKey> _newAssetKeys =
             new BindingList<AssetSelectorDataContext.AssetKey>();
-        private DataTable datatable;
+        private DataTable datatable = new DataTable();
         internal MergeFormDataContext(string originalAssetId, int originalUniqueId, IAssetCategoryMetadata categoryMetaData, DataTable assetData,
             AssetDatabaseRepository databaseRepository)
         {
@@ -48,8 +48,8 @@ namespace MyData.Components.AssetMerge.DataContext
                 return string.IsNullOrEmpty(current) ? string.Format("({0} = '{1}')", "assetID", escapedItem) : string.Format("{0} OR ({1} = '{2}')", current, "assetID", escapedItem);
             });
 
-            // With no repository the table stays null, and ValidateEffectiveDate then fails once
-            // it reaches the row loop.
+            // With no repository the table stays empty, so ValidateEffectiveDate finds no rows to
+            // check.
             if(databaseRepository != null) {
                 datatable = databaseRepository.GetRows(new WherePackage(whereString), null);
                 // Flagged so that loading these rows does not start the category's calculations.

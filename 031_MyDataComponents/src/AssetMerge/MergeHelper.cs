@@ -120,7 +120,7 @@ namespace MyData.Components.AssetMerge
                 }
 
                 var beforeAndAfterTimestamp =
-                    Cysalix.Data.Database.DatabaseService.SqlTimeStampMillisecondCalculator.GetBeforeAndAfterTimestamp(_currentTimestamp);
+                    Cysalix.Data.Database.DatabaseService.SqlTimeStampMillisecondCalculator.GetBeforeAndAfterTimestamp(currentTimestamp);
                 var before = beforeAndAfterTimestamp.Before;
                 var timestamp = beforeAndAfterTimestamp.OperationTimestamp;
 

@@ -48,6 +48,7 @@ namespace MyData.Components
         private static Dictionary<string, string> _cachedAssetCategoryTabGroups;       
         private bool _isValidCapitalWork;
         public static readonly Dictionary<string, XtraTabPage> staticPages = new Dictionary<string, XtraTabPage>();
+        private readonly Dictionary<string, XtraTabPage> _staticPages = new Dictionary<string, XtraTabPage>();
         private CustomDropDownTabSelectionControl _tabSelectionControl;
         private AssetRecordViewPresenter _presenter;
         
@@ -807,6 +808,8 @@ namespace MyData.Components
             staticPages.Add("Contacts", this.tabPageContacts);
             staticPages.Add("Sustainability", this.tabPageSustainability);
             staticPages.Add("Assessments", this.tabPageAssessments);
+            foreach (var pair in staticPages)
+                _staticPages.Add(pair.Key, pair.Value);
         }
 
         /// <summary>
@@ -817,7 +820,7 @@ namespace MyData.Components
             List<XtraTabPage> dynamicPages = new List<XtraTabPage>();
             foreach (XtraTabPage page in this.tabControl.TabPages)
             {
-                if (staticPages.ContainsValue(page)==false)
+                if (_staticPages.ContainsValue(page)==false)
                 {
                     dynamicPages.Add(page);
                 }
@@ -1181,9 +1184,9 @@ namespace MyData.Components
         private XtraTabPage getTabPage(string tabIdentity)
         {
             // An unknown identity returns null, and ShowStaticTab then does nothing.
-            if (staticPages.ContainsKey(tabIdentity))
+            if (_staticPages.ContainsKey(tabIdentity))
             {
-                return staticPages[tabIdentity];
+                return _staticPages[tabIdentity];
             }
             return null;
         }

@@ -225,7 +225,7 @@ namespace MyData.Components.AssetRegister.Archive.ArchiveStrategy.Implementation
                 totalRv = totalRv + rv;
                 // auditComment is copied from the row only when the row's comment is null or
                 // empty, so an existing comment is not prefixed to the indexation notes.
-                if (archiveRow["auditComment"] == DBNull.Value || (string)archiveRow["auditComment"] == string.Empty)
+                if (auditComment == string.Empty && (archiveRow["auditComment"] == DBNull.Value || (string)archiveRow["auditComment"] == string.Empty))
                 { auditComment = archiveRow["auditComment"].ToString(); }
 
                 // Only positive indexation is recorded in the audit trail; zero or negative rates

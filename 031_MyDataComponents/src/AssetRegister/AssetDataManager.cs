@@ -205,6 +205,8 @@ namespace MyData.Components.AssetRegister
             {
                 const string message = "Can not dispose. Current record is null.";
                 logger.Error(message);
+                validationResult.AddResult(new ValidationResult(message, null, null, null, null));
+                return validationResult;
             }
             try
             {
@@ -226,9 +228,10 @@ namespace MyData.Components.AssetRegister
                         CurrentRecord["invisible"] = 1;
                         Repository.Save(new[] { CurrentRecord.Row }, connection: connection);
                     }
-                    // Complete runs whether or not validation passed. The invisible flag is set
-                    // only on success, but the disposal manager's writes are committed either way.
-                    scope.Complete();
+                    // Complete runs only when validation passed, so the invisible flag and the
+                    // disposal manager's writes are committed together or not at all.
+                    if (validationResult.IsValid)
+                        scope.Complete();
                 }
 
                 // The record is dropped only after the scope has been disposed, so it stays
@@ -259,7 +262,12 @@ namespace MyData.Components.AssetRegister
                 // includes the write-off check and possibly the prompt.
                 if (disp)
                 {
-                    DisposeCurrent(disposalDetails, null);
+                    validationResult = DisposeCurrent(disposalDetails, null);
+                }
+                else
+                {
+                    validationResult = new ValidationResults();
+                    validationResult.AddResult(new ValidationResult("Disposal was aborted after a concurrency conflict.", null, null, null, null));
                 }
             }
 
@@ -405,7 +413,8 @@ namespace MyData.Components.AssetRegister
                 return validationResults.IsValid;
             }
 
-            // Declining returns false with the results left empty.
+            // Declining returns false with a result noting the cancellation.
+            validationResults.AddResult(new ValidationResult("Disposal was cancelled.", null, null, null, null));
             return false;
 
         }

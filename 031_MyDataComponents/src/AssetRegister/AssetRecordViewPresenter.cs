@@ -1369,9 +1369,10 @@ namespace MyData.Components.AssetRegister
             confirmationForm.ShowDialog();
             if (confirmationForm.result == DeleteDialogResult.Delete)
             {
-                // The unique id is captured before Delete, because the current record changes once
+                // The unique id and asset id are captured before Delete, because the current record changes once
                 // it is removed. The plugins still need the id of the deleted asset.
                 var assetUniqueId = dataManager.CurrentRecordUniqueId;
+                var assetId = dataManager.CurrentRecordAssetId;
                 var validationResult = dataManager.ValidateDelete();
                 if (validationResult != null && !validationResult.IsValid)
                 {
@@ -1379,7 +1380,7 @@ namespace MyData.Components.AssetRegister
                     return;
                 }
                 Delete();
-                invokeCRUDDelete(assetUniqueId);
+                invokeCRUDDelete(assetUniqueId, assetId);
             }
             if (confirmationForm.result == DeleteDialogResult.Dispose)
             {
@@ -1421,6 +1422,7 @@ namespace MyData.Components.AssetRegister
             // The id is captured before disposal because disposing changes the current record.
             // Plugins and RecordDisposed listeners receive the disposed asset's id.
             var assetUniqueId = this.DataManager.CurrentRecordUniqueId;
+            var assetId = dataManager.CurrentRecordAssetId;
             // The disposal only counts as done when the returned validation is valid. On failure
             // the reasons are shown and no plugin or event is notified.
             var validationResult = dataManager.DisposeCurrent(disposalData, null);
@@ -1429,7 +1431,7 @@ namespace MyData.Components.AssetRegister
                 ShowDisposeDeleteValidationDialog(validationResult, true);
                 return;
             }
-            invokeCRUDDispose(assetUniqueId, disposalData.Username, disposalData.DisposalDate, disposalData.Comments, disposalData.Buyer, disposalData.SellValue);
+            invokeCRUDDispose(assetUniqueId, assetId, disposalData.Username, disposalData.DisposalDate, disposalData.Comments, disposalData.Buyer, disposalData.SellValue);
 
             if (RecordDisposed != null)
             {
@@ -1504,8 +1506,8 @@ namespace MyData.Components.AssetRegister
         #region Template
         /// <summary>
         /// Copies every non-internal field with a reference name into a new template, named after
-        /// assetName. The associations presenter must exist, since its parent list is read
-        /// unconditionally here.
+        /// assetName. Parent associations are included only when the associations presenter
+        /// exists.
         /// </summary>
         internal void SaveCurrentRecordAsTemplate()
         {
@@ -1520,7 +1522,7 @@ namespace MyData.Components.AssetRegister
             }
 
             {
-                if (_associatedAssetsPresenter.ParentAssetsBindingSource.List.Count > 0)
+                if (_associatedAssetsPresenter != null && _associatedAssetsPresenter.ParentAssetsBindingSource.List.Count > 0)
                 {
                     AssociatedAsset[] associatedAssets = (AssociatedAsset[])_associatedAssetsPresenter.ParentAssetsBindingSource.List;
                     List<ImmediateParent> list = new List<ImmediateParent>();
@@ -2084,7 +2086,7 @@ namespace MyData.Components.AssetRegister
                                     // The rows matched at least one field, so each field is
                                     // compared again and only the matching fields are overwritten.
                                     // The comparison is an ordinal, case-sensitive Equals.
-                                    if (fieldValue.Equals(oldValue))
+                                    if (fieldValue != null && fieldValue.Equals(oldValue))
                                     {
                                         DataSetHelper.SetPropertyValue(dataRow, fieldItemName, newValue);
                                     }
@@ -2169,15 +2171,15 @@ namespace MyData.Components.AssetRegister
             runCRUDInBackground(crudUpdate, args);
         }
 
-        private void invokeCRUDDispose(int disposedRecordUniqueId, string username, DateTime disposalDate, string comment, string buyer, double sellValue)
+        private void invokeCRUDDispose(int disposedRecordUniqueId, string assetId, string username, DateTime disposalDate, string comment, string buyer, double sellValue)
         {
-            var args = new CRUDDisposeArgs(_metadata.Identifier, disposedRecordUniqueId, dataManager.CurrentRecordAssetId, username, disposalDate, comment, buyer, sellValue);
+            var args = new CRUDDisposeArgs(_metadata.Identifier, disposedRecordUniqueId, assetId, username, disposalDate, comment, buyer, sellValue);
             runCRUDInBackground(crudDispose, args);
         }
 
-        private void invokeCRUDDelete(int deletedRecordUniqueId)
+        private void invokeCRUDDelete(int deletedRecordUniqueId, string assetId)
         {
-            var args = new CRUDDeleteArgs(_metadata.Identifier, deletedRecordUniqueId, dataManager.CurrentRecordAssetId);
+            var args = new CRUDDeleteArgs(_metadata.Identifier, deletedRecordUniqueId, assetId);
             runCRUDInBackground(crudDelete, args);
         }
 

@@ -15,6 +15,7 @@ namespace MyData.Components.AssetRegister.DataExchange
         private readonly IXmlFormDataContainer dataContainer;
         private string comboBoxTableName;
         private string patternSelectorTableName;
+        private readonly List<string> addedTableNames = new List<string>();
 
         public ExportStrategy(IXmlFormDataContainer dataContainer)
         {
@@ -45,6 +46,7 @@ namespace MyData.Components.AssetRegister.DataExchange
             // run.
             comboBoxTableName = string.Empty;
             patternSelectorTableName = string.Empty;
+            addedTableNames.Clear();
 
             if (dataContainer.HasComboBoxes)
             {
@@ -82,16 +84,16 @@ namespace MyData.Components.AssetRegister.DataExchange
         private void removeExtraMappings(MappingDetails mappingDetails)
         {
             var tablesToRemove = new List<ITable>();
-            tablesToRemove.Add(mappingDetails.Target[comboBoxTableName]);
-            // Looks up by the source names, so a table given a GUID suffix is not found here. A
+            // Looks up by the names the tables were created under in the target. A
             // lookup that returns null is skipped.
-            tablesToRemove.Add(mappingDetails.Target[patternSelectorTableName]);
+            foreach (var addedTableName in addedTableNames)
+                tablesToRemove.Add(mappingDetails.Target[addedTableName]);
 
             foreach (var table in tablesToRemove.Where(table => table != null))
                 mappingDetails.UnMap(table);
         }
 
-        static private void createTableAndTableMappings(
+        private void createTableAndTableMappings(
             MappingDetails details,
             string sourceTableName)
         {
@@ -102,6 +104,7 @@ namespace MyData.Components.AssetRegister.DataExchange
                 targetTableName = string.Format("{0}_{1}", sourceTableName, Guid.NewGuid());
 
             var targetTable = details.Target.AddNewTable(targetTableName);
+            addedTableNames.Add(targetTable.TableName);
             var sourceTable = details.Source[sourceTableName];
 
             var tableMapping = details.Map(sourceTable.TableName, targetTable.TableName);

@@ -66,7 +66,7 @@ namespace MyData.Components.AssetRegister.DataExchange
       // every imported asset is new.
       var domainData = GetExistingDomainData(mappingDetails,importHelper.DomainData);
 
-      foreach (DataColumn pk in domainData.PrimaryKey)
+      foreach (DataColumn pk in importHelper.DomainData.PrimaryKey)
       {
         // Key columns are flagged read-only in the preview so imported rows cannot be moved to
         // another key.
@@ -78,8 +78,8 @@ namespace MyData.Components.AssetRegister.DataExchange
         return;
 
       var asset = dataContainer.Metadata.DataMetadata;
-      // Calculations run on the empty filtered copy, so existing assets keep their stored values.
-      asset.ApplyAllCalculationsTo(domainData, null);
+      // Calculations run on the imported domain data, and only when no stored asset matched.
+      asset.ApplyAllCalculationsTo(importHelper.DomainData, null);
     }
 
     protected override void PostExchange(MappingDetails mappingDetails)

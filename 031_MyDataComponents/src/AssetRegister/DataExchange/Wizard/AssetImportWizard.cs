@@ -192,13 +192,13 @@ namespace MyData.Components.AssetRegister.DataExchange.Wizard
 
         /// <summary>
         /// Returns how many rows were ignored and passes the matching source rows to the complete
-        /// page for display. Throws if sourceKeyColumn is null, even when nothing was ignored.
+        /// page for display. Throws if sourceKeyColumn is null and some rows were ignored.
         /// </summary>
         internal int getIgnoredObjects(IAssetDataContainer assetDataContainer, IEnumerable<ITable> sourceTables,
             string targetKeyColumn, string sourceKeyColumn)
         {
             List<IRow> rows = assetDataContainer.GetIgnoredRows();
-            if (sourceKeyColumn == null)
+            if (sourceKeyColumn == null && rows != null && rows.Count != 0)
             {
                 throw new ArgumentNullException("Source key column cannot be null");
             }
@@ -238,14 +238,14 @@ namespace MyData.Components.AssetRegister.DataExchange.Wizard
                             object oAssetId = ignoreRow.GetValue(ignoreAssetId);
 
                             IColumn impRow = sourceRow.Owner[sourceKeyColumn];
-                            // When the source lacks the key column, a boxed -1 stands in, and it
-                            // never reference-equals an ignored row's value.
+                            // When the source lacks the key column, a boxed -1 stands in for the
+                            // key value.
                             object impAssetIdValue = impRow != null ? sourceRow.GetValue(impRow) : -1;
                            
 
-                            // != on object compares references and not values, so only the very
-                            // same boxed instance counts as a match.
-                            if (oAssetId != impAssetIdValue) continue;
+                            // Values are compared with Equals, so equal boxed values count as a
+                            // match.
+                            if (!Equals(oAssetId, impAssetIdValue)) continue;
                             var wrapper = TableToEntityHelper.ConvertToBindableObject(sourceRow, sourceProperties);
 
                             // When a unique column of an ignored row changes, the errors of every

@@ -448,8 +448,7 @@ namespace MyData.Components.AssetRegister.InformationGrid
         /// <summary>
         /// Moves the focused row one place up or down inside its category and saves the layout
         /// straight away. Rows with no parent category are ignored. The new index is the old one
-        /// minus or plus 1 and is not clamped, so the first or last child sits at the edge of the
-        /// valid range.
+        /// minus or plus 1. The first child does not move up and the last child does not move down.
         /// </summary>
         public void MovePropertyRows(bool moveup)
         {
@@ -470,11 +469,15 @@ namespace MyData.Components.AssetRegister.InformationGrid
             OptionsBehavior.PropertySort = DevExpress.XtraVerticalGrid.PropertySort.NoSort; //Remove Categories grouping
             if (moveup)
             {
+                if (rowToMoveindex <= 0)
+                    return;
                 Rows[parentRowIndex].ChildRows.Remove(rowToMove); //Removce currentFocusedRow
                 Rows[parentRowIndex].ChildRows.Insert(rowToMove, rowToMoveindex - 1); //Insert the currentFocusedRow in previous index 
             }
             else
             {
+                if (rowToMoveindex >= childRows.Count - 1)
+                    return;
                 Rows[parentRowIndex].ChildRows.Remove(rowToMove);
                 Rows[parentRowIndex].ChildRows.Insert(rowToMove, rowToMoveindex + 1);
             }

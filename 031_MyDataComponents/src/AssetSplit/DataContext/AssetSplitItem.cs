@@ -102,9 +102,8 @@ namespace MyData.Components.AssetSplit.DataContext
             // from outside through IColumnValidation.ColumnErrors.
             bool validationResult = (columnErrors == null || columnErrors.Length == 0 || !columnErrors.Any(c => c.ColumnName == "AssetSplitPercentage"));
 
-            // Zero is reported only when a column error also exists for this column, so a zero
-            // percentage with no column error passes.
-            if (AssetSplitPercentage == 0 && !validationResult)
+            // Zero is reported whether or not a column error exists for this column.
+            if (AssetSplitPercentage == 0)
             {
                 results.AddResult(new ValidationResult("Split percentage should be greater than 0", null, "AssetSplitPercentage", string.Empty, null));
             }

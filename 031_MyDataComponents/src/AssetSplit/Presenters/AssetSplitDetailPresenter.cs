@@ -145,8 +145,7 @@ namespace MyData.Components.AssetSplit.Presenters
         {
             get
             {
-                // No components counts as valid, which makes TotalPercentage call First on an
-                // empty sequence and throw.
+                // No components counts as valid; TotalPercentage then reports 0.
                 if (!ComponentsDataSource.Any()) return true;
                 if ( !ComponentsDataSource.All(c => c.IsValid)) return false;
                 IEnumerable<ComponentRVDataContext> validComponents = ComponentsDataSource.Where(c => c.UnitValue_Original != 0.0);
@@ -164,7 +163,7 @@ namespace MyData.Components.AssetSplit.Presenters
                 // percentage, so the first one stands for the total.
                 if ( !IsValid ) return 0.0;
                 IEnumerable<ComponentRVDataContext> allComponents = ComponentsDataSource.Where(c => c.UnitValue_Original != 0.0);
-                return allComponents.First().Percentage;
+                return allComponents.Any() ? allComponents.First().Percentage : 0.0;
             }
         }
 

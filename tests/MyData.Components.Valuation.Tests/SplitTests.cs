@@ -41,5 +41,14 @@ namespace MyData.Components.Valuation.Tests
             Assert.Equal("There must be at least 2 new records; which have AssetID's populated", validate(part("B-1a", 100, 100), part("", 0, 0)).Message);
             Assert.Equal("Asset ID B-1a is already in the list of new split assets.", validate(part("B-1a", 60, 60), part("B-1a", 40, 40)).Message);
         }
+
+        [Fact]
+        public void APartWhoseUnitValuesWereNeverEnteredIsRefusedAsMissing()
+        {
+            // the parts' details not opened: no unit values, and shares that do not make 100
+            var refused = validate(new AssetSplitInfo { AssetID = "B-1a", AssetSplitPercentage = 50 }, new AssetSplitInfo { AssetID = "B-1b", AssetSplitPercentage = 30 });
+            Assert.Equal((int)ResponseCode.Failed, refused.ResponseCode);
+            Assert.Equal("Missing unit value", refused.Message);
+        }
     }
 }

@@ -46,11 +46,11 @@ namespace MyData.Components.AssetSplit
                 var originalUnits = _assetSplitInfos.Select(x => x.OriginalUnitValues).ToList();
                 var assetSplitedUnits = _assetSplitInfos.Select(x => x.ModifiedUnitValues).ToList();
                 
-                var newAssetCount = newSplitAssetIDs.Count;
+                var newAssetCount = _assetSplitInfos.Count;
                 
-                // Both lists hold one entry per split row, empty IDs included, so any row without
-                // an ID makes these counts differ from newAssetCount and fails here.
-                if (originalUnits.Count != newAssetCount || assetSplitedUnits.Count != newAssetCount)
+                // Both lists hold one entry per split row, empty IDs included, so any row whose
+                // unit values are missing makes these counts differ from newAssetCount and fails here.
+                if (originalUnits.Count(u => u != null) != newAssetCount || assetSplitedUnits.Count(u => u != null) != newAssetCount)
                 {
                     return new AssetSplitValidatorResponse(ResponseCode.Failed, string.Format("Missing unit value"));
                 }

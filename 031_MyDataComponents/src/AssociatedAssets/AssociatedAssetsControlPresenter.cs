@@ -241,6 +241,10 @@ namespace MyData.Components.AssociatedAssets
                         if (uniqueId >= 0)
                             whereExp.Append(uniqueId).Append(", ");
                     }
+                    // A category with no usable id adds nothing.
+                    if (whereExp.Length == idClause.Length)
+                        continue;
+
                     // Drops the trailing ", " and closes the list. For example, ids 3, 7 and 2
                     // give "uniqueID in (3, 7, 2)".
                     whereExp.Remove(whereExp.Length - 2, 2).Append(")");

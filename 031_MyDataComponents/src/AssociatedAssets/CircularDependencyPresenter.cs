@@ -112,14 +112,15 @@ namespace MyData.Components.AssociatedAssets
             foreach (string res in result)
             {
                 int charPosition = res.IndexOf("->");
-                // The child is pushed once for each parent tried and is never popped, so a key
-                // from a failed branch can still cause a later match.
+                // The child is pushed for each parent tried and popped again when that branch
+                // finds no cycle.
                 parentStack.Push(child);
                 Stack<string> stack = IsRecursive(relations, res.Substring(0, charPosition), parentStack);
                 if (stack != null)
                 {
                     return stack;
                 }
+                parentStack.Pop();
             }
 
             return null;
@@ -152,8 +153,7 @@ namespace MyData.Components.AssociatedAssets
 
                 IAssetCategoryMetadata parentCategory = _assetRegisterService.GetAssetCategoryByIdentifier(parentIdentifier);
 
-                // Links whose parent category is unknown are skipped. An unknown child category is
-                // not checked.
+                // Links whose parent or child category is unknown are skipped.
                 if (parentCategory != null)
                 {
                     parentCategoryDisplayName = parentCategory.UIMetadata.DisplayName;
@@ -169,6 +169,10 @@ namespace MyData.Components.AssociatedAssets
                 }
 
                 IAssetCategoryMetadata childCategory = _assetRegisterService.GetAssetCategoryByIdentifier(childIdentifier);
+                if (childCategory == null)
+                {
+                    continue;
+                }
                 childCategoryDisplayName = childCategory.UIMetadata.DisplayName;
                 var childAssetCategoryListPresenter = _navigationService.AssetCategoryListPresenters.Where(p => p.Metadata.Identifier == childCategory.Identifier).FirstOrDefault();
                 DataRow drChild = childAssetCategoryListPresenter.Data.Rows.Cast<DataRow>().Where(r => r["uniqueID"].ToString() == childUniqueID).FirstOrDefault();

@@ -397,7 +397,7 @@ namespace MyData.Components.AssociatedAssets.DataExchange
             /// <summary>
             /// Depth-first search over parent links. Returns the first key met twice, or an empty
             /// string when no cycle is reachable. The stack is shared across sibling branches and
-            /// is not popped on backtrack.
+            /// is popped on backtrack.
             /// </summary>
             private string IsRecursive(string[] relations, string child, Stack<string> parentStack)
             {
@@ -413,6 +413,7 @@ namespace MyData.Components.AssociatedAssets.DataExchange
                     var parent = r.Substring(0, index);
                     string tempResult = IsRecursive(relations, parent, parentStack);
                     if (!string.IsNullOrEmpty(tempResult)) return tempResult;
+                    parentStack.Pop();
                 }
                 return string.Empty;
             }

@@ -37,8 +37,8 @@ namespace MyData.Components.AssociatedAssets.DataExchange
         }
 
         /// <summary>
-        /// The save is started after the base finish steps and is not awaited: BeforeFinish returns
-        /// while the worker is still writing.
+        /// The save is started after the base finish steps; StartProgress waits until the worker's
+        /// completed handler has run.
         /// </summary>
         protected override void BeforeFinish()
         {
@@ -65,11 +65,14 @@ namespace MyData.Components.AssociatedAssets.DataExchange
         void workerThread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             FinishProgress();
+            // A failed save replaces the summary, so the last page does not report success.
+            if (e.Error != null)
+                completePage.Summary = string.Format("Import failed for the following reason:{0}{0}{1}", System.Environment.NewLine, e.Error.Message);
         }
 
         /// <summary>
         /// Runs on a worker thread. An exception here reaches RunWorkerCompleted through e.Error,
-        /// and that handler does not read it.
+        /// and that handler writes it into the complete page's summary.
         /// </summary>
         void workerThread_DoWork(object sender, DoWorkEventArgs e)
         {

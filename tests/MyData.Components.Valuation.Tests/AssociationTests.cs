@@ -43,5 +43,15 @@ namespace MyData.Components.Valuation.Tests
             associations.Associate(link("Pipes", 3, "Bridges", 2));
             Assert.True(associations.AlreadyAssociated(link("Pipes", 3, "Bridges", 2)));
         }
+
+        [Fact]
+        public void TwoParentsSharingAnAncestorAreNoCircle()
+        {
+            // Pipes 3 has two parents, Culverts 7 and 8, both children of Bridges 1, which has a parent itself.
+            var associations = manager();
+            associations.Associate(new[] { link("Roads", 5, "Bridges", 1), link("Bridges", 1, "Culverts", 7), link("Bridges", 1, "Culverts", 8),
+                link("Culverts", 7, "Pipes", 3), link("Culverts", 8, "Pipes", 3) });
+            Assert.True(associations.AlreadyAssociated(link("Culverts", 8, "Pipes", 3)));
+        }
     }
 }

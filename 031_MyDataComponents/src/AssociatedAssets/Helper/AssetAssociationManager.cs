@@ -184,10 +184,11 @@ namespace MyData.Components.AssociatedAssets.Helper
                 // Rejected links are taken out of the relation list, so later pairs in the same
                 // call are checked without them.
                 relations.Remove(relation);
-                var newRow = assetToRowLookup[relation];
+                DataRow newRow;
                 // Removing the row, rather than deleting it, drops it from the table without a
                 // pending database delete.
-                AssetAssociationDataSet.SubAssets.Rows.Remove(newRow);
+                if (assetToRowLookup.TryGetValue(relation, out newRow))
+                    AssetAssociationDataSet.SubAssets.Rows.Remove(newRow);
             }
 
             if (invalidItems.Count > 0)
@@ -267,6 +268,7 @@ namespace MyData.Components.AssociatedAssets.Helper
                 // "A1", "B2->A1" leads back to "B2", which is already on the stack, so the result
                 // is true.
                 if (IsRecursive(relations, item.Substring(0, index), parentStack)) return true;
+                parentStack.Pop();
             }
             return false;
         }

@@ -36,6 +36,7 @@ namespace MyData.Components.Attachments
         {
             smallIcons = new ImageList();
             largeIcons = new ImageList();
+            largeIcons.ImageSize = SystemInformation.IconSize;
             fileExtDictionary = new Dictionary<string, string>();
         }
 

@@ -1146,7 +1146,9 @@ namespace MyData.Components.Attachments {
                     
                     // Each pass scales the previous result, not the original, so the factors
                     // multiply: two 0.70 passes leave about 49 percent of each dimension.
+                    var imgPrevious = img;
                     img = ImageScaleByFactor(img, scaleFactor);
+                    imgPrevious.Dispose();
 
                     size = GetImageFileSizeBytes(img, format, isJpeg);
                     scaleCount++;

@@ -38,9 +38,8 @@ namespace MyData.Components.Attachments
       ((DXSubMenuItem)Menu).Items.Add(_loadKeyPhotoItem);
       ((DXSubMenuItem)Menu).Items.Add(_deletePhotoItem);
 
-      // Delete is enabled only while an image is present. This handler does not check ReadOnly, so
-      // a new value can re-enable Delete while the control is read-only.
-      EditValueChanging += (sender, args) => { _deletePhotoItem.Enabled = args.NewValue != null; };
+      // Delete is enabled only while an image is present and the control is not read-only.
+      EditValueChanging += (sender, args) => { _deletePhotoItem.Enabled = !_readOnly && args.NewValue != null; };
 
     }
 

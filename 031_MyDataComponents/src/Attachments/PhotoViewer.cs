@@ -665,15 +665,15 @@ namespace MyData.Components.Attachments
 					this.dblRotationAngle					   =
 										 CONST_DBL_ROTATION_ANGLE_DEFAULT_MIN;
 
-				///	Rotate the original photo image by the absolute (always 
-				///	positive) rotation angle.
+				///	Rotate the original photo image clockwise by the equivalent 
+				///	(always positive) rotation angle.
 				this.PhotoRotated							   =
 					AttachmentUtilities.ImageRotate(this.PhotoOriginal, 
 						this.dblRotationAngle  <  
 							CONST_DBL_ROTATION_ANGLE_DEFAULT_MIN ?
-							   -this.dblRotationAngle :
+							   this.dblRotationAngle + CONST_DBL_ROTATION_ANGLE_DEFAULT_MAX :
 							   this.dblRotationAngle,
-						eroRotationOrientation);
+						RotationOrientation.RO_RIGHT);
 
 				this.SetStatusRotation(this.dblRotationAngle);
 			}

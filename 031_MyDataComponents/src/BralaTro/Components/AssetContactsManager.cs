@@ -142,7 +142,7 @@ namespace MyData.Components
             for (int i = 0; i < table.Rows.Count; i++)
             {
                 DataRow row = table.Rows[i];
-                if (row["parentName"].Equals(assetForm) && row["parentID"].Equals(assetUniqueId) && row["ContactType"].Equals(contactType))
+                if (row.RowState != DataRowState.Deleted && row["parentName"].Equals(assetForm) && row["parentID"].Equals(assetUniqueId) && row["ContactType"].Equals(contactType))
                 {
                     if (row["contactSource"].Equals(contactSource) || row["contactSource"].Equals(DBNull.Value))
                     {
@@ -166,6 +166,7 @@ namespace MyData.Components
         public List<AssetContactInfo> Search(string assetForm, int assetUniqueId, string type)
         {
             List<AssetContactInfo> results = new List<AssetContactInfo>();
+            bool removedLinks = false;
 
             DataRowFilter assForm = new DataRowFilterNormal("parentName");
             DataRowFilter assId = new DataRowFilterNormal("parentID");
@@ -177,7 +178,7 @@ namespace MyData.Components
                 DataRow row = table.Rows[i];
                 // The id is compared as a boxed int, so the column must hold Int32 values for
                 // Equals to succeed.
-                if (assForm.Filter(row, assetForm) && assId.Filter(row, assetUniqueId) && assType.Filter(row, type))
+                if (row.RowState != DataRowState.Deleted && assForm.Filter(row, assetForm) && assId.Filter(row, assetUniqueId) && assType.Filter(row, type))
                 {
                     AssetContactInfo aci = new AssetContactInfo(
                         row["ContactType"].ToString(),
@@ -195,12 +196,15 @@ namespace MyData.Components
                     {
                         //ensure the consistent state
                         Remove(assetForm, assetUniqueId, type, aci.ContactSource, aci.ContactID);
-                        // Saving and refilling while still looping means the row count can change
-                        // mid-scan, which can make the loop skip rows.
-                        UpdateDataset();
+                        // Saving and refilling is deferred until the scan ends so the row count
+                        // does not change mid-scan.
+                        removedLinks = true;
                     }
                 }
             }
+
+            if (removedLinks)
+                UpdateDataset();
 
             return results;
         }

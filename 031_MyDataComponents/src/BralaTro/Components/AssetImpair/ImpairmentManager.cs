@@ -58,9 +58,9 @@ namespace MyData.Components.AssetImpair
         /// </summary>
         ~ImpairmentManager()
         {
-            _impairmentDataTable.Dispose();
-            _impairmentDataDataTable.Dispose();
-            _inMemoryDataSet.Dispose();
+            if (_impairmentDataTable != null) _impairmentDataTable.Dispose();
+            if (_impairmentDataDataTable != null) _impairmentDataDataTable.Dispose();
+            if (_inMemoryDataSet != null) _inMemoryDataSet.Dispose();
         }
 
         public IImpairmentRecord[] GetImpairmentRecord(string categoryIdentifier,
@@ -311,12 +311,12 @@ namespace MyData.Components.AssetImpair
                             if (impRow != null)
                             {
                                 // Deleting the header also deletes its loaded data rows, because
-                                // the foreign key cascades. The second update then removes them
+                                // the foreign key cascades. The data-row update then removes them
                                 // from the database.
                                 impRow.Delete();
                             }
-                            impHelper.UpdateDataTable(_connection, true);
                             impDataHelper.UpdateDataTable(_connection, true);
+                            impHelper.UpdateDataTable(_connection, true);
                         }
                     }
 

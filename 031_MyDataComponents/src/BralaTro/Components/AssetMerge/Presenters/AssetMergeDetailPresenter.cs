@@ -337,6 +337,7 @@ namespace MyData.Components.AssetMerge.Presenters
                 var wdv = Convert.ToDouble(FieldsRowView.Row[valuationOutput.WDV]);
                 var residualPercentage = Convert.ToDouble(FieldsRowView.Row[valuationOutput.ResidualPercentage]);
                 FieldsRowView.Row[valuationOutput.Spi] =_spiCalculator.CalculateSPI(rv, wdv, valuationPattern, residualPercentage);
+                FieldsRowView.Row.RowError = string.Empty;
             }
             catch (Exception e)
             {

@@ -155,8 +155,8 @@ namespace MyData.Components.AssetRegister
             }
             else
             {
-                // A missing field is only logged here, but setIsInternal calls the same field
-                // without a check and will fail on a null field item.
+                // A missing field is only logged here, and setIsInternal skips the same field
+                // when it is missing.
                 logger.ErrorFormat("Can not get financialPeriodStartDate from table " + DataMetadata.TableName);
             }
 
@@ -189,8 +189,14 @@ namespace MyData.Components.AssetRegister
             getMutableFieldItem("assetID").SetIsInternal(false);
             getMutableFieldItem("assetName").SetIsInternal(false);
             getMutableFieldItem("zone").SetIsInternal(false);
-            getMutableFieldItem("financialPeriodStartDate").SetIsInternal(true);
-            getMutableFieldItem("valuationPeriodEndDate").SetIsInternal(true);
+            if (DataMetadata.ContainsField("financialPeriodStartDate"))
+            {
+                getMutableFieldItem("financialPeriodStartDate").SetIsInternal(true);
+            }
+            if (DataMetadata.ContainsField("valuationPeriodEndDate"))
+            {
+                getMutableFieldItem("valuationPeriodEndDate").SetIsInternal(true);
+            }
 
             foreach (ValuationComponentDescriptor componentDescriptor in ValuationOutputs)
             {

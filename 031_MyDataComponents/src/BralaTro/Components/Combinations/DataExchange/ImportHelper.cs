@@ -133,9 +133,12 @@ namespace MyData.Components.Combinations.DataExchange
             var combinationState = getObject<ICombinationState>(persistenceManager, id);
             if (combinationState != null)
             {
-                // Add throws if the same id appears twice in one import, because the cache lookup
-                // above returns an entity that still goes through Add.
-                updatedCombinationStates.Add(id.ToString(), combinationState);
+                // The cache lookup above may return an entity already cached in this import, so it
+                // is stored without adding the same key twice and is kept out of the updated cache if new.
+                if (!newCombinationStates.ContainsKey(id.ToString()))
+                {
+                    updatedCombinationStates[id.ToString()] = combinationState;
+                }
                 return combinationState;
             }
 
@@ -161,7 +164,7 @@ namespace MyData.Components.Combinations.DataExchange
             var parameterState = getObject<IParameterState>(persistenceManager, id);
             if (parameterState != null)
             {
-                updatedParameterStates.Add(id.ToString(), parameterState);
+                updatedParameterStates[id.ToString()] = parameterState;
                 return parameterState;
             }
 

@@ -621,7 +621,7 @@ namespace MyData.Components
             if (assetId == null)
             {
                 assetId = getFromServer(tableName, uniqueId);
-                if (assetId != null)
+                if (assetId != null && assetId != DBNull.Value)
                 {
                     // The cast assumes the asset ID column returns a string.
                     addToCache(tableName, uniqueId, (string)assetId);
@@ -727,6 +727,10 @@ namespace MyData.Components
         /// <returns></returns>
         private static object getFromServer(string tableName, string assetId)
         {
+            if (!isValidTableName(tableName))
+            {
+                return null;
+            }
             using (DbConnection connection = IDatabaseService.CreateConnection())
             {
                 connection.Open();
@@ -763,6 +767,10 @@ namespace MyData.Components
         /// <returns></returns>
         private static object getFromServer(string tableName, int uniqueId)
         {
+            if (!isValidTableName(tableName))
+            {
+                return null;
+            }
             using (DbConnection connection = IDatabaseService.CreateConnection())
             {
                 connection.Open();
@@ -783,6 +791,14 @@ namespace MyData.Components
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Checks that a table name holds only letters, digits, underscores and dots.
+        /// </summary>
+        private static bool isValidTableName(string tableName)
+        {
+            return !string.IsNullOrEmpty(tableName) && tableName.All(c => char.IsLetterOrDigit(c) || c == '_' || c == '.');
         }
     }
 

@@ -72,6 +72,7 @@ namespace MyData.Components.SPI
             // Typed text not in the list is kept as the value rather than rejected.
             this.EditValue = e.DisplayValue;
             this.Text = e.DisplayValue.ToString();
+            e.Handled = true;
 
             double value;
             foreach (SPIValuationPatternState state in this.Properties.States)

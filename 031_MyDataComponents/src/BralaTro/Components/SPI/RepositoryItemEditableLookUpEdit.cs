@@ -233,7 +233,10 @@ namespace MyData.Components.SPI
                 // them again.
                 this.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("SPIIndex", "SPI Index", 0));
                 this.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Description", "Description", 0));
-                this.OwnerEdit.ProcessNewValue += new DevExpress.XtraEditors.Controls.ProcessNewValueEventHandler(lookUpEdit_ProcessNewValue);
+                if (this.OwnerEdit != null)
+                {
+                    this.OwnerEdit.ProcessNewValue += new DevExpress.XtraEditors.Controls.ProcessNewValueEventHandler(lookUpEdit_ProcessNewValue);
+                }
 
             }
             finally

@@ -450,8 +450,8 @@ namespace MyData.Components.Search
             string oldPath;
             if (profile == null)
             {
-                // A file with the same name already in the target folder makes File.Move throw,
-                // and that exception is not caught here.
+                // A file with the same name already in the target folder makes File.Move throw.
+                // The file is then left in place and a valid profile is not written again.
                 oldPath = path + "\\InvalidProfiles\\";
                 if (!Directory.Exists(oldPath))
                     createDirectory(oldPath);
@@ -465,7 +465,16 @@ namespace MyData.Components.Search
 
             var oldPathName = oldPath + Path.GetFileName(profilePath);
             // The move must happen before the save, because the save writes to the original path.
-            File.Move(profilePath, oldPathName);
+            var moved = true;
+            try
+            {
+                File.Move(profilePath, oldPathName);
+            }
+            catch (IOException e)
+            {
+                moved = false;
+                logger.Warn(e.Message);
+            }
 
             if (profile != null)
             {
@@ -477,8 +486,12 @@ namespace MyData.Components.Search
                 var acName = paths.Last();
                 profile.SelectedAssetCategoryName = acName;
                 profile.ProfilePath = profilePath;
-                // Always written as an AdvancedSearch profile, whatever folder the file came from.
-                SaveSearchProfile(profile, profileName, TreeView.SearchType.AdvancedSearch);
+                // Written under the same search type as the folder the file came from.
+                var searchType = paths.Length > 1 && paths[paths.Length - 2] == TreeView.SearchType.BookingAssetSearch.ToString()
+                                     ? TreeView.SearchType.BookingAssetSearch
+                                     : TreeView.SearchType.AdvancedSearch;
+                if (moved)
+                    SaveSearchProfile(profile, profileName, searchType);
             }
             else
             {

@@ -173,7 +173,7 @@ namespace MyData.Components.ValuationPatterns.Data.Age
             	// Worked example: Age 5, UL 10 gives lifeUsed 50; steps 2.5+7.5+10 leave 80 before
             	// the in-band slope is applied.
             	var lifeUsed = Age/UL*100;
-				var modLifeUsed = lifeUsed % Range;
+				var modLifeUsed = lifeUsed - (lifeUsed >= 5 * Range ? 5 * Range : lifeUsed >= 100.0 * 2.0 / 3.0 ? 100.0 * 2.0 / 3.0 : lifeUsed >= 50 ? 50 : lifeUsed >= 100.0 / 3.0 ? 100.0 / 3.0 : lifeUsed >= Range ? Range : 0);
                 var consumption = 0d;
 				if (lifeUsed >= Range)
 					consumption += 5.0 / 2.0;

@@ -20,6 +20,18 @@ namespace MyData.Components.Valuation.Tests
         }
 
         [Fact]
+        public void LifePatterns_AtHalfTheUsefulLife_GiveTheValueAtThatBandEdge()
+        {
+            IValuationPattern shortLife = SystemPatterns.GetNewSystemValuationPattern("Age Based (Short Life method)");
+            shortLife.UL = 10;
+            IValuationPattern longLife = SystemPatterns.GetNewSystemValuationPattern("Age Based (Long Life method)");
+            longLife.UL = 10;
+
+            Assert.Equal(20, shortLife["5"].WDVResult, 6);
+            Assert.Equal(80, longLife["5"].WDVResult, 6);
+        }
+
+        [Fact]
         public void SystemPattern_WithoutUsefulLife_Refuses()
         {
             IValuationPattern pattern = SystemPatterns.GetNewSystemValuationPattern("Age Based (Straight line method)");

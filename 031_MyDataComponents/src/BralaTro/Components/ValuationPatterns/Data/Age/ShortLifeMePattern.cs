@@ -180,7 +180,11 @@ namespace MyData.Components.ValuationPatterns.Data.Age
             	var lifeUsed = Age/UL*100;
 				// Position inside the current band; it is multiplied by that band's slope and
 				// subtracted below.
-				var modLifeUsed = lifeUsed % Range;
+				var modLifeUsed = lifeUsed - (lifeUsed >= 5 * Range ? 5 * Range
+					: lifeUsed >= 100.0 * 2.0 / 3.0 ? 100.0 * 2.0 / 3.0
+					: lifeUsed >= 50 ? 50
+					: lifeUsed >= 100.0 / 3.0 ? 100.0 / 3.0
+					: lifeUsed >= Range ? Range : 0);
 				var consumption = 0d;
 				if (lifeUsed >= Range)
 					consumption += 100.0 - 55.0;

@@ -236,7 +236,7 @@ namespace MyData.Components.CapitalWork
             }
 
             //Restore Archive
-            var restoreTimestamp = DataSetHelper.GetPropertyValue<DateTime>(archiveRow, "timeStamp");
+            var restoreTimestamp = Convert.ToDateTime(archiveRow["_Timestamp"]);
             // Restores the asset from the chosen archive and then deletes that archive, so no
             // archive at or after the restored state is left behind.
             archiveHelper.RestoreArchive(_currentUniqueId, restoreTimestamp, archiveRow);

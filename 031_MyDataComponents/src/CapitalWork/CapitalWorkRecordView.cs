@@ -55,6 +55,7 @@ namespace MyData.Components.CapitalWork
         private SPICalculatorPresenter _calculatorPresenter;
         private SPICalculatorViewModal _viewModal;
         private ValuationPatternSelector valuationPatternSelector;
+        private int _requestedTreatmentIndex;
 
         #endregion
 
@@ -329,6 +330,7 @@ namespace MyData.Components.CapitalWork
         {
             // The radio change is cancelled unless the selection dialog succeeds, so the group
             // always reflects the loaded treatment.
+            _requestedTreatmentIndex = rdoGrpTreatmentSelection.Properties.Items.GetItemIndexByValue(e.NewValue);
             var success = ShowTreatmentSelectionDialogue();
 
             if (!success)
@@ -530,7 +532,7 @@ namespace MyData.Components.CapitalWork
         {
             var success = false;
 
-            if (rdoGrpTreatmentSelection.SelectedIndex == 1) //use existing treatment selected
+            if (_requestedTreatmentIndex == 1) //use existing treatment selected
             {
                 // An unparsable capex leaves 0. A missing or unparsable date leaves MinValue,
                 // which is passed on as null.
@@ -606,7 +608,7 @@ namespace MyData.Components.CapitalWork
                     success = true;
                 }
             }
-            else if (rdoGrpTreatmentSelection.SelectedIndex == 0) // new treatment
+            else if (_requestedTreatmentIndex == 0) // new treatment
             {
                 // Choosing a new treatment clears the fields an existing treatment filled in.
                 // Capital addition, pattern, residual, useful life and disposal are kept.

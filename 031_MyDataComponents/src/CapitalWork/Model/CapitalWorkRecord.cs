@@ -138,6 +138,8 @@ namespace MyData.Components.CapitalWork.Model
                 DataSetHelper.SetPropertyValue(ProposedAssetRow, Component.ValuationDate, _treatmentDate);
             }
             DataSetHelper.SetPropertyValue(ProposedAssetRow, "valuationPeriodEndDate", _treatmentDate);
+            _proposedRv = double.NaN;
+            _proposedUrr = double.NaN;
             updateProposedRV();
             updateProposedWDV();
             updateProposedResidual();

@@ -83,8 +83,8 @@ namespace MyData.Components.CategoryConfig
 
                 if (allCategoriesMasterPlugins == null)
                 {
-                    // The existing mappings are fetched only when the caller passes none; a
-                    // recursive retry passes its own dictionary in instead.
+                    // The existing mappings are fetched when the caller passes none, as the
+                    // recursive retry does.
                     allCategoriesMasterPlugins = _categoryPluginService.GetAllCategoryMasterPlugins(true);
                 }
 
@@ -113,15 +113,15 @@ namespace MyData.Components.CategoryConfig
                 // is retried with them.
                 if (ex.Number == 2627)
                 {
-                    // The filter removes the keys already in the dictionary that was used, so the
-                    // set being retried is the same one that just failed. The recursion ends only
-                    // when this set turns out empty or the save succeeds.
+                    // The retry fetches the existing mappings again, so rows inserted concurrently
+                    // are left out of the set it saves. The recursion ends only when that set
+                    // turns out empty or the save succeeds.
                     Dictionary<string, string> toResaveAllCategoriesMasterPlugins = categories.
                        Where(c => !allCategoriesMasterPlugins.ContainsKey(c.Identifier)).
                        ToDictionary(f => f.Identifier, f => defaultPluginType.ToString());
                     if (toResaveAllCategoriesMasterPlugins.Count > 0)
                     {
-                        ValidateAndInsertDefaultPluginData(categories, toResaveAllCategoriesMasterPlugins);
+                        ValidateAndInsertDefaultPluginData(categories);
                     }
                 }
                 #endregion

@@ -57,7 +57,7 @@ namespace MyData.Components
         public override string Render(object input)
         {
             //because we are treat everthing as text, so it may be normal to replace the carriage return string with a space.
-            return input.ToString().Replace(Environment.NewLine, " ").Replace("\r\n", " ");
+            return Convert.ToString(input).Replace(Environment.NewLine, " ").Replace("\r\n", " ");
         }
     }
 
@@ -122,7 +122,7 @@ namespace MyData.Components
             }
             else 
             {
-                return input.ToString();
+                return Convert.ToString(input);
             }
         }
         /// <summary>

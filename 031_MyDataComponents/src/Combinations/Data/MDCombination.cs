@@ -366,6 +366,17 @@ namespace MyData.Components.Combinations.Data
                     }
                 }
 
+                // When the field Description has changed, the only stored parameter that no current
+                // field Description names is taken, provided this is the only such field.
+                if (parameterObject == null && parameterFieldItem != null)
+                {
+                    List<IParameter> unclaimed = parameters.Where(p => !parent._paramFieldItems.Any(f => f.Description == p.Name)).ToList();
+                    if (unclaimed.Count == 1 && parent._paramFieldItems.Count(f => !parameters.Any(p => p.Name == f.Description)) == 1)
+                    {
+                        parameterObject = unclaimed[0];
+                    }
+                }
+
                 if (parameterObject == null)
                 {
                     logger.Info(string.Format("'{0}' parameter not found. ", parameterName));

@@ -29,8 +29,8 @@ namespace MyData.Components.ComboBox.DataExchange
         private static readonly ILog Logger = LogManager.GetLogger(typeof(ImportHelper));
 
         /// <summary>
-        /// Both caches are keyed by collection, parent form and value. Dictionary.Add throws if the
-        /// same key is seen twice in one import.
+        /// Both caches are keyed by collection, parent form and value. The new-item cache uses
+        /// Dictionary.Add, which throws if the same key is seen twice in one import.
         /// </summary>
         private readonly Dictionary<string, IComboBoxRowItem> _updatedComboBoxItems =
             new Dictionary<string, IComboBoxRowItem>();
@@ -127,7 +127,7 @@ namespace MyData.Components.ComboBox.DataExchange
             {
                 // This is recorded before the delete so the caller gets back the previous item
                 // instance, even though the stored value is rewritten.
-                _updatedComboBoxItems.Add(key, existingItem);
+                _updatedComboBoxItems[key] = existingItem;
 
                 // Deleting and re-adding replaces the stored casing with the casing from the file,
                 // for example "pump" becomes "Pump".

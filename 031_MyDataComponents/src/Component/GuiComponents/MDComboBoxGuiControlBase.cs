@@ -53,6 +53,8 @@ namespace MyData.Components.Component.GuiComponents
         /// </summary>
         private void SetLength(MDComboBox control, int length)
         {
+            if (length == 0)
+                return;
             // Reading Handle forces creation of the window handle so text can be measured before
             // the control is shown.
             using (Graphics g = Graphics.FromHwnd(control.Handle))

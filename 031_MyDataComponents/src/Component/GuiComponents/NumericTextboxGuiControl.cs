@@ -47,7 +47,9 @@ namespace MyData.Components.Component.GuiComponents
         /// </summary>
         private static void SetLength(NumericTextBox control, int length)
         {
-            // A length of 0 measures an empty string, so the width becomes 0.
+            // A length of 0 keeps the control's own width.
+            if (length <= 0)
+                return;
             using (Graphics graphics = Graphics.FromHwnd(control.Handle))
             {
                 SizeF size = graphics.MeasureString(new string('0', length), control.Font);

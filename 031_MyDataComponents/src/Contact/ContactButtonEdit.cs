@@ -61,8 +61,8 @@ namespace MyData.Components.Contact
         }
 
         /// <summary>
-        /// Runs each time the handle is created, so the event handlers are added again on
-        /// recreation.
+        /// Runs each time the handle is created; the event handlers are removed before being
+        /// added, so recreation leaves one subscription each.
         /// </summary>
         protected override void OnCreateControl()
         {
@@ -76,8 +76,10 @@ namespace MyData.Components.Contact
 
             this.TabStop = false;
             this.Properties.AllowFocused = false;
+            this.FormatEditValue -= new ConvertEditValueEventHandler(ContactButtonEdit_FormatEditValue);
             this.FormatEditValue += new ConvertEditValueEventHandler(ContactButtonEdit_FormatEditValue);
 
+            this.ButtonClick -= new ButtonPressedEventHandler(ContactButtonEdit_ButtonClick);
             this.ButtonClick += new ButtonPressedEventHandler(ContactButtonEdit_ButtonClick);
         }
 

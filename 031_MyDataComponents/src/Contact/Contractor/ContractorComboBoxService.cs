@@ -152,7 +152,7 @@ namespace MyData.Components.Contact.Contractor
             }
             catch (Exception e)
             {
-                logger.Error($"unable to delete item id {item.ItemID}", e);
+                logger.Error($"unable to delete item id {item?.ItemID}", e);
                 return false;
             }
 
@@ -184,7 +184,7 @@ namespace MyData.Components.Contact.Contractor
             }
             catch (Exception e)
             {
-                logger.Error($"unable to update item id {item.ItemID} with new value {newValue}", e);
+                logger.Error($"unable to update item id {item?.ItemID} with new value {newValue}", e);
                 return false;
             }
 
@@ -247,7 +247,7 @@ namespace MyData.Components.Contact.Contractor
             }
             catch (Exception e)
             {
-                logger.Error($"unable to delete rate item with id {item.ItemID}", e);
+                logger.Error($"unable to delete rate item with id {item?.ItemID}", e);
                 return false;
             }
 
@@ -278,7 +278,7 @@ namespace MyData.Components.Contact.Contractor
             }
             catch (Exception e)
             {
-                logger.Error($"unable to update rate item with id {item.ItemID} and new value {newValue}", e);
+                logger.Error($"unable to update rate item with id {item?.ItemID} and new value {newValue}", e);
                 return false;
             }
 
@@ -341,7 +341,7 @@ namespace MyData.Components.Contact.Contractor
             }
             catch (Exception e)
             {
-                logger.Error($"unable to delete service type with id {item.ItemID}", e);
+                logger.Error($"unable to delete service type with id {item?.ItemID}", e);
                 return false;
             }
 
@@ -372,7 +372,7 @@ namespace MyData.Components.Contact.Contractor
             }
             catch (Exception e)
             {
-                logger.Error($"unable to update service type with id {item.ItemID} and new value {newValue}", e);
+                logger.Error($"unable to update service type with id {item?.ItemID} and new value {newValue}", e);
                 return false;
             }
 

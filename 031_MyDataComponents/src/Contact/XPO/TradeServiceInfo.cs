@@ -60,8 +60,8 @@ namespace MyData.Components.Contact.XPO
         public int NoOfApprovedJobs
         {
             get { return _noOfApprovedJob; }
-            // Notified under "NoOfApprovedJob", which is not this property's name.
-            set { SetPropertyValue("NoOfApprovedJob", ref _noOfApprovedJob, value); }
+            // Notified under this property's own name.
+            set { SetPropertyValue("NoOfApprovedJobs", ref _noOfApprovedJob, value); }
         }
 
         /// <summary>

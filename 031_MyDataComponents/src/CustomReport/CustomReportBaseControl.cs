@@ -288,7 +288,7 @@ namespace MyData.Components.CustomReport
         {
             // Setting e.Cancel keeps the radio group on its previous choice. The presenter's
             // result decides whether the switch is blocked.
-            if (reportradioGroup.SelectedIndex == 1)
+            if (Equals(e.NewValue, (short)1))
             {
                 bool error = Presenter.IsValidToSelectFromSearchRecords(_assetCategory);
                 if (error)

@@ -235,7 +235,7 @@ namespace MyData.Components.CustomReport
                     break;
             }
             // The lookup is by the category's table name; if no table of that name is present, it
-            // yields null and the photo and disposal steps are skipped.
+            // yields null and the photo, disposal and md-list steps are skipped.
             var categoryTable = dataSource.Tables[assetCategory.DataMetadata.TableName];
             // The photo and disposal tables and their relations are added even when their options
             // are off, as empty tables, so templates that bind to them still load.
@@ -379,6 +379,8 @@ namespace MyData.Components.CustomReport
 
         private void CreateMdListRelationship(IAssetCategoryMetadata assetCategoryMetadata, DataSet dataSource, DataTable categoryTable, bool includeMDList)
         {
+            if (categoryTable == null)
+                return;
             // Lazily evaluated; the IDs are enumerated only when the filter is built inside the
             // loop.
             var ids = categoryTable.Rows.Cast<DataRow>().Select(row => AssetDataRowHelper.GetUniqueID(row));

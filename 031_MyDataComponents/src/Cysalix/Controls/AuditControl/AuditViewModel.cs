@@ -70,7 +70,8 @@ namespace Cysalix.Controls.AuditControl
                 _auditComment = value;
 
                 // Prefix username to audit comment
-                if (!string.IsNullOrEmpty(_currentUser))
+                if (!string.IsNullOrEmpty(_currentUser) && (_auditComment == null
+                    || !_auditComment.StartsWith(string.Format("[{0}]: ", _currentUser), StringComparison.Ordinal)))
                 {
                     // With user "jsmith" and comment "fixed", the stored text becomes "[jsmith]:
                     // fixed"; the getter then returns the prefixed form.

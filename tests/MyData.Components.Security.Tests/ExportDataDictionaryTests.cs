@@ -67,5 +67,21 @@ namespace MyData.Components.Tests
             var workbook = SpreadsheetGear.Factory.GetWorkbook(presenter.ExportFileName);
             Assert.Equal(2, workbook.Worksheets.Count);
         }
+
+        [Fact]
+        public void CategoriesAreExportedWithoutTheAssetIndexOrItsFields()
+        {
+            var register = new AssetRegisterService(new Index());
+            var presenter = new ExportDataDictionaryPresenter(register, null);
+            var fields = presenter.DefaultFields.ToDictionary(f => f.Key, f => f.Key == "Field Name");
+            var noIndexFields = presenter.AssetIndexDefaultFields.ToDictionary(f => f.Key, f => false);
+            var options = new ExportDataDictionaryPresenter.ExportDataDictionaryOptions(register.GetAllAssetCategories(), fields,
+                noIndexFields, false, false, false, true);
+
+            List<DataTable> sheets = presenter.ProcessAllAssetCategories(options);
+
+            Assert.NotNull(sheets);
+            Assert.Equal(new[] { "Bridges" }, sheets.Select(t => t.TableName));
+        }
     }
 }

@@ -150,9 +150,9 @@ namespace MyData.Components.ExportDataDictionary
 
             var fieldsToExportAssetIndex = exportOptions.AssetIndexFieldsToExport.Where(fieldItem => fieldItem.Value).Select(fieldItem => fieldItem.Key).ToList();
 
-            // A second null return: with no asset index field ticked, nothing is produced, even if
-            // only the category tables were wanted.
-            if (assetCategories.Count <= 0 || fieldsToExportAssetIndex.Count <= 0)
+            // A second null return: with the asset index requested but no asset index field
+            // ticked, nothing is produced.
+            if (assetCategories.Count <= 0 || (exportOptions.IncludeAssetIndex && fieldsToExportAssetIndex.Count <= 0))
             {
                 return null;
             }

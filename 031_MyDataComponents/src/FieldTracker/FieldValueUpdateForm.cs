@@ -173,14 +173,14 @@ namespace MyData.Components.FieldTracker
                         else currentRow[fieldItem.RefName] = fieldValueMdComboBox.EditValue;
                         try
                         {
-                            // A failed save is logged and swallowed; the dialog still closes with
-                            // OK.
+                            // A failed save is logged and the dialog stays open.
                             tableHepler.UpdateDataTable(null, true);
                         }
                         catch (Exception ex)
                         {
                             logger.Warn("value not updated");
                             logger.Warn(ex.Message);
+                            return;
                         }
                     }
                     else
@@ -201,6 +201,12 @@ namespace MyData.Components.FieldTracker
         {
             // now create our wrapper
             // create a new fieldtracker based on the existing values. 
+            if (fieldItem == null)
+            {
+                DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                Close();
+                return;
+            }
 
             FieldTracker.Data.FieldTracker tracker = new MyData.Components.FieldTracker.Data.FieldTracker(assetCategory, assetUniqueID, fieldItem.RefName);
             tracker.ChangeDate = DateTime.Now;

@@ -227,6 +227,12 @@ namespace MyData.Components.GotoAssetDropDownControl
                 return;
             }
 
+            if (_gridView == null)
+            {
+                XtraMessageBox.Show(_parentFormHandler, "The grid control's main view is not a grid view for this Control");
+                return;
+            }
+
             // Alternate ways to get the Asset ID, by referencing the grouped column and others, didn't prove 100% reliable
             object assetID = _gridView.GetRowCellValue(_gridView.FocusedRowHandle, _assetIdColumn); 
             

@@ -241,7 +241,7 @@ namespace MyData.Components.Layout
             var layoutfile = sb.Append(_layoutPathShare).Append(assetCategory).Append(@"\AssetViewLayout.xml").ToString();
 
             sb = new StringBuilder();
-            var localfile = sb.Append(_layoutPathLocal).Append(assetCategory).Append(@"\AssetViewLayout.xml").ToString();
+            var localfile = string.IsNullOrEmpty(_layoutPathLocal) ? null : sb.Append(_layoutPathLocal).Append(assetCategory).Append(@"\AssetViewLayout.xml").ToString();
 
             // Same rule as for control layouts: an existing shared file wins, otherwise the
             // per-user file.

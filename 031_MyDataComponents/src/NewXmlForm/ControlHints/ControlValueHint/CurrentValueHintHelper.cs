@@ -70,6 +70,9 @@ namespace MyData.Components.NewXmlForm.ControlHints.ControlValueHint
         /// </summary>
         private ToolTipItem getCurrentValueToolTip(SuperToolTip superTip)
         {
+            if (superTip == null)
+                return null;
+
             var index = -1;
             for (var i = 0; i < superTip.Items.Count; i++)
             {

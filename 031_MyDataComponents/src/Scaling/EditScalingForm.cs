@@ -374,7 +374,11 @@ namespace MyData.Components.Scaling
 
         private void SavingComboxItemCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if (!e.Cancelled)
+            if (e.Error != null && _workerArgs != null)
+                Cysalix.Controls.ProgressControl.MarqueeProgressHelper.CloseProgressForm(_workerArgs.ParentForm);
+            if (e.Error != null)
+                MessageBox.Show(this, e.Error.Message);
+            if (!e.Cancelled && e.Error == null)
             {
                 // DoWork sets Result to true on success, so null here means the work ended without
                 // reaching that point.

@@ -26,8 +26,8 @@ namespace MyData.Components.Search
     /// <summary>
     /// Stateful: the column lists and flags are filled by GetAllRequiredColumns and read by the
     /// column choosers and LoadAssetData, so a search must go through LoadSearchProfile. The split
-    /// and disposal managers are loaded once, for the first category that needs them, and are
-    /// reused after that.
+    /// and disposal managers are loaded on first need in each search, for that search's category,
+    /// and are reused within that search.
     /// </summary>
     public class AssetSearchService : IAssetSearchService
     {
@@ -263,7 +263,7 @@ namespace MyData.Components.Search
         }
 
         /// <summary>
-        /// Created and loaded on first use only, with the category passed on that first call.
+        /// Created and loaded on first use in each search, with the category passed on that call.
         /// </summary>
         private void getDisposeManager(IAssetCategoryMetadata assetCategory)
         {
@@ -289,8 +289,11 @@ namespace MyData.Components.Search
                 getDisposeManager(assetCategory);
                 int parentID = _assetAssociationManager.GetSplitParentID(assetCategory.Identifier, row.GetUniqueID());
                 DisposedAsset disposedAsset = _assetDisposalManager.GetDisposedAssetRecord(assetCategory.Identifier, parentID);
-                DateTime splitDate = disposedAsset.DisposalDate;
-                row.SetPropertyValue("splitDate", splitDate);
+                if (disposedAsset != null)
+                {
+                    DateTime splitDate = disposedAsset.DisposalDate;
+                    row.SetPropertyValue("splitDate", splitDate);
+                }
             }
         }
 
@@ -343,8 +346,11 @@ namespace MyData.Components.Search
             List<string> lstRequiredColumnNames = new List<string>();
 
             _lstAssetRegisterColumnsSelected.Clear();
+            _lstMdListColumnsSelected.Clear();
             _containsCalculatedField = false;
             _containsValuationField = false;
+            _assetAssociationManager = null;
+            _assetDisposalManager = null;
 
             Dictionary<string, string[]> tabFieldsMapping = new Dictionary<string, string[]>(searchProfile.TabSelectedFieldsMappingList.Count);
             // The loops below iterate this copy, so entries can be removed from the profile's own

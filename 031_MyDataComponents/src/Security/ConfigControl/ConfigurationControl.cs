@@ -114,9 +114,11 @@ namespace MyData.Components.Security.ConfigControl
                 return;
             }
 
-            if (_isConfigurationLocked && _configurationLayoutItems.Count == 1)
+            if (_isConfigurationLocked && iValidItemCount == 1)
             {
-                this.SelectConfiguration(_configurationLayoutItems.Values.FirstOrDefault());
+                // The slot holding the one valid file is chosen, which need not be the first.
+                var validConfiguration = this.ValidConfigurationItems().First();
+                this.SelectConfiguration(_configurationLayoutItems.Values.FirstOrDefault(item => ReferenceEquals(item.Tag, validConfiguration)));
                 return;
             }
             else if (_isProtocolHandler)

@@ -120,5 +120,23 @@ namespace MyData.Tests
                 Assert.False(completed);
             }
         }
+
+        /// <summary>
+        /// The sign-in sits in the start screen's content panel, not straight on the form; it still
+        /// makes Enter on the form press its login button.
+        /// </summary>
+        [Fact]
+        public void TheSignInOnTheStartScreenTakesTheEnterKey()
+        {
+            using (var view = new SplashViewDialog(null, false))
+            {
+                view.Show();
+                view.LoadAuthenticationDialog("jsmith");
+                Application.DoEvents();
+
+                var login = MainWindowTests.All(view).Single(control => control.Name == "btnLogin");
+                Assert.Same(login, view.AcceptButton);
+            }
+        }
     }
 }

@@ -122,11 +122,12 @@ namespace MyData.Components.Security.LoginControl
 
         private void LoginControl_Load(object sender, EventArgs e)
         {
-            // Assumes the direct parent is a Form. Setting AcceptButton makes Enter on that form
-            // click the login button.
-            if (this.Parent != null)
+            // Uses the form that contains the control, however deeply nested. Setting AcceptButton
+            // makes Enter on that form click the login button.
+            Form parentForm = this.FindForm();
+            if (parentForm != null)
             {
-                ((Form)this.Parent).AcceptButton = btnLogin;
+                parentForm.AcceptButton = btnLogin;
             }
         }
 

@@ -129,7 +129,7 @@ namespace MyData.Components.Security
 		{
 			// Members are attached by role name, so a new role is saved before any user can be
 			// added. If that save fails, nothing happens.
-			if ((_roleObject != null) || SaveRoleChanges())
+			if (((_roleObject != null) && textBoxRoleName.Properties.ReadOnly) || SaveRoleChanges())
 			{
 				var dialog = new UserListDialog(_assetRegisterService, _accessControlManager);
 				if (dialog.ShowDialog(this) == DialogResult.OK)
@@ -154,7 +154,7 @@ namespace MyData.Components.Security
 				var item = listViewUsers.SelectedItems[0];
 				var user = item.Tag as User;			
 				var accessControl = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
-				if ((user != null)&&(accessControl != null))
+				if ((user != null)&&(accessControl != null)&&(textBoxRoleName.Properties.ReadOnly || SaveRoleChanges()))
 				{
 					if (accessControl.RemoveUserRole(user.Username, _roleObject.RoleName))
 					{
@@ -399,10 +399,13 @@ namespace MyData.Components.Security
 					var key = node.Text;
 					if (this._permissionsClipboardDictionary.ContainsKey(key))
 					{
-						// The target node now shares the same InternalPermissionInfo instance as
-						// the source node. An edit to one changes both, and the Identifier from
-						// the source is what gets saved.
-						node.Tag = this._permissionsClipboardDictionary[key];
+						// Only the right is copied. The target node keeps its own
+						// InternalPermissionInfo, with its own Identifier and supported right.
+						var target = node.Tag as InternalPermissionInfo;
+						if (target != null)
+						{
+							target.AssignedRight = this._permissionsClipboardDictionary[key].AssignedRight;
+						}
 					}
 				}	
 			}
@@ -440,9 +443,9 @@ namespace MyData.Components.Security
 
 			if (accessControl != null)
 			{
-				// A clone always creates a new role under the name in the text box. From then on,
-				// _roleObject refers to the new role, not the source role.
-				if ((_roleObject == null)||(_clone))
+				// A clone creates a new role under the name in the text box on its first save.
+				// From then on, _roleObject refers to the new role, not the source role.
+				if ((_roleObject == null)||(_clone && !textBoxRoleName.Properties.ReadOnly))
 				{
 					var newRoleName = textBoxRoleName.Text;
 					_roleObject = accessControl.AddRole(newRoleName);
@@ -578,6 +581,7 @@ namespace MyData.Components.Security
 			if ((!_readingAccessRight) && (selectedNode != null))
 			{
 				var assignedRight = GetAssignedRight();
+				var determinateRights = GetDeterminateRights();
 				var descriptor1 = treeViewPermission.SelectedNode.Tag as InternalPermissionInfo;
 				if (descriptor1 != null)
 				{
@@ -588,10 +592,11 @@ namespace MyData.Components.Security
 					var descriptor = o.Tag as InternalPermissionInfo;
 					if (descriptor != null)
 					{
-						// On a parent node, the rights on the check boxes go to every child. A
+						// On a parent node, the rights on the determinate check boxes go to every
+						// child; indeterminate ones keep each child's own bit. A
 						// child's supported-right mask is not applied here, so a child may receive
 						// a right that its descriptor does not support.
-						descriptor.AssignedRight = assignedRight;
+						descriptor.AssignedRight = (descriptor.AssignedRight & ~determinateRights) | (assignedRight & determinateRights);
 					}
 				}
 			}
@@ -617,6 +622,12 @@ namespace MyData.Components.Security
 			checkBoxWrite.Visible = checkBoxModify.Visible || checkBoxDelete.Visible || checkBoxAdd.Visible;
 			checkBoxExecute.Visible = (right & AccessRight.Execute) == AccessRight.Execute;
 			checkBoxFull.Visible = checkBoxRead.Visible && checkBoxWrite.Visible && checkBoxExecute.Visible;
+			checkBoxRead.Enabled = (right & AccessRight.Read) == AccessRight.Read;
+			checkBoxAdd.Enabled = (right & AccessRight.Add) == AccessRight.Add;
+			checkBoxDelete.Enabled = (right & AccessRight.Delete) == AccessRight.Delete;
+			checkBoxModify.Enabled = (right & AccessRight.Modify) == AccessRight.Modify;
+			checkBoxWrite.Enabled = (right & (AccessRight.Add | AccessRight.Delete | AccessRight.Modify)) != AccessRight.None;
+			checkBoxExecute.Enabled = (right & AccessRight.Execute) == AccessRight.Execute;
 		}
 
 		private AccessRight GetAssignedRight()
@@ -630,6 +641,17 @@ namespace MyData.Components.Security
 			right |= (checkBoxModify.Checked ? AccessRight.Modify : AccessRight.None);
 			right |= (checkBoxExecute.Checked ? AccessRight.Execute : AccessRight.None);
 			return right;
+		}
+
+		private AccessRight GetDeterminateRights()
+		{
+			var mask = AccessRight.None;
+			mask |= (checkBoxRead.CheckState != CheckState.Indeterminate ? AccessRight.Read : AccessRight.None);
+			mask |= (checkBoxAdd.CheckState != CheckState.Indeterminate ? AccessRight.Add : AccessRight.None);
+			mask |= (checkBoxDelete.CheckState != CheckState.Indeterminate ? AccessRight.Delete : AccessRight.None);
+			mask |= (checkBoxModify.CheckState != CheckState.Indeterminate ? AccessRight.Modify : AccessRight.None);
+			mask |= (checkBoxExecute.CheckState != CheckState.Indeterminate ? AccessRight.Execute : AccessRight.None);
+			return mask;
 		}
 
 		/// <summary>

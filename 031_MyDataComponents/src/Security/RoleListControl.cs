@@ -147,12 +147,17 @@ namespace MyData.Components.Security
             if (listViewRoles.SelectedItems.Count > 0)
             {
                 selectedRole = listViewRoles.SelectedItems[0].Tag as Role;
-                // System roles are never enabled for delete or clone. Because nothing disables the
-                // buttons in this branch, they keep the state left by the previous selection.
+                // System roles are never enabled for delete or clone. Selecting one disables the
+                // buttons, so no state is kept from the previous selection.
                 if (selectedRole != null && selectedRole.RoleType != RoleType.System)
                 {
                     buttonDeleteRole.Enabled = true;
                     buttonCloneRole.Enabled = true;
+                }
+                else
+                {
+                    buttonDeleteRole.Enabled = false;
+                    buttonCloneRole.Enabled = false;
                 }
             }
             else

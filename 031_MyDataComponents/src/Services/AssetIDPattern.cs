@@ -42,7 +42,7 @@ namespace MyData.Components.Services
             Prefix = prefix;
             IDLength = idLength;
             PaddingChar = paddingChar;
-            IsOnFlag = true;
+            IsOnFlag = isOn;
         }
         #endregion
 

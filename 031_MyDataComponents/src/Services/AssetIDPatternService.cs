@@ -73,9 +73,10 @@ namespace MyData.Components.Services
                     {
                         foreach (var pattern in patterns)
                         {
-                            // The index from the view is used directly on helper.DataTable.Rows,
-                            // so both must list rows in the same order.
-                            int row_index = filter.Find(pattern.CategoryIdentifier);
+                            // The index from the view is mapped back to the row's position in the
+                            // table before it is used on helper.DataTable.Rows.
+                            int view_index = filter.Find(pattern.CategoryIdentifier);
+                            int row_index = view_index == -1 ? -1 : _categoryPatternTable.Rows.IndexOf(filter[view_index].Row);
                             if (row_index == -1)
                             {
                                 DataRow row = helper.DataTable.NewRow();

@@ -32,5 +32,24 @@ namespace MyData.Components.Tests
             Assert.True(saved.AllowCreate);
             Assert.False(saved.AllowDeleteOrDispose);
         }
+
+        [Fact]
+        public void AForcedReloadReadsThePluginsOtherUsersSavedOnce()
+        {
+            var database = AccessControlTests.Database(
+                ShippedSchema.Table("CategoryConfig"),
+                ShippedSchema.Table("CategoryMasterPlugin"),
+                "INSERT INTO CategoryMasterPlugin (CategoryIdentifier, PluginIdentifier) VALUES ('Bridges', 'BridgePlugin')");
+            var service = new CategoryService(database);
+            service.LoadConfigurations();
+            var other = new CategoryService(database);
+            other.LoadConfigurations();
+            Assert.True(other.SaveCategoryMasterPlugin(new System.Collections.Generic.Dictionary<string, string> { { "Culverts", "CulvertPlugin" } }));
+
+            var plugins = service.GetAllCategoryMasterPlugins(forceReload: true);
+            Assert.Equal(2, plugins.Count);
+            Assert.Equal("BridgePlugin", plugins["Bridges"]);
+            Assert.Equal("CulvertPlugin", plugins["Culverts"]);
+        }
     }
 }

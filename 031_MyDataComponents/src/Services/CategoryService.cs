@@ -228,18 +228,21 @@ namespace MyData.Components.Services
                     ColumnChooser,
                     _databaseService);
 
-                // This calls UpdateDataTable, not FillDataTable, on both tables, so the callers
-                // that pass forceReload rely on what that helper method does.
+                // Both tables are emptied and refilled (they have no primary key, so a fill alone
+                // would add every row again), so the callers that pass forceReload see what the
+                // database currently holds.
+                _categoryConfigTable.Clear();
                 categoryConfigHelper
-                    .UpdateDataTable();
+                    .FillDataTable();
 
             var pluginCategoryConfigHelper =
                 new MDDataTableHelper(
                     _configMasterPluginTable,
                     _databaseService);
 
+                _configMasterPluginTable.Clear();
                 pluginCategoryConfigHelper
-                    .UpdateDataTable();
+                    .FillDataTable();
         }
 
         /// <summary>

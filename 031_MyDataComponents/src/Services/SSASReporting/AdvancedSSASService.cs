@@ -99,7 +99,7 @@ namespace MyData.Components.Services.SSASReporting
                             dim.Process(ProcessType.ProcessFull);
                         }
 
-                        cube.Process(ProcessType.ProcessFull);
+                        cube.Process(processType);
                     }
                 }
             }

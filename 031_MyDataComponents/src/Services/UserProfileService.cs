@@ -113,8 +113,8 @@ namespace MyData.Components.Services
         public IEnumerable<string> ListKeys()
         {
             var preferences = GetProfilesettings();
-            // Despite the method name, this returns each preference's value rather than its key.
-            return preferences.Select(x => x.Value);
+            // Returns each preference's key.
+            return preferences.Select(x => x.Key);
         }
 
         [Serializable]

@@ -54,8 +54,23 @@ namespace MyData.Components.Services
         {
             // Clearing the cache first makes LoadAllValues rebuild the whole list. The value-only
             // refresh would miss rows added to the table since the last load.
+            var previousKeys = allPluginKeys;
             allPluginKeys = null;
             LoadAllValues();
+            if (previousKeys != null)
+            {
+                foreach (VariableEntity item in allPluginKeys)
+                {
+                    VariableEntity previous = previousKeys.FirstOrDefault(p => p.Key == item.Key);
+                    if (previous != null)
+                    {
+                        item.Description = previous.Description;
+                        item.PluginName = previous.PluginName;
+                        item.IsInternal = previous.IsInternal;
+                        item.IsProtected = previous.IsProtected;
+                    }
+                }
+            }
         }
         
         /// <summary>
@@ -136,7 +151,20 @@ namespace MyData.Components.Services
                 // Only keys missing from the cache are inserted. Keys whose rows already exist
                 // just get their metadata filled in above.
                 if(unexistedKeys.Count > 0)
+                {
                     CreateKeysInDatabase(unexistedKeys, "Cysalix", false, null);
+                    foreach (RegisterKeyAttribute keyAttribute in registerKeyAttribs)
+                    {
+                        if (!unexistedKeys.ContainsKey(keyAttribute.Key))
+                            continue;
+                        VariableEntity created = allPluginKeys.FirstOrDefault(k => k.Key == keyAttribute.Key);
+                        if (created != null)
+                        {
+                            created.IsInternal = keyAttribute.IsInternal;
+                            created.IsProtected = keyAttribute.IsProtected;
+                        }
+                    }
+                }
             }
         }
 

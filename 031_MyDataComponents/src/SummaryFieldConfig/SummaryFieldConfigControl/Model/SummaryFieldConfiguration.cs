@@ -163,9 +163,12 @@ namespace MyData.Components.SummaryFieldConfig.SummaryFieldConfigControl.Model
                         }
                         try
                         {
-                            // A NULL scalar result comes back as DBNull, whose ToString() is
-                            // empty, and then goes through formatting like any other value.
-                            executedfunctionResult = ApplyFormattingStyle(objCommand.ExecuteScalar().ToString());
+                            // A NULL scalar result comes back as DBNull and is reported as an
+                            // error rather than formatted.
+                            var scalarValue = objCommand.ExecuteScalar();
+                            executedfunctionResult = scalarValue == null || scalarValue == DBNull.Value
+                                ? "Error: No Result returned or result is null; for specified function.Please check the function definition in Database."
+                                : ApplyFormattingStyle(scalarValue.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -423,7 +426,7 @@ namespace MyData.Components.SummaryFieldConfig.SummaryFieldConfigControl.Model
                     isFormatValid = IsNumbericFormatStringValid(applicationCulture, FieldFormatString, evaluatedVal);
                     break;
                 case "varchar":
-                case "nvarachar":
+                case "nvarchar":
                 case "varchar2":
                     // String return types ignore the format string; the raw value is passed
                     // through.

@@ -158,7 +158,7 @@ namespace MyData.Components.SummaryFieldConfig.SummaryFieldControl.View
         /// <summary>
         /// Cancels any running worker and starts a new one. Because WorkerOnDoWork never checks
         /// CancellationPending, the old worker still runs to the end, but its result is dropped as
-        /// cancelled.
+        /// it is no longer the current worker.
         /// </summary>
         public void RefreshAll()
         {
@@ -191,7 +191,11 @@ namespace MyData.Components.SummaryFieldConfig.SummaryFieldControl.View
 
         private void WorkerOnRunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if (!e.Cancelled)
+            if (e.Error != null && sender == currentWorker)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
+            else if (!e.Cancelled && e.Error == null && sender == currentWorker)
             {
                 // A non-cancelled run with a missing or wrong-typed result throws here, on the
                 // completion thread.

@@ -398,18 +398,21 @@ namespace MyData.Components.TreatmentBulkProcess
                 string errorMessage = string.Format("Treatment ID : {0} - Invalid capital work record.", treatmentProcessRecord.TreatmentID);
                 Logger.Debug(errorMessage);
                 _errors.Add(errorMessage);
+                return;
             }
             if (!_assetCategoryMetadata.DataMetadata.IsInstance(assetRow))
             {
                 string errorMessage = string.Format("Treatment ID : {0} - Asset record must be instance of the given category metadata.", treatmentProcessRecord.TreatmentID);
                 Logger.Debug(errorMessage);
                 _errors.Add(errorMessage);
+                return;
             }
             if (!capitalWorkRecordObj.IsValid)
             {
                 string errorMessage = string.Format("Treatment ID : {0} - Record not valid.", treatmentProcessRecord.TreatmentID);
                 Logger.Debug(errorMessage);
                 _errors.Add(errorMessage);
+                return;
             }
 
 
@@ -474,7 +477,7 @@ namespace MyData.Components.TreatmentBulkProcess
         {
             // Formatting with the invariant culture and parsing back keeps the value from
             // depending on the user's decimal separator.
-            double proposedResidualPercentage = double.Parse(currentCapitalWorkRecord.ProposedResidualPercentage.ToString(CultureInfo.InvariantCulture));
+            double proposedResidualPercentage = double.Parse(currentCapitalWorkRecord.ProposedResidualPercentage.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
             var proposedValPattern = ValuationPatternManager.Manager.GetValuationPattern(currentCapitalWorkRecord.NewPatternName);
 
             if ((int)currentCapitalWorkRecord.SelectedDisposalOption > 0)

@@ -188,6 +188,11 @@ namespace MyData.Components.TreatmentList
                 view.Sort = string.Format("{0} desc", "_Timestamp");
                 var archiveTable = view.ToTable();
 
+                if (!archiveTable.Rows.Cast<DataRow>().Any(r => Convert.ToDateTime(r["_Timestamp"]) < _selectedTreatment.Timestamp))
+                {
+                    throw new Exception("Couldn't revert the treatment.");
+                }
+
                 DataRow dtRowRevert = null;
 
                 foreach (var row in archiveTable.Rows.Cast<DataRow>())
@@ -207,7 +212,7 @@ namespace MyData.Components.TreatmentList
                 }
 
                 // No archive older than the treatment exists, so there is no earlier state to go
-                // back to; archives already deleted above stay deleted.
+                // back to.
                 if (dtRowRevert == null)
                 {
                     throw new Exception("Couldn't revert the treatment.");

@@ -141,8 +141,8 @@ namespace MyData.Components.TreatmentSelection
 
         /// <summary>
         /// Only replaces the model when the new query returns rows. An empty result keeps the old
-        /// list, and the old list is cleared before being swapped, so views bound to it are left
-        /// empty.
+        /// list; otherwise the existing list is cleared and refilled, so views bound to it show
+        /// the new rows.
         /// </summary>
         public void CreateTreatmentSelectionRecord()
         {
@@ -156,7 +156,10 @@ namespace MyData.Components.TreatmentSelection
                 else
                 {
                     _model.Clear();
-                    _model = new BindingList<TreatmentSelectionRecord>(treatments);
+                    foreach (var treatment in treatments)
+                    {
+                        _model.Add(treatment);
+                    }
                 }
             }            
         }

@@ -99,7 +99,8 @@ namespace MyData.Components.TreeView
                 }
                 _assetCategoryBindingObject = value;
                 OnAssetCategoryListPresenterChanged();
-                _assetCategoryBindingObject.DataUpdated += _assetCategoryBindingObject_DataUpdated;
+                if (_assetCategoryBindingObject != null)
+                    _assetCategoryBindingObject.DataUpdated += _assetCategoryBindingObject_DataUpdated;
             }
         }
 
@@ -133,7 +134,7 @@ namespace MyData.Components.TreeView
 
         private void OnAssetCategoryListPresenterChanged()
         {
-            assetData = AssetCategoryBindingObject.AssetRecords;
+            assetData = AssetCategoryBindingObject != null ? AssetCategoryBindingObject.AssetRecords : null;
             currentSelectedIndex = MDConstants.CONST_INVALID_INDEX;
             if (AssetCategoryBindingObject != null)
             {
@@ -144,7 +145,7 @@ namespace MyData.Components.TreeView
             }
 
             firePropertyChanged("AssetCategoryBindingObject");
-            firePropertyChanged("AssetRecords");
+            firePropertyChanged("AsssetRecords");
         }
 
         /// <summary>

@@ -47,11 +47,11 @@ namespace MyData.Components.TreeView.Presenters
                 var columnTypeName = graffitiIncidentReportGridView.Columns.ColumnByFieldName(matchItem).ColumnType;
                 if (columnTypeName != typeof(String))//convert all other types to string.
                 {
-                    var stringUsedForFilter = returnString.Replace(matchItem, string.Format("Convert({0}, 'System.String')", matchItem));
-                    returnString = stringUsedForFilter;
+                    var stringUsedForFilter = filter.Replace("[" + matchItem + "]", string.Format("Convert({0}, 'System.String')", matchItem));
+                    filter = stringUsedForFilter;
                 }
             }
-            return returnString;
+            return filter.Replace("[", string.Empty).Replace("]", string.Empty);
         }
     }
 }

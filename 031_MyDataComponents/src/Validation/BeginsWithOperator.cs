@@ -21,9 +21,9 @@ namespace MyData.Components.Validation
             string value1 = controlValue_1.ToString();
             string value2 = controlValue_2[0].ToString();
 
-            // The comparison value must start with the tested value, for example "abcd" begins
+            // The tested value must start with the comparison value, for example "abcd" begins
             // with "ab". The check is culture-sensitive.
-            return value2.StartsWith(value1);
+            return value1.StartsWith(value2);
         }
     }
    

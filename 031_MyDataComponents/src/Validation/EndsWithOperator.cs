@@ -21,9 +21,9 @@ namespace MyData.Components.Validation
             string value1 = controlValue_1.ToString();
             string value2 = controlValue_2[0].ToString();
 
-            // The comparison value must end with the tested value, for example "abcd" ends with
+            // The tested value must end with the comparison value, for example "abcd" ends with
             // "cd".
-            return value2.EndsWith(value1);
+            return value1.EndsWith(value2);
         }
     }
    

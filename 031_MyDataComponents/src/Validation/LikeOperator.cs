@@ -11,13 +11,13 @@ namespace MyData.Components.Validation
         {
 
             // The second value is used as a regular-expression pattern. It is not checked for
-            // DBNull or null.
+            // DBNull; a null pattern fails the comparison.
             if (controlValue_1 == null)
             {
                 return true;
             }
 
-            if (controlValue_1.GetType() != controlValue_2[0].GetType())
+            if (controlValue_2[0] == null || controlValue_1.GetType() != controlValue_2[0].GetType())
             {
                 return false;
             }

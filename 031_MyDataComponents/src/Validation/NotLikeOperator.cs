@@ -15,8 +15,9 @@ namespace MyData.Components.Validation
                 return true;
             }
 
-            // A type mismatch fails the rule instead of being inverted.
-            if (controlValue_1.GetType() != controlValue_2[0].GetType())
+            // A type mismatch fails the rule instead of being inverted; a null pattern fails Like,
+            // so it passes here.
+            if (controlValue_2[0] != null && controlValue_1.GetType() != controlValue_2[0].GetType())
             {
                 return false;
             }

@@ -10,7 +10,7 @@ namespace MyData.Components.Validation
         {
 
             // A null tested value passes here and in LikeOperator, so this case is not negated.
-            if (controlValue_1 == null)
+            if (controlValue_1 == null || controlValue_1 is DBNull)
             {
                 return true;
             }

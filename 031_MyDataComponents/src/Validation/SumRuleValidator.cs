@@ -38,7 +38,7 @@ namespace MyData.Components.Validation
         /// <summary>
         /// The checks run in order. If every field is missing the row passes, and if every field
         /// holds its column default the row passes. Otherwise the fields are summed and compared
-        /// exactly with the expected total.
+        /// with the expected total at 15 significant digits.
         /// </summary>
         public bool Validate(DataRow dataRow)
         {
@@ -80,9 +80,9 @@ namespace MyData.Components.Validation
                 }
             }
 
-            // This is an exact floating-point comparison, so 0.1 + 0.2 does not equal an expected
-            // 0.3.
-            return _expectedSum.Equals(actualSum);
+            // Both values are rounded to 15 significant digits before comparing, so 0.1 + 0.2
+            // equals an expected 0.3.
+            return Convert.ToDouble(_expectedSum.ToString("G15")).Equals(Convert.ToDouble(actualSum.ToString("G15")));
 
         }
         private bool isDefaultValue(DataRow datarow, string parameter)

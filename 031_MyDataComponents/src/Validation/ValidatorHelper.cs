@@ -68,12 +68,12 @@ namespace MyData.Components.Validation
                     return string.Format("'{0}' must be blank.", values[0]);
                 case ConditionOperator.IsNotBlank:
                     return string.Format("'{0}' must not be blank.", values[0]);
-                // GetValues includes values[0], so the field label also appears in the listed
-                // options; for ["Status", "A", "B"] the list reads 'Status' ,'A' ,'B'.
+                // GetValues skips values[0], so only the options are listed; for
+                // ["Status", "A", "B"] the list reads 'A' ,'B'.
                 case ConditionOperator.AnyOf:
-                        return string.Format("'{0}' must be one of the following: {1}.", values[0], GetValues(values));
+                        return string.Format("'{0}' must be one of the following: {1}.", values[0], GetValues(values.Skip(1)));
                 case ConditionOperator.NotAnyOf:
-                        return string.Format("'{0}' must not be one of the following: {1}.", values[0], GetValues(values));
+                        return string.Format("'{0}' must not be one of the following: {1}.", values[0], GetValues(values.Skip(1)));
                 // Any operator added to the enum must get a case here, or building its message
                 // throws.
                 default:
@@ -175,9 +175,9 @@ namespace MyData.Components.Validation
         private static string GetValues(IEnumerable<object> values)
         {
             StringBuilder sb = new StringBuilder("");
-            // The foreach casts each element to string, so any non-string value in the list throws
-            // an InvalidCastException.
-            foreach (string v in values)
+            // Each element is formatted as it is, so non-string values such as numbers or dates
+            // are accepted.
+            foreach (object v in values)
             {
                 sb.Append(String.Format("'{0}' ,", v));
             }
@@ -250,7 +250,7 @@ namespace MyData.Components.Validation
         /// <returns>Condition Enumerator</returns>
         public static ConditionOperator ConditionFromDatabaseString(string prop)
         {
-            // Matching is case-sensitive and exact; any unrecognised string, including "notLike",
+            // Matching is case-sensitive and exact; any unrecognised string
             // maps to None instead of failing.
             switch (prop)
             {
@@ -280,6 +280,8 @@ namespace MyData.Components.Validation
                     return ConditionOperator.NotContains;
                 case "like":
                     return ConditionOperator.Like;
+                case "notLike":
+                    return ConditionOperator.NotLike;
                 case "isBlank":
                     return ConditionOperator.IsBlank;
                 case "isNotBlank":

@@ -104,9 +104,9 @@ namespace MyData.Components.ValuationPatterns.DataExchange
             if (null != pattern)
             {
                 logger.Debug(string.Format("Updating Valuation matrix: {0}", pattern.PatternCode));
-                // Add throws on a repeated key, so a pattern code found in the updated cache a
-                // second time would fail here.
-                this.updatedPatterns.Add(pattern.PatternCode, pattern);
+                // Assigning by key lets a pattern code met again in the updated cache be stored
+                // once.
+                this.updatedPatterns[pattern.PatternCode] = pattern;
                 return pattern;
             }
 
@@ -169,7 +169,7 @@ namespace MyData.Components.ValuationPatterns.DataExchange
             if (null != patternState)
             {
                 //found in cache - update it if needed
-                this.updatedPatternStates.Add(patternStateKey, patternState);
+                this.updatedPatternStates[patternStateKey] = patternState;
                 return patternState;
             }
 

@@ -62,11 +62,13 @@ namespace MyData.Components.ValuationPatterns.Views.SelectPattern
             bool retVal = view.ShowEditPatternForm( pattern ) != DialogResult.Cancel;
             if( retVal )
             {
-                ( (IPersistenceObject)pattern ).Reload();
-                // Reload after accepting so the in-memory pattern matches what the edit form
-                // saved.
                 if( !changedPatterns.Contains( pattern ) )
                     changedPatterns.Add( pattern );
+            }
+            else
+            {
+                // Reload after cancelling so the in-memory pattern drops the discarded edits.
+                ( (IPersistenceObject)pattern ).Reload();
             }
 
             return retVal;

@@ -90,11 +90,11 @@ namespace MyData.Components.ValuationPeriod.DataExchange.Wizard
       if (e.Page == this.fixConversionErrorsPage && !haveMappingErrors)
       {
         var currentPageIndex = wizardControl1.Pages.IndexOf(this.fixConversionErrorsPage);
-        // Skips the fix-errors page by retargeting to the page after it in Pages order. This
-        // relies on fixIntegrityErrorsPage following fixConversionErrorsPage in the AddRange
-        // order, and it applies in both directions, so going back from a later page also passes
-        // over it.
-        e.Page = wizardControl1.Pages[currentPageIndex + 1];
+        // Skips the fix-errors page by retargeting to its neighbour in Pages order in the direction
+        // of travel. This relies on fixIntegrityErrorsPage following fixConversionErrorsPage in the
+        // AddRange order, and it applies in both directions, so going back from a later page also
+        // passes over it.
+        e.Page = wizardControl1.Pages[currentPageIndex + (navigationDirection == Direction.Backward ? -1 : 1)];
       }
 
       if (e.Page == this.fixIntegrityErrorsPage)

@@ -14,7 +14,7 @@ namespace MyData.Components.ValuationPeriod
     public class FinancialYearHelper : IFinancialYearHelper
     {
       public const int FinancialYearRange = 1;
-      private readonly bool _isInRevaluationAdjustmentPhase; 
+      private bool _isInRevaluationAdjustmentPhase; 
 
       public void EnterRevalStage(DateTime closeTimestamp, DbConnection connection = null)
       {
@@ -22,6 +22,7 @@ namespace MyData.Components.ValuationPeriod
           dataRow.close1Timestamp = closeTimestamp;
 
           ValuationPeriodManager.Instance.SaveChanges(connection);
+          _isInRevaluationAdjustmentPhase = GetRevaluationAdjustmentPhase(connection);
       }
 
       internal bool GetRevaluationAdjustmentPhase(DbConnection connection = null)
@@ -57,8 +58,8 @@ namespace MyData.Components.ValuationPeriod
       {
           DatabaseService = databaseService;
           DbConnection connection = databaseService.CreateConnection();
-          // The phase is read once here; later calls to EnterRevalStage or
-          // CloseCurrentFinancialYear do not update IsInRevaluationAdjustmentPhase.
+          // The phase is read here; later calls to EnterRevalStage or
+          // CloseCurrentFinancialYear refresh IsInRevaluationAdjustmentPhase.
           _isInRevaluationAdjustmentPhase = GetRevaluationAdjustmentPhase(connection);
           ValuationRange = new ValuationRange(CurrentStartDate, FinancialYearRange);  
       }
@@ -97,6 +98,7 @@ namespace MyData.Components.ValuationPeriod
           DateTime newStartDate = GetFinancialYearStartDate(CurrentFinancialYear + 1);
           ValuationPeriodManager.Instance.OpenNewValuationPeriod(newStartDate);
           ValuationPeriodManager.Instance.SaveChanges(connection);
+          _isInRevaluationAdjustmentPhase = GetRevaluationAdjustmentPhase(connection);
       }
 
       public bool WithInFinancialYear(DateTime date)

@@ -89,17 +89,15 @@ namespace MyData.Components.ValuationPeriod
 			rootDataSet.InitDataSet();
 			rootDataSet.ValuationPeriods.FillDataTable(connection);
 
-			// The latest period is read and stored through the static Instance, so Instance must
-			// already be assigned to a ValuationPeriodManager before Initialise runs. Otherwise
-			// the cast or the null check in the getter throws.
-			var vp = ((ValuationPeriodManager)instance).rootDataSet.ValuationPeriods.GetLatestValuationPeriod();
+			// The latest period is read from and stored on this manager.
+			var vp = rootDataSet.ValuationPeriods.GetLatestValuationPeriod();
 
 			// An empty period table stops initialisation, so a current period is always set after
 			// Initialise succeeds.
 			if (vp == null)
 				throw new Exception("Valuation period table is empty. Please run admin utility to config valuation period start date.");
 
-			((ValuationPeriodManager)instance)._currentValuationPeriod = vp;
+			_currentValuationPeriod = vp;
 		}
 
 		[Obsolete]

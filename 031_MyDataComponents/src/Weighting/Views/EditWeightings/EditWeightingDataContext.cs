@@ -177,6 +177,13 @@ namespace MyData.Components.Weighting.Views.EditWeightings
                 firePropertyChanged("WeightAsPercentage");
                 firePropertyChanged("IsActive");
                 firePropertyChanged("HasChanges");
+                foreach (var parameterBO in dataContext.Parameters)
+                {
+                    if (parameterBO != this)
+                    {
+                        parameterBO.firePropertyChanged("WeightAsPercentage");
+                    }
+                }
             }
 
             public double WeightAsPercentage

@@ -64,5 +64,46 @@ namespace MyData.Components.Valuation.Tests
             Assert.Equal("Invalid weighting rule. Please run admin utility.",
                          Assert.Throws<System.Exception>(() => missing.Calculate(new Dictionary<string, object> { { "deckCondition", 4 } })).Message);
         }
+
+        [Fact]
+        public void DeletingRedundantRulesKeepsTheRulesOfEveryWeightedAverageOfTheForm()
+        {
+            var database = Valuation.Database(
+                ShippedSchema.Table("Weightings"),
+                ShippedSchema.Table("ParameterWeights"),
+                "INSERT INTO Weightings (FormName, ResultRef) VALUES ('Bridges', 'overallCondition')",
+                "INSERT INTO Weightings (FormName, ResultRef) VALUES ('Bridges', 'deckRating')",
+                "INSERT INTO Weightings (FormName, ResultRef) VALUES ('Bridges', 'oldCondition')",
+                "INSERT INTO ParameterWeights (WeightingID, ParameterRef, Weight) VALUES (1, 'deckCondition', 3)",
+                "INSERT INTO ParameterWeights (WeightingID, ParameterRef, Weight) VALUES (1, 'pierCondition', 1)",
+                "INSERT INTO ParameterWeights (WeightingID, ParameterRef, Weight) VALUES (2, 'deckCondition', 2)",
+                "INSERT INTO ParameterWeights (WeightingID, ParameterRef, Weight) VALUES (3, 'pierCondition', 5)");
+            string shared = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(shared);
+            MyData.Util.MDUtilities.MDPSharedDirPath = shared;
+            WeightingManager.Instance = new WeightingManager(database);
+
+            var overall = new WeigthedAverageCalculator("Bridges", "overallCondition");
+            overall.AddParameter("deckCondition", true);
+            overall.AddParameter("pierCondition", true);
+            var deck = new WeigthedAverageCalculator("Bridges", "deckRating");
+            deck.AddParameter("deckCondition", true);
+            var metadata = new MyData.Metadata.DataMetadata();
+            foreach (var field in new[] { "deckCondition", "pierCondition", "overallCondition", "deckRating" })
+                metadata.AddField(new MyData.Metadata.FieldItem(field, typeof(double)));
+            metadata.AddCalculations(new MyData.Metadata.Calculation(overall));
+            metadata.AddCalculations(new MyData.Metadata.Calculation(deck));
+
+            WeightingManager.Instance.DeleteRedundantRules(metadata, new[] { "Bridges" });
+
+            // Only the rule no calculator uses goes; both weighted averages keep their weights.
+            WeightingManager.Instance = new WeightingManager(database);
+            var values = new Dictionary<string, object> { { "deckCondition", 4 }, { "pierCondition", 8 } };
+            Assert.Equal(5.0, overall.Calculate(values));
+            Assert.Equal(4.0, deck.Calculate(values));
+            var old = new WeigthedAverageCalculator("Bridges", "oldCondition");
+            old.AddParameter("pierCondition", true);
+            Assert.Throws<System.Exception>(() => old.Calculate(values));
+        }
     }
 }

@@ -118,11 +118,12 @@ namespace MyData.Components.Weighting
         public void DeleteRedundantRules(IDataMetadata metadata, IEnumerable<string> formNames)
         {
             var calculators = from calc in metadata.GetCalculationsByCalculatorType<WeigthedAverageCalculator>() select (WeigthedAverageCalculator)calc.GetCalculator();
-            foreach (var calculator in calculators)
+            var usedResultRefs = calculators.Select(calc => calc.ResultRef).ToList();
+            if (usedResultRefs.Count > 0)
             {
                 foreach (var formName in formNames)
                 {
-                    DeleteRedundantRules(formName, calculator);
+                    DeleteRedundantRules(formName, usedResultRefs);
                 }
             }
             SaveChanges();
@@ -208,17 +209,18 @@ namespace MyData.Components.Weighting
 			return parameterWeightRows.Values;
         }
 
-        private void DeleteRedundantRules(string formName, WeigthedAverageCalculator calculator)
+        private void DeleteRedundantRules(string formName, ICollection<string> usedResultRefs)
         {
             // Rules whose ResultRef is "totalStatus" are never selected for deletion.
             var skipRulesDeletion = new List<string>{"totalStatus"};
+            skipRulesDeletion.AddRange(usedResultRefs);
 			var weightings =	from rulerow in _dataSet.Weightings.FindRules(formName)
 								where skipRulesDeletion.All(rule=>rule!=rulerow.ResultRef) select rulerow;
 
 			var parameterWeightingRows = 
 				weightings.SelectMany(weighting => weighting.GetParameterWeightsRows()).ToList();
 			var redundantRows = parameterWeightingRows
-				.Where(parameterWeightsRow => parameterWeightsRow.WeightingsRow.ResultRef != calculator.ResultRef).ToList();
+				.Where(parameterWeightsRow => !usedResultRefs.Contains(parameterWeightsRow.WeightingsRow.ResultRef)).ToList();
 
             if (redundantRows.Count > 0)
             {

@@ -290,17 +290,16 @@ namespace MyData.Components.XmlSynthesis
                 var resultNameValue = node.Attributes["result"].Value;
                 var calcElementName = node.Name;
                 XmlNode refOldNode = original.SelectSingleNode(string.Format("//{0}[@result='{1}']", calcElementName, resultNameValue));
-                // If no matching old node exists, RemoveAll throws after the new node has already
-                // been appended. The error is logged at debug level only, and the new node stays
-                // in the form.
+                // If no matching old node exists, RemoveChild throws before the form is changed.
+                // The error is logged at debug level only.
                 try
                 {
+                    // RemoveChild only succeeds when the old node is a direct child of /form.
+                    operatePointer.RemoveChild(refOldNode);
+                    refOldNode.RemoveAll();
                     Cysalix.Common.Xml.XmlHelper.AddComment("Extension", operatePointer);
                     XmlNode newNode = original.ImportNode(node, true);
                     operatePointer.AppendChild(newNode);
-                    refOldNode.RemoveAll();
-                    // RemoveChild only succeeds when the old node is a direct child of /form.
-                    operatePointer.RemoveChild(refOldNode);
                 }
                 catch (Exception emsg)
                 { 
@@ -313,12 +312,14 @@ namespace MyData.Components.XmlSynthesis
 
         private void insertAfter(XmlNode refNode, XmlNodeList nodesToInsert)
         {
-            // Each node goes directly after refNode, so several children end up in reverse order.
+            // Each node goes after the one inserted before it, so several children keep their order.
             // ChildNodes also includes text and comment nodes.
+            XmlNode insertPoint = refNode;
             foreach (XmlNode node in nodesToInsert)
             {
                 XmlNode newNode = refNode.OwnerDocument.ImportNode(node, true);
-                refNode.ParentNode.InsertAfter(newNode, refNode);
+                refNode.ParentNode.InsertAfter(newNode, insertPoint);
+                insertPoint = newNode;
             }
         }
     }

@@ -27,6 +27,11 @@ namespace Cysalix.DataExchange.Provider.MapInfo {
             // projection definition and all four bounds at zero.
             _filePtr = isReadOnly ? MiTabWrapper.mitab_c_open(filename) : 
                                     MiTabWrapper.mitab_c_create(filename, "tab", null, 0d, 0d, 0d, 0d);
+
+            if (_filePtr == default(IntPtr))
+            {
+                throw new System.IO.IOException("Unable to " + (isReadOnly ? "open" : "create") + " MapInfo file: " + filename);
+            }
         }
 
         /// <summary>

@@ -8,10 +8,13 @@ using Cysalix.DataExchange.Core.Util;
 using Cysalix.DataExchange.Provider;
 using Cysalix.DataExchange.Provider.Shapefile;
 using Cysalix.DataExchange.Provider.SqlServer;
+using Cysalix.DataExchange.Provider.WebService;
 using Cysalix.ExcelToolkit;
 using Cysalix.ExcelToolkit.DataExchange;
 using Xunit;
 using Csv = Cysalix.DataExchange.Provider.Csv;
+using AssetRecordContract = myDataWebService.Data.AssetRecordContract;
+using FieldValuePairContract = myDataWebService.Data.FieldValuePairContract;
 
 namespace Cysalix.DataExchange.Tests
 {
@@ -140,6 +143,25 @@ namespace Cysalix.DataExchange.Tests
             Assert.Equal(new[] { new[] { "P1", "1998" }, new[] { "P2", "" } }, Rows(read));
             table.Columns.Add("InstallationDate", typeof(string));
             Assert.Throws<Exception>(() => ShapefileHelper.WriteTo(path, table));
+        }
+
+        [Fact]
+        public void WebServiceRecordsWithAnUnsetDateAreReadWithTheDateEmpty()
+        {
+            var schemas = new[]
+            {
+                new FieldSchema { FieldName = "assetID", FieldType = "System.String" },
+                new FieldSchema { FieldName = "installed", FieldType = "System.DateTime" }
+            };
+            var records = new[]
+            {
+                new AssetRecordContract("Bridges", 7, new List<FieldValuePairContract> { new FieldValuePairContract("assetID", "BR-7"), new FieldValuePairContract("installed", null) }),
+                new AssetRecordContract("Bridges", 8, new List<FieldValuePairContract> { new FieldValuePairContract("assetID", "BR-8"), new FieldValuePairContract("installed", new DateTime(2020, 1, 2)) })
+            };
+
+            var table = WebServiceDataTableHelper.ToDataTable(schemas, records, "Bridges");
+
+            Assert.Equal(new object[] { DBNull.Value, new DateTime(2020, 1, 2) }, table.Rows.Cast<DataRow>().Select(r => r["installed"]));
         }
 
         [Fact]

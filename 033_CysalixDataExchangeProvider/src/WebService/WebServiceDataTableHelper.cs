@@ -52,8 +52,10 @@ namespace Cysalix.DataExchange.Provider.WebService
                     var columnFieldType = table.Columns[valuePair.FieldName].DataType;
                     // Conversion uses the current culture, so text dates and numbers are read by
                     // its rules.
-                    var convertedFieldValue = System.Convert.ChangeType(valuePair.FieldValue, columnFieldType);
-                    if (columnFieldType == typeof(System.DateTime)) //Sepcial treatment for DateTime
+                    var convertedFieldValue = valuePair.FieldValue == null
+                        ? (object) System.DBNull.Value
+                        : System.Convert.ChangeType(valuePair.FieldValue, columnFieldType);
+                    if (columnFieldType == typeof(System.DateTime) && convertedFieldValue is System.DateTime) //Sepcial treatment for DateTime
                     {
                         var dtmp = (System.DateTime) convertedFieldValue;
                         // The default DateTime value is stored as DBNull.

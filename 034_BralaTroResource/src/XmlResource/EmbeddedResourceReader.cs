@@ -76,9 +76,13 @@ namespace MyData.Resource.XmlResource
         public IEnumerable<string> Enumerate(XmlType type)
         {
             var resourcePath = _pathMapper.TranslatePath(type);
-            // A plain prefix match, so the AssetIndex prefix "X.XML." also matches every GUI, DB
-            // and ReportDB resource.
-            return _resourceLookup.Where(x => x.StartsWith(resourcePath));
+            var nestedPaths = Enum.GetValues(typeof(XmlType)).Cast<XmlType>()
+                .Select(t => _pathMapper.TranslatePath(t))
+                .Where(p => p.Length > resourcePath.Length && p.StartsWith(resourcePath))
+                .ToList();
+            // A prefix match that skips resources belonging to a longer prefix of another type, so
+            // the AssetIndex prefix "X.XML." does not match GUI, DB or ReportDB resources.
+            return _resourceLookup.Where(x => x.StartsWith(resourcePath) && !nestedPaths.Any(p => x.StartsWith(p)));
         }
 
         public IEnumerable<string> Enumerate(XmlType type, string pattern)
@@ -100,7 +104,7 @@ namespace MyData.Resource.XmlResource
 
             var results = new List<string>();
 
-            foreach (var resource in _resourceLookup)
+            foreach (var resource in Enumerate(type))
             {
                 if (patternRegex.Match(resource).Success)
                 {

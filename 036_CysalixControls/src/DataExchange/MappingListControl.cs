@@ -17,7 +17,7 @@ namespace Cysalix.Controls.DataExchange
     internal class MappingListControl : XtraScrollableControl
     {
         private readonly TableLayoutPanel rowsPanel;
-        private readonly Dictionary<object, Row> rows = new Dictionary<object, Row>();
+        private readonly Dictionary<object, Row> rows = new Dictionary<object, Row>(new ReferenceComparer());
         private List<Item> sourceOptions = new List<Item>();
         private List<Item> targetOptions = new List<Item>();
         private bool allowTypedTarget;
@@ -161,6 +161,22 @@ namespace Cysalix.Controls.DataExchange
             public ComboBoxEdit Target;
             public SimpleButton RemoveButton;
             public bool Filling;
+        }
+
+        /// <summary>
+        /// Rows are kept per object, so objects that are equal by value each keep their own row.
+        /// </summary>
+        private class ReferenceComparer : IEqualityComparer<object>
+        {
+            public new bool Equals(object x, object y)
+            {
+                return ReferenceEquals(x, y);
+            }
+
+            public int GetHashCode(object obj)
+            {
+                return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(obj);
+            }
         }
 
         private class Item

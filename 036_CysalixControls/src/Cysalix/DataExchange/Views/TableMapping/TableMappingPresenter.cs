@@ -240,7 +240,7 @@ namespace Cysalix.DataExchange.Views.TableMapping
 
         public void RemoveMap(BindingObject bindingObject)
         {
-            bindingObjects.Remove(bindingObject);
+            bindingObjects.RemoveAll(bo => ReferenceEquals(bo, bindingObject));
             bindingObject.UnMap();
             View.RemoveMapping(bindingObject);
         }

@@ -244,7 +244,15 @@ namespace Cysalix.DataExchange.Views.ColumnMapping.Tabs
         /// </summary>
         public void UnMap(BindingObject bindingObject)
         {
-            bindingObjects.Remove(bindingObject);
+            // Removed by reference, as two empty rows are equal by value.
+            for (int i = 0; i < bindingObjects.Count; i++)
+            {
+                if (ReferenceEquals(bindingObjects[i], bindingObject))
+                {
+                    bindingObjects.RemoveAt(i);
+                    break;
+                }
+            }
             bindingObject.UnMap();
         }
 

@@ -68,6 +68,8 @@ namespace Cysalix.Controls.DataExchange.DomainObjectViewer
         internal void AddTabPage(object control, string title)
         {
             DomainObjectViewerUserControl viewer = (DomainObjectViewerUserControl)control;
+            // A viewer that already sits on a page keeps that page.
+            if (viewer.Parent is XtraTabPage) return;
             XtraTabPage page = xtraTabControl1.TabPages.Add(title);
             viewer.Dock = System.Windows.Forms.DockStyle.Fill;
             page.Controls.Add(viewer);
@@ -84,6 +86,14 @@ namespace Cysalix.Controls.DataExchange.DomainObjectViewer
             xtraTabControl1.TabPages.Remove(page);
             // The grid is taken out of the error manager before it is disposed.
             this.errorManager.RemoveComponent(viewer.Grid);
+            foreach (var pair in controlDictionary)
+            {
+                if (pair.Value == viewer)
+                {
+                    controlDictionary.Remove(pair.Key);
+                    break;
+                }
+            }
             viewer.Dispose();
             page.Dispose();
         }

@@ -14,6 +14,8 @@ namespace Cysalix.Controls.DataExchange.Wizards.Pages
 
         private DataExchangeWizardBase wizard { get { return (DataExchangeWizardBase)Wizard; } }
 
+        private bool tablePagesAdded;
+
         public TargetDataContainerPreviewPagePresenter(DataExchangeWizardBase wizard)
             : this(new DataContainerViewerUserControl(), wizard)
         { }
@@ -63,9 +65,13 @@ namespace Cysalix.Controls.DataExchange.Wizards.Pages
             IDataContainer target = wizard.DataContext.TargetStrategy.DataContainer;
             // Every target table gets its own page. Unmapped parts are hidden afterwards, not left
             // out.
-            foreach (ITable targetTable in target.Tables)
+            if (!tablePagesAdded)
             {
-                MainControl.AddTablePage(targetTable);
+                foreach (ITable targetTable in target.Tables)
+                {
+                    MainControl.AddTablePage(targetTable);
+                }
+                tablePagesAdded = true;
             }
 
             HideUnmappedColumns(target);

@@ -279,10 +279,10 @@ namespace Cysalix.Controls.GridControlExport
                         // exactly; any other caption falls to the file-name-only cast, which fails
                         // for the Excel delegates.
                         case "Excel 97-2003 Workbook (*.xls)":
-                            ((ExportToFileXls)_exportToFileMethod).Invoke(filename, new XlsExportOptions(_useNativeFormat? TextExportMode.Text : TextExportMode.Value));
+                            ((ExportToFileXls)_exportToFileMethod).Invoke(filename, new XlsExportOptions(_useNativeFormat? TextExportMode.Value : TextExportMode.Text));
                             break;
                         case "Excel Workbook (*.xlsx)":
-                            ((ExportToFileXlsx)_exportToFileMethod).Invoke(filename, new XlsxExportOptions(_useNativeFormat ? TextExportMode.Text : TextExportMode.Value));
+                            ((ExportToFileXlsx)_exportToFileMethod).Invoke(filename, new XlsxExportOptions(_useNativeFormat ? TextExportMode.Value : TextExportMode.Text));
                             break;
                         default:
                             ((ExportToFile)_exportToFileMethod).Invoke(filename);

@@ -75,6 +75,10 @@ namespace Cysalix.Controls.NumericTextBox
             }
 
             string[] options = getFormats(format);
+            if (options.Length == 0)
+            {
+                return value.ToString();
+            }
             string baseProvider = "f";
             
             //set precision

@@ -393,7 +393,9 @@ namespace MyData.GIS.MapXtreme
                     MapInfo.Data.IResultSetFeatureCollection rsFeatureCollection = miDB.SelectAsset(
                         assetCategoryMapInfoTable, assetID);
 
-                    if (rsFeatureCollection != null)
+                    // An empty result is handled as no features: the view state and the info
+                    // pane are reset below.
+                    if (rsFeatureCollection != null && rsFeatureCollection.Count > 0 && rsFeatureCollection[0] != null)
                     {
                         hasFeatures = true;
                         MapInfo.Mapping.Map map = _mapControl.AssetMap.mapControl.Map;
@@ -403,17 +405,6 @@ namespace MyData.GIS.MapXtreme
 
                         // Select features
                         MapInfo.Engine.Session.Current.Selections.DefaultSelection.Add(rsFeatureCollection);
-                        // The selection is already replaced at this point; an empty result resets
-                        // the view and info pane and re-adds the handlers before returning.
-                        if (rsFeatureCollection.Count == 0 || rsFeatureCollection[0] == null)
-                        {
-                            SetViewState();
-                            MapInfo.Engine.Session.Current.Selections.DefaultSelection.Clear();
-                            _mapControl.AssetInformation.DisableReverseLinkButton();
-                            SetAssetInformationFields(assetCategory, assetID, false);
-                            AddHandlers();
-                            return;
-                        }
 
                         // Set the map's zoom (only if selections have been made)
                         Feature feature = rsFeatureCollection[0];

@@ -24,6 +24,8 @@ namespace MyData.Components.SummaryFieldConfig.SummaryFieldConfigControl.Model
     [HasSelfValidation]
     public class SummaryFieldConfiguration : ISummaryFieldConfiguration, ISupportValidation
     {
+        private const string NoResultError = "Error: No Result returned or result is null; for specified function.Please check the function definition in Database.";
+
         /// <summary>
         /// Empty until ValidateFunctionMembers finds an OUT parameter for the function; while
         /// empty, ExecuteFieldFunction never runs the query.
@@ -167,7 +169,7 @@ namespace MyData.Components.SummaryFieldConfig.SummaryFieldConfigControl.Model
                             // error rather than formatted.
                             var scalarValue = objCommand.ExecuteScalar();
                             executedfunctionResult = scalarValue == null || scalarValue == DBNull.Value
-                                ? "Error: No Result returned or result is null; for specified function.Please check the function definition in Database."
+                                ? NoResultError
                                 : ApplyFormattingStyle(scalarValue.ToString());
                         }
                         catch (Exception ex)
@@ -200,7 +202,7 @@ namespace MyData.Components.SummaryFieldConfig.SummaryFieldConfigControl.Model
             }
             if (formattedResult == null)
             {
-                formattedResult = string.Format("Error: No Result returned or result is null; for specified function.Please check the function definition in Database.");
+                formattedResult = NoResultError;
             }
 
             return formattedResult;

@@ -118,6 +118,8 @@ namespace Cysalix.Controls.ProgressControl.Multiple
         private void _backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             bool processResult;
+            _progressItemResult.Result = true;
+            _progressItemResult.Message = null;
 
             // Items run strictly in array order. The first step that returns false or throws ends
             // the loop, and the remaining steps never run.
@@ -228,6 +230,7 @@ namespace Cysalix.Controls.ProgressControl.Multiple
             // IsBusy as true.
             Completed = true;
             _isBusy = false;
+            FirePropertyChanged("IsBusy");
             // This is reached only for errors thrown outside the per-step try block.
             if (e.Error != null)
                 MessageBox.Show(e.Error.Message, "Error occured", MessageBoxButtons.OK,MessageBoxIcon.Hand);
@@ -250,12 +253,13 @@ namespace Cysalix.Controls.ProgressControl.Multiple
         }
         
         /// <summary>
-        /// The result is never reset, so a second run starts from whatever the previous run left in
-        /// ProgressItemResult. RunWorkerAsync throws if the worker is still running.
+        /// ProgressItemResult is reset when each run starts on the worker. RunWorkerAsync throws if
+        /// the worker is still running.
         /// </summary>
         public void Execute()
         {
             _isBusy = true;
+            FirePropertyChanged("IsBusy");
             _backgroundWorker.RunWorkerAsync();            
         }
 

@@ -311,9 +311,8 @@ namespace Cysalix.Controls.Toolkit
                 {
                     throw new ArgumentException(INVALID_ITEM_TYPE_ERROR_MESSAGE);
                 }
-                // Writes straight to innerList, so the dictionary still maps the old item's
-                // control.
-                innerList[index] = (value as FocusableControlDescriptor);
+                // Goes through the typed indexer so the dictionary follows the replaced item.
+                this[index] = (value as FocusableControlDescriptor);
             }
         }
 
@@ -366,8 +365,12 @@ namespace Cysalix.Controls.Toolkit
             // The item is read before CancelNew removes it, because its control is needed to drop
             // the index entry.
             FocusableControlDescriptor item = innerList[itemIndex];
+            int countBefore = innerList.Count;
             innerList.CancelNew(itemIndex);
-            controlIndexDictionary.Remove(item.Control);
+            if (innerList.Count < countBefore)
+            {
+                controlIndexDictionary.Remove(item.Control);
+            }
         }
 
         /// <summary>
@@ -473,8 +476,11 @@ namespace Cysalix.Controls.Toolkit
 
             set
             {
-                // Writes straight to innerList without touching the dictionary.
+                // Replaces the item in innerList and moves the dictionary entry to the new control.
+                FocusableControlDescriptor old = innerList[index];
                 innerList[index] = value;
+                controlIndexDictionary.Remove(old.Control);
+                controlIndexDictionary[value.Control] = value;
             }
         }
 

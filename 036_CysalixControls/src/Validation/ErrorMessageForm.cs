@@ -45,6 +45,16 @@ namespace Cysalix.Controls.Validation {
         }
 
         /// <summary>
+        /// Only a user close stays cancelled; shutdown and owner closes proceed.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e) {
+            base.OnFormClosing(e);
+            if (e.CloseReason != CloseReason.UserClosing) {
+                e.Cancel = false;
+            }
+        }
+
+        /// <summary>
         /// This hides Form.Close only for calls made through this type. A call through a Form
         /// reference still reaches OnClosing, which hides the window the same way.
         /// </summary>

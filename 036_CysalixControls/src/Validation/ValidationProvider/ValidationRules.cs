@@ -93,7 +93,7 @@ namespace Cysalix.Controls.Validation.ValidationProvider
             var parameters = ValidationUtilities.GetRuleParameters(rule);
             // Returns null when the rule has no parameters, leaving conversion to ConvertValue
             // with no target type.
-            return (parameters.Length == 0 ? null : parameters[0].GetType());
+            return (parameters.Length == 0 || parameters[0] == null ? null : parameters[0].GetType());
         }
 
         #endregion

@@ -85,7 +85,7 @@ namespace MyData.GIS.Dekho
 
                 // The first mapping whose layer name matches exactly wins. The comparison is
                 // case-sensitive, and an empty string is returned when nothing matches.
-                foreach (DekhoAssetCategoryMapping mapping in gisProductInstance.AssetCategoryMappings.Where(mapping => mapping.LayerName.Equals(gisLayer)))
+                foreach (DekhoAssetCategoryMapping mapping in gisProductInstance.AssetCategoryMappings.Where(mapping => mapping.LayerName != null && mapping.LayerName.Equals(gisLayer)))
                 {
                     return mapping.AssetCategory;
                 }

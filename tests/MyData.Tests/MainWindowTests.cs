@@ -260,6 +260,29 @@ namespace MyData.Tests
         /// Runs a job on the window thread, so that a deadlock fails the test, not hangs it: the thread is interrupted
         /// after 30 s; one waiting where no interrupt reaches it (log4net takes its locks in finally blocks) ends the run.
         /// </summary>
+        /// <summary>
+        /// Delete Asset Category Data's Delete, enabled as Yes to Continue's confirmation does; the progress
+        /// window is closed once the worker has told its end and reset the view. Returns the first message box.
+        /// </summary>
+        private static string Delete(Form view)
+        {
+            var delete = All(view).OfType<SimpleButton>().Single(button => button.Name == "btnDelete");
+            var info = All(view).Single(control => control.Name == "lblInfo");
+            delete.Enabled = true;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    var progress = Application.OpenForms.OfType<RichProgressDialogueWithLogger>().FirstOrDefault(form => form.Visible);
+                    if (progress == null || info.Text != "Please select an Asset Category you want to delete the data.") return;
+                    timer.Stop();
+                    progress.Close();
+                };
+                timer.Start();
+                return MessageBoxes.Capture(() => Bounded(delete.PerformClick)).First().Key;
+            }
+        }
+
         private static void Bounded(Action job)
         {
             var windowThread = System.Threading.Thread.CurrentThread;
@@ -328,23 +351,7 @@ namespace MyData.Tests
                             optional.SetItemChecked(i, true);
                             typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(optional, new object[] { EventArgs.Empty });
                         }
-                    // Yes to Continue's confirmation enables Delete; the progress window is closed once the worker
-                    // has told its end and reset the view
-                    var delete = All(view).OfType<SimpleButton>().Single(button => button.Name == "btnDelete");
-                    var info = All(view).Single(control => control.Name == "lblInfo");
-                    delete.Enabled = true;
-                    using (var timer = new Timer { Interval = 100 })
-                    {
-                        timer.Tick += delegate
-                        {
-                            var progress = Application.OpenForms.OfType<RichProgressDialogueWithLogger>().FirstOrDefault(form => form.Visible);
-                            if (progress == null || info.Text != "Please select an Asset Category you want to delete the data.") return;
-                            timer.Stop();
-                            progress.Close();
-                        };
-                        timer.Start();
-                        return MessageBoxes.Capture(() => Bounded(delete.PerformClick)).First().Key;
-                    }
+                    return Delete(view);
                 });
                 Assert.Equal("Deletion Success", shown);
                 Assert.Equal(appenders, LogManager.GetRepository().GetAppenders());
@@ -358,6 +365,37 @@ namespace MyData.Tests
                                                      string.Join(" ", new[] { "Fleet", "Fleet_archived", "SubAssets WHERE childName = 'Fleet'", "ScalingRanges WHERE ruleID = 2", "ScalingRaws WHERE ruleID = 2" }.Select(count)));
                 Assert.Equal(new[] { "Fleet" }, Directory.GetDirectories(Path.Combine(MDUtilities.MDPSharedDirPath, "SearchProfiles", "AdvancedSearch")).Select(Path.GetFileName));
             }, sql);
+        }
+
+        /// <summary>
+        /// The same dialog: Delete, enabled by the confirmation for Fleet, is off again once Bridges is chosen;
+        /// an optional item ticked and then unticked (Combo box Items) is not deleted with Bridges' data.
+        /// </summary>
+        [Fact]
+        public void DeleteAssetCategoryDataAsksAgainForAnotherCategoryAndKeepsWhatIsUnticked()
+        {
+            WithMainWindow((window, database) =>
+            {
+                Dialog(MenuItem(window, "deleteAssetCategoryDataToolStripMenuItem"), "Delete Asset Category data", view =>
+                {
+                    var combo = All(view).OfType<ComboBoxEdit>().Single();
+                    var delete = All(view).OfType<SimpleButton>().Single(button => button.Name == "btnDelete");
+                    combo.SelectedItem = combo.Properties.Items.OfType<IAssetCategoryMetadata>().Single(category => category.Identifier == "Fleet");
+                    delete.Enabled = true; // Yes to Continue's confirmation
+                    combo.SelectedItem = combo.Properties.Items.OfType<IAssetCategoryMetadata>().Single(category => category.Identifier == "Bridges");
+                    Assert.False(delete.Enabled);
+
+                    var optional = All(view).OfType<CheckedListBoxControl>().Single(list => list.Name == "clbOptionalMyDataItems");
+                    optional.SelectedIndex = 0;
+                    foreach (bool tick in new[] { true, false })
+                    {
+                        optional.SetItemChecked(0, tick);
+                        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(optional, new object[] { EventArgs.Empty });
+                    }
+                    return Delete(view);
+                });
+                Assert.Equal("1, 0", Query(database, "SELECT COUNT(*) FROM ComboBoxItems WHERE parentFormName = 'Bridges'") + ", " + Query(database, "SELECT COUNT(*) FROM Bridges"));
+            }, "INSERT INTO Bridges (uniqueID) VALUES (1)", "INSERT INTO ComboBoxItems VALUES ('Bridges', 'zoneMDCB', 'North')");
         }
 
         /// <summary>

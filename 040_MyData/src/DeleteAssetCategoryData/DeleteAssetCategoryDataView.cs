@@ -123,6 +123,10 @@ namespace MyData.DeleteAssetCategoryData
                 // always adds first.
                 _presenter.DefaultAssetCategory = null;
 
+                btnContinue.Enabled = false;
+
+                btnDelete.Enabled = false;
+
                 ToggleEditiblityOflayoutGroups(false);
             }
             else
@@ -141,6 +145,8 @@ namespace MyData.DeleteAssetCategoryData
 
                     //Enable the Button
                     btnContinue.Enabled = true;
+
+                    btnDelete.Enabled = false;
 
                     //Clear the Deletion Status Label
                     lblDeletionStatus.Text = string.Empty;
@@ -428,7 +434,7 @@ namespace MyData.DeleteAssetCategoryData
 
         /// <summary>
         /// Method that is triggered when the List Box Item is clicked.
-        /// Adds the selected item to the List of Delection if not already there.
+        /// Adds the selected item to the List of Delection when checked and not already there, and removes it when unchecked.
         /// </summary>
         private void clbOptionalMyDataItems_Click(object sender, EventArgs e)
         {
@@ -438,15 +444,18 @@ namespace MyData.DeleteAssetCategoryData
             {
                 //Check if already contains the value.
                 if (!string.IsNullOrEmpty(clbOptionalMyDataItems.SelectedItem.ToString())
+                    && clbOptionalMyDataItems.GetItemChecked(clbOptionalMyDataItems.SelectedIndex)
                     && !lstAssetRegisterItemsToBeDeleted.Contains((string)((DevExpress.XtraEditors.Controls.ListBoxItem)clbOptionalMyDataItems.SelectedItem).Value))
                     lstAssetRegisterItemsToBeDeleted.Add((string)((DevExpress.XtraEditors.Controls.ListBoxItem)clbOptionalMyDataItems.SelectedItem).Value);
+                else if (!clbOptionalMyDataItems.GetItemChecked(clbOptionalMyDataItems.SelectedIndex))
+                    lstAssetRegisterItemsToBeDeleted.Remove((string)((DevExpress.XtraEditors.Controls.ListBoxItem)clbOptionalMyDataItems.SelectedItem).Value);
             }
 
         }
 
         /// <summary>
         /// Method that is triggered when the List Box Item is clicked.
-        /// Adds the selected item to the List of Delection if not already there.
+        /// Adds the selected item to the List of Delection when checked and not already there, and removes it when unchecked.
         /// </summary>
         private void clbOptionalWorkManagementItems_Click(object sender, EventArgs e)
         {
@@ -454,8 +463,11 @@ namespace MyData.DeleteAssetCategoryData
             {
                 //Check if already contains the value.
                 if (!string.IsNullOrEmpty(clbOptionalWorkManagementItems.SelectedItem.ToString())
+                    && clbOptionalWorkManagementItems.GetItemChecked(clbOptionalWorkManagementItems.SelectedIndex)
                     && !lstWorkManagementItemsToBeDeleted.Contains((string)((DevExpress.XtraEditors.Controls.ListBoxItem)clbOptionalWorkManagementItems.SelectedItem).Value))
                     lstWorkManagementItemsToBeDeleted.Add((string)((DevExpress.XtraEditors.Controls.ListBoxItem)clbOptionalWorkManagementItems.SelectedItem).Value);
+                else if (!clbOptionalWorkManagementItems.GetItemChecked(clbOptionalWorkManagementItems.SelectedIndex))
+                    lstWorkManagementItemsToBeDeleted.Remove((string)((DevExpress.XtraEditors.Controls.ListBoxItem)clbOptionalWorkManagementItems.SelectedItem).Value);
             }
         }
 

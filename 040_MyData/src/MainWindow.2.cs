@@ -157,9 +157,15 @@ namespace MyData
                 return;
             }
 
-            // A non-numeric value makes int.Parse throw here, because only null and empty are
-            // handled above.
-            int timeInMinutes = int.Parse(timeInMinutesString);
+            // A non-numeric value turns the timer off and warns the user, as an out-of-range
+            // number does.
+            int timeInMinutes;
+            if (!int.TryParse(timeInMinutesString, out timeInMinutes))
+            {
+                Refreshtimer.Enabled = false;
+                MessageBox.Show(this, @"Please use valid time interval for Core.RefreshInterval in Varible Manager", @"Invalid Refresh Time Interval", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             switch (timeInMinutes)
             {

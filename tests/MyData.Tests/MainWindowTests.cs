@@ -399,6 +399,19 @@ namespace MyData.Tests
         }
 
         /// <summary>
+        /// A refresh interval in the Variable Manager that is no number turns the main window's refresh off
+        /// with a warning as the window loads, as one out of range does.
+        /// </summary>
+        [Fact]
+        public void ARefreshIntervalThatIsNoNumberTurnsTheRefreshOffWithAWarning()
+        {
+            var shown = MessageBoxes.Capture(() => WithMainWindow((window, database) =>
+                Assert.False(((Timer)typeof(MainWindow).GetField("Refreshtimer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window)).Enabled),
+                "INSERT INTO VariableManager VALUES ('Core.RefreshInterval', 'ten')"));
+            Assert.Contains(shown, box => box.Key == "Invalid Refresh Time Interval");
+        }
+
+        /// <summary>
         /// A booking made in the booking form and a customer request saved from its detail screen are read
         /// back once the program's services start again on the same database; that start's main window load
         /// finds a bridge stored as a work-management asset through its asset lookup, over the table the

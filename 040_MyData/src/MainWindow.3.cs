@@ -135,8 +135,8 @@ namespace MyData
                 
                 if (dialogResult2 == DialogResult.OK)
                 {
-                    // The main window is disabled while the archive runs. onComplete always
-                    // re-enables it, whatever the outcome.
+                    // The main window is disabled while the archive runs. It is re-enabled
+                    // whatever the outcome, even if the archive setup throws.
                     Win32API.EnableWindow(Handle, false);
 
 
@@ -146,7 +146,14 @@ namespace MyData
 
                     // createPreRevalArchives shows a modal progress dialog, so onComplete runs
                     // only after that dialog closes.
-                    createPreRevalArchives();
+                    try
+                    {
+                        createPreRevalArchives();
+                    }
+                    finally
+                    {
+                        Win32API.EnableWindow(Handle, true);
+                    }
 
                     onComplete();
                 }
@@ -375,9 +382,17 @@ namespace MyData
                 string[] missingClose1Categories = MissingClose1Categories();
 
                 // A null result means the worker ended without assigning the array, for example
-                // because DoWork threw. That case is let through to the wizard as if nothing were
-                // missing.
-                if (missingClose1Categories != null && missingClose1Categories.Count() > 0)
+                // because DoWork threw. That case stops the close with an error.
+                if (missingClose1Categories == null)
+                {
+                    _messageService.ShowMessage(this, "Error", "Unable to check close 1 data in the asset categories",
+                                                                 MessageBoxButtons.OK, MessageBoxIcon.Error,
+                                                                 MessageBoxDefaultButton.Button1);
+
+                    return;
+                }
+
+                if (missingClose1Categories.Count() > 0)
                 {
                     _messageService.ShowMessage(this, "Error", "Missing close 1 data in some asset categories",
                                                                  MessageBoxButtons.OK, MessageBoxIcon.Error,
@@ -537,6 +552,11 @@ namespace MyData
         /// </summary>
         private void missingClose1CategoriesBGWorker_Completed(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                _log.Error("Checking close 1 data failed", e.Error);
+            }
+
             missingClose1ProgressForm.Close();
             missingClose1ProgressForm.Dispose();
             missingClose1ProgressForm = null;

@@ -154,10 +154,10 @@ namespace MyData.ServiceTool.ExportAssociation
             {
                 //Get asset list item for this association (fast since it will only access cached objects simultaneously)
                 var assetCategoryListPresenterForAssociation = _assetNavigationService.AssetCategoryListPresenters.FirstOrDefault(p => p.Metadata.Identifier == node.CategoryIdentifier);
-                // A category missing from the navigation service stops the whole pass, so later
-                // nodes keep no assetID.
+                // A category missing from the navigation service skips only this node, which
+                // keeps no assetID.
                 if(assetCategoryListPresenterForAssociation == null)
-                    return;
+                    continue;
                 // FindRows needs the view sorted on the searched column, so the sort is set before
                 // each search by uniqueID.
                 assetCategoryListPresenterForAssociation.Data.DefaultView.Sort = "uniqueID ASC";

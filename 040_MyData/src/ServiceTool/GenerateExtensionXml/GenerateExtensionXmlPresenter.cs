@@ -40,7 +40,7 @@ namespace MyData.ServiceTool.GenerateExtensionXml
                 }
             }
 
-            _extensionXmlLoaderMap = new Dictionary<string, IExtensionXmlLoader>();
+            _extensionXmlLoaderMap = new Dictionary<string, IExtensionXmlLoader>(System.StringComparer.OrdinalIgnoreCase);
             _extensionXmlLoaderMap.Add(".csv", new OsaAttributeMapLoader());
         }
 

@@ -49,7 +49,7 @@ namespace MyData.ServiceTool.GenerateFieldSchema
                 }
             }
 
-            _fieldSchemaLoaderMap = new Dictionary<string, IFieldSchemaLoader>();
+            _fieldSchemaLoaderMap = new Dictionary<string, IFieldSchemaLoader>(StringComparer.OrdinalIgnoreCase);
             _fieldSchemaLoaderMap.Add(".xml", new MyDataFieldSchemaLoader());
             _fieldSchemaLoaderMap.Add(".csv", new OsaAttributeMapLoader());
         }   
@@ -99,7 +99,7 @@ namespace MyData.ServiceTool.GenerateFieldSchema
         private IFieldSchemaLoader GetLoader(string filename)
         {
             var ext = System.IO.Path.GetExtension(filename);
-            // The extension keeps its leading dot and must match a key exactly, so ".XML" or a
+            // The extension keeps its leading dot and must match a key, ignoring case, so a
             // name without an extension finds no loader and throws.
             if (string.IsNullOrEmpty(ext) || !_fieldSchemaLoaderMap.ContainsKey(ext))
             {

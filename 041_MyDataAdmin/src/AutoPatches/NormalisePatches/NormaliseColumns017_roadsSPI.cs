@@ -53,7 +53,7 @@ namespace MyData.Admin.AutoPatches.NormalisePatches
 
 
             //ensure if pavement is missing items those items are added
-            PatchHelper.InsertMissingComboItems(this.SqlQueryCommand, "SealedRoads", "pavementSPIMDCB", "*","superStructureSPI");
+            PatchHelper.InsertMissingComboItems(this.SqlQueryCommand, "SealedRoads", "pavementSPIMDCB", "*","pavementSPI");
             PatchHelper.InsertMissingComboItems(this.SqlQueryCommand, "SealedRoads", "pavementSubbaseSPIMDCB", "*", "pavementSubbaseSPI");
             PatchHelper.InsertMissingComboItems(this.SqlQueryCommand, "SealedRoads", "surfaceSPIMDCB", "*", "surfaceSPI");
             PatchHelper.InsertMissingComboItems(this.SqlQueryCommand, "SealedRoads", "formationSPIMDCB", "*", "formationSPI");

@@ -436,7 +436,7 @@ namespace MyData.Admin.AutoPatches.NormalisePatches
             SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsInfrastructure_archived", "utilisationCondition", "utilisationHolisticRaw", true, false));
             SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsInfrastructure_archived", "safetyCondition", "safetyHolisticRaw", true, false));
             SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsInfrastructure_archived", "equitableAccessCondition", "equitableAccessHolisticRaw", true, false));
-            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("//BuildingsInfrastructure_archived", "fatigueFactor", "fatigueFactorHolisticRaw", true, false));
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsInfrastructure_archived", "fatigueFactor", "fatigueFactorHolisticRaw", true, false));
             SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsMarketValue_archived", "functionalityLevel", "functionalityHolisticRaw", true, false));
             SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsMarketValue_archived", "capacityLevel", "capacityHolisticRaw", true, false));
             SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsMarketValue_archived", "aestheticsLevel", "aestheticsHolisticRaw", true, false));

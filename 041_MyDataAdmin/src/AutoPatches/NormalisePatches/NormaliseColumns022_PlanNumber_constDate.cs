@@ -50,7 +50,8 @@ namespace MyData.Admin.AutoPatches.NormalisePatches
 
             // The archive tables mirror the live tables with an _archived suffix and must get the
             // same mappings, or archived rows would keep values only in the old columns.
-            // BuildingsInfrastructure has no archived entry here.
+            // BuildingsInfrastructure_archived uses propertyPlanNum as its old column, like the live table.
+            SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BuildingsInfrastructure_archived","propertyPlanNum","planNumber"));
             SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BusStop_archived","actionYear","actionProposedYear"));            
             SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Footpaths_archived","proposedYear","actionProposedYear"));            
             SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("Fleet_archived","mechanic","rater"));            

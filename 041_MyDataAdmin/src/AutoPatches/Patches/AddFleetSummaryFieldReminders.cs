@@ -43,7 +43,7 @@ namespace MyData.Admin.AutoPatches.Patches
    
                DECLARE @strDate varchar(20) = (SELECT CONVERT(VARCHAR(11), @date, 106) AS [DD MON YYYY])
 
-               DECLARE @ret varchar(254) = @strDate + ' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')'
+               DECLARE @ret varchar(254) = @strDate + ISNULL(' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')', '')
     
                -- Return output 
                RETURN @ret;  
@@ -88,7 +88,7 @@ namespace MyData.Admin.AutoPatches.Patches
    
                DECLARE @strDate varchar(20) = (SELECT CONVERT(VARCHAR(11), @date, 106) AS [DD MON YYYY])
 
-               DECLARE @ret varchar(254) = @strDate + ' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')'
+               DECLARE @ret varchar(254) = @strDate + ISNULL(' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')', '')
     
                -- Return output 
                RETURN @ret; 
@@ -128,7 +128,7 @@ namespace MyData.Admin.AutoPatches.Patches
    
                DECLARE @strDate varchar(20) = (SELECT CONVERT(VARCHAR(11), @date, 106) AS [DD MON YYYY])
 
-               DECLARE @ret varchar(254) = @strDate + ' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')'
+               DECLARE @ret varchar(254) = @strDate + ISNULL(' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')', '')
     
                -- Return output 
                RETURN @ret; 
@@ -164,7 +164,7 @@ namespace MyData.Admin.AutoPatches.Patches
    
                DECLARE @strDate varchar(20) = (SELECT CONVERT(VARCHAR(11), @date, 106) AS [DD MON YYYY])
 
-               DECLARE @ret varchar(254) = @strDate + ' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')'
+               DECLARE @ret varchar(254) = @strDate + ISNULL(' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')', '')
     
                -- Return output 
                RETURN @ret; 
@@ -200,7 +200,7 @@ namespace MyData.Admin.AutoPatches.Patches
    
                DECLARE @strDate varchar(20) = (SELECT CONVERT(VARCHAR(11), @date, 106) AS [DD MON YYYY])
 
-               DECLARE @ret varchar(254) = @strDate + ' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')'
+               DECLARE @ret varchar(254) = @strDate + ISNULL(' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')', '')
     
                -- Return output 
                RETURN @ret; 
@@ -236,7 +236,7 @@ namespace MyData.Admin.AutoPatches.Patches
    
                DECLARE @strDate varchar(20) = (SELECT CONVERT(VARCHAR(11), @date, 106) AS [DD MON YYYY])
 
-               DECLARE @ret varchar(254) = @strDate + ' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')'
+               DECLARE @ret varchar(254) = @strDate + ISNULL(' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')', '')
     
                -- Return output 
                RETURN @ret; 

@@ -36,7 +36,7 @@ namespace MyData.Admin.AutoPatches.Patches
             ");
 
             // Example: a date 5 days ahead gives "DD MON YYYY (Due in 1 Week)". A date more than
-            // 90 days ahead matches no CASE branch, so the concatenation yields NULL.
+            // 90 days ahead matches no CASE branch, so only the date is returned.
             SqlQueryCommand.Add(
 @"CREATE FUNCTION [dbo].[fnMYD_Fleet_InspectionDate](@CategoryIdentifier varchar(50), @CurrentTableName varchar(50),@ArchiveTableName varchar(50), @UniqueID int ,@ArchiveTimestamp datetime) 
             RETURNS varchar(254)  
@@ -49,7 +49,7 @@ namespace MyData.Admin.AutoPatches.Patches
    
                DECLARE @strDate varchar(20) = (SELECT CONVERT(VARCHAR(11), @date, 106) AS [DD MON YYYY])
 
-               DECLARE @ret varchar(254) = @strDate + ' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')'
+               DECLARE @ret varchar(254) = @strDate + ISNULL(' (' + CASE WHEN @diff < 0 THEN 'Expired' WHEN @diff <=1 THEN 'Due Today' WHEN @diff <= 7 THEN 'Due in 1 Week' WHEN @diff <= 30 THEN 'Due in 1 Month' WHEN @diff <= 90 THEN 'Due in 3 Months' END +')', '')
     
                -- Return output 
                RETURN @ret; 

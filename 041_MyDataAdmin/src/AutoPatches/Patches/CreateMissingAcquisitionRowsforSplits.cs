@@ -190,6 +190,11 @@ namespace MyData.Admin.AutoPatches.Patches
                         var acquisitionRowTimestamp = isValidTo
                                                           ? fromTimestampValue.AddMilliseconds(MILLISECONDS_DIFFERENCE_FOR_CHILD)
                                                           : valuationPeriodLastDayMidNight983Ms.AddMilliseconds(MILLISECONDS_DIFFERENCE_FOR_CHILD);
+                        if (parentArchicedRow == null)
+                        {
+                            Logger.Error("Parent ID : " + parentUniqueId + " doesn't have an archive row in Category : " + parentAssetCategory.Identifier);
+                            continue;
+                        }
                         CreateArchiveRow(childAssetCategory, childAssetRow, parentArchicedRow, acquisitionRowTimestamp, parentDisposedDate,connection);
 
                         #endregion  

@@ -25,8 +25,8 @@ namespace MyData.Admin.AutoPatches.Patches
             // skipped when the column is missing.
             this.SqlQueryCommand.Add(@"IF EXISTS (Select * from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = 'FleetLubricationStatus' and COLUMN_NAME='accUnit')
 			BEGIN
-            UPDATE [FleetLubricationStatus] SET [accUnit] = NULL where ISNUMERIC([accUnit]) <> 1;
-            ALTER TABLE [FleetLubricationStatus] ALTER COLUMN [accUnit] FLOAT
+            EXEC('UPDATE [FleetLubricationStatus] SET [accUnit] = NULL where ISNUMERIC([accUnit]) <> 1');
+            EXEC('ALTER TABLE [FleetLubricationStatus] ALTER COLUMN [accUnit] FLOAT')
             END");
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -24,6 +25,12 @@ using MyData.Core.Preferences.View;
 using Cysalix.Data.Database;
 using MyData.Admin.Services;
 using MyData.Components.Security;
+using MyData.Admin.AutoPatches.Patches;
+using MyData.Components.AssetRegister.Archive;
+using MyData.Components.Component;
+using MyData.Components.Services;
+using MyData.Components.ValuationPeriod;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Tests
@@ -414,6 +421,49 @@ namespace MyData.Tests
             Func<string, int> position = name => patches.FindIndex(patch => patch.GetType().Name == name);
             Assert.True(position("NormaliseColumns015_intersections") < position("MigrateBridgeServicePotentialIndex"));
             Assert.True(position("MigrateBridgeServicePotentialIndex") < position("NormaliseColumns017_roadsSPI"));
+        }
+
+        /// <summary>
+        /// The upgrade's split patch, built as the install builds it, over SQLite read as SQL Server: a
+        /// bridge acquired and valued on 1 August 2023 is split on 1 September. The child's archive that
+        /// the patch adds at the parent's August archive takes the parent's dates, as the child's other
+        /// rows now do, not the split date.
+        /// </summary>
+        [Fact]
+        public void TheSplitPatchDatesTheChildsNewArchiveAsItsParentNotAtTheSplit()
+        {
+            var xml = new XmlResourceService(AppDomain.CurrentDomain.BaseDirectory);
+            var register = new AssetRegisterService(new AssetIndexXmlCacheParser(new AssetIndexXmlPhase2Parser(new AssetIndexXmlPhase1Parser(xml), xml, new ControlBuilderService())));
+            string columns = string.Join(", ", register.GetAssetCategoryByIdentifier("Bridges").DataMetadata.ToDataTable().Columns.Cast<DataColumn>()
+                .Where(column => column.ColumnName != "uniqueID").Select(column => column.ColumnName + (column.DataType == typeof(byte[]) ? " BLOB" : "")));
+            var database = new DatabaseService("Data Source=" + Path.Combine(Folder(), "myData.db") + ";Initial Catalog=myData") { ProviderType = "MyData.Tests.SqlServerOnSqlite" };
+            using (var connection = database.CreateConnection())
+            {
+                connection.Open();
+                foreach (string sql in new[] {
+                    "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, " + columns + ")",
+                    "CREATE TABLE Bridges_archived (uniqueID, " + columns + ", _Timestamp DATETIME, PRIMARY KEY (uniqueID, _Timestamp))",
+                    ShippedSchema.Table("ValuationPeriods"), "INSERT INTO ValuationPeriods (startDate, closed) VALUES ('2023-07-01 00:00:00', 0)",
+                    ShippedSchema.Table("SubAssets"), "INSERT INTO SubAssets VALUES ('Bridges', 1, 'Bridges', 2, 1, '2023-09-01 10:00:00', 40)",
+                    "INSERT INTO Bridges (uniqueID, assetID, deckArea, acquisitionDate, valuationDate) VALUES (1, 'BR-1', 100, '2023-08-01 00:00:00', '2023-08-01 00:00:00'), (2, 'BR-1a', 40, '2023-09-01 00:00:00', '2023-09-01 00:00:00')",
+                    "INSERT INTO Bridges_archived (uniqueID, assetID, deckArea, acquisitionDate, valuationDate, _Timestamp) VALUES (1, 'BR-1', 100, '2023-08-01 00:00:00', '2023-08-01 00:00:00', '2023-08-01 12:00:00'), (2, 'BR-1a', 40, '2023-09-01 00:00:00', '2023-09-01 00:00:00', '2023-09-01 10:00:00')" })
+                {
+                    using (var command = connection.CreateCommand())
+                    {
+                        command.CommandText = sql;
+                        command.ExecuteNonQuery();
+                    }
+                }
+                // as the utility sets them up before its install
+                ValuationPeriodManager.Instance = new ValuationPeriodManager(database);
+                FinancialYearHelper.Instance = new FinancialYearHelper(database);
+
+                var patch = new RequiredPatches(register, database).Patches.OfType<MigrateSplitAssetDatatouseitWithoutReevaluating>().Single();
+                Assert.True(patch.Execute(connection));
+
+                var added = new ArchiveHelper(register.GetAssetCategoryByIdentifier("Bridges"), database).GetArchive(2, new DateTime(2023, 8, 1, 12, 0, 0), connection);
+                Assert.Equal(new DateTime(2023, 8, 1), Assert.Single(added.Rows.Cast<DataRow>())["acquisitionDate"]);
+            }
         }
     }
 }

@@ -126,8 +126,11 @@ namespace MyData.Admin.AutoPatches.Patches
 
 
                     DataTable parentAssetDataTable = GetCurrentAssetRow(parentAssetCategory, parentUniqueId);
-                    // Assumes the parent still has a current row; if it does not, the exception is
-                    // caught below and the patch returns false.
+                    if (parentAssetDataTable.Rows.Count == 0)
+                    {
+                        Logger.Error("Parent ID : " + parentUniqueId + " doesn't have a valid Asset Row in Category : " + parentAssetCategory.Identifier);
+                        continue;
+                    }
                     DataRow parentAssetRow = parentAssetDataTable.Rows[0];
                     DateTime fromTimestampValue = parentAssetRow.GetPropertyValue<DateTime>(ColumnNames.DB_TIMESTAMP);
                     var isValidTo = true;

@@ -96,15 +96,21 @@ namespace MyData.Admin.AutoPatches.Patches
                         continue;
                     }
                     var currentChildRow = currentChildAssetData.Rows[0];
-                    var currentParentRow = GetCurrentAssetData(parentAssetCategoryMetadata, parentId).Rows[0];
+                    var currentParentAssetData = GetCurrentAssetData(parentAssetCategoryMetadata, parentId);
+                    if (currentParentAssetData.Rows.Count == 0)
+                    {
+                        Logger.Error(" Parent ID : " + parentId + " doesn't have a valid Asset Row in Category : " + parentAssetCategoryMetadata.Identifier);
+                        continue;
+                    }
+                    var currentParentRow = currentParentAssetData.Rows[0];
                     var parentArchiveDataTable = GetArchiveData(parentAssetCategoryMetadata, parentId);
-                    var childArchiveDataTable = GetArchiveData(parentAssetCategoryMetadata, childId);
 
                     // Order matters here. The current row and the existing archives get the
                     // parent's dates first. CreateChildArchiveRow then reloads the archives from
                     // the database, so it sees those saved changes.
                     UpdateCurrentRow(childAssetCategoryMetadata, currentChildRow, currentParentRow, associationTimeStamp.Date, connection);
                     UpdateArchiveRow(childAssetCategoryMetadata, childId, parentArchiveDataTable.Rows, associationTimeStamp.Date, connection);
+                    var childArchiveDataTable = GetArchiveData(parentAssetCategoryMetadata, childId);
 
                     foreach (DataRow currentParentArchiveRow in parentArchiveDataTable.Rows)
                         CreateChildArchiveRow(childAssetCategoryMetadata, currentChildRow, currentParentArchiveRow, childArchiveDataTable, associationTimeStamp, currentParentRow, connection);
@@ -158,7 +164,7 @@ namespace MyData.Admin.AutoPatches.Patches
             var archiveHelper = new ArchiveHelper(assetCategoryMetadata, _databaseService);
             var childArchiveDataTable = archiveHelper.GetArchives(childId, connection);
             var childArchives = childArchiveDataTable.Rows;
-            DataRow parentArchiveRow = parentArchiveRows[0];
+            DataRow parentArchiveRow = parentArchiveRows.Count > 0 ? parentArchiveRows[0] : null;
             var parentArchiveForAnyValDateFound = false;
             foreach (DataRow currentParentArchiveRow in parentArchiveRows)
             {

@@ -142,8 +142,12 @@ namespace MyData.Admin.AutoPatches.Patches
                                 operationalTimestamp.AddMilliseconds(-9), operationalTimestamp.AddMilliseconds(9), operationalTimestamp),
                                 "_Timestamp", DataViewRowState.CurrentRows))
                     {
-                        // This indexes the first candidate with no check for an empty view, so if
-                        // no archive falls within the window the call throws and the patch stops.
+                        // This indexes the first candidate; if no archive falls within the window
+                        // there is nothing to align for this asset.
+                        if (lastArchives.Count == 0)
+                        {
+                            return;
+                        }
                         DataRowView registerDataRow = (DataRowView)lastArchives[0];
                         registerDataRow["_Timestamp"] = correctTimeStampTime;
 

@@ -125,8 +125,9 @@ namespace MyData.Admin.AutoPatches.Patches
                         using (DataView dataView = new DataView(archivedataTable, string.Format(CultureInfo.InvariantCulture, "_Timestamp >= #{0:o}# AND _Timestamp < #{1:o}#",
                             associationTimestamp.AddMilliseconds(-9), associationTimestamp), "_Timestamp", DataViewRowState.CurrentRows))
                         {
-                            // An empty window makes this index throw, and the catch below passes
-                            // that exception on.
+                            // An empty window has no row to move, so nothing is written.
+                            if (dataView.Count == 0)
+                                return;
                             DataRowView existingRow = dataView[0];
                             existingRow["_Timestamp"] = newTimeStamp;
                             using (ICysalixDataTableHelper dataTableHelper = _cysalixDataTableHelperCreator.CreateDataTableHelper(archivedataTable, ArchiveHelper.archiveColumnChooser, _databaseService))

@@ -37,8 +37,8 @@ namespace MyData.Admin.AutoPatches
             /// </summary>
             public PurgeObsoleteColumns088_SWPropertyConnection()
             {
-                // IgnoreError is false, but any exception thrown below is caught and logged, so a
-                // failure here does not reach the caller.
+                // IgnoreError is false, so any exception thrown below is logged and then passed on
+                // to the caller.
                 IgnoreError = false;
                 try
                 {
@@ -100,6 +100,7 @@ namespace MyData.Admin.AutoPatches
                     // one stay in place. Columns already handled stay purged; nothing is rolled
                     // back.
                     Logger.Error(exception);
+                    throw;
                 }
             }
         }

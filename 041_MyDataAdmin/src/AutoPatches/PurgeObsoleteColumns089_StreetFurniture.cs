@@ -31,7 +31,7 @@ namespace MyData.Admin.AutoPatches
             /// </summary>
             public PurgeObsoleteColumns089_StreetFurniture()
             {
-                // Any error is caught below and only logged, whatever this flag says.
+                // Any error is caught below, logged and then passed on to the caller.
                 IgnoreError = false;
                 try
                 {
@@ -76,6 +76,7 @@ namespace MyData.Admin.AutoPatches
                     // A failure stops the remaining calls, and the columns already purged are not
                     // restored.
                     Logger.Error(exception);
+                    throw;
                 }
             }
         }

@@ -36,8 +36,8 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
         /// </summary>
         public PurgeObsoleteColumns001_Artworks()
         {
-            // Set to false here, yet the catch below logs every exception raised in this
-            // constructor and lets the upgrade carry on.
+            // Set to false here, so the catch below logs every exception raised in this
+            // constructor and then passes it on.
             IgnoreError = false;
 
             try
@@ -101,9 +101,10 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             }
             catch (Exception e)
             {
-                // Logging takes the place of rethrowing, so any failure in this patch leaves it
-                // partly applied and does not stop the upgrade.
+                // The failure is logged and then rethrown, so the upgrade does not treat this
+                // patch as applied.
                 Logger.Error(e);
+                throw;
             }
         }
     }

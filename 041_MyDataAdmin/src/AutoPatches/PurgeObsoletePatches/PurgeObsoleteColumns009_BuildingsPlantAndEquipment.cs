@@ -27,8 +27,8 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
         {
             // This is set before the try block, so it holds even if a later step throws.
             IgnoreError = false;
-            // All the work runs in the constructor. Any exception is caught and logged below, so
-            // constructing this patch never throws from these calls.
+            // All the work runs in the constructor. Any exception is caught and logged below, then
+            // rethrown so constructing this patch fails when one of these calls fails.
             try
             {
                 // The backup table name is derived from the live table name, for example
@@ -67,8 +67,9 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             catch (Exception exc)
             {
                 // A failure stops every remaining call, including the whole archived block. Only
-                // the exception is recorded.
+                // the exception is recorded, then rethrown.
                 Logger.Error(exc);
+                throw;
             }
         }
     }

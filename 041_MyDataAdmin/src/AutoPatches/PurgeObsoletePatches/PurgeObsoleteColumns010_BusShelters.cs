@@ -29,8 +29,8 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             // This is assigned before the try block, so it is in effect even when the first helper
             // call fails.
             IgnoreError = false;
-            // The whole purge runs inside the constructor. Exceptions are logged and swallowed, so
-            // construction itself does not fail from these calls.
+            // The whole purge runs inside the constructor. Exceptions are logged and rethrown, so
+            // construction fails when one of these calls fails.
             try
             {
                 // "BusShelters" becomes "BusShelters_obsolete". The backup name always ends in the
@@ -104,9 +104,10 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             catch (Exception exc)
             {
                 // If any call throws, the remaining calls are skipped, so a failure in the live
-                // block leaves the archived table untouched. Only the exception is written to the
-                // log.
+                // block leaves the archived table untouched. The exception is written to the log
+                // and rethrown.
                 Logger.Error(exc);
+                throw;
             }
         }
     }

@@ -24,7 +24,7 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 
         public PurgeObsoleteColumns016_Creeks()
         {
-            // Does not stop the upgrade here, because every exception below is caught and logged.
+            // Stops the upgrade on error; every exception below is logged and then rethrown.
             IgnoreError = false;
 
             var sql = SqlQueryCommand;
@@ -67,8 +67,9 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             }
             catch (Exception e)
             {
-                // Error is logged and the upgrade continues.
+                // Error is logged and rethrown so the upgrade does not continue.
                 Logger.Error(e);
+                throw;
             }
 
         }

@@ -24,8 +24,8 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 
         public PurgeObsoleteColumns017_Culverts()
         {
-            // Set to false, but the catch below logs every exception, so a failure does not stop
-            // the upgrade.
+            // Set to false; the catch below logs every exception and rethrows it, so a failure
+            // stops the upgrade.
             IgnoreError = false;
 
             // One shared command object is passed to all 50 helper calls below.
@@ -106,9 +106,9 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             }
             catch (Exception e)
             {
-                // Only logged. An exception partway through leaves the earlier columns moved and
-                // the later ones still in place.
+                // Logged, then rethrown, so a partly built command list never runs.
                 Logger.Error(e);
+                throw;
             }
 
         }

@@ -27,8 +27,8 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             // This is assigned before the try block so it holds even when a call inside fails.
             IgnoreError = false;
 
-            // The first exception skips all remaining calls. Columns already purged are left as
-            // they are.
+            // The first exception skips all remaining calls and is passed on below, so none of the
+            // steps already queued runs either.
             try
             {
                 //EquipmentAndPlant
@@ -67,8 +67,9 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             }
             catch (Exception ex)
             {
-                // The error is only logged and the constructor returns normally.
+                // The error is logged and then rethrown to the caller.
                 MyData.Components.Patch.SqlPatch.Logger.Error(ex);
+                throw;
             }
         }
     }

@@ -15,8 +15,8 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 
         public PurgeObsoleteColumns028_HousingFunctionalSpaces()
         {                        
-            // IgnoreError is set to false, but every exception thrown inside this constructor is
-            // caught below and only logged, so a failed step here does not stop construction.
+            // IgnoreError is set to false, and every exception thrown inside this constructor is
+            // logged below and then rethrown, so a failed step here stops construction.
             IgnoreError = false;
 
             // All steps run while the patch object is being constructed, before the runner reads
@@ -100,9 +100,9 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             }
             catch (Exception e)
             {
-                // Logging is the only response to a failure; columns already dropped stay dropped
-                // and nothing is rolled back.
+                // A failure is logged and rethrown, so none of the steps queued so far runs.
                 Logger.Error(e);
+                throw;
             }
 
         }

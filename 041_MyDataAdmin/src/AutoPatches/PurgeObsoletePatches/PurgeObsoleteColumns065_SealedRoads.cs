@@ -34,8 +34,8 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 
             // Every helper call below shares this single try block. The first exception stops all
             // the remaining steps, including the whole archived-table section. The exception is
-            // logged and then swallowed, so the constructor itself never throws. Any columns
-            // handled before the failure stay handled.
+            // logged and then rethrown, so the failure reaches the caller and none of the steps
+            // queued before it runs.
             try
             {
                 // The obsolete table for the live rows. This name is passed to every call in this
@@ -151,9 +151,10 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
             }
             catch (Exception ex)
             {
-                // Only the exception is recorded. There is no rethrow, so a failure partway
-                // through leaves the tables partly purged, and the only trace is this log entry.
+                // The exception is recorded and then rethrown, so a partly built command list
+                // never runs.
                 Logger.Error(ex);
+                throw;
             }
         }
     }

@@ -16,7 +16,7 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 		public PurgeObsoleteColumns070_SewerageLowPressure()
 		{
 			// Leaves errors to be reported rather than ignored by the patch runner. Any exception
-			// thrown inside the try below is still caught and only logged.
+			// thrown inside the try below is logged and then passed on.
 			IgnoreError = false;
 
 			try
@@ -77,9 +77,9 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 			}
 			catch (Exception ex)
 			{
-				// Logging here swallows the exception, so a failure part way leaves earlier
-				// columns moved and later ones not.
+				// Logged and passed on, so the runner does not treat the patch as applied.
 				Logger.Error(ex);
+				throw;
 			}
 		}
 		#endregion Constructor

@@ -14,8 +14,8 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 		#region Constructor
 		public PurgeObsoleteColumns071_Sewerage()
 		{
-			// Errors are not ignored by the patch runner, though the catch below logs and swallows
-			// anything thrown in the try.
+			// Errors are not ignored by the patch runner; the catch below logs anything thrown
+			// in the try and passes it on.
 			IgnoreError = false;
 
 			try
@@ -56,8 +56,9 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 			}
 			catch (Exception ex)
 			{
-				// The exception stops here, so a failure mid-way leaves the purge partly done.
+				// The exception is logged and passed on, so a failure mid-way is not taken as success.
 				Logger.Error(ex);
+				throw;
 			}
 		}
 		#endregion Constructor

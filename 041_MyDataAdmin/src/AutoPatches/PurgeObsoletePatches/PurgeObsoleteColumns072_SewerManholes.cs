@@ -14,7 +14,7 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 		#region Constructor
 		public PurgeObsoleteColumns072_SewerManholes()
 		{
-			// Errors are not set to be ignored, yet any exception in the try is only logged below.
+			// Errors are not set to be ignored; any exception in the try is logged and rethrown below.
 			IgnoreError = false;
 
 			try
@@ -56,9 +56,10 @@ namespace MyData.Admin.AutoPatches.PurgeObsoletePatches
 			}
 			catch (Exception ex)
 			{
-				// Swallowing the exception means earlier columns may already be moved when a later
-				// one fails.
+				// Rethrown, so a partly built command list never runs and the runner sees the
+				// failure.
 				Logger.Error(ex);
+				throw;
 			}
 		}
 		#endregion Constructor

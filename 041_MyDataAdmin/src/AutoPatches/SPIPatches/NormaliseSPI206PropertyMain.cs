@@ -50,7 +50,7 @@ namespace MyData.Admin.AutoPatches.SPIPatches
             PatchHelper.InsertMissingComboItems(SqlQueryCommand, "Property", "mainSPIMDCB", "*", "mainSPI");
 
             // migrate all fields from {pd,land,improv,haz,buil}* -> main*
-            PatchHelperOneShot.MigrateSupportingValuationFieldsToNewPrefix(SqlQueryCommand, "Structures", "", "main");
+            PatchHelperOneShot.MigrateSupportingValuationFieldsToNewPrefix(SqlQueryCommand, "Property", "", "main");
 
 
         }

@@ -30,7 +30,7 @@ namespace MyData.Admin.AutoPatches.Patches
                 string altDescription = null;
                 // Both keys are checked first because the dictionary indexer throws on a missing
                 // key.
-                if (ComponentDescriptionPairs.ContainsKey(metadata.Identifier) && ComponentDescriptionPairs[metadata.Identifier].ContainsKey(componentDescription))
+                if (componentDescription != null && ComponentDescriptionPairs.ContainsKey(metadata.Identifier) && ComponentDescriptionPairs[metadata.Identifier].ContainsKey(componentDescription))
                 {
                     altDescription = ComponentDescriptionPairs[metadata.Identifier][componentDescription];
                 }
@@ -121,7 +121,7 @@ namespace MyData.Admin.AutoPatches.Patches
                 var archivedTimestamp = dataRows[0].GetPropertyValue<DateTime>("_Timestamp");
                 // different sql object has different DateTime precision:
                 //23:59:59.9999997, 23:59:59.9999998
-                if (archivedTimestamp.TimeOfDay == new TimeSpan(23, 59, 59) ||
+                if (archivedTimestamp.TimeOfDay >= new TimeSpan(23, 59, 59) ||
                     archivedTimestamp.TimeOfDay == new TimeSpan(0, 23, 59, 59, 3))
                 {
                     comment = "no archived row having valuation date equals to treatment date, Ignore";
@@ -170,10 +170,10 @@ namespace MyData.Admin.AutoPatches.Patches
                 // Narrows the treatments to the same date, parent and component, so they can be
                 // lined up one-to-one with the archived pairs.
                 string query2 = string.Concat("[treatmentDate] = '", treatmentDate, "' AND ",
-                    "[parentName] ='", parentName, "' AND ",
+                    "[parentName] ='", escapeFilterValue(parentName), "' AND ",
                     "[parentID]='", parentId, "' AND ",
-                    "([treatmentComponentName]='", description, "' OR ",
-                    "[treatmentComment] LIKE '%", description, "%') AND ",
+                    "([treatmentComponentName]='", escapeFilterValue(description), "' OR ",
+                    "[treatmentComment] LIKE '%", escapeLikeValue(description), "%') AND ",
                     "[_TimeStamp] <='", timeStamp.ToString("yyyy-MM-dd HH:mm:ss.fff"), "'");
 
                 var validRows = GetValidArchivedRows(archiveTable, dataRows, tolerance, component);
@@ -232,6 +232,22 @@ namespace MyData.Admin.AutoPatches.Patches
             return null;
         }
 
+        private static string escapeFilterValue(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        private static string escapeLikeValue(string value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+            return string.Concat(value.Select(c => c == '[' || c == ']' || c == '*' || c == '%'
+                ? "[" + c + "]"
+                : c == '\'' ? "''" : c.ToString()));
+        }
+
         private static string getTreatmentComponentDescription(DataRow treatmentRow)
         {
             if (!string.IsNullOrEmpty(treatmentRow["treatmentComponentName"].ToString()))
@@ -267,7 +283,7 @@ namespace MyData.Admin.AutoPatches.Patches
             {
                 var timestamp = row.GetPropertyValue<DateTime>("_Timestamp");
                 var dataRows = getMatchedRows(table, row, interval);
-                if (dataRows != null && dataRows.Any() && !(timestamp.TimeOfDay == new TimeSpan(23, 59, 59)) && !(timestamp.TimeOfDay == new TimeSpan(0, 23, 59, 59, 3)))
+                if (dataRows != null && dataRows.Any() && !(timestamp.TimeOfDay >= new TimeSpan(23, 59, 59)) && !(timestamp.TimeOfDay == new TimeSpan(0, 23, 59, 59, 3)))
                 {
                     var dataRow = dataRows.OrderByDescending(x => x["_Timestamp"]).FirstOrDefault();
                     var flag = valueChanged(component, dataRow, row);

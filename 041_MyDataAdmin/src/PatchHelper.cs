@@ -74,8 +74,8 @@ END";
         private static List<string> _copyColumnsList;
 
         /// <summary>
-        /// Values that ISNUMERIC rejects are set to NULL first, so the ALTER to int does not fail
-        /// converting them. Both steps run only if the column exists.
+        /// Values that ISNUMERIC rejects or that do not convert to int are set to NULL first, so the
+        /// ALTER to int does not fail converting them. Both steps run only if the column exists.
         /// </summary>
         public static string AlterDataTypeFromStringToIntCommand(string tableName, string columnName, bool isNullable = false)
         {
@@ -83,7 +83,7 @@ END";
             sb.AppendFormat("IF EXISTS (Select * from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = '{0}' and COLUMN_NAME='{1}')", tableName, columnName);
             sb.AppendLine("BEGIN ");
             //convert all non digit to null
-            sb.AppendFormat("UPDATE [{0}] SET [{1}] = NULL where ISNUMERIC([{1}]) <> 1;", tableName, columnName);
+            sb.AppendFormat("UPDATE [{0}] SET [{1}] = NULL where ISNUMERIC([{1}]) <> 1 OR TRY_CONVERT(int, [{1}]) IS NULL;", tableName, columnName);
             sb.AppendLine();
             //alter the column to numeric
             sb.AppendFormat("ALTER TABLE [{0}] ALTER COLUMN [{1}] {2} {3}", tableName, columnName, "int", isNullable ? "NULL" : "NOT NULL");

@@ -47,18 +47,18 @@ namespace MyData.Admin.Helpers
             {
                 // MDList rows are matched on UniqueID alone.
                 sqlQueryCommand.Add(
-            string.Format(@"UPDATE T SET T.{2} = S.{2}
+            string.Format(@"UPDATE T SET T.{2} = TRY_CONVERT(float, S.[{2}])
                                                 FROM {0} S INNER JOIN {1} T ON S.UniqueID = T.UniqueID
-                                                WHERE ISNUMERIC(S.[{2}]) = 1", tempTableName, sourceTable, columnName));
+                                                WHERE ISNUMERIC(S.[{2}]) = 1 AND TRY_CONVERT(float, S.[{2}]) IS NOT NULL", tempTableName, sourceTable, columnName));
             }
             else
             {
                 // Asset rows are matched on UniqueID plus _timestamp, the same key the temp merge
                 // uses, so each timestamped version gets back its own value.
                 sqlQueryCommand.Add(
-            string.Format(@"UPDATE T SET T.{2} = S.{2}
+            string.Format(@"UPDATE T SET T.{2} = TRY_CONVERT(float, S.[{2}])
                                                 FROM {0} S INNER JOIN {1} T ON S.UniqueID = T.UniqueID AND  S._timestamp = T._timestamp
-                                                WHERE ISNUMERIC(S.[{2}]) = 1", tempTableName, sourceTable, columnName));
+                                                WHERE ISNUMERIC(S.[{2}]) = 1 AND TRY_CONVERT(float, S.[{2}]) IS NOT NULL", tempTableName, sourceTable, columnName));
             }
 
             // Always returns true, because the method only queues commands. Whether they succeed
@@ -92,18 +92,18 @@ namespace MyData.Admin.Helpers
             //update
             if (isMDList)
             {
-                // Only values that ISNUMERIC accepts are copied back. Anything else stays as the
-                // re-added column leaves them.
+                // Only values that ISNUMERIC accepts and that convert to int are copied back.
+                // Anything else stays as the re-added column leaves them.
                 sqlQueryCommand.Add(
-                        string.Format(@"UPDATE T SET T.{2} = S.{2}
+                        string.Format(@"UPDATE T SET T.{2} = TRY_CONVERT(int, S.[{2}])
                                                 FROM {0} S INNER JOIN {1} T ON S.UniqueID = T.UniqueID
-                                                WHERE ISNUMERIC(S.[{2}]) = 1", tempTableName, sourceTable, columnName));
+                                                WHERE ISNUMERIC(S.[{2}]) = 1 AND TRY_CONVERT(int, S.[{2}]) IS NOT NULL", tempTableName, sourceTable, columnName));
             } else
             {
                 sqlQueryCommand.Add(
-                        string.Format(@"UPDATE T SET T.{2} = S.{2}
+                        string.Format(@"UPDATE T SET T.{2} = TRY_CONVERT(int, S.[{2}])
                                                 FROM {0} S INNER JOIN {1} T ON S.UniqueID = T.UniqueID AND  S._timestamp = T._timestamp
-                                                WHERE ISNUMERIC(S.[{2}]) = 1", tempTableName, sourceTable, columnName));
+                                                WHERE ISNUMERIC(S.[{2}]) = 1 AND TRY_CONVERT(int, S.[{2}]) IS NOT NULL", tempTableName, sourceTable, columnName));
             }
             return true;
         }

@@ -106,7 +106,10 @@ namespace MyData.Admin.InstallProgress
                                 DomainModel.Message = string.Format("Deploying Cube to specified Server location.");
                                 // The relational database connection string is used as the data
                                 // source view connection for the cube.
-                                Install_Deploy_SSAS_Cube(ssasInstaller, _databaseService.ConnectionString, _cubeDefinitionFile);
+                                if (!Install_Deploy_SSAS_Cube(ssasInstaller, _databaseService.ConnectionString, _cubeDefinitionFile))
+                                {
+                                    throw new InvalidOperationException(string.Format("Cube '{0}' was not deployed.", ssasService.CubeName));
+                                }
                                 DomainModel.Message = string.Format("Cube '{0}' deployed successfully in database: '{1}'",
                                                                     ssasService.CubeName, ssasService.Catalog);
                             }
@@ -115,8 +118,7 @@ namespace MyData.Admin.InstallProgress
                                 DomainModel.Message = "Cube already exists; Deployment have been skipped.";
                             }
 
-                            // Success is set even when the deploy call returned false, since that
-                            // result is not checked.
+                            // Success is set only when the deploy call did not return false.
                             DomainModel.Status = ItemStatus.Success;
                         }
                         catch (Exception ex)

@@ -61,5 +61,21 @@ namespace MyData.Tests
             AssertTablesExist(Install(scripts), "Reports", "AFRData");
             Assert.All(scripts.ScriptNames, name => Assert.Contains("ReportDBScript", name));
         }
+
+        /// <summary>A script whose last line is GO, as SQL Server's tools write it, runs batch by batch.</summary>
+        [Fact]
+        public void AScriptEndingInAGoLineRunsItsBatches()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+            var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
+            using (DbConnection connection = database.CreateConnection())
+            {
+                connection.Open();
+                var step = new InstallDBScriptsProgressItem(0, "Site.sql", "CREATE TABLE [A] (x int)\r\nGO\r\nCREATE TABLE [B] (y int)\r\nGO", connection, database);
+                step.Action();
+                Assert.True(step.DomainModel.Status == ItemStatus.Success, step.DomainModel.Message);
+            }
+            AssertTablesExist(database, "A", "B");
+        }
     }
 }

@@ -91,7 +91,7 @@ namespace MyData.Admin.InstallProgress
             // This matches GO alone on its own line, with either LF or CRLF line endings. It is
             // case-sensitive, so "go" in lower case or GO followed by trailing spaces does not
             // split the script.
-            var regex = new Regex(@"\r{0,1}\nGO\r{0,1}\n");
+            var regex = new Regex(@"(?:\r?\n|^)GO\r?$\n?", RegexOptions.Multiline);
             string[] scriptList = regex.Split(dbScript);
             try
             {

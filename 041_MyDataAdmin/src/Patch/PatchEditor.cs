@@ -155,6 +155,7 @@ namespace MyData.Admin.Patch
             // Read the patch object and put information into the controls
             textBoxName.Text = patch.Name;
             textBoxDescription.Text = patch.Description;
+            this.listBoxCommands.Items.Clear();
             foreach (var cmd in patch.Commands)
             {
                 this.listBoxCommands.Items.Add(cmd);

@@ -143,6 +143,7 @@ namespace MyData.Admin
                     Logger.ErrorFormat(@"Saving of configuration file has failed on {0} 
                                    , please check the file/folder permisions of your save destination: {1} :: {2}",
                         configPath, ex, ex2);
+                    throw;
                 }
             }
         }

@@ -33,8 +33,8 @@ namespace MyData.Admin.SQLTemplates
         ";
 
         /// <summary>
-        /// The overdue view selects DueDate &gt; GETDATE(), which is the same future dates the
-        /// outstanding view includes. GETDATE() is evaluated on each query, so view membership
+        /// The overdue view selects incomplete items with DueDate &lt; GETDATE(), the past dates the
+        /// outstanding view excludes. GETDATE() is evaluated on each query, so view membership
         /// changes over time without the views being rebuilt.
         /// </summary>
         private string _view_TemplateCommand = @"
@@ -43,7 +43,7 @@ namespace MyData.Admin.SQLTemplates
         GO
         CREATE VIEW <OVERDUEVIEW> AS
         SELECT WorkItem.ID, <GISTABLENAME>.GeoPoint
-        FROM <GISTABLENAME> JOIN WorkItem ON <GISTABLENAME>.WorkItemOid = WorkItem.Oid AND WorkItem.DueDate > GETDATE()
+        FROM <GISTABLENAME> JOIN WorkItem ON <GISTABLENAME>.WorkItemOid = WorkItem.Oid AND WorkItem.CompleteDate IS NULL AND WorkItem.DueDate < GETDATE()
         GO
 
         IF EXISTS (SELECT * FROM sysobjects WHERE name = '<CLOSEDVIEW>' and xtype='V')

@@ -29,9 +29,9 @@ namespace MyData.Admin
         [SelfValidation(Ruleset = "StartDate")]
         protected void ValidateStartDate(Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResults results)
         {
-            // The comparison converts StartDate to SqlDateTime. Here the minimum itself passes,
+            // The comparison uses the SqlDateTime minimum as a DateTime. Here the minimum itself passes,
             // unlike the presenter's strict check.
-            if (StartDate < SqlDateTime.MinValue)
+            if (StartDate < SqlDateTime.MinValue.Value)
             {
                 results.AddResult(
                     new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(

@@ -28,9 +28,8 @@ namespace MyData.Components.Helper
         /// <exception cref="System.ArgumentException">Association Date must be greater than ''</exception>
 	    public AssociationPair(DateTime associationDate)
 	    {
-            // The cast throws SqlTypeException for dates earlier than 1753-01-01. The < comparison
-            // applies only to dates that convert.
-            if ((SqlDateTime) associationDate < SqlDateTime.MinValue)
+            // Dates earlier than 1753-01-01, the SqlDateTime minimum, are refused.
+            if (associationDate < SqlDateTime.MinValue.Value)
 	        {
 	            throw new ArgumentException(String.Format("Association Date must be greater than '{0}'", associationDate));
 	        }

@@ -139,7 +139,7 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.ValuationPath
 
                     ArchiveValuationInfo openingRecord = new ArchiveValuationInfo(openDate,
                                                                               _calculator.OpeningDailyDepreciation,
-                                                                              _calculator.AquiredFromSplitWDV, _calculator.AcquiredResidualValue,
+                                                                              _calculator.AquiredFromSplitWDV, _calculator.AquiredFromSplitResidualValue,
                                                                               timeStamp,
                                                                               _calculator.AquiredFromSplitRV);
                     // Drops archive infos dated before the split acquisition date, because they

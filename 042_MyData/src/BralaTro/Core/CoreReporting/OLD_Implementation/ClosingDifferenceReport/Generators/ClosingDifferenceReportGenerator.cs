@@ -90,8 +90,7 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.G
             int recordCount = 0;
             // The connection is opened lazily inside the loop, so with no categories it is never
             // opened.
-            DbConnection conn = _databaseService.CreateConnection();
-
+            using (DbConnection conn = _databaseService.CreateConnection())
             foreach (var data in AssetCategories)
             {
                 if (conn.State != ConnectionState.Open)

@@ -155,8 +155,8 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.AFR.XtraReporting
             string val1 = e.Value1.ToString();
             string val2 = e.Value2.ToString();
 
-            // The table is chosen by the first value alone; the second value is then looked up in
-            // that same table, so it must be a key there too.
+            // The table is chosen by the first value alone; a second value that is not a key of that
+            // same table leaves the pair to the grid's default sort.
             Dictionary<string, int> dic;
 
             // Determine which Dictionary is originating the event
@@ -165,6 +165,8 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.AFR.XtraReporting
             else if (subTypesOrder.ContainsKey(val1))
                 dic = subTypesOrder;
             else
+                return;
+            if (!dic.ContainsKey(val2))
                 return;
 
             // Comparison

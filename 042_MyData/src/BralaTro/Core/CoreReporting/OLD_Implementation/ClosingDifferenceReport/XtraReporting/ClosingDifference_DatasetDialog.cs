@@ -143,8 +143,9 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.X
 
         private void pivotGridControl1_CustomFieldSort(object sender, PivotGridCustomFieldSortEventArgs e)
         {
-            // When either value is null, or value1 is in neither order table, the event is left
-            // unhandled and the grid falls back to its default sort.
+            // When either value is null, value1 is in neither order table, or value2 is not in the
+            // table chosen for value1, the event is left unhandled and the grid falls back to its
+            // default sort.
             if (e.Value1 == null || e.Value2 == null)
             {
                 return;
@@ -169,9 +170,13 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.ClosingDifferenceReport.X
                 return;
             }
 
-            // Only value1 picks the lookup, so value2 must be a key of the same dictionary or the
-            // indexer throws KeyNotFoundException; a type mixed with a subtype, or an unlisted
-            // value, does not sort here.
+            // Only value1 picks the lookup, so value2 must be a key of the same dictionary; a type
+            // mixed with a subtype, or an unlisted value, does not sort here.
+            if (!lookup.ContainsKey(value2))
+            {
+                return;
+            }
+
             if (lookup[value1] == lookup[value2])
             {
                 e.Result = 0;

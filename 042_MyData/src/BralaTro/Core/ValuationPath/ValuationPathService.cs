@@ -70,13 +70,19 @@ namespace MyData.Core.ValuationPath
 
         /// <summary>
         /// Any exception thrown in DoWork, including the one for a missing asset, is carried in
-        /// e.Error. It is not checked here, so reading _valuationPathDictionary after a failure
-        /// gives the value from an earlier run or null.
+        /// e.Error. When it is set the dialog is not opened, since _valuationPathDictionary
+        /// would hold the value from an earlier run or null.
         /// </summary>
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Kill the progress bar
             MarqueeProgressHelper.CloseProgressForm(_form);
+            if (e.Error != null)
+            {
+                _logger.Error("Failed to load valuation path.", e.Error);
+                MessageBox.Show(_form, e.Error.Message, "Valuation path", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             //Now the background worker has completed, show the form.
             using (ValuationPathView newForm = new ValuationPathView(_assetCategory, _uniqueId, _assetId, _valuationPathDictionary, _statementDate, this, true, true))
             {

@@ -333,6 +333,10 @@ namespace MyData.Core.AadeModels
             {
                 return this.fuelInvoiceField;
             }
+            set
+            {
+                this.fuelInvoiceField = value;
+            }
         }
 
         public bool fuelInvoiceSpecified

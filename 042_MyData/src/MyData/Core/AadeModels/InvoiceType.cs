@@ -68,8 +68,8 @@ namespace MyData.Core.AadeModels
         });
         // Code "1.3" is the only sales type valid solely outside the EU: domestic and EU are both
         // false. It is also the only sales invoice here that lists category1_7, and that category
-        // holds E3_880_004, not an 881 code. E3_881_004 appears only in the 1_8 and 1_9 unions. If
-        // 1_7 is changed, recheck those two lists so the unions still cover it.
+        // holds E3_881_004, which the 1_8 and 1_9 unions also list. If 1_7 is changed, recheck
+        // those two lists so the unions still cover it.
         TimologioPolisis_ParadoseisTritonXoron = new InvoiceType(new InvoiceTypeCreateParams{
             Name = "Τιμολόγιο Πώλησης / Παραδόσεις Τρίτων Χωρών",
             Code = "1.3",
@@ -82,7 +82,7 @@ namespace MyData.Core.AadeModels
                 { ClassificationCategory.category1_3, new List<ClassificationType> {ClassificationType.E3_561_006}},
                 { ClassificationCategory.category1_4, new List<ClassificationType> {ClassificationType.E3_880_004}},
                 { ClassificationCategory.category1_5, new List<ClassificationType> {ClassificationType.E3_562, ClassificationType.E3_570}},
-                { ClassificationCategory.category1_7, new List<ClassificationType> {ClassificationType.E3_880_004}},
+                { ClassificationCategory.category1_7, new List<ClassificationType> {ClassificationType.E3_881_004}},
                 { ClassificationCategory.category1_8, new List<ClassificationType> { ClassificationType.E3_561_006, ClassificationType.E3_562, ClassificationType.E3_570, ClassificationType.E3_880_004,ClassificationType.E3_881_004, ClassificationType.NULL_E3}},
                 { ClassificationCategory.category1_9, new List<ClassificationType> { ClassificationType.E3_561_006, ClassificationType.E3_562, ClassificationType.E3_570, ClassificationType.E3_880_004,ClassificationType.E3_881_004, ClassificationType.NULL_E3}},
                 { ClassificationCategory.category1_95, new List<ClassificationType> {  ClassificationType.NULL_E3}},
@@ -1102,6 +1102,10 @@ invoiceTypes = new[] {
                 SymvolaioEsodo,
                 EnoikioEsodo,
                 EidikoStoixio_ApodeixisEispraksisForouDiamonis,
+                EidikoStoixio_ApodeixisEispraksisPOS,
+                EidikoStoixio_ApodeixisEpistrofisPOS,
+                EidikoStoixio_DeltioParaggeliasEstiasi,
+                ParastatikoDiakinisis_DeltioApostolis,
                 MiAntikrizomenoParastatikoEkdoti_ALP,
                 MiAntikrizomenoParastatikoEkdoti_APY,
                 MiAntikrizomenoParastatikoEkdoti_AplopoiimenoTimologio,

@@ -18,7 +18,7 @@ namespace MyData.Core.AadeModels
         public static Tax Parakratoumenos1 = new Tax(TaxTypeEnum.ParakratoumenosForos, 1, "Περιπτ. β’- Τόκοι - 15%", 15, false);
         public static Tax Parakratoumenos2 = new Tax(TaxTypeEnum.ParakratoumenosForos, 2, "Περιπτ. γ’ - Δικαιώματα - 20%", 20, false);
         public static Tax Parakratoumenos3 = new Tax(TaxTypeEnum.ParakratoumenosForos, 3, "Περιπτ. δ’ - Αμοιβές Συμβουλών Διοίκησης - 20%", 20, false);
-        public static Tax Parakratoumenos4 = new Tax(TaxTypeEnum.ParakratoumenosForos, 4, "Περιπτ. δ’ - Τεχνικά Έργα - 3% ", 15, false);
+        public static Tax Parakratoumenos4 = new Tax(TaxTypeEnum.ParakratoumenosForos, 4, "Περιπτ. δ’ - Τεχνικά Έργα - 3% ", 3, false);
         public static Tax Parakratoumenos5 = new Tax(TaxTypeEnum.ParakratoumenosForos, 5, "Υγρά καύσιμα και προϊόντα καπνοβιομηχανίας 1% ", 1, false);
         public static Tax Parakratoumenos6 = new Tax(TaxTypeEnum.ParakratoumenosForos, 6, "Λοιπά Αγαθά 4%", 4, false);
         public static Tax Parakratoumenos7 = new Tax(TaxTypeEnum.ParakratoumenosForos, 7, "Παροχή Υπηρεσιών 8%", 8, false);

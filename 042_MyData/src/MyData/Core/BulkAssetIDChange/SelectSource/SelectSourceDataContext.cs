@@ -46,7 +46,17 @@ namespace MyData.Core.BulkAssetIDChange.SelectSource
             FirePropertyChanged("FilePath");
 
             // Any earlier worksheet choice is cleared by the view when the new list is loaded.
-            string[] availableWorksheetNames = GetAvailableWorksheet();
+            string[] availableWorksheetNames;
+            try
+            {
+                availableWorksheetNames = GetAvailableWorksheet();
+            }
+            catch
+            {
+                _view.SetAvailableWorksheet(new string[0]);
+                Worksheet = null;
+                throw;
+            }
             _view.SetAvailableWorksheet(availableWorksheetNames);
         }
         private string _worksheet;

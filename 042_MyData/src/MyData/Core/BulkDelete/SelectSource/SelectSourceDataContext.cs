@@ -42,7 +42,17 @@ namespace MyData.Core.BulkDelete.SelectSource
 
             // Opens the workbook to read the sheet names, so the path has to point to a readable
             // Excel file.
-            string[] worksheetNames = this.getAvailableWorksheet();
+            string[] worksheetNames;
+            try
+            {
+                worksheetNames = this.getAvailableWorksheet();
+            }
+            catch
+            {
+                this.view.SetAvailableWorksheet(new string[0]);
+                this.Worksheet = null;
+                throw;
+            }
             this.view.SetAvailableWorksheet(worksheetNames);
         }
 

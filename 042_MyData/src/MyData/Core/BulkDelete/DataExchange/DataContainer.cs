@@ -315,7 +315,7 @@ namespace MyData.Core.BulkDelete.DataExchange
                     string message = string.Format("Disposal date must be between '{0}' and '{1}'.",
                                                    financialYearStart, financialYearEnd);
 
-                    results.AddResult(new ValidationResult(message, this, disposalDateColumn.FieldName, string.Empty, null));
+                    results.AddResult(new ValidationResult(message, row, disposalDateColumn.FieldName, string.Empty, null));
                 }
             }
 

@@ -43,8 +43,8 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
             // Table name, unique id and asset id are read once here so subclasses and log messages
             // can use them without touching the row again.
             assetCategoryName = assetCategory.DataMetadata.TableName;
-            uniqueId = assetRow.GetPropertyValue<int>("uniqueID");
-            assetId = assetRow.GetPropertyValue<string>("assetID");
+            uniqueId = assetRow == null ? 0 : assetRow.GetPropertyValue<int>("uniqueID");
+            assetId = assetRow == null ? null : assetRow.GetPropertyValue<string>("assetID");
         }
 
         #region calculation
@@ -73,9 +73,9 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
                 var logMessage = string.Format("asset row is null");
                 logger.Debug(logMessage);
                 isInvalid = true;
+                return new InvalidCalculator(assetCategory, component, statementDate, assetRow, valuationData);
             }
-            // A null row is only flagged as invalid above and is not returned early, so this line
-            // still reads from it.
+            // A null row returns an invalid calculator above, so the row is present from here on.
             var uniqueId = assetRow.GetPropertyValue<int>("uniqueID");
             var startDate = FinancialYearHelper.Instance.GetFinancialYearStartDate(statementDate);
             var endDate = FinancialYearHelper.Instance.GetFinancialYearEndDate(statementDate);
@@ -180,10 +180,9 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
                                             where association.type == (int)AssociationType.AssetSplit
                                             select disposalManager.GetDisposedAssetRecord(association.parentName,
                                                                                           association.parentUniqueID);
-                    // Any() stops at the first parent disposed after endDate. Each parent record
-                    // is dereferenced, so every split parent is expected to have a disposal
-                    // record.
-                    var stillLive = splitParentAssets.Any(disposedParentAsset => disposedParentAsset.DisposalDate > endDate);
+                    // Any() stops at the first parent disposed after endDate or never disposed.
+                    // A parent without a disposal record counts as still live.
+                    var stillLive = splitParentAssets.Any(disposedParentAsset => disposedParentAsset == null || disposedParentAsset.DisposalDate > endDate);
                     if (stillLive)
                     {
                         var logMessage = string.Format("Asset with unique id: [{1}] is a result of split operation for '{2}' component in asset category: {0}; So ignoring the asset.",
@@ -496,16 +495,12 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
             {
                 get
                 {
-                    // When close 1 is missing, 0 is returned only for an acquired asset. For any
-                    // other asset the next line still reads close1RV.
+                    // When close 1 is missing, 0 is returned.
                     if (
                         valuationData == null || !valuationData.IsValidClose1()
                         )
                     {
-                        if (IsAcquired)
-                        {
-                            return 0.0;
-                        }
+                        return 0.0;
                     }
                     return valuationData.close1RV;
 
@@ -609,18 +604,12 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
             {
                 get
                 {
-                    // Same fallback as OpeningRV: only an acquired asset without close 1 reads as
-                    // 0.
+                    // Same fallback as OpeningRV: an asset without close 1 reads as 0.
                     if (
                         valuationData == null || !valuationData.IsValidClose1()
                         )
                     {
-                        if (
-                            IsAcquired
-                            )
-                        {
-                            return 0.0;
-                        }
+                        return 0.0;
                     }
 
                     return valuationData.close1WDV;

@@ -149,6 +149,40 @@ namespace MyData.Core.Tests
         }
 
         /// <summary>
+        /// The Closing Difference (SSAS) report's data after the year's first close: New bridge,
+        /// acquired in the year at RV 800 / WDV 750 and now at RV 880 / WDV 800, shows that
+        /// acquisition as its addition and only the 80 beyond it as its revaluation.
+        /// </summary>
+        [Fact]
+        public void ClosingDifferenceSSASGeneratorReportsTheYearsAcquisitionAsAnAddition()
+        {
+            string columns = "uniqueID, assetID, assetName, invisible, [" + Structure.AcqusitionDate + "], [" + Structure.ValuationDate + "], ["
+                + Structure.RV + "], [" + Structure.WDV + "], _Timestamp";
+            Register.Execute(database,
+                ShippedSchema.Table("Indexation"),
+                "INSERT INTO Bridge_archived (" + columns + ") VALUES (3, 'BR3', 'New bridge', 0, '2023-09-01 00:00:00', '2023-09-01 00:00:00', 800, 750, '2023-09-02 10:00:00')",
+                "UPDATE Bridge SET [" + Structure.RV + "] = 880, [" + Structure.WDV + "] = 800 WHERE uniqueID = 3",
+                "UPDATE ValuationPeriods SET close1Timestamp = '2024-07-10 10:00:00' WHERE uniqueID = 2");
+            // The periods read again, as the program's start reads them.
+            ValuationPeriodManager.Instance = new ValuationPeriodManager(database);
+            ValuationPeriodManager.Instance.Initialise(Register.Service(bridges));
+            FinancialYearHelper.Instance = new FinancialYearHelper(database);
+            database.ProviderType = "MyData.Core.Tests.Dbo";
+            using (var disposals = new AssetDisposalManager(database))
+            {
+                var generator = new ClosingDifference_SSASReportGenerator(new ArchiveHelperFactory(), new ClosingDifferenceCalculatorFactory(),
+                    new ValuationBalanceFactory(), disposals, database, FinancialYearHelper.Instance, new SplitMergeAssociationManager(database));
+                var data = (ClosingDifferenceDataSet)generator.GenerateReportData(bridges, new ReportFilterControl(), new DateTime(2024, 6, 30));
+
+                Func<string, double> value = movement => data._ClosingDifferenceDataSet.Rows.Cast<DataRow>()
+                    .Where(r => (string)r["AssetId"] == "BR3" && (string)r["ValueType"] == "Replacement Value" && (string)r["ValueSubType"] == movement)
+                    .Sum(r => (double)r["Value"]);
+                Assert.Equal(800, value("Addition"), 6);
+                Assert.Equal(80, value("Revaluation"), 6);
+            }
+        }
+
+        /// <summary>
         /// The Field Time Range report over 4 to 7 March 2024 (working hours 9 to 5): BR1's zone,
         /// North since February, became South on Tuesday at 1 pm; BR2's stayed East.
         /// </summary>

@@ -240,17 +240,17 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
                 if (calculator.IsAcquired)
                 {
                     dataSet._ClosingDifferenceDataSet.AddClosingDifferenceDataSetRow(assetCategory.UIMetadata.DisplayName, component.Description, asset.AssetName, asset.AssetID, asset.Zone, asset.AssetClass,
-                                                                                     asset.FinancialClass, asset.FinancialSubClass, asset.GLNumber_CostCode_BudgetCode, "Replacement Value", "Revaluation", calculator.AcquiredRV, componentData.FarNumber,
+                                                                                     asset.FinancialClass, asset.FinancialSubClass, asset.GLNumber_CostCode_BudgetCode, "Replacement Value", "Addition", calculator.AcquiredRV, componentData.FarNumber,
                                                                                      componentData.RecognitionType, componentData.FaClass, componentData.FaSubClass, asset.ProjectCode, asset.CostCentre, asset.DepreciationNumber, asset.JobNumber, asset.AssetSubClass,
                                                                                      asset.AssetType, asset.AssetSubType);
 
                     dataSet._ClosingDifferenceDataSet.AddClosingDifferenceDataSetRow(assetCategory.UIMetadata.DisplayName, component.Description, asset.AssetName, asset.AssetID, asset.Zone, asset.AssetClass,
-                                                                                     asset.FinancialClass, asset.FinancialSubClass, asset.GLNumber_CostCode_BudgetCode, "Accumulated Depreciation", "Revaluation", calculator.AcquiredAccDep, componentData.FarNumber,
+                                                                                     asset.FinancialClass, asset.FinancialSubClass, asset.GLNumber_CostCode_BudgetCode, "Accumulated Depreciation", "Addition", calculator.AcquiredAccDep, componentData.FarNumber,
                                                                                      componentData.RecognitionType, componentData.FaClass, componentData.FaSubClass, asset.ProjectCode, asset.CostCentre, asset.DepreciationNumber, asset.JobNumber, asset.AssetSubClass,
                                                                                      asset.AssetType, asset.AssetSubType);
 
                     dataSet._ClosingDifferenceDataSet.AddClosingDifferenceDataSetRow(assetCategory.UIMetadata.DisplayName, component.Description, asset.AssetName, asset.AssetID, asset.Zone, asset.AssetClass,
-                                                                                     asset.FinancialClass, asset.FinancialSubClass, asset.GLNumber_CostCode_BudgetCode, "Written Down Value", "Revaluation", calculator.AcquiredWDV, componentData.FarNumber,
+                                                                                     asset.FinancialClass, asset.FinancialSubClass, asset.GLNumber_CostCode_BudgetCode, "Written Down Value", "Addition", calculator.AcquiredWDV, componentData.FarNumber,
                                                                                      componentData.RecognitionType, componentData.FaClass, componentData.FaSubClass, asset.ProjectCode, asset.CostCentre, asset.DepreciationNumber, asset.JobNumber, asset.AssetSubClass,
                                                                                      asset.AssetType, asset.AssetSubType);
 

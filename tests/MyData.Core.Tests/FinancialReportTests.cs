@@ -5,6 +5,7 @@ using System.Data.Common;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
+using Cysalix.Data.Database;
 using DevExpress.XtraPrinting.Native;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AssetDisposal;
@@ -17,6 +18,7 @@ using MyData.Components.ValuationPeriod;
 using MyData.Components.ValuationPeriod.Data;
 using MyData.Core.CoreReporting.Calculator_Helpers;
 using MyData.Core.CoreReporting.Calculator_Helpers.DepreciationExpense;
+using MyData.Core.CoreReporting.Calculator_Helpers.Split_Merge;
 using MyData.Core.CoreReporting.Calculator_Helpers.Translators.AFR;
 using MyData.Core.CoreReporting.Calculator_Helpers.Translators.AssetMovement;
 using MyData.Core.CoreReporting.Calculator_Helpers.Translators.InYearDepreciation;
@@ -25,6 +27,7 @@ using MyData.Core.CoreReporting;
 using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.Generators;
 using MyData.Core.XtraReporting;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Core.Tests
@@ -165,6 +168,50 @@ namespace MyData.Core.Tests
             Assert.Equal(420, (double)step("Closing Balance")["WrittenDownValue"]);
             Assert.Equal(1100, (double)step("Post Closing Balance")["ReplacementValue"]);
             Assert.Equal(460, (double)step("Post Closing Balance")["WrittenDownValue"]);
+        }
+
+        /// <summary>
+        /// Two bridges merged into BR1 in the year: each merge's archives, just before and just
+        /// after it, add its movement (RV 500 to 800 / WDV 300 to 450 in October, 800 to 1000 / 440
+        /// to 540 in February), so the merges added RV 500 and WDV 250, and accumulated
+        /// depreciation 250, once.
+        /// </summary>
+        [Fact]
+        public void MergesInTheYearAddTheirAccumulatedDepreciationOnce()
+        {
+            DatabaseService database = Register.FinancialYears(bridges);
+            Register.Execute(database, ShippedSchema.Table("SubAssets"), ShippedSchema.Table("AssetDisposal"),
+                "INSERT INTO SubAssets VALUES ('Bridge', 1, 'Bridge', 4, 2, '2022-10-03 10:00:00', NULL)",
+                "INSERT INTO SubAssets VALUES ('Bridge', 1, 'Bridge', 5, 2, '2023-02-01 10:00:00', NULL)",
+                "INSERT INTO AssetDisposal VALUES ('Bridge', 4, 'ann', '2022-10-03 00:00:00', 'Merged', 0, NULL, 0)",
+                "INSERT INTO AssetDisposal VALUES ('Bridge', 5, 'ann', '2023-02-01 00:00:00', 'Merged', 0, NULL, 0)");
+            Func<string, double, double, DataRow> archive = (stamp, rv, wdv) =>
+            {
+                DataRow row = bridges.NewAsset(1, "BR1", "Creek bridge");
+                row.Table.Columns.Add("_Timestamp", typeof(DateTime));
+                row["_Timestamp"] = DateTime.Parse(stamp, CultureInfo.InvariantCulture);
+                row[Structure.AcqusitionDate] = new DateTime(2010, 7, 1);
+                row[Structure.ValuationDate] = new DateTime(2020, 6, 30);
+                row[Structure.RV] = rv;
+                row[Structure.WDV] = wdv;
+                return row;
+            };
+            DataRow asset = bridges.NewAsset(1, "BR1", "Creek bridge");
+            asset[Structure.AcqusitionDate] = new DateTime(2010, 7, 1);
+            asset[Structure.ValuationDate] = new DateTime(2020, 6, 30);
+            var merges = new SplitMergeAssociationManager(database);
+            merges.RefreshData();
+            using (var disposals = new AssetDisposalManager(database))
+            {
+                disposals.LoadAll();
+                var merged = (FinancialReconciliationSplitMergeCalculator)FinancialReconciliationCalculator.Create(bridges, Structure, YearStart,
+                    StatementDate, asset, disposals, new Balances(ValuationPeriodManager.Instance.GetValuationPeriod(YearStart)) { OpenRV = 500, OpenWDV = 300 },
+                    new[] { archive("2022-10-03 09:59:59.993", 500, 300), archive("2023-02-01 09:59:59.993", 800, 440) },
+                    new ValuationBalanceFactory(), merges, new DataRow[0], null,
+                    new[] { archive("2022-10-03 10:00:00", 800, 450), archive("2023-02-01 10:00:00", 1000, 540) }, null);
+
+                Assert.Equal(500 - 250, merged.MergeAdditionAccDep, 6);
+            }
         }
 
         [Fact]

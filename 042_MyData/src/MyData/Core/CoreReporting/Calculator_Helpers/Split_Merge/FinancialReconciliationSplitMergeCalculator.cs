@@ -469,7 +469,7 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers.Split_Merge
             MergeAdditionRv = MergeAdditionRV + archive2RV - archive1RV;
             MergeAdditionWdv = MergeAdditionWDV + archive2WDV - archive1WDV;
             //accumulated depreciation, considering the lump sum merge
-            _mergeAdditionAccDep = MergeAdditionAccDep + MergeAdditionRv - MergeAdditionWdv;
+            _mergeAdditionAccDep = MergeAdditionRv - MergeAdditionWdv;
         }
 
         private DateTime GetSQLMergeTimeStamp(DateTime mergeTimestamp)

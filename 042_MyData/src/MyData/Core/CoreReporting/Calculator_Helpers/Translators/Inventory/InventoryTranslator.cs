@@ -22,6 +22,9 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.Inventory
         private readonly IAssetCategoryMetadata _assetCategoryMetadata;
         private readonly FinancialReportsAsset _asset;
         private readonly DataRow _lastArchiveRow;
+        private static readonly XmlSerializer MeasureDataSerializer =
+            new XmlSerializer(typeof(List<MeasureData>), new XmlRootAttribute("MeasureDetails"));
+        private static List<MeasureData> _cachedMeasureData;
 
         public InventoryTranslator(InventoryReportDataSet dataSet,
                                    IAssetCategoryMetadata assetCategoryMetadata, FinancialReportsAsset asset, DataRow lastArchiveRow)
@@ -43,11 +46,15 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.Inventory
             // RV is read from the totalRV column of the last archive row.
             var rv = DataSetHelper.GetPropertyValue<Double>(_lastArchiveRow, "totalRV");
 
-            var deserializer = new XmlSerializer(typeof(List<MeasureData>), new XmlRootAttribute("MeasureDetails"));
-            // If the resource is missing GetXmlFile returns null, and the reader then throws.
-            var textReader = new StringReader(GetXmlFile("MeasureData.xml"));
+            var measureData = _cachedMeasureData;
+            if (measureData == null)
+            {
+                // If the resource is missing GetXmlFile returns null, and the reader then throws.
+                var textReader = new StringReader(GetXmlFile("MeasureData.xml"));
 
-            var measureData = (List<MeasureData>)deserializer.Deserialize(textReader);
+                measureData = (List<MeasureData>)MeasureDataSerializer.Deserialize(textReader);
+                _cachedMeasureData = measureData;
+            }
             CalculatedMeasureData calculatedMeasureData = null;
 
             foreach (var knownMeasureData in measureData)

@@ -157,8 +157,6 @@ namespace MyData.Core.CoreReporting.Data
                 if (isAdded)
                 {
                     Addition += replacementValue;
-                    Wip += wip;
-                    Capex += capex;
                     // Additions depreciate only from their acquisition date, not from the start of
                     // the financial year.
                     calcStart = acquiredDate;

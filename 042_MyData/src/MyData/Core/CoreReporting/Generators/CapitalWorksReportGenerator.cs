@@ -251,17 +251,16 @@ namespace MyData.Core.CoreReporting.Generators
                 sb.Append(string.Format(" AND Treatments.treatmentDate >= @startDate AND Treatments.treatmentDate <= @endDate", string.Empty));
                 sb.Append(string.Format(" AND Treatments.triggeredByCapWorks= @triggeredByCapWorks"));
 
-                // Only one extra filter is applied: a zone selection takes precedence, and the
-                // start and end dates are used only when no zone is chosen.
+                // The zone, start date and end date filters are each applied when selected.
                 if (filter.SelectedZone != null && filter.SelectedZone.Length > 0)
                 {
                     sb.Append(" AND ").Append(GenerateZoneFiltering("AssetTable", filter.SelectedZone));
                 }   
-                else if (filter.SelectedStartDate != null)
+                if (filter.SelectedStartDate != null)
                 {
                     sb.Append(" AND ").Append(GenerateDateFiltering("Treatments", filter.SelectedStartDate.Value, DateTime.MinValue));
                 }
-                else if (filter.SelectedEndDate != null)
+                if (filter.SelectedEndDate != null)
                 {
                     // The empty-string check covers the case where GenerateDateFiltering yields no
                     // clause, so no dangling AND is appended.
@@ -289,13 +288,12 @@ namespace MyData.Core.CoreReporting.Generators
                     }
                 }
 
-                // A start date parameter is added even when a zone filter suppressed its use in
-                // the SQL, so an unused parameter may be sent.
+                // Each selected date is sent as its own parameter.
                 if (filter.SelectedStartDate != null)
                 {
                     parameterDictionary.Add("@selectedStartDate", filter.SelectedStartDate.Value);
                 }
-                else if (filter.SelectedEndDate != null)
+                if (filter.SelectedEndDate != null)
                 {
                     parameterDictionary.Add("@selectedEndDate", filter.SelectedEndDate.Value);
                 }
@@ -354,15 +352,15 @@ namespace MyData.Core.CoreReporting.Generators
 
             var sb = new StringBuilder();
 
-            // Each filter matches the treatment date exactly, not as a range bound; with both
+            // Each filter bounds the treatment date as a range; with both
             // dates set, no clause is produced and an empty string is returned.
             if (endDate == DateTime.MinValue && startDate != DateTime.MinValue)
             {
-                sb.Append((string.Format(" ({0}.[treatmentDate] = @selectedStartDate) ", tableName)));
+                sb.Append((string.Format(" ({0}.[treatmentDate] >= @selectedStartDate) ", tableName)));
             }
             else if (startDate == DateTime.MinValue && endDate != DateTime.MinValue)
             {
-                sb.Append((string.Format(" ({0}.[treatmentDate] = @selectedEndDate) ", tableName)));
+                sb.Append((string.Format(" ({0}.[treatmentDate] <= @selectedEndDate) ", tableName)));
             }
 
             if (!string.IsNullOrEmpty(sb.ToString()))

@@ -35,8 +35,8 @@ namespace MyData.Core.CoreReporting.Generators
         }
 
         /// <summary>
-        /// Zone filtering is the only filter offered, matching the generator, which applies zone
-        /// before any date filter.
+        /// Zone filtering is the only filter offered, so the generator's start and end date
+        /// filters stay unused here.
         /// </summary>
         public bool HasZoneFiltering
         {

@@ -85,8 +85,9 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.AFR.Generators
         {
             int total = 0;
             // One connection is shared by every category; it is opened before the first count and
-            // is not closed or disposed in this method.
-            DbConnection dbConn = _databaseService.CreateConnection();
+            // is disposed when this method leaves the using block.
+            using (DbConnection dbConn = _databaseService.CreateConnection())
+            {
             foreach (IAssetCategoryMetadata assetCategory in AssetCategories)
             {
                 int currentCount = 0;
@@ -100,6 +101,7 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.AFR.Generators
                 // "_archived" suffix, e.g. "roads" and "roads_archived".
                 archivedCount = CommandProvider.RowCount(String.Format("{0}_archived", assetCategory.DataMetadata.TableName), null, dbConn);
                 total = total + currentCount + archivedCount;
+            }
             }
            return new List<IAssetCategoryMetadata>();
         }

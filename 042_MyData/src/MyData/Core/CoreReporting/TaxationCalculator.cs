@@ -30,8 +30,8 @@ namespace MyData.Core.CoreReporting
             public ValidTaxCalculator(DateTime startDate, DateTime endDate, DataRow taxationRow)
                 : base(startDate, endDate, taxationRow)
             {
-                // Sale proceeds are read as an int, so any fractional part is not kept.
-                this._saleProceeds = taxationRow.GetPropertyValue<int>("saleProceeds");
+                // Sale proceeds are read as a double, so any fractional part is kept.
+                this._saleProceeds = taxationRow.GetPropertyValue<double>("saleProceeds");
 
                 // residualValue is calculated using baseValue * resPrc(but as a double).
                 this._residualValue = baseValue * residualPercentage / 100.0;

@@ -105,6 +105,7 @@ namespace MyData.Core.IRIS
 
             try
             {
+                this.isSaveClick = false;
                 ShowPreviewImportResults(sender, eventArguments);
 
                 var validImportResult =
@@ -146,6 +147,7 @@ namespace MyData.Core.IRIS
             {
                 LogManager.GetLogger(typeof(IntersectionNodeImporter)).Error(exception);
                 XtraMessageBox.Show(exception.Message, "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
 

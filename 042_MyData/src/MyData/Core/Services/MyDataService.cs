@@ -5,6 +5,7 @@ using Polly;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
@@ -120,9 +121,9 @@ namespace MyData.Core.Services
             if (parameters != null)
             {
                 if (parameters.DateFrom.HasValue)
-                    qs["dateFrom"] = parameters.DateFrom.Value.ToString("dd/MM/yyyy");
+                    qs["dateFrom"] = parameters.DateFrom.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 if (parameters.DateTo.HasValue)
-                    qs["dateTo"] = parameters.DateTo.Value.ToString("dd/MM/yyyy");
+                    qs["dateTo"] = parameters.DateTo.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 if (!String.IsNullOrEmpty(parameters.ReceiverVatNumber))
                     qs["receiverVatNumber"] = parameters.ReceiverVatNumber;
                 if (!String.IsNullOrEmpty(parameters.InvType))
@@ -253,9 +254,9 @@ namespace MyData.Core.Services
             if (parameters != null)
             {
                 if (parameters.DateFrom.HasValue)
-                    qs["dateFrom"] = parameters.DateFrom.Value.ToString("dd/MM/yyyy");
+                    qs["dateFrom"] = parameters.DateFrom.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 if (parameters.DateTo.HasValue)
-                    qs["dateTo"] = parameters.DateTo.Value.ToString("dd/MM/yyyy");
+                    qs["dateTo"] = parameters.DateTo.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 if (!String.IsNullOrEmpty(parameters.CounterVatNumber))
                     qs["counterVatNumber"] = parameters.CounterVatNumber;
                 if (!String.IsNullOrEmpty(parameters.InvType))

@@ -216,9 +216,9 @@ namespace MyData.Core.Services
                     }
 
                     // Income lines must sum to the row's net value; every entry counts unless it
-                    // is a VAT-category entry with a specified type outside the VAT codes.
+                    // is a VAT-category entry whose specified type is one of the VAT codes.
                     // Example: net 100 with entries 60 and 40 passes, while 60 and 30 fails.
-                    if (invoiceRow.incomeClassification.Where(x => x.classificationCategory == null || x.classificationCategory != ClassificationCategory.category_vat.Code || !x.classificationTypeSpecified || ClassificationType.GetVatCodes().Contains(x.classificationType)).Sum(x => x.amount) != invoiceRow.netValue)
+                    if (invoiceRow.incomeClassification.Where(x => x.classificationCategory == null || x.classificationCategory != ClassificationCategory.category_vat.Code || !x.classificationTypeSpecified || !ClassificationType.GetVatCodes().Contains(x.classificationType)).Sum(x => x.amount) != invoiceRow.netValue)
                     {
                         errors.Add($"Το συνολικό ποσό των χαρακτηρισμών εσόδων για την γραμμή {invoiceRow.lineNumber} δεν συμφωνεί με την καθαρή αξία της γραμμής.");
                     }

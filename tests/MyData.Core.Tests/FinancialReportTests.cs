@@ -9,6 +9,7 @@ using Cysalix.Data.Database;
 using DevExpress.XtraPrinting.Native;
 using MyData.Components.AssetRegister.Data.Metadata;
 using MyData.Components.AssetDisposal;
+using MyData.Components.AssetImpair.DataModel;
 using MyData.Components.AssetRegister;
 using MyData.Components.Helper;
 using MyData.Components.AssociatedAssets.Helper;
@@ -47,6 +48,7 @@ namespace MyData.Core.Tests
         private readonly Register.Category bridges = new Register.Category("Bridge", "Bridges", Structure);
         private readonly FinancialReportsAsset bridge;
         private readonly FinancialReconciliationCalculator calculator;
+        private readonly Balances balances;
 
         public FinancialReportTests()
         {
@@ -59,7 +61,7 @@ namespace MyData.Core.Tests
             row[Structure.FarNumber] = "FAR-7";
             bridge = new FinancialReportsAsset(row);
 
-            var balances = new Balances(ValuationPeriodManager.Instance.GetValuationPeriod(YearStart))
+            balances = new Balances(ValuationPeriodManager.Instance.GetValuationPeriod(YearStart))
             {
                 OpenRV = 1000, OpenWDV = 600, OpenDailyDep = 0.5,
                 Close1RV = 1000, Close1WDV = 420, Close1DailyDep = 0.5,
@@ -168,6 +170,34 @@ namespace MyData.Core.Tests
             Assert.Equal(420, (double)step("Closing Balance")["WrittenDownValue"]);
             Assert.Equal(1100, (double)step("Post Closing Balance")["ReplacementValue"]);
             Assert.Equal(460, (double)step("Post Closing Balance")["WrittenDownValue"]);
+        }
+
+        /// <summary>
+        /// The valuation path of the bridge revalued on 1 December 2022 (its archive at RV 1100),
+        /// whose treatments list holds a treatment not dated yet: the revaluation is an adjustment
+        /// of that date.
+        /// </summary>
+        [Fact]
+        public void ValuationPathShowsTheYearsRevaluationBesideAnUndatedTreatment()
+        {
+            DataRow revalued = bridges.NewAsset(1, "BR1", "Creek bridge");
+            revalued.Table.Columns.Add("_Timestamp", typeof(DateTime));
+            revalued["_Timestamp"] = new DateTime(2022, 12, 1, 10, 0, 0);
+            revalued[Structure.ValuationDate] = new DateTime(2022, 12, 1);
+            revalued[Structure.RV] = 1100;
+            revalued[Structure.WDV] = 500;
+            var treatments = new DataTable("Treatments") { Columns = { { "treatmentDate", typeof(DateTime) }, { "_capWorksOperationalTimeStamp", typeof(DateTime) } } };
+            var withTreatment = FinancialReconciliationCalculator.Create(bridges, Structure, YearStart, StatementDate, bridge.AssetRow,
+                new NoDisposals(), balances, new[] { revalued }, new ValuationBalanceFactory(), new NoSplitsOrMerges(),
+                new[] { treatments.Rows.Add(DBNull.Value, DBNull.Value) }, new IImpairmentRecord[0], new DataRow[0], new DepreciationExpenseCalculatorFactory());
+
+            var path = new MyData.Components.ValuationPath.ValuationPathDataSet();
+            new ValuationPathTranslatorFactory(path, Structure, null, new ValuationBalanceFactory()).Create(withTreatment).Translate();
+
+            object adjustments = path.ValuationPath.Rows.Cast<DataRow>().Single(row => (string)row["ValueType"] == "Adjustments")["ID"];
+            DataRow adjustment = path.Detail.Rows.Cast<DataRow>().Single(row => row["ValuationPathID"].Equals(adjustments));
+            Assert.Equal(new DateTime(2022, 12, 1), adjustment["Date"]);
+            Assert.Equal(100, (double)adjustment["ReplacementValue"], 6);
         }
 
         /// <summary>

@@ -527,7 +527,7 @@ namespace MyData.Core.ValuationPath
 
             // Fallback match by amount: the WDV adjustment equals addition plus adjustment minus
             // disposal, within 1e-7. E.g. 500 + 20 - 100 = 420.
-            var treatmentWithSameDates = treatmentRows.Where(r => Convert.ToDateTime(r["treatmentDate"]) == valuationInfo.ValuationDate);
+            var treatmentWithSameDates = treatmentRows.Where(r => r["treatmentDate"] != DBNull.Value && Convert.ToDateTime(r["treatmentDate"]) == valuationInfo.ValuationDate);
             foreach (var row in treatmentWithSameDates)
             {
                 var TotalWDVAdd = row.GetPropertyValue<double>("capitalWDVAddition");
@@ -564,7 +564,7 @@ namespace MyData.Core.ValuationPath
         {
             // Compares only the first associated impairment data of each record, and returns the
             // first record that matches.
-            var m = impairments.FirstOrDefault(i => i.AssociatedImpairmentData[0].ImpairmentDate == valuationInfo.ValuationDate);
+            var m = impairments.FirstOrDefault(i => i.AssociatedImpairmentData != null && i.AssociatedImpairmentData.Any() && i.AssociatedImpairmentData[0].ImpairmentDate == valuationInfo.ValuationDate);
             if (m != null && m.AssociatedImpairmentData != null && m.AssociatedImpairmentData.Any())
             {
                 return m;
@@ -584,7 +584,7 @@ namespace MyData.Core.ValuationPath
             IImpairmentRecord iImpairmentRecord = null;
             for (int i = 0; i < impairments.Length; i++)
             {
-                var impairmentData = impairments[i].AssociatedImpairmentData[0];
+                var impairmentData = impairments[i].AssociatedImpairmentData != null && impairments[i].AssociatedImpairmentData.Any() ? impairments[i].AssociatedImpairmentData[0] : null;
                 if (impairmentData != null && impairmentData.ImpairmentDate == valuationInfo.ValuationDate && impairmentData.ImpairmentDataCreatedTimeStamp != valuationInfo.TimeStamp)
                 {
                     iImpairmentRecord = impairments[i];
@@ -600,7 +600,7 @@ namespace MyData.Core.ValuationPath
 
         /// <summary>
         /// Returns the RV, WDV and AccDep movement caused by a treatment on this valuation date, or
-        /// null when there is no treatment, no timestamp or no archive in the window.
+        /// null when there is no treatment, no timestamp or fewer than two archives in the window.
         /// </summary>
         private static ValuationPathGroupValues getSameValuationDateAsTreatment(ArchiveValuationInfo valuationInfo, ValuationBalanceFactory valuationBalanceFactory, IArchiveHelper archiveHelper, ValuationComponentDescriptor component, DataRow[] treatmentRows)
         {
@@ -611,7 +611,7 @@ namespace MyData.Core.ValuationPath
             //first row -1 second is 0
             var previusInfos = new ArchiveValuationInfo[2];
 
-            var treatment = treatmentRows.FirstOrDefault(r => Convert.ToDateTime(r["treatmentDate"]) == valuationInfo.ValuationDate);
+            var treatment = treatmentRows.FirstOrDefault(r => r["treatmentDate"] != DBNull.Value && Convert.ToDateTime(r["treatmentDate"]) == valuationInfo.ValuationDate);
             if (treatment == null)
             {
                 return null;
@@ -636,10 +636,10 @@ namespace MyData.Core.ValuationPath
             {
                 conn.Open();
                 // Sorted by timestamp ascending, so entry 0 is the state before the treatment and
-                // entry 1 the state after. The difference below expects exactly those two archives
-                // in the window.
+                // entry 1 the state after. The difference below uses the first and the last
+                // archives in the window.
                 var archives = archiveHelper.GetArchives(minTimeStampTreatment, treatmentSameTime, null).AsEnumerable().OrderBy(row => row.Field<DateTime>("_Timestamp"));
-                if (archives.Any())
+                if (archives.Count() > 1)
                 {
                     foreach (var row in archives)
                     {
@@ -648,7 +648,7 @@ namespace MyData.Core.ValuationPath
                         var archiveTimeStamp = row.GetPropertyValue<DateTime>("_Timestamp");
                         var valuationBalance = valuationBalanceFactory.CreateValuationBalance(row, component, archiveHelper.Metadata, valuationDate);
                         var previusInfo = new ArchiveValuationInfo(valuationDate, valuationBalance.DailyDep, valuationBalance.WDV, valuationBalance.ResidualValue, archiveTimeStamp, valuationBalance.RV);
-                        previusInfos[i] = previusInfo;
+                        previusInfos[Math.Min(i, 1)] = previusInfo;
                         i++;
                     }
 
@@ -683,7 +683,7 @@ namespace MyData.Core.ValuationPath
                 return null;
             }
 
-            var treatment = treatmentRows.FirstOrDefault(r => Convert.ToDateTime(r["treatmentDate"]) == valuationInfo.ValuationDate);
+            var treatment = treatmentRows.FirstOrDefault(r => r["treatmentDate"] != DBNull.Value && Convert.ToDateTime(r["treatmentDate"]) == valuationInfo.ValuationDate);
             if (treatment == null)
             {
                 return null;

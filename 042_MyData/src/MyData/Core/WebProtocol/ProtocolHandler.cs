@@ -63,13 +63,11 @@ namespace MyData.Core.WebProtocol
         }
 
         /// <summary>
-        /// Unescaping runs before splitting, so an encoded "&amp;" or "=" in a value also splits
-        /// the text.
+        /// Unescaping runs after splitting, so an encoded "&amp;" or "=" in a value stays part
+        /// of that value.
         /// </summary>
         private static ProtocolArgs getArguments(string url)
         {
-            url = Uri.UnescapeDataString(url);
-
             IDictionary<string, string> arguments = new Dictionary<string, string>();
 
             string[] splittedArgumentParts = url.Split('&');
@@ -81,7 +79,7 @@ namespace MyData.Core.WebProtocol
             {
                 // A repeated key throws ArgumentException from Add; a link with no action throws
                 // in ProtocolArgs.
-                arguments.Add(splittedArgument[0], splittedArgument[1]);
+                arguments.Add(Uri.UnescapeDataString(splittedArgument[0]), Uri.UnescapeDataString(splittedArgument[1]));
             }
 
             return new ProtocolArgs(arguments);

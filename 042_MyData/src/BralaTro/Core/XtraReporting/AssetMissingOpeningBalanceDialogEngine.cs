@@ -38,8 +38,8 @@ namespace MyData.Core.XtraReporting
         {
             var assetReportCount = _assetReportGenerationDelegate.Count;
             // With 4 generators each step adds 25; with 7 each adds 14, ending at 98. No
-            // generators gives a division by zero.
-            var indexWeight = 100 / assetReportCount;
+            // generators skips the division and generates nothing.
+            var indexWeight = assetReportCount > 0 ? 100 / assetReportCount : 0;
             var progress = 0;
 
             // Generator i runs against AssetCategories[i], so the two lists must line up by

@@ -41,13 +41,13 @@ namespace MyData.Core.CoreReporting
 
         /// <summary>
         /// Generator i is paired with AssetCategories[i]. The step is 100 / count, for example 33
-        /// for 3 generators, and an empty list throws DivideByZeroException.
+        /// for 3 generators, and an empty list skips the division and generates nothing.
         /// </summary>
         protected override XmlDocument GenerateReport()
         {
            
             var checkedReportCount = _reportGenerationDelegate.Count;
-            var progressBarUpdate = 100 / checkedReportCount;
+            var progressBarUpdate = checkedReportCount > 0 ? 100 / checkedReportCount : 0;
             var progressCount = 0;
 
             for (var i = 0; i < checkedReportCount; i++)

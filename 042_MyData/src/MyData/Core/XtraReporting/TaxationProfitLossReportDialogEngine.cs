@@ -33,8 +33,8 @@ namespace MyData.Core.XtraReporting
         {
             int nAssets = _assetReportGenerationDelegate.Count;
             // Integer division, so with 3 generators each step is 33 and progress ends at 99, not
-            // 100. An empty generator list throws DivideByZeroException here.
-            int stepProgress = 100/ nAssets;
+            // 100. An empty generator list skips the division and generates nothing.
+            int stepProgress = nAssets > 0 ? 100/ nAssets : 0;
             // show progress.
             int nCurrProgress = 0;
             // generate assets

@@ -36,9 +36,9 @@ namespace MyData.Core.XtraReporting
         {
             int delegateCount = _checkedAssetReportGenerationDelegates.Count;
             // Integer division, so the steps need not reach 100: with 3 delegates each step is 33
-            // and progress ends at 99. With no delegates this divides by zero and throws
-            // DivideByZeroException.
-            int progressSteps = 100/delegateCount;
+            // and progress ends at 99. With no delegates the division is skipped and nothing is
+            // generated.
+            int progressSteps = delegateCount > 0 ? 100/delegateCount : 0;
             int percentDone = 0;
             int assetCategoryPos = 0;
             foreach (IAssetCategoryMetadata category in AssetCategories)

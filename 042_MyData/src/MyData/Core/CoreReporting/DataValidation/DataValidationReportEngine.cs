@@ -38,9 +38,9 @@ namespace MyData.Core.CoreReporting.DataValidation
             //to calculate when to update the progress
             var categoryCount = assetCategories.Count();
             // Integer division, so the steps may not reach 100, for example 3 categories give 33
-            // each and end at 99. Zero categories throw DivideByZeroException, and more than 100
+            // each and end at 99. Zero categories skip the division, and more than 100
             // categories give a step of 0.
-            _interval = 100 / categoryCount;
+            _interval = categoryCount > 0 ? 100 / categoryCount : 0;
 
             _form = new DataValidationReportForm(assetCategories, reportMetaData, navigationService, databaseService);
         }

@@ -65,8 +65,8 @@ namespace MyData.Core.CoreReporting.ReportEngines
         {
             var checkedReportCount = _checkedReconciledReportGenerators.Count;
             // Integer division: with 3 generators each step adds 33 and progress ends at 99. With
-            // an empty generator list this throws DivideByZeroException.
-            var progressBarUpdate = 100 / checkedReportCount;
+            // an empty generator list the division is skipped and nothing is generated.
+            var progressBarUpdate = checkedReportCount > 0 ? 100 / checkedReportCount : 0;
             var progressCount = 0;
 
             // All category identifiers are loaded into the manager before any generator runs, and

@@ -66,8 +66,8 @@ namespace MyData.Core.CoreReporting.OLD_Implementation.DetailsReport.Reporting
         {
             var checkedReportCount = _checkedReconciledReportGenerators.Count;
             // Integer division: with 3 generators each step adds 33 and the bar ends at 99, not
-            // 100. With no generators this throws DivideByZeroException.
-            var progressBarUpdate = 100 / checkedReportCount;
+            // 100. With no generators the division is skipped and nothing is generated.
+            var progressBarUpdate = checkedReportCount > 0 ? 100 / checkedReportCount : 0;
             var progressCount = 0;
 
             // The manager is loaded with every category's identifier before any generator runs,

@@ -212,14 +212,16 @@ namespace MyData.Core.XtraReporting
 
             //Actual sorting..
             var orderDictionary = new Dictionary<string, int>();
-            // The map is chosen from value1 alone, so value2 is assumed to be in the same map; a
-            // value missing from it would throw KeyNotFoundException. Values in neither map are
+            // The map is chosen from value1 alone; if value2 is not in the same map, the pair is
+            // left to the grid's default order. Values in neither map are
             // left to the grid's default order.
             if (_typesOrder.ContainsKey(value1))
                 orderDictionary = _typesOrder;
             else if (_subTypesOrder.ContainsKey(value1))
                 orderDictionary = _subTypesOrder;
             else
+                return;
+            if (!orderDictionary.ContainsKey(value2))
                 return;
             if (orderDictionary[value1] == orderDictionary[value2])
             {

@@ -97,10 +97,10 @@ namespace MyData.MyWork.Controls {
 
             foreach (var asset in assetArray) {
                 var variable = asset.AssetUniqueID; // don't use asset.* directly to linq, (closure with asset object reference problem)
-                // Every asset is looked up with the category identifier of the first asset in the
-                // batch, so a batch is expected to come from a single category.
+                // Every asset is looked up with its own category identifier, so a batch may
+                // come from several categories.
                 var workMgmtAsset = MyWorkUtility.GetWorkManagementAsset(_inspection.UnitOfWork, 
-                    assetArray[0].AssetCategoryIdentifier,
+                    asset.AssetCategoryIdentifier,
                     variable);
 
                 // Duplicates are detected by comparing the Oid of the work-management asset, not

@@ -5,6 +5,7 @@ using DevExpress.XtraEditors;
 using MyData.MyWork.Controls;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Toolkit;
+using MyData.Tests;
 using Xunit;
 
 namespace MyData.MyWork.Tests
@@ -84,6 +85,24 @@ namespace MyData.MyWork.Tests
                 Assert.Equal(1, ChecklistImportForm.ImportRows(rows));
                 Assert.Equal(0, ChecklistImportForm.ImportRows(rows));
                 Assert.Single(new XPCollection<ChecklistDefectItem>(new UnitOfWork()));
+            }
+        }
+
+        [Fact]
+        public void RenamingADefectGroupToItsOwnNameKeepsTheGroupAndItsDefects()
+        {
+            using (var work = WorkManagement.Start())
+            {
+                ChecklistImportForm.ImportRows(ChecklistImportForm.ReadRows(Csv("Bridges,Bridge deck,Deck,Crack", "Bridges,Bridge deck,Deck,Pothole")));
+                using (var form = new CheckListForm(WorkManagement.Register(new Bridges(work))))
+                {
+                    form.Show();
+                    WorkManagement.OnDialog<CheckListNameEditor>(editor => WorkManagement.Click(editor, "OK"));
+                    var boxes = MessageBoxes.Capture(() => ((SimpleButton)form.Controls.Find("renameItemOrGroupButton", true).Single()).PerformClick());
+                    Assert.Empty(boxes);
+                }
+                var deck = new UnitOfWork().FindObject<DefectGroup>(null);
+                Assert.Equal(new[] { "Crack", "Pothole" }, deck.DefectItems.Select(d => d.Name).OrderBy(n => n));
             }
         }
     }

@@ -602,7 +602,8 @@ namespace MyData.MyWork.Controls
                 // The search for a group with the same name covers only the groups of the selected
                 // checklist.
                 var duplicateGroup = new XPCollection<DefectGroup>(selectedChecklist.DefectGroups, criteria, true);
-                if (duplicateGroup.Count > 0)
+                var targetGroup = duplicateGroup.FirstOrDefault(group => !group.Equals(selectedDefectGroup));
+                if (targetGroup != null)
                 {
                     // The name is existed, do you want to merge with the existed group?
                     var dialogResult1 = XtraMessageBox.Show(this, "The group is already existed, do you want to merge them?",
@@ -611,10 +612,9 @@ namespace MyData.MyWork.Controls
                         return;
 
                     // merging the current group to the old group.
-                    var targetGroup = duplicateGroup[0];
                     // Merging moves every item of the renamed group into the existing group with
                     // that name, then deletes the renamed group.
-                    foreach (ChecklistDefectItem groupDefectItem in selectedDefectGroup.DefectItems)
+                    foreach (ChecklistDefectItem groupDefectItem in selectedDefectGroup.DefectItems.ToList())
                     {
                         targetGroup.DefectItems.Add(groupDefectItem);
                         targetGroup.Save();

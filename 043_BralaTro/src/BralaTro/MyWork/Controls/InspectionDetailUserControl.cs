@@ -361,7 +361,10 @@ namespace MyData.MyWork.Controls
                     _currentInspection.IsLastOfRecurrentGroup = false;
                 }
                 //save
-                this.SaveCurrentInspection();
+                if (!this.SaveCurrentInspection())
+                {
+                    return;
+                }
             }
 
             SchedulerStorage schedulerStorage = new SchedulerStorage();
@@ -440,6 +443,10 @@ namespace MyData.MyWork.Controls
         private void editReportButton_Click(object sender, EventArgs e)
         {
             XtraReport inspectionEditReport = GetInspectionSingleReport();
+            if (inspectionEditReport == null)
+            {
+                return;
+            }
 
             var layoutPath = GetReportPath(inspectionEditReport.Name);
             if (System.IO.File.Exists(layoutPath))

@@ -126,10 +126,10 @@ namespace MyData.MyWork.Controls
                 newWorkItem.Cause = causeMdComboBox.Text;
             }
 
-            // These run after validation has been passed or overridden. A value that cannot be
-            // converted to double throws here, because only TryParse above was tolerant.
-            newWorkItem.StartChainage = Convert.ToDouble(startChainageTextEdit.EditValue);
-            newWorkItem.EndChainage = Convert.ToDouble(endChainageTextEdit.EditValue);
+            // These run after validation has been passed or overridden. Empty or non-numeric
+            // text leaves the chainage unset.
+            newWorkItem.StartChainage = ParseChainage(startChainageTextEdit.Text);
+            newWorkItem.EndChainage = ParseChainage(endChainageTextEdit.Text);
 
             //Set the response time of the new work item
             ServiceLevelResponseTime responseTime = responseTimeTextEdit.EditValue as ServiceLevelResponseTime;
@@ -153,6 +153,12 @@ namespace MyData.MyWork.Controls
             workItemDetailForm.Dispose();
 
 
+        }
+
+        private static double? ParseChainage(string text)
+        {
+            double value;
+            return double.TryParse(text, out value) ? value : (double?)null;
         }
         /// <summary>
         /// Handles the GoToAssetClicked event of the InfoContainer control that showing the work ticket asset info.

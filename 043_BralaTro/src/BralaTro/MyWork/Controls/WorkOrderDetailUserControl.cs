@@ -596,6 +596,7 @@ namespace MyData.MyWork.Controls
 					// container built for the new category.
 					InjectUserControl();
 					LoadLayout();
+					ResetChecklist();
 					LoadChecklists();
 				
 					UpdateLayoutForAddingDefectItem();

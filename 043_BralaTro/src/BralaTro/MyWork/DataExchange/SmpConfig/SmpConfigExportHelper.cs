@@ -151,6 +151,14 @@ namespace MyData.MyWork.DataExchange.SmpConfig
                     // replaces any earlier checklists with an empty list.
                     checklists = new XPCollection<Checklist>(uow, filter);
                     var checklistStores  = ConvertToChecklistStores(checklists);
+                    if (!includeDefectItemWorkActivity)
+                    {
+                        foreach (var defectItemStore in checklistStores.SelectMany(c => c.DefectGroupStores).SelectMany(g => g.DefectItemStores))
+                        {
+                            defectItemStore.PlanningWorkActivites = null;
+                            defectItemStore.ActualWorkActivites = null;
+                        }
+                    }
                     _dataStore.Checklists = checklistStores;
                 }
                 // Checklists and their defect items' work activities are exported together, so

@@ -59,7 +59,7 @@ namespace MyData.MyWork.Entity.XPO
         /// <summary>
         /// Two items are equal when their names match and their groups' checklists share an asset
         /// category, even if they are different rows. A null DefectGroup or Checklist on either
-        /// side throws.
+        /// side makes them equal only when they are the same instance.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -68,6 +68,9 @@ namespace MyData.MyWork.Entity.XPO
                 var item = obj as ChecklistDefectItem;
                 if (Name != item.Name)
                     return false;
+
+                if (DefectGroup == null || DefectGroup.Checklist == null || item.DefectGroup == null || item.DefectGroup.Checklist == null)
+                    return ReferenceEquals(this, item);
 
                 if (DefectGroup.Checklist.AssetCategory != item.DefectGroup.Checklist.AssetCategory)
                     return false;

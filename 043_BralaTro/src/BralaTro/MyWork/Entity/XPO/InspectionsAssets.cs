@@ -75,9 +75,9 @@ namespace MyData.MyWork.Entity.XPO
             get { return _inspectionDate; }
             set
             {
-                // The change is raised under the name "Inspection", not "InspectionDate", so
-                // listeners keyed on the property name do not see it as InspectionDate.
-                SetPropertyValue<DateTime?>("Inspection", ref _inspectionDate, value);
+                // The change is raised under the name "InspectionDate", so listeners keyed
+                // on the property name see it as InspectionDate.
+                SetPropertyValue<DateTime?>("InspectionDate", ref _inspectionDate, value);
             }
         }
 
@@ -132,9 +132,8 @@ namespace MyData.MyWork.Entity.XPO
             get { return _weatherCondition; }
             set
             {
-                // The change is raised under "weatherCondition" in lower camel case, unlike the
-                // property name.
-                SetPropertyValue<string>("weatherCondition", ref _weatherCondition, value);
+                // The change is raised under "WeatherCondition", matching the property name.
+                SetPropertyValue<string>("WeatherCondition", ref _weatherCondition, value);
             }
         }
 

@@ -103,9 +103,9 @@ namespace MyData.MyWork.Entity.XPO
         public string AggregateField
         {
             get { return aggregateField; }
-            // Assigned directly without SetPropertyValue, so changing this field alone raises no
-            // change notification and does not mark the object as modified.
-            set { aggregateField = value; }
+            // Assigned through SetPropertyValue, so changing this field alone raises a
+            // change notification and marks the object as modified.
+            set { SetPropertyValue<string>("AggregateField", ref aggregateField, value); }
         }
 
         private string databaseCriteria;

@@ -219,12 +219,11 @@ namespace MyData.MyWork.Entity.XPO
             {
                 // Reads with a computed value overwrite the stored _crewDays without
                 // SetPropertyValue, so no change is raised; the set value is only returned when
-                // AverageDailyProduction is null or negative.
+                // AverageDailyProduction is null, zero or negative.
                 if (AverageDailyProduction != null)
                 {
-                    // Zero passes this check, so the division gives positive infinity, or NaN when
-                    // TotalWork is also 0, instead of an error.
-                    if (AverageDailyProduction >= 0)
+                    // Only a positive daily production is divided into TotalWork.
+                    if (AverageDailyProduction > 0)
                     {
                         // Example: AnnualLOE 2, InventoryQuantity 50 and daily production 25 give
                         // TotalWork 100 and 4 crew days.

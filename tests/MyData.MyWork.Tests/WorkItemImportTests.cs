@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using Cysalix.DataExchange.Core;
@@ -58,6 +59,18 @@ namespace MyData.MyWork.Tests
                 // The wizard transforms nothing while an error stands.
                 Assert.Throws<ArgumentException>(() => transformation.Transform());
                 Assert.Empty(new XPCollection<WorkItem>(new UnitOfWork()));
+            }
+        }
+
+        [Fact]
+        public void AnInspectionIdOnARowWithoutAWorkTicketIsReportedAsInvalid()
+        {
+            using (var work = WorkManagement.Start())
+            {
+                var transformation = Map(work, "FieldComments,InspectionID", "Fix rail,3");
+                transformation.Transform();
+                var item = ((WorkItemImportStrategy)transformation.TargetStrategy).ImportedWorkItems.Single();
+                Assert.Equal("Invalid Inspection ID value", ((IDataErrorInfo)item)["InspectionID"]);
             }
         }
     }

@@ -263,14 +263,16 @@ namespace MyData.MyWork.Entity.XPO
                 // checklist item differs; the same defect type keeps the existing item.
                 if (this.DefectItem == null)
                 {
-                    // The order's checklist follows the checklist of the matched defect; this
-                    // needs WorkOrder to be set first.
-                    this.WorkOrder.Checklist = checklistDefectItem.DefectGroup.Checklist;
+                    // The order's checklist follows the checklist of the matched defect when an
+                    // order is attached.
+                    if (this.WorkOrder != null)
+                        this.WorkOrder.Checklist = checklistDefectItem.DefectGroup.Checklist;
                     this.DefectItem = new InspectionDefectItem(base.UnitOfWork, checklistDefectItem);
                 }
                 else if (!this.DefectItem.SourceDefectItem.Equals(checklistDefectItem))
                 {
-                    this.WorkOrder.Checklist = checklistDefectItem.DefectGroup.Checklist;
+                    if (this.WorkOrder != null)
+                        this.WorkOrder.Checklist = checklistDefectItem.DefectGroup.Checklist;
                     this.DefectItem = new InspectionDefectItem(base.UnitOfWork, checklistDefectItem);
                 }
             }
@@ -304,9 +306,9 @@ namespace MyData.MyWork.Entity.XPO
                 }
                 else
                 {
-                    // An unmatched ID clears the order's inspection; this needs WorkOrder to be
-                    // set.
-                    this.WorkOrder.Inspection = null;
+                    // An unmatched ID clears the order's inspection when an order is attached.
+                    if (this.WorkOrder != null)
+                        this.WorkOrder.Inspection = null;
                 }
             }
         }
@@ -407,7 +409,7 @@ namespace MyData.MyWork.Entity.XPO
 
         /// <summary>
         /// Checks run in order and stop at the first failure: both blank, unknown label, label
-        /// without ID, then an ID that matched no asset. The last check needs WorkOrder to be set.
+        /// without ID, then an ID that matched no asset or that has no order to record it on.
         /// </summary>
         [SelfValidation(Ruleset = "AssetID")]
         protected void ValidateAssetID(ValidationResults results)
@@ -428,7 +430,7 @@ namespace MyData.MyWork.Entity.XPO
                 results.AddResult(new ValidationResult("Asset ID can not be blank", this, "AssetID", String.Empty, null));
                 return;
             }
-            if ((assetID != null && this.WorkOrder.Asset == null))
+            if ((assetID != null && (this.WorkOrder == null || this.WorkOrder.Asset == null)))
             {
                 results.AddResult(new ValidationResult("Invalid Asset ID value", this, "AssetID", String.Empty, null));
                 return;
@@ -455,9 +457,9 @@ namespace MyData.MyWork.Entity.XPO
         [SelfValidation(Ruleset = "InspectionID")]
         protected void ValidateInspectionID(ValidationResults results)
         {
-            // Needs WorkOrder to be set; an ID with no matching inspection leaves the order's
-            // inspection null.
-            if (inspectionID.HasValue && this.WorkOrder.Inspection == null)
+            // An ID that matched no inspection, or on an item without an order to hold it, is
+            // invalid.
+            if (inspectionID.HasValue && (this.WorkOrder == null || this.WorkOrder.Inspection == null))
             {
                 results.AddResult(new ValidationResult("Invalid Inspection ID value", this, "InspectionID", String.Empty, null));
             }
@@ -684,15 +686,14 @@ namespace MyData.MyWork.Entity.XPO
 
                 // A zero response time gives no due date.
                 if (InspectionDate == null || ResponseTimeTimeSpan == null || ResponseTimeTimeSpan == TimeSpan.Zero)
-                    dueDate = null;
+                    return null;
                 else
                 {
                     DateTime dt = InspectionDate.Value.Add(ResponseTimeTimeSpan.Value);
-                    // The computed value is written to the backing field directly, so no change is
-                    // raised and the value stays cached for later reads.
-                    dueDate = dt;                    
+                    // The computed value is returned without being stored, so later reads follow
+                    // changes to the inspection date and response time.
+                    return dt;
                 }
-                return dueDate;
             }
             set { SetPropertyValue<DateTime?>("DueDate", ref dueDate, value); }
         }

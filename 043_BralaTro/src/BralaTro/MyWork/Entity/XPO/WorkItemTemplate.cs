@@ -37,7 +37,7 @@ namespace MyData.MyWork.Entity.XPO {
         [DisplayName("Defect Item")]
         public ChecklistDefectItem ChecklistDefectItem {
             get { return checklistDefectItem; }
-            set { SetPropertyValue("DefectItem", ref checklistDefectItem, value); }
+            set { SetPropertyValue("ChecklistDefectItem", ref checklistDefectItem, value); }
         }
 
         [DisplayName("Work Activity")]

@@ -69,7 +69,6 @@ namespace MyData.MyWork.Entity.XPO
         {
             base.AfterConstruction();
             TimeOfCreate = DateTime.Now;
-            Status = WorkManagementProcessStatus.WorkOrderCreated;
             // An empty or missing current-user contact ID leaves CreatedBy null; a non-numeric ID
             // makes Convert.ToInt32 throw.
             string strEntryID = MyWorkUtility.GetCurrentUserContactID();
@@ -77,6 +76,7 @@ namespace MyData.MyWork.Entity.XPO
             {
                 CreatedBy = Convert.ToInt32(strEntryID);
             }
+            Status = WorkManagementProcessStatus.WorkOrderCreated;
             Init();
         }
 

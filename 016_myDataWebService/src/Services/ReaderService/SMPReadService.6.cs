@@ -264,7 +264,7 @@ namespace myDataWebService.Services.ReaderService
                 if (string.IsNullOrEmpty(assetId))
                     filterCriteria = CriteriaOperator.Parse("Assets[AssetCategory = ?] AND IsClosed = ?", metadata.TableName, isCompleted);
                 else
-                    filterCriteria = CriteriaOperator.Parse("Assets[AssetCategory = ?] AND Assets[AssetID = ?] AND IsClosed = ?",
+                    filterCriteria = CriteriaOperator.Parse("Assets[AssetCategory = ? AND AssetID = ?] AND IsClosed = ?",
                                        metadata.TableName, assetId, isCompleted);
                 XPCollection<CustomerRequest> customerRequestItems = new XPCollection<CustomerRequest>(sessionProvider,
                                             filterCriteria);

@@ -83,7 +83,7 @@ namespace MyData.MyWork.Modules.AggregateView
             {
                 // Counts customer requests that are still open and linked to an asset with this
                 // category and unique ID.
-                var crCriteriaV4 = CriteriaOperator.Parse("Assets[AssetCategory=?]  AND Assets[UniqueID=?] AND IsClosed=?",assetCategory,internalId, false);
+                var crCriteriaV4 = CriteriaOperator.Parse("Assets[AssetCategory=? AND UniqueID=?] AND IsClosed=?",assetCategory,internalId, false);
                 var reportedCrs = new XPCollection<CustomerRequest>(unit, crCriteriaV4);
                 noofItems.Add("CR", reportedCrs.Count);
 
@@ -92,7 +92,7 @@ namespace MyData.MyWork.Modules.AggregateView
                 var workOrders = new XPCollection<WorkOrder>(unit, woCriteria);
                 noofItems.Add("WO", workOrders.Count);
 
-                var inspectionCriteria = CriteriaOperator.Parse("Assets[Assets.AssetCategory = ?] AND Assets[Assets.UniqueID = ?] AND IsClosed=?", assetCategory, internalId, false);
+                var inspectionCriteria = CriteriaOperator.Parse("Assets[Assets.AssetCategory = ? AND Assets.UniqueID = ?] AND IsClosed=?", assetCategory, internalId, false);
                 var inspections = new XPCollection<Inspection>(unit, inspectionCriteria);
                 noofItems.Add("INS", inspections.Count);
             }

@@ -121,7 +121,7 @@ namespace MyData.MyWork.Modules.DataExchange
         private void sheetNameComboBoxEdit_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
             // Only a sheet change made while a profile is selected sets the flag. With no profile,
-            // LoadProfile already rebuilt the default mapping, so there is nothing to reset.
+            // the SelectedIndexChanged handler rebuilds the default mapping itself.
             if (!loadedProfileChanged && useProfileUserControl1.SelectedProfile != null)
             {
                 loadedProfileChanged = true;
@@ -130,17 +130,18 @@ namespace MyData.MyWork.Modules.DataExchange
 
         private void sheetNameComboBoxEdit_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Once the user has moved away from the profile's sheet, the profile's mappings no
-            // longer fit. They are replaced by a single mapping from the chosen sheet to the
-            // target table.
-            if (loadedProfileChanged)
+            // Once the user has moved away from the profile's sheet, or no profile is selected,
+            // the existing mappings no longer fit. They are replaced by a single mapping from the
+            // chosen sheet to the target table.
+            if (loadedProfileChanged || (useProfileUserControl1.SelectedProfile == null && useProfileUserControl1.MappingDetails != null))
             {
                 useProfileUserControl1.MappingDetails.ClearMappings();
                 if (workItemDataTable != null)
                 {
                     // SelectedWorkSheet still holds the previous sheet here, because
-                    // LoadExcelHeaders, which updates it, runs after this block.
-                    useProfileUserControl1.MappingDetails.Map(SelectedWorkSheet,workItemDataTable.TableName);
+                    // LoadExcelHeaders, which updates it, runs after this block, so the
+                    // newly chosen item is used directly.
+                    useProfileUserControl1.MappingDetails.Map(sheetNameComboBoxEdit.SelectedItem.ConvertToString(),workItemDataTable.TableName);
                 }
             }
             LoadExcelHeaders();
@@ -181,6 +182,10 @@ namespace MyData.MyWork.Modules.DataExchange
                 // mappings just loaded.
                 sheetNameComboBoxEdit.EditValueChanging -= sheetNameComboBoxEdit_EditValueChanging;
 
+                // Reset before loading so the next user change of sheet is treated as a departure
+                // from the profile.
+                loadedProfileChanged = false;
+
                 useProfileUserControl1.MappingDetails.LoadFromProfile(useProfileUserControl1.SelectedProfile);
 
                 //ensure that the sheet name combo has been populated before we try to set the selected value
@@ -189,9 +194,6 @@ namespace MyData.MyWork.Modules.DataExchange
                     sheetNameComboBoxEdit.SelectedItem = ((Profile.Mapping)useProfileUserControl1.SelectedProfile.TableMappings[0]).Source;
                 }
 
-                // Reset after loading so the next user change of sheet is treated as a departure
-                // from the profile.
-                loadedProfileChanged = false;
                 sheetNameComboBoxEdit.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(sheetNameComboBoxEdit_EditValueChanging);
             }
         }

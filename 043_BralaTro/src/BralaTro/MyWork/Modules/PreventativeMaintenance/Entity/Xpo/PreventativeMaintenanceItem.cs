@@ -283,7 +283,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo
                     int interval = (int)PMProgram.MeterInterval; // for clarity
                     //Update meter last reached based on interval.  Do this quickly, without writing the object to db.
                     int newMeterLastDone = (int)MeterLastDone + interval;
-                    if (currentMeter != null)
+                    if (currentMeter != null && interval > 0)
                     {
                         while (newMeterLastDone + interval <= (int)currentMeter) // safety check so we don't get stuck in a loop
                         {

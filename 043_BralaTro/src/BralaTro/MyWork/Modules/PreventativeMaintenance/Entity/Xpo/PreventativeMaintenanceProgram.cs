@@ -107,8 +107,8 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Entity.Xpo
             }
             set
             {
-                // Change notification uses "WorkTicketTemplate", not the property name Template.
-                SetPropertyValue<WorkTicketTemplate>("WorkTicketTemplate", ref _template, value);
+                // Change notification uses the property name Template.
+                SetPropertyValue<WorkTicketTemplate>("Template", ref _template, value);
             }
         }
 

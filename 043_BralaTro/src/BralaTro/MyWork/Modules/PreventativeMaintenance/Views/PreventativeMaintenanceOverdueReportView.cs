@@ -48,7 +48,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
         private readonly IEnumerable<IAssetCategoryMetadata> _metadata;
         private readonly IDatabaseService _databaseService;
 
-        private DateTime _date;
+        private object[] _pendingArgument;
 
         #endregion
 
@@ -100,8 +100,6 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
                 return;
             }
 
-            _date = date;
-
             if (_progressForm == null)
             {
                 _progressForm = new ProgressForm();
@@ -119,12 +117,16 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
             _progressForm.ShowProgress = ProgressForm.ProgressStyle.Progress;
 
             // A running pass is only asked to cancel; it is usually still busy on the next check,
-            // so this call then starts nothing and the new items are dropped.
+            // so the new items are kept and started when that pass completes.
+            var argument = new object[] { pmItems, date };
             if (_backgroundWorker.IsBusy)
+            {
+                _pendingArgument = argument;
                 _backgroundWorker.CancelAsync();
+            }
 
             if (!_backgroundWorker.IsBusy)
-                _backgroundWorker.RunWorkerAsync(pmItems);
+                _backgroundWorker.RunWorkerAsync(argument);
         }
         #endregion
 
@@ -143,7 +145,10 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
                 return;
             }
 
-            IEnumerable<IPreventativeMaintenanceItem> pmItems = e.Argument as IEnumerable<IPreventativeMaintenanceItem>;
+            var argument = e.Argument as object[];
+            if (argument == null) return;
+            IEnumerable<IPreventativeMaintenanceItem> pmItems = argument[0] as IEnumerable<IPreventativeMaintenanceItem>;
+            var date = (DateTime)argument[1];
             if (pmItems == null) return;
 
             foreach (var metadata in _metadata)
@@ -193,7 +198,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
                         // tells whether this program was actually listed.
                         var originItemCount = items.Count;
 
-                        PreventativeMaintenanceHelper.AddPreventativeMaintenanceOverdueItemWrapperItem(items, itemWrapper, _date, metadata.UIMetadata.DisplayName);
+                        PreventativeMaintenanceHelper.AddPreventativeMaintenanceOverdueItemWrapperItem(items, itemWrapper, date, metadata.UIMetadata.DisplayName);
                         if (items.Count > originItemCount)
                         {
                             canCheckAssociatedAssetHasPMItem[m_uniqueID].Add(pmItem.PMProgram);
@@ -221,11 +226,32 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views
 
         void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            _gridControl.BeginUpdate();
+            if (_pendingArgument != null)
+            {
+                var argument = _pendingArgument;
+                _pendingArgument = null;
+                _backgroundWorker.RunWorkerAsync(argument);
+                return;
+            }
+
             // On cancel or error, reading Result throws, so the grid is only refilled after a
             // completed pass.
-            _bindingSource.DataSource = e.Result;
-            _gridControl.EndUpdate();
+            if (e.Error == null && !e.Cancelled)
+            {
+                _gridControl.BeginUpdate();
+                try
+                {
+                    _bindingSource.DataSource = e.Result;
+                }
+                finally
+                {
+                    _gridControl.EndUpdate();
+                }
+            }
+            else if (e.Error != null)
+            {
+                Logger.Error("Loading the overdue report failed", e.Error);
+            }
             if (_progressForm != null)
             {
                 _progressForm.Hide();

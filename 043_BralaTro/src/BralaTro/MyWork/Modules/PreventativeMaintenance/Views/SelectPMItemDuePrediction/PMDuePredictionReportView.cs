@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Controls.ProgressControl;
 using Cysalix.Data.Database;
@@ -29,6 +30,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePre
         private readonly Control _parentControl;
         private readonly IEnumerable<IAssetCategoryMetadata> _assetCategoryMetadatas;
         private readonly IDatabaseService _databaseService;
+        private IEnumerable<IPreventativeMaintenanceItem> _pendingItems;
 
         private int _internalId;
         public int InternalID
@@ -91,9 +93,10 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePre
             _progressForm.ShowProgress = ProgressForm.ProgressStyle.ShowProgressInCaption;
 
             // CancelAsync only sets a flag; IsBusy stays true until the running worker finishes,
-            // so the second check usually skips the new run and those items are not loaded.
+            // so the new items are kept and started from RunWorkerCompleted.
             if (_backgroundWorker.IsBusy)
             {
+                _pendingItems = pmItems;
                 _backgroundWorker.CancelAsync();
             }
             if (!_backgroundWorker.IsBusy)
@@ -122,9 +125,8 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePre
             if (pmItems == null)
                 return;
 
-            // Each category loads its own associations and asset lookup, and the whole item list
-            // is checked against each one, so an item whose asset is missing from one category is
-            // logged for that category.
+            // Each category loads its own associations and asset lookup for its own items, so each
+            // item gives at most one row.
             foreach (var metadata in _assetCategoryMetadatas)
             {
 
@@ -139,7 +141,7 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePre
                 // The count restarts for each category, so the progress bar goes back to the start
                 // at the next category.
                 int progress = 1;
-                foreach (var pmItem in pmItems)
+                foreach (var pmItem in pmItems.Where(p => p.AssetCategory == metadata.Identifier))
                 {
 
                     if (assetdictionary.ContainsKey(pmItem.UniqueID))
@@ -176,9 +178,20 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePre
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (_pendingItems != null)
+            {
+                var pending = _pendingItems;
+                _pendingItems = null;
+                _backgroundWorker.RunWorkerAsync(pending);
+                return;
+            }
+
             _gridControl.BeginUpdate();
             // If DoWork returned early, Result is null, and the grid is bound to null.
-            _bindingSource.DataSource = e.Result;
+            if (e.Error != null)
+                Logger.Error("Loading PM due prediction data failed", e.Error);
+            else if (!e.Cancelled)
+                _bindingSource.DataSource = e.Result;
             _gridControl.EndUpdate();
 
             // The form is disposed, not just hidden, so the next SetData builds a new one.
@@ -205,13 +218,15 @@ namespace MyData.MyWork.Modules.PreventativeMaintenance.Views.SelectPMItemDuePre
 
             foreach (var metadata in _assetCategoryMetadatas)
             {
+                if (metadata.Identifier != updatedPmItem.AssetCategory)
+                    continue;
                 IAssetAssociationManager assetAssociationManager = new AssetAssociationManager(_databaseService);
                 var assetAssociationsDataRows = assetAssociationManager.LoadAssetAssociationsForCategory(metadata.UIMetadata.DisplayName);
 
                 var item = GetItemWrapper(updatedPmItem, pmItemWrapper.Asset, metadata, assetAssociationsDataRows);
 
-                // The old row is removed in every pass, and a new wrapper is added for each
-                // category that gives a due date, so one item can end up as more than one row.
+                // The old row is replaced by the item's row in its own category, if it still has a
+                // due date.
                 _gridControl.BeginUpdate();
                 _bindingSource.Remove(pmItemWrapper);
                 if (item != null && item.DueDate.HasValue)

@@ -13,13 +13,14 @@ namespace MyData.MyWork.Tests
     /// </summary>
     public class EscMonthlyReportTests
     {
-        private static void CompletedItem(UnitOfWork unitOfWork, string defectName, DateTime completed)
+        private static WorkItem CompletedItem(UnitOfWork unitOfWork, string defectName, DateTime completed)
         {
             var item = new WorkItem(unitOfWork) { FieldComments = defectName };
             item.DefectItem = new InspectionDefectItem(unitOfWork) { DefectName = defectName };
             item.ServiceInterruptionStart = completed.AddHours(-3);
             item.CompleteDate = completed;
             item.Save();
+            return item;
         }
 
         [Fact]
@@ -49,6 +50,24 @@ namespace MyData.MyWork.Tests
             }
         }
     
+        [Fact]
+        public void SewerSpillsCountTheirCustomersWithoutABlockageMapping()
+        {
+            using (WorkManagement.Start())
+            {
+                var unitOfWork = new UnitOfWork();
+                CompletedItem(unitOfWork, "Overflow", new DateTime(2025, 8, 10)).NoOfAffectedServices = 4;
+                unitOfWork.CommitChanges();
+
+                var mappings = new ReportMappingCollection();
+                mappings.AddMapping(SewerageSpillsDefectTypeMappingInfo.MAPPING_GROUP, new ReportMapping(string.Empty, "Overflow"));
+
+                var august = new SewerageSupplyCustomerInterruptionsIndicator(mappings).Calculate(2026, 2, 2).Single();
+                Assert.Equal(4, august.Value);
+                Assert.Equal("Overflow", august.Details.Cast<WorkItem>().Single().DefectItem.DefectName);
+            }
+        }
+
         [Fact]
         public void TheMappingConfigurationSavesTheValuesMappedToAReportSplit()
         {

@@ -81,7 +81,9 @@ namespace MyData.MyWork.Reports.ESC
                                     if (s.NoOfAffectedServices != null)
                                         indicatorValue.Value += s.NoOfAffectedServices.Value;
                                 }
-                                indicatorValue.Details.ToList().Add(xpCollection);
+                                indicatorValue.Details = indicatorValue.Details == null
+                                    ? xpCollection.Cast<object>().ToList()
+                                    : indicatorValue.Details.Concat(xpCollection).ToList();
                                 
                             }
                            

@@ -89,9 +89,9 @@ namespace MyData.MyWork.Reports.ESC
                                     indicatorValue.Value = indicatorValue.Value + item.RectifyTimeMinutes;
                                 }
 
-                                // ToList builds a new list, so the spill items are not kept in
-                                // Details; only the minutes are added to Value.
-                                indicatorValue.Details.ToList().Add(workItem);
+                                indicatorValue.Details = indicatorValue.Details == null
+                                    ? workItem.Cast<object>().ToList()
+                                    : indicatorValue.Details.Concat(workItem).ToList();
                             }
                         }
                     }

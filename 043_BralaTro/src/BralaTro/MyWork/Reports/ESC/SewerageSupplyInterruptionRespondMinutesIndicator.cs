@@ -77,7 +77,9 @@ namespace MyData.MyWork.Reports.ESC
                                     if (s.ResponseTimeMinutes != null)
                                         indicatorValue.Value += (double)s.ResponseTimeMinutes.Value;
                                 }
-                                indicatorValue.Details.ToList().Add(xpCollection);
+                                indicatorValue.Details = indicatorValue.Details == null
+                                    ? xpCollection.Cast<object>().ToList()
+                                    : indicatorValue.Details.Concat(xpCollection).ToList();
 
                             }
 

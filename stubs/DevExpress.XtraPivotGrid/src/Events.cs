@@ -105,12 +105,10 @@ namespace DevExpress.XtraPivotGrid
             return Grid.CreateDrillDownDataSource(Cell.Row, Cell.Column);
         }
 
-        /// <summary>The value of a row or column field for this cell, or a data field's summary in
-        /// this cell.</summary>
-        public object GetFieldValue(PivotGridField field)
+        /// <summary>The summary of another data field for this cell's row and column.</summary>
+        public object GetCellValue(PivotGridField dataField)
         {
-            if (field.Area == PivotArea.DataArea) return Grid.CellValue(Cell.Row, Cell.Column, field);
-            return Cell.Row.ValueOf(field) ?? Cell.Column.ValueOf(field);
+            return Grid.CellValue(Cell.Row, Cell.Column, dataField);
         }
     }
 

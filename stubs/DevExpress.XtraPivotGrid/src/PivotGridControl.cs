@@ -54,12 +54,6 @@ namespace DevExpress.XtraPivotGrid
         {
             get { return Values.Length == 0 ? null : Values[Values.Length - 1]; }
         }
-
-        public object ValueOf(PivotGridField field)
-        {
-            var index = Fields.IndexOf(field);
-            return index < 0 ? null : Values[index];
-        }
     }
 
     internal class PivotCell

@@ -79,7 +79,7 @@ namespace MyData.MyWork.Reports.WorkReport
       // dividing by zero.
       if (e.DataField == fieldPerformanceAchieved1)
       {
-        decimal denominator = Convert.ToDecimal(e.GetFieldValue(fieldID));
+        decimal denominator = Convert.ToDecimal(e.GetCellValue(fieldID));
         decimal value = denominator == 0 ? 0 : Convert.ToDecimal(e.Value)*100/denominator;
         e.DisplayText = string.Format("{0}%", value.ToString("N2"));
       }

@@ -67,6 +67,23 @@ namespace MyData.MyWork.Tests
             }
         }
 
+        [Fact]
+        public void ARequestCountsOnlyForTheAssetsItIsFor()
+        {
+            using (var work = WorkManagement.Start())
+            {
+                var unitOfWork = new UnitOfWork();
+                var request = new CustomerRequest(unitOfWork) { RequestType = "Pothole" };
+                request.Assets.Add(MyWorkUtility.GetWorkManagementAsset(unitOfWork, "Bridges", 7));
+                request.Assets.Add(MyWorkUtility.GetWorkManagementAsset(unitOfWork, "Fleet", 8));
+                unitOfWork.CommitChanges();
+
+                Assert.Equal(new[] { "There is 1 active customer request." }, Messages(Service(work).Validate(Disposal(7))));
+                // Bridge 8 is not one of them: its number is the fleet unit's.
+                Assert.True(Service(work).Validate(Disposal(8)).IsValid);
+            }
+        }
+
         private static string[] Messages(Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResults results)
         {
             var messages = new System.Collections.Generic.List<string>();

@@ -45,8 +45,8 @@ namespace MyData.MyWork.Validation
 
             using (UnitOfWork uow = new UnitOfWork())
             {
-                CriteriaOperator criteria = CriteriaOperator.Parse(@"Assets[AssetCategory=?]  
-                    AND Assets[UniqueID=?] AND IsClosed=?", assetCategory, internalID, false);
+                CriteriaOperator criteria = CriteriaOperator.Parse(@"Assets[AssetCategory=?
+                    AND UniqueID=?] AND IsClosed=?", assetCategory, internalID, false);
 
                 // Lets the checks run on the caller's connection; with null the unit of work uses
                 // its default data layer.

@@ -249,7 +249,13 @@ namespace MyData.MyWork.Controls
         {
             // The focused grid handle is mapped to its position in the collection before the asset
             // is removed.
-            var focused = customerRequest.Assets[assetListGridView.GetDataSourceRowIndex(assetListGridView.FocusedRowHandle)];
+            var focusedIndex = assetListGridView.GetDataSourceRowIndex(assetListGridView.FocusedRowHandle);
+            if (assetListGridView.FocusedRowHandle < 0 || focusedIndex < 0)
+            {
+                return;
+            }
+
+            var focused = customerRequest.Assets[focusedIndex];
             if (focused == null)
             {
                 return;

@@ -47,8 +47,8 @@ namespace MyData.MyWork.Controls
             {
                 AccessControlManager accessControlManager = AppToolKit.GetInstance().GetComponent("MyData.Component.AccessControl") as AccessControlManager;
                 // If the access control component is not registered, no read-only restriction is
-                // applied. Users lacking Read permission get a read-only editor.
-                if(accessControlManager  != null && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.CustomerRequestDescriptor.Identifier, AccessRight.Read))
+                // applied. Users lacking Modify permission get a read-only editor.
+                if(accessControlManager  != null && !accessControlManager.CurrentUser.CheckPermission("StrategicMaintenancePlanning", ApplicationIdentities.CustomerRequestDescriptor.Identifier, AccessRight.Modify))
                 {
                     customerRequestDetailUserControl.SetReadOnly();
                 }

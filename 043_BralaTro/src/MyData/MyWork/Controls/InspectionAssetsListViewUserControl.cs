@@ -69,21 +69,26 @@ namespace MyData.MyWork.Controls
         }
 
         /// <summary>
-        /// The collection built here is replaced at once, because RefreshDataSource reloads from
-        /// the remembered category and id rather than from this criteria.
+        /// The collection built here from the given criteria is bound to the grid directly.
         /// </summary>
         internal void LoadInspectionsAssets(CriteriaOperator co)
         {
             var session = new UnitOfWork();
             _xpCollection = new XPCollection<InspectionsAssets>(session, co);
-            RefreshDataSource();
+            gridControl.DataSource = _xpCollection;
         }
 
         /// <summary>
-        /// fullRefresh is ignored; every refresh rebuilds the collection in a new unit of work.
+        /// fullRefresh is ignored; a grid showing an inspection's assets is rebound to them,
+        /// otherwise the refresh rebuilds the collection in a new unit of work.
         /// </summary>
         internal override void RefreshDataSource(bool fullRefresh = false)
         {
+            if (_currentInspection != null && _xpCollection == _currentInspection.Assets)
+            {
+                LoadInspectionsAssets(_currentInspection);
+                return;
+            }
             LoadInspectionsAssets(_assetCategory, _assetUniqueId);
         }
 

@@ -243,7 +243,8 @@ namespace MyData.MyWork.Controls
         private void editReportButton_Click(object sender, EventArgs e)
         {
             XtraReport report = GetSinglePrintWorkItemReport();
-
+            if (report == null)
+                return;
 
             string reportPath = GetReportPath(report.Name);
             if (System.IO.File.Exists(reportPath))

@@ -212,8 +212,8 @@ namespace MyData.MyWork.Controls
         }
 
         /// <summary>
-        /// Every close of a detail form reloads by asset. DetailFormDisposed is raised only when a
-        /// ticket is loaded.
+        /// Every close of a detail form reloads the list, by ticket when one is loaded, otherwise
+        /// by asset. DetailFormDisposed is raised only when a ticket is loaded.
         /// </summary>
         private void detailForm_Disposed(object sender, EventArgs e)
         {
@@ -305,11 +305,17 @@ namespace MyData.MyWork.Controls
             var uow = new UnitOfWork();
             _xpCollection = new XPCollection<WorkItem>(uow, co);
 
-            RefreshDataSource();
+            this.gridControl.DataSource = _xpCollection;
         }
 
         internal override void RefreshDataSource(bool fullRefresh = false)
         {
+            if (_currentWorkOrder != null)
+            {
+                LoadWorkItems(_currentWorkOrder);
+                return;
+            }
+
             LoadWorkItems(_assetCategory, _assetUniqueId);
         }
 

@@ -1082,7 +1082,7 @@ namespace MyData.MyWork.Controls
             // 
             // editButtonLayoutControlItem
             // 
-            this.editButtonLayoutControlItem.Control = this.removeButton;
+            this.editButtonLayoutControlItem.Control = this.editButton;
             this.editButtonLayoutControlItem.CustomizationFormText = "layoutControlItem9";
             this.editButtonLayoutControlItem.Location = new System.Drawing.Point(96, 473);
             this.editButtonLayoutControlItem.MaxSize = new System.Drawing.Size(96, 26);
@@ -1096,7 +1096,7 @@ namespace MyData.MyWork.Controls
             // 
             // removeButtonLayoutControlItem
             // 
-            this.removeButtonLayoutControlItem.Control = this.editButton;
+            this.removeButtonLayoutControlItem.Control = this.removeButton;
             this.removeButtonLayoutControlItem.CustomizationFormText = "layoutControlItem10";
             this.removeButtonLayoutControlItem.Location = new System.Drawing.Point(276, 473);
             this.removeButtonLayoutControlItem.MaxSize = new System.Drawing.Size(96, 26);

@@ -119,6 +119,7 @@ namespace MyData.MyWork.Controls
             {
                 return;
             }
+            if (gridView.FocusedRowHandle < 0) return;
             // The focused row handle is mapped to a data source index because sorting or grouping
             // the grid changes the row order from the collection order.
             _selectedInspection = _xpCollection[gridView.GetDataSourceRowIndex(gridView.FocusedRowHandle)];

@@ -155,6 +155,7 @@ namespace MyData.MyWork.Controls
 
         internal override void EditFocusedRow()
         {
+            if (gridView.FocusedRowHandle < 0) return;
             // store the focused row for later
             var oldRowHandle = gridView.FocusedRowHandle;
 

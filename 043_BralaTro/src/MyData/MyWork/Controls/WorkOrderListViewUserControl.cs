@@ -367,7 +367,7 @@ namespace MyData.MyWork.Controls
 
             // The focused row handle is a position in the grid's sorted view, so it is mapped back
             // to an index in the underlying collection before indexing.
-            _selectedWorkOrder = _xpCollection[gridView.GetDataSourceRowIndex(gridView.FocusedRowHandle)];
+            _selectedWorkOrder = gridView.FocusedRowHandle >= 0 ? _xpCollection[gridView.GetDataSourceRowIndex(gridView.FocusedRowHandle)] : null;
             if (_selectedWorkOrder == null)
                 return;
 

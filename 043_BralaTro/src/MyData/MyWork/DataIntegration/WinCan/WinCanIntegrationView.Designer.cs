@@ -59,7 +59,7 @@ namespace MyData.MyWork.DataIntegration.WinCan
             this.apopOutputFileName.Name = "apopOutputFileName";
             this.apopOutputFileName.Size = new System.Drawing.Size(674, 20);
             this.apopOutputFileName.TabIndex = 19;
-            this.apopOutputFileName.Text = "MyWork_WinCan.xslx";
+            this.apopOutputFileName.Text = "MyWork_WinCan.xlsx";
             // 
             // apopSelectedFolder
             // 

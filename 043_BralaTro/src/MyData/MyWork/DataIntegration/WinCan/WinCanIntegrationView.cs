@@ -38,7 +38,7 @@ namespace MyData.MyWork.DataIntegration.WinCan
                 apopSelectedFolder.Text = oFolderBrowserDialog.SelectedPath;
                 // Run starts as soon as a folder is chosen. Every message is listed in the status
                 // label; it shows the success text only when there are no messages.
-                Presenter.Run(apopCctvAssetCategory.SelectedText, oFolderBrowserDialog.SelectedPath.ToString(), apopOutputFileName.Text);
+                Presenter.Run(SelectedCctvAssetCategoryName, oFolderBrowserDialog.SelectedPath.ToString(), apopOutputFileName.Text);
                 
                 lblStatus.Text = "";
 

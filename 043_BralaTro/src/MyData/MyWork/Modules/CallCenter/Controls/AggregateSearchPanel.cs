@@ -232,8 +232,13 @@ namespace MyData.MyWork.Modules.CallCenter.Controls
                 sqlStringBuilder.Append(" Union ");
             }
 
+            if (sqlStringBuilder.Length == 0)
+            {
+                return resultDataSet;
+            }
+
             // Strips the trailing " Union " (seven characters) and ends the statement. With no
-            // categories to search, this cuts into the empty builder and throws.
+            // categories to search, the empty result set has already been returned above.
             sqlStringBuilder.Remove(sqlStringBuilder.Length - 7, 7); sqlStringBuilder.Append(";");
 
             using (DbConnection dataBaseConnection = _databaseService.CreateConnection())

@@ -201,6 +201,7 @@ namespace MyData.MyWork.Modules.DataExchange
             // A new TransformationDetails is built on every pass through this page. Mappings tied
             // to the previous instance are therefore not carried forward.
             transformationDetails = new TransformationDetails(exportStrategy, workItemImportStratgey);
+            selectedProfile = null;
             standardImportUserControl1.updateSheetName(exportStrategy);
             standardImportUserControl1.SetTransactionDetails(transformationDetails, options);
             currentState = DataExchangeState.LoadProfile;
@@ -216,7 +217,7 @@ namespace MyData.MyWork.Modules.DataExchange
             {
                 // The profile is reloaded when none is selected or when the selection differs from
                 // the one loaded last time. Passing through again with the same profile keeps the
-                // existing mapping.
+                // existing mapping, unless a new file was chosen since.
                 if (null == standardImportUserControl1.SelectedProfile || selectedProfile != standardImportUserControl1.SelectedProfile)
                 {
                     if (loadProfilePageHitCount != 1 &&

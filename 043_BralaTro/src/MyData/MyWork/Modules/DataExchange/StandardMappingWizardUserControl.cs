@@ -275,6 +275,7 @@ namespace MyData.MyWork.Modules.DataExchange
             this.validationResultGridView.OptionsView.ShowFooter = true;
             this.validationResultGridView.OptionsView.ShowGroupPanel = false;
             this.validationResultGridView.OptionsView.ShowIndicator = false;
+            this.validationResultGridView.Click += new EventHandler(this.validationResultGridView_Click);
             // 
             // colErrorColumn
             // 

@@ -426,12 +426,12 @@ namespace MyData.MyWork.Modules.ProgrammedMaintenance
                 newProgram.Description = copyObj.Description;
                 newProgram.FilterString = copyObj.FilterString;
                 MaintenanceProgramAggregateFilter copyAggregateFilter;
-                // Each aggregate condition is recreated in the new program's session;
-                // AggregateField is not copied over.
+                // Each aggregate condition is recreated in the new program's session.
                 foreach (MaintenanceProgramAggregateFilter item in copyObj.AggregateConditions)
                 {
                     copyAggregateFilter = new MaintenanceProgramAggregateFilter(newProgram.UnitOfWork);
                     copyAggregateFilter.TableName = item.TableName;
+                    copyAggregateFilter.AggregateField = item.AggregateField;
                     copyAggregateFilter.DatabaseCriteria = item.DatabaseCriteria;
                     copyAggregateFilter.DisplayValue = item.DisplayValue;
                     newProgram.AggregateConditions.Add(copyAggregateFilter);
@@ -562,8 +562,8 @@ namespace MyData.MyWork.Modules.ProgrammedMaintenance
             {
                 try
                 {
-                    // The flag stays set if the commit throws, because the reset is inside the
-                    // try; later focus changes would then skip the save prompt.
+                    // The flag is also cleared in the catch if the commit throws, so later focus
+                    // changes still show the save prompt.
                     this._isremoveProgramGroup = true;
                     // The programs are copied to a list first because deleting them changes the
                     // MaintenancePrograms collection while it is being enumerated.
@@ -581,6 +581,9 @@ namespace MyData.MyWork.Modules.ProgrammedMaintenance
                 catch (Exception ex)
                 {
                     logger.Error("Can not remove group", ex);
+                    this._isremoveProgramGroup = false;
+                    unitOfWork1.RollbackTransaction();
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, "Can not remove group", "Remove group", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }

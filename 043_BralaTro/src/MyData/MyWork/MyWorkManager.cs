@@ -213,6 +213,7 @@ namespace MyData.MyWork
             _shareComponentFormsMappings.Add(WorkManagementComponent.CallCenter, _callCenterForm);
             _shareComponentFormsMappings.Add(WorkManagementComponent.CustomerRequest, _aggregateViewForm);
             _shareComponentFormsMappings.Add(WorkManagementComponent.Inspection, _aggregateViewForm);
+            _shareComponentFormsMappings.Add(WorkManagementComponent.InspectionAsset, _aggregateViewForm);
             _shareComponentFormsMappings.Add(WorkManagementComponent.WorkOrder, _aggregateViewForm);
             _shareComponentFormsMappings.Add(WorkManagementComponent.WorkItem, _aggregateViewForm);
             _shareComponentFormsMappings.Add(WorkManagementComponent.WorkTimeManagement, _schedulerAndReminderForm);
@@ -252,7 +253,7 @@ namespace MyData.MyWork
             // Throws KeyNotFoundException for any component with no entry in the map built in
             // RegisterAllModules.
             Form targetForm = _shareComponentFormsMappings[component];
-            if (_parentForm.ActiveMdiChild == null || !_parentForm.ActiveMdiChild.Equals(this))
+            if (targetForm != null && (_parentForm.ActiveMdiChild == null || !_parentForm.ActiveMdiChild.Equals(this)))
             {
                 // The same form instances are reused. Show is called only the first time, and
                 // later calls just maximise and activate the form.
@@ -276,7 +277,7 @@ namespace MyData.MyWork
 
             // A null SelectedCustomer means the dialog closed without a choice, so the call centre
             // is not opened.
-            if (customerListViewForm.SelectedCustomer != null)
+            if (customerListViewForm.SelectedCustomer != null && _callCenterForm != null)
             {
                 OpenModuleForm(WorkManagementComponent.CallCenter);
                 // The call centre form is assigned after OpenModuleForm has shown and activated

@@ -319,15 +319,15 @@ namespace MyData.MyWork.Reports.AdvancedSearch
             {
                 // Only profiles whose ReportType string matches the active view are offered. The
                 // strings must match the values set in SwitchView.
-                bool isSameComponent = (_currentComponent == WorkManagementComponent.WorkItem && profile.ReportType == "WorkItem")
+                bool isSameComponent = (!_isExtraReport && ((_currentComponent == WorkManagementComponent.WorkItem && profile.ReportType == "WorkItem")
                     || (_currentComponent == WorkManagementComponent.CustomerRequest && profile.ReportType == "CustomerRequest")
                     || (_currentComponent == WorkManagementComponent.InspectionAsset && profile.ReportType == "InspectionAsset")
                     || (_currentComponent == WorkManagementComponent.WorkOrder && profile.ReportType == "WorkOrder")
-                    || (_currentComponent == WorkManagementComponent.CustomerRequestNotification && profile.ReportType == "CustomerRequestNotification")
-                    || (_currentExtraReportType == WorkManagementReportExtraType.WorkActivity && profile.ReportType == "WorkActivity")
+                    || (_currentComponent == WorkManagementComponent.CustomerRequestNotification && profile.ReportType == "CustomerRequestNotification")))
+                    || (_isExtraReport && ((_currentExtraReportType == WorkManagementReportExtraType.WorkActivity && profile.ReportType == "WorkActivity")
                     || (_currentExtraReportType == WorkManagementReportExtraType.BillOfQuantityGeneral && profile.ReportType == "BOQ")
                     || (_currentExtraReportType == WorkManagementReportExtraType.BillOfQuantityASN && profile.ReportType == "BOQASN")
-                    || (_currentExtraReportType == WorkManagementReportExtraType.BillOfQuantityWA && profile.ReportType == "BOQWA");
+                    || (_currentExtraReportType == WorkManagementReportExtraType.BillOfQuantityWA && profile.ReportType == "BOQWA")));
 
                 if (isSameComponent)
                 {

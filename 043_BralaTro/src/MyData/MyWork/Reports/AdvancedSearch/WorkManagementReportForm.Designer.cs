@@ -545,7 +545,7 @@ namespace MyData.MyWork.Reports.AdvancedSearch
             // notificationBusStreetNumGridColumn
             // 
             this.notificationBusStreetNumGridColumn.Caption = "Business Street Number";
-            this.notificationBusStreetNumGridColumn.FieldName = "Customer.BusinessStreetName";
+            this.notificationBusStreetNumGridColumn.FieldName = "Customer.BusinessStreetNumber";
             this.notificationBusStreetNumGridColumn.Name = "notificationBusStreetNumGridColumn";
             // 
             // notificationBusStreetNameGridColumn

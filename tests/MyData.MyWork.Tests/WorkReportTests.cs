@@ -1,8 +1,10 @@
 using System;
+using System.Data;
 using System.Linq;
 using DevExpress.Xpo;
 using MyData.MyWork.Entity.XPO;
 using MyData.MyWork.Reports;
+using MyData.MyWork.Reports.WorkActivityActionReport;
 using MyData.MyWork.Reports.WorkReport;
 using Xunit;
 
@@ -35,6 +37,23 @@ namespace MyData.MyWork.Tests
 
                 Assert.Equal(new[] { "late", "on time" }, Listed(new OutStandingWorkReportHandler()));
                 Assert.Equal(new[] { "late", "unplanned" }, Listed(new OverdueBacklogReportHandler()));
+            }
+        }
+
+        [Fact]
+        public void TheTicketActionsReportListsThePlannedActivitysActions()
+        {
+            using (WorkManagement.Start())
+            {
+                var unitOfWork = new UnitOfWork();
+                var activity = new WorkActivity(unitOfWork) { AssetCategory = "Bridges", WorkActivityName = "Deck repair" };
+                activity.Actions.Add(new WorkActivitiesActions(unitOfWork) { Index = 1, Action = new WorkActivityAction(unitOfWork) { Name = "Replace planks" } });
+                var ticket = new WorkOrder(unitOfWork) { Asset = Toolkit.MyWorkUtility.GetWorkManagementAsset(unitOfWork, "Bridges", 7) };
+                ticket.WorkItems.Add(new WorkItem(unitOfWork) { PlannedWorkActivity = activity });
+                unitOfWork.CommitChanges();
+
+                var rows = ((DataTable)new WorkOrderActionsReport(ticket).DataSource).Rows.Cast<DataRow>();
+                Assert.Equal(new[] { "Replace planks" }, rows.Select(row => row["Action"]));
             }
         }
     }

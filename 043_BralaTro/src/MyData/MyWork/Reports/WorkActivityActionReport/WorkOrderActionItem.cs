@@ -46,7 +46,7 @@ namespace MyData.MyWork.Reports.WorkActivityActionReport
 
         /// <summary>
         /// Without a planned activity, the name and Actions stay null. Actions is also null when
-        /// the activity has no resource items.
+        /// the activity has no actions.
         /// </summary>
         public class WorkItem
         {
@@ -62,9 +62,9 @@ namespace MyData.MyWork.Reports.WorkActivityActionReport
                 {
                     PlannedWorkActivityName = sourceItem.PlannedWorkActivity.WorkActivityName;
 
-                    if (sourceItem.PlannedWorkActivity.ResourcesItems.Count > 0)
+                    if (sourceItem.PlannedWorkActivity.Actions.Count > 0)
                     {
-                        var actions = new List<Action>(sourceItem.PlannedWorkActivity.ResourcesItems.Count);
+                        var actions = new List<Action>(sourceItem.PlannedWorkActivity.Actions.Count);
 
                         foreach (var action in sourceItem.PlannedWorkActivity.Actions)
                         {

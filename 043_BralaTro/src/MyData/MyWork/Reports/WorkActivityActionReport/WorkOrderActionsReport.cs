@@ -15,7 +15,7 @@ namespace MyData.MyWork.Reports.WorkActivityActionReport
             Name = GetType().Name;
             DisplayName = string.Format("Actions of Work Ticket {0}", ticket.WorkTicketID);
             ReportTableHelper.AddHeader(this, string.Format("Asset: {0} {1} ({2})", ticket.AssetID, ticket.AssetName, ticket.AssetCategory));
-            var rows = ticket.WorkItems.SelectMany(item => item.Actions.OrderBy(a => a.Index).Select(action => new
+            var rows = ticket.WorkItems.Where(item => item.Actions != null).SelectMany(item => item.Actions.OrderBy(a => a.Index).Select(action => new
             {
                 item.WorkItemID, item.PlannedWorkActivityName, action.Index, action.Type, action.Code, action.ActionName, action.Description
             })).ToList();

@@ -48,7 +48,7 @@ namespace MyData.MyWork.WorkActivityContactConfig
                         var configItem = new WorkActivityContactConfigItem
                         {
                             WorkActivityContactConfig = config,
-                            ServiceType = new ServiceTypeItemViewModel
+                            ServiceType = wacItem.ServiceType == null ? new ServiceTypeItemViewModel() : new ServiceTypeItemViewModel
                             {
                                 TypeId = wacItem.ServiceType.uniqueID,
                                 TradeType = wacItem.ServiceType.TradeServiceType

@@ -45,8 +45,8 @@ namespace MyData.Core.XtraReporting
         {
             var assetReportCount = _assetReportGenerationDelegate.Count;
             // Integer division: with 3 generators each step adds 33, so progress ends at 99, not
-            // 100. An empty generator list throws DivideByZeroException here before anything runs.
-            var indexWeight = 100/assetReportCount;
+            // 100. An empty generator list gives a weight of 0 and no generator runs.
+            var indexWeight = assetReportCount == 0 ? 0 : 100/assetReportCount;
             var progress = 0;
 
             // Generators and AssetCategories are paired by index, so both lists must be in the

@@ -527,7 +527,7 @@ namespace MyData.Core.ValuationPath
 
             // Fallback match by amount: the WDV adjustment equals addition plus adjustment minus
             // disposal, within 1e-7. E.g. 500 + 20 - 100 = 420.
-            var treatmentWithSameDates = treatmentRows.Where(r => r["treatmentDate"] != DBNull.Value && Convert.ToDateTime(r["treatmentDate"]) == valuationInfo.ValuationDate);
+            var treatmentWithSameDates = treatmentRows.Where(r => r.GetPropertyValue<DateTime?>("treatmentDate") == valuationInfo.ValuationDate);
             foreach (var row in treatmentWithSameDates)
             {
                 var TotalWDVAdd = row.GetPropertyValue<double>("capitalWDVAddition");
@@ -611,7 +611,7 @@ namespace MyData.Core.ValuationPath
             //first row -1 second is 0
             var previusInfos = new ArchiveValuationInfo[2];
 
-            var treatment = treatmentRows.FirstOrDefault(r => r["treatmentDate"] != DBNull.Value && Convert.ToDateTime(r["treatmentDate"]) == valuationInfo.ValuationDate);
+            var treatment = treatmentRows.FirstOrDefault(r => r.GetPropertyValue<DateTime?>("treatmentDate") == valuationInfo.ValuationDate);
             if (treatment == null)
             {
                 return null;
@@ -683,7 +683,7 @@ namespace MyData.Core.ValuationPath
                 return null;
             }
 
-            var treatment = treatmentRows.FirstOrDefault(r => r["treatmentDate"] != DBNull.Value && Convert.ToDateTime(r["treatmentDate"]) == valuationInfo.ValuationDate);
+            var treatment = treatmentRows.FirstOrDefault(r => r.GetPropertyValue<DateTime?>("treatmentDate") == valuationInfo.ValuationDate);
             if (treatment == null)
             {
                 return null;

@@ -81,9 +81,7 @@ namespace MyData.MyWork.Reports.ESC
                                     if (s.NoOfAffectedServices != null)
                                         indicatorValue.Value += s.NoOfAffectedServices.Value;
                                 }
-                                indicatorValue.Details = indicatorValue.Details == null
-                                    ? xpCollection.Cast<object>().ToList()
-                                    : indicatorValue.Details.Concat(xpCollection).ToList();
+                                indicatorValue.Details = (indicatorValue.Details ?? new object[0]).Concat(xpCollection).ToList();
                                 
                             }
                            

@@ -89,9 +89,7 @@ namespace MyData.MyWork.Reports.ESC
                                     indicatorValue.Value = indicatorValue.Value + item.RectifyTimeMinutes;
                                 }
 
-                                indicatorValue.Details = indicatorValue.Details == null
-                                    ? workItem.Cast<object>().ToList()
-                                    : indicatorValue.Details.Concat(workItem).ToList();
+                                indicatorValue.Details = (indicatorValue.Details ?? new object[0]).Concat(workItem).ToList();
                             }
                         }
                     }

@@ -77,9 +77,7 @@ namespace MyData.MyWork.Reports.ESC
                                     if (s.ResponseTimeMinutes != null)
                                         indicatorValue.Value += (double)s.ResponseTimeMinutes.Value;
                                 }
-                                indicatorValue.Details = indicatorValue.Details == null
-                                    ? xpCollection.Cast<object>().ToList()
-                                    : indicatorValue.Details.Concat(xpCollection).ToList();
+                                indicatorValue.Details = (indicatorValue.Details ?? new object[0]).Concat(xpCollection).ToList();
 
                             }
 

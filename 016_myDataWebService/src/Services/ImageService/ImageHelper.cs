@@ -67,7 +67,7 @@ namespace myDataWebService.Services.ImageService
                         var result = (imageHeight / imageWidth) * 800;
                         var height = Convert.ToInt32(Math.Round(result, 0));
 
-                        using (var img = new Bitmap(image, new Size(Convert.ToInt32(800),height)))
+                        using (var img = new Bitmap(image, new Size(800,height)))
                         {
                             // Save Image
                             img.Save(stream, ImageFormat.Jpeg);

@@ -66,10 +66,10 @@ namespace myDataWebService.Services.ReaderService
             {
                 // ID is passed as a query parameter and not formatted into the criteria text.
                 CriteriaOperator filterCriteria = CriteriaOperator.Parse("ID = ?", workItemID);
-                var collection = myDataUow.FindObject<WorkItem>(filterCriteria);
+                var workItem = myDataUow.FindObject<WorkItem>(filterCriteria);
                 // FindObject returns null when nothing matches; this is reported as
                 // WorkItemNotFoundFault.
-                if (collection == null)
+                if (workItem == null)
                 {
                     string message = String.Format("Work item id {0} not existed in myData", workItemID);
                     log.Warn(message);
@@ -79,27 +79,27 @@ namespace myDataWebService.Services.ReaderService
                 // The category comes from the attached asset. A work item with no asset, or an
                 // asset with an empty category, has no metadata to build a record from, so it
                 // faults here before the lookup.
-                if (collection.AttachedAsset == null || string.IsNullOrEmpty(collection.AttachedAsset.AssetCategory))
+                if (workItem.AttachedAsset == null || string.IsNullOrEmpty(workItem.AttachedAsset.AssetCategory))
                 {
-                    log.Warn(String.Format("work item : {0} is not attached to with an asset", collection.ID));
+                    log.Warn(String.Format("work item : {0} is not attached to with an asset", workItem.ID));
                     throw new FaultException<CategoryEmptyFault>(new CategoryEmptyFault { Message = "Either this work item is not attached to with an asset or Asset category associated with Work Item is not specified." },
                                                                           new FaultReason("There is no Asset category specified to perform data retrival"));
                 }
 
                 IXmlBasedMetadata metadata =
-                    _metadataService.GetWrapper(collection.AttachedAsset.AssetCategory);
+                    _metadataService.GetWrapper(workItem.AttachedAsset.AssetCategory);
 
                 if (metadata == null)
                 {
                     var CnfMessageLog = String.Format("Category with name '{0}' is not enabled for web service.",
-                                                      collection.AttachedAsset.AssetCategory);
+                                                      workItem.AttachedAsset.AssetCategory);
                     log.Warn(CnfMessageLog);
                     throw new FaultException<CategoryNotFoundFault>(new CategoryNotFoundFault(),
                                                                     new FaultReason(CnfMessageLog));
                 }
                 // The record is built while the unit of work is still open, because the work item
                 // and its attached asset belong to that session.
-                return SMPHelper.GenerateWorkItemRecord(metadata, _databaseReader, collection);
+                return SMPHelper.GenerateWorkItemRecord(metadata, _databaseReader, workItem);
             }
         }
         /// <summary>

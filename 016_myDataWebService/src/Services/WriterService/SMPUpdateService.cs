@@ -1325,23 +1325,23 @@ namespace myDataWebService.Services.WriterService
                         var id1 = associatedEntityId.Value;
                         // Retrieve Inspection Item by uniqueId and associate to the work order.
                         var criteria = CriteriaOperator.Parse("CustomerRequestID = ?", id1);
-                        var inspection = unitOfWork.FindObject<CustomerRequest>(criteria);
+                        var customerRequest = unitOfWork.FindObject<CustomerRequest>(criteria);
 
-                        if (inspection == null)
+                        if (customerRequest == null)
                             throw new FaultException<EntityNotFound>(new EntityNotFound(EntityType.CUSTOMER_REQUEST), new FaultReason(string.Format("Customer request with ID: [{0}] was not found in system.", id1)));
 
                         // The work order is new, so it cannot already contain the request. The
                         // fault branch cannot be reached here.
-                        if (!workOrder.CustomerRequests.Contains(inspection))
-                            workOrder.CustomerRequests.Add(inspection);
+                        if (!workOrder.CustomerRequests.Contains(customerRequest))
+                            workOrder.CustomerRequests.Add(customerRequest);
                         else
                         {
                             var customerRequestAssociated = string.Format("Work ticket: {0} have already been associated with Customer request: {1} and is forbidden to update existing customer request data.",
-                                workItem.WorkOrderID, inspection.CustomerRequestID);
+                                workItem.WorkOrderID, customerRequest.CustomerRequestID);
                             throw new FaultException<WorkTicketAssociatedEntityUpdateFault>(new WorkTicketAssociatedEntityUpdateFault((int)workItem.WorkOrderID, entityType, id1), new FaultReason(customerRequestAssociated));
                         }
 
-                        var assets = inspection.Assets;
+                        var assets = customerRequest.Assets;
 
                         // This compares the asset itself with the request's assets. When the asset
                         // is absent, a new WorkManagementAsset is created for the same category
@@ -1349,7 +1349,7 @@ namespace myDataWebService.Services.WriterService
                         var assetsDuplicated = assets.Any(item => item == asset);
                         if (!assetsDuplicated)
                         {
-                            inspection.Assets.Add(new WorkManagementAsset(unitOfWork, record.AssetCategory, id));
+                            customerRequest.Assets.Add(new WorkManagementAsset(unitOfWork, record.AssetCategory, id));
                         }
                     }
 

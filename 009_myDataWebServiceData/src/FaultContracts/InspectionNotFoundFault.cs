@@ -10,14 +10,10 @@ namespace myDataWebService.Data.FaultContracts
     {
         public InspectionNotFoundFault() { }
 
-        /// <summary>
-        /// Parameter names differ from the property names, but the values go to the inspection
-        /// properties.
-        /// </summary>
-        public InspectionNotFoundFault(string workItemAttachedCategoryIdentifier, string workItemIdentifier) : this()
+        public InspectionNotFoundFault(string inspectionAttachedCategoryIdentifier, string inspectionIdentifier) : this()
         {
-            InspectionAttachedCategoryIdentifier = workItemAttachedCategoryIdentifier;
-            InspectionIdentifier = workItemIdentifier;
+            InspectionAttachedCategoryIdentifier = inspectionAttachedCategoryIdentifier;
+            InspectionIdentifier = inspectionIdentifier;
         }
 
         [DataMember]

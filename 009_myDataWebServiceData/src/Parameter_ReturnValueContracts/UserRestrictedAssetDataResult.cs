@@ -8,13 +8,10 @@ namespace myDataWebService.Data.Parameter_ReturnValueContracts
     [DataContract(Namespace = "urn://webservices.cysalix.com/Data")]
     public class UserRestrictedAssetDataResult
     {
-        /// <summary>
-        /// The second argument holds asset ids, not search criteria, and becomes AssetIds.
-        /// </summary>
-        public UserRestrictedAssetDataResult(string assetCategory, string[] assetDataSearchFilteringCriteria)
+        public UserRestrictedAssetDataResult(string assetCategory, string[] assetIds)
         {
             AssetCategoryIdentifier = assetCategory;
-            AssetIds = assetDataSearchFilteringCriteria;
+            AssetIds = assetIds;
         }
 
         public UserRestrictedAssetDataResult()

@@ -20,7 +20,7 @@ namespace MyData.GIS.MapXtreme
         private string path = "";
         private MapInfoAssetViewState viewState;
         private string displayName;
-        private MapInfoLayersLoadingType ws;
+        private MapInfoLayersLoadingType loadingType;
         /// <summary>
         /// Handler list for notifyLayersChanged; not persisted, so subscriptions last only as long
         /// as this in-memory object.
@@ -92,15 +92,15 @@ namespace MyData.GIS.MapXtreme
         {
             get
             {
-                return ws;
+                return loadingType;
             }
             set
             {
-                MapInfoLayersLoadingType oldws = ws;
-                if (oldws == value)
+                MapInfoLayersLoadingType oldLoadingType = loadingType;
+                if (oldLoadingType == value)
                     return;
-                ws = value;
-                OnChanged("LoadingType", oldws, ws);
+                loadingType = value;
+                OnChanged("LoadingType", oldLoadingType, loadingType);
             }
         }
 

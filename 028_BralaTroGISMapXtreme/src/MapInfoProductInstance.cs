@@ -25,7 +25,7 @@ namespace MyData.GIS.MapXtreme
         /// Handler list for notifyLayersChanged; not persisted, so subscriptions last only as long
         /// as this in-memory object.
         /// </summary>
-        private NotifyLayersChanged c;
+        private NotifyLayersChanged notifyLayersChangedHandlers;
         private bool isIntegration = false;
         private bool isViewable = true;
 
@@ -177,18 +177,18 @@ namespace MyData.GIS.MapXtreme
         {
             add
             {
-                c += value;
+                notifyLayersChangedHandlers += value;
             }
             remove
             {
-                c -= value;
+                notifyLayersChangedHandlers -= value;
             }
         }
 
         public void onLayersChanged(object sender, LayerSelectionEventArgs e)
         {
             // The null check keeps raising the event harmless when nobody has subscribed.
-            if (c != null) c(sender, e);
+            if (notifyLayersChangedHandlers != null) notifyLayersChangedHandlers(sender, e);
         }
 
 

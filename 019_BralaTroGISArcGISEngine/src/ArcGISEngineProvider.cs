@@ -1631,22 +1631,22 @@ namespace MyData.GIS.ArcGISEngine
         /// <summary>
         /// Creates the where clause.
         /// </summary>
-        /// <param name="p">The p.</param>
-        /// <param name="p_2">The p_2.</param>
+        /// <param name="assetIDField">The field holding the asset ID.</param>
+        /// <param name="assetID">The asset ID.</param>
         /// <returns>where clause</returns>
-        private string CreateWhereClause(string p, string p_2)
+        private string CreateWhereClause(string assetIDField, string assetID)
         {
             int tmp;
             // An id that parses as an int is written unquoted, so "42" gives "F = 42". Anything
             // else is quoted and has its single quotes doubled, so "A'1" gives "F = 'A''1'".
-            if (int.TryParse(p_2, out tmp))
+            if (int.TryParse(assetID, out tmp))
             {
-                string SqlLabelsOn = string.Format("{0} = {1}", p, p_2);
+                string SqlLabelsOn = string.Format("{0} = {1}", assetIDField, assetID);
                 return SqlLabelsOn;
             }
             else
             {
-                string sqlLabelson = string.Format("{0} = '{1}'", p, EscapeSqlValue(p_2));
+                string sqlLabelson = string.Format("{0} = '{1}'", assetIDField, EscapeSqlValue(assetID));
                 return sqlLabelson;
 
             }
@@ -1715,10 +1715,10 @@ namespace MyData.GIS.ArcGISEngine
         /// <summary>
         /// Creates the where clause multiple.
         /// </summary>
-        /// <param name="p">The p.</param>
+        /// <param name="assetIDField">The field holding the asset ID.</param>
         /// <param name="assetIDs">The asset I ds.</param>
         /// <returns>Where clause for multiple</returns>
-        private static string CreateWhereClauseMultiple(string p, List<string> assetIDs)
+        private static string CreateWhereClauseMultiple(string assetIDField, List<string> assetIDs)
         {
             var sb = new StringBuilder();
             int temp;
@@ -1728,12 +1728,12 @@ namespace MyData.GIS.ArcGISEngine
                 // ids.
                 if (int.TryParse(id, out temp))
                 {
-                    sb.Append(string.Format("{0} = {1} ", p, id));
+                    sb.Append(string.Format("{0} = {1} ", assetIDField, id));
                     sb.Append("OR ");
                 }
                 else
                 {
-                    sb.Append(string.Format("{0} = '{1}' ", p, EscapeSqlValue(id)));
+                    sb.Append(string.Format("{0} = '{1}' ", assetIDField, EscapeSqlValue(id)));
                     sb.Append("OR ");
                 }
             }

@@ -103,7 +103,7 @@ namespace MyData.GIS
 
         }
 
-        public void HighlightSelectedAssetIntegration(string p, string p_2)
+        public void HighlightSelectedAssetIntegration(string assetCategory, string assetID)
         {
             
         }

@@ -39,8 +39,7 @@ namespace MyData.FleetAndPlantManagement.Reports
                 // annual target is scaled by the period length: 1,000 hours a year over a 73-day
                 // period gives 1000 * 73 / 365 = 200 hours.
                 var b = (TargetChargedHoursPa ?? 0) * (TotalReportDays ?? 0);
-                var a = b / 365;
-                return a;
+                return b / 365;
             }
         }
         #endregion

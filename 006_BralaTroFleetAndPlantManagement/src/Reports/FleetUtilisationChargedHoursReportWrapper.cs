@@ -38,8 +38,8 @@ namespace MyData.FleetAndPlantManagement.Reports
                 // Both values are known non-null here, so the ?? 0 fallbacks never apply. The
                 // annual target is scaled by the period length: 1,000 hours a year over a 73-day
                 // period gives 1000 * 73 / 365 = 200 hours.
-                var b = (TargetChargedHoursPa ?? 0) * (TotalReportDays ?? 0);
-                return b / 365;
+                var targetTimesDays = (TargetChargedHoursPa ?? 0) * (TotalReportDays ?? 0);
+                return targetTimesDays / 365;
             }
         }
         #endregion

@@ -200,16 +200,16 @@ namespace MyData.GIS.ArcGISEngine
             // Layers must be loaded first; the lookups and mapping rows are built from them.
             InitializeLayers();
 
-            foreach (Layer ladi in layers)
+            foreach (Layer themeLayer in layers)
             {
-                String layerName = ladi.LayerName;
+                String layerName = themeLayer.LayerName;
                 DataRow tblooku = _mapTableLookup.NewRow();
 
-                tblooku["Theme"] = ladi;
+                tblooku["Theme"] = themeLayer;
 
                 _mapTableLookup.Rows.Add(tblooku);
 
-                foreach (String s in ladi.TableColumns)
+                foreach (String s in themeLayer.TableColumns)
                 {
                     DataRow tbllooku = _mapColLookup.NewRow();
 

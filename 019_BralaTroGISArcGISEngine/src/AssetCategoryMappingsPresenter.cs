@@ -203,20 +203,20 @@ namespace MyData.GIS.ArcGISEngine
             foreach (Layer themeLayer in layers)
             {
                 String layerName = themeLayer.LayerName;
-                DataRow tblooku = _mapTableLookup.NewRow();
+                DataRow themeLookupRow = _mapTableLookup.NewRow();
 
-                tblooku["Theme"] = themeLayer;
+                themeLookupRow["Theme"] = themeLayer;
 
-                _mapTableLookup.Rows.Add(tblooku);
+                _mapTableLookup.Rows.Add(themeLookupRow);
 
                 foreach (String s in themeLayer.TableColumns)
                 {
-                    DataRow tbllooku = _mapColLookup.NewRow();
+                    DataRow columnLookupRow = _mapColLookup.NewRow();
 
-                    tbllooku["Theme"] = layerName;
-                    tbllooku["ThemeProperty"] = s;
+                    columnLookupRow["Theme"] = layerName;
+                    columnLookupRow["ThemeProperty"] = s;
 
-                    _mapColLookup.Rows.Add(tbllooku);
+                    _mapColLookup.Rows.Add(columnLookupRow);
                 }
             }
 
@@ -238,20 +238,20 @@ namespace MyData.GIS.ArcGISEngine
                             if (assetCategoryMapping.AssetCategoryName.Equals(assetCategories.Value))
                             {
                                 mapped = true;
-                                DataRow tbll = _mappingsTable.NewRow();
+                                DataRow mappingRow = _mappingsTable.NewRow();
                                 foreach (Layer layer in layers)
                                 {
                                     if (layer.LayerName.Equals(assetCategoryMapping.ArcGISLayer))
                                     {
-                                        tbll["AssetCategory"] = assetCategories.Key;
-                                        tbll["Theme"] = layer;
-                                        tbll["ThemeProperty"] = assetCategoryMapping.ArcGISAssetID;
+                                        mappingRow["AssetCategory"] = assetCategories.Key;
+                                        mappingRow["Theme"] = layer;
+                                        mappingRow["ThemeProperty"] = assetCategoryMapping.ArcGISAssetID;
                                         try
                                         {
                                             // Add exceptions are swallowed; a row already added is
                                             // skipped on later matches, so a category mapped to
                                             // several same-named layers shows one row.
-                                            _mappingsTable.Rows.Add(tbll);
+                                            _mappingsTable.Rows.Add(mappingRow);
                                         }
                                         catch (Exception)
                                         {

@@ -517,9 +517,9 @@ namespace MyData.GIS.ArcGISEngine
                     IFeatureSelection fs;
                     string sqlLabelsOn;
                     bool foundFeatures;
-                    foreach (ILayer l_2 in layers)
+                    foreach (ILayer layer in layers)
                     {
-                        IFeatureLayer ifl = l_2 as IFeatureLayer;
+                        IFeatureLayer ifl = layer as IFeatureLayer;
                         // Once the mapped layer is found, l stays set, so every later layer in the
                         // loop also runs the selection against that same layer.
                         if (ifl != null && ifl.Name.Equals(mapping.ArcGISLayer))

@@ -41,9 +41,9 @@ namespace MyData.FleetAndPlantManagement.Charts
             XPCollection<WorkOrder> collection = new XPCollection<WorkOrder>(unitOfWork, baseCriteria, new SortProperty[0]);
             // The child collections filter the base collection, so each age window counts only
             // tickets that are not completed.
-            XPCollection<WorkOrder> collection2 = new XPCollection<WorkOrder>(collection, last24h);
-            XPCollection<WorkOrder> collection3 = new XPCollection<WorkOrder>(collection, next24h);
-            XPCollection<WorkOrder> collection4 = new XPCollection<WorkOrder>(collection, past);
+            XPCollection<WorkOrder> ticketsLast24h = new XPCollection<WorkOrder>(collection, last24h);
+            XPCollection<WorkOrder> ticketsPrevious24h = new XPCollection<WorkOrder>(collection, next24h);
+            XPCollection<WorkOrder> ticketsPast = new XPCollection<WorkOrder>(collection, past);
             // Points are cleared so that repeated calls replace the bars instead of stacking them.
             // Indexes 0 to 2 follow the series order set in InitializeComponent.
             this.chartControl.Series[0].Points.Clear();
@@ -53,15 +53,15 @@ namespace MyData.FleetAndPlantManagement.Charts
             // category.
             this.chartControl.Series[0].Points.Add(new SeriesPoint(string.Format("{0}s", SMPTerminologyProvider.TerminologySource.WorkTicket), new double[]
             {
-                collection2.Count
+                ticketsLast24h.Count
             }));
             this.chartControl.Series[1].Points.Add(new SeriesPoint(string.Format("{0}s", SMPTerminologyProvider.TerminologySource.WorkTicket), new double[]
             {
-                collection3.Count
+                ticketsPrevious24h.Count
             }));
             this.chartControl.Series[2].Points.Add(new SeriesPoint(string.Format("{0}s", SMPTerminologyProvider.TerminologySource.WorkTicket), new double[]
             {
-                collection4.Count
+                ticketsPast.Count
             }));
         }
 

@@ -36,13 +36,13 @@ namespace MyData.FleetAndPlantManagement.Charts
             CriteriaOperator last24h = CriteriaOperator.Parse("TimeOfCreate >= ?", new object[] { now.AddHours(-24.0) });
             // Tickets created between 48 and 24 hours ago. For example, one created 30 hours ago
             // lands here.
-            CriteriaOperator next24h = CriteriaOperator.Parse("TimeOfCreate >= ? AND TimeOfCreate < ?", new object[] { now.AddHours(-48.0), now.AddHours(-24.0) });
+            CriteriaOperator previous24h = CriteriaOperator.Parse("TimeOfCreate >= ? AND TimeOfCreate < ?", new object[] { now.AddHours(-48.0), now.AddHours(-24.0) });
             CriteriaOperator past = CriteriaOperator.Parse("TimeOfCreate < ?", new object[] { now.AddHours(-48.0) });
             XPCollection<WorkOrder> collection = new XPCollection<WorkOrder>(unitOfWork, baseCriteria, new SortProperty[0]);
             // The child collections filter the base collection, so each age window counts only
             // tickets that are not completed.
             XPCollection<WorkOrder> ticketsLast24h = new XPCollection<WorkOrder>(collection, last24h);
-            XPCollection<WorkOrder> ticketsPrevious24h = new XPCollection<WorkOrder>(collection, next24h);
+            XPCollection<WorkOrder> ticketsPrevious24h = new XPCollection<WorkOrder>(collection, previous24h);
             XPCollection<WorkOrder> ticketsPast = new XPCollection<WorkOrder>(collection, past);
             // Points are cleared so that repeated calls replace the bars instead of stacking them.
             // Indexes 0 to 2 follow the series order set in InitializeComponent.

@@ -39,8 +39,8 @@ namespace MyData.GIS.IntraMaps8
             {
                 // The old value is read before assignment so OnChanged receives both values; XPO
                 // uses the change notification to mark the object modified for saving.
-                string assetCategoryLabel2 = AssetCategoryLabel;
-                if (assetCategoryLabel2 == value)
+                string oldAssetCategoryLabel = AssetCategoryLabel;
+                if (oldAssetCategoryLabel == value)
                 {
                     // Assigning an equal value returns early, so no change is reported and the
                     // object is not marked modified. Comparison is ordinal string equality, so a
@@ -48,7 +48,7 @@ namespace MyData.GIS.IntraMaps8
                     return;
                 }
                 assetCategoryLabel = value;
-                OnChanged("AssetCategoryLabel", assetCategoryLabel2, assetCategoryLabel);
+                OnChanged("AssetCategoryLabel", oldAssetCategoryLabel, assetCategoryLabel);
             }
         }
 
@@ -58,13 +58,13 @@ namespace MyData.GIS.IntraMaps8
             get { return assetCategory; }
             set
             {
-                string assetCategory2 = AssetCategory;
-                if (assetCategory2 == value)
+                string oldAssetCategory = AssetCategory;
+                if (oldAssetCategory == value)
                 {
                     return;
                 }
                 assetCategory = value;
-                OnChanged("AssetCategory", assetCategory2, assetCategory);
+                OnChanged("AssetCategory", oldAssetCategory, assetCategory);
             }
         }
 
@@ -74,13 +74,13 @@ namespace MyData.GIS.IntraMaps8
             get { return layerAlias; }
             set
             {
-                string layerAlias2 = LayerAlias;
-                if (layerAlias2 == value)
+                string oldLayerAlias = LayerAlias;
+                if (oldLayerAlias == value)
                 {
                     return;
                 }
                 layerAlias = value;
-                OnChanged("LayerAlias", layerAlias2, layerAlias);
+                OnChanged("LayerAlias", oldLayerAlias, layerAlias);
             }
         }
     }

@@ -30,7 +30,7 @@ namespace MyData.GIS.IntraMaps
                     return;
 
                 assetCategoryLabel = value;
-                OnChanged("AssetCategoryLabel", (object)old, (object)assetCategoryLabel);
+                OnChanged("AssetCategoryLabel", old, assetCategoryLabel);
             }
         }
 
@@ -46,7 +46,7 @@ namespace MyData.GIS.IntraMaps
                     return;
 
                 assetCategory = value;
-                OnChanged("AssetCategory", (object)old, (object)assetCategory);
+                OnChanged("AssetCategory", old, assetCategory);
             }
         }
 
@@ -62,7 +62,7 @@ namespace MyData.GIS.IntraMaps
                     return;
 
                 layerAlias = value;
-                OnChanged("LayerAlias", (object)old, (object)layerAlias);
+                OnChanged("LayerAlias", old, layerAlias);
             }
         }
 

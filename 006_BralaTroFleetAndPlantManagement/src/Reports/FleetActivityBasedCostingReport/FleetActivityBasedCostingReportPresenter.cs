@@ -80,9 +80,9 @@ namespace MyData.FleetAndPlantManagement.Reports.FleetActivityBasedCostingReport
 
                 if (rowLookup.ContainsKey(assetID))
                 {
-                    foreach (var crow in rowLookup[assetID])
+                    foreach (var expenseRow in rowLookup[assetID])
                     {
-                        resultList.Add(new FleetActivityBasedCostingReportWrapper(row, crow));
+                        resultList.Add(new FleetActivityBasedCostingReportWrapper(row, expenseRow));
                     }
                 }
             }

@@ -288,19 +288,19 @@ namespace MyData.GIS.MapXtreme
         }
         internal void SetMapZoom(double zoomValue, String zoomUnits)
         {
-            bool dist = false;
+            bool isDistanceUnit = false;
             try
             {
                 // zoomUnits must exactly match a DistanceUnit member name, case-sensitive. A null
                 // string raises ArgumentNullException, a kind of ArgumentException, so it returns
                 // here. Unknown names leave the zoom unchanged without error.
-                dist = Enum.IsDefined(typeof(DistanceUnit), zoomUnits);
+                isDistanceUnit = Enum.IsDefined(typeof(DistanceUnit), zoomUnits);
             }
             catch (ArgumentException)
             {
                 return;
             }
-            if (dist)
+            if (isDistanceUnit)
             {
                 DistanceUnit distUnits = (DistanceUnit)Enum.Parse(typeof(DistanceUnit), zoomUnits);
                 mapControl.Map.Zoom = new Distance(zoomValue, distUnits);

@@ -9,7 +9,7 @@ namespace MyData.GIS.Exponare
     using System.Windows.Forms;
     using DevExpress.Xpo;
     using log4net;
-    using Unit = MyData.Data.Asset;
+    using Asset = MyData.Data.Asset;
 
     /**
      * ** Exponare Provider **
@@ -107,7 +107,7 @@ namespace MyData.GIS.Exponare
             _mapControl = null;
         }
 
-        public void HighlightSelectedAsset(Unit asset)
+        public void HighlightSelectedAsset(Asset asset)
         {
             Uri query = GenerateQueryUri(asset);
             if (query != null)
@@ -120,7 +120,7 @@ namespace MyData.GIS.Exponare
         /// Only the first asset is shown. With more than one, "Warning : " is prepended to the
         /// parent's title on every such call, so the control needs a parent then.
         /// </summary>
-        public void HighlightSelectedAssetList(System.Collections.Generic.List<Unit> assets)
+        public void HighlightSelectedAssetList(System.Collections.Generic.List<Asset> assets)
         {
             if (assets == null || assets.Count == 0)
             {
@@ -231,7 +231,7 @@ namespace MyData.GIS.Exponare
         /// Any failure, such as a null asset or no mapping for its category, yields null instead of
         /// an exception. Unlike the private overload, this one never falls back to the bare page.
         /// </summary>
-        public Uri GenerateQueryUri(Unit asset)
+        public Uri GenerateQueryUri(Asset asset)
         {
             using (var uow = GisUnitOfWorkHelper.GetGisUnitOfWork())
             {

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using log4net;
 using MyData.Util;
-using Unit = MyData.Data.Asset;
+using Asset = MyData.Data.Asset;
 
 namespace MyData.GIS.Exponare
 {

@@ -68,14 +68,14 @@ namespace MyData.FleetAndPlantManagement.Reports
 
                         // With several register rows for one asset, the last one wins; with none,
                         // the Fleet columns stay DBNull but the row is still added.
-                        foreach (DataRow row0 in dtResult.Rows)
+                        foreach (DataRow fleetRow in dtResult.Rows)
                         {
                             foreach (DataColumn col in dtResult.Columns)
                             {
                                 // Register columns with no matching Fleet column are ignored.
                                 if (result.Columns.Contains("Fleet." + col.ColumnName))
                                 {
-                                    row["Fleet." + col.ColumnName] = row0[col];
+                                    row["Fleet." + col.ColumnName] = fleetRow[col];
                                 }
                             }
 

@@ -75,8 +75,8 @@ namespace MyData.GIS.TechnologyOne
             // line throws.
             using (UnitOfWork gisUoW = GisUnitOfWorkHelper.GetGisUnitOfWork())
             {
-                RenbeViaProductInstance tc = gisUoW.GetObjectByKey<RenbeViaProductInstance>(InstanceID);
-                tc.Invoke(assetCategory, assetID);
+                RenbeViaProductInstance productInstance = gisUoW.GetObjectByKey<RenbeViaProductInstance>(InstanceID);
+                productInstance.Invoke(assetCategory, assetID);
             }
         }
 

@@ -1641,13 +1641,11 @@ namespace MyData.GIS.ArcGISEngine
             // else is quoted and has its single quotes doubled, so "A'1" gives "F = 'A''1'".
             if (int.TryParse(assetID, out tmp))
             {
-                string SqlLabelsOn = string.Format("{0} = {1}", assetIDField, assetID);
-                return SqlLabelsOn;
+                return string.Format("{0} = {1}", assetIDField, assetID);
             }
             else
             {
-                string sqlLabelson = string.Format("{0} = '{1}'", assetIDField, EscapeSqlValue(assetID));
-                return sqlLabelson;
+                return string.Format("{0} = '{1}'", assetIDField, EscapeSqlValue(assetID));
 
             }
         }

@@ -28,14 +28,14 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         private void OnAssetNotes_DoUpdateOperationCompleted(object arg) {
             // With no subscriber the result and any error are dropped. Nothing is thrown.
-            if ((this.ad != null)) {
+            if ((this.assetNotes_DoUpdateCompletedHandler != null)) {
                 // InvokeAsync always passes InvokeCompletedEventArgs here, so the cast cannot fail
                 // for callbacks set up by this class.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState are passed through unchanged. Reading the result
                 // from the event args when Error is set or Cancelled is true is expected to throw,
                 // so handlers should check those first.
-                this.ad(this, new AssetNotes_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetNotes_DoUpdateCompletedHandler(this, new AssetNotes_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -79,9 +79,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetBook_DoCommissionOperationCompleted(object arg) {
-            if ((this.ae != null)) {
+            if ((this.assetBook_DoCommissionCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ae(this, new AssetBook_DoCommissionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetBook_DoCommissionCompletedHandler(this, new AssetBook_DoCommissionCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -110,9 +110,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_AddNetworkNodesOperationCompleted(object arg) {
-            if ((this.af != null)) {
+            if ((this.assetRelationships_AddNetworkNodesCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.af(this, new AssetRelationships_AddNetworkNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetRelationships_AddNetworkNodesCompletedHandler(this, new AssetRelationships_AddNetworkNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -141,9 +141,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_AddHierarchicalNodesOperationCompleted(object arg) {
-            if ((this.ag != null)) {
+            if ((this.assetRelationships_AddHierarchicalNodesCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ag(this, new AssetRelationships_AddHierarchicalNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetRelationships_AddHierarchicalNodesCompletedHandler(this, new AssetRelationships_AddHierarchicalNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -167,9 +167,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_RemoveNetworkNodesOperationCompleted(object arg) {
-            if ((this.ah != null)) {
+            if ((this.assetRelationships_RemoveNetworkNodesCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ah(this, new AssetRelationships_RemoveNetworkNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetRelationships_RemoveNetworkNodesCompletedHandler(this, new AssetRelationships_RemoveNetworkNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -194,9 +194,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_RemoveHierarchicalNodesOperationCompleted(object arg) {
-            if ((this.ai != null)) {
+            if ((this.assetRelationships_RemoveHierarchicalNodesCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ai(this, new AssetRelationships_RemoveHierarchicalNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetRelationships_RemoveHierarchicalNodesCompletedHandler(this, new AssetRelationships_RemoveHierarchicalNodesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -220,9 +220,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_AddNetworkLinksOperationCompleted(object arg) {
-            if ((this.aj != null)) {
+            if ((this.assetRelationships_AddNetworkLinksCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aj(this, new AssetRelationships_AddNetworkLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetRelationships_AddNetworkLinksCompletedHandler(this, new AssetRelationships_AddNetworkLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -247,9 +247,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_RemoveNetworkLinksOperationCompleted(object arg) {
-            if ((this.ak != null)) {
+            if ((this.assetRelationships_RemoveNetworkLinksCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ak(this, new AssetRelationships_RemoveNetworkLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetRelationships_RemoveNetworkLinksCompletedHandler(this, new AssetRelationships_RemoveNetworkLinksCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -273,9 +273,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_SwapNetworkAssetsOperationCompleted(object arg) {
-            if ((this.al != null)) {
+            if ((this.assetRelationships_SwapNetworkAssetsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.al(this, new AssetRelationships_SwapNetworkAssetsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetRelationships_SwapNetworkAssetsCompletedHandler(this, new AssetRelationships_SwapNetworkAssetsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -304,9 +304,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_SwapHierarchicalAssetsOperationCompleted(object arg) {
-            if ((this.am != null)) {
+            if ((this.assetRelationships_SwapHierarchicalAssetsCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.am(this, new AssetRelationships_SwapHierarchicalAssetsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetRelationships_SwapHierarchicalAssetsCompletedHandler(this, new AssetRelationships_SwapHierarchicalAssetsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -334,9 +334,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetRelationships_FindParentHierAssetOperationCompleted(object arg) {
-            if ((this.an != null)) {
+            if ((this.assetRelationships_FindParentHierAssetCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.an(this, new AssetRelationships_FindParentHierAssetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetRelationships_FindParentHierAssetCompletedHandler(this, new AssetRelationships_FindParentHierAssetCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -360,9 +360,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetDataCollection_DoReadOperationCompleted(object arg) {
-            if ((this.ao != null)) {
+            if ((this.assetDataCollection_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ao(this, new AssetDataCollection_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetDataCollection_DoReadCompletedHandler(this, new AssetDataCollection_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -386,9 +386,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetDataCollection_DoUpdateOperationCompleted(object arg) {
-            if ((this.ap != null)) {
+            if ((this.assetDataCollection_DoUpdateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ap(this, new AssetDataCollection_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetDataCollection_DoUpdateCompletedHandler(this, new AssetDataCollection_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -416,9 +416,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetDataCollection_DoFinaliseOperationCompleted(object arg) {
-            if ((this.aq != null)) {
+            if ((this.assetDataCollection_DoFinaliseCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aq(this, new AssetDataCollection_DoFinaliseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetDataCollection_DoFinaliseCompletedHandler(this, new AssetDataCollection_DoFinaliseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -442,9 +442,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnAssetDataCollection_DoUnFinaliseOperationCompleted(object arg) {
-            if ((this.ar != null)) {
+            if ((this.assetDataCollection_DoUnFinaliseCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ar(this, new AssetDataCollection_DoUnFinaliseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.assetDataCollection_DoUnFinaliseCompletedHandler(this, new AssetDataCollection_DoUnFinaliseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -3,201 +3,201 @@ namespace Cysalix.Integration.T1WebService {
     
     public partial class W1_Services : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        private Asset_DoFullAssetDisposalCompletedEventHandler v;
+        private Asset_DoFullAssetDisposalCompletedEventHandler asset_DoFullAssetDisposalCompletedHandler;
         
-        private AssetAttachments_AddCompletedEventHandler w;
+        private AssetAttachments_AddCompletedEventHandler assetAttachments_AddCompletedHandler;
         
-        private AssetAttachments_DoReadCompletedEventHandler z;
+        private AssetAttachments_DoReadCompletedEventHandler assetAttachments_DoReadCompletedHandler;
         
-        private AssetAttachments_DoUpdateCompletedEventHandler aa;
+        private AssetAttachments_DoUpdateCompletedEventHandler assetAttachments_DoUpdateCompletedHandler;
         
-        private AssetNotes_DoCreateCompletedEventHandler ab;
+        private AssetNotes_DoCreateCompletedEventHandler assetNotes_DoCreateCompletedHandler;
         
-        private AssetNotes_DoReadCompletedEventHandler ac;
+        private AssetNotes_DoReadCompletedEventHandler assetNotes_DoReadCompletedHandler;
         
-        private AssetNotes_DoUpdateCompletedEventHandler ad;
+        private AssetNotes_DoUpdateCompletedEventHandler assetNotes_DoUpdateCompletedHandler;
         
-        private AssetBook_DoCommissionCompletedEventHandler ae;
+        private AssetBook_DoCommissionCompletedEventHandler assetBook_DoCommissionCompletedHandler;
         
-        private AssetRelationships_AddNetworkNodesCompletedEventHandler af;
+        private AssetRelationships_AddNetworkNodesCompletedEventHandler assetRelationships_AddNetworkNodesCompletedHandler;
         
-        private AssetRelationships_AddHierarchicalNodesCompletedEventHandler ag;
+        private AssetRelationships_AddHierarchicalNodesCompletedEventHandler assetRelationships_AddHierarchicalNodesCompletedHandler;
         
-        private AssetRelationships_RemoveNetworkNodesCompletedEventHandler ah;
+        private AssetRelationships_RemoveNetworkNodesCompletedEventHandler assetRelationships_RemoveNetworkNodesCompletedHandler;
         
-        private AssetRelationships_RemoveHierarchicalNodesCompletedEventHandler ai;
+        private AssetRelationships_RemoveHierarchicalNodesCompletedEventHandler assetRelationships_RemoveHierarchicalNodesCompletedHandler;
         
-        private AssetRelationships_AddNetworkLinksCompletedEventHandler aj;
+        private AssetRelationships_AddNetworkLinksCompletedEventHandler assetRelationships_AddNetworkLinksCompletedHandler;
         
-        private AssetRelationships_RemoveNetworkLinksCompletedEventHandler ak;
+        private AssetRelationships_RemoveNetworkLinksCompletedEventHandler assetRelationships_RemoveNetworkLinksCompletedHandler;
         
-        private AssetRelationships_SwapNetworkAssetsCompletedEventHandler al;
+        private AssetRelationships_SwapNetworkAssetsCompletedEventHandler assetRelationships_SwapNetworkAssetsCompletedHandler;
         
-        private AssetRelationships_SwapHierarchicalAssetsCompletedEventHandler am;
+        private AssetRelationships_SwapHierarchicalAssetsCompletedEventHandler assetRelationships_SwapHierarchicalAssetsCompletedHandler;
         
-        private AssetRelationships_FindParentHierAssetCompletedEventHandler an;
+        private AssetRelationships_FindParentHierAssetCompletedEventHandler assetRelationships_FindParentHierAssetCompletedHandler;
         
-        private AssetDataCollection_DoReadCompletedEventHandler ao;
+        private AssetDataCollection_DoReadCompletedEventHandler assetDataCollection_DoReadCompletedHandler;
         
-        private AssetDataCollection_DoUpdateCompletedEventHandler ap;
+        private AssetDataCollection_DoUpdateCompletedEventHandler assetDataCollection_DoUpdateCompletedHandler;
         
-        private AssetDataCollection_DoFinaliseCompletedEventHandler aq;
+        private AssetDataCollection_DoFinaliseCompletedEventHandler assetDataCollection_DoFinaliseCompletedHandler;
         
-        private AssetDataCollection_DoUnFinaliseCompletedEventHandler ar;
+        private AssetDataCollection_DoUnFinaliseCompletedEventHandler assetDataCollection_DoUnFinaliseCompletedHandler;
         
-        private AttributeItem_ReadCompletedEventHandler at;
+        private AttributeItem_ReadCompletedEventHandler attributeItem_ReadCompletedHandler;
         
-        private AttributeItem_UpdateCompletedEventHandler au;
+        private AttributeItem_UpdateCompletedEventHandler attributeItem_UpdateCompletedHandler;
         
-        private AttributeItem_CreateCompletedEventHandler av;
+        private AttributeItem_CreateCompletedEventHandler attributeItem_CreateCompletedHandler;
         
-        private AttributeItem_DeleteCompletedEventHandler aw;
+        private AttributeItem_DeleteCompletedEventHandler attributeItem_DeleteCompletedHandler;
         
-        private WorkSystem_DoReadCompletedEventHandler ax;
+        private WorkSystem_DoReadCompletedEventHandler workSystem_DoReadCompletedHandler;
         
-        private WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventHandler ay;
+        private WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventHandler workSystemUtility_DoGetLedgerNameForWorkSystemCompletedHandler;
         
-        private WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventHandler az;
+        private WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventHandler workSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedHandler;
         
-        private WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventHandler ba;
+        private WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventHandler workSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedHandler;
         
-        private WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventHandler bb;
+        private WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventHandler workSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedHandler;
         
-        private WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventHandler bc;
+        private WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventHandler workSystemUtility_DoGetWorkSystemForLedgerCodeCompletedHandler;
         
-        private WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventHandler bd;
+        private WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventHandler workSystemUtility_DoGetWorkSystemForLedgerNameCompletedHandler;
         
-        private WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventHandler be;
+        private WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventHandler workSystemUtility_DoGetSystemProfileForWorkSystemCompletedHandler;
         
-        private WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventHandler bf;
+        private WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventHandler workSystemUtility_DoGetResourceCodeUOMRateCompletedHandler;
         
-        private WorkSystemUtility_DoGetInternalTaskNumberCompletedEventHandler bg;
+        private WorkSystemUtility_DoGetInternalTaskNumberCompletedEventHandler workSystemUtility_DoGetInternalTaskNumberCompletedHandler;
         
-        private WorkSystemUtility_DoFormatTaskNumberCompletedEventHandler bh;
+        private WorkSystemUtility_DoFormatTaskNumberCompletedEventHandler workSystemUtility_DoFormatTaskNumberCompletedHandler;
         
-        private WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventHandler bi;
+        private WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventHandler workSystemUtility_DoValidateResourceComponentMaskCompletedHandler;
         
-        private WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventHandler bj;
+        private WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventHandler workSystemUtility_DoGetWorkSystemTaskTermCompletedHandler;
         
-        private WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventHandler bk;
+        private WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventHandler workSystemUtility_DoValidateTaskForDataEntryCompletedHandler;
         
-        private WorkRequest_DoCreateCompletedEventHandler bl;
+        private WorkRequest_DoCreateCompletedEventHandler workRequest_DoCreateCompletedHandler;
         
-        private WorkRequest_DoReadCompletedEventHandler bm;
+        private WorkRequest_DoReadCompletedEventHandler workRequest_DoReadCompletedHandler;
         
-        private WorkRequest_DoUpdateCompletedEventHandler bn;
+        private WorkRequest_DoUpdateCompletedEventHandler workRequest_DoUpdateCompletedHandler;
         
-        private Resource_DoGetListCompletedEventHandler bo;
+        private Resource_DoGetListCompletedEventHandler resource_DoGetListCompletedHandler;
         
-        private Resource_DoReadCompletedEventHandler bp;
+        private Resource_DoReadCompletedEventHandler resource_DoReadCompletedHandler;
         
-        private Resource_DoGetRatesCompletedEventHandler bq;
+        private Resource_DoGetRatesCompletedEventHandler resource_DoGetRatesCompletedHandler;
         
-        private Resource_DoValidateRateCompletedEventHandler br;
+        private Resource_DoValidateRateCompletedEventHandler resource_DoValidateRateCompletedHandler;
         
-        private Resource_DoValidateUOMCompletedEventHandler bs;
+        private Resource_DoValidateUOMCompletedEventHandler resource_DoValidateUOMCompletedHandler;
         
-        private ResourceGroup_DoGetListCompletedEventHandler bt;
+        private ResourceGroup_DoGetListCompletedEventHandler resourceGroup_DoGetListCompletedHandler;
         
-        private ResourceGroup_DoReadCompletedEventHandler bu;
+        private ResourceGroup_DoReadCompletedEventHandler resourceGroup_DoReadCompletedHandler;
         
-        private ResourceGroup_DoValidateCompletedEventHandler bv;
+        private ResourceGroup_DoValidateCompletedEventHandler resourceGroup_DoValidateCompletedHandler;
         
-        private Project_DoCreateCompletedEventHandler bw;
+        private Project_DoCreateCompletedEventHandler project_DoCreateCompletedHandler;
         
-        private Project_DoCreateV2CompletedEventHandler bx;
+        private Project_DoCreateV2CompletedEventHandler project_DoCreateV2CompletedHandler;
         
-        private Project_DoReadCompletedEventHandler bz;
+        private Project_DoReadCompletedEventHandler project_DoReadCompletedHandler;
         
-        private Project_DoReadV2CompletedEventHandler ca;
+        private Project_DoReadV2CompletedEventHandler project_DoReadV2CompletedHandler;
         
-        private Project_DoUpdateCompletedEventHandler cb;
+        private Project_DoUpdateCompletedEventHandler project_DoUpdateCompletedHandler;
         
-        private Project_DoUpdateV2CompletedEventHandler cc;
+        private Project_DoUpdateV2CompletedEventHandler project_DoUpdateV2CompletedHandler;
         
-        private Project_DoDeleteCompletedEventHandler cd;
+        private Project_DoDeleteCompletedEventHandler project_DoDeleteCompletedHandler;
         
-        private Project_DoValidateCompletedEventHandler ce;
+        private Project_DoValidateCompletedEventHandler project_DoValidateCompletedHandler;
         
-        private Project_DoGetListCompletedEventHandler cf;
+        private Project_DoGetListCompletedEventHandler project_DoGetListCompletedHandler;
         
-        private Project_DoGetListV2CompletedEventHandler cg;
+        private Project_DoGetListV2CompletedEventHandler project_DoGetListV2CompletedHandler;
         
-        private Activity_DoReadCompletedEventHandler ch;
+        private Activity_DoReadCompletedEventHandler activity_DoReadCompletedHandler;
         
-        private Activity_DoGetListCompletedEventHandler ci;
+        private Activity_DoGetListCompletedEventHandler activity_DoGetListCompletedHandler;
         
-        private ContractProfile_DoGetListCompletedEventHandler cj;
+        private ContractProfile_DoGetListCompletedEventHandler contractProfile_DoGetListCompletedHandler;
         
-        private ContractProfile_DoReadCompletedEventHandler ck;
+        private ContractProfile_DoReadCompletedEventHandler contractProfile_DoReadCompletedHandler;
         
-        private Contract_DoReadCompletedEventHandler cl;
+        private Contract_DoReadCompletedEventHandler contract_DoReadCompletedHandler;
         
-        private Contract_DoGetListCompletedEventHandler cm;
+        private Contract_DoGetListCompletedEventHandler contract_DoGetListCompletedHandler;
         
-        private Contract_DoCreateCompletedEventHandler cn;
+        private Contract_DoCreateCompletedEventHandler contract_DoCreateCompletedHandler;
         
-        private Contract_DoUpdateCompletedEventHandler co;
+        private Contract_DoUpdateCompletedEventHandler contract_DoUpdateCompletedHandler;
         
-        private Contract_DoApproveCompletedEventHandler cp;
+        private Contract_DoApproveCompletedEventHandler contract_DoApproveCompletedHandler;
         
-        private Contract_DoRejectCompletedEventHandler cq;
+        private Contract_DoRejectCompletedEventHandler contract_DoRejectCompletedHandler;
         
-        private Contract_DoCompleteCompletedEventHandler cr;
+        private Contract_DoCompleteCompletedEventHandler contract_DoCompleteCompletedHandler;
         
-        private Contract_DoUncompleteCompletedEventHandler cs;
+        private Contract_DoUncompleteCompletedEventHandler contract_DoUncompleteCompletedHandler;
         
-        private Contract_DoDefaultCompletedEventHandler ct;
+        private Contract_DoDefaultCompletedEventHandler contract_DoDefaultCompletedHandler;
         
-        private ContractParty_DoCreateCompletedEventHandler cu;
+        private ContractParty_DoCreateCompletedEventHandler contractParty_DoCreateCompletedHandler;
         
-        private ContractSchedule_DoCreateCompletedEventHandler cv;
+        private ContractSchedule_DoCreateCompletedEventHandler contractSchedule_DoCreateCompletedHandler;
         
-        private ContractSchedule_DoUpdateCompletedEventHandler cw;
+        private ContractSchedule_DoUpdateCompletedEventHandler contractSchedule_DoUpdateCompletedHandler;
         
-        private ContractSchedule_DoReadCompletedEventHandler cx;
+        private ContractSchedule_DoReadCompletedEventHandler contractSchedule_DoReadCompletedHandler;
         
-        private ContractVariation_DoCreateCompletedEventHandler cy;
+        private ContractVariation_DoCreateCompletedEventHandler contractVariation_DoCreateCompletedHandler;
         
-        private ContractVariation_DoApproveCompletedEventHandler cz;
+        private ContractVariation_DoApproveCompletedEventHandler contractVariation_DoApproveCompletedHandler;
         
-        private ContractVariation_DoRejectCompletedEventHandler da;
+        private ContractVariation_DoRejectCompletedEventHandler contractVariation_DoRejectCompletedHandler;
         
-        private ContractVariation_DoReadCompletedEventHandler db;
+        private ContractVariation_DoReadCompletedEventHandler contractVariation_DoReadCompletedHandler;
         
-        private ContractVariation_DoUpdateCompletedEventHandler dc;
+        private ContractVariation_DoUpdateCompletedEventHandler contractVariation_DoUpdateCompletedHandler;
         
-        private ContractVariation_DoInitialiseCompletedEventHandler dd;
+        private ContractVariation_DoInitialiseCompletedEventHandler contractVariation_DoInitialiseCompletedHandler;
         
-        private PartyProfile_DoReadCompletedEventHandler de;
+        private PartyProfile_DoReadCompletedEventHandler partyProfile_DoReadCompletedHandler;
         
-        private Party_DoReadCompletedEventHandler df;
+        private Party_DoReadCompletedEventHandler party_DoReadCompletedHandler;
         
-        private PartyProfile_DoGetListCompletedEventHandler dg;
+        private PartyProfile_DoGetListCompletedEventHandler partyProfile_DoGetListCompletedHandler;
         
-        private Party_DoGetListCompletedEventHandler dh;
+        private Party_DoGetListCompletedEventHandler party_DoGetListCompletedHandler;
         
-        private Party_DoCreateCompletedEventHandler di;
+        private Party_DoCreateCompletedEventHandler party_DoCreateCompletedHandler;
         
-        private Party_DoUpdateCompletedEventHandler dj;
+        private Party_DoUpdateCompletedEventHandler party_DoUpdateCompletedHandler;
         
-        private Party_DoApproveCompletedEventHandler dk;
+        private Party_DoApproveCompletedEventHandler party_DoApproveCompletedHandler;
         
-        private Party_DoRejectCompletedEventHandler dl;
+        private Party_DoRejectCompletedEventHandler party_DoRejectCompletedHandler;
         
-        private Task_DoCreateCompletedEventHandler dm;
+        private Task_DoCreateCompletedEventHandler task_DoCreateCompletedHandler;
         
-        private Task_DoCreateV2CompletedEventHandler dn;
+        private Task_DoCreateV2CompletedEventHandler task_DoCreateV2CompletedHandler;
         
-        private Task_DoReadCompletedEventHandler dp;
+        private Task_DoReadCompletedEventHandler task_DoReadCompletedHandler;
         
-        private Task_DoReadV2CompletedEventHandler dq;
+        private Task_DoReadV2CompletedEventHandler task_DoReadV2CompletedHandler;
         
-        private Task_DoUpdateCompletedEventHandler dr;
+        private Task_DoUpdateCompletedEventHandler task_DoUpdateCompletedHandler;
         
-        private Task_DoUpdateV2CompletedEventHandler ds;
+        private Task_DoUpdateV2CompletedEventHandler task_DoUpdateV2CompletedHandler;
         
-        private Task_DoDeleteCompletedEventHandler dt;
+        private Task_DoDeleteCompletedEventHandler task_DoDeleteCompletedHandler;
         
         private void OnTask_DoValidateOperationCompleted(object arg) {
             if ((this.Task_DoValidateCompleted != null)) {
@@ -248,9 +248,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnPartyProfile_DoReadOperationCompleted(object arg) {
-            if ((this.de != null)) {
+            if ((this.partyProfile_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.de(this, new PartyProfile_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.partyProfile_DoReadCompletedHandler(this, new PartyProfile_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

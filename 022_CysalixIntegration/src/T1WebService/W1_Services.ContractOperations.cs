@@ -59,13 +59,13 @@ namespace Cysalix.Integration.T1WebService {
         private void OnContract_DoUpdateOperationCompleted(object arg) {
             // With no subscriber, the outcome is dropped, including any error. A caller that needs
             // the result or the fault must attach the handler before starting the call.
-            if ((this.co != null)) {
+            if ((this.contract_DoUpdateCompletedHandler != null)) {
                 // The argument is always the InvokeCompletedEventArgs supplied by the base class
                 // for this callback, so the direct cast holds.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState pass through unchanged. The typed event
                 // arguments give the handler access to the response.
-                this.co(this, new Contract_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contract_DoUpdateCompletedHandler(this, new Contract_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -101,9 +101,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, a result or fault is silently discarded.
         /// </summary>
         private void OnContract_DoApproveOperationCompleted(object arg) {
-            if ((this.cp != null)) {
+            if ((this.contract_DoApproveCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cp(this, new Contract_DoApproveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contract_DoApproveCompletedHandler(this, new Contract_DoApproveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -137,9 +137,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Errors arrive in the event arguments and are never thrown from here.
         /// </summary>
         private void OnContract_DoRejectOperationCompleted(object arg) {
-            if ((this.cq != null)) {
+            if ((this.contract_DoRejectCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cq(this, new Contract_DoRejectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contract_DoRejectCompletedHandler(this, new Contract_DoRejectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -173,9 +173,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContract_DoCompleteOperationCompleted(object arg) {
-            if ((this.cr != null)) {
+            if ((this.contract_DoCompleteCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cr(this, new Contract_DoCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contract_DoCompleteCompletedHandler(this, new Contract_DoCompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -209,9 +209,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContract_DoUncompleteOperationCompleted(object arg) {
-            if ((this.cs != null)) {
+            if ((this.contract_DoUncompleteCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cs(this, new Contract_DoUncompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contract_DoUncompleteCompletedHandler(this, new Contract_DoUncompleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -241,9 +241,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContract_DoDefaultOperationCompleted(object arg) {
-            if ((this.ct != null)) {
+            if ((this.contract_DoDefaultCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ct(this, new Contract_DoDefaultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contract_DoDefaultCompletedHandler(this, new Contract_DoDefaultCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -277,9 +277,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractParty_DoCreateOperationCompleted(object arg) {
-            if ((this.cu != null)) {
+            if ((this.contractParty_DoCreateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cu(this, new ContractParty_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractParty_DoCreateCompletedHandler(this, new ContractParty_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -313,9 +313,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractSchedule_DoCreateOperationCompleted(object arg) {
-            if ((this.cv != null)) {
+            if ((this.contractSchedule_DoCreateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cv(this, new ContractSchedule_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractSchedule_DoCreateCompletedHandler(this, new ContractSchedule_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -349,9 +349,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractSchedule_DoUpdateOperationCompleted(object arg) {
-            if ((this.cw != null)) {
+            if ((this.contractSchedule_DoUpdateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cw(this, new ContractSchedule_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractSchedule_DoUpdateCompletedHandler(this, new ContractSchedule_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -381,9 +381,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractSchedule_DoReadOperationCompleted(object arg) {
-            if ((this.cx != null)) {
+            if ((this.contractSchedule_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cx(this, new ContractSchedule_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractSchedule_DoReadCompletedHandler(this, new ContractSchedule_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -417,9 +417,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoCreateOperationCompleted(object arg) {
-            if ((this.cy != null)) {
+            if ((this.contractVariation_DoCreateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cy(this, new ContractVariation_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractVariation_DoCreateCompletedHandler(this, new ContractVariation_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -453,9 +453,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoApproveOperationCompleted(object arg) {
-            if ((this.cz != null)) {
+            if ((this.contractVariation_DoApproveCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cz(this, new ContractVariation_DoApproveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractVariation_DoApproveCompletedHandler(this, new ContractVariation_DoApproveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -489,9 +489,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoRejectOperationCompleted(object arg) {
-            if ((this.da != null)) {
+            if ((this.contractVariation_DoRejectCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.da(this, new ContractVariation_DoRejectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractVariation_DoRejectCompletedHandler(this, new ContractVariation_DoRejectCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -525,9 +525,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoReadOperationCompleted(object arg) {
-            if ((this.db != null)) {
+            if ((this.contractVariation_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.db(this, new ContractVariation_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractVariation_DoReadCompletedHandler(this, new ContractVariation_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -561,9 +561,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoUpdateOperationCompleted(object arg) {
-            if ((this.dc != null)) {
+            if ((this.contractVariation_DoUpdateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dc(this, new ContractVariation_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractVariation_DoUpdateCompletedHandler(this, new ContractVariation_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -593,9 +593,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no subscriber, the outcome is discarded.
         /// </summary>
         private void OnContractVariation_DoInitialiseOperationCompleted(object arg) {
-            if ((this.dd != null)) {
+            if ((this.contractVariation_DoInitialiseCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dd(this, new ContractVariation_DoInitialiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractVariation_DoInitialiseCompletedHandler(this, new ContractVariation_DoInitialiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -6,122 +6,122 @@ namespace Cysalix.Integration.T1WebService {
         public event Contract_DoDefaultCompletedEventHandler Contract_DoDefaultCompleted {
             // Handlers are kept in a private delegate field. Removing a handler that was never
             // added does nothing, and an event with no handlers ignores its completion.
-            add { this.ct += value; }
-            remove { this.ct -= value; }
+            add { this.contract_DoDefaultCompletedHandler += value; }
+            remove { this.contract_DoDefaultCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractParty_DoCreateCompletedEventHandler ContractParty_DoCreateCompleted {
-            add { this.cu += value; }
-            remove { this.cu -= value; }
+            add { this.contractParty_DoCreateCompletedHandler += value; }
+            remove { this.contractParty_DoCreateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractSchedule_DoCreateCompletedEventHandler ContractSchedule_DoCreateCompleted {
-            add { this.cv += value; }
-            remove { this.cv -= value; }
+            add { this.contractSchedule_DoCreateCompletedHandler += value; }
+            remove { this.contractSchedule_DoCreateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractSchedule_DoUpdateCompletedEventHandler ContractSchedule_DoUpdateCompleted {
-            add { this.cw += value; }
-            remove { this.cw -= value; }
+            add { this.contractSchedule_DoUpdateCompletedHandler += value; }
+            remove { this.contractSchedule_DoUpdateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractSchedule_DoReadCompletedEventHandler ContractSchedule_DoReadCompleted {
-            add { this.cx += value; }
-            remove { this.cx -= value; }
+            add { this.contractSchedule_DoReadCompletedHandler += value; }
+            remove { this.contractSchedule_DoReadCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractVariation_DoCreateCompletedEventHandler ContractVariation_DoCreateCompleted {
-            add { this.cy += value; }
-            remove { this.cy -= value; }
+            add { this.contractVariation_DoCreateCompletedHandler += value; }
+            remove { this.contractVariation_DoCreateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractVariation_DoApproveCompletedEventHandler ContractVariation_DoApproveCompleted {
-            add { this.cz += value; }
-            remove { this.cz -= value; }
+            add { this.contractVariation_DoApproveCompletedHandler += value; }
+            remove { this.contractVariation_DoApproveCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractVariation_DoRejectCompletedEventHandler ContractVariation_DoRejectCompleted {
-            add { this.da += value; }
-            remove { this.da -= value; }
+            add { this.contractVariation_DoRejectCompletedHandler += value; }
+            remove { this.contractVariation_DoRejectCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractVariation_DoReadCompletedEventHandler ContractVariation_DoReadCompleted {
-            add { this.db += value; }
-            remove { this.db -= value; }
+            add { this.contractVariation_DoReadCompletedHandler += value; }
+            remove { this.contractVariation_DoReadCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractVariation_DoUpdateCompletedEventHandler ContractVariation_DoUpdateCompleted {
-            add { this.dc += value; }
-            remove { this.dc -= value; }
+            add { this.contractVariation_DoUpdateCompletedHandler += value; }
+            remove { this.contractVariation_DoUpdateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event ContractVariation_DoInitialiseCompletedEventHandler ContractVariation_DoInitialiseCompleted {
-            add { this.dd += value; }
-            remove { this.dd -= value; }
+            add { this.contractVariation_DoInitialiseCompletedHandler += value; }
+            remove { this.contractVariation_DoInitialiseCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event PartyProfile_DoReadCompletedEventHandler PartyProfile_DoReadCompleted {
-            add { this.de += value; }
-            remove { this.de -= value; }
+            add { this.partyProfile_DoReadCompletedHandler += value; }
+            remove { this.partyProfile_DoReadCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Party_DoReadCompletedEventHandler Party_DoReadCompleted {
-            add { this.df += value; }
-            remove { this.df -= value; }
+            add { this.party_DoReadCompletedHandler += value; }
+            remove { this.party_DoReadCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event PartyProfile_DoGetListCompletedEventHandler PartyProfile_DoGetListCompleted {
-            add { this.dg += value; }
-            remove { this.dg -= value; }
+            add { this.partyProfile_DoGetListCompletedHandler += value; }
+            remove { this.partyProfile_DoGetListCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Party_DoGetListCompletedEventHandler Party_DoGetListCompleted {
-            add { this.dh += value; }
-            remove { this.dh -= value; }
+            add { this.party_DoGetListCompletedHandler += value; }
+            remove { this.party_DoGetListCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Party_DoCreateCompletedEventHandler Party_DoCreateCompleted {
-            add { this.di += value; }
-            remove { this.di -= value; }
+            add { this.party_DoCreateCompletedHandler += value; }
+            remove { this.party_DoCreateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Party_DoUpdateCompletedEventHandler Party_DoUpdateCompleted {
-            add { this.dj += value; }
-            remove { this.dj -= value; }
+            add { this.party_DoUpdateCompletedHandler += value; }
+            remove { this.party_DoUpdateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Party_DoApproveCompletedEventHandler Party_DoApproveCompleted {
-            add { this.dk += value; }
-            remove { this.dk -= value; }
+            add { this.party_DoApproveCompletedHandler += value; }
+            remove { this.party_DoApproveCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Party_DoRejectCompletedEventHandler Party_DoRejectCompleted {
-            add { this.dl += value; }
-            remove { this.dl -= value; }
+            add { this.party_DoRejectCompletedHandler += value; }
+            remove { this.party_DoRejectCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Task_DoCreateCompletedEventHandler Task_DoCreateCompleted {
-            add { this.dm += value; }
-            remove { this.dm -= value; }
+            add { this.task_DoCreateCompletedHandler += value; }
+            remove { this.task_DoCreateCompletedHandler -= value; }
         }
         
         /// <remarks/>
@@ -129,38 +129,38 @@ namespace Cysalix.Integration.T1WebService {
             // V2 operations are separate service operations with their own completion events.
             // Subscribing to the Task_DoCreateCompleted event does not receive Task_DoCreateV2
             // results.
-            add { this.dn += value; }
-            remove { this.dn -= value; }
+            add { this.task_DoCreateV2CompletedHandler += value; }
+            remove { this.task_DoCreateV2CompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Task_DoReadCompletedEventHandler Task_DoReadCompleted {
-            add { this.dp += value; }
-            remove { this.dp -= value; }
+            add { this.task_DoReadCompletedHandler += value; }
+            remove { this.task_DoReadCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Task_DoReadV2CompletedEventHandler Task_DoReadV2Completed {
-            add { this.dq += value; }
-            remove { this.dq -= value; }
+            add { this.task_DoReadV2CompletedHandler += value; }
+            remove { this.task_DoReadV2CompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Task_DoUpdateCompletedEventHandler Task_DoUpdateCompleted {
-            add { this.dr += value; }
-            remove { this.dr -= value; }
+            add { this.task_DoUpdateCompletedHandler += value; }
+            remove { this.task_DoUpdateCompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Task_DoUpdateV2CompletedEventHandler Task_DoUpdateV2Completed {
-            add { this.ds += value; }
-            remove { this.ds -= value; }
+            add { this.task_DoUpdateV2CompletedHandler += value; }
+            remove { this.task_DoUpdateV2CompletedHandler -= value; }
         }
         
         /// <remarks/>
         public event Task_DoDeleteCompletedEventHandler Task_DoDeleteCompleted {
-            add { this.dt += value; }
-            remove { this.dt -= value; }
+            add { this.task_DoDeleteCompletedHandler += value; }
+            remove { this.task_DoDeleteCompletedHandler -= value; }
         }
         
         /// <remarks/>

@@ -11,7 +11,7 @@ namespace Cysalix.Integration.T1WebService {
                 // This reads the field once before the loop. Later passes reuse the value
                 // CompareExchange returned, so the field is not read again without the atomic
                 // check.
-                Resource_DoValidateRateCompletedEventHandler Resource_DoValidateRateCompletedEventHandler = br;
+                Resource_DoValidateRateCompletedEventHandler Resource_DoValidateRateCompletedEventHandler = resource_DoValidateRateCompletedHandler;
                 Resource_DoValidateRateCompletedEventHandler Resource_DoValidateRateCompletedEventHandler0;
                 do {
                     // Keep the snapshot so the loop condition can tell whether the swap succeeded.
@@ -26,14 +26,14 @@ namespace Cysalix.Integration.T1WebService {
                     // another thread subscribed or unsubscribed in between, the returned value
                     // differs from the snapshot, so the loop repeats with the fresh value and no
                     // handler is lost.
-                    Resource_DoValidateRateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref br, Resource_DoValidateRateCompletedEventHandler1, Resource_DoValidateRateCompletedEventHandler0);
+                    Resource_DoValidateRateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resource_DoValidateRateCompletedHandler, Resource_DoValidateRateCompletedEventHandler1, Resource_DoValidateRateCompletedEventHandler0);
                 }
                     while ((Resource_DoValidateRateCompletedEventHandler != Resource_DoValidateRateCompletedEventHandler0));
             }
             // Unsubscribing mirrors subscribing: it takes a snapshot, builds the shortened list,
             // and retries until no other thread has changed the field in between.
             remove {
-                Resource_DoValidateRateCompletedEventHandler Resource_DoValidateRateCompletedEventHandler = br;
+                Resource_DoValidateRateCompletedEventHandler Resource_DoValidateRateCompletedEventHandler = resource_DoValidateRateCompletedHandler;
                 Resource_DoValidateRateCompletedEventHandler Resource_DoValidateRateCompletedEventHandler0;
                 do {
                     Resource_DoValidateRateCompletedEventHandler0 = Resource_DoValidateRateCompletedEventHandler;
@@ -45,7 +45,7 @@ namespace Cysalix.Integration.T1WebService {
                     // Remove uses the same compare-and-swap retry as add. A plain assignment here
                     // could overwrite a handler that another thread added between the read and the
                     // write.
-                    Resource_DoValidateRateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref br, Resource_DoValidateRateCompletedEventHandler1, Resource_DoValidateRateCompletedEventHandler0);
+                    Resource_DoValidateRateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resource_DoValidateRateCompletedHandler, Resource_DoValidateRateCompletedEventHandler1, Resource_DoValidateRateCompletedEventHandler0);
                 }
                     while ((Resource_DoValidateRateCompletedEventHandler != Resource_DoValidateRateCompletedEventHandler0));
             }
@@ -58,25 +58,25 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Resource_DoValidateUOMCompletedEventHandler Resource_DoValidateUOMCompleted {
             add {
-                Resource_DoValidateUOMCompletedEventHandler Resource_DoValidateUOMCompletedEventHandler = bs;
+                Resource_DoValidateUOMCompletedEventHandler Resource_DoValidateUOMCompletedEventHandler = resource_DoValidateUOMCompletedHandler;
                 Resource_DoValidateUOMCompletedEventHandler Resource_DoValidateUOMCompletedEventHandler0;
                 do {
                     Resource_DoValidateUOMCompletedEventHandler0 = Resource_DoValidateUOMCompletedEventHandler;
                     Resource_DoValidateUOMCompletedEventHandler Resource_DoValidateUOMCompletedEventHandler1 = ((Resource_DoValidateUOMCompletedEventHandler)(global::System.Delegate.Combine(Resource_DoValidateUOMCompletedEventHandler0, value)));
                     // If another thread changed the field after the snapshot, the swap fails and
                     // the loop rebuilds from the returned value.
-                    Resource_DoValidateUOMCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bs, Resource_DoValidateUOMCompletedEventHandler1, Resource_DoValidateUOMCompletedEventHandler0);
+                    Resource_DoValidateUOMCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resource_DoValidateUOMCompletedHandler, Resource_DoValidateUOMCompletedEventHandler1, Resource_DoValidateUOMCompletedEventHandler0);
                 }
                     while ((Resource_DoValidateUOMCompletedEventHandler != Resource_DoValidateUOMCompletedEventHandler0));
             }
             remove {
-                Resource_DoValidateUOMCompletedEventHandler Resource_DoValidateUOMCompletedEventHandler = bs;
+                Resource_DoValidateUOMCompletedEventHandler Resource_DoValidateUOMCompletedEventHandler = resource_DoValidateUOMCompletedHandler;
                 Resource_DoValidateUOMCompletedEventHandler Resource_DoValidateUOMCompletedEventHandler0;
                 do {
                     Resource_DoValidateUOMCompletedEventHandler0 = Resource_DoValidateUOMCompletedEventHandler;
                     Resource_DoValidateUOMCompletedEventHandler Resource_DoValidateUOMCompletedEventHandler1 = ((Resource_DoValidateUOMCompletedEventHandler)(global::System.Delegate.Remove(Resource_DoValidateUOMCompletedEventHandler0, value)));
                     // Removing retries the same way, so a concurrent add is never overwritten.
-                    Resource_DoValidateUOMCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bs, Resource_DoValidateUOMCompletedEventHandler1, Resource_DoValidateUOMCompletedEventHandler0);
+                    Resource_DoValidateUOMCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resource_DoValidateUOMCompletedHandler, Resource_DoValidateUOMCompletedEventHandler1, Resource_DoValidateUOMCompletedEventHandler0);
                 }
                     while ((Resource_DoValidateUOMCompletedEventHandler != Resource_DoValidateUOMCompletedEventHandler0));
             }
@@ -88,24 +88,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event ResourceGroup_DoGetListCompletedEventHandler ResourceGroup_DoGetListCompleted {
             add {
-                ResourceGroup_DoGetListCompletedEventHandler ResourceGroup_DoGetListCompletedEventHandler = bt;
+                ResourceGroup_DoGetListCompletedEventHandler ResourceGroup_DoGetListCompletedEventHandler = resourceGroup_DoGetListCompletedHandler;
                 ResourceGroup_DoGetListCompletedEventHandler ResourceGroup_DoGetListCompletedEventHandler0;
                 do {
                     ResourceGroup_DoGetListCompletedEventHandler0 = ResourceGroup_DoGetListCompletedEventHandler;
                     ResourceGroup_DoGetListCompletedEventHandler ResourceGroup_DoGetListCompletedEventHandler1 = ((ResourceGroup_DoGetListCompletedEventHandler)(global::System.Delegate.Combine(ResourceGroup_DoGetListCompletedEventHandler0, value)));
                     // The swap succeeds only when the field still equals the snapshot. Otherwise
                     // the loop retries.
-                    ResourceGroup_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bt, ResourceGroup_DoGetListCompletedEventHandler1, ResourceGroup_DoGetListCompletedEventHandler0);
+                    ResourceGroup_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resourceGroup_DoGetListCompletedHandler, ResourceGroup_DoGetListCompletedEventHandler1, ResourceGroup_DoGetListCompletedEventHandler0);
                 }
                     while ((ResourceGroup_DoGetListCompletedEventHandler != ResourceGroup_DoGetListCompletedEventHandler0));
             }
             remove {
-                ResourceGroup_DoGetListCompletedEventHandler ResourceGroup_DoGetListCompletedEventHandler = bt;
+                ResourceGroup_DoGetListCompletedEventHandler ResourceGroup_DoGetListCompletedEventHandler = resourceGroup_DoGetListCompletedHandler;
                 ResourceGroup_DoGetListCompletedEventHandler ResourceGroup_DoGetListCompletedEventHandler0;
                 do {
                     ResourceGroup_DoGetListCompletedEventHandler0 = ResourceGroup_DoGetListCompletedEventHandler;
                     ResourceGroup_DoGetListCompletedEventHandler ResourceGroup_DoGetListCompletedEventHandler1 = ((ResourceGroup_DoGetListCompletedEventHandler)(global::System.Delegate.Remove(ResourceGroup_DoGetListCompletedEventHandler0, value)));
-                    ResourceGroup_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bt, ResourceGroup_DoGetListCompletedEventHandler1, ResourceGroup_DoGetListCompletedEventHandler0);
+                    ResourceGroup_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resourceGroup_DoGetListCompletedHandler, ResourceGroup_DoGetListCompletedEventHandler1, ResourceGroup_DoGetListCompletedEventHandler0);
                 }
                     while ((ResourceGroup_DoGetListCompletedEventHandler != ResourceGroup_DoGetListCompletedEventHandler0));
             }
@@ -117,24 +117,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event ResourceGroup_DoReadCompletedEventHandler ResourceGroup_DoReadCompleted {
             add {
-                ResourceGroup_DoReadCompletedEventHandler ResourceGroup_DoReadCompletedEventHandler = bu;
+                ResourceGroup_DoReadCompletedEventHandler ResourceGroup_DoReadCompletedEventHandler = resourceGroup_DoReadCompletedHandler;
                 ResourceGroup_DoReadCompletedEventHandler ResourceGroup_DoReadCompletedEventHandler0;
                 do {
                     ResourceGroup_DoReadCompletedEventHandler0 = ResourceGroup_DoReadCompletedEventHandler;
                     ResourceGroup_DoReadCompletedEventHandler ResourceGroup_DoReadCompletedEventHandler1 = ((ResourceGroup_DoReadCompletedEventHandler)(global::System.Delegate.Combine(ResourceGroup_DoReadCompletedEventHandler0, value)));
                     // A failed swap means another thread changed the list first, so the loop
                     // retries on the returned value.
-                    ResourceGroup_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bu, ResourceGroup_DoReadCompletedEventHandler1, ResourceGroup_DoReadCompletedEventHandler0);
+                    ResourceGroup_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resourceGroup_DoReadCompletedHandler, ResourceGroup_DoReadCompletedEventHandler1, ResourceGroup_DoReadCompletedEventHandler0);
                 }
                     while ((ResourceGroup_DoReadCompletedEventHandler != ResourceGroup_DoReadCompletedEventHandler0));
             }
             remove {
-                ResourceGroup_DoReadCompletedEventHandler ResourceGroup_DoReadCompletedEventHandler = bu;
+                ResourceGroup_DoReadCompletedEventHandler ResourceGroup_DoReadCompletedEventHandler = resourceGroup_DoReadCompletedHandler;
                 ResourceGroup_DoReadCompletedEventHandler ResourceGroup_DoReadCompletedEventHandler0;
                 do {
                     ResourceGroup_DoReadCompletedEventHandler0 = ResourceGroup_DoReadCompletedEventHandler;
                     ResourceGroup_DoReadCompletedEventHandler ResourceGroup_DoReadCompletedEventHandler1 = ((ResourceGroup_DoReadCompletedEventHandler)(global::System.Delegate.Remove(ResourceGroup_DoReadCompletedEventHandler0, value)));
-                    ResourceGroup_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bu, ResourceGroup_DoReadCompletedEventHandler1, ResourceGroup_DoReadCompletedEventHandler0);
+                    ResourceGroup_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resourceGroup_DoReadCompletedHandler, ResourceGroup_DoReadCompletedEventHandler1, ResourceGroup_DoReadCompletedEventHandler0);
                 }
                     while ((ResourceGroup_DoReadCompletedEventHandler != ResourceGroup_DoReadCompletedEventHandler0));
             }
@@ -146,24 +146,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event ResourceGroup_DoValidateCompletedEventHandler ResourceGroup_DoValidateCompleted {
             add {
-                ResourceGroup_DoValidateCompletedEventHandler ResourceGroup_DoValidateCompletedEventHandler = bv;
+                ResourceGroup_DoValidateCompletedEventHandler ResourceGroup_DoValidateCompletedEventHandler = resourceGroup_DoValidateCompletedHandler;
                 ResourceGroup_DoValidateCompletedEventHandler ResourceGroup_DoValidateCompletedEventHandler0;
                 do {
                     ResourceGroup_DoValidateCompletedEventHandler0 = ResourceGroup_DoValidateCompletedEventHandler;
                     ResourceGroup_DoValidateCompletedEventHandler ResourceGroup_DoValidateCompletedEventHandler1 = ((ResourceGroup_DoValidateCompletedEventHandler)(global::System.Delegate.Combine(ResourceGroup_DoValidateCompletedEventHandler0, value)));
                     // The loop retries until the field was not changed by another thread during
                     // this pass.
-                    ResourceGroup_DoValidateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bv, ResourceGroup_DoValidateCompletedEventHandler1, ResourceGroup_DoValidateCompletedEventHandler0);
+                    ResourceGroup_DoValidateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resourceGroup_DoValidateCompletedHandler, ResourceGroup_DoValidateCompletedEventHandler1, ResourceGroup_DoValidateCompletedEventHandler0);
                 }
                     while ((ResourceGroup_DoValidateCompletedEventHandler != ResourceGroup_DoValidateCompletedEventHandler0));
             }
             remove {
-                ResourceGroup_DoValidateCompletedEventHandler ResourceGroup_DoValidateCompletedEventHandler = bv;
+                ResourceGroup_DoValidateCompletedEventHandler ResourceGroup_DoValidateCompletedEventHandler = resourceGroup_DoValidateCompletedHandler;
                 ResourceGroup_DoValidateCompletedEventHandler ResourceGroup_DoValidateCompletedEventHandler0;
                 do {
                     ResourceGroup_DoValidateCompletedEventHandler0 = ResourceGroup_DoValidateCompletedEventHandler;
                     ResourceGroup_DoValidateCompletedEventHandler ResourceGroup_DoValidateCompletedEventHandler1 = ((ResourceGroup_DoValidateCompletedEventHandler)(global::System.Delegate.Remove(ResourceGroup_DoValidateCompletedEventHandler0, value)));
-                    ResourceGroup_DoValidateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bv, ResourceGroup_DoValidateCompletedEventHandler1, ResourceGroup_DoValidateCompletedEventHandler0);
+                    ResourceGroup_DoValidateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref resourceGroup_DoValidateCompletedHandler, ResourceGroup_DoValidateCompletedEventHandler1, ResourceGroup_DoValidateCompletedEventHandler0);
                 }
                     while ((ResourceGroup_DoValidateCompletedEventHandler != ResourceGroup_DoValidateCompletedEventHandler0));
             }
@@ -175,24 +175,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoCreateCompletedEventHandler Project_DoCreateCompleted {
             add {
-                Project_DoCreateCompletedEventHandler Project_DoCreateCompletedEventHandler = bw;
+                Project_DoCreateCompletedEventHandler Project_DoCreateCompletedEventHandler = project_DoCreateCompletedHandler;
                 Project_DoCreateCompletedEventHandler Project_DoCreateCompletedEventHandler0;
                 do {
                     Project_DoCreateCompletedEventHandler0 = Project_DoCreateCompletedEventHandler;
                     Project_DoCreateCompletedEventHandler Project_DoCreateCompletedEventHandler1 = ((Project_DoCreateCompletedEventHandler)(global::System.Delegate.Combine(Project_DoCreateCompletedEventHandler0, value)));
                     // The swap succeeds only when the field still holds the snapshot. Otherwise
                     // the loop retries.
-                    Project_DoCreateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bw, Project_DoCreateCompletedEventHandler1, Project_DoCreateCompletedEventHandler0);
+                    Project_DoCreateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoCreateCompletedHandler, Project_DoCreateCompletedEventHandler1, Project_DoCreateCompletedEventHandler0);
                 }
                     while ((Project_DoCreateCompletedEventHandler != Project_DoCreateCompletedEventHandler0));
             }
             remove {
-                Project_DoCreateCompletedEventHandler Project_DoCreateCompletedEventHandler = bw;
+                Project_DoCreateCompletedEventHandler Project_DoCreateCompletedEventHandler = project_DoCreateCompletedHandler;
                 Project_DoCreateCompletedEventHandler Project_DoCreateCompletedEventHandler0;
                 do {
                     Project_DoCreateCompletedEventHandler0 = Project_DoCreateCompletedEventHandler;
                     Project_DoCreateCompletedEventHandler Project_DoCreateCompletedEventHandler1 = ((Project_DoCreateCompletedEventHandler)(global::System.Delegate.Remove(Project_DoCreateCompletedEventHandler0, value)));
-                    Project_DoCreateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bw, Project_DoCreateCompletedEventHandler1, Project_DoCreateCompletedEventHandler0);
+                    Project_DoCreateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoCreateCompletedHandler, Project_DoCreateCompletedEventHandler1, Project_DoCreateCompletedEventHandler0);
                 }
                     while ((Project_DoCreateCompletedEventHandler != Project_DoCreateCompletedEventHandler0));
             }
@@ -205,23 +205,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoCreateV2CompletedEventHandler Project_DoCreateV2Completed {
             add {
-                Project_DoCreateV2CompletedEventHandler Project_DoCreateV2CompletedEventHandler = bx;
+                Project_DoCreateV2CompletedEventHandler Project_DoCreateV2CompletedEventHandler = project_DoCreateV2CompletedHandler;
                 Project_DoCreateV2CompletedEventHandler Project_DoCreateV2CompletedEventHandler0;
                 do {
                     Project_DoCreateV2CompletedEventHandler0 = Project_DoCreateV2CompletedEventHandler;
                     Project_DoCreateV2CompletedEventHandler Project_DoCreateV2CompletedEventHandler1 = ((Project_DoCreateV2CompletedEventHandler)(global::System.Delegate.Combine(Project_DoCreateV2CompletedEventHandler0, value)));
                     // The loop retries when another thread changed the list first.
-                    Project_DoCreateV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bx, Project_DoCreateV2CompletedEventHandler1, Project_DoCreateV2CompletedEventHandler0);
+                    Project_DoCreateV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoCreateV2CompletedHandler, Project_DoCreateV2CompletedEventHandler1, Project_DoCreateV2CompletedEventHandler0);
                 }
                     while ((Project_DoCreateV2CompletedEventHandler != Project_DoCreateV2CompletedEventHandler0));
             }
             remove {
-                Project_DoCreateV2CompletedEventHandler Project_DoCreateV2CompletedEventHandler = bx;
+                Project_DoCreateV2CompletedEventHandler Project_DoCreateV2CompletedEventHandler = project_DoCreateV2CompletedHandler;
                 Project_DoCreateV2CompletedEventHandler Project_DoCreateV2CompletedEventHandler0;
                 do {
                     Project_DoCreateV2CompletedEventHandler0 = Project_DoCreateV2CompletedEventHandler;
                     Project_DoCreateV2CompletedEventHandler Project_DoCreateV2CompletedEventHandler1 = ((Project_DoCreateV2CompletedEventHandler)(global::System.Delegate.Remove(Project_DoCreateV2CompletedEventHandler0, value)));
-                    Project_DoCreateV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bx, Project_DoCreateV2CompletedEventHandler1, Project_DoCreateV2CompletedEventHandler0);
+                    Project_DoCreateV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoCreateV2CompletedHandler, Project_DoCreateV2CompletedEventHandler1, Project_DoCreateV2CompletedEventHandler0);
                 }
                     while ((Project_DoCreateV2CompletedEventHandler != Project_DoCreateV2CompletedEventHandler0));
             }
@@ -232,24 +232,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoReadCompletedEventHandler Project_DoReadCompleted {
             add {
-                Project_DoReadCompletedEventHandler Project_DoReadCompletedEventHandler = bz;
+                Project_DoReadCompletedEventHandler Project_DoReadCompletedEventHandler = project_DoReadCompletedHandler;
                 Project_DoReadCompletedEventHandler Project_DoReadCompletedEventHandler0;
                 do {
                     Project_DoReadCompletedEventHandler0 = Project_DoReadCompletedEventHandler;
                     Project_DoReadCompletedEventHandler Project_DoReadCompletedEventHandler1 = ((Project_DoReadCompletedEventHandler)(global::System.Delegate.Combine(Project_DoReadCompletedEventHandler0, value)));
                     // The swap succeeds only when no other thread changed the field since the
                     // snapshot.
-                    Project_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bz, Project_DoReadCompletedEventHandler1, Project_DoReadCompletedEventHandler0);
+                    Project_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoReadCompletedHandler, Project_DoReadCompletedEventHandler1, Project_DoReadCompletedEventHandler0);
                 }
                     while ((Project_DoReadCompletedEventHandler != Project_DoReadCompletedEventHandler0));
             }
             remove {
-                Project_DoReadCompletedEventHandler Project_DoReadCompletedEventHandler = bz;
+                Project_DoReadCompletedEventHandler Project_DoReadCompletedEventHandler = project_DoReadCompletedHandler;
                 Project_DoReadCompletedEventHandler Project_DoReadCompletedEventHandler0;
                 do {
                     Project_DoReadCompletedEventHandler0 = Project_DoReadCompletedEventHandler;
                     Project_DoReadCompletedEventHandler Project_DoReadCompletedEventHandler1 = ((Project_DoReadCompletedEventHandler)(global::System.Delegate.Remove(Project_DoReadCompletedEventHandler0, value)));
-                    Project_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref bz, Project_DoReadCompletedEventHandler1, Project_DoReadCompletedEventHandler0);
+                    Project_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoReadCompletedHandler, Project_DoReadCompletedEventHandler1, Project_DoReadCompletedEventHandler0);
                 }
                     while ((Project_DoReadCompletedEventHandler != Project_DoReadCompletedEventHandler0));
             }
@@ -261,23 +261,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoReadV2CompletedEventHandler Project_DoReadV2Completed {
             add {
-                Project_DoReadV2CompletedEventHandler Project_DoReadV2CompletedEventHandler = ca;
+                Project_DoReadV2CompletedEventHandler Project_DoReadV2CompletedEventHandler = project_DoReadV2CompletedHandler;
                 Project_DoReadV2CompletedEventHandler Project_DoReadV2CompletedEventHandler0;
                 do {
                     Project_DoReadV2CompletedEventHandler0 = Project_DoReadV2CompletedEventHandler;
                     Project_DoReadV2CompletedEventHandler Project_DoReadV2CompletedEventHandler1 = ((Project_DoReadV2CompletedEventHandler)(global::System.Delegate.Combine(Project_DoReadV2CompletedEventHandler0, value)));
                     // The loop retries on a lost race, so no concurrent change is dropped.
-                    Project_DoReadV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ca, Project_DoReadV2CompletedEventHandler1, Project_DoReadV2CompletedEventHandler0);
+                    Project_DoReadV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoReadV2CompletedHandler, Project_DoReadV2CompletedEventHandler1, Project_DoReadV2CompletedEventHandler0);
                 }
                     while ((Project_DoReadV2CompletedEventHandler != Project_DoReadV2CompletedEventHandler0));
             }
             remove {
-                Project_DoReadV2CompletedEventHandler Project_DoReadV2CompletedEventHandler = ca;
+                Project_DoReadV2CompletedEventHandler Project_DoReadV2CompletedEventHandler = project_DoReadV2CompletedHandler;
                 Project_DoReadV2CompletedEventHandler Project_DoReadV2CompletedEventHandler0;
                 do {
                     Project_DoReadV2CompletedEventHandler0 = Project_DoReadV2CompletedEventHandler;
                     Project_DoReadV2CompletedEventHandler Project_DoReadV2CompletedEventHandler1 = ((Project_DoReadV2CompletedEventHandler)(global::System.Delegate.Remove(Project_DoReadV2CompletedEventHandler0, value)));
-                    Project_DoReadV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ca, Project_DoReadV2CompletedEventHandler1, Project_DoReadV2CompletedEventHandler0);
+                    Project_DoReadV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoReadV2CompletedHandler, Project_DoReadV2CompletedEventHandler1, Project_DoReadV2CompletedEventHandler0);
                 }
                     while ((Project_DoReadV2CompletedEventHandler != Project_DoReadV2CompletedEventHandler0));
             }
@@ -288,24 +288,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoUpdateCompletedEventHandler Project_DoUpdateCompleted {
             add {
-                Project_DoUpdateCompletedEventHandler Project_DoUpdateCompletedEventHandler = cb;
+                Project_DoUpdateCompletedEventHandler Project_DoUpdateCompletedEventHandler = project_DoUpdateCompletedHandler;
                 Project_DoUpdateCompletedEventHandler Project_DoUpdateCompletedEventHandler0;
                 do {
                     Project_DoUpdateCompletedEventHandler0 = Project_DoUpdateCompletedEventHandler;
                     Project_DoUpdateCompletedEventHandler Project_DoUpdateCompletedEventHandler1 = ((Project_DoUpdateCompletedEventHandler)(global::System.Delegate.Combine(Project_DoUpdateCompletedEventHandler0, value)));
                     // The swap succeeds only against an unchanged snapshot. Otherwise the loop
                     // retries.
-                    Project_DoUpdateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cb, Project_DoUpdateCompletedEventHandler1, Project_DoUpdateCompletedEventHandler0);
+                    Project_DoUpdateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoUpdateCompletedHandler, Project_DoUpdateCompletedEventHandler1, Project_DoUpdateCompletedEventHandler0);
                 }
                     while ((Project_DoUpdateCompletedEventHandler != Project_DoUpdateCompletedEventHandler0));
             }
             remove {
-                Project_DoUpdateCompletedEventHandler Project_DoUpdateCompletedEventHandler = cb;
+                Project_DoUpdateCompletedEventHandler Project_DoUpdateCompletedEventHandler = project_DoUpdateCompletedHandler;
                 Project_DoUpdateCompletedEventHandler Project_DoUpdateCompletedEventHandler0;
                 do {
                     Project_DoUpdateCompletedEventHandler0 = Project_DoUpdateCompletedEventHandler;
                     Project_DoUpdateCompletedEventHandler Project_DoUpdateCompletedEventHandler1 = ((Project_DoUpdateCompletedEventHandler)(global::System.Delegate.Remove(Project_DoUpdateCompletedEventHandler0, value)));
-                    Project_DoUpdateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cb, Project_DoUpdateCompletedEventHandler1, Project_DoUpdateCompletedEventHandler0);
+                    Project_DoUpdateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoUpdateCompletedHandler, Project_DoUpdateCompletedEventHandler1, Project_DoUpdateCompletedEventHandler0);
                 }
                     while ((Project_DoUpdateCompletedEventHandler != Project_DoUpdateCompletedEventHandler0));
             }
@@ -317,23 +317,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoUpdateV2CompletedEventHandler Project_DoUpdateV2Completed {
             add {
-                Project_DoUpdateV2CompletedEventHandler Project_DoUpdateV2CompletedEventHandler = cc;
+                Project_DoUpdateV2CompletedEventHandler Project_DoUpdateV2CompletedEventHandler = project_DoUpdateV2CompletedHandler;
                 Project_DoUpdateV2CompletedEventHandler Project_DoUpdateV2CompletedEventHandler0;
                 do {
                     Project_DoUpdateV2CompletedEventHandler0 = Project_DoUpdateV2CompletedEventHandler;
                     Project_DoUpdateV2CompletedEventHandler Project_DoUpdateV2CompletedEventHandler1 = ((Project_DoUpdateV2CompletedEventHandler)(global::System.Delegate.Combine(Project_DoUpdateV2CompletedEventHandler0, value)));
                     // The loop retries until the swap sees the snapshot it read.
-                    Project_DoUpdateV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cc, Project_DoUpdateV2CompletedEventHandler1, Project_DoUpdateV2CompletedEventHandler0);
+                    Project_DoUpdateV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoUpdateV2CompletedHandler, Project_DoUpdateV2CompletedEventHandler1, Project_DoUpdateV2CompletedEventHandler0);
                 }
                     while ((Project_DoUpdateV2CompletedEventHandler != Project_DoUpdateV2CompletedEventHandler0));
             }
             remove {
-                Project_DoUpdateV2CompletedEventHandler Project_DoUpdateV2CompletedEventHandler = cc;
+                Project_DoUpdateV2CompletedEventHandler Project_DoUpdateV2CompletedEventHandler = project_DoUpdateV2CompletedHandler;
                 Project_DoUpdateV2CompletedEventHandler Project_DoUpdateV2CompletedEventHandler0;
                 do {
                     Project_DoUpdateV2CompletedEventHandler0 = Project_DoUpdateV2CompletedEventHandler;
                     Project_DoUpdateV2CompletedEventHandler Project_DoUpdateV2CompletedEventHandler1 = ((Project_DoUpdateV2CompletedEventHandler)(global::System.Delegate.Remove(Project_DoUpdateV2CompletedEventHandler0, value)));
-                    Project_DoUpdateV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cc, Project_DoUpdateV2CompletedEventHandler1, Project_DoUpdateV2CompletedEventHandler0);
+                    Project_DoUpdateV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoUpdateV2CompletedHandler, Project_DoUpdateV2CompletedEventHandler1, Project_DoUpdateV2CompletedEventHandler0);
                 }
                     while ((Project_DoUpdateV2CompletedEventHandler != Project_DoUpdateV2CompletedEventHandler0));
             }
@@ -344,23 +344,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoDeleteCompletedEventHandler Project_DoDeleteCompleted {
             add {
-                Project_DoDeleteCompletedEventHandler Project_DoDeleteCompletedEventHandler = cd;
+                Project_DoDeleteCompletedEventHandler Project_DoDeleteCompletedEventHandler = project_DoDeleteCompletedHandler;
                 Project_DoDeleteCompletedEventHandler Project_DoDeleteCompletedEventHandler0;
                 do {
                     Project_DoDeleteCompletedEventHandler0 = Project_DoDeleteCompletedEventHandler;
                     Project_DoDeleteCompletedEventHandler Project_DoDeleteCompletedEventHandler1 = ((Project_DoDeleteCompletedEventHandler)(global::System.Delegate.Combine(Project_DoDeleteCompletedEventHandler0, value)));
                     // A concurrent change makes the swap fail, and the loop then retries.
-                    Project_DoDeleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cd, Project_DoDeleteCompletedEventHandler1, Project_DoDeleteCompletedEventHandler0);
+                    Project_DoDeleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoDeleteCompletedHandler, Project_DoDeleteCompletedEventHandler1, Project_DoDeleteCompletedEventHandler0);
                 }
                     while ((Project_DoDeleteCompletedEventHandler != Project_DoDeleteCompletedEventHandler0));
             }
             remove {
-                Project_DoDeleteCompletedEventHandler Project_DoDeleteCompletedEventHandler = cd;
+                Project_DoDeleteCompletedEventHandler Project_DoDeleteCompletedEventHandler = project_DoDeleteCompletedHandler;
                 Project_DoDeleteCompletedEventHandler Project_DoDeleteCompletedEventHandler0;
                 do {
                     Project_DoDeleteCompletedEventHandler0 = Project_DoDeleteCompletedEventHandler;
                     Project_DoDeleteCompletedEventHandler Project_DoDeleteCompletedEventHandler1 = ((Project_DoDeleteCompletedEventHandler)(global::System.Delegate.Remove(Project_DoDeleteCompletedEventHandler0, value)));
-                    Project_DoDeleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cd, Project_DoDeleteCompletedEventHandler1, Project_DoDeleteCompletedEventHandler0);
+                    Project_DoDeleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoDeleteCompletedHandler, Project_DoDeleteCompletedEventHandler1, Project_DoDeleteCompletedEventHandler0);
                 }
                     while ((Project_DoDeleteCompletedEventHandler != Project_DoDeleteCompletedEventHandler0));
             }
@@ -371,23 +371,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoValidateCompletedEventHandler Project_DoValidateCompleted {
             add {
-                Project_DoValidateCompletedEventHandler Project_DoValidateCompletedEventHandler = ce;
+                Project_DoValidateCompletedEventHandler Project_DoValidateCompletedEventHandler = project_DoValidateCompletedHandler;
                 Project_DoValidateCompletedEventHandler Project_DoValidateCompletedEventHandler0;
                 do {
                     Project_DoValidateCompletedEventHandler0 = Project_DoValidateCompletedEventHandler;
                     Project_DoValidateCompletedEventHandler Project_DoValidateCompletedEventHandler1 = ((Project_DoValidateCompletedEventHandler)(global::System.Delegate.Combine(Project_DoValidateCompletedEventHandler0, value)));
                     // The loop retries until no other thread changed the field during the pass.
-                    Project_DoValidateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ce, Project_DoValidateCompletedEventHandler1, Project_DoValidateCompletedEventHandler0);
+                    Project_DoValidateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoValidateCompletedHandler, Project_DoValidateCompletedEventHandler1, Project_DoValidateCompletedEventHandler0);
                 }
                     while ((Project_DoValidateCompletedEventHandler != Project_DoValidateCompletedEventHandler0));
             }
             remove {
-                Project_DoValidateCompletedEventHandler Project_DoValidateCompletedEventHandler = ce;
+                Project_DoValidateCompletedEventHandler Project_DoValidateCompletedEventHandler = project_DoValidateCompletedHandler;
                 Project_DoValidateCompletedEventHandler Project_DoValidateCompletedEventHandler0;
                 do {
                     Project_DoValidateCompletedEventHandler0 = Project_DoValidateCompletedEventHandler;
                     Project_DoValidateCompletedEventHandler Project_DoValidateCompletedEventHandler1 = ((Project_DoValidateCompletedEventHandler)(global::System.Delegate.Remove(Project_DoValidateCompletedEventHandler0, value)));
-                    Project_DoValidateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ce, Project_DoValidateCompletedEventHandler1, Project_DoValidateCompletedEventHandler0);
+                    Project_DoValidateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoValidateCompletedHandler, Project_DoValidateCompletedEventHandler1, Project_DoValidateCompletedEventHandler0);
                 }
                     while ((Project_DoValidateCompletedEventHandler != Project_DoValidateCompletedEventHandler0));
             }
@@ -398,23 +398,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoGetListCompletedEventHandler Project_DoGetListCompleted {
             add {
-                Project_DoGetListCompletedEventHandler Project_DoGetListCompletedEventHandler = cf;
+                Project_DoGetListCompletedEventHandler Project_DoGetListCompletedEventHandler = project_DoGetListCompletedHandler;
                 Project_DoGetListCompletedEventHandler Project_DoGetListCompletedEventHandler0;
                 do {
                     Project_DoGetListCompletedEventHandler0 = Project_DoGetListCompletedEventHandler;
                     Project_DoGetListCompletedEventHandler Project_DoGetListCompletedEventHandler1 = ((Project_DoGetListCompletedEventHandler)(global::System.Delegate.Combine(Project_DoGetListCompletedEventHandler0, value)));
                     // The swap succeeds only when the field still equals the snapshot.
-                    Project_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cf, Project_DoGetListCompletedEventHandler1, Project_DoGetListCompletedEventHandler0);
+                    Project_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoGetListCompletedHandler, Project_DoGetListCompletedEventHandler1, Project_DoGetListCompletedEventHandler0);
                 }
                     while ((Project_DoGetListCompletedEventHandler != Project_DoGetListCompletedEventHandler0));
             }
             remove {
-                Project_DoGetListCompletedEventHandler Project_DoGetListCompletedEventHandler = cf;
+                Project_DoGetListCompletedEventHandler Project_DoGetListCompletedEventHandler = project_DoGetListCompletedHandler;
                 Project_DoGetListCompletedEventHandler Project_DoGetListCompletedEventHandler0;
                 do {
                     Project_DoGetListCompletedEventHandler0 = Project_DoGetListCompletedEventHandler;
                     Project_DoGetListCompletedEventHandler Project_DoGetListCompletedEventHandler1 = ((Project_DoGetListCompletedEventHandler)(global::System.Delegate.Remove(Project_DoGetListCompletedEventHandler0, value)));
-                    Project_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cf, Project_DoGetListCompletedEventHandler1, Project_DoGetListCompletedEventHandler0);
+                    Project_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoGetListCompletedHandler, Project_DoGetListCompletedEventHandler1, Project_DoGetListCompletedEventHandler0);
                 }
                     while ((Project_DoGetListCompletedEventHandler != Project_DoGetListCompletedEventHandler0));
             }
@@ -426,23 +426,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Project_DoGetListV2CompletedEventHandler Project_DoGetListV2Completed {
             add {
-                Project_DoGetListV2CompletedEventHandler Project_DoGetListV2CompletedEventHandler = cg;
+                Project_DoGetListV2CompletedEventHandler Project_DoGetListV2CompletedEventHandler = project_DoGetListV2CompletedHandler;
                 Project_DoGetListV2CompletedEventHandler Project_DoGetListV2CompletedEventHandler0;
                 do {
                     Project_DoGetListV2CompletedEventHandler0 = Project_DoGetListV2CompletedEventHandler;
                     Project_DoGetListV2CompletedEventHandler Project_DoGetListV2CompletedEventHandler1 = ((Project_DoGetListV2CompletedEventHandler)(global::System.Delegate.Combine(Project_DoGetListV2CompletedEventHandler0, value)));
                     // The loop retries on contention, so no subscriber is lost.
-                    Project_DoGetListV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cg, Project_DoGetListV2CompletedEventHandler1, Project_DoGetListV2CompletedEventHandler0);
+                    Project_DoGetListV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoGetListV2CompletedHandler, Project_DoGetListV2CompletedEventHandler1, Project_DoGetListV2CompletedEventHandler0);
                 }
                     while ((Project_DoGetListV2CompletedEventHandler != Project_DoGetListV2CompletedEventHandler0));
             }
             remove {
-                Project_DoGetListV2CompletedEventHandler Project_DoGetListV2CompletedEventHandler = cg;
+                Project_DoGetListV2CompletedEventHandler Project_DoGetListV2CompletedEventHandler = project_DoGetListV2CompletedHandler;
                 Project_DoGetListV2CompletedEventHandler Project_DoGetListV2CompletedEventHandler0;
                 do {
                     Project_DoGetListV2CompletedEventHandler0 = Project_DoGetListV2CompletedEventHandler;
                     Project_DoGetListV2CompletedEventHandler Project_DoGetListV2CompletedEventHandler1 = ((Project_DoGetListV2CompletedEventHandler)(global::System.Delegate.Remove(Project_DoGetListV2CompletedEventHandler0, value)));
-                    Project_DoGetListV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cg, Project_DoGetListV2CompletedEventHandler1, Project_DoGetListV2CompletedEventHandler0);
+                    Project_DoGetListV2CompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref project_DoGetListV2CompletedHandler, Project_DoGetListV2CompletedEventHandler1, Project_DoGetListV2CompletedEventHandler0);
                 }
                     while ((Project_DoGetListV2CompletedEventHandler != Project_DoGetListV2CompletedEventHandler0));
             }
@@ -453,24 +453,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Activity_DoReadCompletedEventHandler Activity_DoReadCompleted {
             add {
-                Activity_DoReadCompletedEventHandler Activity_DoReadCompletedEventHandler = ch;
+                Activity_DoReadCompletedEventHandler Activity_DoReadCompletedEventHandler = activity_DoReadCompletedHandler;
                 Activity_DoReadCompletedEventHandler Activity_DoReadCompletedEventHandler0;
                 do {
                     Activity_DoReadCompletedEventHandler0 = Activity_DoReadCompletedEventHandler;
                     Activity_DoReadCompletedEventHandler Activity_DoReadCompletedEventHandler1 = ((Activity_DoReadCompletedEventHandler)(global::System.Delegate.Combine(Activity_DoReadCompletedEventHandler0, value)));
                     // The swap succeeds only against the unchanged snapshot. Otherwise the loop
                     // retries.
-                    Activity_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ch, Activity_DoReadCompletedEventHandler1, Activity_DoReadCompletedEventHandler0);
+                    Activity_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref activity_DoReadCompletedHandler, Activity_DoReadCompletedEventHandler1, Activity_DoReadCompletedEventHandler0);
                 }
                     while ((Activity_DoReadCompletedEventHandler != Activity_DoReadCompletedEventHandler0));
             }
             remove {
-                Activity_DoReadCompletedEventHandler Activity_DoReadCompletedEventHandler = ch;
+                Activity_DoReadCompletedEventHandler Activity_DoReadCompletedEventHandler = activity_DoReadCompletedHandler;
                 Activity_DoReadCompletedEventHandler Activity_DoReadCompletedEventHandler0;
                 do {
                     Activity_DoReadCompletedEventHandler0 = Activity_DoReadCompletedEventHandler;
                     Activity_DoReadCompletedEventHandler Activity_DoReadCompletedEventHandler1 = ((Activity_DoReadCompletedEventHandler)(global::System.Delegate.Remove(Activity_DoReadCompletedEventHandler0, value)));
-                    Activity_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ch, Activity_DoReadCompletedEventHandler1, Activity_DoReadCompletedEventHandler0);
+                    Activity_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref activity_DoReadCompletedHandler, Activity_DoReadCompletedEventHandler1, Activity_DoReadCompletedEventHandler0);
                 }
                     while ((Activity_DoReadCompletedEventHandler != Activity_DoReadCompletedEventHandler0));
             }
@@ -482,23 +482,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Activity_DoGetListCompletedEventHandler Activity_DoGetListCompleted {
             add {
-                Activity_DoGetListCompletedEventHandler Activity_DoGetListCompletedEventHandler = ci;
+                Activity_DoGetListCompletedEventHandler Activity_DoGetListCompletedEventHandler = activity_DoGetListCompletedHandler;
                 Activity_DoGetListCompletedEventHandler Activity_DoGetListCompletedEventHandler0;
                 do {
                     Activity_DoGetListCompletedEventHandler0 = Activity_DoGetListCompletedEventHandler;
                     Activity_DoGetListCompletedEventHandler Activity_DoGetListCompletedEventHandler1 = ((Activity_DoGetListCompletedEventHandler)(global::System.Delegate.Combine(Activity_DoGetListCompletedEventHandler0, value)));
                     // The loop retries when another thread changed the list first.
-                    Activity_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ci, Activity_DoGetListCompletedEventHandler1, Activity_DoGetListCompletedEventHandler0);
+                    Activity_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref activity_DoGetListCompletedHandler, Activity_DoGetListCompletedEventHandler1, Activity_DoGetListCompletedEventHandler0);
                 }
                     while ((Activity_DoGetListCompletedEventHandler != Activity_DoGetListCompletedEventHandler0));
             }
             remove {
-                Activity_DoGetListCompletedEventHandler Activity_DoGetListCompletedEventHandler = ci;
+                Activity_DoGetListCompletedEventHandler Activity_DoGetListCompletedEventHandler = activity_DoGetListCompletedHandler;
                 Activity_DoGetListCompletedEventHandler Activity_DoGetListCompletedEventHandler0;
                 do {
                     Activity_DoGetListCompletedEventHandler0 = Activity_DoGetListCompletedEventHandler;
                     Activity_DoGetListCompletedEventHandler Activity_DoGetListCompletedEventHandler1 = ((Activity_DoGetListCompletedEventHandler)(global::System.Delegate.Remove(Activity_DoGetListCompletedEventHandler0, value)));
-                    Activity_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ci, Activity_DoGetListCompletedEventHandler1, Activity_DoGetListCompletedEventHandler0);
+                    Activity_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref activity_DoGetListCompletedHandler, Activity_DoGetListCompletedEventHandler1, Activity_DoGetListCompletedEventHandler0);
                 }
                     while ((Activity_DoGetListCompletedEventHandler != Activity_DoGetListCompletedEventHandler0));
             }
@@ -509,24 +509,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event ContractProfile_DoGetListCompletedEventHandler ContractProfile_DoGetListCompleted {
             add {
-                ContractProfile_DoGetListCompletedEventHandler ContractProfile_DoGetListCompletedEventHandler = cj;
+                ContractProfile_DoGetListCompletedEventHandler ContractProfile_DoGetListCompletedEventHandler = contractProfile_DoGetListCompletedHandler;
                 ContractProfile_DoGetListCompletedEventHandler ContractProfile_DoGetListCompletedEventHandler0;
                 do {
                     ContractProfile_DoGetListCompletedEventHandler0 = ContractProfile_DoGetListCompletedEventHandler;
                     ContractProfile_DoGetListCompletedEventHandler ContractProfile_DoGetListCompletedEventHandler1 = ((ContractProfile_DoGetListCompletedEventHandler)(global::System.Delegate.Combine(ContractProfile_DoGetListCompletedEventHandler0, value)));
                     // The swap succeeds only when no other thread changed the field since the
                     // snapshot.
-                    ContractProfile_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cj, ContractProfile_DoGetListCompletedEventHandler1, ContractProfile_DoGetListCompletedEventHandler0);
+                    ContractProfile_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contractProfile_DoGetListCompletedHandler, ContractProfile_DoGetListCompletedEventHandler1, ContractProfile_DoGetListCompletedEventHandler0);
                 }
                     while ((ContractProfile_DoGetListCompletedEventHandler != ContractProfile_DoGetListCompletedEventHandler0));
             }
             remove {
-                ContractProfile_DoGetListCompletedEventHandler ContractProfile_DoGetListCompletedEventHandler = cj;
+                ContractProfile_DoGetListCompletedEventHandler ContractProfile_DoGetListCompletedEventHandler = contractProfile_DoGetListCompletedHandler;
                 ContractProfile_DoGetListCompletedEventHandler ContractProfile_DoGetListCompletedEventHandler0;
                 do {
                     ContractProfile_DoGetListCompletedEventHandler0 = ContractProfile_DoGetListCompletedEventHandler;
                     ContractProfile_DoGetListCompletedEventHandler ContractProfile_DoGetListCompletedEventHandler1 = ((ContractProfile_DoGetListCompletedEventHandler)(global::System.Delegate.Remove(ContractProfile_DoGetListCompletedEventHandler0, value)));
-                    ContractProfile_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cj, ContractProfile_DoGetListCompletedEventHandler1, ContractProfile_DoGetListCompletedEventHandler0);
+                    ContractProfile_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contractProfile_DoGetListCompletedHandler, ContractProfile_DoGetListCompletedEventHandler1, ContractProfile_DoGetListCompletedEventHandler0);
                 }
                     while ((ContractProfile_DoGetListCompletedEventHandler != ContractProfile_DoGetListCompletedEventHandler0));
             }
@@ -538,23 +538,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event ContractProfile_DoReadCompletedEventHandler ContractProfile_DoReadCompleted {
             add {
-                ContractProfile_DoReadCompletedEventHandler ContractProfile_DoReadCompletedEventHandler = ck;
+                ContractProfile_DoReadCompletedEventHandler ContractProfile_DoReadCompletedEventHandler = contractProfile_DoReadCompletedHandler;
                 ContractProfile_DoReadCompletedEventHandler ContractProfile_DoReadCompletedEventHandler0;
                 do {
                     ContractProfile_DoReadCompletedEventHandler0 = ContractProfile_DoReadCompletedEventHandler;
                     ContractProfile_DoReadCompletedEventHandler ContractProfile_DoReadCompletedEventHandler1 = ((ContractProfile_DoReadCompletedEventHandler)(global::System.Delegate.Combine(ContractProfile_DoReadCompletedEventHandler0, value)));
                     // The loop retries until the snapshot matches the field.
-                    ContractProfile_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ck, ContractProfile_DoReadCompletedEventHandler1, ContractProfile_DoReadCompletedEventHandler0);
+                    ContractProfile_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contractProfile_DoReadCompletedHandler, ContractProfile_DoReadCompletedEventHandler1, ContractProfile_DoReadCompletedEventHandler0);
                 }
                     while ((ContractProfile_DoReadCompletedEventHandler != ContractProfile_DoReadCompletedEventHandler0));
             }
             remove {
-                ContractProfile_DoReadCompletedEventHandler ContractProfile_DoReadCompletedEventHandler = ck;
+                ContractProfile_DoReadCompletedEventHandler ContractProfile_DoReadCompletedEventHandler = contractProfile_DoReadCompletedHandler;
                 ContractProfile_DoReadCompletedEventHandler ContractProfile_DoReadCompletedEventHandler0;
                 do {
                     ContractProfile_DoReadCompletedEventHandler0 = ContractProfile_DoReadCompletedEventHandler;
                     ContractProfile_DoReadCompletedEventHandler ContractProfile_DoReadCompletedEventHandler1 = ((ContractProfile_DoReadCompletedEventHandler)(global::System.Delegate.Remove(ContractProfile_DoReadCompletedEventHandler0, value)));
-                    ContractProfile_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref ck, ContractProfile_DoReadCompletedEventHandler1, ContractProfile_DoReadCompletedEventHandler0);
+                    ContractProfile_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contractProfile_DoReadCompletedHandler, ContractProfile_DoReadCompletedEventHandler1, ContractProfile_DoReadCompletedEventHandler0);
                 }
                     while ((ContractProfile_DoReadCompletedEventHandler != ContractProfile_DoReadCompletedEventHandler0));
             }
@@ -565,23 +565,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Contract_DoReadCompletedEventHandler Contract_DoReadCompleted {
             add {
-                Contract_DoReadCompletedEventHandler Contract_DoReadCompletedEventHandler = cl;
+                Contract_DoReadCompletedEventHandler Contract_DoReadCompletedEventHandler = contract_DoReadCompletedHandler;
                 Contract_DoReadCompletedEventHandler Contract_DoReadCompletedEventHandler0;
                 do {
                     Contract_DoReadCompletedEventHandler0 = Contract_DoReadCompletedEventHandler;
                     Contract_DoReadCompletedEventHandler Contract_DoReadCompletedEventHandler1 = ((Contract_DoReadCompletedEventHandler)(global::System.Delegate.Combine(Contract_DoReadCompletedEventHandler0, value)));
                     // A lost race makes the swap fail, and the loop then retries.
-                    Contract_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cl, Contract_DoReadCompletedEventHandler1, Contract_DoReadCompletedEventHandler0);
+                    Contract_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoReadCompletedHandler, Contract_DoReadCompletedEventHandler1, Contract_DoReadCompletedEventHandler0);
                 }
                     while ((Contract_DoReadCompletedEventHandler != Contract_DoReadCompletedEventHandler0));
             }
             remove {
-                Contract_DoReadCompletedEventHandler Contract_DoReadCompletedEventHandler = cl;
+                Contract_DoReadCompletedEventHandler Contract_DoReadCompletedEventHandler = contract_DoReadCompletedHandler;
                 Contract_DoReadCompletedEventHandler Contract_DoReadCompletedEventHandler0;
                 do {
                     Contract_DoReadCompletedEventHandler0 = Contract_DoReadCompletedEventHandler;
                     Contract_DoReadCompletedEventHandler Contract_DoReadCompletedEventHandler1 = ((Contract_DoReadCompletedEventHandler)(global::System.Delegate.Remove(Contract_DoReadCompletedEventHandler0, value)));
-                    Contract_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cl, Contract_DoReadCompletedEventHandler1, Contract_DoReadCompletedEventHandler0);
+                    Contract_DoReadCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoReadCompletedHandler, Contract_DoReadCompletedEventHandler1, Contract_DoReadCompletedEventHandler0);
                 }
                     while ((Contract_DoReadCompletedEventHandler != Contract_DoReadCompletedEventHandler0));
             }
@@ -592,23 +592,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Contract_DoGetListCompletedEventHandler Contract_DoGetListCompleted {
             add {
-                Contract_DoGetListCompletedEventHandler Contract_DoGetListCompletedEventHandler = cm;
+                Contract_DoGetListCompletedEventHandler Contract_DoGetListCompletedEventHandler = contract_DoGetListCompletedHandler;
                 Contract_DoGetListCompletedEventHandler Contract_DoGetListCompletedEventHandler0;
                 do {
                     Contract_DoGetListCompletedEventHandler0 = Contract_DoGetListCompletedEventHandler;
                     Contract_DoGetListCompletedEventHandler Contract_DoGetListCompletedEventHandler1 = ((Contract_DoGetListCompletedEventHandler)(global::System.Delegate.Combine(Contract_DoGetListCompletedEventHandler0, value)));
                     // The swap succeeds only against the unchanged snapshot.
-                    Contract_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cm, Contract_DoGetListCompletedEventHandler1, Contract_DoGetListCompletedEventHandler0);
+                    Contract_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoGetListCompletedHandler, Contract_DoGetListCompletedEventHandler1, Contract_DoGetListCompletedEventHandler0);
                 }
                     while ((Contract_DoGetListCompletedEventHandler != Contract_DoGetListCompletedEventHandler0));
             }
             remove {
-                Contract_DoGetListCompletedEventHandler Contract_DoGetListCompletedEventHandler = cm;
+                Contract_DoGetListCompletedEventHandler Contract_DoGetListCompletedEventHandler = contract_DoGetListCompletedHandler;
                 Contract_DoGetListCompletedEventHandler Contract_DoGetListCompletedEventHandler0;
                 do {
                     Contract_DoGetListCompletedEventHandler0 = Contract_DoGetListCompletedEventHandler;
                     Contract_DoGetListCompletedEventHandler Contract_DoGetListCompletedEventHandler1 = ((Contract_DoGetListCompletedEventHandler)(global::System.Delegate.Remove(Contract_DoGetListCompletedEventHandler0, value)));
-                    Contract_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cm, Contract_DoGetListCompletedEventHandler1, Contract_DoGetListCompletedEventHandler0);
+                    Contract_DoGetListCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoGetListCompletedHandler, Contract_DoGetListCompletedEventHandler1, Contract_DoGetListCompletedEventHandler0);
                 }
                     while ((Contract_DoGetListCompletedEventHandler != Contract_DoGetListCompletedEventHandler0));
             }
@@ -619,23 +619,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Contract_DoCreateCompletedEventHandler Contract_DoCreateCompleted {
             add {
-                Contract_DoCreateCompletedEventHandler Contract_DoCreateCompletedEventHandler = cn;
+                Contract_DoCreateCompletedEventHandler Contract_DoCreateCompletedEventHandler = contract_DoCreateCompletedHandler;
                 Contract_DoCreateCompletedEventHandler Contract_DoCreateCompletedEventHandler0;
                 do {
                     Contract_DoCreateCompletedEventHandler0 = Contract_DoCreateCompletedEventHandler;
                     Contract_DoCreateCompletedEventHandler Contract_DoCreateCompletedEventHandler1 = ((Contract_DoCreateCompletedEventHandler)(global::System.Delegate.Combine(Contract_DoCreateCompletedEventHandler0, value)));
                     // The loop retries when another thread changed the list first.
-                    Contract_DoCreateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cn, Contract_DoCreateCompletedEventHandler1, Contract_DoCreateCompletedEventHandler0);
+                    Contract_DoCreateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoCreateCompletedHandler, Contract_DoCreateCompletedEventHandler1, Contract_DoCreateCompletedEventHandler0);
                 }
                     while ((Contract_DoCreateCompletedEventHandler != Contract_DoCreateCompletedEventHandler0));
             }
             remove {
-                Contract_DoCreateCompletedEventHandler Contract_DoCreateCompletedEventHandler = cn;
+                Contract_DoCreateCompletedEventHandler Contract_DoCreateCompletedEventHandler = contract_DoCreateCompletedHandler;
                 Contract_DoCreateCompletedEventHandler Contract_DoCreateCompletedEventHandler0;
                 do {
                     Contract_DoCreateCompletedEventHandler0 = Contract_DoCreateCompletedEventHandler;
                     Contract_DoCreateCompletedEventHandler Contract_DoCreateCompletedEventHandler1 = ((Contract_DoCreateCompletedEventHandler)(global::System.Delegate.Remove(Contract_DoCreateCompletedEventHandler0, value)));
-                    Contract_DoCreateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cn, Contract_DoCreateCompletedEventHandler1, Contract_DoCreateCompletedEventHandler0);
+                    Contract_DoCreateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoCreateCompletedHandler, Contract_DoCreateCompletedEventHandler1, Contract_DoCreateCompletedEventHandler0);
                 }
                     while ((Contract_DoCreateCompletedEventHandler != Contract_DoCreateCompletedEventHandler0));
             }
@@ -646,23 +646,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Contract_DoUpdateCompletedEventHandler Contract_DoUpdateCompleted {
             add {
-                Contract_DoUpdateCompletedEventHandler Contract_DoUpdateCompletedEventHandler = co;
+                Contract_DoUpdateCompletedEventHandler Contract_DoUpdateCompletedEventHandler = contract_DoUpdateCompletedHandler;
                 Contract_DoUpdateCompletedEventHandler Contract_DoUpdateCompletedEventHandler0;
                 do {
                     Contract_DoUpdateCompletedEventHandler0 = Contract_DoUpdateCompletedEventHandler;
                     Contract_DoUpdateCompletedEventHandler Contract_DoUpdateCompletedEventHandler1 = ((Contract_DoUpdateCompletedEventHandler)(global::System.Delegate.Combine(Contract_DoUpdateCompletedEventHandler0, value)));
                     // The swap succeeds only when the field still holds the snapshot.
-                    Contract_DoUpdateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref co, Contract_DoUpdateCompletedEventHandler1, Contract_DoUpdateCompletedEventHandler0);
+                    Contract_DoUpdateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoUpdateCompletedHandler, Contract_DoUpdateCompletedEventHandler1, Contract_DoUpdateCompletedEventHandler0);
                 }
                     while ((Contract_DoUpdateCompletedEventHandler != Contract_DoUpdateCompletedEventHandler0));
             }
             remove {
-                Contract_DoUpdateCompletedEventHandler Contract_DoUpdateCompletedEventHandler = co;
+                Contract_DoUpdateCompletedEventHandler Contract_DoUpdateCompletedEventHandler = contract_DoUpdateCompletedHandler;
                 Contract_DoUpdateCompletedEventHandler Contract_DoUpdateCompletedEventHandler0;
                 do {
                     Contract_DoUpdateCompletedEventHandler0 = Contract_DoUpdateCompletedEventHandler;
                     Contract_DoUpdateCompletedEventHandler Contract_DoUpdateCompletedEventHandler1 = ((Contract_DoUpdateCompletedEventHandler)(global::System.Delegate.Remove(Contract_DoUpdateCompletedEventHandler0, value)));
-                    Contract_DoUpdateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref co, Contract_DoUpdateCompletedEventHandler1, Contract_DoUpdateCompletedEventHandler0);
+                    Contract_DoUpdateCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoUpdateCompletedHandler, Contract_DoUpdateCompletedEventHandler1, Contract_DoUpdateCompletedEventHandler0);
                 }
                     while ((Contract_DoUpdateCompletedEventHandler != Contract_DoUpdateCompletedEventHandler0));
             }
@@ -673,23 +673,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Contract_DoApproveCompletedEventHandler Contract_DoApproveCompleted {
             add {
-                Contract_DoApproveCompletedEventHandler Contract_DoApproveCompletedEventHandler = cp;
+                Contract_DoApproveCompletedEventHandler Contract_DoApproveCompletedEventHandler = contract_DoApproveCompletedHandler;
                 Contract_DoApproveCompletedEventHandler Contract_DoApproveCompletedEventHandler0;
                 do {
                     Contract_DoApproveCompletedEventHandler0 = Contract_DoApproveCompletedEventHandler;
                     Contract_DoApproveCompletedEventHandler Contract_DoApproveCompletedEventHandler1 = ((Contract_DoApproveCompletedEventHandler)(global::System.Delegate.Combine(Contract_DoApproveCompletedEventHandler0, value)));
                     // The loop retries on contention, so no concurrent change is lost.
-                    Contract_DoApproveCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cp, Contract_DoApproveCompletedEventHandler1, Contract_DoApproveCompletedEventHandler0);
+                    Contract_DoApproveCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoApproveCompletedHandler, Contract_DoApproveCompletedEventHandler1, Contract_DoApproveCompletedEventHandler0);
                 }
                     while ((Contract_DoApproveCompletedEventHandler != Contract_DoApproveCompletedEventHandler0));
             }
             remove {
-                Contract_DoApproveCompletedEventHandler Contract_DoApproveCompletedEventHandler = cp;
+                Contract_DoApproveCompletedEventHandler Contract_DoApproveCompletedEventHandler = contract_DoApproveCompletedHandler;
                 Contract_DoApproveCompletedEventHandler Contract_DoApproveCompletedEventHandler0;
                 do {
                     Contract_DoApproveCompletedEventHandler0 = Contract_DoApproveCompletedEventHandler;
                     Contract_DoApproveCompletedEventHandler Contract_DoApproveCompletedEventHandler1 = ((Contract_DoApproveCompletedEventHandler)(global::System.Delegate.Remove(Contract_DoApproveCompletedEventHandler0, value)));
-                    Contract_DoApproveCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cp, Contract_DoApproveCompletedEventHandler1, Contract_DoApproveCompletedEventHandler0);
+                    Contract_DoApproveCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoApproveCompletedHandler, Contract_DoApproveCompletedEventHandler1, Contract_DoApproveCompletedEventHandler0);
                 }
                     while ((Contract_DoApproveCompletedEventHandler != Contract_DoApproveCompletedEventHandler0));
             }
@@ -701,24 +701,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Contract_DoRejectCompletedEventHandler Contract_DoRejectCompleted {
             add {
-                Contract_DoRejectCompletedEventHandler Contract_DoRejectCompletedEventHandler = cq;
+                Contract_DoRejectCompletedEventHandler Contract_DoRejectCompletedEventHandler = contract_DoRejectCompletedHandler;
                 Contract_DoRejectCompletedEventHandler Contract_DoRejectCompletedEventHandler0;
                 do {
                     Contract_DoRejectCompletedEventHandler0 = Contract_DoRejectCompletedEventHandler;
                     Contract_DoRejectCompletedEventHandler Contract_DoRejectCompletedEventHandler1 = ((Contract_DoRejectCompletedEventHandler)(global::System.Delegate.Combine(Contract_DoRejectCompletedEventHandler0, value)));
                     // The swap succeeds only against the unchanged snapshot. Otherwise the loop
                     // retries.
-                    Contract_DoRejectCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cq, Contract_DoRejectCompletedEventHandler1, Contract_DoRejectCompletedEventHandler0);
+                    Contract_DoRejectCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoRejectCompletedHandler, Contract_DoRejectCompletedEventHandler1, Contract_DoRejectCompletedEventHandler0);
                 }
                     while ((Contract_DoRejectCompletedEventHandler != Contract_DoRejectCompletedEventHandler0));
             }
             remove {
-                Contract_DoRejectCompletedEventHandler Contract_DoRejectCompletedEventHandler = cq;
+                Contract_DoRejectCompletedEventHandler Contract_DoRejectCompletedEventHandler = contract_DoRejectCompletedHandler;
                 Contract_DoRejectCompletedEventHandler Contract_DoRejectCompletedEventHandler0;
                 do {
                     Contract_DoRejectCompletedEventHandler0 = Contract_DoRejectCompletedEventHandler;
                     Contract_DoRejectCompletedEventHandler Contract_DoRejectCompletedEventHandler1 = ((Contract_DoRejectCompletedEventHandler)(global::System.Delegate.Remove(Contract_DoRejectCompletedEventHandler0, value)));
-                    Contract_DoRejectCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cq, Contract_DoRejectCompletedEventHandler1, Contract_DoRejectCompletedEventHandler0);
+                    Contract_DoRejectCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoRejectCompletedHandler, Contract_DoRejectCompletedEventHandler1, Contract_DoRejectCompletedEventHandler0);
                 }
                     while ((Contract_DoRejectCompletedEventHandler != Contract_DoRejectCompletedEventHandler0));
             }
@@ -729,23 +729,23 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Contract_DoCompleteCompletedEventHandler Contract_DoCompleteCompleted {
             add {
-                Contract_DoCompleteCompletedEventHandler Contract_DoCompleteCompletedEventHandler = cr;
+                Contract_DoCompleteCompletedEventHandler Contract_DoCompleteCompletedEventHandler = contract_DoCompleteCompletedHandler;
                 Contract_DoCompleteCompletedEventHandler Contract_DoCompleteCompletedEventHandler0;
                 do {
                     Contract_DoCompleteCompletedEventHandler0 = Contract_DoCompleteCompletedEventHandler;
                     Contract_DoCompleteCompletedEventHandler Contract_DoCompleteCompletedEventHandler1 = ((Contract_DoCompleteCompletedEventHandler)(global::System.Delegate.Combine(Contract_DoCompleteCompletedEventHandler0, value)));
                     // The loop retries until no other thread changed the field during the pass.
-                    Contract_DoCompleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cr, Contract_DoCompleteCompletedEventHandler1, Contract_DoCompleteCompletedEventHandler0);
+                    Contract_DoCompleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoCompleteCompletedHandler, Contract_DoCompleteCompletedEventHandler1, Contract_DoCompleteCompletedEventHandler0);
                 }
                     while ((Contract_DoCompleteCompletedEventHandler != Contract_DoCompleteCompletedEventHandler0));
             }
             remove {
-                Contract_DoCompleteCompletedEventHandler Contract_DoCompleteCompletedEventHandler = cr;
+                Contract_DoCompleteCompletedEventHandler Contract_DoCompleteCompletedEventHandler = contract_DoCompleteCompletedHandler;
                 Contract_DoCompleteCompletedEventHandler Contract_DoCompleteCompletedEventHandler0;
                 do {
                     Contract_DoCompleteCompletedEventHandler0 = Contract_DoCompleteCompletedEventHandler;
                     Contract_DoCompleteCompletedEventHandler Contract_DoCompleteCompletedEventHandler1 = ((Contract_DoCompleteCompletedEventHandler)(global::System.Delegate.Remove(Contract_DoCompleteCompletedEventHandler0, value)));
-                    Contract_DoCompleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cr, Contract_DoCompleteCompletedEventHandler1, Contract_DoCompleteCompletedEventHandler0);
+                    Contract_DoCompleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoCompleteCompletedHandler, Contract_DoCompleteCompletedEventHandler1, Contract_DoCompleteCompletedEventHandler0);
                 }
                     while ((Contract_DoCompleteCompletedEventHandler != Contract_DoCompleteCompletedEventHandler0));
             }
@@ -757,24 +757,24 @@ namespace Cysalix.Integration.T1WebService {
         /// </summary>
         public event Contract_DoUncompleteCompletedEventHandler Contract_DoUncompleteCompleted {
             add {
-                Contract_DoUncompleteCompletedEventHandler Contract_DoUncompleteCompletedEventHandler = cs;
+                Contract_DoUncompleteCompletedEventHandler Contract_DoUncompleteCompletedEventHandler = contract_DoUncompleteCompletedHandler;
                 Contract_DoUncompleteCompletedEventHandler Contract_DoUncompleteCompletedEventHandler0;
                 do {
                     Contract_DoUncompleteCompletedEventHandler0 = Contract_DoUncompleteCompletedEventHandler;
                     Contract_DoUncompleteCompletedEventHandler Contract_DoUncompleteCompletedEventHandler1 = ((Contract_DoUncompleteCompletedEventHandler)(global::System.Delegate.Combine(Contract_DoUncompleteCompletedEventHandler0, value)));
                     // The swap succeeds only when the field still equals the snapshot. Otherwise
                     // the loop retries.
-                    Contract_DoUncompleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cs, Contract_DoUncompleteCompletedEventHandler1, Contract_DoUncompleteCompletedEventHandler0);
+                    Contract_DoUncompleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoUncompleteCompletedHandler, Contract_DoUncompleteCompletedEventHandler1, Contract_DoUncompleteCompletedEventHandler0);
                 }
                     while ((Contract_DoUncompleteCompletedEventHandler != Contract_DoUncompleteCompletedEventHandler0));
             }
             remove {
-                Contract_DoUncompleteCompletedEventHandler Contract_DoUncompleteCompletedEventHandler = cs;
+                Contract_DoUncompleteCompletedEventHandler Contract_DoUncompleteCompletedEventHandler = contract_DoUncompleteCompletedHandler;
                 Contract_DoUncompleteCompletedEventHandler Contract_DoUncompleteCompletedEventHandler0;
                 do {
                     Contract_DoUncompleteCompletedEventHandler0 = Contract_DoUncompleteCompletedEventHandler;
                     Contract_DoUncompleteCompletedEventHandler Contract_DoUncompleteCompletedEventHandler1 = ((Contract_DoUncompleteCompletedEventHandler)(global::System.Delegate.Remove(Contract_DoUncompleteCompletedEventHandler0, value)));
-                    Contract_DoUncompleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref cs, Contract_DoUncompleteCompletedEventHandler1, Contract_DoUncompleteCompletedEventHandler0);
+                    Contract_DoUncompleteCompletedEventHandler = global::System.Threading.Interlocked.CompareExchange(ref contract_DoUncompleteCompletedHandler, Contract_DoUncompleteCompletedEventHandler1, Contract_DoUncompleteCompletedEventHandler0);
                 }
                     while ((Contract_DoUncompleteCompletedEventHandler != Contract_DoUncompleteCompletedEventHandler0));
             }

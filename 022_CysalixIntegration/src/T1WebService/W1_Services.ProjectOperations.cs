@@ -49,13 +49,13 @@ namespace Cysalix.Integration.T1WebService {
             // With no subscriber, the result is dropped, and so is any error or cancellation. A
             // fault on an async call is reported only through the event args' Error, never as an
             // exception thrown here.
-            if ((this.bw != null)) {
+            if ((this.project_DoCreateCompletedHandler != null)) {
                 // The callback argument is always the InvokeCompletedEventArgs that InvokeAsync
                 // built, so this cast holds for callbacks registered by this class.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The event args wrap the raw result array. Reading their result after an error or
                 // a cancellation throws rather than returning null.
-                this.bw(this, new Project_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoCreateCompletedHandler(this, new Project_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -94,9 +94,9 @@ namespace Cysalix.Integration.T1WebService {
         /// When no handler is attached, a failed V2 create goes unnoticed.
         /// </summary>
         private void OnProject_DoCreateV2OperationCompleted(object arg) {
-            if ((this.bx != null)) {
+            if ((this.project_DoCreateV2CompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bx(this, new Project_DoCreateV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoCreateV2CompletedHandler(this, new Project_DoCreateV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -134,9 +134,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs in the captured synchronization context of the call that started it.
         /// </summary>
         private void OnProject_DoReadOperationCompleted(object arg) {
-            if ((this.bz != null)) {
+            if ((this.project_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bz(this, new Project_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoReadCompletedHandler(this, new Project_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -173,9 +173,9 @@ namespace Cysalix.Integration.T1WebService {
         /// attached.
         /// </summary>
         private void OnProject_DoReadV2OperationCompleted(object arg) {
-            if ((this.ca != null)) {
+            if ((this.project_DoReadV2CompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ca(this, new Project_DoReadV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoReadV2CompletedHandler(this, new Project_DoReadV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -212,9 +212,9 @@ namespace Cysalix.Integration.T1WebService {
         /// A failed update is reported only in the event args' Error.
         /// </summary>
         private void OnProject_DoUpdateOperationCompleted(object arg) {
-            if ((this.cb != null)) {
+            if ((this.project_DoUpdateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cb(this, new Project_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoUpdateCompletedHandler(this, new Project_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -250,9 +250,9 @@ namespace Cysalix.Integration.T1WebService {
         /// An error from an async V2 update that nobody observes is silently dropped.
         /// </summary>
         private void OnProject_DoUpdateV2OperationCompleted(object arg) {
-            if ((this.cc != null)) {
+            if ((this.project_DoUpdateV2CompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cc(this, new Project_DoUpdateV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoUpdateV2CompletedHandler(this, new Project_DoUpdateV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -289,9 +289,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Without a subscriber, neither success nor failure of the delete is seen.
         /// </summary>
         private void OnProject_DoDeleteOperationCompleted(object arg) {
-            if ((this.cd != null)) {
+            if ((this.project_DoDeleteCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cd(this, new Project_DoDeleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoDeleteCompletedHandler(this, new Project_DoDeleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -327,9 +327,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs on the captured synchronization context.
         /// </summary>
         private void OnProject_DoValidateOperationCompleted(object arg) {
-            if ((this.ce != null)) {
+            if ((this.project_DoValidateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ce(this, new Project_DoValidateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoValidateCompletedHandler(this, new Project_DoValidateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -365,9 +365,9 @@ namespace Cysalix.Integration.T1WebService {
         /// An unobserved error is dropped.
         /// </summary>
         private void OnProject_DoGetListOperationCompleted(object arg) {
-            if ((this.cf != null)) {
+            if ((this.project_DoGetListCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cf(this, new Project_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoGetListCompletedHandler(this, new Project_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -402,9 +402,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Errors reach callers only through the event args.
         /// </summary>
         private void OnProject_DoGetListV2OperationCompleted(object arg) {
-            if ((this.cg != null)) {
+            if ((this.project_DoGetListV2CompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cg(this, new Project_DoGetListV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.project_DoGetListV2CompletedHandler(this, new Project_DoGetListV2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -424,9 +424,9 @@ namespace Cysalix.Integration.T1WebService {
         /// The result goes nowhere unless ResourceGroup_DoValidateCompleted has a subscriber.
         /// </summary>
         private void OnResourceGroup_DoValidateOperationCompleted(object arg) {
-            if ((this.bv != null)) {
+            if ((this.resourceGroup_DoValidateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bv(this, new ResourceGroup_DoValidateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resourceGroup_DoValidateCompletedHandler(this, new ResourceGroup_DoValidateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -462,9 +462,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs on the caller's captured context.
         /// </summary>
         private void OnActivity_DoReadOperationCompleted(object arg) {
-            if ((this.ch != null)) {
+            if ((this.activity_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ch(this, new Activity_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.activity_DoReadCompletedHandler(this, new Activity_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -499,9 +499,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Errors are surfaced only through the event args.
         /// </summary>
         private void OnActivity_DoGetListOperationCompleted(object arg) {
-            if ((this.ci != null)) {
+            if ((this.activity_DoGetListCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ci(this, new Activity_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.activity_DoGetListCompletedHandler(this, new Activity_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -536,9 +536,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Nothing is reported when no handler is attached.
         /// </summary>
         private void OnContractProfile_DoGetListOperationCompleted(object arg) {
-            if ((this.cj != null)) {
+            if ((this.contractProfile_DoGetListCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cj(this, new ContractProfile_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractProfile_DoGetListCompletedHandler(this, new ContractProfile_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -573,9 +573,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs on the captured synchronization context.
         /// </summary>
         private void OnContractProfile_DoReadOperationCompleted(object arg) {
-            if ((this.ck != null)) {
+            if ((this.contractProfile_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ck(this, new ContractProfile_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contractProfile_DoReadCompletedHandler(this, new ContractProfile_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -610,9 +610,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Unobserved errors are dropped.
         /// </summary>
         private void OnContract_DoReadOperationCompleted(object arg) {
-            if ((this.cl != null)) {
+            if ((this.contract_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cl(this, new Contract_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contract_DoReadCompletedHandler(this, new Contract_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -647,9 +647,9 @@ namespace Cysalix.Integration.T1WebService {
         /// This runs on the captured context.
         /// </summary>
         private void OnContract_DoGetListOperationCompleted(object arg) {
-            if ((this.cm != null)) {
+            if ((this.contract_DoGetListCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cm(this, new Contract_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contract_DoGetListCompletedHandler(this, new Contract_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -685,9 +685,9 @@ namespace Cysalix.Integration.T1WebService {
         /// Without a handler, a failed create goes unreported.
         /// </summary>
         private void OnContract_DoCreateOperationCompleted(object arg) {
-            if ((this.cn != null)) {
+            if ((this.contract_DoCreateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.cn(this, new Contract_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.contract_DoCreateCompletedHandler(this, new Contract_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

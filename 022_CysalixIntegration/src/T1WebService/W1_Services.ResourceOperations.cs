@@ -16,9 +16,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoGetInternalTaskNumberOperationCompleted(object arg) {
-            if ((this.bg != null)) {
+            if ((this.workSystemUtility_DoGetInternalTaskNumberCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bg(this, new WorkSystemUtility_DoGetInternalTaskNumberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoGetInternalTaskNumberCompletedHandler(this, new WorkSystemUtility_DoGetInternalTaskNumberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -43,9 +43,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoFormatTaskNumberOperationCompleted(object arg) {
-            if ((this.bh != null)) {
+            if ((this.workSystemUtility_DoFormatTaskNumberCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bh(this, new WorkSystemUtility_DoFormatTaskNumberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoFormatTaskNumberCompletedHandler(this, new WorkSystemUtility_DoFormatTaskNumberCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -70,9 +70,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoValidateResourceComponentMaskOperationCompleted(object arg) {
-            if ((this.bi != null)) {
+            if ((this.workSystemUtility_DoValidateResourceComponentMaskCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bi(this, new WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoValidateResourceComponentMaskCompletedHandler(this, new WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -97,9 +97,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoGetWorkSystemTaskTermOperationCompleted(object arg) {
-            if ((this.bj != null)) {
+            if ((this.workSystemUtility_DoGetWorkSystemTaskTermCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bj(this, new WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoGetWorkSystemTaskTermCompletedHandler(this, new WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -124,9 +124,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkSystemUtility_DoValidateTaskForDataEntryOperationCompleted(object arg) {
-            if ((this.bk != null)) {
+            if ((this.workSystemUtility_DoValidateTaskForDataEntryCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bk(this, new WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoValidateTaskForDataEntryCompletedHandler(this, new WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -150,9 +150,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkRequest_DoCreateOperationCompleted(object arg) {
-            if ((this.bl != null)) {
+            if ((this.workRequest_DoCreateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bl(this, new WorkRequest_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workRequest_DoCreateCompletedHandler(this, new WorkRequest_DoCreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -176,9 +176,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkRequest_DoReadOperationCompleted(object arg) {
-            if ((this.bm != null)) {
+            if ((this.workRequest_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bm(this, new WorkRequest_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workRequest_DoReadCompletedHandler(this, new WorkRequest_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -202,9 +202,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnWorkRequest_DoUpdateOperationCompleted(object arg) {
-            if ((this.bn != null)) {
+            if ((this.workRequest_DoUpdateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bn(this, new WorkRequest_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workRequest_DoUpdateCompletedHandler(this, new WorkRequest_DoUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -228,9 +228,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoGetListOperationCompleted(object arg) {
-            if ((this.bo != null)) {
+            if ((this.resource_DoGetListCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bo(this, new Resource_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resource_DoGetListCompletedHandler(this, new Resource_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -254,9 +254,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoReadOperationCompleted(object arg) {
-            if ((this.bp != null)) {
+            if ((this.resource_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bp(this, new Resource_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resource_DoReadCompletedHandler(this, new Resource_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -280,9 +280,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoGetRatesOperationCompleted(object arg) {
-            if ((this.bq != null)) {
+            if ((this.resource_DoGetRatesCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bq(this, new Resource_DoGetRatesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resource_DoGetRatesCompletedHandler(this, new Resource_DoGetRatesCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -306,9 +306,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoValidateRateOperationCompleted(object arg) {
-            if ((this.br != null)) {
+            if ((this.resource_DoValidateRateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.br(this, new Resource_DoValidateRateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resource_DoValidateRateCompletedHandler(this, new Resource_DoValidateRateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -332,9 +332,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResource_DoValidateUOMOperationCompleted(object arg) {
-            if ((this.bs != null)) {
+            if ((this.resource_DoValidateUOMCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bs(this, new Resource_DoValidateUOMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resource_DoValidateUOMCompletedHandler(this, new Resource_DoValidateUOMCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -358,9 +358,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResourceGroup_DoGetListOperationCompleted(object arg) {
-            if ((this.bt != null)) {
+            if ((this.resourceGroup_DoGetListCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bt(this, new ResourceGroup_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resourceGroup_DoGetListCompletedHandler(this, new ResourceGroup_DoGetListCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -384,9 +384,9 @@ namespace Cysalix.Integration.T1WebService {
         }
         
         private void OnResourceGroup_DoReadOperationCompleted(object arg) {
-            if ((this.bu != null)) {
+            if ((this.resourceGroup_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bu(this, new ResourceGroup_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resourceGroup_DoReadCompletedHandler(this, new ResourceGroup_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

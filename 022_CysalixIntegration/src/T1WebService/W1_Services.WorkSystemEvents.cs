@@ -27,14 +27,14 @@ namespace Cysalix.Integration.T1WebService {
                     // This snapshot is both the base for the new list and the expected value for
                     // CompareExchange. Both uses must see the same reference, so it is read once
                     // per pass into a local.
-                    handler = this.aw;
+                    handler = this.attributeItem_DeleteCompletedHandler;
                     // Combine with a null snapshot returns the value itself, so the first
                     // subscriber needs no special case. Combine with a null value returns the
                     // snapshot unchanged, so adding null changes nothing. The same handler added
                     // twice appears twice and runs twice.
                     newHandler = ((AttributeItem_DeleteCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.aw, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.attributeItem_DeleteCompletedHandler, newHandler, handler), handler) == false));
             }
             // Remove strips only the last occurrence of the given handler from the list. A handler
             // subscribed twice must be unsubscribed twice before it stops running.
@@ -44,13 +44,13 @@ namespace Cysalix.Integration.T1WebService {
                 // The remove loop has the same shape as the add loop. The write succeeds only if
                 // no other thread has swapped in a different list since the snapshot was taken.
                 do {
-                    handler = this.aw;
+                    handler = this.attributeItem_DeleteCompletedHandler;
                     // Removing a handler that was never subscribed, or removing null, returns the
                     // snapshot unchanged. The CompareExchange then writes back the same reference,
                     // and the loop ends without error. Removing the last handler yields null.
                     newHandler = ((AttributeItem_DeleteCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.aw, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.attributeItem_DeleteCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -66,19 +66,19 @@ namespace Cysalix.Integration.T1WebService {
                     // The snapshot is taken inside the loop because the compare below can fail.
                     // For example, thread A reads list L, thread B publishes L+h2, and A's compare
                     // against L fails. A then rereads L+h2 and publishes L+h2+h1.
-                    handler = this.ax;
+                    handler = this.workSystem_DoReadCompletedHandler;
                     newHandler = ((WorkSystem_DoReadCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.ax, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystem_DoReadCompletedHandler, newHandler, handler), handler) == false));
             }
             remove {
                 WorkSystem_DoReadCompletedEventHandler handler;
                 WorkSystem_DoReadCompletedEventHandler newHandler;
                 do {
-                    handler = this.ax;
+                    handler = this.workSystem_DoReadCompletedHandler;
                     newHandler = ((WorkSystem_DoReadCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.ax, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystem_DoReadCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -92,10 +92,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventHandler handler;
                 WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventHandler newHandler;
                 do {
-                    handler = this.ay;
+                    handler = this.workSystemUtility_DoGetLedgerNameForWorkSystemCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.ay, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetLedgerNameForWorkSystemCompletedHandler, newHandler, handler), handler) == false));
             }
             // An unsubscribe racing with an invocation is harmless to the caller already raising
             // the event. That caller holds the old immutable list, which still runs the removed
@@ -104,10 +104,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventHandler handler;
                 WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventHandler newHandler;
                 do {
-                    handler = this.ay;
+                    handler = this.workSystemUtility_DoGetLedgerNameForWorkSystemCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.ay, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetLedgerNameForWorkSystemCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -120,10 +120,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventHandler handler;
                 WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventHandler newHandler;
                 do {
-                    handler = this.az;
+                    handler = this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.az, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedHandler, newHandler, handler), handler) == false));
             }
             // Remove returns null once no handlers remain, and null is a valid stored value. Later
             // adds start again from null.
@@ -131,10 +131,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventHandler handler;
                 WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventHandler newHandler;
                 do {
-                    handler = this.az;
+                    handler = this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.az, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -147,10 +147,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventHandler handler;
                 WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventHandler newHandler;
                 do {
-                    handler = this.ba;
+                    handler = this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.ba, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedHandler, newHandler, handler), handler) == false));
             }
             // A failed pass has no side effects. The discarded newHandler was never published, so
             // retrying cannot subscribe or unsubscribe a handler twice.
@@ -158,10 +158,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventHandler handler;
                 WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventHandler newHandler;
                 do {
-                    handler = this.ba;
+                    handler = this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.ba, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -174,10 +174,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventHandler handler;
                 WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventHandler newHandler;
                 do {
-                    handler = this.bb;
+                    handler = this.workSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bb, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedHandler, newHandler, handler), handler) == false));
             }
             // Remove matches by target and method. A different delegate instance wrapping the same
             // method on the same object therefore still removes the earlier subscription.
@@ -185,10 +185,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventHandler handler;
                 WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventHandler newHandler;
                 do {
-                    handler = this.bb;
+                    handler = this.workSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bb, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -201,10 +201,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventHandler handler;
                 WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventHandler newHandler;
                 do {
-                    handler = this.bc;
+                    handler = this.workSystemUtility_DoGetWorkSystemForLedgerCodeCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bc, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetWorkSystemForLedgerCodeCompletedHandler, newHandler, handler), handler) == false));
             }
             // The same retry rules as the other remove accessors apply here. Removing an absent
             // handler is a no-op.
@@ -212,10 +212,10 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventHandler handler;
                 WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventHandler newHandler;
                 do {
-                    handler = this.bc;
+                    handler = this.workSystemUtility_DoGetWorkSystemForLedgerCodeCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bc, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetWorkSystemForLedgerCodeCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -228,20 +228,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventHandler handler;
                 WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventHandler newHandler;
                 do {
-                    handler = this.bd;
+                    handler = this.workSystemUtility_DoGetWorkSystemForLedgerNameCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bd, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetWorkSystemForLedgerNameCompletedHandler, newHandler, handler), handler) == false));
             }
             // Remove never throws for a missing handler, so callers may unsubscribe defensively.
             remove {
                 WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventHandler handler;
                 WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventHandler newHandler;
                 do {
-                    handler = this.bd;
+                    handler = this.workSystemUtility_DoGetWorkSystemForLedgerNameCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bd, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetWorkSystemForLedgerNameCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -254,20 +254,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventHandler handler;
                 WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventHandler newHandler;
                 do {
-                    handler = this.be;
+                    handler = this.workSystemUtility_DoGetSystemProfileForWorkSystemCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.be, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetSystemProfileForWorkSystemCompletedHandler, newHandler, handler), handler) == false));
             }
             // Null and absent handlers are ignored, as in every remove accessor here.
             remove {
                 WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventHandler handler;
                 WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventHandler newHandler;
                 do {
-                    handler = this.be;
+                    handler = this.workSystemUtility_DoGetSystemProfileForWorkSystemCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.be, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetSystemProfileForWorkSystemCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -280,20 +280,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventHandler handler;
                 WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventHandler newHandler;
                 do {
-                    handler = this.bf;
+                    handler = this.workSystemUtility_DoGetResourceCodeUOMRateCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bf, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetResourceCodeUOMRateCompletedHandler, newHandler, handler), handler) == false));
             }
             // The last matching occurrence is the one taken out.
             remove {
                 WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventHandler handler;
                 WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventHandler newHandler;
                 do {
-                    handler = this.bf;
+                    handler = this.workSystemUtility_DoGetResourceCodeUOMRateCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bf, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetResourceCodeUOMRateCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -305,20 +305,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetInternalTaskNumberCompletedEventHandler handler;
                 WorkSystemUtility_DoGetInternalTaskNumberCompletedEventHandler newHandler;
                 do {
-                    handler = this.bg;
+                    handler = this.workSystemUtility_DoGetInternalTaskNumberCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetInternalTaskNumberCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bg, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetInternalTaskNumberCompletedHandler, newHandler, handler), handler) == false));
             }
             // The result is null after the last handler is removed.
             remove {
                 WorkSystemUtility_DoGetInternalTaskNumberCompletedEventHandler handler;
                 WorkSystemUtility_DoGetInternalTaskNumberCompletedEventHandler newHandler;
                 do {
-                    handler = this.bg;
+                    handler = this.workSystemUtility_DoGetInternalTaskNumberCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetInternalTaskNumberCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bg, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetInternalTaskNumberCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -330,20 +330,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoFormatTaskNumberCompletedEventHandler handler;
                 WorkSystemUtility_DoFormatTaskNumberCompletedEventHandler newHandler;
                 do {
-                    handler = this.bh;
+                    handler = this.workSystemUtility_DoFormatTaskNumberCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoFormatTaskNumberCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bh, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoFormatTaskNumberCompletedHandler, newHandler, handler), handler) == false));
             }
             // Retries only on a concurrent change.
             remove {
                 WorkSystemUtility_DoFormatTaskNumberCompletedEventHandler handler;
                 WorkSystemUtility_DoFormatTaskNumberCompletedEventHandler newHandler;
                 do {
-                    handler = this.bh;
+                    handler = this.workSystemUtility_DoFormatTaskNumberCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoFormatTaskNumberCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bh, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoFormatTaskNumberCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -355,20 +355,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventHandler handler;
                 WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventHandler newHandler;
                 do {
-                    handler = this.bi;
+                    handler = this.workSystemUtility_DoValidateResourceComponentMaskCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bi, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoValidateResourceComponentMaskCompletedHandler, newHandler, handler), handler) == false));
             }
             // Removing a missing handler is a no-op.
             remove {
                 WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventHandler handler;
                 WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventHandler newHandler;
                 do {
-                    handler = this.bi;
+                    handler = this.workSystemUtility_DoValidateResourceComponentMaskCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoValidateResourceComponentMaskCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bi, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoValidateResourceComponentMaskCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -380,20 +380,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventHandler handler;
                 WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventHandler newHandler;
                 do {
-                    handler = this.bj;
+                    handler = this.workSystemUtility_DoGetWorkSystemTaskTermCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bj, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetWorkSystemTaskTermCompletedHandler, newHandler, handler), handler) == false));
             }
             // Only the reference check decides success.
             remove {
                 WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventHandler handler;
                 WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventHandler newHandler;
                 do {
-                    handler = this.bj;
+                    handler = this.workSystemUtility_DoGetWorkSystemTaskTermCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoGetWorkSystemTaskTermCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bj, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoGetWorkSystemTaskTermCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -405,20 +405,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventHandler handler;
                 WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventHandler newHandler;
                 do {
-                    handler = this.bk;
+                    handler = this.workSystemUtility_DoValidateTaskForDataEntryCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bk, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoValidateTaskForDataEntryCompletedHandler, newHandler, handler), handler) == false));
             }
             // The last occurrence is removed first.
             remove {
                 WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventHandler handler;
                 WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventHandler newHandler;
                 do {
-                    handler = this.bk;
+                    handler = this.workSystemUtility_DoValidateTaskForDataEntryCompletedHandler;
                     newHandler = ((WorkSystemUtility_DoValidateTaskForDataEntryCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bk, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workSystemUtility_DoValidateTaskForDataEntryCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -430,20 +430,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkRequest_DoCreateCompletedEventHandler handler;
                 WorkRequest_DoCreateCompletedEventHandler newHandler;
                 do {
-                    handler = this.bl;
+                    handler = this.workRequest_DoCreateCompletedHandler;
                     newHandler = ((WorkRequest_DoCreateCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bl, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workRequest_DoCreateCompletedHandler, newHandler, handler), handler) == false));
             }
             // A failed pass publishes nothing.
             remove {
                 WorkRequest_DoCreateCompletedEventHandler handler;
                 WorkRequest_DoCreateCompletedEventHandler newHandler;
                 do {
-                    handler = this.bl;
+                    handler = this.workRequest_DoCreateCompletedHandler;
                     newHandler = ((WorkRequest_DoCreateCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bl, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workRequest_DoCreateCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -455,20 +455,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkRequest_DoReadCompletedEventHandler handler;
                 WorkRequest_DoReadCompletedEventHandler newHandler;
                 do {
-                    handler = this.bm;
+                    handler = this.workRequest_DoReadCompletedHandler;
                     newHandler = ((WorkRequest_DoReadCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bm, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workRequest_DoReadCompletedHandler, newHandler, handler), handler) == false));
             }
             // Null is stored once the list is empty.
             remove {
                 WorkRequest_DoReadCompletedEventHandler handler;
                 WorkRequest_DoReadCompletedEventHandler newHandler;
                 do {
-                    handler = this.bm;
+                    handler = this.workRequest_DoReadCompletedHandler;
                     newHandler = ((WorkRequest_DoReadCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bm, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workRequest_DoReadCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -480,20 +480,20 @@ namespace Cysalix.Integration.T1WebService {
                 WorkRequest_DoUpdateCompletedEventHandler handler;
                 WorkRequest_DoUpdateCompletedEventHandler newHandler;
                 do {
-                    handler = this.bn;
+                    handler = this.workRequest_DoUpdateCompletedHandler;
                     newHandler = ((WorkRequest_DoUpdateCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bn, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workRequest_DoUpdateCompletedHandler, newHandler, handler), handler) == false));
             }
             // Removing null changes nothing.
             remove {
                 WorkRequest_DoUpdateCompletedEventHandler handler;
                 WorkRequest_DoUpdateCompletedEventHandler newHandler;
                 do {
-                    handler = this.bn;
+                    handler = this.workRequest_DoUpdateCompletedHandler;
                     newHandler = ((WorkRequest_DoUpdateCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bn, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.workRequest_DoUpdateCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -505,20 +505,20 @@ namespace Cysalix.Integration.T1WebService {
                 Resource_DoGetListCompletedEventHandler handler;
                 Resource_DoGetListCompletedEventHandler newHandler;
                 do {
-                    handler = this.bo;
+                    handler = this.resource_DoGetListCompletedHandler;
                     newHandler = ((Resource_DoGetListCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bo, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.resource_DoGetListCompletedHandler, newHandler, handler), handler) == false));
             }
             // Removing an absent handler is a no-op.
             remove {
                 Resource_DoGetListCompletedEventHandler handler;
                 Resource_DoGetListCompletedEventHandler newHandler;
                 do {
-                    handler = this.bo;
+                    handler = this.resource_DoGetListCompletedHandler;
                     newHandler = ((Resource_DoGetListCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bo, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.resource_DoGetListCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -530,20 +530,20 @@ namespace Cysalix.Integration.T1WebService {
                 Resource_DoReadCompletedEventHandler handler;
                 Resource_DoReadCompletedEventHandler newHandler;
                 do {
-                    handler = this.bp;
+                    handler = this.resource_DoReadCompletedHandler;
                     newHandler = ((Resource_DoReadCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bp, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.resource_DoReadCompletedHandler, newHandler, handler), handler) == false));
             }
             // Retries only on contention.
             remove {
                 Resource_DoReadCompletedEventHandler handler;
                 Resource_DoReadCompletedEventHandler newHandler;
                 do {
-                    handler = this.bp;
+                    handler = this.resource_DoReadCompletedHandler;
                     newHandler = ((Resource_DoReadCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bp, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.resource_DoReadCompletedHandler, newHandler, handler), handler) == false));
             }
         }
         
@@ -555,20 +555,20 @@ namespace Cysalix.Integration.T1WebService {
                 Resource_DoGetRatesCompletedEventHandler handler;
                 Resource_DoGetRatesCompletedEventHandler newHandler;
                 do {
-                    handler = this.bq;
+                    handler = this.resource_DoGetRatesCompletedHandler;
                     newHandler = ((Resource_DoGetRatesCompletedEventHandler)(System.Delegate.Combine(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bq, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.resource_DoGetRatesCompletedHandler, newHandler, handler), handler) == false));
             }
             // The last matching occurrence is removed.
             remove {
                 Resource_DoGetRatesCompletedEventHandler handler;
                 Resource_DoGetRatesCompletedEventHandler newHandler;
                 do {
-                    handler = this.bq;
+                    handler = this.resource_DoGetRatesCompletedHandler;
                     newHandler = ((Resource_DoGetRatesCompletedEventHandler)(System.Delegate.Remove(handler, value)));
                 }
-                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.bq, newHandler, handler), handler) == false));
+                while ((object.ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref this.resource_DoGetRatesCompletedHandler, newHandler, handler), handler) == false));
             }
         }
     }

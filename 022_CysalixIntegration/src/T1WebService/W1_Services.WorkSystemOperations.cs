@@ -57,14 +57,14 @@ namespace Cysalix.Integration.T1WebService {
         private void OnAttributeItem_ReadOperationCompleted(object arg) {
             // Subscribe to the Completed event before calling the Async method. A handler added
             // after the call has finished is never invoked for that call.
-            if ((this.at != null)) {
+            if ((this.attributeItem_ReadCompletedHandler != null)) {
                 // The argument is always the InvokeCompletedEventArgs built by the base class.
                 // Results is a one-element array on success and is not meaningful when Error is
                 // set or Cancelled is true.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error, Cancelled and UserState are passed through unchanged, so handlers should
                 // check Error and Cancelled before reading the result.
-                this.at(this, new AttributeItem_ReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.attributeItem_ReadCompletedHandler(this, new AttributeItem_ReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -105,11 +105,11 @@ namespace Cysalix.Integration.T1WebService {
         /// goes unnoticed.
         /// </summary>
         private void OnAttributeItem_UpdateOperationCompleted(object arg) {
-            if ((this.au != null)) {
+            if ((this.attributeItem_UpdateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The update outcome, including any fault, reaches callers only through this
                 // event's Error property.
-                this.au(this, new AttributeItem_UpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.attributeItem_UpdateCompletedHandler(this, new AttributeItem_UpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -146,10 +146,10 @@ namespace Cysalix.Integration.T1WebService {
         /// Without a subscriber, the outcome of the create, including an error, is discarded.
         /// </summary>
         private void OnAttributeItem_CreateOperationCompleted(object arg) {
-            if ((this.av != null)) {
+            if ((this.attributeItem_CreateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Check Error and Cancelled before reading the result.
-                this.av(this, new AttributeItem_CreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.attributeItem_CreateCompletedHandler(this, new AttributeItem_CreateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -185,10 +185,10 @@ namespace Cysalix.Integration.T1WebService {
         /// A delete that fails goes unnoticed if no handler is attached.
         /// </summary>
         private void OnAttributeItem_DeleteOperationCompleted(object arg) {
-            if ((this.aw != null)) {
+            if ((this.attributeItem_DeleteCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The error and cancel status are passed through for the handler to check.
-                this.aw(this, new AttributeItem_DeleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.attributeItem_DeleteCompletedHandler(this, new AttributeItem_DeleteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -224,9 +224,9 @@ namespace Cysalix.Integration.T1WebService {
         /// If no handler is subscribed, the read result is dropped.
         /// </summary>
         private void OnWorkSystem_DoReadOperationCompleted(object arg) {
-            if ((this.ax != null)) {
+            if ((this.workSystem_DoReadCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ax(this, new WorkSystem_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystem_DoReadCompletedHandler(this, new WorkSystem_DoReadCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -262,9 +262,9 @@ namespace Cysalix.Integration.T1WebService {
         /// If no handler is subscribed, the lookup result is lost.
         /// </summary>
         private void OnWorkSystemUtility_DoGetLedgerNameForWorkSystemOperationCompleted(object arg) {
-            if ((this.ay != null)) {
+            if ((this.workSystemUtility_DoGetLedgerNameForWorkSystemCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ay(this, new WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoGetLedgerNameForWorkSystemCompletedHandler(this, new WorkSystemUtility_DoGetLedgerNameForWorkSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -301,9 +301,9 @@ namespace Cysalix.Integration.T1WebService {
         /// If no handler is subscribed, the validation result is discarded.
         /// </summary>
         private void OnWorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeOperationCompleted(object arg) {
-            if ((this.az != null)) {
+            if ((this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.az(this, new WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedHandler(this, new WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -338,9 +338,9 @@ namespace Cysalix.Integration.T1WebService {
         /// A missing subscriber drops the result.
         /// </summary>
         private void OnWorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameOperationCompleted(object arg) {
-            if ((this.ba != null)) {
+            if ((this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ba(this, new WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedHandler(this, new WorkSystemUtility_DoValidateWorkSystemInterfaceLedgerNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -376,9 +376,9 @@ namespace Cysalix.Integration.T1WebService {
         /// A missing subscriber drops the result.
         /// </summary>
         private void OnWorkSystemUtility_DoGetWorkSystemsForProcessingGroupOperationCompleted(object arg) {
-            if ((this.bb != null)) {
+            if ((this.workSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bb(this, new WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedHandler(this, new WorkSystemUtility_DoGetWorkSystemsForProcessingGroupCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -413,9 +413,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no handler, the result is lost.
         /// </summary>
         private void OnWorkSystemUtility_DoGetWorkSystemForLedgerCodeOperationCompleted(object arg) {
-            if ((this.bc != null)) {
+            if ((this.workSystemUtility_DoGetWorkSystemForLedgerCodeCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bc(this, new WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoGetWorkSystemForLedgerCodeCompletedHandler(this, new WorkSystemUtility_DoGetWorkSystemForLedgerCodeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -450,9 +450,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no handler, the result is lost.
         /// </summary>
         private void OnWorkSystemUtility_DoGetWorkSystemForLedgerNameOperationCompleted(object arg) {
-            if ((this.bd != null)) {
+            if ((this.workSystemUtility_DoGetWorkSystemForLedgerNameCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bd(this, new WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoGetWorkSystemForLedgerNameCompletedHandler(this, new WorkSystemUtility_DoGetWorkSystemForLedgerNameCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -487,9 +487,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no handler, the result is lost.
         /// </summary>
         private void OnWorkSystemUtility_DoGetSystemProfileForWorkSystemOperationCompleted(object arg) {
-            if ((this.be != null)) {
+            if ((this.workSystemUtility_DoGetSystemProfileForWorkSystemCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.be(this, new WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoGetSystemProfileForWorkSystemCompletedHandler(this, new WorkSystemUtility_DoGetSystemProfileForWorkSystemCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -525,9 +525,9 @@ namespace Cysalix.Integration.T1WebService {
         /// With no handler, the result is dropped.
         /// </summary>
         private void OnWorkSystemUtility_DoGetResourceCodeUOMRateOperationCompleted(object arg) {
-            if ((this.bf != null)) {
+            if ((this.workSystemUtility_DoGetResourceCodeUOMRateCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bf(this, new WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.workSystemUtility_DoGetResourceCodeUOMRateCompletedHandler(this, new WorkSystemUtility_DoGetResourceCodeUOMRateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

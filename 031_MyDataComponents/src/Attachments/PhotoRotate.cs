@@ -23,10 +23,10 @@ namespace MyData.Components.Attachments
         {
             // Each radio's Tag holds its value, and the group Tag holds the current choice,
             // starting at 0 degrees and right to match the designer defaults.
-            this.radAngleNone.Tag = (Double)0.0;
-            this.radAngle090.Tag = (Double)90.0;
-            this.radAngle180.Tag = (Double)180.0;
-            this.radAngle270.Tag = (Double)270.0;
+            this.radAngleNone.Tag = 0.0;
+            this.radAngle090.Tag = 90.0;
+            this.radAngle180.Tag = 180.0;
+            this.radAngle270.Tag = 270.0;
             this.radOrientationRight.Tag = RotationOrientation.RO_RIGHT;
             this.radOrientationLeft.Tag = RotationOrientation.RO_LEFT;
             this.grpRotationAngle.Tag = this.radAngleNone.Tag;

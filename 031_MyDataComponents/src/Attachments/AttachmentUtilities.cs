@@ -777,7 +777,7 @@ namespace MyData.Components.Attachments {
             //For error free operation, if either original width or height exceeds the maximum,
             if (intWidthOriginal >= 1 && dblHeightOriginal >= 1 &&
                 (intWidthOriginal > intWidthMax || dblHeightOriginal > intHeightMax)) {
-                double dblOriginalHWRatio = ((double) dblHeightOriginal/(double) intWidthOriginal);
+                double dblOriginalHWRatio = (dblHeightOriginal/(double) intWidthOriginal);
 
                 // The ratio decides which side limits. With a 480 x 480 maximum (ratio 1), a 2000
                 // x 1000 image (ratio 0.5) takes the width branch and becomes 480 x 240. A 1000 x

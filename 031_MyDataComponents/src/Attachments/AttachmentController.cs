@@ -220,11 +220,11 @@ namespace MyData.Components.Attachments
 				}
 				else if (selectedRows.Length > 1)
 				{
-					return -3;
+					return AttachmentUtilities.CONST_INT_ATTACHMENT_UID_SELECTED_MULTIPLE;
 				}
 				else
 				{
-					return -1;
+					return AttachmentUtilities.CONST_INT_ATTACHMENT_UID_SELECTED_NONE;
 				}
 			}
 		}

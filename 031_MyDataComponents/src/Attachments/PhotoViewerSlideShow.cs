@@ -571,7 +571,7 @@ namespace MyData.Components.Attachments
                 //
                 // Show the photo
                 //
-                this.Photo = AttachmentUtilities.GetImageThumbnail(strPathFilenamePhoto, 480, 480);
+                this.Photo = AttachmentUtilities.GetImageThumbnail(strPathFilenamePhoto, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_WIDTH, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_HEIGHT);
             }
             else
             {

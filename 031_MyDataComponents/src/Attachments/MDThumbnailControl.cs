@@ -81,7 +81,7 @@ namespace MyData.Components.Attachments
         if (dialog.ShowDialog(this) == DialogResult.OK)
         {
           // The thumbnail is disposed once its JPEG bytes are copied into the edit value.
-          using (Image img = AttachmentUtilities.GetImageThumbnail(dialog.FileName, 480, 480))
+          using (Image img = AttachmentUtilities.GetImageThumbnail(dialog.FileName, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_WIDTH, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_HEIGHT))
           {
             this.EditValue = ByteImageConverter.ToByteArray(img, ImageFormat.Jpeg);
           }

@@ -502,7 +502,7 @@ namespace MyData.Components.Attachments
 					// height shown below, and every copy, print and save, use this thumbnail.
 					this.PhotoOriginal				   = 
 										 AttachmentUtilities.GetImageThumbnail(
-											 this.strPathPhotoFile, 480, 480);
+											 this.strPathPhotoFile, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_WIDTH, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_HEIGHT);
 
 					imgTSLLabelFileIcon				   = AttachmentIconManager.Instance.
 										 GetIcon(this.strPathPhotoFile, 

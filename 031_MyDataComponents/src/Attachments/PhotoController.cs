@@ -45,7 +45,7 @@ namespace MyData.Components.Attachments
         if(System.IO.File.Exists(path))
         {
           // Scaled to fit within 480 by 480, the same bound the key photo loader uses.
-          Image retImg = AttachmentUtilities.GetImageThumbnail(path, 480, 480);
+          Image retImg = AttachmentUtilities.GetImageThumbnail(path, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_WIDTH, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_HEIGHT);
           return retImg;
         }
         else

@@ -115,9 +115,9 @@ namespace MyData.Components.AssetRegister
             {
                 var failedValidationText = "Failed Validation";
                 // The first non-empty validation message is used, otherwise a generic text.
-                var testvariable = validationResult.FirstOrDefault(v => !string.IsNullOrEmpty(v.Message));
-                if (testvariable != null)
-                    failedValidationText = testvariable.Message;
+                var firstResultWithMessage = validationResult.FirstOrDefault(v => !string.IsNullOrEmpty(v.Message));
+                if (firstResultWithMessage != null)
+                    failedValidationText = firstResultWithMessage.Message;
 
                 throw new Exception(failedValidationText);
             }

@@ -58,7 +58,7 @@ namespace MyData.Components.Services.WriteOffAsset
         public WriteOffResult WriteOff(IEnumerable<DisposedAsset> disposedAssets, DbConnection connection = null)
         {
             var go = new List<DisposedAsset>();
-            var writtenOffDisposedAssets = new List<UnWrittenOffDisposedAsset>();
+            var unWrittenOffDisposedAssets = new List<UnWrittenOffDisposedAsset>();
 
             foreach (var disposedAsset in disposedAssets)
             {
@@ -78,7 +78,7 @@ namespace MyData.Components.Services.WriteOffAsset
                                 string.Empty;
                 if (!string.IsNullOrEmpty(errorMessage))
                 {
-                    writtenOffDisposedAssets.Add(GetUnWrittenOffDisposedAsset(errorMessage, disposedAsset));
+                    unWrittenOffDisposedAssets.Add(GetUnWrittenOffDisposedAsset(errorMessage, disposedAsset));
                 }
                 else
                 {
@@ -102,7 +102,7 @@ namespace MyData.Components.Services.WriteOffAsset
                                 // later than the write-off date rejects the whole asset.
                                 if (effectiveDate > writeOffDate)
                                 {
-                                    writtenOffDisposedAssets.Add(GetUnWrittenOffDisposedAsset("'Write Off Date' must be later than or equal to effective date", disposedAsset));
+                                    unWrittenOffDisposedAssets.Add(GetUnWrittenOffDisposedAsset("'Write Off Date' must be later than or equal to effective date", disposedAsset));
                                     hasError = true;
                                     // Rows edited before the break stay changed in the table, but
                                     // they are never saved because the update below is skipped
@@ -127,7 +127,7 @@ namespace MyData.Components.Services.WriteOffAsset
                 }
             }
 
-            return new WriteOffResult(go, writtenOffDisposedAssets);
+            return new WriteOffResult(go, unWrittenOffDisposedAssets);
         }
 
         [SilenceLogger]

@@ -57,7 +57,7 @@ namespace MyData.Components.Services.WriteOffAsset
         [SilenceLogger]
         public WriteOffResult WriteOff(IEnumerable<DisposedAsset> disposedAssets, DbConnection connection = null)
         {
-            var go = new List<DisposedAsset>();
+            var writtenOffDisposedAssets = new List<DisposedAsset>();
             var unWrittenOffDisposedAssets = new List<UnWrittenOffDisposedAsset>();
 
             foreach (var disposedAsset in disposedAssets)
@@ -118,7 +118,7 @@ namespace MyData.Components.Services.WriteOffAsset
 
                         if (!hasError)
                         {
-                            go.Add(disposedAsset);
+                            writtenOffDisposedAssets.Add(disposedAsset);
                             // Saved per asset, so the rows of assets handled earlier are already
                             // stored when a later asset fails.
                             assetItemTableHelper.UpdateDataTable(connection, true);
@@ -127,7 +127,7 @@ namespace MyData.Components.Services.WriteOffAsset
                 }
             }
 
-            return new WriteOffResult(go, unWrittenOffDisposedAssets);
+            return new WriteOffResult(writtenOffDisposedAssets, unWrittenOffDisposedAssets);
         }
 
         [SilenceLogger]

@@ -239,7 +239,7 @@ namespace MyData.Components.TreatmentBulkProcess
                             capitalWorkRecordObj.TreatmentType = treatmentRecord.TreatmentType;
                             capitalWorkRecordObj.TreatmentJobNo = treatmentRecord.JobNumber;
                             capitalWorkRecordObj.CapitalAddition = Convert.ToDouble(Math.Round(treatmentRecord.CapitalAddition, 2));
-                            capitalWorkRecordObj.TotalCapEx = Convert.ToDouble(decimal.Round((decimal)treatmentRecord.ActualTreatmentCost, 2));
+                            capitalWorkRecordObj.TotalCapEx = Convert.ToDouble(decimal.Round(treatmentRecord.ActualTreatmentCost, 2));
 
                             if (!string.IsNullOrWhiteSpace(treatmentRecord.ComponentName))
                             {

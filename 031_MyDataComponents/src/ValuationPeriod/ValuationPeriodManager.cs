@@ -423,7 +423,7 @@ namespace MyData.Components.ValuationPeriod
 					rootToken.FillValuationBalance(valuationPeriod, categories, connection);
 					// The root is published only after every category has loaded.
 					_rootToken = rootToken;
-					return (IToken)ManagerRootToken;
+					return ManagerRootToken;
 				}
 				finally
 				{

@@ -563,7 +563,7 @@ namespace MyData
             var databaseService = unityContainer.Resolve<IDatabaseService>();
 
             var messageService = unityContainer.Resolve<IMessageService>();
-            var strukmlfactory = new ReconciledReportHandler();
+            var reconciledReportHandler = new ReconciledReportHandler();
             var reportingService = unityContainer.Resolve<IReportingService>();
             // The reporting connection is checked before any report objects are built; a non-empty
             // result is the error text, and the user is told to check the 'Reporting Database'
@@ -590,7 +590,7 @@ namespace MyData
             var reportInitialiser = new ReportInitialiser<AFR_SSASDialog>(reportingService, messageService);
             // The reconciled report handler is handed over alongside the SSAS generator and the
             // dialog initialiser.
-            var reportsViewPresenter = new NewLoadSSASReportViewPresenter(reportingService, reportInitialiser, strukmlfactory, reportGenerator
+            var reportsViewPresenter = new NewLoadSSASReportViewPresenter(reportingService, reportInitialiser, reconciledReportHandler, reportGenerator
                 , assetCategories, databaseService, messageService);
 
             var form = new NewLoadSSASReportView(reportsViewPresenter);

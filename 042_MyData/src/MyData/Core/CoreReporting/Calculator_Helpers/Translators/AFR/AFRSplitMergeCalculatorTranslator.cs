@@ -90,9 +90,9 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers.Translators.AFR
             // by any route, it has no closing position.
             if (!_calculator.IsDisposed && !_calculator.IsDisposedDueToSplitMerge)
             {
-                var davFt1 = new FinancialReconciliationGroupValues(_calculator.Closing1RV, _calculator.Closing1WDV, _calculator.Closing1AccDep);
-                var davFt2 = new FinancialReconciliationGroupValues(_calculator.Closing2RV, _calculator.Closing2WDV, _calculator.Closing2AccDep);
-                AddClose1Close2Rows(_assetCategoryMetadata, davFt1, davFt2, _dataSet, _asset, _component, componentData, "Standard");
+                var close1Values = new FinancialReconciliationGroupValues(_calculator.Closing1RV, _calculator.Closing1WDV, _calculator.Closing1AccDep);
+                var close2Values = new FinancialReconciliationGroupValues(_calculator.Closing2RV, _calculator.Closing2WDV, _calculator.Closing2AccDep);
+                AddClose1Close2Rows(_assetCategoryMetadata, close1Values, close2Values, _dataSet, _asset, _component, componentData, "Standard");
             }
 
             // A merge addition is reported as an adjustment under its own label, not as an

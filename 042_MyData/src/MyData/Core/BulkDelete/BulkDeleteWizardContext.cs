@@ -411,10 +411,10 @@ namespace MyData.Core.BulkDelete
         {
             RemoveAssetPackage package =
                 (RemoveAssetPackage)e.Argument;
-            var datab = new AssetManager(DatabaseService);
+            var assetManager = new AssetManager(DatabaseService);
             // Loaded before the transaction opens, so this read is not part of the delete
             // transaction.
-            datab.LoadTable(null);
+            assetManager.LoadTable(null);
             // Each row removal and the timestamp updates share one transaction; it commits only
             // when no exception was caught, so a failure on any row rolls back all of them.
             using (var scope = DatabaseService.CreateTransactionScope())
@@ -438,7 +438,7 @@ namespace MyData.Core.BulkDelete
 
                         foreach (var assetCategoryItem in processedAssetCatCollection)
                         {
-                            datab.UpdateTimestamp(assetCategoryItem.DataMetadata.TableName, dbConnection);
+                            assetManager.UpdateTimestamp(assetCategoryItem.DataMetadata.TableName, dbConnection);
                         }
                     }
                     catch (Exception ex)

@@ -80,7 +80,7 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers.DepreciationExpense
             if (!valRange.WithinSameYear)
             {
                 int prevYear = _reportFinancialYear - 1;
-                for (int month = (int)valRange.StartPeriod.Month; month <= 12; month++)
+                for (int month = valRange.StartPeriod.Month; month <= 12; month++)
                 {
                     var daysInMonth = GetNumDaysForMonth(prevYear, month);
 

@@ -98,8 +98,7 @@ namespace MyData.Core.XtraReporting
                 var dataSource = e.CreateDrillDownDataSource();
                 var data = from DevExpress.XtraPivotGrid.PivotDrillDownDataRow source in dataSource
                            select new { source, cat = source[fieldValueSubType].ToString() };
-                var doubl = data.Select(a => (double)a.source[this.fieldValue]).Sum();
-                e.CustomValue = doubl;
+                e.CustomValue = data.Select(a => (double)a.source[this.fieldValue]).Sum();
             }
             else
             {

@@ -136,9 +136,8 @@ namespace MyData.Core.CoreReporting.Generators
 
                                    
                                     string assetID = AssetDataRowHelper.GetAssetID(row);
-                                    // An explicit int cast; this will throw if the unique ID is
-                                    // null or of another type.
-                                    int assetUniqueID = (int)AssetDataRowHelper.GetUniqueID(row);
+                                    // GetUniqueID throws if the unique ID is null or of another type.
+                                    int assetUniqueID = AssetDataRowHelper.GetUniqueID(row);
                                     string assetName = DataSetHelper.GetPropertyValue<string>(row, "assetName");
                                     string assetSegmentID = DataSetHelper.GetPropertyValue<string>(row, "segmentID");
                                     string zone = DataSetHelper.GetPropertyValue<string>(row, "zone");

@@ -48,8 +48,8 @@ namespace MyData.Admin.InstallProgress
                 {
                     _accessControlManager = new AdminAccessControlManager(_databaseService);
                     _accessControlManager.AddRole("admin");
-                    // The value 31 is cast straight to AccessRight and given to the admin role.
-                    _accessControlManager.UpdatePermission("admin", "0", "System Administrator", (AccessRight)31);
+                    // The admin role is given every right.
+                    _accessControlManager.UpdatePermission("admin", "0", "System Administrator", AccessRight.Full);
                     _accessControlManager.AddUser("admin");
                     // The user and the role must both exist before they are linked, so this call
                     // comes after AddRole and AddUser.

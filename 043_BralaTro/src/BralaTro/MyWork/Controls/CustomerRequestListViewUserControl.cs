@@ -255,19 +255,19 @@ namespace MyData.MyWork.Controls
             {
                 foreach (var rowHandle in gridView.GetSelectedRows())
                 {
-                    var inspectionListItem = gridView.GetRow(rowHandle) as CustomerRequest;
-                    if (inspectionListItem != null)
+                    var selectedCustomerRequest = gridView.GetRow(rowHandle) as CustomerRequest;
+                    if (selectedCustomerRequest != null)
                     {
-                        var il = uow.GetObjectByKey<CustomerRequest>(inspectionListItem.Oid);
+                        var customerRequest = uow.GetObjectByKey<CustomerRequest>(selectedCustomerRequest.Oid);
 
-                        if (il != null)
+                        if (customerRequest != null)
                         {
                             // Only the first asset matching both ID and category is removed from
                             // each request.
-                            var asset = il.Assets.FirstOrDefault(a => a.UniqueID == _assetUniqueId && a.AssetCategory == _assetCategory);
+                            var asset = customerRequest.Assets.FirstOrDefault(a => a.UniqueID == _assetUniqueId && a.AssetCategory == _assetCategory);
                             if (asset != null)
                             {
-                                il.Assets.Remove(asset);
+                                customerRequest.Assets.Remove(asset);
                             }
                         }
                     }

@@ -119,9 +119,9 @@ namespace MyData.MyWork.Modules.ProgrammedMaintenance
 
         private void addGroupButton_Click(object sender, EventArgs e)
         {
-            using (AddNewProgramGroupDetailForm addAssetForm = new AddNewProgramGroupDetailForm(currentMetaData.Identifier))
+            using (AddNewProgramGroupDetailForm addGroupForm = new AddNewProgramGroupDetailForm(currentMetaData.Identifier))
             {
-                DialogResult result = addAssetForm.ShowDialog(this);
+                DialogResult result = addGroupForm.ShowDialog(this);
                 if (result == DialogResult.OK)
                 {
                     programGroupsXpCollection.Reload();

@@ -13,9 +13,9 @@ namespace MyData.MyWork.Entity.EventArgs
         public bool Handled;
         public bool Cancelled;
 
-        public WorkTicketChangedEventArgs(WorkOrder selectedPMProgram)
+        public WorkTicketChangedEventArgs(WorkOrder selectedWorkTicket)
         {
-            this.selectedWorkTicket = selectedPMProgram;
+            this.selectedWorkTicket = selectedWorkTicket;
         }
 
         public WorkOrder SelectedWorkTicket

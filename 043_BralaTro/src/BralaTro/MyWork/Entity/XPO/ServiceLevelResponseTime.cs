@@ -128,8 +128,7 @@ public class ServiceLevelResponseTime : MyWorkBaseObject {
             // for example 2 days and 3.5 hours is normally 51.5 hours.
             DateTime now = DateTime.Now;
             DateTime target = now.AddDays(Days).AddHours(Hours);
-            TimeSpan ts = target - now;
-            return ts;
+            return target - now;
         }
     }
 

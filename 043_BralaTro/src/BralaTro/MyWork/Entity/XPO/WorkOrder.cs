@@ -428,8 +428,7 @@ namespace MyData.MyWork.Entity.XPO
             {
 
                 // An order with no work items is never complete.
-                bool isCompleted = CompleteDate != null;
-                return isCompleted;
+                return CompleteDate != null;
             }
         }
 

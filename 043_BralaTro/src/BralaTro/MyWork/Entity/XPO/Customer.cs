@@ -66,8 +66,7 @@ namespace MyData.MyWork.Entity.XPO
             {
                 // Concatenation always adds the space, so a missing part leaves a leading or
                 // trailing space, and with both parts null the result is a single space.
-                string name = givenName + " " + surname;
-                return name;
+                return givenName + " " + surname;
             }
         }
 

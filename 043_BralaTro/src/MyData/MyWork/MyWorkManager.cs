@@ -813,8 +813,7 @@ namespace MyData.MyWork
         {
             if (workOrder == null) throw new ArgumentNullException("workOrder");
             var filter = CriteriaOperator.Parse("Oid = ?", workOrder.ExternalSourceID);
-            var pmItem = workOrder.UnitOfWork.FindObject<PreventativeMaintenanceItem>(filter);
-            return pmItem;
+            return workOrder.UnitOfWork.FindObject<PreventativeMaintenanceItem>(filter);
         }
 
         /// <summary>

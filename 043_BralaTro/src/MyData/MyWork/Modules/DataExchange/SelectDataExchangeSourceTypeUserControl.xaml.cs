@@ -40,8 +40,7 @@ namespace MyData.MyWork.Modules.DataExchange
         {
             // Returns null if nothing is selected or if the item is not a
             // DataExchangeSourcePresenter.
-            var selectedPresenter = sourceTypeComboBoxEdit.SelectedItem as DataExchangeSourcePresenter;
-            return selectedPresenter;
+            return sourceTypeComboBoxEdit.SelectedItem as DataExchangeSourcePresenter;
         }
     }
 }

@@ -1323,7 +1323,7 @@ namespace myDataWebService.Services.WriterService
                     else if (entityType == EntityType.CUSTOMER_REQUEST && associatedEntityId.HasValue && associatedEntityId.Value > 0)
                     {
                         var id1 = associatedEntityId.Value;
-                        // Retrieve Inspection Item by uniqueId and associate to the work order.
+                        // Retrieve the customer request by its ID and associate it to the work order.
                         var criteria = CriteriaOperator.Parse("CustomerRequestID = ?", id1);
                         var customerRequest = unitOfWork.FindObject<CustomerRequest>(criteria);
 

@@ -22,10 +22,11 @@ for t in tests/*/bin/Debug/net48/*.Tests.dll; do
   # the runner sits in the test's own output folder, beside the XML/, LayoutTemplate/ and configs the build
   # puts there, so that Application.StartupPath is the program's folder, as for the real program
   cp -n "$runner"/xunit.* "$(dirname "$t")/"
-  # Mono at times hangs unloading the tests' AppDomain (a timer thread aborted): a run that does not end is tried once more
+  # Mono at times hangs unloading the tests' AppDomain (a timer thread aborted) or in its crash dumper at exit, deaf
+  # to TERM: a run that does not end is killed and tried once more
   for try in 1 2; do
-    r=0; timeout 300 mono "$(dirname "$t")/xunit.console.exe" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || r=$?
-    [ $r = 124 ] || break; echo "$n: did not end (try $try)"
+    r=0; timeout -k 10 300 mono "$(dirname "$t")/xunit.console.exe" "$t" -noshadow -parallel none -nologo -xml "TestResults-$n.xml" || r=$?
+    [ $r = 124 ] || [ $r = 137 ] || break; echo "$n: did not end (try $try)"
   done
   [ $r = 0 ] || { rc=1; echo "$n: failed or did not end"; }
 done

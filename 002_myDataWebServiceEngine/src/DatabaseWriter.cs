@@ -1016,6 +1016,7 @@ namespace myDataWebService.Engine
 
                                 helper.UpdateDataTable(connection, true);
                             }
+                            traScope.Complete();
                         }
                         catch (Exception exception)
                         {
@@ -1024,7 +1025,6 @@ namespace myDataWebService.Engine
                         }
                         finally
                         {
-                            traScope.Complete();
                             document.Dispose();
                         }
                     }
@@ -1379,6 +1379,7 @@ namespace myDataWebService.Engine
 
                             helper.UpdateDataTable(connection, true);
                         }
+                        txScope.Complete();
                     }
                     catch (Exception exception)
                     {
@@ -1387,7 +1388,6 @@ namespace myDataWebService.Engine
                     }
                     finally
                     {
-                        txScope.Complete();
                         image.Dispose();
                     }
                 }
@@ -1452,6 +1452,7 @@ namespace myDataWebService.Engine
 
                             helper.UpdateDataTable(connection, true);
                         }
+                        txScope.Complete();
                     }
                     catch (Exception exception)
                     {
@@ -1460,7 +1461,6 @@ namespace myDataWebService.Engine
                     }
                     finally
                     {
-                        txScope.Complete();
                         document.Dispose();
                     }
                 }

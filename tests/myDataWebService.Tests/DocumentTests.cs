@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
@@ -31,6 +32,24 @@ namespace myDataWebService.Tests
             Assert.Equal(new[] { "plan.pdf" }, documents.GetDocumentsMetadata("Bridges", "BR-7").Select(d => d.Filename));
             Assert.Throws<FaultException<DocumentRestrictedFault>>(() => documents.GetDocument("Bridges", "BR-7", "audit.pdf"));
             Assert.Equal("plan.pdf", new StreamReader(new MemoryStream(documents.GetDocument("Bridges", "BR-7", "plan.pdf").Data)).ReadToEnd());
+        }
+
+        /// <summary>
+        /// The web service's schema reload (ReloadSchema) over the same instance: an asset's documents are
+        /// listed after it as before it.
+        /// </summary>
+        [Fact]
+        public void AnAssetsDocumentsAreListedAfterASchemaReload()
+        {
+            var service = new ServiceInstance(
+                ShippedSchema.Table("Documents") + "; " +
+                "INSERT INTO Documents VALUES (1, 'Bridges', 7, 'plan.pdf', 'Plan', 'Drawings', NULL, NULL, 0)");
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(service.Folder, "Shared", "Documents", "Bridges", "BR-7")).FullName, "plan.pdf"), "plan");
+            var documents = new DocumentService(service.Metadata, service.Database, new DocumentHelper(Path.Combine(service.Folder, "Shared") + Path.DirectorySeparatorChar + "Documents"), new DatabaseWriter(service.Metadata, service.Database));
+
+            service.Metadata.ReloadCache(AppDomain.CurrentDomain.BaseDirectory, service.Database);
+
+            Assert.Equal(new[] { "plan.pdf" }, documents.GetDocumentsMetadata("Bridges", "BR-7").Select(d => d.Filename));
         }
     }
 }

@@ -87,8 +87,8 @@ namespace myDataWebService.Engine.SelviLia
 
         public void ReloadCache(string basePath, IDatabaseService databaseService)
         {
-            // The metadata dictionary is emptied here and never refilled, so GetWrapper returns
-            // null for every category after a reload.
+            // Both dictionaries are emptied here; the metadata is refilled from the reloaded
+            // categories below.
             _assetCategoryMetadatas.Clear();
             _webServiceFields.Clear();
 
@@ -103,6 +103,10 @@ namespace myDataWebService.Engine.SelviLia
             AppToolKit.GetInstance().RegisterComponent("AssetRegisterService", assetRegisterService);
 
             var categories = assetRegisterService.GetAllAssetCategories();
+            foreach (var category in categories)
+            {
+                _assetCategoryMetadatas.Add(category.Identifier, new XmlBasedMetadata(category));
+            }
             var config = MetadataServiceInstanceHelper.LoadCategoryConfig(new CategoryConfigurationFactory(), databaseService);
 
             IWebserviceXmlFileHelper fileHelper = new WebserviceXmlFileHelper();

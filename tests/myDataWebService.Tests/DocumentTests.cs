@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
@@ -36,10 +37,10 @@ namespace myDataWebService.Tests
 
         /// <summary>
         /// The web service's schema reload (ReloadSchema) over the same instance: an asset's documents are
-        /// listed after it as before it.
+        /// listed after it as before it, and a category enabled for the web service meanwhile is named.
         /// </summary>
         [Fact]
-        public void AnAssetsDocumentsAreListedAfterASchemaReload()
+        public void AnAssetsDocumentsAreListedAndANewlyEnabledCategoryIsNamedAfterASchemaReload()
         {
             var service = new ServiceInstance(
                 ShippedSchema.Table("Documents") + "; " +
@@ -47,9 +48,18 @@ namespace myDataWebService.Tests
             File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(service.Folder, "Shared", "Documents", "Bridges", "BR-7")).FullName, "plan.pdf"), "plan");
             var documents = new DocumentService(service.Metadata, service.Database, new DocumentHelper(Path.Combine(service.Folder, "Shared") + Path.DirectorySeparatorChar + "Documents"), new DatabaseWriter(service.Metadata, service.Database));
 
+            using (DbConnection connection = service.Database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "INSERT INTO CategoryConfig (CategoryIdentifier, ClientWebserviceMode) VALUES ('Fleet', 1)";
+                command.ExecuteNonQuery();
+            }
+
             service.Metadata.ReloadCache(AppDomain.CurrentDomain.BaseDirectory, service.Database);
 
             Assert.Equal(new[] { "plan.pdf" }, documents.GetDocumentsMetadata("Bridges", "BR-7").Select(d => d.Filename));
+            Assert.Equal(new[] { "Bridges", "Fleet" }, service.Metadata.CategoryNames().Keys.OrderBy(name => name));
         }
     }
 }

@@ -21,7 +21,7 @@ namespace myDataWebService.Engine.SelviLia
         private Dictionary<string, IWebSchema> _webServiceFields;
 
         private readonly Dictionary<string, IXmlBasedMetadata> _assetCategoryMetadatas;
-        private readonly Dictionary<string, string> _categoryNames;
+        private Dictionary<string, string> _categoryNames;
 
         private static readonly ILog log = LogManager.GetLogger(typeof(MetadataService));
 
@@ -43,8 +43,7 @@ namespace myDataWebService.Engine.SelviLia
 
             _webServiceFields = webServiceSchemas;
 
-            // Category names are worked out once at construction, so they do not change when
-            // ReloadCache runs.
+            // Category names are worked out at construction and again when ReloadCache runs.
             _categoryNames = getCategoryNames();
         }
 
@@ -113,6 +112,7 @@ namespace myDataWebService.Engine.SelviLia
             // This replaces the dictionary cleared above with a new one built from the reloaded
             // categories.
             _webServiceFields = new WebSchema(fileHelper).CreateWebSchemaDictionary(categories, config, basePath);
+            _categoryNames = getCategoryNames();
         }
     }
 }

@@ -2,13 +2,16 @@ using System;
 using System.Data.Common;
 using System.Linq;
 using Cysalix.Data.Database.XPO;
+using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using MyData.Components.Services;
 using MyData.MyWork;
 using MyData.MyWork.Entity.XPO;
 using MyData.Util;
+using myDataWebService.Data;
 using myDataWebService.Engine;
 using myDataWebService.Services.ReaderService;
+using myDataWebService.Services.WriterService;
 using Xunit;
 
 namespace myDataWebService.Tests
@@ -54,6 +57,39 @@ namespace myDataWebService.Tests
             Assert.All(items, i => Assert.Equal(inspection.ID, i.InspectionID));
             Assert.Equal("deck cracked", item.FieldComments);
             Assert.Null(read.RetrieveInspectionItem(other.ID, "BR-8"));
+            XpoDefault.DataLayer = null;
+        }
+
+        /// <summary>
+        /// A field officer's bill of quantity for a work item is saved as the item's actual BOQ, and
+        /// a second one for the same item is refused.
+        /// </summary>
+        [Fact]
+        public void ABillOfQuantityIsSavedAsItsWorkItemsActualBOQOnce()
+        {
+            var service = new ServiceInstance("");
+            using (DbConnection connection = service.Database.CreateConnection())
+            {
+                connection.Open();
+                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
+            }
+            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            var unitOfWork = new UnitOfWork();
+            var workItem = new WorkItem(unitOfWork);
+            new BOQFinancialItem(unitOfWork) { Type = "Labour", Code = "L1" };
+            unitOfWork.CommitChanges();
+            var update = new SMPUpdateService(service.Metadata, new DatabaseReader(service.Metadata, service.Database));
+            var boq = new BillOfQuantityRecordContract { Description = "patching" };
+            boq.BOQItems.Add(new BillOfQuantityItemContract { Type = "Labour", Code = "L1", Quantity = 2 });
+
+            var first = update.UpdateBillOfQuantity(workItem.ID, boq);
+            var second = update.UpdateBillOfQuantity(workItem.ID, boq);
+
+            var saved = new UnitOfWork().FindObject<WorkItem>(CriteriaOperator.Parse("ID = ?", workItem.ID));
+            Assert.Equal(ResponseCodeContract.Success, first.ResponseCode);
+            Assert.Equal("patching", saved.ActualBOQ.Description);
+            Assert.Equal(2d, saved.ActualBOQ.BillOfQuantityItemEntries.Single().Quantity);
+            Assert.Equal(ResponseCodeContract.InvalidInput, second.ResponseCode);
             XpoDefault.DataLayer = null;
         }
     }

@@ -119,14 +119,13 @@ namespace myDataWebService.Services.WriterService
                     return new ResponseContract(ResponseCodeContract.InvalidInput, failedMessage);
                 }
 
-                // The new BOQ is never linked to the work item here, so workItem.ActualBOQ stays
-                // unset by this call.
                 var boq = new BillOfQuantity(unitOfWork)
                 {
                     BoqType = BillOfQuantityType.Actual,
                     GenerateDateTime = boqRecord.Date.HasValue ? boqRecord.Date.Value : DateTime.Now,
                     Description = boqRecord.Description
                 };
+                workItem.ActualBOQ = boq;
 
               
                 // A null BOQItems list throws here. An empty list commits a BOQ with no entries.

@@ -237,12 +237,12 @@ namespace MyData.GIS.ArcGISEngine
                             // Mappings store the dictionary value, while the grid shows the key.
                             if (assetCategoryMapping.AssetCategoryName.Equals(assetCategories.Value))
                             {
-                                mapped = true;
                                 DataRow mappingRow = _mappingsTable.NewRow();
                                 foreach (Layer layer in layers)
                                 {
                                     if (layer.LayerName.Equals(assetCategoryMapping.ArcGISLayer))
                                     {
+                                        mapped = true;
                                         mappingRow["AssetCategory"] = assetCategories.Key;
                                         mappingRow["Theme"] = layer;
                                         mappingRow["ThemeProperty"] = assetCategoryMapping.ArcGISAssetID;

@@ -126,6 +126,24 @@ namespace MyData.Tests
             }
         }
 
+        /// <summary>
+        /// A category whose stored mapping names a layer that no loaded theme holds keeps its (empty) row.
+        /// </summary>
+        [Fact]
+        public void ArcGisEngineConfigurationKeepsARowForACategoryMappedToALayerThatIsNotLoaded()
+        {
+            string shapefile = WriteRoadsShapefile();
+            ArcGISEngineProvider stored = GisDatabase.Provider<ArcGISEngineProvider, ArcGISProductInstance>(new ArcGISEnginePlugin(), (instance, uow) =>
+            {
+                instance.ThemeCollection.Add(new ThemeInfo(uow) { ThemeName = "Roads", LongPath = shapefile });
+                instance.AssetCategoryMappings.Add(new AssetCategoryMapping(uow) { AssetCategoryName = "Park", ArcGISLayer = "Parks", ArcGISAssetID = "PARK_ID" });
+            });
+            using (var presenter = new AssetCategoryMappingsPresenter(stored.DisplayName, new Dictionary<string, string> { { "Roads", "Road" }, { "Parks", "Park" } }, new ThemesCollection(), stored))
+            {
+                Assert.Equal(new[] { "Roads", "Parks" }, presenter.MappingsTable.Rows.Cast<DataRow>().Select(r => r["AssetCategory"]));
+            }
+        }
+
         [Fact]
         public void IntraMapsSelectsTheFirstAssetOnItsLayerAndLinksBackTheAssetPickedOnTheMap()
         {

@@ -655,7 +655,7 @@ namespace MyData.GIS.ArcGISEngine
                     logger.Error("Failed to start GPS feed. " + ex.Message);
                     return;
                 }
-                while (manager.RealTimeFeed.Status == esriGpsConnectionStatus.esriGpsConnectionStatusConnected)
+                if (manager.RealTimeFeed.Status == esriGpsConnectionStatus.esriGpsConnectionStatusConnected)
                 {
                     IPoint pos = manager.RealTimeFeed.CurrentPosition;
                 }

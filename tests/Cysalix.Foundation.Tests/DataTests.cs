@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data.Common;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using Cysalix.Data.ComboBox.Data;
 using Cysalix.Data.Database;
 using Cysalix.Data.Entity.Validation;
 using Cysalix.Data.Entity.Validation.VABValidators;
@@ -143,6 +146,33 @@ namespace Cysalix.Foundation.Tests
             contact.Retired = null;
             Assert.True(contact.IsValid);
             Assert.Equal(string.Empty, SupportValidationHelper.GetPropertyError(contact, "Name"));
+        }
+
+        [Fact]
+        public void ComboBoxItemCollection_TellsABoundListTheRowOfAnAddedEditedOrDeletedItem()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+            var database = new DatabaseService("Data Source=" + file) { ProviderType = "Mono.Data.Sqlite" };
+            using (DbConnection connection = database.CreateConnection())
+            using (DbCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "CREATE TABLE ComboBoxItems (parentFormName nvarchar(50), collectionName nvarchar(50), itemValue nvarchar(50));" +
+                                      "INSERT INTO ComboBoxItems VALUES ('Bridges', 'material', 'Concrete'), ('Bridges', 'material', 'Timber')";
+                command.ExecuteNonQuery();
+            }
+            ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
+            var items = ComboBoxItemCollectionManager.CollectionManager.GetItemsCollection(new ComboBoxCollectionIdentifier("Bridges", "material", true));
+            var changes = new List<string>();
+            ((IBindingList)items).ListChanged += (sender, e) => changes.Add(e.ListChangedType + " " + e.NewIndex);
+
+            items.AddItem("Steel");
+            items.EditItem("Concrete", "Stone");
+            items.DeleteItem("Timber");
+
+            // The list is sorted by value: Concrete, Steel, Timber; then Steel, Stone, Timber.
+            Assert.Equal(new[] { "ItemAdded 1", "ItemChanged 1", "ItemDeleted 2" }, changes);
+            File.Delete(file);
         }
     }
 }

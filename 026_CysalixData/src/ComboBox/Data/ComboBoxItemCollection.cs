@@ -517,8 +517,8 @@ namespace Cysalix.Data.ComboBox.Data
 
             if (listChanged != null)
             {
-                // The index comes from IList.IndexOf on the new item, passed through to the
-                // DataView.
+                // The index comes from IList.IndexOf, which finds the new item by its value in
+                // the view.
                 listChanged(this, new ListChangedEventArgs(ListChangedType.ItemAdded, ((IList)this).IndexOf(newItem)));
             }
         }
@@ -582,8 +582,10 @@ namespace Cysalix.Data.ComboBox.Data
         {
             try
             {
+                // Read before the delete, because the view leaves a deleted row out.
+                int index = ((IList)this).IndexOf(new ComboBoxRowItem(collectionIdentifier, value));
                 var newItem = innerDataSource.DeleteItem(collectionIdentifier, value);
-                OnItemDeleted(newItem);
+                OnItemDeleted(newItem, index);
             }
             catch (Exception)
             {
@@ -596,7 +598,8 @@ namespace Cysalix.Data.ComboBox.Data
         /// Event raised when an item is deleted. Triggers both the ComboBoxCollectionChange event and the list changed event
         /// </summary>
         /// <param name="newItem"></param>
-        protected virtual void OnItemDeleted(ComboBoxRowItem newItem)
+        /// <param name="index">The item's index in the view before it was deleted</param>
+        protected virtual void OnItemDeleted(ComboBoxRowItem newItem, int index)
         {
             if (CollectionChanged != null)
             {
@@ -605,7 +608,7 @@ namespace Cysalix.Data.ComboBox.Data
 
             if (listChanged != null)
             {
-                listChanged(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, ((IList)this).IndexOf(newItem)));
+                listChanged(this, new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
             }
         }
 

@@ -373,9 +373,8 @@ namespace MyData.BookingManagement {
           if (AssetLookup[assetCategory].ContainsKey(uniqueID)) {
             result = AssetLookup[assetCategory][uniqueID];
           } else {
-            // On a cache miss the lookup uses assetCategory as an identifier, while the cache is
-            // keyed by table name. Both give the same category only when the two strings agree.
-            var assetCategoryMetadata = _assetRegisterService.GetAssetCategoryByIdentifier(assetCategory);
+            // On a cache miss the category is found by its table name, the key of the cache.
+            var assetCategoryMetadata = System.Linq.Enumerable.First(_assetRegisterService.GetAllAssetCategories(), c => c.DataMetadata.TableName == assetCategory);
 
             var repository = new MyData.Data.DatabaseRepository(assetCategoryMetadata.DataMetadata, IDatabaseService);
             var table = repository.GetRows(new Cysalix.Data.Database.WherePackage(string.Format("{0} = {1}", "uniqueID", uniqueID)), null);

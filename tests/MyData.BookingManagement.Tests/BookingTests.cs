@@ -280,6 +280,26 @@ namespace MyData.BookingManagement.Tests
             }
         }
 
+        private class BridgeAssetsIndex : MyData.Components.Component.IAssetIndexParser
+        {
+            public IDictionary<string, MyData.Components.AssetRegister.Data.Metadata.IAssetCategoryMetadata> GenerateAssetDictionary()
+            {
+                return new Dictionary<string, MyData.Components.AssetRegister.Data.Metadata.IAssetCategoryMetadata> { { "BridgeAssets", Category.Bridges() } };
+            }
+        }
+
+        [Fact]
+        public void ABookingLoadsItsAssetOfACategoryNamedOtherThanItsTable()
+        {
+            using (var module = new BookingModule())
+            {
+                new BookingManager(module.Window, null, new MyData.Components.Services.AssetRegisterService(new BridgeAssetsIndex()), null, module.Database);
+                var booking = new Booking(new UnitOfWork());
+                booking.AssignAsset("Bridges", 2);
+                Assert.Equal("BR2", booking.AssetID);
+            }
+        }
+
         [Fact]
         public void SavedBookingsAreNumberedInTurn()
         {

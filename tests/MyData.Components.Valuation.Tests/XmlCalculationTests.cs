@@ -74,6 +74,28 @@ namespace MyData.Components.Valuation.Tests
             Assert.Null(calculator.Calculate(values("deckCondition", "Poor", "pierCondition", "Good")));
         }
 
+        /// <summary>The combination editor opened in the designer (no mapper set) loads.</summary>
+        [Fact]
+        public void TheCombinationEditorLoadsInTheDesigner()
+        {
+            using (var editor = new DesignedEditor { Site = new DesignerSite() })
+                editor.Load();
+        }
+
+        private class DesignedEditor : MyData.Components.Combinations.Views.EditMDCombination.EditMDCombinationUserControl
+        {
+            public void Load() { OnLoad(EventArgs.Empty); }
+        }
+
+        private class DesignerSite : System.ComponentModel.ISite
+        {
+            public System.ComponentModel.IComponent Component { get { return null; } }
+            public System.ComponentModel.IContainer Container { get { return null; } }
+            public bool DesignMode { get { return true; } }
+            public string Name { get; set; }
+            public object GetService(Type serviceType) { return null; }
+        }
+
         private static void state(ICombination combination, string deck, string pier, string result)
         {
             var state = combination.AddCombinationState();

@@ -60,10 +60,9 @@ namespace MyData.Components.Combinations.Views.EditMDCombination
             if (!UIHelper.IsDesignTime(this))
             {
                 presenter.OnViewReady();
+                // The mapper must be set before load; a null mapper here throws.
+                descriptionTB.Text = CombinationMapper.Description;
             }
-            // The mapper must be set before load; a null mapper here throws, including at design
-            // time.
-            descriptionTB.Text = CombinationMapper.Description;
         }
 
 

@@ -89,6 +89,8 @@ namespace MyData.Components.AssociatedAssets
             else
             {
                 wpfCircularGraphControl1 = new WpfCircularGraphControl();
+                wpfCircularGraphControl1.KeyDown += new KeyEventHandler(DeleteEdge);
+                elementHost1.Child = wpfCircularGraphControl1;
             }
         }
         /// <summary>

@@ -457,6 +457,21 @@ namespace MyData.Tests
             }
         }
 
+        [Fact]
+        public void EditorsAreBuiltForAnSpiFieldThatHasNoFieldControl()
+        {
+            IAssetRegisterService register;
+            Navigation(out register);
+            var bridges = register.GetAssetCategoryByIdentifier("Bridges");
+
+            // an SPI lookup (a control no builder draws) on a double column: its grid row gets the SPI popup
+            var xml = new System.Xml.XmlDocument();
+            xml.LoadXml("<component ref=\"openWDV\" control=\"SPILookUpEdit\" label=\"Opening WDV:\" />");
+            new MyData.Components.Component.FieldDecorators.ComponentNodeParser("Bridges", bridges).ParseNode(xml.DocumentElement);
+            var row = Assert.Single(FieldItemGuiHelper.GetAllEditorRows(bridges, bridges.DataMetadata.GetFieldItem("openWDV")));
+            Assert.IsType<MyData.Components.SPI.RepositoryItemSpiPopupEdit>(row.Properties.RowEdit);
+        }
+
         /// <summary>The product's own hash of a password, as the user administration stores it.</summary>
         private class Hasher : AccessControlManager
         {

@@ -130,8 +130,7 @@ namespace MyData.Components.Component
             }
             else if (fieldItem.FieldType == typeof(double))
             {
-                // An SPI field with no UI component gets no RowEdit, and the Name assignment below
-                // then depends on RowEdit being non-null.
+                // An SPI field with no UI component gets the SPI editor with no valuation pattern.
                 if (fieldItem.IsSpiField)
                 {
                     RepositoryItemSpiPopupEdit spiRepoItem = new RepositoryItemSpiPopupEdit();
@@ -141,8 +140,8 @@ namespace MyData.Components.Component
                         // DependRefName. The row may be null for nested fields.
                         string pattern = DataSetHelper.GetPropertyValue<string>(row, uiComponent.DependRefName);
                         spiRepoItem.ValuationPattern = pattern;
-                        editorRow.Properties.RowEdit = spiRepoItem;
                     }
+                    editorRow.Properties.RowEdit = spiRepoItem;
                 }
                 else
                 {

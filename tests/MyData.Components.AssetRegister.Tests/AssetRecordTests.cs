@@ -458,7 +458,7 @@ namespace MyData.Tests
         }
 
         [Fact]
-        public void EditorsAreBuiltForAnSpiFieldThatHasNoFieldControl()
+        public void EditorsAreBuiltForAnSpiFieldWithNoControlAndAComboboxWithNoField()
         {
             IAssetRegisterService register;
             Navigation(out register);
@@ -470,6 +470,10 @@ namespace MyData.Tests
             new MyData.Components.Component.FieldDecorators.ComponentNodeParser("Bridges", bridges).ParseNode(xml.DocumentElement);
             var row = Assert.Single(FieldItemGuiHelper.GetAllEditorRows(bridges, bridges.DataMetadata.GetFieldItem("openWDV")));
             Assert.IsType<MyData.Components.SPI.RepositoryItemSpiPopupEdit>(row.Properties.RowEdit);
+
+            // a combobox of the form alone, naming no column of the table
+            var combo = new MDComboBoxGuiControl().BuildComponent(new GuiComponent("mdCombobox") { RefName = "sketch", Metadata = bridges }, null, null);
+            Assert.Equal("sketch", combo.Name);
         }
 
         /// <summary>The product's own hash of a password, as the user administration stores it.</summary>

@@ -89,15 +89,16 @@ namespace MyData.Components.Component.GuiComponents
         }
 
         /// <summary>
-        /// Field is dereferenced without a check, so the field named by RefName must exist in the
-        /// data metadata here.
+        /// The short description is taken from the field named by RefName only when the data
+        /// metadata knows that field.
         /// </summary>
         protected override void DecorateDefaults(IGuiComponent component, T control)
         {
             // Refresh is turned off before the default collection identifier is set.
             control.Properties.AllowRefresh = false;
             IFieldItem field = component.Metadata.DataMetadata.GetFieldItem(component.RefName);
-            control.Properties.ShortDescription = field.Description;
+            if (field != null)
+                control.Properties.ShortDescription = field.Description;
             control.SetDefaultCollectionIdentifier(component.Metadata.Identifier);
         }
     }

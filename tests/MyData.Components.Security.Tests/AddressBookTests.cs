@@ -1,7 +1,11 @@
 using System.Linq;
 using System.Windows.Forms;
+using Cysalix.Data.ComboBox.Data;
 using MyData.Components.Contact;
 using MyData.Components.Contact.Contractor;
+using MyData.Components.Security;
+using MyData.Tests.Shared;
+using MyData.Util;
 using Xunit;
 
 namespace MyData.Components.Tests
@@ -37,6 +41,44 @@ namespace MyData.Components.Tests
 
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
                 Assert.Equal(carol.EntryID, dialog.SelectedContactRecord.EntryID);
+            }
+        }
+
+        /// <summary>The product's own hash of a password, as the user administration stores it.</summary>
+        private class Hasher : AccessControlManager
+        {
+            public Hasher() : base(null) { }
+            public string Hash(string username, string password) { return GenerateHash(username, password); }
+        }
+
+        [Fact]
+        public void TheContactViewerWithoutARecordOpensForASignedInUserAndClosesWithoutASave()
+        {
+            var database = AccessControlTests.Database(
+                ShippedSchema.Table("ComboBoxItems"),
+                ShippedSchema.Table("Users"), ShippedSchema.Table("Roles"), ShippedSchema.Table("UserRole"), ShippedSchema.Table("Permission"),
+                "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
+                string.Format("INSERT INTO Users VALUES ('admin', '{0}', 'Administrator', NULL)", new Hasher().Hash("admin", "secret")),
+                "INSERT INTO UserRole VALUES ('admin', 'admin')");
+            ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
+            var access = new AccessControlManager(database);
+            access.Refresh();
+            Assert.True(access.AuthenticateUser("admin", "secret"));
+            AppToolKit.GetInstance().UnregisterComponent("MyData.Component.AccessControl");
+            AppToolKit.GetInstance().RegisterComponent("MyData.Component.AccessControl", access);
+            try
+            {
+                using (var viewer = new ContactViewer(null))
+                {
+                    viewer.Show();
+                    Application.DoEvents();
+                    ((DevExpress.XtraEditors.SimpleButton)viewer.Controls.Find("buttonOK", true).Single()).PerformClick();
+                    Assert.Equal(DialogResult.None, viewer.DialogResult);
+                }
+            }
+            finally
+            {
+                AppToolKit.GetInstance().UnregisterComponent("MyData.Component.AccessControl");
             }
         }
     }

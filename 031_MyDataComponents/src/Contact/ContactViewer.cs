@@ -136,12 +136,12 @@ namespace MyData.Components.Contact
 
             if (accessControlManager != null && accessControlManager.CurrentUser != null)
             {
-                // Create rights are needed for a new record and Write rights for an existing one.
-                // Without an access control manager or a signed-in user, OK stays disabled, so the
-                // dialog can only be cancelled.
+                // Create rights are needed for a new record and Write rights for an existing one
+                // or for none. Without an access control manager or a signed-in user, OK stays
+                // disabled, so the dialog can only be cancelled.
                 this.buttonOK.Enabled = accessControlManager.CurrentUser.CheckPermission("System", 
                     ContactManager.ContactDescriptor.Identifier,
-                    this.record.isNew ? AccessRight.Add : AccessRight.Write);
+                    this.record != null && this.record.isNew ? AccessRight.Add : AccessRight.Write);
             }
             
 

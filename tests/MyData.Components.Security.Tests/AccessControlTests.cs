@@ -33,7 +33,7 @@ namespace MyData.Components.Tests
         }
 
         /// <summary>The product's own hash of a password, as the admin utility's manager stores it.</summary>
-        private class Hasher : AccessControlManager
+        internal class Hasher : AccessControlManager
         {
             public Hasher() : base(null) { }
             public string Hash(string username, string password) { return GenerateHash(username, password); }
@@ -55,7 +55,7 @@ namespace MyData.Components.Tests
                 "INSERT INTO Users VALUES ('dom', '', 'Windows user', NULL)");
         }
 
-        private static AccessControlManager Manager(IDatabaseService database = null)
+        internal static AccessControlManager Manager(IDatabaseService database = null)
         {
             var manager = new AccessControlManager(database ?? UsersDatabase());
             manager.Refresh();

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Cysalix.Data.ComboBox.Data;
 using MyData.Components.Contact;
 using MyData.Components.Contact.Contractor;
-using MyData.Components.Security;
 using MyData.Tests.Shared;
 using MyData.Util;
 using Xunit;
@@ -44,13 +43,6 @@ namespace MyData.Components.Tests
             }
         }
 
-        /// <summary>The product's own hash of a password, as the user administration stores it.</summary>
-        private class Hasher : AccessControlManager
-        {
-            public Hasher() : base(null) { }
-            public string Hash(string username, string password) { return GenerateHash(username, password); }
-        }
-
         [Fact]
         public void TheContactViewerWithoutARecordOpensForASignedInUserAndClosesWithoutASave()
         {
@@ -58,11 +50,10 @@ namespace MyData.Components.Tests
                 ShippedSchema.Table("ComboBoxItems"),
                 ShippedSchema.Table("Users"), ShippedSchema.Table("Roles"), ShippedSchema.Table("UserRole"), ShippedSchema.Table("Permission"),
                 "INSERT INTO Roles VALUES ('admin', 'System Administrator', 0)",
-                string.Format("INSERT INTO Users VALUES ('admin', '{0}', 'Administrator', NULL)", new Hasher().Hash("admin", "secret")),
+                string.Format("INSERT INTO Users VALUES ('admin', '{0}', 'Administrator', NULL)", new AccessControlTests.Hasher().Hash("admin", "secret")),
                 "INSERT INTO UserRole VALUES ('admin', 'admin')");
             ComboBoxItemCollectionManager.CollectionManager = new ComboBoxItemCollectionManager(database);
-            var access = new AccessControlManager(database);
-            access.Refresh();
+            var access = AccessControlTests.Manager(database);
             Assert.True(access.AuthenticateUser("admin", "secret"));
             AppToolKit.GetInstance().UnregisterComponent("MyData.Component.AccessControl");
             AppToolKit.GetInstance().RegisterComponent("MyData.Component.AccessControl", access);

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using Cysalix.Data.Database;
@@ -26,6 +27,17 @@ namespace myDataWebService.Tests
             Assert.Equal("([Asset Name] LIKE @AssetName0) AND ([Length] >= @Length1) AND ([Suburb] IS NULL) AND ([Owner]]] <> @Owner3)", where.Clause);
             Assert.Equal(new[] { "@AssetName0=%Bridge%", "@Length1=10", "@Owner3=Council" },
                 where.ParameterValues.Select(p => p.Key + "=" + p.Value).ToArray());
+        }
+
+        /// <summary>Records read by internal id (RetrieveMultiple): an empty id list reads none of the category's records.</summary>
+        [Fact]
+        public void AnEmptyListOfInternalIdsReadsNoRecord()
+        {
+            var service = new ServiceInstance("");
+            var reader = new DatabaseReader(service.Metadata, service.Database);
+
+            Assert.Equal(new[] { "BR-7" }, reader.GetRecords("Bridges", new[] { 7 }).Rows.Cast<DataRow>().Select(row => row["assetID"]));
+            Assert.Empty(reader.GetRecords("Bridges", new int[0]).Rows);
         }
     }
 }

@@ -161,7 +161,7 @@ namespace myDataWebService.Engine.SelviLia.Metadata
         {
             var myDataRepository = new MyData.Data.DatabaseRepository(_assetCategoryMetaData.DataMetadata, databaseService);
 
-            // An empty id list gives "1=1 ", which matches and returns every record, not none.
+            // An empty id list gives "1=0 ", which matches no record, so none is returned.
             var whereClause = createWhereClause(internalIds);
 
             var queryPackage = new WherePackage(whereClause);
@@ -227,7 +227,7 @@ namespace myDataWebService.Engine.SelviLia.Metadata
             if (!internalIds.Any())
             {
                 log.Debug("There are no internal id.");
-                return "1=1 ";
+                return "1=0 ";
             }
 
             log.Debug("Building list records to fetch based on internal id.");

@@ -19,6 +19,7 @@ using DevExpress.XtraEditors;
 using MyData.Admin;
 using MyData.Admin.AutoPatches;
 using MyData.Admin.InstallProgress;
+using MyData.Admin.Patch;
 using MyData.Core;
 using MyData.Core.IssueReporter;
 using MyData.Core.Preferences.View;
@@ -408,6 +409,29 @@ namespace MyData.Tests
             var unwritable = new TestAndCreateSharedDirectoryProgressItem("/proc");
             unwritable.Action();
             Assert.Equal(ItemStatus.Failed, unwritable.DomainModel.Status);
+        }
+
+        /// <summary>
+        /// The SQL patch dialog generated twice: first for folders that differ by a table, then for
+        /// two folders alike. The second finds nothing, so OK gives no command.
+        /// </summary>
+        [Fact]
+        public void ASecondGenerateThatFindsNoDifferencesLeavesNoCommands()
+        {
+            string original = Folder();
+            File.WriteAllText(Path.Combine(original, "Old.xml"), "<table name=\"Old\"/>");
+            using (var dialog = new SqlPatchDialog())
+            {
+                dialog.Show();
+                Get<TextEdit>(dialog, "textBoxOriginal").Text = original;
+                Get<TextEdit>(dialog, "textBoxTarget").Text = Folder();
+                Get<SimpleButton>(dialog, "buttonGenerate").PerformClick();
+                Assert.Equal(new[] { "DROP TABLE [Old]" }, dialog.CheckedCommands);
+
+                Get<TextEdit>(dialog, "textBoxOriginal").Text = Folder();
+                Get<SimpleButton>(dialog, "buttonGenerate").PerformClick();
+                Assert.Empty(dialog.CheckedCommands);
+            }
         }
 
         [Fact]

@@ -125,9 +125,8 @@ namespace MyData.Admin.Patch
 
         private void FillResult(ConnectionMethod method)
         {
-            // Nothing is shown before the first Generate, and an empty result leaves the list as
-            // it was.
-            if (compareResults == null || compareResults.Length == 0) return;
+            // Nothing is shown before the first Generate, and an empty result empties the list.
+            if (compareResults == null) return;
 
             listViewResult.Items.Clear();
             foreach (CompareResult compareResult in compareResults)

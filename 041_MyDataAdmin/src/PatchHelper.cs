@@ -669,9 +669,10 @@ END";
         /// Copies existing rules and raws from every form matching sourceTable and every collection
         /// matching sourceCollection (both compared with LIKE, so % matches all) into
         /// destinationTable as new rules. 'Left' and 'Right' are removed from the collection name:
-        /// 'CostLeftMDCB' becomes 'CostMDCB'.
+        /// 'CostLeftMDCB' becomes 'CostMDCB'. Without destinationCollection each rule keeps its own
+        /// collection name.
         /// </summary>
-        public static bool MigrateScaling(IList<string> sqlQueryCommand, string sourceTable, string destinationTable, string sourceCollection = "%", string destinationCollection = "sr.collectionName")
+        public static bool MigrateScaling(IList<string> sqlQueryCommand, string sourceTable, string destinationTable, string sourceCollection = "%", string destinationCollection = null)
         {
             //drop temp table
             sqlQueryCommand.Add(DROP_SCALING_TEMP_TABLE);
@@ -684,8 +685,8 @@ END";
                     indexValue,
                     rawValue
                     INTO [dbo].[scalingTemp]
-                    FROM (SELECT DISTINCT TOP (100) PERCENT  REPLACE(REPLACE('{0}', 'Left', ''), 'Right', '') AS collectionName, ",
-                destinationCollection));
+                    FROM (SELECT DISTINCT TOP (100) PERCENT  REPLACE(REPLACE({0}, 'Left', ''), 'Right', '') AS collectionName, ",
+                destinationCollection == null ? "sr.collectionName" : string.Format("'{0}'", destinationCollection)));
             stringBuilder.AppendLine(string.Format("'{0}' as parentFormName,", destinationTable));
             stringBuilder.AppendLine(@"sr.indexValue, 
 	                    srw.rawValue

@@ -195,10 +195,13 @@ namespace MyData.Admin
         #region Private Methods
 
         /// <summary>
-        /// Resets the key lists on every call so one instance can install several tables in turn.
+        /// Resets the key lists and flags on every call so one instance can install several tables
+        /// in turn.
         /// </summary>
         internal void BeginParsing(DataTable table)
         {
+            isNewTable = false;
+            requireUpdateOnPK = false;
             // Set parsing pks and UKs
             primaryKeys = new List<string>(2);
 

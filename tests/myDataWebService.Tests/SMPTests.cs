@@ -92,5 +92,38 @@ namespace myDataWebService.Tests
             Assert.Equal(ResponseCodeContract.InvalidInput, second.ResponseCode);
             XpoDefault.DataLayer = null;
         }
+
+        /// <summary>
+        /// A field officer sends back both asset rows of one inspection (bridges BR-7 and BR-8) with
+        /// their actual costs: each row is saved and answered.
+        /// </summary>
+        [Fact]
+        public void EachAssetRowOfOneInspectionInABatchIsUpdated()
+        {
+            var service = new ServiceInstance("INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Bridge')");
+            using (DbConnection connection = service.Database.CreateConnection())
+            {
+                connection.Open();
+                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
+            }
+            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            var unitOfWork = new UnitOfWork();
+            var inspection = new Inspection(unitOfWork) { AssetCategory = "Bridges", InspectionName = "Annual" };
+            new InspectionsAssets(unitOfWork, inspection, new WorkManagementAsset(unitOfWork, "Bridges", 7));
+            new InspectionsAssets(unitOfWork, inspection, new WorkManagementAsset(unitOfWork, "Bridges", 8));
+            unitOfWork.CommitChanges();
+            var update = new SMPUpdateService(service.Metadata, new DatabaseReader(service.Metadata, service.Database));
+
+            var responses = update.Update(new[]
+            {
+                new InspectionItemContract { InspectionID = inspection.ID, AssetCategory = "Bridges", AssetID = "BR-7", ActualCost = 70 },
+                new InspectionItemContract { InspectionID = inspection.ID, AssetCategory = "Bridges", AssetID = "BR-8", ActualCost = 80 }
+            }, SMPUpdateService.UpdateType.Actual);
+
+            var saved = new UnitOfWork().GetObjectByKey<Inspection>(inspection.Oid);
+            Assert.Equal(new[] { "Success", "Success" }, responses.Select(r => r.ResponseCode.ToString()));
+            Assert.Equal(new double?[] { 70, 80 }, saved.Assets.Select(a => a.ActualCost).OrderBy(c => c));
+            XpoDefault.DataLayer = null;
+        }
     }
 }

@@ -429,14 +429,12 @@ namespace myDataWebService.Services.WriterService
                             dbInspection = assets.Inspections;
                         else
                         {
-                            // A second row of the inspection already being processed is skipped
-                            // entirely. Only the first row per inspection is updated in a batch.
-                            if (dbInspection.Oid == assets.Inspections.Oid)
-                                continue;
-
-                            // The inspection changed, so the previous one is finished. Recompute
+                            // A second row of the inspection already being processed is updated
+                            // like the first, through this unit of work's copy of the inspection.
+                            // When the inspection changed, the previous one is finished. Recompute
                             // its close time before moving on.
-                            UpdateInspectionCloseDate(dbInspection, responses);
+                            if (dbInspection.Oid != assets.Inspections.Oid)
+                                UpdateInspectionCloseDate(dbInspection, responses);
                             dbInspection = assets.Inspections;
                         }
 

@@ -13,6 +13,8 @@ using MyData.Components.AssetDisposal;
 using MyData.Components.AssetRegister;
 using MyData.Components.AssetRegister.Archive;
 using MyData.Components.AssociatedAssets.Helper;
+using MyData.Components.Contact;
+using MyData.Components.Contact.Contractor;
 using MyData.Components.Financials;
 using MyData.Components.Reporting.SSAS.AFR;
 using MyData.Components.Services.SSASReporting.Interfaces;
@@ -21,6 +23,7 @@ using MyData.Components.FieldTracker.Report;
 using MyData.Components.ValuationPeriod;
 using MyData.Core.CoreReporting;
 using MyData.Core.CoreReporting.Calculator_Helpers;
+using MyData.Core.CoreReporting.Data;
 using MyData.Core.CoreReporting.Generators;
 using MyData.Core.CoreReporting.DataValidation;
 using MyData.Core.CoreReporting.InventoryReport.Generators;
@@ -226,6 +229,51 @@ namespace MyData.Core.Tests
 
             Assert.Equal(new[] { "BR1 North 12", "BR1 South 12", "BR2 East 24" },
                 shown.Select(span => span.AssetID + " " + span.FieldValue + " " + span.TotalHours));
+        }
+
+        /// <summary>
+        /// The Risk Register and the Capital Works Register with the zone North chosen: BR1, in
+        /// North, is listed with its risk and its treatment; BR2, in South, is not.
+        /// </summary>
+        [Fact]
+        public void RiskAndTreatmentRegistersListOnlyTheAssetsOfTheChosenZone()
+        {
+            foreach (string list in new[] { "Risks", "Treatments" })
+            {
+                var metadata = new MyData.Components.Metadata();
+                var data = (DataMetadata)metadata.DataMetadata;
+                data.TableName = list;
+                data.AddField(new FieldItem("uniqueID", typeof(int), isPrimary: true));
+                data.AddField(new FieldItem("parentName", typeof(string), fieldSize: 50));
+                data.AddField(new FieldItem("parentID", typeof(int)));
+                data.AddField(new FieldItem("name", typeof(string), fieldSize: 50));
+                bridges.AddMDListMetadata(metadata);
+                Register.Execute(database, "CREATE TABLE " + list + " (uniqueID INT, parentName TEXT, parentID INT, name TEXT)",
+                    "INSERT INTO " + list + " VALUES (1, 'Bridge', 1, 'one'), (2, 'Bridge', 2, 'two')");
+            }
+            Register.Execute(database, "UPDATE Bridge SET zone = 'North' WHERE uniqueID = 1", "UPDATE Bridge SET zone = 'South' WHERE uniqueID = 2");
+            MyDataContactLocator.Instance = new MyDataContactManager(new MydataContactXpoManager(new ContractorService()));
+            var north = new ZoneFilter { SelectedZone = new[] { "North" } };
+
+            using (var risks = new RiskRegisterReportDataSet())
+            using (var treatments = new TreatmentReportDataSet())
+            {
+                new RiskReportGenerator(new[] { bridges }, database, null).GenerateRiskReport(bridges, risks, north, new DateTime(2024, 3, 31));
+                new TreatmentReportGenerator(new[] { bridges }, database, null).GenerateTreatmentReport(bridges, treatments, north, new DateTime(2024, 3, 31));
+
+                Assert.Equal(new[] { "BR1" }, risks.RiskDetail.Select(risk => risk.AssetId));
+                Assert.Equal(new[] { "BR1" }, treatments.Treatments.Select(treatment => treatment.AssetID));
+            }
+        }
+
+        private class ZoneFilter : IReportFilter
+        {
+            public DateTime? SelectedArchiveDate { get; set; }
+            public DateTime? SelectedEndDate { get; set; }
+            public DateTime? SelectedStartDate { get; set; }
+            public string[] SelectedZone { get; set; }
+            public string SelectedHierarchy { get; set; }
+            public string[] SelectedFinancialClasses { get; set; }
         }
 
         public static IEnumerable<object[]> Handlers()

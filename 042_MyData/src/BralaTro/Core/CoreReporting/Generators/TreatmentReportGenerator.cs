@@ -27,7 +27,8 @@ namespace MyData.Core.CoreReporting.Generators
 {
     /// <summary>
     /// Generates the capital works register for each asset category: one output row per treatment
-    /// on an asset whose invisible flag is 0, optionally limited to a treatment date range.
+    /// on an asset whose invisible flag is 0, optionally limited to a treatment date range and to
+    /// the selected zones.
     /// </summary>
     public class TreatmentReportGenerator : IAssetReportGenerator
     {
@@ -138,8 +139,19 @@ namespace MyData.Core.CoreReporting.Generators
                                     _databaseService))
                                 {
                                     // Only assets whose invisible flag is 0 are loaded, so
-                                    // treatments on hidden assets never reach the report.
-                                    var query2 = new WherePackage(string.Format("[invisible] = {0}", 0));
+                                    // treatments on hidden assets never reach the report;
+                                    // selected zones limit the assets to those zones.
+                                    string assetClause = string.Format("[invisible] = {0}", 0);
+                                    var zoneParameters = new Dictionary<string, object>();
+                                    if (filter.SelectedZone != null && filter.SelectedZone.Length > 0)
+                                    {
+                                        assetClause += " AND " + GenerateZoneFiltering(assetCategory.DataMetadata.TableName, filter.SelectedZone);
+                                        for (int i = 0; i < filter.SelectedZone.Length; i++)
+                                        {
+                                            zoneParameters.Add("@zone" + i, (object)filter.SelectedZone[i] ?? string.Empty);
+                                        }
+                                    }
+                                    var query2 = new WherePackage(assetClause, zoneParameters);
                                     assetHelper.FillDataTable(query2);
 
                                     // Asset-level values are read once per asset and then copied
@@ -285,9 +297,8 @@ namespace MyData.Core.CoreReporting.Generators
         }
 
         /// <summary>
-        /// Builds a parenthesised OR list of zone equality tests, for example " (t.[zone] = 'A' OR
-        /// t.[zone] = 'B') ". A null entry becomes an empty string, and single quotes are doubled
-        /// to keep each value inside its literal.
+        /// Builds a parenthesised OR list of zone equality tests, for example " (t.[zone] = @zone0 OR
+        /// t.[zone] = @zone1) ", whose values the caller binds as parameters @zone0, @zone1 and so on.
         /// </summary>
         protected string GenerateZoneFiltering(string tableName, string[] zoneFilters)
         {
@@ -310,7 +321,7 @@ namespace MyData.Core.CoreReporting.Generators
             for (int i = 0; i < zoneFilters.Length; i++)
             {
                 queryStr.Append(tableName);
-                queryStr.Append(".[").Append("zone").Append("] = '").Append((zoneFilters[i] ?? string.Empty).Replace("'", "''")).Append("' ");
+                queryStr.Append(".[").Append("zone").Append("] = @zone").Append(i).Append(" ");
 
                 // OR goes between the terms only, never after the last one.
                 if (i != zoneFilters.Length - 1)

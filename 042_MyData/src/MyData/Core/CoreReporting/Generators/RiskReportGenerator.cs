@@ -102,8 +102,19 @@ namespace MyData.Core.CoreReporting.Generators
                         using (var assetHlpr = new CysalixDataTableHelper(assetTable, new DataColumnSelectorDelegate(DataMetadata.IsPersistantColumn), _databaseService))
                         {
                             // Assets flagged invisible are left out, so their risks never reach
-                            // the report even though they were loaded.
-                            var assetWhere = new WherePackage("[invisible] = 0");
+                            // the report even though they were loaded; selected zones limit the
+                            // assets to those zones.
+                            string assetClause = "[invisible] = 0";
+                            var zoneParameters = new Dictionary<string, object>();
+                            if (filter != null && filter.SelectedZone != null && filter.SelectedZone.Length > 0)
+                            {
+                                assetClause += " AND " + GenerateZoneFiltering(assetCategory.DataMetadata.TableName, filter.SelectedZone);
+                                for (int i = 0; i < filter.SelectedZone.Length; i++)
+                                {
+                                    zoneParameters.Add("@zone" + i, (object)filter.SelectedZone[i] ?? string.Empty);
+                                }
+                            }
+                            var assetWhere = new WherePackage(assetClause, zoneParameters);
                             assetHlpr.FillDataTable(assetWhere);
 
                             foreach (DataRow assetRow in assetTable.Rows)
@@ -214,7 +225,7 @@ namespace MyData.Core.CoreReporting.Generators
             for (int i = 0; i < zoneFilters.Length; ++i)
             {
                 where.Append(tableName);
-                where.Append(".[").Append("zone").Append("] = '").Append((zoneFilters[i] ?? string.Empty).Replace("'", "''")).Append("' ");
+                where.Append(".[").Append("zone").Append("] = @zone").Append(i).Append(" ");
                 if (i != zoneFilters.Length - 1)
                 {
                     where.Append("OR ");

@@ -1315,8 +1315,9 @@ namespace MyData.GIS.ArcGISEngine
             }
             MapControl.LayersControlContainer.SetBuddy(MapControl.MapControl);
             MapControl.selectionChangedEvent += new EventHandler(MapControlSelectionChangedEvent);
-            // HookEvents adds selection-changed again, so the handler is attached twice after this
-            // method unless it is unhooked first.
+            // Unhook before hook, so each handler is attached once however often the map is
+            // initialised again, as on refresh.
+            UnHookEvents();
             HookEvents();
         }
 

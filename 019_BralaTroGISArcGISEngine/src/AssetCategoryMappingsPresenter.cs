@@ -504,8 +504,9 @@ namespace MyData.GIS.ArcGISEngine
                         if (themeInfo == null)
                         {
                             productInstance.ThemeCollection.Add(persistentTheme);
-                            uow.CommitChanges();
                         }
+
+                        uow.CommitChanges();
                     }
                     else
                     {
@@ -527,8 +528,9 @@ namespace MyData.GIS.ArcGISEngine
                         if (themeInfo == null)
                         {
                             productInstance.ThemeCollection.Add(persistentTheme);
-                            uow.CommitChanges();
                         }
+
+                        uow.CommitChanges();
                     }
                 }
             }

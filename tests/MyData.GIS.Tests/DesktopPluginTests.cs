@@ -150,6 +150,27 @@ namespace MyData.Tests
         }
 
         /// <summary>
+        /// Save keeps what was changed on a theme the instance already shows.
+        /// </summary>
+        [Fact]
+        public void ArcGisEngineConfigurationSavesTheChangesToAThemeTheInstanceAlreadyShows()
+        {
+            ArcGISEngineProvider stored = ArcGisProvider(WriteRoadsShapefile());
+            using (var controller = new ConfigurationController(stored.DisplayName, new Dictionary<string, string> { { "Roads", "Road" } }, stored, new MessageBoxDialogService()))
+            {
+                DetachedThemeInfo roads = Assert.Single(controller.AssetCategoryMappingsPresenter.LocalThemesCollection);
+                roads.Enabled = false;
+                roads.IsSelectable = true;
+                Assert.True(controller.Save());
+            }
+            using (UnitOfWork uow = GisDatabase.Open())
+            {
+                ThemeInfo roads = Assert.Single(uow.GetObjectByKey<ArcGISProductInstance>(stored.InstanceID).ThemeCollection);
+                Assert.Equal(new[] { false, true }, new[] { roads.Enabled, roads.IsSelectable });
+            }
+        }
+
+        /// <summary>
         /// A category whose stored mapping names a layer that no loaded theme holds keeps its (empty) row.
         /// </summary>
         [Fact]

@@ -64,8 +64,6 @@ namespace MyData.GIS.ArcGISEngine
         /// </summary>
         private void btnExport_Click(object sender, EventArgs e)
         {
-            var lngOutputResolution = Int64.Parse(textEditOutputResolution.Text);
-            var lngResampleRatio = Int64.Parse(textEditResampleRatio.Text);
             var strFile = textEditFolderPath.Text;
             var strShortFile = Path.GetExtension(strFile);
             var blnClipToGraphicsExtents = false;
@@ -73,6 +71,8 @@ namespace MyData.GIS.ArcGISEngine
 
             try
             {
+                var lngOutputResolution = Int64.Parse(textEditOutputResolution.Text);
+                var lngResampleRatio = Int64.Parse(textEditResampleRatio.Text);
                 // Close is reached only when the export returns without throwing. On a failure the
                 // dialog stays open so the user can correct the path or settings.
                 ExportActiveViewParameterized(lngOutputResolution, lngResampleRatio, strShortFile, Path.GetDirectoryName(strFile), blnClipToGraphicsExtents, Path.GetFileNameWithoutExtension(strFile));
@@ -271,7 +271,7 @@ namespace MyData.GIS.ArcGISEngine
             }
             catch (FormatException)
             {
-                return;
+                e.Cancel = true;
             }
         }
 

@@ -171,6 +171,29 @@ namespace MyData.Tests
         }
 
         /// <summary>
+        /// A resample ratio that is no number does not pass the dialog's validation; an output
+        /// resolution that is no number fails the export with a message and the dialog stays open.
+        /// </summary>
+        [Fact]
+        public void ArcGisEngineExportMapRefusesARatioOrResolutionThatIsNoNumber()
+        {
+            using (var dialog = new ExportMapDialog())
+            {
+                dialog.Show();
+                ConfigurationAndLoaderTests.ControlsOf<TextEdit>(dialog).Single(t => t.Name == "textEditResampleRatio").Text = "two";
+
+                Assert.False(dialog.ValidateChildren());
+
+                ConfigurationAndLoaderTests.ControlsOf<TextEdit>(dialog).Single(t => t.Name == "textEditResampleRatio").Text = "1";
+                ConfigurationAndLoaderTests.ControlsOf<TextEdit>(dialog).Single(t => t.Name == "textEditOutputResolution").Text = "high";
+                var shown = MessageBoxes.Capture(() => ConfigurationAndLoaderTests.ControlsOf<SimpleButton>(dialog).Single(b => b.Name == "btnExport").PerformClick());
+
+                Assert.StartsWith("Failed to export map.", Assert.Single(shown).Value);
+                Assert.True(dialog.Visible);
+            }
+        }
+
+        /// <summary>
         /// A category whose stored mapping names a layer that no loaded theme holds keeps its (empty) row.
         /// </summary>
         [Fact]

@@ -1314,9 +1314,10 @@ namespace MyData.GIS.ArcGISEngine
                 LocalThemeCollection.Remove(info);
             }
             MapControl.LayersControlContainer.SetBuddy(MapControl.MapControl);
+            // Unhook before each hook, so each handler is attached once however often the map is
+            // initialised again, as on refresh (HookEvents adds selection-changed a second time).
+            UnHookEvents();
             MapControl.selectionChangedEvent += new EventHandler(MapControlSelectionChangedEvent);
-            // Unhook before hook, so each handler is attached once however often the map is
-            // initialised again, as on refresh.
             UnHookEvents();
             HookEvents();
         }

@@ -51,6 +51,32 @@ namespace MyData.MyWork.Tests
         }
     
         [Fact]
+        public void PlannedAndUnplannedWaterSupplyInterruptionsCountOnlyTheDefectTypesMappedToThem()
+        {
+            using (WorkManagement.Start())
+            {
+                var unitOfWork = new UnitOfWork();
+                foreach (string defect in new[] { "Main break", "Valve renewal" })
+                {
+                    var item = CompletedItem(unitOfWork, defect, new DateTime(2025, 8, 10));
+                    item.ServiceInterruptionEnd = item.CompleteDate;
+                }
+                unitOfWork.CommitChanges();
+
+                var mappings = new ReportMappingCollection();
+                mappings.AddMapping(WaterSupplyDefectTypeMappingInfo.MAPPING_GROUP, new ReportMapping("Planned", "Valve renewal"));
+                mappings.AddMapping(WaterSupplyDefectTypeMappingInfo.MAPPING_GROUP, new ReportMapping("Unplanned", "Main break"));
+
+                Func<MonthlyPerformanceIndicatorValue, string> defects = v => string.Join(",", v.Details.Cast<WorkItem>().Select(w => w.DefectItem.DefectName));
+                Assert.Equal(new[] { "Planned:Valve renewal", "Unplanned:Main break" },
+                    new WaterSupplyInterruptionNoIndicator(mappings).Calculate(2026, 2, 2).Select(v => v.Split + ":" + defects(v)));
+                Assert.Equal(new[] { "Planned:Valve renewal", "Unplanned:Main break" },
+                    new WaterSupplyInterruptionXHoursIndicator(mappings).Calculate(2026, 2, 2)
+                        .Where(v => v.IndicatorName.Contains(" 3 hours")).Select(v => v.Split + ":" + defects(v)));
+            }
+        }
+
+        [Fact]
         public void SewerSpillsCountTheirCustomersWithoutABlockageMapping()
         {
             using (WorkManagement.Start())

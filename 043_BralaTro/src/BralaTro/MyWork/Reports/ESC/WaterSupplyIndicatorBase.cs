@@ -43,8 +43,7 @@ namespace MyData.MyWork.Reports.ESC
 
             IEnumerable<IMonth> months = MonthlyReportDateHelper.GetMonths(postingYear, startPeriod, endPeriod);
             
-            // Planned and Unplanned use the same defect type criteria; only the split label
-            // differs, so both yield identical figures unless a subclass filters further.
+            // Planned and Unplanned each count only the defect types mapped to that split.
             result.AddRange(Calculate(defectTypeMappingInfo, months, "Planned"));
             result.AddRange(Calculate(defectTypeMappingInfo, months, "Unplanned"));
                                                   
@@ -56,8 +55,8 @@ namespace MyData.MyWork.Reports.ESC
         {
             List<MonthlyPerformanceIndicatorValue> result = new List<MonthlyPerformanceIndicatorValue>();
 
-            // Null when no defect type mapping is configured; every month then reports 0.
-            CriteriaOperator defectTypeOperator = ReportHelper.GetCriteriaOperator(mappingCollection, mappingInfo);
+            // Null when no defect type is mapped to this split; every month then reports 0.
+            CriteriaOperator defectTypeOperator = ReportHelper.GetCriteriaOperator(mappingCollection, mappingInfo, splitName);
 
             foreach (IMonth month in months)
             {

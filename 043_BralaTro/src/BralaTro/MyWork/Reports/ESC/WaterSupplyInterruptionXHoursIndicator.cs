@@ -47,9 +47,9 @@ namespace MyData.MyWork.Reports.ESC
         {
             List<MonthlyPerformanceIndicatorValue> result = new List<MonthlyPerformanceIndicatorValue>();
 
-            // Rebuilt on every call, i.e. once per threshold and split; null leaves all values at
-            // 0.
-            CriteriaOperator defectTypeOperator = ReportHelper.GetCriteriaOperator(mappingCollection, mappingInfo);
+            // Rebuilt on every call, i.e. once per threshold and split, from the defect types
+            // mapped to the split; null leaves all values at 0.
+            CriteriaOperator defectTypeOperator = ReportHelper.GetCriteriaOperator(mappingCollection, mappingInfo, splitName);
 
             foreach (IMonth month in months)
             {               

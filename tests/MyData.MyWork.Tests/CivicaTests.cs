@@ -3,11 +3,12 @@ using System.IO;
 using System.Linq;
 using Cysalix.Integration.Authority;
 using MyData.MyWork.DataIntegration.Civica;
+using MyData.MyWork.DataIntegration.WinCan;
 using Xunit;
 
 namespace MyData.MyWork.Tests
 {
-    /// <summary>The report data viewer over the finance system's source (none can be reached here).</summary>
+    /// <summary>The data integrations: the report data viewer over the finance system's source (none can be reached here), and the CCTV import's condition grades.</summary>
     public class CivicaTests
     {
         [Fact]
@@ -36,6 +37,22 @@ namespace MyData.MyWork.Tests
                 WorkManagement.Click(form, "Retrieve");
                 Assert.StartsWith("Retrieve Error: ", message.Text);
             }
+        }
+
+        [Fact]
+        public void TheCctvConditionTableGradesEveryPipeUpToTheLastObservation()
+        {
+            var cctv = new System.Data.DataTable("CCTV");
+            foreach (string column in new[] { "Parent Asset Category", "Parent Asset ID", "SourceFile", "S_Sectionlength", "Length from US (m)", "Score", "Defect Group", "ContinuousDefect" })
+                cctv.Columns.Add(column);
+            cctv.Columns.Add("S_Counter", typeof(int));
+            cctv.Columns.Add("SO_Counter", typeof(int));
+            cctv.Rows.Add("Drains", "D1", "a.mdb", "10", "1", "5", "Structural", null, 1, 1);
+            cctv.Rows.Add("Drains", "D2", "a.mdb", "10", "2", "40", "Structural", null, 2, 1);
+
+            var condition = new WinCanIntegrationPresenter(null).ToConditionDataTable(cctv);
+            Assert.Equal(new[] { "D1:5:2", "D2:40:4" }, condition.Rows.Cast<System.Data.DataRow>()
+                .Select(r => r["Parent Asset ID"] + ":" + r["WSA Structural Peak"] + ":" + r["Structural Condition"]));
         }
     }
 }

@@ -463,9 +463,8 @@ namespace MyData.MyWork.DataIntegration.WinCan
                 }
             }
 
-            // The loop starts at 1 because row 0 was handled above. It stops before the last row,
-            // so the final observation is not included in the totals.
-            for (int i = 1; i < sortedDataTable.Rows.Count - 1; i++)
+            // The loop starts at 1 because row 0 was handled above, and runs to the last row.
+            for (int i = 1; i < sortedDataTable.Rows.Count; i++)
             {
                 // SourceFile values are compared as objects (reference comparison), while
                 // S_Counter is compared as trimmed text.

@@ -211,41 +211,41 @@ namespace MyData.GIS.Generic
             //----------------
             if (formURL.IndexOf(MAPPING_ITEM1, StringComparison.OrdinalIgnoreCase) >= 0 && !string.IsNullOrEmpty(mappingValue1))
             {
-                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, MAPPING_ITEM1, mappingValue1, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, MAPPING_ITEM1, Uri.EscapeDataString(mappingValue1), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
             
             //----------------
             if (formURL.IndexOf(MAPPING_ITEM2, StringComparison.OrdinalIgnoreCase) >= 0 && !string.IsNullOrEmpty(mappingValue2))
             {
-                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, MAPPING_ITEM2, mappingValue2, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, MAPPING_ITEM2, Uri.EscapeDataString(mappingValue2), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
             
             //----------------
             if (formURL.IndexOf(MAPPING_ITEM3, StringComparison.OrdinalIgnoreCase) >= 0 && !string.IsNullOrEmpty(mappingValue3))
             {
-                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, MAPPING_ITEM3, mappingValue3, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, MAPPING_ITEM3, Uri.EscapeDataString(mappingValue3), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
             
             //---------------
             if (formURL.IndexOf(ASSET_CAT, StringComparison.OrdinalIgnoreCase) >= 0 && !string.IsNullOrEmpty(assetCategory))
             {
-                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, ASSET_CAT, assetCategory, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, ASSET_CAT, Uri.EscapeDataString(assetCategory), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
             //---------------
             if (formURL.IndexOf(ASSET_ID, StringComparison.OrdinalIgnoreCase) >= 0 && !string.IsNullOrEmpty(assetID))
             {
-                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, ASSET_ID, assetID, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, ASSET_ID, Uri.EscapeDataString(assetID), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
             //---------------
             if (formURL.IndexOf(USER_NAME, StringComparison.OrdinalIgnoreCase) >= 0 && !string.IsNullOrEmpty(UserName))
             {
-                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, USER_NAME, UserName, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, USER_NAME, Uri.EscapeDataString(UserName), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
             
             //---------------
             if (formURL.IndexOf(USER_PASSWORD, StringComparison.OrdinalIgnoreCase) > 0 && !string.IsNullOrEmpty(Password))
             {
-                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, USER_PASSWORD, Password, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                formURL = System.Text.RegularExpressions.Regex.Replace(formURL, USER_PASSWORD, Uri.EscapeDataString(Password), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             }
             
             //---------------
@@ -265,17 +265,17 @@ namespace MyData.GIS.Generic
                     {
                         // Cells are trimmed, and a DBNull cell becomes an empty string.
                         var assetColumnData = assetData.Rows[0][assetDataColumn].ToString().Trim();
-                        formURL = System.Text.RegularExpressions.Regex.Replace(formURL, "{" + assetDataColumn.ColumnName + "}", assetColumnData, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                        formURL = System.Text.RegularExpressions.Regex.Replace(formURL, "{" + assetDataColumn.ColumnName + "}", Uri.EscapeDataString(assetColumnData), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     }
                 }
             }
             //---------------
             try
             {
-                // Escaping runs after all substitution, so the inserted values are escaped
-                // together with the template. Characters already valid in a URI, such as ? and &,
-                // are kept.
-                formURL = Uri.EscapeUriString(formURL);
+                // Each inserted value was escaped as a URL component above, so its ?, & and #
+                // stay data. Escaping the whole address then covers the template's own text; the
+                // % of an escape already made is not escaped a second time.
+                formURL = System.Text.RegularExpressions.Regex.Replace(Uri.EscapeUriString(formURL), "%25([0-9A-Fa-f]{2})", "%$1");
                 return Uri.IsWellFormedUriString(formURL, UriKind.RelativeOrAbsolute) ? formURL : string.Empty;
             }
             catch (Exception exc)

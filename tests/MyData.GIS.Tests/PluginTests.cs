@@ -72,6 +72,28 @@ namespace MyData.Tests
         }
 
         [Fact]
+        public void ConnectKeepsAnAmpersandHashOrQuestionMarkInsideTheValueItFills()
+        {
+            var register = new AssetRegister();
+            register.Add("Road", "R#1", "uniqueID", "41", "Suburb", "Who?");
+            var provider = GisDatabase.Provider<GenericGISProvider, GenericGISProductInstance>(new GenericGISPlugin(), (instance, uow) =>
+            {
+                instance.ServerURL = GisDatabase.ServerUrl + "/map?layer={MappingItem1}&id={AssetID}&suburb={Suburb}&pwd={Password}&zoom=2";
+                instance.Password = "p&ss#1";
+                instance.AssetCategoryMappings.Add(new GenericGISAssetCategoryMapping(uow) { AssetCategory = "Road", MappingItem1 = "Roads & Paths" });
+            });
+            provider.AssetRegisterGisFacade = register;
+
+            using (var log = new LogCapture())
+            {
+                provider.HighlightSelectedAsset("Road", "R#1");
+
+                Assert.Contains("Attempting to select asset(s) from map at URL: " + GisDatabase.ServerUrl +
+                                "/map?layer=Roads%20%26%20Paths&id=R%231&suburb=Who%3F&pwd=p%26ss%231&zoom=2", log.Messages);
+            }
+        }
+
+        [Fact]
         public void DeletingAGenericMappingKeepsItsInstanceAndItsSettings()
         {
             var plugin = new GenericGISPlugin();

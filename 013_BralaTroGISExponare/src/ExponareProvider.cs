@@ -285,8 +285,8 @@ namespace MyData.GIS.Exponare
                  */
                 try
                 {
-                    // Address is ServerUrl + InvokerPage + "?" + query string. Values are inserted
-                    // as given, with no URL encoding.
+                    // Address is ServerUrl + InvokerPage + "?" + query string. The query name and
+                    // the parameter names and values are inserted URL-encoded.
                     logger.Debug(string.Format("Attempting to create URI for {0}{1}?{2}",
                                                instance.ServerUrl, instance.InvokerPage, queryName));
                     string queryString = generateInvokerQuery(instance.AppicationPage, instance.WorkContext, queryName, parameters);
@@ -320,14 +320,14 @@ namespace MyData.GIS.Exponare
              * port: The port on which the web application is served. Optional.
              */
             string queryString = string.Format("page={0}&Context={1}&QueryName={2}",
-                                                appPage, workContext, queryName);
+                                                appPage, workContext, Uri.EscapeDataString(queryName));
             // Parameter of exponare-server 4.0.1.0 is "&ParamName0=NameArray:ParamName"
             StringBuilder pars = new StringBuilder(queryString);
 
             int i = 0;
             foreach (KeyValuePair<string, string> param in parameters)
             {
-                pars.Append(string.Format("&ParamName{0}={1}&ParamValue{0}={2}", i, param.Key, param.Value));
+                pars.Append(string.Format("&ParamName{0}={1}&ParamValue{0}={2}", i, Uri.EscapeDataString(param.Key), Uri.EscapeDataString(param.Value)));
                 i++;
             }
 

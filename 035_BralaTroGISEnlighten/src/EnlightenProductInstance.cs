@@ -126,7 +126,7 @@ namespace MyData.GIS.Enlighten
 
             }
             string myUri = "{0}/IntegrationLogon.cfm?application=Cysalix&function={1}&layer={2}&column={3}&keys={4}&refresh=YES";
-            string strMyUri = string.Format(myUri, serverUrl, assetMapping.IntegrationFunction, assetMapping.Layer, assetMapping.Column, assetID);
+            string strMyUri = string.Format(myUri, serverUrl, Uri.EscapeDataString(assetMapping.IntegrationFunction ?? ""), Uri.EscapeDataString(assetMapping.Layer), Uri.EscapeDataString(assetMapping.Column ?? ""), Uri.EscapeDataString(assetID));
             try
             {
                 Uri uri = new Uri(strMyUri);
@@ -151,7 +151,7 @@ namespace MyData.GIS.Enlighten
             // empty list gives an empty keys value.
             foreach (string assetID in assetIDs)
             {
-                assetIDsBuilder.Append(assetID + "^");
+                assetIDsBuilder.Append(Uri.EscapeDataString(assetID) + "^");
             }
 
             string strassetIDs = assetIDsBuilder.ToString();
@@ -188,7 +188,7 @@ namespace MyData.GIS.Enlighten
                 return uri;
             }
             string myUri = "{0}/IntegrationLogon.cfm?application=Cysalix&function={1}&layer={2}&column={3}&keys={4}&refresh=YES";
-            string strMyUri = string.Format(myUri, serverUrl, assetMapping.IntegrationFunction, assetMapping.Layer, assetMapping.Column, strassetIDs);
+            string strMyUri = string.Format(myUri, serverUrl, Uri.EscapeDataString(assetMapping.IntegrationFunction ?? ""), Uri.EscapeDataString(assetMapping.Layer), Uri.EscapeDataString(assetMapping.Column ?? ""), strassetIDs);
             
  
                 // Unlike the single-asset path, failures here are logged before null is returned.

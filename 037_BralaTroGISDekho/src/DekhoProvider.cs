@@ -119,10 +119,11 @@ namespace MyData.GIS.Dekho
                 if (!string.IsNullOrEmpty(externalSystemName) && !string.IsNullOrEmpty(uri)
                     && !string.IsNullOrEmpty(assetID) && !string.IsNullOrEmpty(gisProductInstance.ServerURL))
                 {
-                    // For example, system "Sys", layer "Pipes" and IDs ",12,13" give
-                    // "...system=Sys&layer=Pipes&ids=12,13&dekhourl=" plus the server address.
-                    searchUrl = searchUrl + externalSystemName + "&layer=" + uri + "&ids=" +
-                                   assetID.TrimStart(new char[] { ',' }) + "&dekhourl=" + gisProductInstance.ServerURL;
+                    // For example, system "Sys", layer "Pipes" and ID "12" give
+                    // "...system=Sys&layer=Pipes&ids=12&dekhourl=" plus the server address. The
+                    // three values are URL-encoded, so an "&" or "#" in them stays in its value.
+                    searchUrl = searchUrl + Uri.EscapeDataString(externalSystemName) + "&layer=" + Uri.EscapeDataString(uri) + "&ids=" +
+                                   Uri.EscapeDataString(assetID.TrimStart(new char[] { ',' })) + "&dekhourl=" + gisProductInstance.ServerURL;
                 }
                 logger.Debug("Attempting to select asset(s) from map at URL: " + searchUrl);
                 if (!string.IsNullOrEmpty(searchUrl))
@@ -181,9 +182,9 @@ namespace MyData.GIS.Dekho
                 if (!string.IsNullOrEmpty(externalSystemName) && !string.IsNullOrEmpty(uri) && assetIDs != null && assetIDs.Count > 0)
                 {
                     // ["12","13"] aggregates to ",12,13", and the trim then leaves "12,13".
-                    string ids = assetIDs.Aggregate("", (current, assetID) => current + "," + assetID);
+                    string ids = assetIDs.Aggregate("", (current, assetID) => current + "," + Uri.EscapeDataString(assetID));
                     ids = ids.TrimStart(new char[] { ',' });
-                    searchUrl = searchUrl + "?externalapplication=" + externalSystemName + "&externallayer=" + uri + "&externalids=" + ids;
+                    searchUrl = searchUrl + "?externalapplication=" + Uri.EscapeDataString(externalSystemName) + "&externallayer=" + Uri.EscapeDataString(uri) + "&externalids=" + ids;
                 }
                 logger.Debug("Attempting to select asset(s) from map at URL: " + searchUrl);
                 _mapControl.SelectAsset(searchUrl);

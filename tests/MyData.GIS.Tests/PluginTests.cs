@@ -141,6 +141,47 @@ namespace MyData.Tests
         }
 
         [Fact]
+        public void ExponareEnlightenAndDekhoKeepAnAmpersandOrHashInsideTheAssetIdTheySend()
+        {
+            var exponare = GisDatabase.Provider<ExponareProvider, ExponareProductInstance>(new ExponarePlugin(), (instance, uow) =>
+            {
+                instance.ServerUrl = GisDatabase.ServerUrl + "/exponare";
+                instance.AppicationPage = "/Map.aspx";
+                instance.InvokerPage = "/Handlers/GenerateMap.ashx";
+                instance.WorkContext = "Assets";
+                instance.AssetQueryMappings.Add(new AssetQueryMapping(uow) { AssetCategory = "Road", QueryName = "RoadById", Parameter = "RoadId" });
+            });
+            var enlighten = GisDatabase.Provider<EnlightenProvider, EnlightenProductInstance>(new EnlightenPlugin(), (instance, uow) =>
+            {
+                instance.ServerURL = GisDatabase.ServerUrl + "/enlighten";
+                instance.EnlightenAssetCategoryMappings.Add(new EnlightenAssetCategoryMapping(uow) { AssetCategoryName = "Road", Layer = "Roads", Column = "ASSET_ID", IntegrationFunction = "Highlight" });
+            });
+            var dekho = GisDatabase.Provider<DekhoProvider, DekhoProductInstance>(new DekhoPlugin(), (instance, uow) =>
+            {
+                instance.ServerURL = GisDatabase.ServerUrl + "/dekho";
+                instance.AssetCategoryMappings.Add(new DekhoAssetCategoryMapping(uow) { AssetCategory = "Road", ExternalSystemName = "myData", LayerName = "Roads" });
+            });
+
+            using (var log = new LogCapture())
+            {
+                exponare.HighlightSelectedAsset("Road", "R&1");
+                enlighten.HighlightSelectedAssetList("Road", new List<string> { "R&1", "R#2" });
+                dekho.HighlightSelectedAssetList("Road", new List<string> { "R&1", "R#2" });
+                enlighten.HighlightSelectedAsset("Road", "R&1");
+                dekho.HighlightSelectedAssetIntegration("Road", "R&1");
+
+                Assert.Contains("Attempting to navigate to " + GisDatabase.ServerUrl +
+                                "/exponare/Handlers/GenerateMap.ashx?page=/Map.aspx&Context=Assets&QueryName=RoadById&ParamName0=RoadId&ParamValue0=R%261", log.Messages);
+                Assert.Contains("Attempting to navigate to URI : " + new Uri(GisDatabase.ServerUrl +
+                                "/enlighten/IntegrationLogon.cfm?application=Cysalix&function=Highlight&layer=Roads&column=ASSET_ID&keys=R%261^R%232^&refresh=YES"), log.Messages);
+                Assert.Contains("Attempting to select asset(s) from map at URL: " + GisDatabase.ServerUrl + "/dekho?externalapplication=myData&externallayer=Roads&externalids=R%261,R%232", log.Messages);
+                Assert.Contains("Attempting to navigate to URI : " + new Uri(GisDatabase.ServerUrl +
+                                "/enlighten/IntegrationLogon.cfm?application=Cysalix&function=Highlight&layer=Roads&column=ASSET_ID&keys=R%261&refresh=YES"), log.Messages);
+                Assert.Contains("Attempting to select asset(s) from map at URL: dekho:dekho?action=selection&system=myData&layer=Roads&ids=R%261&dekhourl=" + GisDatabase.ServerUrl + "/dekho", log.Messages);
+            }
+        }
+
+        [Fact]
         public void IfmShowsTheFirstAssetOnTheApplicationPageByItsLayerAndQueryParameter()
         {
             var provider = GisDatabase.Provider<IFMProvider, IFMProductInstance>(new IFMPlugin(), (instance, uow) =>

@@ -1,6 +1,12 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using MyData.Components.ValuationPatterns.Data.Age;
 using MyData.Components.ValuationPatterns.Data.Constants;
 using MyData.Components.ValuationPatterns.Data.Interfaces;
+using MyData.Components.ValuationPatterns.Views.DegradationCurveViewer;
 using Xunit;
 
 namespace MyData.Components.Valuation.Tests
@@ -38,6 +44,30 @@ namespace MyData.Components.Valuation.Tests
 
             Assert.Throws<System.Exception>(() => pattern[5, PatternRules.RUL]);
             Assert.Null(SystemPatterns.GetNewSystemValuationPattern("no such pattern"));
+        }
+
+        [Fact]
+        public void EachDegradationCurveTabSwapsItsAxesAndBack()
+        {
+            using (var form = new Form())
+            {
+                var curves = new DegradationCurveUserControl { Dock = DockStyle.Fill };
+                form.Controls.Add(curves);
+                form.Show();
+                var tabs = curves.Controls.OfType<XtraTabControl>().Single();
+                foreach (XtraTabPage page in tabs.TabPages)
+                {
+                    tabs.SelectedTabPage = page;
+                    Application.DoEvents();
+                    for (int swap = 0; swap < 2; swap++)
+                    {
+                        // the swap button shown lies in front of the chart shown, so it can be clicked
+                        var button = page.Controls.OfType<SimpleButton>().Single(b => b.Visible);
+                        Assert.Same(button, page.GetChildAtPoint(new Point(button.Left + 1, button.Top + 1), GetChildAtPointSkip.Invisible));
+                        button.PerformClick();
+                    }
+                }
+            }
         }
     }
 }

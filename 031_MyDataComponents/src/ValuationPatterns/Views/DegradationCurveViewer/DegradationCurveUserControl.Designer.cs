@@ -253,9 +253,9 @@ namespace MyData.Components.ValuationPatterns.Views.DegradationCurveViewer {
             // 
             // xtraTabPageRULSPI
             // 
-            this.xtraTabPageRULSPI.Controls.Add(this.chartControlSPIRUL);
             this.xtraTabPageRULSPI.Controls.Add(this.simpleButtonSwapSPIRUL);
             this.xtraTabPageRULSPI.Controls.Add(this.simpleButtonSwapRULSPI);
+            this.xtraTabPageRULSPI.Controls.Add(this.chartControlSPIRUL);
             this.xtraTabPageRULSPI.Controls.Add(this.chartControlRULSPI);
             this.xtraTabPageRULSPI.Name = "xtraTabPageRULSPI";
             this.xtraTabPageRULSPI.Size = new System.Drawing.Size(494, 375);

@@ -158,7 +158,8 @@ namespace MyData.Tests
             IAssetRegisterService register;
             DatabaseService database;
             Navigation(out register, out database,
-                "INSERT INTO Bridges (uniqueID, assetID, acquisitionDate, valuationDate) VALUES (8, 'BR-8', '2020-07-01 00:00:00', '2024-06-30 00:00:00')");
+                "INSERT INTO Bridges (uniqueID, assetID, acquisitionDate, valuationDate) VALUES (8, 'BR-8', '2020-07-01 00:00:00', '2024-06-30 00:00:00')",
+                "INSERT INTO Bridges_archived (uniqueID, assetID, rv, _Timestamp) VALUES (8, 'BR-8', 900, '2023-06-30 23:59:59.003')");
             var bridges = register.GetAssetCategoryByIdentifier("Bridges");
 
             // the GUI XML's valuationComponent names the fields of the category's table
@@ -173,6 +174,11 @@ namespace MyData.Tests
                 var missing = Assert.Single(MissingOpeningBalance.Find(bridges, new DateTime(2025, 6, 30), disposals, database));
                 Assert.Equal(new object[] { "BR-8", "Structure" }, new object[] { missing.AssetID, missing.Component });
             }
+            // its close 2 archive of June 2023 opens the year from 1 July 2023 (period 1) and is filed under BR-8
+            DataRow bridge = bridges.DataMetadata.ToDataTable().NewRow();
+            bridge["uniqueID"] = 8;
+            var opening = bridge.GetOpeningBalance(bridges, structure, new DateTime(2024, 6, 30));
+            Assert.Equal(new object[] { 8, 900.0 }, new object[] { opening.AssetUniqueId, opening.openRV });
         }
 
         [Fact]

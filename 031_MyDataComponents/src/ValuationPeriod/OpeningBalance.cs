@@ -76,14 +76,13 @@ namespace MyData.Components.ValuationPeriod
         }
 
         /// <summary>
-        /// Reads the same uniqueID as ValuationPeriodId, so both properties always return the same
-        /// number.
+        /// The asset's uniqueID, read from whichever of the opening and closing rows is present.
         /// </summary>
         public int AssetUniqueId
         {
             get
             {
-                return this._valuationPeriodsRow.uniqueID;
+                return (this._open ?? this._close1 ?? this._close2).GetPropertyValue<int>("uniqueID");
             }
         }
 

@@ -233,6 +233,37 @@ namespace MyData.Tests
         }
 
         [Fact]
+        public void TreeOffersTheSearchProfilesOfTheCategoryPicked()
+        {
+            IAssetRegisterService register;
+            var presenter = new TreePresenter(Navigation(out register));
+            MDUtilities.MDPSharedDirPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            foreach (var category in new[] { "Bridges", "Fleet" })
+            {
+                Directory.CreateDirectory(SearchProfileHelper.GetProfileDirectoryPathName(category, SearchType.AdvancedSearch));
+                SearchProfileHelper.SaveSearchProfile(new SearchProfile { ProfileName = category + " profile", SelectedAssetCategoryName = category, ReduceTree = true }, category + " profile", SearchType.AdvancedSearch);
+            }
+            using (var form = new Form())
+            {
+                var tree = new SearchableTreeView { Dock = DockStyle.Fill, Presenter = presenter, AssetRegisterService = register };
+                form.Controls.Add(tree);
+                form.Show();
+                var combo = all(tree).OfType<ImageComboBoxEdit>().Single();
+                Action<int, string> pick = (index, category) =>
+                {
+                    presenter.AssetCategorySourceIndex = index;
+                    Assert.Equal(new[] { "Quick Search", "Advanced Search", "Category Search", category + " profile" },
+                        combo.Properties.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>().Select(item => item.Description));
+                };
+                pick(0, "Bridges");
+                pick(1, "Fleet");
+                // a quick search leaves no category picked
+                presenter.AssetCategorySourceIndex = int.MinValue;
+                pick(0, "Bridges");
+            }
+        }
+
+        [Fact]
         public void SearchProfileFindsTheAssetsItsFilterNames()
         {
             IAssetRegisterService register;

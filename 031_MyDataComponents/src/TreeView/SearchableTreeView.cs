@@ -254,8 +254,11 @@ namespace MyData.Components.TreeView
 
                 if (!searchImageComboBox.Properties.Items.Contains(_categorySearchComboItem))
                 {
-                    searchImageComboBox.Properties.Items.Add(_categorySearchComboItem);
+                    searchImageComboBox.Properties.Items.Insert(2, _categorySearchComboItem);
                 }
+
+                // Each category has its own search profiles.
+                RefreshProfileList();
             }
 
             assetCategoryButton.Text = text;
@@ -266,12 +269,10 @@ namespace MyData.Components.TreeView
 
             ShowColumnHeaders();
 
-            // The first selection shows the selection colours that were hidden at bind time and
-            // loads this category's profiles.
+            // The first selection shows the selection colours that were hidden at bind time.
             if (!_firstAssetCategorySelected)
             {
                 ShowSelectionColor(assetCategoryGridView);
-                RefreshProfileList();
                 _firstAssetCategorySelected = true;
             }
         }
@@ -697,7 +698,7 @@ namespace MyData.Components.TreeView
             if (!string.IsNullOrEmpty(assetCategoryButton.Text) &&
                 !searchImageComboBox.Properties.Items.Contains(_categorySearchComboItem))
             {
-                searchImageComboBox.Properties.Items.Add(_categorySearchComboItem);
+                searchImageComboBox.Properties.Items.Insert(2, _categorySearchComboItem);
             }
 
             // Indices above 2 are Category Search or a profile. These depend on a category, which

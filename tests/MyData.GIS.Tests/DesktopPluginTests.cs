@@ -71,35 +71,15 @@ namespace MyData.Tests
             var extent = provider.MapControl.MapControl.Extent;
             Assert.Equal(new[] { -0.001, -0.001, 20.001, 5.001 }, new[] { extent.XMin, extent.YMin, extent.XMax, extent.YMax }.Select(v => Math.Round(v, 6)));
 
-            // The user picks R-3 on the map, then jumps to it.
+            // The user refreshes the map (each handler stays attached once), picks R-3 on it, then
+            // jumps to it.
+            ConfigurationAndLoaderTests.ControlsOf<ToolStrip>(provider.MapControl.MapControlContainer).Single().Items["refresh"].PerformClick();
+            roads = (IFeatureSelection)provider.MapControl.MapControl.get_Layer(0);
             roads.SelectFeatures(new QueryFilterClass { WhereClause = "ASSET_ID = 'R-3'" }, esriSelectionResultEnum.esriSelectionResultNew, true);
             ConfigurationAndLoaderTests.ControlsOf<SimpleButton>(provider.MapControl.AssetInformation).Single(b => b.Name == "btnJumpToAsset").PerformClick();
 
             ReverseLinkEventHandlerArgs link = Assert.Single(linked);
             Assert.Equal(new[] { "Road", "R-3" }, new[] { link.AssetCategory, link.AssetId });
-        }
-
-        /// <summary>
-        /// Refresh reloads the map from the stored instance; each handler stays attached once, so a
-        /// road picked on the map afterwards is linked back once.
-        /// </summary>
-        [Fact]
-        public void ArcGisEngineLinksBackAPickedRoadOnceAfterTheMapIsRefreshed()
-        {
-            var register = new AssetRegister();
-            register.Add("Road", "R-3", "assetClass", "Road", "assetName", "Beach Rd", "segmentID", "1", "suburb", "North", "locality", "Coast", "zone", "A");
-            ArcGISEngineProvider provider = ArcGisProvider(WriteRoadsShapefile());
-            provider.AssetRegisterGisFacade = register;
-            var linked = new List<ReverseLinkEventHandlerArgs>();
-            provider.ReverseLinkExecuted += (sender, args) => linked.Add(args);
-            provider.InitialiseMap();
-
-            ConfigurationAndLoaderTests.ControlsOf<ToolStrip>(provider.MapControl.MapControlContainer).Single().Items["refresh"].PerformClick();
-            var roads = (IFeatureSelection)provider.MapControl.MapControl.get_Layer(0);
-            roads.SelectFeatures(new QueryFilterClass { WhereClause = "ASSET_ID = 'R-3'" }, esriSelectionResultEnum.esriSelectionResultNew, true);
-            ConfigurationAndLoaderTests.ControlsOf<SimpleButton>(provider.MapControl.AssetInformation).Single(b => b.Name == "btnJumpToAsset").PerformClick();
-
-            Assert.Equal("R-3", Assert.Single(linked).AssetId);
         }
 
         private static int[] IdsOf(ISelectionSet selection)

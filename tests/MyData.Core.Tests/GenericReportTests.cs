@@ -253,7 +253,10 @@ namespace MyData.Core.Tests
             }
             Register.Execute(database, "UPDATE Bridge SET zone = 'North' WHERE uniqueID = 1", "UPDATE Bridge SET zone = 'South' WHERE uniqueID = 2");
             MyDataContactLocator.Instance = new MyDataContactManager(new MydataContactXpoManager(new ContractorService()));
-            var north = new ZoneFilter { SelectedZone = new[] { "North" } };
+            // The report filter panel with its zone box ticked and North picked.
+            var north = new ReportFilterControl();
+            north.Controls.Find("checkBoxZone", true).OfType<CheckEdit>().Single().Checked = true;
+            north.Controls.Find("checkedListBoxZone", true).OfType<CheckedListBox>().Single().Items.Add("North", true);
 
             using (var risks = new RiskRegisterReportDataSet())
             using (var treatments = new TreatmentReportDataSet())
@@ -264,16 +267,6 @@ namespace MyData.Core.Tests
                 Assert.Equal(new[] { "BR1" }, risks.RiskDetail.Select(risk => risk.AssetId));
                 Assert.Equal(new[] { "BR1" }, treatments.Treatments.Select(treatment => treatment.AssetID));
             }
-        }
-
-        private class ZoneFilter : IReportFilter
-        {
-            public DateTime? SelectedArchiveDate { get; set; }
-            public DateTime? SelectedEndDate { get; set; }
-            public DateTime? SelectedStartDate { get; set; }
-            public string[] SelectedZone { get; set; }
-            public string SelectedHierarchy { get; set; }
-            public string[] SelectedFinancialClasses { get; set; }
         }
 
         public static IEnumerable<object[]> Handlers()

@@ -722,7 +722,7 @@ namespace Cysalix.Integration.Authority
 
                 // The leading space is needed when neither cost filter was appended, so "AND" does
                 // not run into ">= 0".
-                queryStrBuilder.AppendFormat(@"AND auplexps.pla_num = {0} AND auplexps.pst_yer = {1}
+                queryStrBuilder.AppendFormat(@" AND auplexps.pla_num = {0} AND auplexps.pst_yer = {1}
                         Group By auplexps.pla_num, auplexps.pla_cst, aualrefn.dsc_no1", assetID, postingYear);
 
                 using (var conn = new OdbcConnection(GenerateDSNConnectionString()))

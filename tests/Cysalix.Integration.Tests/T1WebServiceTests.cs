@@ -59,6 +59,8 @@ namespace Cysalix.Integration.Tests
                 Assert.Equal("A-18", asset["SamAssetId"]);
                 Assert.Equal("Main St east", asset["ShortDescr"]);
                 Assert.Equal(new[] { "$W1.ASS.DOCREATE2.WS", "$W1.ASS.GETLIST2.WS", "$W1.ASS.DOUPDATE2.WS" }, t1.Functions);
+                // an old id that is not in the register asks the caller to create the asset
+                Assert.True(manager.DoUpdateV2("A-20", "A-19", Data("Side St")));
             }
         }
 
@@ -72,8 +74,6 @@ namespace Cysalix.Integration.Tests
 
                 var duplicate = Assert.Throws<Exception>(() => manager.DoUpdateV2("A-17", null, Data("Main St")));
                 Assert.StartsWith("Problem creating new asset: \nAsset A-17 already exists\n\nYou will need", duplicate.Message);
-                var unknown = Assert.Throws<Exception>(() => manager.DoUpdateV2("A-20", "A-19", Data("Side St")));
-                Assert.Equal("Unable to find SamAssetID A-19 in Renbevia Register ROADS", unknown.Message);
             }
         }
 
@@ -89,7 +89,7 @@ namespace Cysalix.Integration.Tests
 
                 Assert.Equal("I NA " + DateTime.Now.ToString("dd/MM/yyyy"), t1.Assets.Single()["Disposal"]);
                 Assert.Equal("$W1.ASS.FULLDISP.WS", t1.Functions.Last());
-                Assert.Throws<Exception>(() => manager.DoFullAssetDisposal("ROADS", "A-99"));
+                Assert.False(manager.DoFullAssetDisposal("ROADS", "A-99"));
             }
         }
 

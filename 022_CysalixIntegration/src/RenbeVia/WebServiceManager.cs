@@ -279,9 +279,8 @@ namespace Cysalix.Integration.RenbeVia
                 // When several assets match, only the first one's number is used.
                 return resGetListRes.Assets[0].AssetNbr;
             }
-            // No match throws instead of returning null, so callers stop here when the asset id is
-            // unknown.
-            throw new Exception(string.Format("Unable to find SamAssetID {0} in Renbevia Register {1}",assetId,regName));
+            // No match returns null, so callers can tell an unknown asset id apart.
+            return null;
         }
 
 
@@ -298,7 +297,7 @@ namespace Cysalix.Integration.RenbeVia
             // did the disposal succeed?
             bool successfullyDisposed = false;
 
-            // An unknown asset id throws inside the lookup, before any disposal request is built.
+            // An unknown asset id gives no number, so false is returned before any disposal request is built.
             string assetNumber = GetRenbeviaAssetNbr(regName, assetId);
             if (string.IsNullOrEmpty(assetNumber))
                 return false;

@@ -55,6 +55,7 @@ namespace MyData.BookingManagement.Tests
                 module.Save("Bridge works", Day(10), Day(12), 1);
                 module.Save("Bridge survey", Day(20), Day(21), 1);
                 module.Save("Footbridge hire", Day(30), Day(31), 2);
+                module.Save("Bridge inspection", Day(40).AddHours(9), Day(40).AddHours(17), 1);
                 var scheduler = module.Open<BookingManagementMainForm>("Bookings");
                 var survey = BookingModule.Appointments(scheduler).Single(a => a.Subject == "Bridge survey");
 
@@ -69,6 +70,19 @@ namespace MyData.BookingManagement.Tests
                     () => BookingModule.Find<SchedulerControl>(scheduler, "schedulerControl").ShowEditForm(survey), moveOnto));
                 Assert.Equal("The asset has been booked out", shown.Single().Key);
                 Assert.Equal(Day(20), new XPCollection<Booking>(new UnitOfWork()).Single(b => b.Subject == "Bridge survey").Start);
+
+                // a clash within a single day, 10:00 to 12:00 over an inspection from 9:00 to 17:00
+                shown = MessageBoxes.Capture(() => BookingModule.Answer(
+                    () => BookingModule.Find<SchedulerControl>(scheduler, "schedulerControl").ShowEditForm(survey), form =>
+                    {
+                        BookingModule.Find<DateEdit>(form, "startDateEdit").DateTime = Day(40);
+                        BookingModule.Find<TimeEdit>(form, "startTimeEdit").Time = Day(40).AddHours(10);
+                        BookingModule.Find<DateEdit>(form, "endDateEdit").DateTime = Day(40);
+                        BookingModule.Find<TimeEdit>(form, "endTimeEdit").Time = Day(40).AddHours(12);
+                        BookingModule.Click(form, "okButton");
+                        if (form.DialogResult == DialogResult.None) BookingModule.Click(form, "cancelButton");
+                    }));
+                Assert.Equal("The asset has been booked out", shown.Single().Key);
 
                 // a book-out date needs the qualifications checked
                 var hire = BookingModule.Appointments(scheduler).Single(a => a.Subject == "Footbridge hire");

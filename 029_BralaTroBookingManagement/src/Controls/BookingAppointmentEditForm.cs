@@ -593,14 +593,14 @@ namespace MyData.BookingManagement.Controls
         }
 
         /// <summary>
-        /// Returns false when another appointment in the date range of the editors holds the same
-        /// asset, matched by category and unique ID. With no asset selected it always returns true.
+        /// Returns false when another appointment in the time range of the edited booking holds the
+        /// same asset, matched by category and unique ID. With no asset selected it always returns true.
         /// </summary>
         private bool CheckIsAssetAvailable()
         {
             //check for conflicting appointments in the same time period
             AppointmentBaseCollection appointments = _schedulerControl.Storage.GetAppointments(
-                startDateEdit.DateTime, endDateEdit.DateTime, false);
+                _controller.EditedAppointmentCopy.Start, _controller.EditedAppointmentCopy.End, false);
             foreach (Appointment appt in appointments)
             {
                 // Skips the edited appointment itself, comparing positions in the result.

@@ -65,12 +65,12 @@ namespace MyData.GIS.ArcGISEngine
         private void btnExport_Click(object sender, EventArgs e)
         {
             var strFile = textEditFolderPath.Text;
-            var strShortFile = Path.GetExtension(strFile);
             var blnClipToGraphicsExtents = false;
             blnClipToGraphicsExtents = checkEditClipToExtent.Checked;
 
             try
             {
+                var strShortFile = Path.GetExtension(strFile);
                 var lngOutputResolution = Int64.Parse(textEditOutputResolution.Text);
                 var lngResampleRatio = Int64.Parse(textEditResampleRatio.Text);
                 // Close is reached only when the export returns without throwing. On a failure the

@@ -152,10 +152,11 @@ namespace MyData.Tests
 
         /// <summary>
         /// A resample ratio that is no number does not pass the dialog's validation; an output
-        /// resolution that is no number fails the export with a message and the dialog stays open.
+        /// resolution that is no number, or a path with a character the system forbids, fails the
+        /// export with a message and the dialog stays open.
         /// </summary>
         [Fact]
-        public void ArcGisEngineExportMapRefusesARatioOrResolutionThatIsNoNumber()
+        public void ArcGisEngineExportMapRefusesARatioOrResolutionThatIsNoNumberOrAPathItCannotUse()
         {
             using (var dialog = new ExportMapDialog())
             {
@@ -169,6 +170,13 @@ namespace MyData.Tests
                 var shown = MessageBoxes.Capture(() => ConfigurationAndLoaderTests.ControlsOf<SimpleButton>(dialog).Single(b => b.Name == "btnExport").PerformClick());
 
                 Assert.StartsWith("Failed to export map.", Assert.Single(shown).Value);
+                Assert.True(dialog.Visible);
+
+                ConfigurationAndLoaderTests.ControlsOf<TextEdit>(dialog).Single(t => t.Name == "textEditOutputResolution").Text = "300";
+                ConfigurationAndLoaderTests.ControlsOf<TextEdit>(dialog).Single(t => t.Name == "textEditFolderPath").Text = "map" + Path.GetInvalidPathChars()[0] + ".pdf";
+                shown = MessageBoxes.Capture(() => ConfigurationAndLoaderTests.ControlsOf<SimpleButton>(dialog).Single(b => b.Name == "btnExport").PerformClick());
+
+                Assert.StartsWith("Failed to export map. Invalid file path", Assert.Single(shown).Value);
                 Assert.True(dialog.Visible);
             }
         }

@@ -32,6 +32,20 @@ namespace Cysalix.Foundation.Tests
         }
 
         [Fact]
+        public void ThreadTask_WorkThatThrowsCompletesWithNoResult()
+        {
+            var done = new ManualResetEvent(false);
+            TaskCompletedEventArgs completed = null;
+            var task = new ThreadTask("fail", args => { throw new InvalidOperationException(); });
+            task.TaskCompleted += (sender, e) => { completed = e; done.Set(); };
+
+            task.RunAsync();
+
+            Assert.True(done.WaitOne(10000));
+            Assert.Null(completed.Result);
+        }
+
+        [Fact]
         public void DataSetHelper_ReadsValuesWithDefaultsAndListsTheChangedColumns()
         {
             var table = new DataTable("Assets");

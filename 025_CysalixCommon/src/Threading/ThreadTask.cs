@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Threading;
 
@@ -19,9 +20,16 @@ namespace Cysalix.Common.Threading
             asyncOp = AsyncOperationManager.CreateOperation(null);
             ParameterizedThreadStart start = args =>
                                                  {
-                                                     // Runs on the worker thread; an exception here ends
-                                                     // the thread and no completion is posted.
-                                                     var result = threadStart((object[])args);
+                                                     // Runs on the worker thread. As with BackgroundWorkerTask,
+                                                     // work that throws completes with no result.
+                                                     object result = null;
+                                                     try
+                                                     {
+                                                         result = threadStart((object[])args);
+                                                     }
+                                                     catch (Exception)
+                                                     {
+                                                     }
                                                      // Posts completion to the captured context and ends
                                                      // the operation, so it is posted only once per task.
                                                      asyncOp.PostOperationCompleted(fireWorkComplete, result);
@@ -35,7 +43,13 @@ namespace Cysalix.Common.Threading
             asyncOp = AsyncOperationManager.CreateOperation(null);
             ParameterizedThreadStart start = args =>
                                                  {
-                                                     threadStart((object[])args);
+                                                     try
+                                                     {
+                                                         threadStart((object[])args);
+                                                     }
+                                                     catch (Exception)
+                                                     {
+                                                     }
                                                      asyncOp.PostOperationCompleted(fireWorkComplete, null);
                                                  };
             thread = new Thread(start);

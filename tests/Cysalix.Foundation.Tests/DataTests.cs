@@ -141,6 +141,7 @@ namespace Cysalix.Foundation.Tests
                              "Property 'Retired'" + Environment.NewLine + "Leave it empty"
                          }, contact.ErrorMessages.OrderBy(m => m));
             Assert.Equal("Can not be empty", SupportValidationHelper.GetPropertyError(contact, "Name"));
+            Assert.Equal(2, ValidationUtility.Validate(new[] { contact, null }).Count());
 
             contact.Name = "Jo";
             contact.Retired = null;

@@ -27,8 +27,12 @@ namespace Cysalix.Data.Entity.Validation
 				IEnumerable objArray = obj as IEnumerable;
 				foreach (object objItem in objArray)
 				{
-					// Recurses, so nested collections are flattened into one result set.
-					result.AddAllResults(Validate(objItem));
+					// Recurses, so nested collections are flattened into one result set. A null item
+					// has nothing to validate and is skipped, as CysalixObjectValidator does.
+					if (objItem != null)
+					{
+						result.AddAllResults(Validate(objItem));
+					}
 				}
 			}
 			else

@@ -841,9 +841,10 @@ namespace MyData.Util
                 filter.Append(", ");
             }
 
-            // Removes the trailing ", " left by the loop. The list must hold at least one id: with
-            // an empty list the length is 14 and the result loses its opening bracket, giving
-            // "uniqueID IN)" instead of throwing.
+            // An empty IN list is no valid filter, so with no ids the filter matches no row.
+            if (searchResult.Count == 0) { return "1 = 0"; }
+
+            // Removes the trailing ", " left by the loop.
             filter.Remove(filter.Length - 2, 2);
             filter.Append(")");
 

@@ -106,6 +106,7 @@ namespace MyData.Tests
 
             Assert.Equal("uniqueID IN (4, 2)", filter);
             Assert.Equal(new[] { 2, 4 }, Filter(filter));
+            Assert.Empty(Filter(MDUtilities.GetTreeViewFilterString(new List<int>())));
         }
 
         [Fact]

@@ -3,7 +3,10 @@ using System.Data;
 using System.Linq;
 using DevExpress.Xpo;
 using MyData.MyWork.Entity.XPO;
+using MyData.Components.PivotTableChartIntegration;
+using MyData.MyWork.Modules;
 using MyData.MyWork.Reports;
+using MyData.MyWork.Reports.AdvancedSearch;
 using MyData.MyWork.Reports.WorkActivityActionReport;
 using MyData.MyWork.Reports.WorkReport;
 using Xunit;
@@ -37,6 +40,21 @@ namespace MyData.MyWork.Tests
 
                 Assert.Equal(new[] { "late", "on time" }, Listed(new OutStandingWorkReportHandler()));
                 Assert.Equal(new[] { "late", "unplanned" }, Listed(new OverdueBacklogReportHandler()));
+            }
+        }
+
+        [Fact]
+        public void TheAdvancedSearchOnTheReportsPageSearchesWithoutAChosenProfile()
+        {
+            using (var work = WorkManagement.Start())
+            using (var form = new WorkManagementReportForm(work.AssetRegister, WorkManagementComponent.WorkItem))
+            {
+                var page = new PivotChartReportUserControl(work.AssetRegister);
+                page.RegisterReportPlotManager(form);
+                form.Show();
+                ((DevExpress.XtraEditors.CheckEdit)form.Controls.Find("showNonAssetRecordCheckEdit", true).Single()).Checked = true;
+                WorkManagement.Click(form, "Search");
+                Assert.Empty(page.Controls.Find("plotsPanel", true).Single().Controls);
             }
         }
 

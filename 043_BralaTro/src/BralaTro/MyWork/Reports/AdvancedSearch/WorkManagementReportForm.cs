@@ -325,17 +325,16 @@ namespace MyData.MyWork.Reports.AdvancedSearch
         {
             SetStatusProcessBarMsg("Searching...");
             SetSearchResultGridControlSource();
-            if (ResultReturned != null)
+            if (ResultReturned != null && _currentSelectedProfile != null)
             {
                 var profile = new PivotChartReportProfile
                                   {
                                       GridView =
                                           searchResultGridControl.MainView as GridView
                                   };
-                // Only reached when a handler is subscribed to ResultReturned, and it reads
-                // _currentSelectedProfile without a null check, so the search button assumes a
-                // profile was chosen first. LoadProfile(IReportProfile, string) sets the profile
-                // before it calls this handler, which is why that path works.
+                // Only reached when a handler is subscribed to ResultReturned and a profile was
+                // chosen; a search without a profile returns no result to the handler.
+                // LoadProfile(IReportProfile, string) sets the profile before it calls this handler.
                 var layoutFilePath = new StringBuilder(_reportProfileManager.GetReportTypePath(_currentSelectedProfile.ReportType));
 
                 // file name

@@ -76,7 +76,8 @@ namespace MyData.MyWork.DataIntegration.WinCan
                 {
                     // OpenDB returns null both when the connection opened and when it recorded a
                     // fatal message in ErrorMessages, so the error list is checked straight after.
-                    if (OpenDB(mdbfilepath) == null)
+                    // Any other text is the reason the file could not be opened, and stops the run.
+                    if ((sResult = OpenDB(mdbfilepath)) == null)
                     {
                         if (ErrorMessages.Count > 0) return;
 
@@ -111,6 +112,11 @@ namespace MyData.MyWork.DataIntegration.WinCan
                         Connection.Close();
                         if (ErrorMessages.Any()) return;
                         #endregion
+                    }
+                    else
+                    {
+                        ErrorMessages.Add(mdbfilepath + Environment.NewLine + sResult);
+                        return;
                     }
                 }
 

@@ -666,6 +666,7 @@ namespace MyData.MyWork.DataIntegration.WinCan
             string cDefectGroup = dtCCTV.Rows[iCurrentPos]["Defect Group"].ToString();
             string cContinuousDefect = dtCCTV.Rows[iCurrentPos]["ContinuousDefect"].ToString();
             string cSCounter = dtCCTV.Rows[iCurrentPos]["S_Counter"].ToString();
+            string cSourceFile = dtCCTV.Rows[iCurrentPos]["SourceFile"].ToString();
 
             if (!string.IsNullOrEmpty(cContinuousDefect) && cContinuousDefect[0] == 'E')
             { 
@@ -679,7 +680,7 @@ namespace MyData.MyWork.DataIntegration.WinCan
             // order.
             for (; iCurrentPos >= 0; iCurrentPos += -1)
             {
-                if (dtCCTV.Rows[iCurrentPos]["S_Counter"].ToString() != cSCounter)
+                if (dtCCTV.Rows[iCurrentPos]["S_Counter"].ToString() != cSCounter || dtCCTV.Rows[iCurrentPos]["SourceFile"].ToString() != cSourceFile)
                 {
                     break;
                 }
@@ -708,6 +709,7 @@ namespace MyData.MyWork.DataIntegration.WinCan
             string cObservCode = dtCCTV.Rows[iCurrentPos]["ContinuousDefect"].ToString();
             string cObservCodeArr;
             string cSCounter = dtCCTV.Rows[iCurrentPos]["S_Counter"].ToString();
+            string cSourceFile = dtCCTV.Rows[iCurrentPos]["SourceFile"].ToString();
 
             if (string.IsNullOrEmpty(cObservCode) || cObservCode[0] != 'E')
             {
@@ -718,7 +720,7 @@ namespace MyData.MyWork.DataIntegration.WinCan
 
             for (; iCurrentPos >= 0; iCurrentPos += -1)
             {
-                if (dtCCTV.Rows[iCurrentPos]["S_Counter"].ToString() != cSCounter)
+                if (dtCCTV.Rows[iCurrentPos]["S_Counter"].ToString() != cSCounter || dtCCTV.Rows[iCurrentPos]["SourceFile"].ToString() != cSourceFile)
                 {
                     if (dMax < dSum)
                     {

@@ -30,7 +30,7 @@ namespace MyData.Admin.AutoPatches.NormalisePatches
             this.SqlQueryCommand.Add(PatchHelper.UpdateColumnValue_Command("BusStop_archived", "totalCondition", "mainSPI", true, false));
 
             //normalise combo box
-            this.SqlQueryCommand.Add(PatchHelper.Update_MDCB_Combo_boxItemFrom("totalConditionMDCB", "BusStop", "mainSPI", "BusStop"));
+            this.SqlQueryCommand.Add(PatchHelper.Update_MDCB_Combo_boxItemFrom("totalConditionMDCB", "BusStop", "mainSPIMDCB", "BusStop"));
 
             // Every row with a URR above 0 gets a quantity of 1, replacing any quantity already
             // there. The archived step below fills a quantity only where it is missing or 0 or

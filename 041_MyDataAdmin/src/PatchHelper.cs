@@ -51,7 +51,7 @@ BEGIN
     IF (@parentCategory = '' OR @collectionName ='' OR @fieldName = '')
 		RETURN 0
 	
-    IF NOT EXISTS (Select * from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = @parentFormName and COLUMN_NAME = @fieldName)
+    IF NOT EXISTS (Select * from INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = @parentCategory and COLUMN_NAME = @fieldName)
         RETURN 0
 	
 	DECLARE @command nvarchar(max)    

@@ -1,8 +1,11 @@
 using System.Linq;
 using System.Windows.Forms;
 using Cysalix.Data.ComboBox.Data;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
 using MyData.Components.Contact;
 using MyData.Components.Contact.Contractor;
+using MyData.Tests;
 using MyData.Tests.Shared;
 using MyData.Util;
 using Xunit;
@@ -44,7 +47,7 @@ namespace MyData.Components.Tests
         }
 
         [Fact]
-        public void TheContactViewerWithoutARecordOpensForASignedInUserAndClosesWithoutASave()
+        public void TheContactViewerWithoutARecordClosesWithoutASaveAndStaysOpenWhenItsSaveFails()
         {
             var database = AccessControlTests.Database(
                 ShippedSchema.Table("ComboBoxItems"),
@@ -66,9 +69,23 @@ namespace MyData.Components.Tests
                     ((DevExpress.XtraEditors.SimpleButton)viewer.Controls.Find("buttonOK", true).Single()).PerformClick();
                     Assert.Equal(DialogResult.None, viewer.DialogResult);
                 }
+
+                // a database without the contacts' table refuses the save
+                MyDataContactLocator.Instance = new MyDataContactManager(new MydataContactXpoManager(new ContractorService()));
+                XpoDefault.DataLayer = XpoDefault.GetDataLayer("XpoProvider=SQLite;Data Source=" + System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".db"),
+                    AutoCreateOption.SchemaAlreadyExists);
+                using (var viewer = new ContactViewer(new MyDataContactRecord { Surname = "Baker" }))
+                {
+                    viewer.Show();
+                    Application.DoEvents();
+                    var shown = MessageBoxes.Capture(() => ((DevExpress.XtraEditors.SimpleButton)viewer.Controls.Find("buttonOK", true).Single()).PerformClick());
+                    Assert.Equal("Failed", Assert.Single(shown).Value);
+                    Assert.Equal(DialogResult.None, viewer.DialogResult);
+                }
             }
             finally
             {
+                XpoDefault.DataLayer = null;
                 AppToolKit.GetInstance().UnregisterComponent("MyData.Component.AccessControl");
             }
         }

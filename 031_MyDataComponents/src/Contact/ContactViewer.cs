@@ -307,7 +307,7 @@ namespace MyData.Components.Contact
                 record.HomeHomepage = this.textBoxHomeHomepage.Text;
 
                 // Saving goes through the shared locator instance. A failure is reported with the
-                // exception message as the caption and the text "Failed".
+                // exception message as the caption and the text "Failed", and the dialog stays open.
                 var locator = MyDataContactLocator.Instance;
 
                 try
@@ -317,6 +317,7 @@ namespace MyData.Components.Contact
                 catch (Exception ex)
                 {
                     MessageBox.Show(this, "Failed", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 this.DialogResult = DialogResult.OK;

@@ -63,5 +63,23 @@ namespace MyData.Components.Tests
             Assert.Equal("Annual inspection", saved["description"]);
             Assert.True((bool)saved["restrictaccess"]);
         }
+
+        [Fact]
+        public void APhotoOpenedInTheViewerKeepsItsOwnSize()
+        {
+            string attachments = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(attachments, "Road", "R-1"));
+            using (var photo = new System.Drawing.Bitmap(1200, 800))
+                photo.Save(Path.Combine(attachments, "Road", "R-1", "deck.png"), System.Drawing.Imaging.ImageFormat.Png);
+            var photos = new AttachmentsDataSet.PhotosDataTable();
+            photos.Rows.Add(null, "Road", 7, "deck.png", null, null, null, DateTime.Now);
+
+            using (var viewer = new PhotoViewer(new BindingSource(photos, null), attachments, "Road", "R-1"))
+            {
+                viewer.Show();
+                Application.DoEvents();
+                Assert.Equal(new System.Drawing.Size(1200, 800), viewer.PhotoOriginal.Size);
+            }
+        }
     }
 }

@@ -498,11 +498,10 @@ namespace MyData.Components.Attachments
 
 				if (File.Exists(this.strPathPhotoFile) == true)
 				{
-					// A thumbnail bounded to 480 x 480 is loaded, not the full file. The width and
-					// height shown below, and every copy, print and save, use this thumbnail.
-					this.PhotoOriginal				   = 
-										 AttachmentUtilities.GetImageThumbnail(
-											 this.strPathPhotoFile, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_WIDTH, AttachmentUtilities.CONST_DEFAULT_THUMBNAIL_HEIGHT);
+					// The whole photo is loaded into a copy, so the file is not held open. The width
+					// and height shown below, and every copy, print and save, use this full-size copy.
+					using (Image imgPhotoFile = Image.FromFile(this.strPathPhotoFile, true))
+						this.PhotoOriginal			   = new Bitmap(imgPhotoFile);
 
 					imgTSLLabelFileIcon				   = AttachmentIconManager.Instance.
 										 GetIcon(this.strPathPhotoFile, 

@@ -3,10 +3,13 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
+using MyData.Components.Services;
+using MyData.Components.ValuationPatterns;
 using MyData.Components.ValuationPatterns.Data.Age;
 using MyData.Components.ValuationPatterns.Data.Constants;
 using MyData.Components.ValuationPatterns.Data.Interfaces;
 using MyData.Components.ValuationPatterns.Views.DegradationCurveViewer;
+using MyData.Tests.Shared;
 using Xunit;
 
 namespace MyData.Components.Valuation.Tests
@@ -44,6 +47,22 @@ namespace MyData.Components.Valuation.Tests
 
             Assert.Throws<System.Exception>(() => pattern[5, PatternRules.RUL]);
             Assert.Null(SystemPatterns.GetNewSystemValuationPattern("no such pattern"));
+        }
+
+        [Fact]
+        public void APatternManagerOverVariablesNotLoadedYetReadsItsBetaSetting()
+        {
+            var database = Valuation.Database(
+                ShippedSchema.Table("VariableManager"),
+                ShippedSchema.Table("ValuationPatterns"),
+                ShippedSchema.Table("ValuationPatternStates"),
+                "INSERT INTO VariableManager VALUES ('Debug.EnableBetaFeature', 'rocketscience')");
+            // as the admin utility's install builds them: the variables are left to load later
+            var variables = new VariableManagerService(database, true);
+            var patterns = new ValuationPatternManager(database, variables);
+
+            patterns.Initialise();
+            Assert.Equal("rocketscience", variables.GetValue("Debug.EnableBetaFeature"));
         }
 
         [Fact]

@@ -45,7 +45,7 @@ namespace MyData.Components.Services
         {
             DatabaseService = databaseService;
             // With skipLoad the shared cache is left as it is, so it stays null until some other
-            // instance or RefreshCache loads it.
+            // instance, RefreshCache or the first call that reads it loads it.
             if (!skipLoad) { LoadAllValues(); }
         }
 
@@ -113,9 +113,10 @@ namespace MyData.Components.Services
                 throw new ArgumentException("Keys cannot be null", "keysAndDescription");
             }
 
-            // Each call reads the whole table again but only refreshes the values of keys already
-            // cached. Rows added to the table since the last full load stay invisible here.
-            GetUpdatedKeyValuesFromDatabase();
+            // A cache not loaded yet is loaded in full. After that each call reads the whole table
+            // again but only refreshes the values of keys already cached. Rows added to the table
+            // since the last full load stay invisible here.
+            LoadAllValues();
 
             // Requested keys that are not cached are dropped from the result. A key repeated in
             // the input makes ToDictionary throw.
@@ -131,6 +132,7 @@ namespace MyData.Components.Services
 
             if (registerKeyAttribs != null && registerKeyAttribs.Length > 0)
             {
+                if (allPluginKeys == null) { LoadAllValues(); }
                 foreach (RegisterKeyAttribute keyAttribute in registerKeyAttribs)
                 {
                     VariableEntity foundPair = allPluginKeys.Where(k => k.Key == keyAttribute.Key).FirstOrDefault();
@@ -183,6 +185,7 @@ namespace MyData.Components.Services
             {
                 return;
             }
+            if (allPluginKeys == null) { LoadAllValues(dbConnection); }
             foreach (KeyValuePair<string, string> pair in keysAndDescription)
             {
                 VariableEntity foundPair = allPluginKeys.Where(k => k.Key == pair.Key).FirstOrDefault();
@@ -266,6 +269,7 @@ namespace MyData.Components.Services
             // Copies are returned, so callers editing the list or its items cannot change the
             // shared cache.
             var kMVariablesWithOutInternalKeys = new List<VariableEntity>();
+            if (allPluginKeys == null) { LoadAllValues(); }
             foreach (var item in allPluginKeys)
             {
                 if(item.IsInternal)  //drop internal variable keys

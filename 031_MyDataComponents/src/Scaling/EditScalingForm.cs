@@ -128,11 +128,9 @@ namespace MyData.Components.Scaling
                 saveWorkerThread.DoWork += SaveModifiedItem;
                 saveWorkerThread.RunWorkerCompleted += SavingComboxItemCompleted;
 
-                // The args are built only when no save is pending, so a second edit started before
-                // the first completes reuses the first edit's item and text; the completion
-                // handler clears them.
-                if (_workerArgs == null)
-                    _workerArgs = new ComboBoxItemArgs()
+                // The args are built for each edit, so an edit never saves the item and text of an
+                // earlier one whose completion left them set; the completion handler clears them.
+                _workerArgs = new ComboBoxItemArgs()
                     {
                         ModelItem = index,
                         TextValueToBeReplaced = form.TextValue,
@@ -402,8 +400,8 @@ namespace MyData.Components.Scaling
             worker.RunWorkerCompleted -= SavingComboxItemCompleted;
             worker.Dispose();
 
-            // Clearing the args lets the next edit build its own; leaving them set would make
-            // later edits save stale values.
+            // Clearing the args drops the finished edit's item and text; the next edit builds its
+            // own.
             _workerArgs = null;
         }
 

@@ -95,7 +95,8 @@ namespace myDataWebService.Tests
 
         /// <summary>
         /// A field officer sends back both asset rows of one inspection (bridges BR-7 and BR-8) with
-        /// their actual costs: each row is saved and answered.
+        /// their actual costs: each row is saved and answered. A row without a category and a row of a
+        /// category not enabled for the web service are each answered once, as invalid input.
         /// </summary>
         [Fact]
         public void EachAssetRowOfOneInspectionInABatchIsUpdated()
@@ -117,11 +118,13 @@ namespace myDataWebService.Tests
             var responses = update.Update(new[]
             {
                 new InspectionItemContract { InspectionID = inspection.ID, AssetCategory = "Bridges", AssetID = "BR-7", ActualCost = 70 },
-                new InspectionItemContract { InspectionID = inspection.ID, AssetCategory = "Bridges", AssetID = "BR-8", ActualCost = 80 }
+                new InspectionItemContract { InspectionID = inspection.ID, AssetCategory = "Bridges", AssetID = "BR-8", ActualCost = 80 },
+                new InspectionItemContract { InspectionID = inspection.ID, AssetID = "BR-7", ActualCost = 90 },
+                new InspectionItemContract { InspectionID = inspection.ID, AssetCategory = "Roads", AssetID = "RD-1", ActualCost = 90 }
             }, SMPUpdateService.UpdateType.Actual);
 
             var saved = new UnitOfWork().GetObjectByKey<Inspection>(inspection.Oid);
-            Assert.Equal(new[] { "Success", "Success" }, responses.Select(r => r.ResponseCode.ToString()));
+            Assert.Equal(new[] { "InvalidInput", "InvalidInput", "Success", "Success" }, responses.Select(r => r.ResponseCode.ToString()));
             Assert.Equal(new double?[] { 70, 80 }, saved.Assets.Select(a => a.ActualCost).OrderBy(c => c));
             XpoDefault.DataLayer = null;
         }

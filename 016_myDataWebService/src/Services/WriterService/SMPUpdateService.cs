@@ -373,6 +373,7 @@ namespace myDataWebService.Services.WriterService
             }
 
                 // Perform validation first.
+            var invalidItems = new List<InspectionItemContract>();
             foreach (var inspectionItemContract in inspectionItems)
             {
                 if (string.IsNullOrEmpty(inspectionItemContract.AssetCategory))
@@ -381,6 +382,8 @@ namespace myDataWebService.Services.WriterService
                                                       inspectionItemContract.InspectionID);
                     Log.Warn(failedMessage);
                     responses.Add(new ResponseContract(ResponseCodeContract.InvalidInput, failedMessage));
+                    invalidItems.Add(inspectionItemContract);
+                    continue;
                 }
 
                 var xmlMetadata = _metadataService.GetWrapper(inspectionItemContract.AssetCategory);
@@ -391,13 +394,14 @@ namespace myDataWebService.Services.WriterService
                         inspectionItemContract.AssetCategory, inspectionItemContract.InspectionID);
                     Log.Warn(failedMessage);
                     responses.Add(new ResponseContract(ResponseCodeContract.InvalidInput, failedMessage));
+                    invalidItems.Add(inspectionItemContract);
                 }
             }
 
             // Items are ordered by InspectionID so that rows of the same inspection arrive
             // together. The close-date recalculation below then runs once per inspection switch,
             // not once per row.
-            var sorted = inspectionItems.OrderBy(i => i.InspectionID);
+            var sorted = inspectionItems.Where(i => !invalidItems.Contains(i)).OrderBy(i => i.InspectionID);
             // Carried across loop iterations. It holds the inspection whose rows are currently
             // being processed, so UpdateInspectionCloseDate can run when the next row belongs to a
             // different inspection. It is loaded by a per-item unit of work that is disposed at

@@ -82,7 +82,8 @@ namespace MyData.Core.Tests
         /// <summary>
         /// The wizard as the Tools menu opens it, over a workbook of two disposals and one unknown
         /// asset: the chosen sheet is mapped to the disposals once its read has ended, and the
-        /// preview shows its rows, the unknown asset in error.
+        /// preview shows its rows, the unknown asset in error. Sent back first, the same sheet of
+        /// another file and another sheet of that file are each read and mapped anew.
         /// </summary>
         [Fact]
         public void TheWizardMapsTheChosenSheetAndPreviewsItsRowsTheUnknownAssetInError()
@@ -100,13 +101,52 @@ namespace MyData.Core.Tests
                 for (int column = 0; column < cells[row].Length; column++)
                     workbook.Worksheets[0].Cells[row, column].Value = cells[row][column];
             workbook.Worksheets[0].Cells["C2:C4"].NumberFormat = "dd/mm/yyyy";
+            workbook.Worksheets.Add().Cells[0, 0].Value = "AssetId";
             workbook.SaveAs(path, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
-            var service = new BulkDeleteService(Register.Service(new Register.Category("Bridge", "Bridges")), BulkAccessTests.SignedIn("admin", "secret"),
-                new MessageService(null, null), database, new AssetDeleteValidationService(null));
+            string other = Path.ChangeExtension(path, ".copy.xlsx");
+            workbook.SaveAs(other, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
 
             string mapping = null;
+            var remapped = new List<string>();
             List<string> preview = null;
             List<KeyValuePair<string, string>> refused = null;
+            runWizard(path, (wizard, next) =>
+            {
+                var tables = wizard.dataContext.TransformationDetails.MappingDetails.Mappings.Single();
+                mapping = tables.Source.TableName + " - " + tables.Target.TableName;
+                // back from the profile page: Sheet1 and Sheet2 of the other file, then this file's Sheet1 again
+                foreach (var source in new[] { new { file = other, sheet = 0 }, new { file = other, sheet = 1 }, new { file = path, sheet = 0 } })
+                {
+                    all(wizard).OfType<Button>().First(button => button.Text == "< &Back").PerformClick();
+                    wizard.SelectSourceDataContext.FilePath = source.file;
+                    all(wizard).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(box => box.Name == "worksheetCB").SelectedIndex = source.sheet;
+                    next();
+                    remapped.Add(string.Join(", ", wizard.dataContext.TransformationDetails.MappingDetails.Mappings.Select(map => map.Source.TableName)));
+                }
+                next(); // no profile
+                all(wizard).OfType<Button>().First(button => button.Text == "Auto map").PerformClick();
+                next();
+                var grid = all(wizard).OfType<DevExpress.XtraGrid.GridControl>().Single();
+                preview = ((System.Collections.IList)grid.DataSource).Cast<RowObjectWrapper>()
+                    .Select(row => System.ComponentModel.TypeDescriptor.GetProperties(row)["AssetId"].GetValue(row) + ":" + row["AssetId"]).ToList();
+                refused = MessageBoxes.Capture(next);
+            });
+
+            Assert.Equal("Sheet1 - BulkDeleteAsset", mapping);
+            Assert.Equal(new[] { "Sheet1", "Sheet2", "Sheet1" }, remapped);
+            Assert.Equal(new[] { "BR1:", "BR2:", "BR9:No matching asset." }, preview);
+            Assert.Equal("Please fix the errors before proceeding.", Assert.Single(refused).Value);
+            Assert.Equal("0", Register.Query(database, "SELECT COUNT(*) FROM AssetDisposal"));
+        }
+
+        /// <summary>
+        /// Opens the wizard as the Tools menu does, chooses Sheet1 of the file given, reads it (Next)
+        /// and runs the steps given (Next the second argument); the wizard is then cancelled.
+        /// </summary>
+        private void runWizard(string path, Action<BulkDeleteWizardForm, Action> steps)
+        {
+            var service = new BulkDeleteService(Register.Service(new Register.Category("Bridge", "Bridges")), BulkAccessTests.SignedIn("admin", "secret"),
+                new MessageService(null, null), database, new AssetDeleteValidationService(null));
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += delegate
@@ -120,25 +160,12 @@ namespace MyData.Core.Tests
                     wizard.SelectSourceDataContext.FilePath = path;
                     all(wizard).OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single(box => box.Name == "worksheetCB").SelectedIndex = 0;
                     next();
-                    var tables = wizard.dataContext.TransformationDetails.MappingDetails.Mappings.Single();
-                    mapping = tables.Source.TableName + " - " + tables.Target.TableName;
-                    next(); // no profile
-                    all(wizard).OfType<Button>().First(button => button.Text == "Auto map").PerformClick();
-                    next();
-                    var grid = all(wizard).OfType<DevExpress.XtraGrid.GridControl>().Single();
-                    preview = ((System.Collections.IList)grid.DataSource).Cast<RowObjectWrapper>()
-                        .Select(row => System.ComponentModel.TypeDescriptor.GetProperties(row)["AssetId"].GetValue(row) + ":" + row["AssetId"]).ToList();
-                    refused = MessageBoxes.Capture(next);
+                    steps(wizard, next);
                     wizard.DialogResult = DialogResult.Cancel;
                 };
                 timer.Start();
                 Assert.False(service.BulkDelete());
             }
-
-            Assert.Equal("Sheet1 - BulkDeleteAsset", mapping);
-            Assert.Equal(new[] { "BR1:", "BR2:", "BR9:No matching asset." }, preview);
-            Assert.Equal("Please fix the errors before proceeding.", Assert.Single(refused).Value);
-            Assert.Equal("0", Register.Query(database, "SELECT COUNT(*) FROM AssetDisposal"));
         }
 
         private static IEnumerable<Control> all(Control parent)

@@ -228,7 +228,8 @@ namespace MyData.Core.BulkAssetIDChange
 
         void createTransformationDetails_inBackgroundThread()
         {
-            // The same file as last time keeps its existing mappings and skips the re-read.
+            // The same file and worksheet as last time keep their existing mappings and skip the
+            // re-read.
             if (RequireNewTransformationDetails() == false)
                 return;
 
@@ -278,9 +279,10 @@ namespace MyData.Core.BulkAssetIDChange
 
         bool RequireNewTransformationDetails()
         {
-            // Compared against the path saved on the previous Next; a changed file forces a new
-            // data container and strategies.
-            return StringHelper.IsEqual(_currFilePath, _view.SelectSourceDataContext.FilePath) == false;
+            // Compared against the path and worksheet saved on the previous Next; a changed file or
+            // worksheet forces a new data container and strategies.
+            return StringHelper.IsEqual(_currFilePath, _view.SelectSourceDataContext.FilePath) == false
+                || RequireUpdateTableMapping();
         }
 
         void SetMappingDetails(MappingDetails details)
@@ -290,10 +292,10 @@ namespace MyData.Core.BulkAssetIDChange
 
         void UpdateTableMappings()
         {
-            if (RequireUpdateTableMapping() == false)
+            if (RequireNewTransformationDetails() == false)
                 return;
-            // Mappings are cleared and the sheet is remapped to the main table only when the
-            // worksheet differs from the last one.
+            // Mappings are cleared and the sheet is remapped to the main table only when the file
+            // or worksheet differs from the last one, whose new details start with no mappings.
             TransformationDetails.MappingDetails.ClearMappings();
             TransformationDetails.MappingDetails.Map(_view.SelectSourceDataContext.Worksheet, DataContainer.MainTable.TableName);
         }

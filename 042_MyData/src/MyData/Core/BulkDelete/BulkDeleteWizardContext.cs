@@ -268,8 +268,8 @@ namespace MyData.Core.BulkDelete
 
         void createTransformationDetails_inBackgroundThread()
         {
-            // Same file path as last time: the existing details and mappings are kept and no
-            // worker starts.
+            // Same file path and worksheet as last time: the existing details and mappings are
+            // kept and no worker starts.
             if (!requireNewTransformationDetails())
                 return;
             _workerThread = new BackgroundWorker
@@ -335,8 +335,9 @@ namespace MyData.Core.BulkDelete
         bool requireNewTransformationDetails()
         {
             // Compared through StringHelper.IsEqual so a first run with a null path still counts
-            // as a change.
-            return !StringHelper.IsEqual(_currFilePath, _view.SelectSourceDataContext.FilePath);
+            // as a change; another worksheet of the same file is read anew too.
+            return !StringHelper.IsEqual(_currFilePath, _view.SelectSourceDataContext.FilePath)
+                || requireUpdateTableMapping();
         }
 
         void setMappingDetails(MappingDetails details)
@@ -347,8 +348,9 @@ namespace MyData.Core.BulkDelete
 
         void updateTableMappings()
         {
-            // The same worksheet keeps any mappings the user or a profile has set.
-            if (!requireUpdateTableMapping())
+            // New details (another file or worksheet) start with no mappings, so each is mapped;
+            // the same file and worksheet keep any mappings the user or a profile has set.
+            if (!requireNewTransformationDetails())
                 return;
             TransformationDetails.MappingDetails.ClearMappings();
             TransformationDetails.MappingDetails.Map(

@@ -140,6 +140,32 @@ namespace MyData.Core.Tests
         }
 
         /// <summary>
+        /// A disposal date that can not be read stops the transform of the sheet; the wizard says so
+        /// on its way to the (empty) preview.
+        /// </summary>
+        [Fact]
+        public void TheWizardTellsADisposalDateItCanNotRead()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            SpreadsheetGear.IWorkbook workbook = SpreadsheetGear.Factory.GetWorkbook();
+            object[] cells = { "AssetCategoryLabel", "AssetId", "DisposalDate", "Bridges", "BR1", "TBC" };
+            for (int cell = 0; cell < cells.Length; cell++)
+                workbook.Worksheets[0].Cells[cell / 3, cell % 3].Value = cells[cell];
+            workbook.SaveAs(path, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
+
+            List<KeyValuePair<string, string>> told = null;
+            runWizard(path, (wizard, next) =>
+            {
+                next(); // no profile
+                all(wizard).OfType<Button>().First(button => button.Text == "Auto map").PerformClick();
+                told = MessageBoxes.Capture(next);
+            });
+
+            Assert.Equal("Processing file failed!", Assert.Single(told).Key);
+            Assert.StartsWith("Can not transform data when there are errors in the data source.", told[0].Value);
+        }
+
+        /// <summary>
         /// Opens the wizard as the Tools menu does, chooses Sheet1 of the file given, reads it (Next)
         /// and runs the steps given (Next the second argument); the wizard is then cancelled.
         /// </summary>

@@ -327,6 +327,12 @@ namespace MyData.Core.BulkAssetIDChange
         void transformDataBWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             MarqueeProgressHelper.CloseProgressForm(_view);
+            // A failed transform leaves the preview empty or partial, so it is told.
+            if (e.Error != null)
+            {
+                Logger.Warn("Processing file failed!", e.Error);
+                MessageBox.Show(e.Error.Message, "Processing file failed!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         #endregion ** transform **

@@ -388,6 +388,12 @@ namespace MyData.Core.BulkDelete
         void transformDataBWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             MarqueeProgressHelper.CloseProgressForm(_view);
+            // A failed transform leaves the preview empty or partial, so it is told.
+            if (e.Error != null)
+            {
+                logger.Warn("Processing file failed!", e.Error);
+                System.Windows.Forms.MessageBox.Show(e.Error.Message, "Processing file failed!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #endregion
 

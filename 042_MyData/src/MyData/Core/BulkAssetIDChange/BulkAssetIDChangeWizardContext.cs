@@ -359,8 +359,14 @@ namespace MyData.Core.BulkAssetIDChange
             var dataManager = new MyData.Data.AssetManager(_databaseService);
             dataManager.LoadTable(null);
 
-            // Any failure here is only logged and put in e.Result; the database change still runs.
+            // A failure here is logged and put in e.Result; the links moved so far are moved back
+            // and the database is left unchanged.
             SharedDirectoryChange(e, false);
+            if (e.Result != null)
+            {
+                SharedDirectoryChange(e, true);
+                return;
+            }
 
             try
             {

@@ -609,8 +609,7 @@ namespace MyData.Core.CoreReporting.Calculator_Helpers
 
 		/// <summary>
 		/// Returns the categories for which the missing opening balance report finds at least one
-		/// row. The same dataset is reused across categories, so once one category adds rows every
-		/// later category is also included.
+		/// row. The same dataset is reused across categories, cleared before each one.
 		/// </summary>
 		public static List<IAssetCategoryMetadata> GetAssetCategoriesWithoutOpenBalance(IEnumerable<IAssetCategoryMetadata> assetCategories, IDatabaseService databaseService, IMessageService messageService, DateTime statementDate)
 		{

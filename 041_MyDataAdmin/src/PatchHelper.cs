@@ -153,9 +153,10 @@ END";
             sb.AppendLine("DECLARE @Data_Type varchar(254)");
             sb.AppendLine("DECLARE @Length varchar(254)");
             sb.AppendFormat("SET @Data_Type = (SELECT TOP 1 Data_Type FROM INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = '{0}' and COLUMN_NAME='{1}')", sourceTable, sourceColumnName).Append(Environment.NewLine);
-            // A NULL or non-positive maximum length gives no suffix, so a type without length,
-            // such as int, is added as plain "int"; varchar(50) keeps "(50)".
-            sb.AppendFormat("SET @Length = (SELECT TOP 1 CASE WHEN ISNULL([CHARACTER_MAXIMUM_LENGTH],-1) <= 0 THEN '' ELSE '(' + CAST([CHARACTER_MAXIMUM_LENGTH] AS varchar(254)) + ')' END FROM INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = '{0}' and COLUMN_NAME='{1}')", sourceTable, sourceColumnName).Append(Environment.NewLine);
+            // A maximum length of -1 (varchar(max) and the like, but not xml) gives "(max)"; another
+            // NULL or non-positive one gives no suffix, so a type without length, such as int, is
+            // added as plain "int"; varchar(50) keeps "(50)".
+            sb.AppendFormat("SET @Length = (SELECT TOP 1 CASE WHEN [CHARACTER_MAXIMUM_LENGTH] = -1 AND [DATA_TYPE] <> 'xml' THEN '(max)' WHEN ISNULL([CHARACTER_MAXIMUM_LENGTH],-1) <= 0 THEN '' ELSE '(' + CAST([CHARACTER_MAXIMUM_LENGTH] AS varchar(254)) + ')' END FROM INFORMATION_SCHEMA.COLUMNS where TABLE_NAME = '{0}' and COLUMN_NAME='{1}')", sourceTable, sourceColumnName).Append(Environment.NewLine);
             sb.AppendFormat("SET @SQLCommand = 'ALTER TABLE [{0}] ADD {1} ' + @Data_Type + @Length", sourceTable, destinationColumnName).Append(Environment.NewLine);
             sb.AppendLine("EXEC (@SQLCommand)");
             sb.AppendLine("END");

@@ -210,9 +210,9 @@ namespace MyData.Admin
             foreach (DataColumn key in table.PrimaryKey)
             {
                 primaryKeys.Add(key.ColumnName);
-                // For each primary-key column on a non-archived system table, "assetID" is added
-                // again. With a two-column key the unique-key list holds "assetID" twice.
-                if (_tableType == TableType.Asset && !table.TableName.Contains("_archived"))
+                // A non-archived system table with a primary key gets "assetID" as its unique key,
+                // once, whatever the number of key columns.
+                if (_tableType == TableType.Asset && !table.TableName.Contains("_archived") && !uniqueKeys.Contains("assetID"))
                 {
                     uniqueKeys.Add("assetID");
                 }

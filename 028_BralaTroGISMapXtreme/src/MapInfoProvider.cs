@@ -985,9 +985,9 @@ namespace MyData.GIS.MapXtreme
                 MapInfoProductInstance instance = uow.GetObjectByKey<MapInfoProductInstance>(InstanceID);
                 if (instance.ViewState != null)
                 {
-                    // Only the value is copied; the zoom units stored with it are left unchanged,
-                    // and the change is not committed here.
+                    // Only the value is copied; the zoom units stored with it are left unchanged.
                     instance.ViewState.ZoomValue = e.ZoomValue;
+                    uow.CommitChanges();
                 }
 
                 if (mapZoomValueChanged != null)

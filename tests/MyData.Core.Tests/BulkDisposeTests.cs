@@ -166,6 +166,35 @@ namespace MyData.Core.Tests
         }
 
         /// <summary>
+        /// A sheet whose header names a column twice can not be read, which the wizard says; mended
+        /// in the file, it is read and mapped when the user goes back and presses Next again.
+        /// </summary>
+        [Fact]
+        public void TheWizardReadsASheetAgainAfterItsReadFailed()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xlsx");
+            SpreadsheetGear.IWorkbook workbook = SpreadsheetGear.Factory.GetWorkbook();
+            object[] header = { "AssetCategoryLabel", "AssetId", "AssetId" };
+            for (int column = 0; column < header.Length; column++)
+                workbook.Worksheets[0].Cells[0, column].Value = header[column];
+            workbook.SaveAs(path, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
+
+            string mapping = null;
+            List<KeyValuePair<string, string>> told = MessageBoxes.Capture(() => runWizard(path, (wizard, next) =>
+            {
+                workbook.Worksheets[0].Cells[0, 2].Value = "DisposalDate";
+                workbook.SaveAs(path, SpreadsheetGear.FileFormat.OpenXMLWorkbook);
+                all(wizard).OfType<Button>().First(button => button.Text == "< &Back").PerformClick();
+                next();
+                mapping = string.Join(", ", wizard.dataContext.TransformationDetails?.MappingDetails.Mappings
+                    .Select(tables => tables.Source.TableName + " - " + tables.Target.TableName) ?? new string[0]);
+            }));
+
+            Assert.Equal("Reading excel file failed!", Assert.Single(told).Key);
+            Assert.Equal("Sheet1 - BulkDeleteAsset", mapping);
+        }
+
+        /// <summary>
         /// Opens the wizard as the Tools menu does, chooses Sheet1 of the file given, reads it (Next)
         /// and runs the steps given (Next the second argument); the wizard is then cancelled.
         /// </summary>

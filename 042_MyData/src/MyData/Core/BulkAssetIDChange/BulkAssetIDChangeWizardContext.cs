@@ -178,12 +178,10 @@ namespace MyData.Core.BulkAssetIDChange
             if (ValidateSelectSourcePage() == false)
                 return;
 
-            // Must run before _currFilePath is updated, because the rebuild check compares the old
-            // path with the current one.
+            // The rebuild check compares the old path and worksheet with the current ones; the
+            // read's completion updates them only after a read that succeeded.
             createTransformationDetails_inBackgroundThread();
 
-            _currFilePath = _view.SelectSourceDataContext.FilePath;
-            _currWorksheet = _view.SelectSourceDataContext.Worksheet;
             _view.InitProfileControllers();
         }
 
@@ -257,6 +255,9 @@ namespace MyData.Core.BulkAssetIDChange
 
             SetMappingDetails(TransformationDetails.MappingDetails);
             UpdateTableMappings();
+            // Stored only now, so a failed read is read again on Next with the same file and sheet.
+            _currFilePath = _view.SelectSourceDataContext.FilePath;
+            _currWorksheet = _view.SelectSourceDataContext.Worksheet;
 
             MarqueeProgressHelper.CloseProgressForm(_view);
         }

@@ -217,12 +217,10 @@ namespace MyData.Core.BulkDelete
         {
             if (!ValidateSelectSourcePage())
                 return;
-            // Returns once the read has ended (its progress window is modal), so the worker and its
+            // Returns once the read has ended (its progress window is modal); the worker and its
             // completion compare against the previous path and worksheet to decide on a rebuild
-            // and a remap; they are stored only after.
+            // and a remap, and the completion stores them only after a read that succeeded.
             createTransformationDetails_inBackgroundThread();
-            _currFilePath = _view.SelectSourceDataContext.FilePath;
-            _currWorksheet = _view.SelectSourceDataContext.Worksheet;
 
             _view.InitProfileControllers();
         }
@@ -301,6 +299,9 @@ namespace MyData.Core.BulkDelete
             // controls.
             setMappingDetails(this.TransformationDetails.MappingDetails);
             updateTableMappings();
+            // Stored only now, so a failed read is read again on Next with the same file and sheet.
+            _currFilePath = _view.SelectSourceDataContext.FilePath;
+            _currWorksheet = _view.SelectSourceDataContext.Worksheet;
             MarqueeProgressHelper.CloseProgressForm(_view);
         }
 

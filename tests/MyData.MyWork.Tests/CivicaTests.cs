@@ -50,11 +50,12 @@ namespace MyData.MyWork.Tests
             cctv.Rows.Add("Drains", "D1", "a.mdb", "10", "1", "5", "Structural", null, 1, 1);
             cctv.Rows.Add("Drains", "D2", "a.mdb", "10", "2", "40", "Structural", null, 2, 1);
             // The next survey file's pipe has the same section number; its window starts in its own file.
-            cctv.Rows.Add("Drains", "D3", "b.mdb", "10", "2.5", "5", "Structural", null, 2, 1);
+            // It has no recorded length, so its mean is 0 rather than its score over the previous pipe's length.
+            cctv.Rows.Add("Drains", "D3", "b.mdb", null, "2.5", "5", "Structural", null, 2, 1);
 
             var condition = new WinCanIntegrationPresenter(null).ToConditionDataTable(cctv);
-            Assert.Equal(new[] { "D1:5:2", "D2:40:4", "D3:5:2" }, condition.Rows.Cast<System.Data.DataRow>()
-                .Select(r => r["Parent Asset ID"] + ":" + r["WSA Structural Peak"] + ":" + r["Structural Condition"]));
+            Assert.Equal(new[] { "D1:5:0.5:2", "D2:40:4:4", "D3:5:0:2" }, condition.Rows.Cast<System.Data.DataRow>()
+                .Select(r => r["Parent Asset ID"] + ":" + r["WSA Structural Peak"] + ":" + r["WSA Structural Mean"] + ":" + r["Structural Condition"]));
         }
     }
 }

@@ -451,7 +451,7 @@ namespace MyData.MyWork.DataIntegration.WinCan
             conditionDataRow["S_Counter"] = sortedDataTable.Rows[0]["S_Counter"];
             conditionDataRow["S_Sectionlength"] = sortedDataTable.Rows[0]["S_Sectionlength"];
 
-            // Length stays at the previous pipe's value when S_Sectionlength is null.
+            // A pipe whose S_Sectionlength is null has length 0, so its means are 0.
             if (conditionDataRow["S_Sectionlength"] != DBNull.Value)
                 dPipeLength = Convert.ToDecimal(conditionDataRow["S_Sectionlength"].ToString());
 
@@ -508,8 +508,7 @@ namespace MyData.MyWork.DataIntegration.WinCan
                     conditionDataRow["S_Counter"] = sortedDataTable.Rows[i]["S_Counter"];
                     conditionDataRow["S_Sectionlength"] = sortedDataTable.Rows[i]["S_Sectionlength"];
 
-                    if (conditionDataRow["S_Sectionlength"] != DBNull.Value)
-                        dPipeLength = Convert.ToDecimal(conditionDataRow["S_Sectionlength"].ToString());
+                    dPipeLength = conditionDataRow["S_Sectionlength"] != DBNull.Value ? Convert.ToDecimal(conditionDataRow["S_Sectionlength"].ToString()) : 0;
 
                     dWSARunningServiceSum = new decimal(0);
                     dWSARunningServiceSclPeak = new decimal(0);

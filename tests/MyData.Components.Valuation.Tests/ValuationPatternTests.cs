@@ -1,13 +1,21 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
+using Cysalix.Controls.DataExchange.ImportPreviews;
+using Cysalix.DataExchange.Core;
+using Cysalix.DataExchange.Core.Util;
+using Cysalix.DataExchange.Provider.Csv;
 using MyData.Components.Services;
 using MyData.Components.ValuationPatterns;
 using MyData.Components.ValuationPatterns.Data.Age;
 using MyData.Components.ValuationPatterns.Data.Constants;
 using MyData.Components.ValuationPatterns.Data.Interfaces;
+using MyData.Components.ValuationPatterns.DataExchange;
 using MyData.Components.ValuationPatterns.Views.DegradationCurveViewer;
 using MyData.Tests.Shared;
 using Xunit;
@@ -63,6 +71,41 @@ namespace MyData.Components.Valuation.Tests
 
             patterns.Initialise();
             Assert.Equal("rocketscience", variables.GetValue("Debug.EnableBetaFeature"));
+        }
+
+        /// <summary>
+        /// Import of matrices from a CSV file, as the matrix list's Import runs it (its previews
+        /// continued): rows without a matrix code are skipped, not made into a blank matrix.
+        /// </summary>
+        [Fact]
+        public void ImportSkipsRowsWithoutAMatrixCode()
+        {
+            var database = Valuation.Database(ShippedSchema.Table("VariableManager"), ShippedSchema.Table("ValuationPatterns"), ShippedSchema.Table("ValuationPatternStates"));
+            database.ProviderType = "MyData.Tests.SqlServerOnSqlite"; // the matrices' save writes SQL Server's dialect
+            ValuationPatternManager.Manager = new ValuationPatternManager(database, new VariableManagerService(database, true));
+            ValuationPatternManager.Manager.Initialise();
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            string patterns = Path.Combine(folder, "Pattern.csv"), states = Path.Combine(folder, "PatternState.csv");
+            File.WriteAllText(patterns, "PatternCode,Description\r\nROADS,Road matrix\r\n,No code\r\n,No code either\r\n");
+            File.WriteAllText(states, "PatternCode,SPI,Description,RULPercentage,WDVPercentage\r\nROADS,1,Good,100,100\r\nROADS,2,Poor,0,0\r\n,3,No code,0,0\r\n");
+            using (var owner = new Form())
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (var preview in Application.OpenForms.OfType<PreviewForm>().Where(f => f.Visible).ToList())
+                        preview.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<SimpleButton>().Single(b => b.Name == "continueButton").PerformClick();
+                };
+                timer.Start();
+                var details = new TransformationDetails(new ImportFromStrategy(new Dictionary<string, string> { { patterns, "Pattern" }, { states, "PatternState" } }),
+                    new ImportStrategy { PreviewProvider = new DefaultImportPreviewFormProvider(owner) });
+                foreach (var table in new[] { "Pattern", "PatternState" })
+                    new AutoMapper(details.MappingDetails.Map(table, table)).MapSource();
+                details.Transform();
+            }
+            var roads = ValuationPatternManager.Manager.GetValuationPattern("ROADS");
+            Assert.Equal("Road matrix", roads.Description);
+            Assert.Equal("Good", roads[1].Condition);
         }
 
         [Fact]

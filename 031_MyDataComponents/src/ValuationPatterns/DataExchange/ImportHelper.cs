@@ -95,7 +95,9 @@ namespace MyData.Components.ValuationPatterns.DataExchange
         private IValuationPattern getPattern(IRow row, IDisposable persistenceManager)
         {
             var colPatternCode = row.Owner[DataContainer.Pattern.PatternCodeColumn.ColumnName];
-            var patternCode = row[colPatternCode].ToString();
+            var patternCode = row[colPatternCode] as string;
+            // A row without a code is skipped; the import logs it.
+            if (string.IsNullOrEmpty(patternCode)) return null;
 
             var colDescription = row.Owner[DataContainer.Pattern.DescriptionColumn.ColumnName];
             var description = row[colDescription].ToString();
@@ -120,8 +122,7 @@ namespace MyData.Components.ValuationPatterns.DataExchange
 
         private IValuationPattern getValuationPattern(string patternCode)
         {
-            // An empty code yields null, so getPattern goes on to create a pattern with an empty
-            // code.
+            // An empty code yields null; such rows are skipped.
             if (string.IsNullOrEmpty(patternCode))
             {
                 logger.Debug("Valuation matrix is empty.");
@@ -145,7 +146,7 @@ namespace MyData.Components.ValuationPatterns.DataExchange
         {
             //GEt the pattern
             var colPatternCode = row.Owner[DataContainer.PatternState.PatternCodeColumn.ColumnName];
-            string patternCode = row[colPatternCode].ToString();
+            string patternCode = row[colPatternCode] as string;
             IValuationPattern pattern = getValuationPattern(patternCode);
             if (null == pattern)
             {

@@ -74,27 +74,47 @@ namespace MyData.Components.Valuation.Tests
         }
 
         /// <summary>
-        /// Import of matrices from a CSV file, as the matrix list's Import runs it (its previews
-        /// continued): rows without a matrix code are skipped, not made into a blank matrix.
+        /// Import of matrices from CSV files, as the matrix list's Import runs it: rows without a
+        /// matrix code are skipped, not made into a blank matrix; a matrix without a description
+        /// reaches the preview, which asks for one.
         /// </summary>
         [Fact]
-        public void ImportSkipsRowsWithoutAMatrixCode()
+        public void ImportSkipsRowsWithoutAMatrixCodeAndPreviewsOneWithoutADescription()
         {
             var database = Valuation.Database(ShippedSchema.Table("VariableManager"), ShippedSchema.Table("ValuationPatterns"), ShippedSchema.Table("ValuationPatternStates"));
             database.ProviderType = "MyData.Tests.SqlServerOnSqlite"; // the matrices' save writes SQL Server's dialect
             ValuationPatternManager.Manager = new ValuationPatternManager(database, new VariableManagerService(database, true));
             ValuationPatternManager.Manager.Initialise();
+
+            Assert.Empty(import("ROADS,Road matrix\r\n,No code\r\n,No code either\r\n", "ROADS,1,Good,100,100\r\nROADS,2,Poor,0,0\r\n,3,No code,0,0\r\n"));
+            var roads = ValuationPatternManager.Manager.GetValuationPattern("ROADS");
+            Assert.Equal("Road matrix", roads.Description);
+            Assert.Equal("Good", roads[1].Condition);
+            Assert.Equal(new[] { "Preview the records to save" }, import("BRIDGES,\r\n", "BRIDGES,1,Good,100,100\r\nBRIDGES,2,Poor,0,0\r\n"));
+        }
+
+        /// <summary>
+        /// Imports the matrix and state rows from CSV files, continuing each preview; returns the
+        /// previews that refused to continue, which are then cancelled.
+        /// </summary>
+        private static List<string> import(string patternRows, string stateRows)
+        {
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
             string patterns = Path.Combine(folder, "Pattern.csv"), states = Path.Combine(folder, "PatternState.csv");
-            File.WriteAllText(patterns, "PatternCode,Description\r\nROADS,Road matrix\r\n,No code\r\n,No code either\r\n");
-            File.WriteAllText(states, "PatternCode,SPI,Description,RULPercentage,WDVPercentage\r\nROADS,1,Good,100,100\r\nROADS,2,Poor,0,0\r\n,3,No code,0,0\r\n");
+            File.WriteAllText(patterns, "PatternCode,Description\r\n" + patternRows);
+            File.WriteAllText(states, "PatternCode,SPI,Description,RULPercentage,WDVPercentage\r\n" + stateRows);
+            var refused = new List<string>();
             using (var owner = new Form())
             using (var timer = new Timer { Interval = 50 })
             {
+                var continued = new HashSet<Form>();
                 timer.Tick += delegate
                 {
                     foreach (var preview in Application.OpenForms.OfType<PreviewForm>().Where(f => f.Visible).ToList())
-                        preview.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<SimpleButton>().Single(b => b.Name == "continueButton").PerformClick();
+                    {
+                        if (!continued.Add(preview)) refused.Add(preview.Text);
+                        preview.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<SimpleButton>().Single(b => b.Name == (refused.Contains(preview.Text) ? "cancelButton" : "continueButton")).PerformClick();
+                    }
                 };
                 timer.Start();
                 var details = new TransformationDetails(new ImportFromStrategy(new Dictionary<string, string> { { patterns, "Pattern" }, { states, "PatternState" } }),
@@ -103,9 +123,7 @@ namespace MyData.Components.Valuation.Tests
                     new AutoMapper(details.MappingDetails.Map(table, table)).MapSource();
                 details.Transform();
             }
-            var roads = ValuationPatternManager.Manager.GetValuationPattern("ROADS");
-            Assert.Equal("Road matrix", roads.Description);
-            Assert.Equal("Good", roads[1].Condition);
+            return refused;
         }
 
         [Fact]

@@ -100,7 +100,7 @@ namespace MyData.Components.ValuationPatterns.DataExchange
             if (string.IsNullOrEmpty(patternCode)) return null;
 
             var colDescription = row.Owner[DataContainer.Pattern.DescriptionColumn.ColumnName];
-            var description = row[colDescription].ToString();
+            var description = row[colDescription] as string;
 
             IValuationPattern pattern = getValuationPattern(patternCode);
             if (null != pattern)

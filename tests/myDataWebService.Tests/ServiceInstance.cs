@@ -6,6 +6,7 @@ using Cysalix.Data.Database;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
 using MyData.Tests.Shared;
+using MyData.Metadata;
 using MyData.Util;
 using myDataWebService.Engine;
 using myDataWebService.Engine.SelviLia;
@@ -15,7 +16,7 @@ namespace myDataWebService.Tests
     /// <summary>
     /// The service host factory's start, past its licence check: the shipped metadata (Bridges in full
     /// web mode) over a SQLite database (Mono's provider) where SQL Server would be, holding bridge
-    /// BR-7 (uniqueID 7) and the tables a test adds.
+    /// BR-7 (uniqueID 7, an int key as SQL Server's), the Bridges archive and the tables a test adds.
     /// </summary>
     internal sealed class ServiceInstance
     {
@@ -35,6 +36,7 @@ namespace myDataWebService.Tests
                     ShippedSchema.Table("CategoryConfig") + "; " +
                     "INSERT INTO CategoryConfig (CategoryIdentifier, ClientWebserviceMode) VALUES ('Bridges', 1); " +
                     ShippedSchema.Table("CategoryMasterPlugin") + "; " +
+                    ShippedSchema.Table("AssetManager") + "; " +
                     ShippedSchema.Table("ValuationPeriods") + "; " +
                     "INSERT INTO ValuationPeriods (startDate, closed) VALUES ('2023-07-01 00:00:00', 0)";
                 command.ExecuteNonQuery();
@@ -55,9 +57,13 @@ namespace myDataWebService.Tests
             using (DbCommand command = connection.CreateCommand())
             {
                 connection.Open();
-                command.CommandText = "CREATE TABLE Bridges (uniqueID INTEGER PRIMARY KEY, " +
-                    string.Join(", ", bridges.DataMetadata.Fields.Where(f => f.IsPersistent && f.RefName != "uniqueID").Select(f => f.RefName + (f.FieldType == typeof(byte[]) ? " BLOB" : ""))) + "); " +
-                    "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (7, 'BR-7', 'Mill Creek Bridge'); " + sql;
+                Func<IFieldItem, string> column = f => f.RefName + (f.FieldType == typeof(byte[]) ? " BLOB" : "");
+                command.CommandText = "CREATE TABLE Bridges (uniqueID INT PRIMARY KEY, " +
+                    string.Join(", ", bridges.DataMetadata.Fields.Where(f => f.IsPersistent && f.RefName != "uniqueID").Select(column)) + "); " +
+                    "INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (7, 'BR-7', 'Mill Creek Bridge'); " +
+                    // its archive as a save writes it: the kept and the calculated fields, stamped
+                    "DROP TABLE Bridges_archived; CREATE TABLE Bridges_archived (_Timestamp, " +
+                    string.Join(", ", bridges.DataMetadata.Fields.Where(f => f.IsPersistent || bridges.DataMetadata.GetCalculation(f.RefName) != null).Select(column)) + ", PRIMARY KEY (uniqueID, _Timestamp)); " + sql;
                 command.ExecuteNonQuery();
             }
         }

@@ -60,8 +60,9 @@ namespace myDataWebService.Services.WriterService
         }
 
         /// <summary>
-        /// Records are not checked for validity or null here, unlike in the single-record overload.
-        /// Each record produces its own response, in input order.
+        /// Records are not checked for validity or null here, unlike in the single-record overload;
+        /// only a repeated field name is answered as a failure. Each record produces its own
+        /// response, in input order.
         /// </summary>
         public IEnumerable<ResponseContract> Update(string username, IEnumerable<AssetRecordContract> records)
         {
@@ -75,6 +76,13 @@ namespace myDataWebService.Services.WriterService
 
             foreach (var record in records)
             {
+                // A repeated field name fails this record alone, as Insert refuses it, before
+                // ToUpdateData would throw and end the batch.
+                if (record.ValuePairs.GroupBy(s => s.FieldName).Any(g => g.Count() > 1))
+                {
+                    responses.Add(new ResponseContract(ResponseCodeContract.Failed, "Duplicate data found in Input."));
+                    continue;
+                }
                 var updateData = ToUpdateData(record.InternalId, record.ValuePairs);
                 var result = _databaseWriter.Update(username, record.AssetCategory, updateData);
 
@@ -364,13 +372,18 @@ namespace myDataWebService.Services.WriterService
 
             foreach (var record in records)
             {
-                // A record that fails validation ends the call with a single failure response.
-                // Responses for earlier records in the batch are not returned, even though their
-                // updates have already been passed to the writer.
+                // A record that fails validation gets a failure response of its own and is not
+                // written; the other records of the batch are still updated and answered.
                 var recordError = record.GetErrorMessage();
                 if (!string.IsNullOrEmpty(recordError))
                 {
-                    return new[] { new Response(ResponseCode.Failed, string.Format("{0} Because: {1}", "Record is invalid.", recordError)) };
+                    responses.Add(new Response(ResponseCode.Failed, string.Format("{0} Because: {1}", "Record is invalid.", recordError)));
+                    continue;
+                }
+                if (record.ValuePairs.GroupBy(s => s.FieldName).Any(g => g.Count() > 1))
+                {
+                    responses.Add(new Response(ResponseCode.Failed, "Duplicate data found in Input."));
+                    continue;
                 }
                 var assetUpdateData = new List<FieldValuePairContract>();
 
@@ -438,8 +451,8 @@ namespace myDataWebService.Services.WriterService
 
         #region Private Methods
         /// <summary>
-        /// A repeated field name makes ToDictionary throw an ArgumentException. The update paths do
-        /// no duplicate check before calling this.
+        /// A repeated field name makes ToDictionary throw an ArgumentException. The batch updates
+        /// answer such a record as failed before calling this; the single-record update does not.
         /// </summary>
         private static DatabaseWriter.UpdateData ToUpdateData(int internalId, IEnumerable<FieldValuePairContract> fieldValuePairs)
         {

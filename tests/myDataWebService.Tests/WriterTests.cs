@@ -15,9 +15,10 @@ namespace myDataWebService.Tests
     public class WriterTests
     {
         /// <summary>
-        /// Both contracts' UpdateMultiple, the writer service as the services make it, over the
-        /// instance's database: a record without an internal id and a record naming a field twice are
-        /// each answered as failed, and the records around them are still written and answered.
+        /// Both contracts' UpdateMultiple and Update, the writer service as the services make it, over
+        /// the instance's database: a record without an internal id and a record naming a field twice
+        /// are each answered as failed, alone or in a batch, and the records around them are still
+        /// written and answered.
         /// </summary>
         [Fact]
         public void EachRecordOfABatchUpdateIsAnsweredAndTheValidOnesAreWritten()
@@ -46,8 +47,10 @@ namespace myDataWebService.Tests
                 new AssetRecordContract("Bridges", 8, new[] { new FieldValuePairContract("assetName", "Mill Bridge") })
             });
 
+            var single = writer.Update("admin", new AssetRecordContract("Bridges", 8, new[] { new FieldValuePairContract("assetName", "A"), new FieldValuePairContract("assetName", "B") }));
+
             Assert.Equal(new[] { "Success", "Failed", "Failed", "Success" }, responses.Select(r => ((ResponseCode)r.ResponseCode).ToString()));
-            Assert.Equal(new[] { "Failed", "Success" }, contractResponses.Select(r => r.ResponseCode.ToString()));
+            Assert.Equal(new[] { "Failed", "Success", "Failed" }, contractResponses.Concat(new[] { single }).Select(r => r.ResponseCode.ToString()));
             Assert.Equal(new[] { "Mill Bridge", "Mill Creek Crossing" },
                 new DatabaseReader(service.Metadata, service.Database).GetRecords("Bridges", new[] { 7, 8 }).Rows.Cast<DataRow>().Select(row => row["assetName"]).OrderBy(n => n));
             XpoDefault.DataLayer = null;

@@ -52,6 +52,10 @@ namespace myDataWebService.Services.WriterService
             {
                 return ToResponse(string.Format("{0} Because: {1}", "Record is invalid.", recordError));
             }
+            if (record.ValuePairs.GroupBy(s => s.FieldName).Any(g => g.Count() > 1))
+            {
+                return ToResponse("Duplicate data found in Input.");
+            }
 
             var updateData = ToUpdateData(record.InternalId, record.ValuePairs);
             var result = _databaseWriter.Update(username, record.AssetCategory, updateData);
@@ -451,8 +455,8 @@ namespace myDataWebService.Services.WriterService
 
         #region Private Methods
         /// <summary>
-        /// A repeated field name makes ToDictionary throw an ArgumentException. The batch updates
-        /// answer such a record as failed before calling this; the single-record update does not.
+        /// A repeated field name makes ToDictionary throw an ArgumentException. The updates answer
+        /// such a record as failed before calling this.
         /// </summary>
         private static DatabaseWriter.UpdateData ToUpdateData(int internalId, IEnumerable<FieldValuePairContract> fieldValuePairs)
         {

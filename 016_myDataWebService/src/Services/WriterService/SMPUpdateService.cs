@@ -1487,20 +1487,23 @@ namespace myDataWebService.Services.WriterService
                     {
 
                         // An unknown defect type creates a new "Unspecified" checklist, group and
-                        // item each time. They are committed right away, so the defect item has a
-                        // key before it is wrapped in an InspectionDefectItem. The unknown type
-                        // name is kept in the field comments.
-                        var checklist = new Checklist(dbWorkItem.UnitOfWork)
+                        // item each time. They are committed right away in a unit of work of their
+                        // own, so the defect item has a key before it is wrapped in an
+                        // InspectionDefectItem while the new work item and work order stay unsaved
+                        // until the caller commits. The unknown type name is kept in the field
+                        // comments.
+                        var checklistUnitOfWork = new UnitOfWork();
+                        var checklist = new Checklist(checklistUnitOfWork)
                         {
                             Name = "Unspecified"
                         };
 
-                        var group = new DefectGroup(dbWorkItem.UnitOfWork)
+                        var group = new DefectGroup(checklistUnitOfWork)
                         {
                             Name = "Unspecified"
                         };
 
-                        var item = new ChecklistDefectItem(dbWorkItem.UnitOfWork)
+                        var item = new ChecklistDefectItem(checklistUnitOfWork)
                         {
                             Name = "Unspecified"
                         };
@@ -1508,10 +1511,9 @@ namespace myDataWebService.Services.WriterService
                         group.DefectItems.Add(item);
                         checklist.DefectGroups.Add(group);
 
-                        // This commit also saves every other pending change in the unit of work,
-                        // including the new work item and work order.
-                        dbWorkItem.UnitOfWork.CommitChanges();
+                        checklistUnitOfWork.CommitChanges();
                         defectItem = dbWorkItem.UnitOfWork.GetObjectByKey<ChecklistDefectItem>(item.Oid);
+                        checklistUnitOfWork.Dispose();
 
                         var stringBuilder = new StringBuilder();
                         stringBuilder.Append(workItemRecord.FieldComments).AppendLine();

@@ -1564,11 +1564,12 @@ namespace myDataWebService.Services.WriterService
                 }
             }
 
-            // Unlike the guarded fields above, these are copied even when null. Sending an Actual
-            // update without CloseDate, for example, clears CompleteDate.
-            dbWorkItem.CompleteDate = workItemRecord.CloseDate;
-            dbWorkItem.ActualCost = workItemRecord.ActualCost;
-            dbWorkItem.ActualQuantity = workItemRecord.ActualQuantity;
+            // The close date and the actual cost and quantity are kept when the input leaves them
+            // out, so an Actual update without CloseDate does not reopen a closed item. The fields
+            // after them are copied even when null.
+            dbWorkItem.CompleteDate = workItemRecord.CloseDate ?? dbWorkItem.CompleteDate;
+            dbWorkItem.ActualCost = workItemRecord.ActualCost ?? dbWorkItem.ActualCost;
+            dbWorkItem.ActualQuantity = workItemRecord.ActualQuantity ?? dbWorkItem.ActualQuantity;
             // A missing person-hours value is stored as 0.
             dbWorkItem.PersonHour = workItemRecord.PersonHours ?? 0.00;
             dbWorkItem.Cause = workItemRecord.Cause;

@@ -1344,13 +1344,12 @@ namespace myDataWebService.Services.WriterService
 
                         var assets = customerRequest.Assets;
 
-                        // This compares the asset itself with the request's assets. When the asset
-                        // is absent, a new WorkManagementAsset is created for the same category
-                        // and ID, not the one found above.
+                        // The request is linked to the asset only when it is not already linked,
+                        // which keeps one link per asset.
                         var assetsDuplicated = assets.Any(item => item == asset);
                         if (!assetsDuplicated)
                         {
-                            customerRequest.Assets.Add(new WorkManagementAsset(unitOfWork, record.AssetCategory, id));
+                            customerRequest.Assets.Add(asset);
                         }
                     }
 

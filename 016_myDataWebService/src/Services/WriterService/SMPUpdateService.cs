@@ -215,7 +215,8 @@ namespace myDataWebService.Services.WriterService
             }
 
             // Everything from the inspection, its asset rows and the inspector is saved in one
-            // commit. Any fault thrown in the loop discards the whole inspection.
+            // commit. Any fault thrown in the loop discards the whole inspection; only the
+            // work-management record of an asset that had none is saved at once.
             var unitOfWork = new UnitOfWork();
             try
             {
@@ -271,7 +272,7 @@ namespace myDataWebService.Services.WriterService
                     var inspectionsAssets = new InspectionsAssets(unitOfWork)
                     {
                         Inspections = inspectionItem,
-                        Assets = new WorkManagementAsset(unitOfWork, inspection.AssetCategory, id),
+                        Assets = MyWorkUtility.GetWorkManagementAsset(unitOfWork, inspection.AssetCategory, id),
                         EstimatedCost = item.EstimatedCost,
                         Quantity = item.PlannedQuantity,
                         InspectionDate = item.InspectionDate,

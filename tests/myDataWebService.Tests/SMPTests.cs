@@ -1,6 +1,7 @@
 using System;
 using System.Data.Common;
 using System.Linq;
+using System.ServiceModel;
 using Cysalix.Data.Database.XPO;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
@@ -9,6 +10,7 @@ using MyData.MyWork;
 using MyData.MyWork.Entity.XPO;
 using MyData.Util;
 using myDataWebService.Data;
+using myDataWebService.Data.FaultContracts;
 using myDataWebService.Engine;
 using myDataWebService.Services.ReaderService;
 using myDataWebService.Services.WriterService;
@@ -126,6 +128,81 @@ namespace myDataWebService.Tests
             var saved = new UnitOfWork().GetObjectByKey<Inspection>(inspection.Oid);
             Assert.Equal(new[] { "InvalidInput", "InvalidInput", "Success", "Success" }, responses.Select(r => r.ResponseCode.ToString()));
             Assert.Equal(new double?[] { 70, 80 }, saved.Assets.Select(a => a.ActualCost).OrderBy(c => c));
+            XpoDefault.DataLayer = null;
+        }
+
+        /// <summary>
+        /// An inspection made through the service for BR-7, which already has a work-management record,
+        /// and BR-8: BR-7's record is reused, and an undated item before a dated one leaves the
+        /// inspection open.
+        /// </summary>
+        [Fact]
+        public void ACreatedInspectionReusesAnAssetsRecordAndStaysOpenWhileAnItemIsUndated()
+        {
+            var service = new ServiceInstance("INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Bridge')");
+            using (DbConnection connection = service.Database.CreateConnection())
+            {
+                connection.Open();
+                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
+            }
+            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            var unitOfWork = new UnitOfWork();
+            var bridge7 = new WorkManagementAsset(unitOfWork, "Bridges", 7);
+            unitOfWork.CommitChanges();
+            var update = new SMPUpdateService(service.Metadata, new DatabaseReader(service.Metadata, service.Database));
+
+            var created = update.CreateInspection(new InspectionContracts
+            {
+                AssetCategory = "Bridges", InspectionName = "Flood",
+                InspectionItems = new[]
+                {
+                    new InspectionItemContract { AssetID = "BR-7" },
+                    new InspectionItemContract { AssetID = "BR-8", InspectionDate = new DateTime(2024, 5, 9) }
+                }
+            });
+
+            var saved = new UnitOfWork().FindObject<Inspection>(CriteriaOperator.Parse("ID = ?", created.InspectionID));
+            Assert.Null(saved.CloseTime);
+            Assert.Equal(bridge7.Oid, saved.Assets.Single(a => a.Assets.UniqueID == 7).Assets.Oid);
+            Assert.Equal(2, new XPCollection<WorkManagementAsset>(new UnitOfWork()).Count);
+            XpoDefault.DataLayer = null;
+        }
+
+        /// <summary>
+        /// Work tickets for BR-7 made through the service: one of an unknown defect type for an
+        /// inspection that is not there fails and leaves no ticket; one for a customer request links
+        /// the request to the ticket's asset record. Once closed, an Actual update without a close date
+        /// keeps the item closed and its actual cost.
+        /// </summary>
+        [Fact]
+        public void AWorkTicketIsMadeWholeOrNotAtAllAndStaysClosedOnAnActualUpdate()
+        {
+            var service = new ServiceInstance("");
+            using (DbConnection connection = service.Database.CreateConnection())
+            {
+                connection.Open();
+                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
+            }
+            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            var unitOfWork = new UnitOfWork();
+            var request = new CustomerRequest(unitOfWork);
+            unitOfWork.CommitChanges();
+            var update = new SMPUpdateService(service.Metadata, new DatabaseReader(service.Metadata, service.Database));
+
+            Assert.Throws<FaultException<InspectionNotFoundFault>>(() => update.CreateWorkItem(
+                new WorkItemRecordContract { AssetCategory = "Bridges", AssetID = "BR-7", DefectType = "Pothole" }, EntityType.INSPECTION_ITEM, 99));
+            var created = update.CreateWorkItem(new WorkItemRecordContract { AssetCategory = "Bridges", AssetID = "BR-7" }, EntityType.CUSTOMER_REQUEST, request.ID);
+            update.Update(new[] { new WorkItemRecordContract { ID = created.ID, CloseDate = new DateTime(2024, 5, 9), ActualCost = 120 } }, SMPUpdateService.UpdateType.Close);
+            var responses = update.Update(new[] { new WorkItemRecordContract { ID = created.ID, FieldComments = "rail painted" } }, SMPUpdateService.UpdateType.Actual);
+
+            var check = new UnitOfWork();
+            var item = check.FindObject<WorkItem>(CriteriaOperator.Parse("ID = ?", created.ID));
+            Assert.Equal(ResponseCodeContract.Success, responses.Single().ResponseCode);
+            Assert.Single(new XPCollection<WorkItem>(check));
+            Assert.Equal(item.WorkOrder.Asset.Oid, check.GetObjectByKey<CustomerRequest>(request.Oid).Assets.Single().Oid);
+            Assert.Single(new XPCollection<WorkManagementAsset>(check));
+            Assert.Equal(new DateTime(2024, 5, 9), item.CompleteDate);
+            Assert.Equal(120d, item.ActualCost);
             XpoDefault.DataLayer = null;
         }
     }

@@ -246,10 +246,9 @@ namespace myDataWebService.Services.WriterService
                     InspectorComments = inspection.InspectorComments,
                     InvoiceNumber = inspection.InvoiceNumber
                 };
-                // Used as the close time when the caller gives none. It ends as the latest item
-                // InspectionDate only when the last item has a date. A later undated item resets
-                // it to null, but an undated item followed by dated ones does not prevent a value.
-                // For example, dates 2 and 5 then null give null, while null then 2 and 5 give 5.
+                // Used as the close time when the caller gives none: the latest item
+                // InspectionDate, only when every item has one, as on update. For example, dates
+                // 2 and 5 give 5, while 2, 5 and an undated item in any place give null.
                 DateTime? nullableMaxInspectionDate = null;
                 foreach (var item in inspection.InspectionItems)
                 {
@@ -298,7 +297,7 @@ namespace myDataWebService.Services.WriterService
                         Log.Warn(string.Format("Inspector: {0} was not found for inspection Name: {1}", inspection.Inspector, inspection.InspectionName));
                 }
                 // An explicit CloseTime in the input overrides the derived date.
-                inspectionItem.CloseTime = inspection.CloseTime ?? nullableMaxInspectionDate;
+                inspectionItem.CloseTime = inspection.CloseTime ?? (inspection.InspectionItems.All(i => i.InspectionDate.HasValue) ? nullableMaxInspectionDate : null);
                 unitOfWork.CommitChanges();
                 inspection.InspectionID = inspectionItem.ID;
 

@@ -83,6 +83,9 @@ namespace MyData.Components.Valuation.Tests
         {
             var database = Valuation.Database(ShippedSchema.Table("VariableManager"), ShippedSchema.Table("ValuationPatterns"), ShippedSchema.Table("ValuationPatternStates"));
             database.ProviderType = "MyData.Tests.SqlServerOnSqlite"; // the matrices' save writes SQL Server's dialect
+            // the matrices' combinations in the same database, as MyDataServiceHelper joins it
+            Cysalix.Controls.Combinations.CombinationManager.ConfigDataStore(database.CreateConnection(), true);
+            Cysalix.Data.Database.XPO.XpoUtilities.SetDefaultConfig(database.CreateConnection());
             ValuationPatternManager.Manager = new ValuationPatternManager(database, new VariableManagerService(database, true));
             ValuationPatternManager.Manager.Initialise();
 
@@ -91,6 +94,8 @@ namespace MyData.Components.Valuation.Tests
             Assert.Equal("Road matrix", roads.Description);
             Assert.Equal("Good", roads[1].Condition);
             Assert.Equal(new[] { "Preview the records to save" }, import("BRIDGES,\r\n", "BRIDGES,1,Good,100,100\r\nBRIDGES,2,Poor,0,0\r\n"));
+
+            DevExpress.Xpo.XpoDefault.DataLayer = null;
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 using System.Linq;
 using System.ServiceModel;
-using Cysalix.Data.Database.XPO;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using MyData.Components.Services;
@@ -29,14 +28,7 @@ namespace myDataWebService.Tests
         public void AnInspectionsItemsAreReadByItsIDAndOneByItsAssetID()
         {
             var service = new ServiceInstance("INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Bridge')");
-            // the work-management tables as the install's XPO step makes them; XPO over the instance's
-            // database, as the service host factory sets it
-            using (DbConnection connection = service.Database.CreateConnection())
-            {
-                connection.Open();
-                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
-            }
-            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            service.JoinXpo(typeof(WorkManagementAsset).Assembly);
             // as the service host factory registers the SMP service; SQLite refuses the SQL Server cast
             // (varchar(max)) of its asset cache's query after the category's entry is made, so each
             // asset is read from its table when it is first looked up
@@ -70,12 +62,7 @@ namespace myDataWebService.Tests
         public void ABillOfQuantityIsSavedAsItsWorkItemsActualBOQOnce()
         {
             var service = new ServiceInstance("");
-            using (DbConnection connection = service.Database.CreateConnection())
-            {
-                connection.Open();
-                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
-            }
-            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            service.JoinXpo(typeof(WorkManagementAsset).Assembly);
             var unitOfWork = new UnitOfWork();
             var workItem = new WorkItem(unitOfWork);
             new BOQFinancialItem(unitOfWork) { Type = "Labour", Code = "L1" };
@@ -104,12 +91,7 @@ namespace myDataWebService.Tests
         public void EachAssetRowOfOneInspectionInABatchIsUpdated()
         {
             var service = new ServiceInstance("INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Bridge')");
-            using (DbConnection connection = service.Database.CreateConnection())
-            {
-                connection.Open();
-                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
-            }
-            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            service.JoinXpo(typeof(WorkManagementAsset).Assembly);
             var unitOfWork = new UnitOfWork();
             var inspection = new Inspection(unitOfWork) { AssetCategory = "Bridges", InspectionName = "Annual" };
             new InspectionsAssets(unitOfWork, inspection, new WorkManagementAsset(unitOfWork, "Bridges", 7));
@@ -140,12 +122,7 @@ namespace myDataWebService.Tests
         public void ACreatedInspectionReusesAnAssetsRecordAndStaysOpenWhileAnItemIsUndated()
         {
             var service = new ServiceInstance("INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Bridge')");
-            using (DbConnection connection = service.Database.CreateConnection())
-            {
-                connection.Open();
-                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
-            }
-            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            service.JoinXpo(typeof(WorkManagementAsset).Assembly);
             var unitOfWork = new UnitOfWork();
             var bridge7 = new WorkManagementAsset(unitOfWork, "Bridges", 7);
             unitOfWork.CommitChanges();
@@ -178,12 +155,7 @@ namespace myDataWebService.Tests
         public void AWorkTicketIsMadeWholeOrNotAtAllAndStaysClosedOnAnActualUpdate()
         {
             var service = new ServiceInstance("");
-            using (DbConnection connection = service.Database.CreateConnection())
-            {
-                connection.Open();
-                XpoUtilities.UpdateDatabaseSchema(connection, typeof(WorkManagementAsset).Assembly);
-            }
-            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            service.JoinXpo(typeof(WorkManagementAsset).Assembly);
             var unitOfWork = new UnitOfWork();
             var request = new CustomerRequest(unitOfWork);
             unitOfWork.CommitChanges();

@@ -3,6 +3,7 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using Cysalix.Data.Database;
+using Cysalix.Data.Database.XPO;
 using MyData.Components.Services;
 using MyData.Components.ValuationPeriod;
 using MyData.Tests.Shared;
@@ -66,6 +67,20 @@ namespace myDataWebService.Tests
                     string.Join(", ", bridges.DataMetadata.Fields.Where(f => f.IsPersistent || bridges.DataMetadata.GetCalculation(f.RefName) != null).Select(column)) + ", PRIMARY KEY (uniqueID, _Timestamp)); " + sql;
                 command.ExecuteNonQuery();
             }
+        }
+
+        /// <summary>
+        /// The persistent classes' tables of the assembly, as the install's XPO step makes them, and
+        /// XPO over the instance's database, as the service host factory sets it.
+        /// </summary>
+        public void JoinXpo(System.Reflection.Assembly assembly)
+        {
+            using (DbConnection connection = Database.CreateConnection())
+            {
+                connection.Open();
+                XpoUtilities.UpdateDatabaseSchema(connection, assembly);
+            }
+            XpoUtilities.SetDefaultConfig(Database.CreateConnection());
         }
     }
 }

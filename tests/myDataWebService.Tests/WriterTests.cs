@@ -1,9 +1,7 @@
 using System.Data;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using Cysalix.Data.Database;
-using Cysalix.Data.Database.XPO;
 using DevExpress.Xpo;
 using myDataWebService.Data;
 using myDataWebService.Engine;
@@ -24,12 +22,7 @@ namespace myDataWebService.Tests
         public void EachRecordOfABatchUpdateIsAnsweredAndTheValidOnesAreWritten()
         {
             var service = new ServiceInstance("INSERT INTO Bridges (uniqueID, assetID, assetName) VALUES (8, 'BR-8', 'Old Bridge')");
-            using (DbConnection connection = service.Database.CreateConnection())
-            {
-                connection.Open();
-                XpoUtilities.UpdateDatabaseSchema(connection, typeof(myDataWebService.Audit.Action).Assembly);
-            }
-            XpoUtilities.SetDefaultConfig(service.Database.CreateConnection());
+            service.JoinXpo(typeof(myDataWebService.Audit.Action).Assembly);
             // the instance's database read as SQL Server, whose dialect the writer's save writes
             var database = new DatabaseService("Data Source=" + Path.Combine(service.Folder, "myData.db")) { ProviderType = "MyData.Tests.SqlServerOnSqlite" };
             var writer = new MyDataWriterService(service.Metadata, new DatabaseWriter(service.Metadata, database), new RegisterFunctions(service.Metadata, database));

@@ -280,8 +280,8 @@ namespace MyData.Core.BulkAssetIDChange
 
         bool RequireNewTransformationDetails()
         {
-            // Compared against the path and worksheet saved on the previous Next; a changed file or
-            // worksheet forces a new data container and strategies.
+            // Compared against the path and worksheet of the last read that succeeded; a changed file
+            // or worksheet forces a new data container and strategies.
             return StringHelper.IsEqual(_currFilePath, _view.SelectSourceDataContext.FilePath) == false
                 || RequireUpdateTableMapping();
         }
